@@ -1,0 +1,15 @@
+namespace Honeywell.Controls
+{
+
+    /// <summary>
+    /// Tells us if the TableItem is a icon or text
+    /// </summary>
+    public enum TableItemType
+    {
+        /// <summary>
+        /// Text is 0, so an unset item type reads as text.
+        /// </summary>
+        Text = 0,
+        Icon = 1
+    }
+}

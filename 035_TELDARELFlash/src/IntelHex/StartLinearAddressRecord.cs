@@ -1,0 +1,25 @@
+using System.Collections.Generic;
+
+namespace TELDAREL.Flash.IntelHex
+{
+    /// <summary>
+    /// Intel HEX start linear address record, parsed again after the base constructor.
+    /// </summary>
+    public class StartLinearAddressRecord : HexRecord
+    {
+            public StartLinearAddressRecord(string hexRecord)
+            :base(hexRecord) 
+       	    {
+                    if (hexRecord[0] == ':')
+                    {
+                        hexRecord = hexRecord.Remove(0, 1);
+                    }
+                    
+                    byte[] charBytes = ConvertASCIITextToBytes(hexRecord);
+
+                    Parse(charBytes);
+
+       		      CalculatedChecksum = CalculateChecksum(charBytes);
+        	}
+        }
+}

@@ -1,0 +1,14 @@
+namespace NewWebLog
+{
+    /// <summary>
+    /// 导入配置类
+    /// </summary>
+   public class ImportConfigurations
+    {
+        //配置参数
+        public string ConfigurationParameter { get; set; }
+
+        //配置参数值
+        public string parameterValue { get; set; }
+    }
+}

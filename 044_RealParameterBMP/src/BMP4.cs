@@ -1,0 +1,63 @@
+using System;
+using System.Collections.Generic;
+using WELDEMEX;
+namespace RealParameterBMP
+{
+    /// <summary>
+    /// BMP=4 小数（无符号）
+    /// </summary>
+    public class BMP4 : BMPBase
+    {
+        public override void GetParseValue(List<DiscreteDisplay> DiscreteDisplay, RawData_Parameter rdpRawData_Parameter, RealTimeParameter tmpRealTimeParameter)
+        {
+            try
+            {
+                double vRealTimeParameter_Value = Convert.ToDouble(tmpRealTimeParameter.RealTimeParameter_Value);
+                DiscreteDisplay nDiscreteDisplay = null;
+                tmpRealTimeParameter.ParameterSaveValue = tmpRealTimeParameter.RealTimeParameter_Value;
+                tmpRealTimeParameter.DispValue = tmpRealTimeParameter.RealTimeParameter_Value;
+                if (DiscreteDisplay != null)
+                {
+                    foreach (var Discrete in DiscreteDisplay)
+                    {
+                        if (Discrete.ParaName != tmpRealTimeParameter.Name)
+                        {
+                            continue;
+                        }
+                        if (Convert.ToDouble(Discrete.ParaValue) < vRealTimeParameter_Value)
+                        {
+                            continue;
+                        }
+                        if (nDiscreteDisplay == null)
+                        {
+                            nDiscreteDisplay = Discrete;
+                        }
+                        else if (Convert.ToDouble(Discrete.ParaValue) < Convert.ToDouble(nDiscreteDisplay.ParaValue))
+                        {
+                            //离散量列表按从大到小保存，但上限值不一定与列表保存顺序一致；
+                            //因为需要最接近的取值，所以必须再做一次筛选
+                            nDiscreteDisplay = Discrete;
+                        }
+                    }
+                }
+
+                if (nDiscreteDisplay != null)
+                {
+                    tmpRealTimeParameter.RealTimeParameter_Value = nDiscreteDisplay.ParaStringValue;
+                    tmpRealTimeParameter.DispValue = nDiscreteDisplay.ParaStringValue;
+                    tmpRealTimeParameter.ParameterSaveValue = nDiscreteDisplay.ParaValue;
+                }
+                else
+                {
+                    tmpRealTimeParameter.DispValue = tmpRealTimeParameter.RealTimeParameter_Value;
+                }
+            }
+            catch
+            {
+                tmpRealTimeParameter.ParameterSaveValue = "0";
+                tmpRealTimeParameter.RealTimeParameter_Value = "0";
+                tmpRealTimeParameter.DispValue = "0";
+            }
+        }
+    }
+}

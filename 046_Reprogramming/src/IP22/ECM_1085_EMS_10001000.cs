@@ -1,0 +1,12 @@
+namespace Reprogramming.IP22
+{
+    /// <summary>
+    /// Same unit as the IP21 class, with nothing overridden.
+    /// </summary>
+    class ECM_1085_EMS_10001000 : IP21.ECM_1085_EMS_10001000
+    {
+        public ECM_1085_EMS_10001000()
+        {
+        }
+    }
+}

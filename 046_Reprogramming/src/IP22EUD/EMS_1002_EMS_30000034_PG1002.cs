@@ -1,0 +1,72 @@
+using Reprogramming.IP21_HU_IP2X_30000034.TransferProgramme;
+using GALBERA.VDS.Reprogramming.ECU;
+using System;
+using System.Threading;
+using VDS.Log;
+using VDS.Utils;
+using static Reprogramming.IP21MCE.Vehicle;
+
+namespace Reprogramming.IP22EUD
+{
+    class EMS_1002_EMS_30000034_PG1002 : NewDownload1
+    {
+        public EMS_1002_EMS_30000034_PG1002()
+        {
+            KeyAlgorithm(0x4B);//75
+            m_ipkName = "IPK_11001700";
+            m_maxTransferSize = 240;
+            m_odoRequest = "22E101";
+            m_odoResponse = "62E101";
+        }
+
+        protected override int Erase(int i)
+        {
+            string requestCmd = "3101AE01";
+            if (i == 1)
+            {
+                requestCmd = "3101AE02";
+            }
+            var ret = VDSCore.MiddleWare.GALBERAHexa(Conf.strFamily, Conf.strVariant, requestCmd);
+            int resultVariable, pRecErrCode;
+            resultVariable = ret.galberaResult;
+            CheckResponse.CheckResponseCompletely(ref resultVariable, out pRecErrCode, -1, requestCmd, ret.hexaString);
+            if (resultVariable != 0 || !ret.hexaString.StartsWith("71"))
+            {
+                _ChangeStatus(pRecErrCode, 0, "Check Programming Status failed", "");
+                return -1;
+            }
+            return 0;
+        }
+
+        protected override bool _PostWriteReprData()
+        {
+            string str3 = "3101AE03";
+            GALBERAHexaResult ret = VDSCore.MiddleWare.GALBERAHexa(Conf.strFamily, Conf.strVariant, str3);
+            int resultVariable, pRecErrCode;
+            resultVariable = ret.galberaResult;
+            CheckResponse.CheckResponseCompletely(ref resultVariable, out pRecErrCode, -1, str3, ret.hexaString);
+            if (resultVariable != 0 || !ret.hexaString.StartsWith("71"))
+            {
+                _ChangeStatus(pRecErrCode, 0, "Check Programming Status failed", "");
+                return false;
+            }
+
+            Thread.Sleep(500);
+            GetVCISerialNumber();
+
+            string temp1 = $"FFFFFFFFFFFF{m_dReproNumberCounter:X}";
+            temp1 = temp1.Substring(temp1.Length - 12);
+            string temp2 = $"FFFFFFFFFFFF{m_strODOValue}";
+            temp2 = temp2.Substring(temp2.Length - 6);
+            string temp3, temp31;
+            temp3 = "FFFFFFFFFF" + Conf.strPartNumber;
+            temp3 = temp3.Substring(temp3.Length - 10);
+            temp31 = "FFFF";
+
+            str3 = $"2EF110{temp3}{temp1}{temp2}{temp31}";
+            VDSCore.MiddleWare.GALBERAHexa(Conf.strFamily, Conf.strVariant, str3);
+
+            return true;
+        }
+    }
+}

@@ -1,0 +1,13 @@
+namespace Reprogramming.IP24
+{
+    /// <summary>
+    /// Only the key algorithm constant differs from the shared download flow.
+    /// </summary>
+    class TBOX_1002_TBOX_11033000 : IP24CommonDownload
+    {
+        public TBOX_1002_TBOX_11033000()
+        {
+            KeyAlgorithm(105);
+        }
+    }
+}

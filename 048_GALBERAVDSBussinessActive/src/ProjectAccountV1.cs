@@ -1,0 +1,11 @@
+namespace GALBERA.VDS.Bussiness.Active
+{
+    public class ProjectAccountV1:ProjectActiveAccount  
+    {
+        public ProjectAccountV1()
+        {
+        }
+
+
+    }
+}

@@ -1,0 +1,79 @@
+using System;
+using System.Collections.Generic;
+
+namespace WELDEMEX
+{
+    /// <summary>
+    /// Builds functions for the SB and SP services of the ECU, including every service unit.
+    /// </summary>
+    class ECUFunction_8001 : List<ECUFunction>
+    {
+        public ECUFunction_8001(String VehicleName, String ECUName, String JobName)
+        {
+            // The sort puts service before unit, so all SB rows come before SP rows and each
+            // unit's rows stay together. Within a frame type, rows go by byte position only.
+            String sqlFUNC = @" SELECT distinct  i.ECUVEECUNAME " +
+                @" , g.SERSNAME " +
+                @" , f.SERUNSNAME " +
+                @" , e.SERUNFRTYNAME " +
+                @" , b.PARID " +
+                @" , b.PARSNAME " +
+                @" , l.DATTYNAME " +
+                @" , b.PARENCODING " +
+                @" , b.PARTYPE " +
+                @" " +
+                @" , j.ADDBYTEORDER   " +
+                @" , a.ISPBYTEPOS " +
+                @" , j.ADDBYTELENGTH " +
+                @" , a.ISPVALUE " +
+                @" , j.ADDBITLENGTH " +
+                @" , j.ADDBITMASK " +
+                @" " +
+                @" , a.ISPLEVEL " +
+                @" FROM I_SERPAR a " +
+                @" inner join PARAM b on a.PARID = b.PARID " +
+                @" inner join DATATYPE l on b.DATTYID = l.DATTYID " +
+                @" inner join PARTYPE c on a.PARTYID = c.PARTYID " +
+                @" inner join SERVUNITFRAME d on a.SERUNFRID = d.SERUNFRID " +
+                @" inner join SERVUNITFRAMETYPE e on d.SERUNFRTYID = e.SERUNFRTYID " +
+                @" inner join SERVUNIT f on d.SERUNID = f.SERUNID " +
+                @" inner join SERVICE g on f.SERID = g.SERID " +
+                @" inner join I_ECUSER h on g.SERID = h.SERID " +
+                @" inner join ECUVER i on h.ECUVEID = i.ECUVEID " +
+                @" inner join ADDDATA j on a.PARID = j.PARID " +
+                @" where " +
+                @" g.SERSNAME in ('SB', 'SP')" +
+                @" and i.ECUVEECUNAME = '" + ECUName?.Replace("'", "''") + "'" +
+                @" order by i.ECUVEECUNAME, g.SERSNAME, f.SERUNSNAME, e.SERUNFRTYNAME, a.ISPBYTEPOS ";
+
+            try
+            {
+                System.Data.DataTable d_Table = null;
+                if ((DBInstancenamespace.DBInstance.GetDatable(VehicleName, DBInstancenamespace.DSDORGPC.PCDV_DIAGNOSE, sqlFUNC, out d_Table) != 0) || (d_Table == null))
+                {
+                    return;
+                }
+                ECUFunction function = null;
+
+                foreach (System.Data.DataRow row in d_Table.Rows)
+                {
+                    // Rows are grouped into one function per service and unit pair. For example,
+                    // SB with two units gives two functions.
+                    if ((function != null) && function.ServiceName.Equals(row["SERSNAME"].ToString()) && (function.ServiceUnitName.Equals(row["SERUNSNAME"].ToString())))
+                    {
+                        function.append(VehicleName, row);
+                    }
+                    else
+                    {
+                        function = new ECUFunction(VehicleName, JobName,
+                             row);
+                        this.Add(function);
+                    }
+                }
+            }
+            catch (Exception ex)
+            {
+            }
+        }
+    }
+}

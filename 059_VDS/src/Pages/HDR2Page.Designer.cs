@@ -1,0 +1,42 @@
+namespace VDS.Pages
+{
+    partial class HDR2Page
+    {
+        private System.ComponentModel.IContainer components = null;
+
+        protected override void Dispose(bool disposing)
+        {
+            if (disposing && (components != null))
+            {
+                components.Dispose();
+            }
+            base.Dispose(disposing);
+        }
+
+        private void InitializeComponent()
+        {
+            this.geckoWebBrowser1 = new Gecko.GeckoWebBrowser();
+            this.SuspendLayout();
+            // 
+            // geckoWebBrowser1
+            // 
+            this.geckoWebBrowser1.Location = new System.Drawing.Point(3, 3);
+            this.geckoWebBrowser1.Name = "geckoWebBrowser1";
+            this.geckoWebBrowser1.Size = new System.Drawing.Size(75, 23);
+            this.geckoWebBrowser1.TabIndex = 0;
+            this.geckoWebBrowser1.UseHttpActivityObserver = false;
+            // 
+            // HDR2Page
+            // 
+            this.AutoScaleDimensions = new System.Drawing.SizeF(6F, 12F);
+            this.AutoScaleMode = System.Windows.Forms.AutoScaleMode.Font;
+            this.Controls.Add(this.geckoWebBrowser1);
+            this.Name = "HDR2Page";
+            this.Size = new System.Drawing.Size(449, 322);
+            this.VisibleChanged += new System.EventHandler(this.HDR2Page_VisibleChanged);
+            this.ResumeLayout(false);
+        }
+
+        private Gecko.GeckoWebBrowser geckoWebBrowser1;
+    }
+}

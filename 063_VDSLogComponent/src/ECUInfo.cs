@@ -1,0 +1,115 @@
+namespace VDS.LogComponent
+{
+	/// <summary>
+	/// Class that contains ECU Communication channel information
+	/// </summary>
+	public class ECUInfo
+	{
+		public string ECUName
+		{
+			get { return m_ECUName; }
+			set { m_ECUName = value; }
+		}
+
+
+		public string FamilyName
+		{
+			get { return m_FamilyName; }
+			set { m_FamilyName = value; }
+		}
+
+		private string m_ECUName;
+		private string m_FamilyName;
+		private uint m_sourceID;
+		private uint m_targetID;
+
+		/// <summary>
+		/// Source ID
+		/// </summary>
+		public uint SourceID
+		{
+			get { return m_sourceID; }
+			set { m_sourceID = value; }
+		}
+		/// <summary>
+		/// Target ID
+		/// </summary>
+		public uint TargetID
+		{
+			get { return m_targetID; }
+			set { m_targetID = value; }
+		}
+
+		/// <summary>
+		/// Constructor
+		/// </summary>
+		/// <param name="ecuName">name of ECU</param>
+		/// <param name="familyName">Family name of ECU</param>
+		public ECUInfo(string ecuName, string familyName) 
+		{
+			ECUName = ecuName;
+			FamilyName = familyName;
+		}
+
+		/// <summary>
+		/// override of "==" operator
+		/// </summary>
+		/// <param name="a">reference of object a</param>
+		/// <param name="b">reference of object b</param>
+		/// <returns>true: object a == object b </returns>
+		public static bool operator ==(ECUInfo a, ECUInfo b)
+		{
+			// Both sides are cast to object so the null checks compare references instead of
+			// calling this operator again.
+			if (((object)a) == null && ((object)b) == null)
+			{
+				return true;
+			}
+
+			if ( ((object)a) == null || ((object)b) == null)
+			{
+				return false;
+			}      
+
+			// Only name and family decide equality, compared case-sensitively; SourceID and
+			// TargetID are ignored.
+			return (a.ECUName == b.ECUName && a.FamilyName == b.FamilyName);
+		}
+
+		public static bool operator !=(ECUInfo a, ECUInfo b)
+		{
+			return !(a == b);
+		}
+
+		public override int GetHashCode()
+		{
+			return base.GetHashCode();
+		}
+
+		public override bool Equals(object obj)
+		{
+			// A null or non-ECUInfo argument returns false.
+			if (obj is ECUInfo && this == (ECUInfo)obj)
+			{
+				return true;
+			}
+			else
+			{
+				return false;
+			}
+		}
+
+		public static new bool Equals(object a, object b)
+		{
+			// The operands are typed object, so == here compares references, not names.
+			if (a is ECUInfo && b is ECUInfo && a == b)
+			{
+				return true;
+			}
+			else
+			{
+				return false;
+			}
+		}
+	}
+}
