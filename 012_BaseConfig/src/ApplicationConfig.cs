@@ -20,10 +20,9 @@ namespace BaseConfig
         private static string _DefaultServerURL = ConfigurationManager.AppSettings["DefaultServerURL"];
         private static string _LogServerURL = ConfigurationManager.AppSettings["LogServerURL"];
         /// <summary>
-        /// Cuts the start folder at its last backslash to get its parent, e.g. C:\App\bin gives
-        /// C:\App.
+        /// The parent of the start folder, e.g. C:\App\bin gives C:\App.
         /// </summary>
-        private static string _FristOutFileDir = Application.StartupPath.Substring(0, Application.StartupPath.LastIndexOf("\\"));
+        private static string _FristOutFileDir = Application.StartupPath.Substring(0, Application.StartupPath.LastIndexOf(System.IO.Path.DirectorySeparatorChar));
 
         //用于证明是否是VSTO单机版
         public static string VDSMode
