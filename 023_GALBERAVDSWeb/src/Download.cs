@@ -111,8 +111,8 @@ namespace GALBERA.VDS.Web
                 {
                     // Compressed twice on purpose of storage format: readers must decompress
                     // twice, so both calls must stay or both go.
-                    entity.ResponseContent = ZipHelper.Compress(entity.ResponseContent);
-                    entity.ResponseContent = ZipHelper.Compress(entity.ResponseContent);
+                    entity.ResponseContent = NewWebLog.LogZipHelper.Compress(entity.ResponseContent);
+                    entity.ResponseContent = NewWebLog.LogZipHelper.Compress(entity.ResponseContent);
 
                     // Column order in the values list must match the column list above one for
                     // one.
@@ -180,7 +180,7 @@ namespace GALBERA.VDS.Web
 
                         // Stored compressed once, unlike the A5A6 and feature tables which are
                         // compressed twice.
-                        txtDbInfo = ZipHelper.Compress(txtDbInfo);
+                        txtDbInfo = NewWebLog.LogZipHelper.Compress(txtDbInfo);
 
                         strSql.Append("'" + EscapeSql(txtDbInfo) + "'");
                         strSql.Append(");");
@@ -229,7 +229,7 @@ namespace GALBERA.VDS.Web
 
                         if (string.IsNullOrEmpty(txtDbInfo)) return false;
 
-                        txtDbInfo = ZipHelper.Compress(txtDbInfo);
+                        txtDbInfo = NewWebLog.LogZipHelper.Compress(txtDbInfo);
 
                         strSql.Append("'" + EscapeSql(txtDbInfo) + "'");
                         strSql.Append(");");
@@ -253,8 +253,8 @@ namespace GALBERA.VDS.Web
                 {
                     // A null response is stored as the double-compressed empty string, not left
                     // null.
-                    entity.ResponseContent = ZipHelper.Compress(entity.ResponseContent ?? "");
-                    entity.ResponseContent = ZipHelper.Compress(entity.ResponseContent);
+                    entity.ResponseContent = NewWebLog.LogZipHelper.Compress(entity.ResponseContent ?? "");
+                    entity.ResponseContent = NewWebLog.LogZipHelper.Compress(entity.ResponseContent);
 
                     var strSql = new StringBuilder();
                     strSql.Append(" insert into OffLineFileFeature ");

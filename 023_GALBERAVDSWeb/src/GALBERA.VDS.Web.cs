@@ -81,7 +81,7 @@ namespace GALBERA.VDS.Web
                     }
                     CommonUntils.Append("request:{action:" + action + "}");
                     _logger.Log(NLog.LogLevel.Info, "心跳请求" + url.ToString());
-                    response = ZipHelper.DeCompress(HttpHelper.HttpGet(url.ToString()));
+                    response = LogZipHelper.DeCompress(HttpHelper.HttpGet(url.ToString()));
                     LogForvehicleIdentify logForvehicleIdentify = new LogForvehicleIdentify();
                     LogProcessing logProcessing = new LogProcessing();
                     // The request log time is shifted back one hour and uses a 12-hour "h" without
@@ -198,7 +198,7 @@ namespace GALBERA.VDS.Web
                             response = (string)row[0];
                             if (!string.IsNullOrEmpty(response))
                             {
-                                response = ZipHelper.DeCompressWithoutEncoding(response);
+                                response = LogZipHelper.DeCompressWithoutEncoding(response);
                             }
 
 
@@ -214,12 +214,12 @@ namespace GALBERA.VDS.Web
                 _logger.Log(NLog.LogLevel.Info, url.ToString());
                 if (action.Equals("getEcuHardWareNoList"))
                 {
-                    response = ZipHelper.DeCompressWithoutEncoding(HttpHelper.HttpGet2(url.ToString()));
+                    response = LogZipHelper.DeCompressWithoutEncoding(HttpHelper.HttpGet2(url.ToString()));
                     response = Unicode2String(response);
                 }
                 else
                 {
-                    response = ZipHelper.DeCompress(HttpHelper.HttpGet(url.ToString()));
+                    response = LogZipHelper.DeCompress(HttpHelper.HttpGet(url.ToString()));
                 }
                 LogForvehicleIdentify logForvehicleIdentify = new LogForvehicleIdentify();
                 LogProcessing logProcessing = new LogProcessing();
@@ -324,7 +324,7 @@ namespace GALBERA.VDS.Web
                 url.Append("/" + CommonUntils.Base64Encoding(JsonConvert.SerializeObject(parameter)));
                 url.Append("?sessionid=" + tempSeesionID);
                 _logger.Log(NLog.LogLevel.Info, url.ToString());
-                response = ZipHelper.DeCompress(HttpHelper.HttpGet2(url.ToString()));
+                response = LogZipHelper.DeCompress(HttpHelper.HttpGet2(url.ToString()));
                 LogForvehicleIdentify logForvehicleIdentify = new LogForvehicleIdentify();
                 LogProcessing logProcessing = new LogProcessing();
                 logForvehicleIdentify.dateTime = DateTime.Now.AddHours(-1).ToString("yyyy-MM-dd h:mm:ss.fff");
@@ -379,7 +379,7 @@ namespace GALBERA.VDS.Web
                 url.Append("/" + CommonUntils.Base64Encoding(JsonConvert.SerializeObject(parameter)));
                 url.Append("?sessionid=" + tempSeesionID);
 
-                response = ZipHelper.DeCompressWithoutEncoding(HttpHelper.HttpGet2(url.ToString()));
+                response = LogZipHelper.DeCompressWithoutEncoding(HttpHelper.HttpGet2(url.ToString()));
                 LogForvehicleIdentify logForvehicleIdentify = new LogForvehicleIdentify();
                 LogProcessing logProcessing = new LogProcessing();
                 logForvehicleIdentify.dateTime = DateTime.Now.AddHours(-1).ToString("yyyy-MM-dd h:mm:ss.fff");
@@ -444,7 +444,7 @@ namespace GALBERA.VDS.Web
                                 response = (string)row[0];
                                 if (!string.IsNullOrEmpty(response))
                                 {
-                                    response = ZipHelper.DeCompressWithoutEncoding(response);
+                                    response = LogZipHelper.DeCompressWithoutEncoding(response);
                                 }
 
 
@@ -457,7 +457,7 @@ namespace GALBERA.VDS.Web
                         return response;
                     }
 
-                    response = ZipHelper.DeCompress(HttpHelper.HttpGet(url.ToString()));
+                    response = LogZipHelper.DeCompress(HttpHelper.HttpGet(url.ToString()));
                     CommonUntils.Append("RESPONSE:" + response);
                     if (string.IsNullOrEmpty(response) && string.IsNullOrWhiteSpace(response))
                     {
