@@ -1,5 +1,4 @@
 using BaseConfig;
-using ExtraFunctionClassLibrary;
 using FirebirdSql.Data.FirebirdClient;
 using NLog;
 using GALBERA.VDS.Web;

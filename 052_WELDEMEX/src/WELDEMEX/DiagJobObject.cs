@@ -1,8 +1,6 @@
 using System;
 using System.Collections.Generic;
 using System.Windows.Forms;
-using GALBERA.VDS.Common;
-using NewWebLogSpace;
 
 namespace WELDEMEX
 {

@@ -1,4 +1,3 @@
-using SM32Wrapper;
 using System.Collections.Generic;
 
 namespace WELDEMEX

@@ -4,9 +4,7 @@ using System.Data;
 using System.Linq;
 
 using System.Windows.Forms;
-using ECUModeSetting;
 using BaseConfig;
-using DataBaseConn;
 using WELDEMEX;
 using System.Configuration;
 using Newtonsoft.Json;
