@@ -18,5 +18,14 @@ namespace GALBERA.VDS.Bussiness.Active
         ReInputVerificationCode = 6,
         ErrorVerificationCode = 7,
         NeedInputVerificationCode = 8,
+        UserInformationIsEmpty = 9,
+        AccountPasswordError = 10,
+        UserNoPermission = 11,
+        UserAuthorizationTimeout = 12,
+        AccountLocked = 13,
+        MachineVerificationCodeTimeout = 14,
+        MachineVerificationCodeError = 15,
+        MachineVerificationCodeIsEmpty = 16,
+        Succeed = Success,
     }
 }

@@ -30,7 +30,7 @@ namespace GALBERA.VDS.Bussiness.Active
             0
         };
         private static Logger _logger = LogManager.GetCurrentClassLogger();
-        public static string FristOutFileDir = Application.StartupPath.Substring(0, Application.StartupPath.LastIndexOf("\\"));
+        public static string FristOutFileDir = Application.StartupPath.Substring(0, Application.StartupPath.LastIndexOf(Path.DirectorySeparatorChar));
         public static string SeesionID = string.Empty;
 
         public AutoActiveAccountV1()
