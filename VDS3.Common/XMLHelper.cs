@@ -9,12 +9,21 @@ namespace VDS3.Common
     public static class XMLHelper
     {
         /// <summary>
+        /// The callers build Windows paths; saving one as it is would make a file named with
+        /// backslashes on Unix.
+        /// </summary>
+        private static string Map(string path)
+        {
+            return path.Replace('\\', Path.DirectorySeparatorChar);
+        }
+
+        /// <summary>
         /// Returns the node at xpath in the file, or null when the node is missing.
         /// </summary>
         public static XmlNode GetXmlNodeByXpath(string xmlFileName, string xpath)
         {
             XmlDocument doc = new XmlDocument();
-            doc.Load(xmlFileName);
+            doc.Load(Map(xmlFileName));
             return doc.SelectSingleNode(xpath);
         }
 
@@ -24,7 +33,7 @@ namespace VDS3.Common
         public static bool CreateOrUpdateXmlNodeByXPath(string xmlFileName, string xpath, string nodeName, string innerText)
         {
             XmlDocument doc = new XmlDocument();
-            doc.Load(xmlFileName);
+            doc.Load(Map(xmlFileName));
             XmlNode parent = doc.SelectSingleNode(xpath);
             if (parent == null)
             {
@@ -36,7 +45,7 @@ namespace VDS3.Common
                 node = parent.AppendChild(doc.CreateElement(nodeName));
             }
             node.InnerText = innerText;
-            doc.Save(xmlFileName);
+            doc.Save(Map(xmlFileName));
             return true;
         }
 
@@ -46,14 +55,14 @@ namespace VDS3.Common
         public static bool CreateOrUpdateXmlAttributeByXPath(string xmlFileName, string xpath, string attributeName, string value)
         {
             XmlDocument doc = new XmlDocument();
-            doc.Load(xmlFileName);
+            doc.Load(Map(xmlFileName));
             XmlElement node = doc.SelectSingleNode(xpath) as XmlElement;
             if (node == null)
             {
                 return false;
             }
             node.SetAttribute(attributeName, value);
-            doc.Save(xmlFileName);
+            doc.Save(Map(xmlFileName));
             return true;
         }
     }

@@ -199,7 +199,7 @@ namespace GALBERA.VDS.Web
         /// <summary>
         /// Same as the overload above; Info is always returned empty.
         /// </summary>
-        public bool LoadDBInfo(DbInfoEntity entity, out string Info)
+        public bool LoadDBInfo(DbInfoEntity entity, ref string Info)
         {
             try
             {

@@ -42,7 +42,7 @@ namespace DBInstancenamespace
             connBuilder.UserID = @"SYSDBA";
             connBuilder.ServerType = FbServerType.Embedded;
             connBuilder.Role = "administrator";
-            connBuilder.Database = DBPath;
+            connBuilder.Database = DBPath.Replace('\\', System.IO.Path.DirectorySeparatorChar);
 
             try
             {

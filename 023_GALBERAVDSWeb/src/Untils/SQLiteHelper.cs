@@ -18,11 +18,11 @@ namespace GALBERA.VDS.Web.Untils
         }
 
         /// <summary>
-        /// Creates a new database file (create = 1) and points at it.
+        /// Points at the file and, with create = 1, makes it when it does not exist yet.
         /// </summary>
         public SQLiteHelper(string dbPath, int create) : this(dbPath)
         {
-            if (create == 1)
+            if (create == 1 && !File.Exists(dbPath.Replace('\\', Path.DirectorySeparatorChar)))
             {
                 SqliteConnection.CreateFile(dbPath.Replace('\\', Path.DirectorySeparatorChar));
             }

@@ -107,9 +107,9 @@ namespace WELDEMEX
 
         public List<JobID> getSAICECUEndTransactionJobs(string VehicleName, string ECUName) { return getJobs(VehicleName, ECUName, "END_DIAG"); }
 
-        public List<JobID> getGALBERACommandJobs(string VehicleName, string ECUName) { return getJobs(VehicleName, ECUName, "IO_CONTROL_GENERIC_GALBERA"); }
+        public List<JobID> getGALBERACommandJobs(string VehicleName, string ECUName) { return getJobs(VehicleName, ECUName, "IO_CONTROL_GENERIC"); }
 
-        public List<JobID> getGALBERACommandStopJobs(string VehicleName, string ECUName) { return getJobs(VehicleName, ECUName, "IO_CONTROL_GENERIC_GALBERA_STOP"); }
+        public List<JobID> getGALBERACommandStopJobs(string VehicleName, string ECUName) { return getJobs(VehicleName, ECUName, "IO_CONTROL_GENERIC"); }
 
         public List<JobID> getGALBERAReadParameterJobs(string VehicleName, string ECUName) { return getJobs(VehicleName, ECUName, "READ_PARAM_GENERIC"); }
         #endregion
@@ -135,16 +135,17 @@ namespace WELDEMEX
         }
 
         /// <summary>
-        /// The open parameter takes the value named IOCParameter.
+        /// The open parameter takes the value named IOCParameter whose role actuates (the stop
+        /// request: whose role stops).
         /// </summary>
         public List<RawDatawithService> getIO_CONTROL_GENERIC_GALBERACommandJobsRequest(string VehicleName, string ECUName, string IOCParameter)
         {
-            return buildRequests(VehicleName, ECUName, "IO_CONTROL_GENERIC_GALBERA", p => namedValue(p, IOCParameter));
+            return buildRequests(VehicleName, ECUName, "IO_CONTROL_GENERIC", p => namedValue(p, IOCParameter, DataValue.ServiceRole.STOP));
         }
 
         public List<RawDatawithService> getIO_CONTROL_GENERIC_GALBERACommandStopJobsRequest(string VehicleName, string ECUName, string IOCParameter)
         {
-            return buildRequests(VehicleName, ECUName, "IO_CONTROL_GENERIC_GALBERA_STOP", p => namedValue(p, IOCParameter));
+            return buildRequests(VehicleName, ECUName, "IO_CONTROL_GENERIC", p => namedValue(p, IOCParameter, DataValue.ServiceRole.ACTUATE));
         }
 
         /// <summary>
@@ -173,7 +174,7 @@ namespace WELDEMEX
                 byte[] frame = new byte[frameLength(function.m_RequestRawData)];
                 foreach (RawData_Parameter p in function.m_RequestRawData)
                 {
-                    string value = p.defaultValue ?? (openValue != null ? openValue(p) : null);
+                    string value = fixedValue(p) ?? (openValue != null ? openValue(p) : null);
                     if (value == null && p.DataValues != null && p.DataValues.Count > 0)
                     {
                         value = p.DataValues[0].Value;
@@ -193,9 +194,9 @@ namespace WELDEMEX
             return requests;
         }
 
-        private static string namedValue(RawData_Parameter p, string name)
+        private static string namedValue(RawData_Parameter p, string name, DataValue.ServiceRole otherRole)
         {
-            DataValue value = p.DataValues == null ? null : p.DataValues.Find(v => v.Name == name);
+            DataValue value = p.DataValues == null ? null : p.DataValues.Find(v => v.Name == name && v.IOCServiceRole != otherRole);
             return value == null ? null : value.Value;
         }
         #endregion
@@ -207,9 +208,9 @@ namespace WELDEMEX
 
         public List<ResponseStatus> checkEND_DIAGJobsResponse(string VehicleName, string ECUName, string Response) { return checkAll(VehicleName, ECUName, "END_DIAG", Response); }
 
-        public List<ResponseStatus> checkIO_CONTROL_GENERIC_GALBERACommandJobsResponse(string VehicleName, string ECUName, string Response, string IOCParameter) { return checkAll(VehicleName, ECUName, "IO_CONTROL_GENERIC_GALBERA", Response); }
+        public List<ResponseStatus> checkIO_CONTROL_GENERIC_GALBERACommandJobsResponse(string VehicleName, string ECUName, string Response, string IOCParameter) { return checkAll(VehicleName, ECUName, "IO_CONTROL_GENERIC", Response); }
 
-        public List<ResponseStatus> checkIO_CONTROL_GENERIC_GALBERACommandStopJobsResponse(string VehicleName, string ECUName, string Response, string IOCParameter) { return checkAll(VehicleName, ECUName, "IO_CONTROL_GENERIC_GALBERA_STOP", Response); }
+        public List<ResponseStatus> checkIO_CONTROL_GENERIC_GALBERACommandStopJobsResponse(string VehicleName, string ECUName, string Response, string IOCParameter) { return checkAll(VehicleName, ECUName, "IO_CONTROL_GENERIC", Response); }
 
         public List<ResponseStatus> checkSPEC_INITDIAG_MESSJobsResponse(string VehicleName, string ECUName, string ServiceName, string ServiceUnitName, string Response)
         {
@@ -369,10 +370,10 @@ namespace WELDEMEX
             }
             foreach (RawData_Parameter p in layout)
             {
-                if (p.defaultValue != null)
+                if (fixedValue(p) != null)
                 {
                     byte[] expected = new byte[frame.Length];
-                    writeValue(expected, p, parseValue(p.defaultValue, p.BytesInfo.ByteSize));
+                    writeValue(expected, p, parseValue(fixedValue(p), p.BytesInfo.ByteSize));
                     if (!readBytes(frame, p).SequenceEqual(readBytes(expected, p)))
                     {
                         return false;
@@ -391,7 +392,7 @@ namespace WELDEMEX
             List<RealTimeParameter> values = new List<RealTimeParameter>();
             foreach (RawData_Parameter p in layout)
             {
-                if (p.defaultValue != null || (names != null && !names.Contains(p.Name)) || p.BytesInfo.BytePosition + p.BytesInfo.ByteSize > frame.Length)
+                if (fixedValue(p) != null || (names != null && !names.Contains(p.Name)) || p.BytesInfo.BytePosition + p.BytesInfo.ByteSize > frame.Length)
                 {
                     continue;
                 }
@@ -433,6 +434,19 @@ namespace WELDEMEX
         #endregion
 
         #region 报文
+        /// <summary>
+        /// A parameter's fixed value: its default, or the one state named after it that the
+        /// database gives a parameter with a fixed ISPVALUE.
+        /// </summary>
+        private static string fixedValue(RawData_Parameter p)
+        {
+            if (p.defaultValue != null)
+            {
+                return p.defaultValue;
+            }
+            return p.DataValues != null && p.DataValues.Count == 1 && p.DataValues[0].Name == p.Name ? p.DataValues[0].Value : null;
+        }
+
         private static int frameLength(RawData layout)
         {
             return layout.Count == 0 ? 0 : layout.Max(p => p.BytesInfo.BytePosition + p.BytesInfo.ByteSize);
