@@ -55,7 +55,10 @@ namespace WELDEMEX
         {
             ACTUATE,
             STOP,
-            BOTH
+            BOTH,
+            ClientContext,
+            ClientCopy,
+            Default
         }
     }
 }
