@@ -87,6 +87,14 @@ public class ECUJobWebTests
     }
 
     [Fact]
+    public void DisplaysFromTheServiceAndNullForAnEmptyReply()
+    {
+        Assert.Equal("P0123", Assert.Single(DisplaysWeb.GetECUDTCDisplays("EP21", "BCM")).DTCName);
+        Assert.Equal("2", Assert.Single(DisplaysWeb.GetECUParameterDisplays("EP21", "BCM")).ParaFormat);
+        Assert.Null(DisplaysWeb.GetECUParameterDisplays("EP21", "NOECU"));
+    }
+
+    [Fact]
     public void FeatureInfoByVinAndLanguage()
     {
         Assert.Contains("AB01", Jobs.getGALBERAFeatureInfo("LSJA24U99MS000001", "EN")[0].ToString());
