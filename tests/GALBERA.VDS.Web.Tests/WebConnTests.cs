@@ -57,6 +57,11 @@ public class WebConnTests
         var para = new { Vehicle = "EP21" };
         Assert.True(download.LoadDBInfo(new DbInfoEntity { Vin = "V1", RequestName = "OpenVehicle", RequestPara = para }));
         Assert.False(download.LoadDBInfo(new DbInfoEntity { Vin = "V1", RequestName = "OpenVehicle", RequestPara = new { Vehicle = "NOSUCH" } }));
+        string a5 = Path.Combine(VdsEnvironment.Root, "Data", "OfflineInfo", "BCM_HW01.a5");
+        File.Delete(a5);
+        download.LoadA5A6Info(new A5A6Entity { VIN = "V1", EcuName = "BCM", HardWareNum = "HW01", ResponseContent = "A5 text", URL = a5 });
+        Assert.Single(download.GetA5A6Info("BCM", "HW01").Tables[0].Rows);
+        Assert.Equal("A5 text", NewWebLog.LogZipHelper.DeCompressWithoutEncoding(NewWebLog.LogZipHelper.DeCompressWithoutEncoding(File.ReadAllText(a5))));
         download.LoadOffLineFile(file);
         try
         {

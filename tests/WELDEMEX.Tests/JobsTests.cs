@@ -70,6 +70,15 @@ public class ECUJobWebTests
     }
 
     [Fact]
+    public void IocConfigAndBusOfTheEcu()
+    {
+        IOCConfig config = ECUJobWeb.GetIOCConfigfromIOCParameter("EP21", "BCM", "Horn", DataValue.ServiceRole.ACTUATE);
+        Assert.Equal("HORN", config.IOCServiceUnitName);
+        Assert.Equal("On", Assert.Single(config.IOCParameters).ParameterValueName);
+        Assert.True(ECUJobWeb.EcuIsCanBus("EP21", "BCM")["BCM"]);
+    }
+
+    [Fact]
     public void LoginAndHeartbeatFailWithoutALoginSession()
     {
         Assert.False(ECUJobWeb.getGALBERALogin());
