@@ -42,6 +42,22 @@ public class DiagJobObjectTests
     }
 
     [Fact]
+    public void ReadParameterScalesTheRawValue()
+    {
+        DiagJobObject diag = DiagJobObject.getInstance();
+        List<string> names = new List<string> { "BatteryVoltage" };
+        Assert.Equal("22DD01", Assert.Single(diag.getGALBERAReadParameterRequest("EP21", "BCM", names)).Request);
+        List<RealTimeParameter> values;
+        Assert.Equal(Jobs.ResponseStatus.Positive, Assert.Single(diag.checkGALBERAReadParameterResponse("EP21", "BCM", names, "22DD01", "62DD017B", out values)));
+        RealTimeParameter value = Assert.Single(values);
+        Assert.Equal("12.3", value.RealTimeParameter_Value);
+        Assert.Equal("V", value.Unit);
+        Assert.Equal("123", value.ParameterSaveValue);
+        Assert.Equal(Jobs.ResponseStatus.UNKONOW, Assert.Single(diag.checkGALBERAReadParameterResponse("EP21", "BCM", names, "22DD01", "62DD02", out values)));
+        Assert.Null(values);
+    }
+
+    [Fact]
     public void DtcGroupComesFromTheStates()
     {
         Assert.Equal("G1", Jobs.getInstance().getDTCGroupFromDTC("EP21", "BCM", "P0123", null).DTCCodeGroup);
