@@ -30,7 +30,7 @@ namespace ChromeWebBrowser
             timerLoadBrowser = new Timer();
             timerLoadBrowser.Tick += timerLoadBrowser_Tick;
             timerLoadBrowser.Interval = 1000;
-            timerDelPrinter.Enabled = false;
+            timerLoadBrowser.Enabled = false;
             InitializeComponent();
             
         }
