@@ -108,6 +108,11 @@ namespace VDS.Dico
             if (null == strTranslation || "" == strTranslation)
             {
                 strTranslation = GetVdsString(line.ToString());
+                if ("" == strTranslation)
+                {
+                    strTranslation = m_VdsDicCache.Get(line);
+                }
+
                 // Empty results are not cached, so a missing id is looked up again on every call.
                 if (null != strTranslation && strTranslation.Length > 0)
                 {
