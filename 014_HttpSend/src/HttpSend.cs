@@ -11,6 +11,7 @@ using System.IO;
 using System.Security.Cryptography.X509Certificates;
 using Newtonsoft.Json;
 using System.Net.Security;
+using SystemInfo = HttpSend.HttpSend;
 
 namespace HttpSend
 {
@@ -486,7 +487,7 @@ namespace HttpSend
         /// 操作系统是否是64位
         /// </summary>
         /// <returns></returns>
-        private string GetBit()
+        private static string GetBit()
         {
             // This reflects the operating system's bitness, not whether this process runs as
             // 64-bit.
@@ -507,7 +508,7 @@ namespace HttpSend
         /// 获取操作系统
         /// </summary>
         /// <returns></returns>
-        public string GetOSystem()
+        public static string GetOSystem()
         {
 
             // Only major.minor is compared. Any pair not among the constants, such as 6.3, falls

@@ -1,6 +1,6 @@
 /*
- * Stand-in for the Windows kernel32.dll under Mono: the profile (INI file) entry points and
- * LoadLibrary that the project's P/Invokes call. Built as libkernel32.so and mapped with a Mono
+ * Stand-in for the Windows kernel32.dll under Mono: the profile (INI file) entry points,
+ * LoadLibrary and GlobalMemoryStatusEx that the project's P/Invokes call. Built as libkernel32.so and mapped with a Mono
  * <dllmap> in the calling assembly's .config. Strings come as CharSet.Unicode marshals them
  * (UTF-16); INI files are read and written as UTF-8 text with CRLF lines, backslashes in paths
  * are taken as '/'.
@@ -11,6 +11,7 @@
 #include <stdlib.h>
 #include <string.h>
 #include <strings.h>
+#include <sys/sysinfo.h>
 
 typedef uint16_t wchar16;
 
@@ -164,4 +165,25 @@ void *LoadLibrary(const char *name)
     void *h = dlopen(p, RTLD_NOW);
     free(p);
     return h;
+}
+
+typedef struct {
+    uint32_t dwLength, dwMemoryLoad;
+    uint64_t ullTotalPhys, ullAvailPhys, ullTotalPageFile, ullAvailPageFile, ullTotalVirtual, ullAvailVirtual, ullAvailExtendedVirtual;
+} MEMORYSTATUSEX;
+
+/* Filled from this machine's sysinfo(); the page file is RAM plus swap, as Windows counts it. */
+int GlobalMemoryStatusEx(MEMORYSTATUSEX *m)
+{
+    struct sysinfo si;
+    if (m->dwLength != sizeof(MEMORYSTATUSEX) || sysinfo(&si) != 0) return 0;
+    uint64_t u = si.mem_unit;
+    m->ullTotalPhys = si.totalram * u;
+    m->ullAvailPhys = (si.freeram + si.bufferram) * u;
+    m->ullTotalPageFile = (si.totalram + si.totalswap) * u;
+    m->ullAvailPageFile = (si.freeram + si.bufferram + si.freeswap) * u;
+    m->dwMemoryLoad = m->ullTotalPhys ? (uint32_t)(100 - m->ullAvailPhys * 100 / m->ullTotalPhys) : 0;
+    m->ullTotalVirtual = m->ullAvailVirtual = (uint64_t)1 << 47;
+    m->ullAvailExtendedVirtual = 0;
+    return 1;
 }

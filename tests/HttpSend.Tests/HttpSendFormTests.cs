@@ -1,0 +1,41 @@
+using System;
+using System.IO;
+using System.Net;
+using System.Reflection;
+using System.Text.RegularExpressions;
+using System.Threading.Tasks;
+using Xunit;
+
+public class HttpSendFormTests
+{
+    [Fact]
+    public void PutSendsSystemInfoLogToTheLogServer()
+    {
+        var listener = new HttpListener();
+        listener.Prefixes.Add("http://127.0.0.1:18214/log/");
+        listener.Start();
+        try
+        {
+            var received = Task.Run(() =>
+            {
+                var ctx = listener.GetContext();
+                string body = new StreamReader(ctx.Request.InputStream).ReadToEnd();
+                ctx.Response.Close(new byte[] { (byte)'o', (byte)'k' }, false);
+                return ctx.Request.HttpMethod + " " + body;
+            });
+            using (var form = new HttpSend.HttpSend())
+            {
+                typeof(HttpSend.HttpSend).GetMethod("btnPut_Click", BindingFlags.NonPublic | BindingFlags.Instance)
+                    .Invoke(form, new object[] { null, EventArgs.Empty });
+            }
+            Assert.True(received.Wait(10000));
+            Assert.StartsWith("PUT {\"Channel\":\"VDS-NView\"", received.Result);
+            Assert.Contains("bit:" + (Environment.Is64BitOperatingSystem ? "64" : "32"), received.Result);
+            Assert.True(long.Parse(Regex.Match(received.Result, "内存:(\\d+) MB").Groups[1].Value) > 0);
+        }
+        finally
+        {
+            listener.Close();
+        }
+    }
+}
