@@ -29,7 +29,7 @@ namespace ResetVdsStartEnv
                 string startFolder = Environment.CurrentDirectory;
                 // The root is the parent of the current directory, so this must be launched from a
                 // folder one level below the root; UI paths from the XML are appended to it.
-                string rootFolder = startFolder.Substring(0, startFolder.LastIndexOf(@"\"));
+                string rootFolder = startFolder.Substring(0, startFolder.LastIndexOf(Path.DirectorySeparatorChar));
 
                 XmlDocument doc = new XmlDocument();
                 // Relative path, so it is resolved against the current directory, not the

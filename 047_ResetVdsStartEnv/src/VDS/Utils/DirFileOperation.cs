@@ -21,9 +21,9 @@ namespace VDS.Utils
             {
                 foreach (string subDir in subDirs)
                 {
-                    // The substring keeps the leading backslash, so the name is appended directly
+                    // The substring keeps the leading separator, so the name is appended directly
                     // to destDir.
-                    CopyFiles(subDir, destDir + subDir.Substring(subDir.LastIndexOf(@"\")));
+                    CopyFiles(subDir, destDir + subDir.Substring(subDir.LastIndexOf(Path.DirectorySeparatorChar)));
                 }
             }
 
@@ -33,7 +33,7 @@ namespace VDS.Utils
             {
                 foreach (string file in files)
                 {
-                    File.Copy(file, destDir + file.Substring(file.LastIndexOf(@"\")), true);
+                    File.Copy(file, destDir + file.Substring(file.LastIndexOf(Path.DirectorySeparatorChar)), true);
                 }
             }
         }

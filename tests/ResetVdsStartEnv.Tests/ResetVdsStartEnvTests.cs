@@ -1,0 +1,82 @@
+using System;
+using System.Diagnostics;
+using System.IO;
+using System.Linq;
+using System.Threading;
+using System.Windows.Forms;
+using Microsoft.Win32;
+using Talririx.Update;
+using Xunit;
+
+public class ResetVdsStartEnvTests : IDisposable
+{
+    private readonly string root = Path.Combine(Path.GetTempPath(), "vdsroot-" + Guid.NewGuid().ToString("N"));
+
+    public ResetVdsStartEnvTests()
+    {
+        Directory.CreateDirectory(Path.Combine(root, "Launcher"));
+        Directory.CreateDirectory(Path.Combine(root, "Middleware"));
+        Directory.CreateDirectory(Path.Combine(root, "VDSCenter"));
+        Directory.CreateDirectory(Path.Combine(root, "VDSMMI"));
+        File.WriteAllText(Path.Combine(root, "VDSMMI/VersionInfo.xml"), "<VersionInfo release=\"012\" sp=\"005\" />");
+    }
+
+    public void Dispose()
+    {
+        Directory.Delete(root, true);
+    }
+
+    [Fact]
+    public void StartWritesEtasSettingsAndStartsTheUi()
+    {
+        string bin = Path.GetFullPath(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "../../../../047_ResetVdsStartEnv/bin/Debug"));
+        File.Copy(Path.Combine(bin, "PathSetting.xml"), Path.Combine(root, "Launcher/PathSetting.xml"));
+        string ui = Path.Combine(root, "VDSMMI/VDS.exe");
+        File.WriteAllText(ui, "#!/bin/sh\npwd > ui-started.txt\n");
+        Process.Start("chmod", "+x " + ui).WaitForExit();
+        // Mono keeps LocalMachine under MONO_REGISTRY_PATH: this test and the program share a fresh one.
+        Environment.SetEnvironmentVariable("MONO_REGISTRY_PATH", Path.Combine(root, "registry"));
+        using (var key = Registry.LocalMachine.CreateSubKey(@"SOFTWARE\Bosch\VTX-VCI\GALBERA"))
+        {
+            key.SetValue("PCSoftwareVersion", 0x01045700, RegistryValueKind.DWord);
+        }
+
+        var run = Process.Start(new ProcessStartInfo("mono", "\"" + Path.Combine(bin, "ResetVdsStartEnv.exe") + "\"")
+            { WorkingDirectory = Path.Combine(root, "Launcher"), UseShellExecute = false });
+        Assert.True(run.WaitForExit(60000));
+
+        string started = Path.Combine(root, "VDSMMI/ui-started.txt");
+        for (int i = 0; i < 100 && !File.Exists(started); i++) Thread.Sleep(100);
+        Assert.Equal(Path.Combine(root, "VDSMMI"), File.ReadAllText(started).Trim());
+        string ini = File.ReadAllText(Path.Combine(root, "Middleware/vdsstart.ini"));
+        Assert.Contains("[ETAS]\r\nPDUDll=ETAS-VCI.dll\r\nPassThruDll=ETAR0432.dll\r\n", ini);
+        Assert.Contains("PDUValueName=FunctionLibrary\r\n", ini);
+    }
+
+    [Fact]
+    public void UpdateOffersTheNewestPackageOfTheSameReleaseAndCancelStopsIt()
+    {
+        foreach (string cab in new[] { "012_004.cab", "012_006.cab", "012_007.cab", "013_009.cab" })
+        {
+            File.WriteAllText(Path.Combine(root, "VDSCenter", cab), "");
+        }
+        string offered = null;
+        var timer = new System.Windows.Forms.Timer { Interval = 200 };
+        timer.Tick += delegate
+        {
+            DetectUpdate form = Application.OpenForms.OfType<DetectUpdate>().FirstOrDefault();
+            if (form != null)
+            {
+                timer.Stop();
+                offered = string.Join("|", form.Controls.OfType<Label>().Select(l => l.Text));
+                form.CancelButton.PerformClick();
+            }
+        };
+        timer.Start();
+
+        new UpdateSection(root).DoUpdate();
+
+        Assert.Contains("012.005", offered);
+        Assert.Contains("012.007", offered);
+    }
+}
