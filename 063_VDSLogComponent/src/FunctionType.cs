@@ -42,5 +42,37 @@ namespace VDS.LogComponent
         DisableRemote,               // 挂失遥控器
         ActiveRemote,                // 激活遥控器
         AddRemote,                   // 添加遥控器
+        // 059/061的调用者使用的名称：与上面同一功能的名称取其值，其余为新功能
+        KeyRead = ReadKey,
+        KeyAdd = AddKey,
+        KeyDisable = DisableKey,
+        KeyActive = ActiveKey,
+        VehicleFaultCodeRead = ReadDTC,
+        VehicleFaultCodeClear = ClearDTC,
+        VehicleFaultCodeAllClear = ClearAllDTC,
+        VehicleDTCSnapshotRead = ReadSnapshot,
+        VehicleConfigurationRead = ReadConfiguration,
+        VehicleConfigurationUpdated = ModifyConfiguration,
+        VehicleConfigurationSave = SaveConfiguration,
+        FullVehicleScanning = ScanVehicle,
+        RTD = RealtimeDisplay,
+        ReadECUInfo = ECUInformation,
+        Maintain = Maintenance,
+        其他 = Others,
+        AutomaticRecognition = AddRemote + 1,
+        VehicleIdentify,
+        StudyAdjust,
+        ShortCut,
+        TempDefineJob,
+        PCByOS,
+        PrintPDI,
+        ProgramAndCode,
+        Reprogramming,
+        reprogram,
+        startExtract,
+        importfile,
+        VDS_BASELINE_REPROGRAM,
+        生成严格证书,
+        FUNCTION_05,
     }
 }

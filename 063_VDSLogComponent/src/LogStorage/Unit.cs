@@ -285,9 +285,9 @@ namespace VDS.LogComponent.LogStorage
 
         public void WriteItem(XmlNode nodeRawdata, Item item)
         {
-            // The element name encodes the item type: ItemS for SERVICE, ItemT for TARGET and
+            // The element name encodes the item type: ItemS for SOURCE, ItemT for TARGET and
             // ItemF for FILE. Other types are silently skipped.
-            if (item.Type == ItemType.SERVICE)
+            if (item.Type == ItemType.SOURCE)
             {
                 XmlNode nodeItem = nodeRawdata.OwnerDocument.CreateElement("ItemS");
                 nodeRawdata.AppendChild(nodeItem);
