@@ -9,6 +9,7 @@ namespace VDS.LogComponent.ComplexLogProcesser
     {
         private static ComplexLogProcesser instance;
         private IDataBuffer dataBuffer = DataBufferManager.CreatDataBuffer();
+        private Thread processor;
         /// <summary>
         /// 本次操作是否还可弹出容量提示
         /// </summary>
@@ -51,7 +52,7 @@ namespace VDS.LogComponent.ComplexLogProcesser
             Thread reader = new Thread(() => { GetDataCallback read = ReadDataFromUI; if (read != null) read(dataBuffer); });
             reader.IsBackground = true;
             reader.Start();
-            Thread processor = new Thread(() =>
+            processor = new Thread(() =>
             {
                 while (Running)
                 {
@@ -73,6 +74,11 @@ namespace VDS.LogComponent.ComplexLogProcesser
         public void StopOperation()
         {
             Running = false;
+            // 等处理线程写完手上的数据，再写入剩余Raw数据
+            if (processor != null && processor != Thread.CurrentThread)
+            {
+                processor.Join();
+            }
             DataFactory.Instance().GetRawDataAfterEnd();
             DataFactory.Instance().WriteData();
         }
