@@ -68,10 +68,8 @@ namespace GALBERA.VDS.Bussiness.OBD
             }
             // The chain goes on only while the next bitmap PID is itself flagged. An empty list
             // tells the caller the scan is finished.
-            if (OBDHandle.Mode_ECUSupportPIDs.Contains(requestPID + 32))
+            if (OBDHandle.Mode1_ECUSupportPIDs.Contains(requestPID + 32))
             {
-                //If VDS's Mode 02 do not support the  support pid (0x20), we should not add it to Return List, otherwise the vehicle will reject Mode 02
-                //the software must check if the Mode 02 support the Support Pid (0x20). if no , the software should not send the request to the vehicle.
                 tempList.Add(_ModeSID);
                 tempList.Add((byte)(requestPID + 32));
             }
