@@ -117,10 +117,10 @@ namespace GALBERA.VDS.DTCInfoParser
                     // type check
                     try
                     {
-                        // A boxed integer passes through unchanged. A null dtcCode converts to 0
-                        // and so becomes "P0000". Any value Convert cannot turn into an Int32 ends
-                        // here.
-                        dtcHexValue = Convert.ToInt32(dtcCode, CultureInfo.InvariantCulture);
+                        // A boxed integer passes through unchanged, and a string is read as hex
+                        // with or without 0x (D212F, 0xD212F). A null dtcCode converts to 0 and so
+                        // becomes "P0000". Any value Convert cannot turn into an Int32 ends here.
+                        dtcHexValue = dtcCode is string ? Convert.ToInt32((string)dtcCode, 16) : Convert.ToInt32(dtcCode, CultureInfo.InvariantCulture);
                     }
                     catch
                     {
