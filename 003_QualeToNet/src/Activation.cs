@@ -1,5 +1,4 @@
 using System;
-using SIMOS.VDS.ConsoleExe;
 using System.Text;
 using Native_Activation = QualeTo.Net.API.Activation;
 using System.Reflection;

@@ -8,10 +8,10 @@ namespace QualeTo.Net
 {
     public class LicenseHelper
     {
-        private static SIMOS.VDS.ConsoleExe.ACTIActivationInfo ACTICheckLocal()
+        private static ACTIActivationInfo ACTICheckLocal()
         {
             ActiInfo ai = ActiConf.ActiObject.AI;
-            SIMOS.VDS.ConsoleExe.ACTIActivationInfo retAC = Activation.ACTICheckLocal(ai.strClientName, ai.strPassword, ai.strProductVID, ai.strComputerID);
+            ACTIActivationInfo retAC = Activation.ACTICheckLocal(ai.strClientName, ai.strPassword, ai.strProductVID, ai.strComputerID);
             return retAC;
         }
 
@@ -19,7 +19,7 @@ namespace QualeTo.Net
         public static bool CheckLicense()
         {
             bool bVerify = false;
-            SIMOS.VDS.ConsoleExe.ACTIActivationInfo retAC = ACTICheckLocal();
+            ACTIActivationInfo retAC = ACTICheckLocal();
             if (retAC != null && retAC.actiResult == 0)
             {
                 uint DaysTotal = ActiConf.GetDaysCount(retAC.strTimeSpan);
@@ -41,7 +41,7 @@ namespace QualeTo.Net
         public static bool CheckLicense(StringBuilder strInformation)
         {
             bool bRet = false;
-            SIMOS.VDS.ConsoleExe.ACTIActivationInfo retAC = ACTICheckLocal();
+            ACTIActivationInfo retAC = ACTICheckLocal();
             if (retAC == null || retAC.actiResult != 0)
             {
                 strInformation.Append(VdsString.GetVdsString(750));
@@ -84,7 +84,7 @@ namespace QualeTo.Net
         public static bool CheckLicenseForDeactivate(StringBuilder strInformation)
         {
             bool bRet = false;
-            SIMOS.VDS.ConsoleExe.ACTIActivationInfo retAC = ACTICheckLocal();
+            ACTIActivationInfo retAC = ACTICheckLocal();
             if (retAC != null && retAC.actiResult == 0)
             {
                 uint DaysTotal = ActiConf.GetDaysCount(retAC.strTimeSpan);
@@ -108,7 +108,7 @@ namespace QualeTo.Net
         public static bool CheckLicenseForActivate(StringBuilder strInformation)
         {
             bool bRet = false;
-            SIMOS.VDS.ConsoleExe.ACTIActivationInfo retAC = ACTICheckLocal();
+            ACTIActivationInfo retAC = ACTICheckLocal();
             if (retAC != null && retAC.actiResult == 0)
             {
                 decimal DaysLeft = ActiConf.ActiObject.DaysLeft(retAC.strTimeSpan);
@@ -124,7 +124,7 @@ namespace QualeTo.Net
         {
             bool bLicenseOK = false;
 
-            SIMOS.VDS.ConsoleExe.ACTIActivationInfo retAC = ACTICheckLocal();
+            ACTIActivationInfo retAC = ACTICheckLocal();
             if (retAC != null && retAC.actiResult == 0)
             {
                 uint DaysTotal = ActiConf.GetDaysCount(retAC.strTimeSpan);

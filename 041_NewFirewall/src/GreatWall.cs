@@ -211,7 +211,7 @@ namespace NewFirewall
                 byte[] DevID = new byte[16];
                 // "000001" is the password passed to the library. The same call appears in
                 // initialCertificate.
-                int res = InitEnv(DevType, "000001", EnvType, alg, DevID, FilePath);
+                int res = InitEnv(DevType, "000001", alg, EnvType, DevID, FilePath);
                 if (res != 0)
                 {
                     return temp;
@@ -350,7 +350,7 @@ namespace NewFirewall
             byte[] DevID = new byte[16];
             // Every public operation depends on this environment being set up for the algorithm in
             // use.
-            iRet = InitEnv(DevType, "000001", EnvType, Alg, DevID, FilePath);
+            iRet = InitEnv(DevType, "000001", Alg, EnvType, DevID, FilePath);
             if (iRet != 0)
             {
                 return ErrorInfo(iRet);
@@ -471,7 +471,7 @@ namespace NewFirewall
             gjgm = string.Empty;
             if (MakeCertFileoneparam(0))
             {
-                string gjPath = Environment.CurrentDirectory + "\\" + CpuId + "_Gj.bin";
+                string gjPath = Path.Combine(Environment.CurrentDirectory, CpuId + "_Gj.bin");
                 // The hex is read before the file is deleted. A missing file gives an empty
                 // string, so that half of gjgm is empty.
                 gj = FileStreamBytetoHexstring(gjPath);
@@ -487,7 +487,7 @@ namespace NewFirewall
 
             if (MakeCertFileoneparam(1))
             {
-                string gmPath = Environment.CurrentDirectory + "\\" + CpuId + "_Gm.bin";
+                string gmPath = Path.Combine(Environment.CurrentDirectory, CpuId + "_Gm.bin");
                 gm = FileStreamBytetoHexstring(gmPath);
                 if (File.Exists(gmPath))
                 {
