@@ -1,6 +1,6 @@
 /*
  * Stand-in for the Windows kernel32.dll under Mono: the profile (INI file) entry points,
- * LoadLibrary and GlobalMemoryStatusEx that the project's P/Invokes call. Built as libkernel32.so and mapped with a Mono
+ * LoadLibrary, GetProcAddress, FreeLibrary and GlobalMemoryStatusEx that the project's P/Invokes call. Built as libkernel32.so and mapped with a Mono
  * <dllmap> in the calling assembly's .config. Strings come as CharSet.Unicode marshals them
  * (UTF-16); INI files are read and written as UTF-8 text with CRLF lines, backslashes in paths
  * are taken as '/'.
@@ -165,6 +165,16 @@ void *LoadLibrary(const char *name)
     void *h = dlopen(p, RTLD_NOW);
     free(p);
     return h;
+}
+
+void *GetProcAddress(void *lib, const char *name)
+{
+    return lib ? dlsym(lib, name) : NULL;
+}
+
+int FreeLibrary(void *lib)
+{
+    return lib && dlclose(lib) == 0;
 }
 
 typedef struct {
