@@ -198,10 +198,10 @@ namespace EventBus
                 runLogFunction.LogisticsAfter = new List<syrinexLogSignal>();
                 // A null result leaves both lists empty, not null, so the serialized log still
                 // contains the two lists.
-                List<SYRINEX.Commons.CommonEvent.Signal> tempSignals = SYRINEX.Commons.CommonEvent.GetEcuLogistics(runLogFunction.Ecu);
+                List<CommonEvent.Signal> tempSignals = CommonEvent.GetEcuLogistics(runLogFunction.Ecu);
                 if(tempSignals != null)
                 {
-                    foreach (SYRINEX.Commons.CommonEvent.Signal signal in tempSignals)
+                    foreach (CommonEvent.Signal signal in tempSignals)
                     {
                         syrinexLogSignal temp = new syrinexLogSignal();
                         temp.Name = signal.Name;
@@ -224,7 +224,7 @@ namespace EventBus
         /// 添加配置文件ReleateEcu相关的数据
         /// </summary>
         /// <param name="signal"></param>
-        public void AddLogisticsRelated(SYRINEX.Commons.CommonEvent.Signal signal)
+        public void AddLogisticsRelated(CommonEvent.Signal signal)
         {
             // No check for an open function, unlike the other methods. Calling this after
             // EndFunction or before AddFunction throws a NullReferenceException.
@@ -250,10 +250,10 @@ namespace EventBus
             if (runLogFunction != null)
             {
                 runLogFunction.LogisticsAfter = new List<syrinexLogSignal>();
-                List<SYRINEX.Commons.CommonEvent.Signal> tempSignals = SYRINEX.Commons.CommonEvent.GetEcuLogistics(runLogFunction.Ecu);
+                List<CommonEvent.Signal> tempSignals = CommonEvent.GetEcuLogistics(runLogFunction.Ecu);
                 if(tempSignals != null )
                 {
-                    foreach (SYRINEX.Commons.CommonEvent.Signal signal in tempSignals)
+                    foreach (CommonEvent.Signal signal in tempSignals)
                     {
                         syrinexLogSignal temp = new syrinexLogSignal();
                         temp.Name = signal.Name;
