@@ -49,7 +49,7 @@ namespace BaseSentences
             Dictionary<string, string> allpara = new Dictionary<string, string>();
             Dictionary<string, Dictionary<string, string>> ecupara = new Dictionary<string, Dictionary<string, string>>();
                                
-            foreach (SIPS.ProcessConfiguration.ECU item in RootStep.ProcessECUs)
+            foreach (ECU item in RootStep.ProcessECUs)
             {
                 string ECUName = item.ECUName;
 
@@ -89,7 +89,7 @@ namespace BaseSentences
         { 
             Dictionary<string, List<string>> ecuParaNames = new Dictionary<string, List<string>>();
 
-            foreach (SIPS.ProcessConfiguration.ECU item in RootStep.ProcessECUs)
+            foreach (ECU item in RootStep.ProcessECUs)
             {
                 string ECUName = item.ECUName;
 
@@ -110,7 +110,7 @@ namespace BaseSentences
 
             // The reply is matched to ECUs by name; an ECU with no entry in the reply keeps its
             // old CurrentParameters.
-            foreach (SIPS.ProcessConfiguration.ECU item in RootStep.ProcessECUs)
+            foreach (ECU item in RootStep.ProcessECUs)
             {
                 foreach (string key in ecuparas.Keys)
                 {

@@ -19,7 +19,7 @@ namespace BaseSentences
         /// These messages are dropped before the base handler sees them, so Ctrl+C, Ctrl+V and
         /// right-click do nothing.
         /// </summary>
-        protected override void WndProc(ref Message m)
+        protected override void WndProc(ref System.Windows.Forms.Message m)
         {
             if (m.Msg == WM_CONTEXTMENU || m.Msg == WM_COPY || m.Msg == WM_PASTE)
                 return;
