@@ -1,0 +1,63 @@
+using System.Collections.Generic;
+using BaseSentences;
+using Xunit;
+
+[Collection("bus")]
+public class ExcuteControlTests
+{
+    public ExcuteControlTests()
+    {
+        Bus.Reset();
+    }
+
+    [Fact]
+    public void RunsScriptReadingVinOverTheBus()
+    {
+        Bus.Answers["BCM:22F190"] = "62F190" + Bus.Ascii("LSVAB1234");
+        ExcuteControl control = Bus.Load("ReadVin.A4");
+        string error = "";
+        Assert.True(control.StartCheck(ref error), "check: " + error);
+
+        Assert.True(control.StartExcute("BCM"));
+
+        Assert.Equal(new[] { "BCM:22F190" }, Bus.Sent);
+        Assert.Equal("LSVAB1234", control.RootStep.FindDop("Vin").Value);
+        Assert.Equal(1, control.RootStep.FindDop("Tries").Value);
+        Assert.Empty(Bus.Dialogs);
+        // the ECU's special parameters are set before the run and the saved ones put back after it
+        var before = (Dictionary<string, Dictionary<string, string>>)Bus.ModifiedParameters[0];
+        var after = (Dictionary<string, Dictionary<string, string>>)Bus.ModifiedParameters[1];
+        Assert.Equal("150", before["BCM"]["P2Client"]);
+        Assert.Equal("50", after["BCM"]["P2Client"]);
+    }
+
+    [Fact]
+    public void EmptyVinIsReadThreeTimesThenEndsWithErrorMessage()
+    {
+        Bus.Answers["BCM:22F190"] = "62F190";
+        ExcuteControl control = Bus.Load("ReadVin.A4");
+
+        Assert.False(control.StartExcute("BCM"));
+
+        Assert.Equal(3, Bus.Sent.Count);
+        Assert.Equal(3, control.RootStep.FindDop("Tries").Value);
+        object[] dialog = Assert.Single(Bus.Dialogs);
+        Assert.Equal(typeof(FrmShowMessage).FullName, dialog[1]);
+        ShowMessageStep message = (ShowMessageStep)dialog[2];
+        Assert.Equal("No VIN in BCM", message.GetResourceString(message.ListMessage[0].Resource));
+    }
+
+    [Fact]
+    public void NegativeResponseEndsProcessWithStatusAndCode()
+    {
+        Bus.Answers["BCM:22F190"] = "7F2231";
+        ExcuteControl control = Bus.Load("ReadVin.A4");
+
+        Assert.False(control.StartExcute("BCM"));
+
+        Assert.Single(Bus.Sent);
+        Assert.Equal(2u, control.RootStep.FindDop("ResponseStatus").Value);
+        Assert.Equal("31", control.RootStep.FindDop("MIBENIX").Value);
+        Assert.Equal(0, control.RootStep.FindDop("Tries").Value);
+    }
+}
