@@ -19,7 +19,7 @@ namespace SYRINEX.Commons
 
     /// <summary>
     /// Status of an answer from the vehicle: the UDS outcome of a request (Positive, Negative,
-    /// Timeout, ComError), the communication layer's codes and the configuration result codes.
+    /// Timeout, ComError) and the communication layer's codes.
     /// </summary>
     public enum Response_Status
     {
@@ -32,9 +32,10 @@ namespace SYRINEX.Commons
         SYS_OPERATELIST_END,
         GALBERA_SUCCESS,
         GALBERA_WRONG_SESSION,
-        Result_Status_Pass,
-        Result_Status_NegativeResponse,
-        Result_Status_OtherError
+        // the configuration step's names for the same answers
+        Result_Status_Pass = Positive,
+        Result_Status_NegativeResponse = Negative,
+        Result_Status_OtherError = ComError
     }
 
     /// <summary>

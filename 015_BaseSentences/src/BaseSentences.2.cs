@@ -125,7 +125,8 @@ namespace BaseSentences
     public enum EndEnum
     {
         Normal = 0,
-        Error = 1
+        Error = 1,
+        EndNotOKEnd = Error
     }
     #endregion
     
@@ -223,7 +224,12 @@ namespace BaseSentences
         Positive = 1,
         Negative = 2,
         Timeout = 3,
-        ComError = 4
+        ComError = 4,
+        // the configuration step's names for the same statuses
+        Success = Positive,
+        Negtive = Negative,
+        OtherException = ComError,
+        PhysicError = ComError
     }
     #endregion 服务执行时类
 

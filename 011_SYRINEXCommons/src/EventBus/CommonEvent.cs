@@ -132,6 +132,11 @@ namespace EventBus
             Mediator.Publish(EventStrings.SYRINEX_Log, new object[] { logType, text, kind, ecuName });
         }
 
+        public static void WriteLog(int logType, Exception exception, LogKind kind)
+        {
+            WriteLog(logType, exception.ToString(), kind);
+        }
+
         /// <summary>
         /// Writes a traced frame (Tx/Rx) to the log.
         /// </summary>
