@@ -1,0 +1,275 @@
+using System;
+using System.Collections.Generic;
+using System.Data;
+using System.Drawing;
+
+namespace Brinetra.Portal.ReportGenerator
+{
+    public enum Direction
+    {
+        Vertical,
+        Horizontal
+    }
+
+    public enum HorizontalAlignment
+    {
+        Left,
+        Center,
+        Right
+    }
+
+    /// <summary>
+    /// One horizontal band of a page: the document stacks bands top-down and starts a new page
+    /// when the next band does not fit.
+    /// </summary>
+    internal abstract class Band
+    {
+        internal abstract float Height(Graphics g, float width);
+        internal abstract void Draw(Graphics g, float x, float y, float width);
+        /// <summary>Bands to draw first when this band opens a new page (a table's header).</summary>
+        internal virtual Band PageHeader { get { return null; } }
+    }
+
+    /// <summary>
+    /// A part of the report. Sections break into bands when the document is laid out.
+    /// </summary>
+    public abstract class Section
+    {
+        public HorizontalAlignment HorizontalAlignment = HorizontalAlignment.Left;
+
+        internal abstract IEnumerable<Band> Bands();
+
+        internal static float Offset(HorizontalAlignment alignment, float available, float width)
+        {
+            if (alignment == HorizontalAlignment.Center)
+                return Math.Max(0, (available - width) / 2);
+            if (alignment == HorizontalAlignment.Right)
+                return Math.Max(0, available - width);
+            return 0;
+        }
+    }
+
+    /// <summary>
+    /// Text over the whole width, wrapped, in one style.
+    /// </summary>
+    public class SectionText : Section
+    {
+        public string Text;
+        public TextStyle TextStyle;
+
+        public SectionText(string text, TextStyle style)
+        {
+            Text = text;
+            TextStyle = style;
+        }
+
+        internal override IEnumerable<Band> Bands()
+        {
+            yield return new TextBand(this);
+        }
+
+        private class TextBand : Band
+        {
+            private readonly SectionText _text;
+
+            internal TextBand(SectionText text)
+            {
+                _text = text;
+            }
+
+            internal override float Height(Graphics g, float width)
+            {
+                using (Font font = _text.TextStyle.GetFont())
+                    return g.MeasureString(_text.Text.Length == 0 ? " " : _text.Text, font, (int)width).Height;
+            }
+
+            internal override void Draw(Graphics g, float x, float y, float width)
+            {
+                using (Font font = _text.TextStyle.GetFont())
+                    g.DrawString(_text.Text, font, Brushes.Black, new RectangleF(x, y, width, Height(g, width)), _text.TextStyle.GetFormat());
+            }
+        }
+    }
+
+    /// <summary>
+    /// An image drawn to fill the box that holds it.
+    /// </summary>
+    public class SectionImage : Section
+    {
+        public Image Image;
+
+        public SectionImage(Image image)
+        {
+            Image = image;
+        }
+
+        internal override IEnumerable<Band> Bands()
+        {
+            yield break;
+        }
+    }
+
+    /// <summary>
+    /// A box of a given size (document units), aligned on the line, holding images.
+    /// </summary>
+    public class SectionBox : Section
+    {
+        public float Width;
+        public float Height;
+        private readonly List<Section> _sections = new List<Section>();
+
+        public void AddSection(Section section)
+        {
+            _sections.Add(section);
+        }
+
+        internal override IEnumerable<Band> Bands()
+        {
+            yield return new BoxBand(this);
+        }
+
+        private class BoxBand : Band
+        {
+            private readonly SectionBox _box;
+
+            internal BoxBand(SectionBox box)
+            {
+                _box = box;
+            }
+
+            internal override float Height(Graphics g, float width)
+            {
+                return _box.Height;
+            }
+
+            internal override void Draw(Graphics g, float x, float y, float width)
+            {
+                float left = x + Offset(_box.HorizontalAlignment, width, _box.Width);
+                foreach (Section section in _box._sections)
+                {
+                    SectionImage image = section as SectionImage;
+                    if (image != null)
+                        g.DrawImage(image.Image, left, y, _box.Width, _box.Height);
+                }
+            }
+        }
+    }
+
+    /// <summary>
+    /// A column of a table: the data column shown, its header and width (document units).
+    /// </summary>
+    public class ReportDataColumn
+    {
+        public DataColumn DataColumn;
+        public string HeaderText;
+        public float Width;
+        public bool SizeWidthToHeader;
+        public bool SizeWidthToContents;
+        public HorizontalAlignment HorizontalAlignment = HorizontalAlignment.Left;
+        public TextStyle HeaderTextStyle = new TextStyle(TextStyle.TableHeader);
+        public TextStyle DetailRowTextStyle = new TextStyle(TextStyle.TableRow);
+    }
+
+    /// <summary>
+    /// A table over the rows of a DataView, one band a row. The header row opens the table and,
+    /// when RepeatHeaderRow is set, every page the table goes on to; SuppressHeaderRow hides it.
+    /// </summary>
+    public class SectionTable : Section
+    {
+        public DataView DataSource;
+        public bool RepeatHeaderRow;
+        public bool SuppressHeaderRow;
+        public float PercentWidth = 100;
+        public Pen Pen;
+        public readonly List<ReportDataColumn> Columns = new List<ReportDataColumn>();
+
+        public SectionTable(DataView dataSource)
+        {
+            DataSource = dataSource;
+        }
+
+        internal override IEnumerable<Band> Bands()
+        {
+            RowBand header = new RowBand(this, null);
+            if (!SuppressHeaderRow)
+                yield return header;
+            foreach (DataRowView row in DataSource)
+                yield return new RowBand(this, row) { Header = SuppressHeaderRow || !RepeatHeaderRow ? null : header };
+        }
+
+        /// <summary>
+        /// Column widths, scaled down when they need more than PercentWidth of the page.
+        /// </summary>
+        internal float[] Widths(float pageWidth)
+        {
+            float total = 0;
+            foreach (ReportDataColumn column in Columns)
+                total += column.Width;
+            float available = pageWidth * PercentWidth / 100;
+            float scale = total > available && total > 0 ? available / total : 1;
+            float[] widths = new float[Columns.Count];
+            for (int i = 0; i < widths.Length; i++)
+                widths[i] = Columns[i].Width * scale;
+            return widths;
+        }
+
+        private class RowBand : Band
+        {
+            private readonly SectionTable _table;
+            private readonly DataRowView _row;
+            internal Band Header;
+
+            internal RowBand(SectionTable table, DataRowView row)
+            {
+                _table = table;
+                _row = row;
+            }
+
+            internal override Band PageHeader { get { return Header; } }
+
+            private string Text(int i)
+            {
+                ReportDataColumn column = _table.Columns[i];
+                if (_row == null)
+                    return column.HeaderText;
+                return Convert.ToString(_row[column.DataColumn.ColumnName]);
+            }
+
+            private TextStyle Style(int i)
+            {
+                return _row == null ? _table.Columns[i].HeaderTextStyle : _table.Columns[i].DetailRowTextStyle;
+            }
+
+            internal override float Height(Graphics g, float width)
+            {
+                float[] widths = _table.Widths(width);
+                float height = 0;
+                for (int i = 0; i < widths.Length; i++)
+                {
+                    using (Font font = Style(i).GetFont())
+                        height = Math.Max(height, g.MeasureString(Text(i).Length == 0 ? " " : Text(i), font, (int)Math.Max(1, widths[i])).Height);
+                }
+                return height;
+            }
+
+            internal override void Draw(Graphics g, float x, float y, float width)
+            {
+                float[] widths = _table.Widths(width);
+                float height = Height(g, width);
+                float left = x;
+                for (int i = 0; i < widths.Length; i++)
+                {
+                    RectangleF cell = new RectangleF(left, y, widths[i], height);
+                    StringFormat format = Style(i).GetFormat();
+                    if (_row != null)
+                        format.Alignment = (StringAlignment)_table.Columns[i].HorizontalAlignment;
+                    using (Font font = Style(i).GetFont())
+                        g.DrawString(Text(i), font, Brushes.Black, cell, format);
+                    if (_table.Pen != null)
+                        g.DrawRectangle(_table.Pen, cell.X, cell.Y, cell.Width, cell.Height);
+                    left += widths[i];
+                }
+            }
+        }
+    }
+}

@@ -1,0 +1,104 @@
+using System.Drawing;
+
+namespace Brinetra.Portal.ReportGenerator
+{
+    /// <summary>
+    /// Font and alignment of a piece of report text. A style made from another one takes every
+    /// value it does not set itself from that parent, so changing a shared style (Normal,
+    /// TableHeader, TableRow) changes all styles made from it.
+    /// </summary>
+    public class TextStyle
+    {
+        public static readonly TextStyle Normal = new TextStyle(null);
+        public static readonly TextStyle TableHeader = new TextStyle(Normal);
+        public static readonly TextStyle TableRow = new TextStyle(Normal);
+
+        private readonly TextStyle _parent;
+        private string _fontFamily;
+        private float? _size;
+        private bool? _bold;
+        private bool? _italic;
+        private StringAlignment? _alignment;
+
+        static TextStyle()
+        {
+            ResetStyles();
+        }
+
+        public TextStyle(TextStyle parent)
+        {
+            _parent = parent;
+        }
+
+        /// <summary>
+        /// Puts the shared styles back to their defaults: Normal is 10 pt Arial, left aligned;
+        /// the table header is bold.
+        /// </summary>
+        public static void ResetStyles()
+        {
+            foreach (TextStyle style in new[] { Normal, TableHeader, TableRow })
+            {
+                style._fontFamily = null;
+                style._size = null;
+                style._bold = null;
+                style._italic = null;
+                style._alignment = null;
+            }
+            Normal._fontFamily = "Arial";
+            Normal._size = 10;
+            Normal._bold = false;
+            Normal._italic = false;
+            Normal._alignment = StringAlignment.Near;
+            TableHeader._bold = true;
+        }
+
+        public string FontFamily
+        {
+            get { return _fontFamily ?? _parent.FontFamily; }
+            set { _fontFamily = value; }
+        }
+
+        public float Size
+        {
+            get { return _size ?? _parent.Size; }
+            set { _size = value; }
+        }
+
+        public bool Bold
+        {
+            get { return _bold ?? _parent.Bold; }
+            set { _bold = value; }
+        }
+
+        public bool Italic
+        {
+            get { return _italic ?? _parent.Italic; }
+            set { _italic = value; }
+        }
+
+        public StringAlignment StringAlignment
+        {
+            get { return _alignment ?? _parent.StringAlignment; }
+            set { _alignment = value; }
+        }
+
+        public void SetFromFont(Font font)
+        {
+            FontFamily = font.FontFamily.Name;
+            Size = font.SizeInPoints;
+            Bold = font.Bold;
+            Italic = font.Italic;
+        }
+
+        public Font GetFont()
+        {
+            FontStyle style = (Bold ? FontStyle.Bold : FontStyle.Regular) | (Italic ? FontStyle.Italic : FontStyle.Regular);
+            return new Font(FontFamily, Size, style, GraphicsUnit.Point);
+        }
+
+        internal StringFormat GetFormat()
+        {
+            return new StringFormat { Alignment = StringAlignment };
+        }
+    }
+}
