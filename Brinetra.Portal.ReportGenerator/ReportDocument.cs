@@ -50,7 +50,10 @@ namespace Brinetra.Portal.ReportGenerator
         {
             base.OnPrintPage(e);
             Graphics g = e.Graphics;
-            g.PageUnit = DocumentUnit == GraphicsUnit.World ? GraphicsUnit.Display : DocumentUnit;
+            // Drawn in 1/100 inch scaled to DocumentUnit, which every runtime's printing graphics honours.
+            g.PageUnit = GraphicsUnit.Display;
+            g.ScaleTransform(100 / GetScale(), 100 / GetScale());
+            Band.Scale = GetScale();
             float scale = GetScale() / 100;
             RectangleF area = new RectangleF(e.MarginBounds.X * scale, e.MarginBounds.Y * scale, e.MarginBounds.Width * scale, e.MarginBounds.Height * scale);
             if (OriginAtMargins)

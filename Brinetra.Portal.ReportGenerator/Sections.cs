@@ -24,6 +24,22 @@ namespace Brinetra.Portal.ReportGenerator
     /// </summary>
     internal abstract class Band
     {
+        private static readonly Graphics Measure = Graphics.FromImage(new Bitmap(1, 1));
+
+        /// <summary>Units of the document per inch, set by the document before layout.</summary>
+        internal static float Scale = 100;
+
+        /// <summary>
+        /// Height of wrapped text in document units, measured in pixels (the same on every
+        /// runtime) and converted.
+        /// </summary>
+        internal static float TextHeight(string text, Font font, float width)
+        {
+            float dpi = Measure.DpiY;
+            int pixels = (int)Math.Max(1, width / Scale * dpi);
+            return Measure.MeasureString(text.Length == 0 ? " " : text, font, pixels).Height / dpi * Scale;
+        }
+
         internal abstract float Height(Graphics g, float width);
         internal abstract void Draw(Graphics g, float x, float y, float width);
         /// <summary>Bands to draw first when this band opens a new page (a table's header).</summary>
@@ -80,12 +96,12 @@ namespace Brinetra.Portal.ReportGenerator
             internal override float Height(Graphics g, float width)
             {
                 using (Font font = _text.TextStyle.GetFont())
-                    return g.MeasureString(_text.Text.Length == 0 ? " " : _text.Text, font, (int)width).Height;
+                    return TextHeight(_text.Text, font, width);
             }
 
             internal override void Draw(Graphics g, float x, float y, float width)
             {
-                using (Font font = _text.TextStyle.GetFont())
+                using (Font font = _text.TextStyle.GetPageFont(Scale))
                     g.DrawString(_text.Text, font, Brushes.Black, new RectangleF(x, y, width, Height(g, width)), _text.TextStyle.GetFormat());
             }
         }
@@ -247,7 +263,7 @@ namespace Brinetra.Portal.ReportGenerator
                 for (int i = 0; i < widths.Length; i++)
                 {
                     using (Font font = Style(i).GetFont())
-                        height = Math.Max(height, g.MeasureString(Text(i).Length == 0 ? " " : Text(i), font, (int)Math.Max(1, widths[i])).Height);
+                        height = Math.Max(height, TextHeight(Text(i), font, widths[i]));
                 }
                 return height;
             }
@@ -263,7 +279,7 @@ namespace Brinetra.Portal.ReportGenerator
                     StringFormat format = Style(i).GetFormat();
                     if (_row != null)
                         format.Alignment = (StringAlignment)_table.Columns[i].HorizontalAlignment;
-                    using (Font font = Style(i).GetFont())
+                    using (Font font = Style(i).GetPageFont(Scale))
                         g.DrawString(Text(i), font, Brushes.Black, cell, format);
                     if (_table.Pen != null)
                         g.DrawRectangle(_table.Pen, cell.X, cell.Y, cell.Width, cell.Height);

@@ -96,6 +96,15 @@ namespace Brinetra.Portal.ReportGenerator
             return new Font(FontFamily, Size, style, GraphicsUnit.Point);
         }
 
+        /// <summary>
+        /// The font sized in document units, for drawing on the page scaled to DocumentUnit.
+        /// </summary>
+        internal Font GetPageFont(float unitsPerInch)
+        {
+            using (Font font = GetFont())
+                return new Font(font.FontFamily, Size / 72 * unitsPerInch, font.Style, GraphicsUnit.World);
+        }
+
         internal StringFormat GetFormat()
         {
             return new StringFormat { Alignment = StringAlignment };

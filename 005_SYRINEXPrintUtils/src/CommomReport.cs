@@ -406,8 +406,12 @@ namespace SYRINEX.PrintUtils
             preview.WindowState = FormWindowState.Maximized;
             // Swaps the dialog's built-in print button handler for toolStripPrint_Click. This
             // relies on the toolbar being Controls[1] and the print button being its first item.
+            // Mono's dialog has a ToolBar there instead, whose print button prints the document as built.
+            if (preview.Controls[1] is ToolStrip)
+            {
             RemoveClickEvent((preview.Controls[1] as ToolStrip).Items[0]);
             (preview.Controls[1] as ToolStrip).Items[0].Click += new EventHandler(toolStripPrint_Click);
+            }
             preview.ShowDialog(CommonEvent.GetMainForm());
         }
 
