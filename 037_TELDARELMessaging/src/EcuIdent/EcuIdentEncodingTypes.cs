@@ -1,0 +1,7 @@
+namespace TELDAREL.Messaging.EcuIdent
+{
+    public enum EcuIdentEncodingTypes
+    {
+        GenericHex
+    }
+}

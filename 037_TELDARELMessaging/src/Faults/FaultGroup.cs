@@ -1,0 +1,7 @@
+namespace TELDAREL.Messaging.Faults
+{
+    public enum FaultGroup
+    {
+        Powertrain, Chassis, Body, Network, Unknown
+    }
+}

@@ -1,0 +1,32 @@
+namespace TELDAREL.Messaging.Results.Feedback
+{
+    /// <summary>
+    /// Base of the payloads that a feedback event carries to the user interface.
+    /// </summary>
+    public abstract class FeedbackEventData
+    {
+        protected FeedbackEventData()
+            : this(string.Empty)
+        {
+        }
+
+        protected FeedbackEventData(string feedbackIdentifier)
+        {
+            FeedbackIdentifier = feedbackIdentifier;
+        }
+
+        public string FeedbackIdentifier { get; private set; }
+    }
+
+    public enum FeedbackEventDataMsgType
+    {
+    }
+
+    public enum WaitReason
+    {
+    }
+
+    public enum FeedbackEventResponseType
+    {
+    }
+}
