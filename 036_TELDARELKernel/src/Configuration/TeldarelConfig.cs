@@ -391,7 +391,7 @@ namespace TELDAREL.Kernel.Configuration
                 {
                     dictionary = ((DictionaryEntry)enumerator.Current).Value as Dictionary<string, string>;
                 }
-                else if (System.Environment.OSVersion.Platform == PlatformID.Win32NT)
+                else if (System.Environment.OSVersion.Platform == PlatformID.Win32NT || System.Environment.OSVersion.Platform == PlatformID.Unix)
                 {
                     KeyValuePair<string, Dictionary<string, string>> item = (KeyValuePair<string, Dictionary<string, string>>)enumerator.Current;
                     dictionary = item.Value as Dictionary<string, string>;

@@ -28,7 +28,7 @@ namespace TELDAREL.Kernel.ControlModules
     /// In general, an ECU System provides access to ECU Order Management functions, and if required can extend the underlying ECU System functionality 
     /// with additional nested objects.
     /// </summary>
-    public class ControlModule : IDisposable, IControlModule, IControlModuleData, IControlModuleFunctions
+    public partial class ControlModule : IDisposable, IControlModule, IControlModuleData, IControlModuleFunctions
     {
         /// <summary>
         /// The event handler uses the Feedback event args class to communicate a variety of progress messages including security access information and

@@ -33,7 +33,7 @@ namespace TELDAREL.Kernel.ControlModules
         private const string ConfigurationNameSpace = ".Configuration";
         private const string ProtocolsNameSpace = ".Protocols";
         private const string ServicesNameSpace = ".Services";
-        private const string FaultCodeNameSpace = ".FaultCodes";
+        private const string FaultCodeNameSpace = ".AppHandlers";
         private const string FlashHandlerNameSpace = ".FlashHandlers";
         private const string FlashStepNameSpace = ".FlashSteps";
         private const string FlashPreStepNameSpace = ".FlashPreSteps";

@@ -116,7 +116,8 @@ namespace TELDAREL.Kernel.Devices
             ConnectionNotChecked,
             NotAttached,
             InUse,
-            AttachedAndConnectible
+            AttachedAndConnectible,
+            Available, AVAILABLE, NOTAVAIL, Unattached
         }
        
         #region Static parameter and hardware info

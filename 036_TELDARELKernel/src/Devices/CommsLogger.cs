@@ -17,7 +17,9 @@ namespace TELDAREL.Kernel.Devices
         public enum CommsDirection
         {
             Transmit = 0,
-            Receive
+            Receive,
+            Tx = Transmit, Send = Transmit, Sent = Transmit,
+            Rx = Receive, Received = Receive
         }
 
         public CommsLogger(string ecuName, string loggerName)

@@ -22,7 +22,11 @@ namespace TELDAREL.Kernel.Filters
         /// <summary>
         /// The message filter type is used for flow control
         /// </summary>
-        FlowControl = 2
+        FlowControl = 2,
+
+        Ok = 3,
+
+        PayloadOnly = 4
     }
 
 }

@@ -64,6 +64,7 @@ namespace TELDAREL.Kernel.LogicalLink
             switch (busEndPointType)
             {
                 case BusEndPointType.KLine1:
+                case BusEndPointType.KLine:
                     {
                         // A BusId above zero marks a bus that AddChannel has opened; the initial
                         // -1 never matches.
@@ -82,6 +83,7 @@ namespace TELDAREL.Kernel.LogicalLink
                         break;
                     }
                 case BusEndPointType.Can1:
+                case BusEndPointType.PowertrainCan:
                     {
                         if (_canBus1.BusId > 0)
                         {
@@ -170,6 +172,7 @@ namespace TELDAREL.Kernel.LogicalLink
             switch (busEndPointType)
             {
                 case BusEndPointType.KLine1:
+                case BusEndPointType.KLine:
                     {
                         if (_klBus1.BusId > 0)
                         {
@@ -186,6 +189,7 @@ namespace TELDAREL.Kernel.LogicalLink
                         break;
                     }
                 case BusEndPointType.Can1:
+                case BusEndPointType.PowertrainCan:
                     {
                         if (_canBus1.BusId > 0)
                         {
@@ -249,6 +253,7 @@ namespace TELDAREL.Kernel.LogicalLink
             switch (busEndPointType)
             {
                 case BusEndPointType.Can1:
+                case BusEndPointType.PowertrainCan:
                     {
                         if (!_canBus1.InUse)
                         {
@@ -331,6 +336,7 @@ namespace TELDAREL.Kernel.LogicalLink
                         break;
                     }
                 case BusEndPointType.KLine1:
+                case BusEndPointType.KLine:
                     {
                         // KLine and DS2 have no InUse check, so every call replaces the bus with a
                         // new one carrying the channel's id.

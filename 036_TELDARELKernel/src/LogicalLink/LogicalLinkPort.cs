@@ -1259,6 +1259,7 @@ namespace TELDAREL.Kernel.LogicalLink
                 case BusEndPointType.UDS_IS014229_251:
                 case BusEndPointType.UDS_IS014229_252:
                 case BusEndPointType.UDSonCAN:
+                case BusEndPointType.PowertrainCan:
                 case BusEndPointType.UDSonK_KWP2000:
                 case BusEndPointType.CCP_ASAM_2_MC_V1_2_1:
                     compatibleProtocols.Add(ConfigProtocolType.UDSonCAN);

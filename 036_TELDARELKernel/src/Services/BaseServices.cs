@@ -231,6 +231,7 @@ namespace TELDAREL.Kernel.Services
         /// Starts a routine on an ECU by identifier
         /// </summary>
         StartRoutineByIdentifier = 0x31,
+        RoutineControl = 0x31,
 
         /// <summary>
         /// Requests a download, used for programming/flashing the ECU

@@ -26,6 +26,8 @@ namespace TELDAREL.Messaging.Results
 
         public string Details { get; private set; }
 
+        public string ErrorDescription { get { return Message; } }
+
         public override string ToString()
         {
             return string.Format("{0} {1}: {2} {3}", Classification, Number, Message, Details).TrimEnd();
@@ -65,12 +67,12 @@ namespace TELDAREL.Messaging.Results
 
     public class TeldarelExceptionEventArgs : EventArgs
     {
+        public readonly TeldarelResult exceptionEventData;
+
         public TeldarelExceptionEventArgs(TeldarelResult result)
         {
-            Result = result;
+            exceptionEventData = result;
         }
-
-        public TeldarelResult Result { get; private set; }
     }
 
     public enum ExceptionClassification

@@ -31,7 +31,7 @@ namespace TELDAREL.Messaging.Results
 
         public bool ErrorOccurred { get { return _exception != null; } }
 
-        public TeldarelException Exception { get { return _exception; } }
+        public TeldarelException ExceptionContainer { get { return _exception; } }
 
         public string ExceptionMessage { get { return _exception == null ? string.Empty : _exception.Message; } }
 

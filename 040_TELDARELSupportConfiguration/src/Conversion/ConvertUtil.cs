@@ -6,12 +6,14 @@ namespace TELDAREL.Support.Conversion
 {
     /// <summary>
     /// Number and text conversions used by the kernel, its protocols and devices. Numeric text
-    /// with a "0x" prefix is read as hex, otherwise as decimal.
+    /// with a "0x" prefix is read as hex, otherwise as decimal; null reads as 0, as with Convert.
     /// </summary>
     public static class ConvertUtil
     {
         private static ulong ParseNumber(string value, ulong max)
         {
+            if (value == null)
+                return 0;
             string text = value.Trim();
             ulong result = text.StartsWith("0x", StringComparison.OrdinalIgnoreCase)
                 ? ulong.Parse(text.Substring(2), NumberStyles.HexNumber, CultureInfo.InvariantCulture)
@@ -29,7 +31,7 @@ namespace TELDAREL.Support.Conversion
 
         public static int ToInt32(string value)
         {
-            string text = value.Trim();
+            string text = (value ?? "0").Trim();
             if (text.StartsWith("-"))
                 return int.Parse(text, CultureInfo.InvariantCulture);
             return (int)ParseNumber(text, int.MaxValue);
@@ -76,16 +78,13 @@ namespace TELDAREL.Support.Conversion
         }
 
         /// <summary>
-        /// The first length bytes as hex text, e.g. "22 F1 90".
+        /// The first length bytes as hex text, e.g. "22F190".
         /// </summary>
         public static string HexBytestoStr(int length, byte[] data)
         {
             StringBuilder sb = new StringBuilder();
             for (int i = 0; i < length && i < data.Length; i++)
-            {
-                if (i > 0) sb.Append(' ');
                 sb.Append(data[i].ToString("X2"));
-            }
             return sb.ToString();
         }
 

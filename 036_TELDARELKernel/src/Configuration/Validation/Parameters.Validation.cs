@@ -14,7 +14,8 @@ namespace TELDAREL.Kernel.Configuration.Validation
         UDSonCAN = 2,
         UDSonIP = 3,
         CCP = 4,
-        DS2 = 5
+        DS2 = 5,
+        Uds, Kwp, KWP, KWP2000, PreKWP2000, ISO14229, ISO9141, ISOTP, CAN, DoIP, DOIP, PDU_VBATT, PDU_IGNITION, PDU_FIXVLTG
     }
 
     /// <summary>

@@ -30,3 +30,19 @@ namespace TELDAREL.Messaging.Results.Feedback
     {
     }
 }
+
+namespace TELDAREL.Messaging.Results.Feedback
+{
+    /// <summary>
+    /// Carries feedback from a device, protocol or service up to the control module's subscribers.
+    /// </summary>
+    public class FeedbackEventArgs : System.EventArgs
+    {
+        public FeedbackEventArgs(FeedbackEventData feedbackEventData)
+        {
+            FeedbackEventData = feedbackEventData;
+        }
+
+        public FeedbackEventData FeedbackEventData { get; private set; }
+    }
+}
