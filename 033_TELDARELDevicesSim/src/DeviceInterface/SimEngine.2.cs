@@ -10,8 +10,6 @@ namespace TELDAREL.Devices.Sim.DeviceInterface
     /// </summary>
     public static partial class SimEngine
     {
-        static SimRespDictionary _responseDictionary;
-        static SimResponses _sim;
 
         /// <summary>
         /// Close open Sim instances (mock)

@@ -145,7 +145,7 @@ namespace TELDAREL.Kernel.Configuration
             XDocument doc;
             // The reader is disposed at the end of the block; XDocument.Load has fully
             // materialised the tree by then.
-            using (XmlReader docReader = XmlReader.Create("file:///" + configFile, loadSettings))
+            using (XmlReader docReader = XmlReader.Create("file:///" + configFile.TrimStart('/'), loadSettings))
             {
                 doc = XDocument.Load(docReader);
             }
@@ -319,7 +319,7 @@ namespace TELDAREL.Kernel.Configuration
             _teldarelConfigParams = new Dictionary<string, string>();
 
             string fileViaSlashes = configFile.Replace("\\", "/");
-            string configFileFullPath = "file:///" + fileViaSlashes;
+            string configFileFullPath = "file:///" + fileViaSlashes.TrimStart('/');
 
 
             // need to identify the data groups from the vci.xml:
@@ -434,7 +434,7 @@ namespace TELDAREL.Kernel.Configuration
             _teldarelConfigParams = new Dictionary<string, string>();
 
             string fileViaSlashes = configFile.Replace("\\", "/");
-            string configFileFullPath = "file:///" + fileViaSlashes;
+            string configFileFullPath = "file:///" + fileViaSlashes.TrimStart('/');
 
 
             // need to identify the data groups from the vci.xml:

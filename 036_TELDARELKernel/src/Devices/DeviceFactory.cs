@@ -31,7 +31,8 @@ namespace TELDAREL.Kernel.Devices
         private DeviceFactory()
         {
             AggregateCatalog catalog = new AggregateCatalog();
-            string folder = Path.GetDirectoryName(typeof(DeviceFactory).Assembly.Location);
+            // CodeBase is where the kernel was loaded from, also when the runner shadow-copies it.
+            string folder = Path.GetDirectoryName(new Uri(typeof(DeviceFactory).Assembly.CodeBase).LocalPath);
             foreach (string file in Directory.GetFiles(folder, "TELDAREL.*.dll"))
             {
                 try

@@ -348,7 +348,7 @@ namespace TELDAREL.Protocols.UDSonCAN.Protocols
                 else
                 {
                     filterList.Add(new CanFlowControlFilter(_ecuName, physTester, _canTesterAddress, _extendedTesterAddress,
-                                                           physEcu, _canEcuAddress, _extendedEcuAddress, _can29bit));
+                                                           physEcu, _canEcuAddress, _extendedEcuAddress, _can29Bit));
                 }
             }
             else
