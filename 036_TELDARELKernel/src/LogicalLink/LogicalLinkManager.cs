@@ -112,6 +112,7 @@ namespace TELDAREL.Kernel.LogicalLink
                         break;
                     }
                 case BusEndPointType.Can3:
+                case BusEndPointType.TertiaryCan:
                     {
                         if (_canBus3.BusId > 0)
                         {
@@ -216,6 +217,7 @@ namespace TELDAREL.Kernel.LogicalLink
                         break;
                     }
                 case BusEndPointType.Can3:
+                case BusEndPointType.TertiaryCan:
                     {
                         if (_canBus3.BusId > 0)
                         {
@@ -300,6 +302,7 @@ namespace TELDAREL.Kernel.LogicalLink
                         break;
                     }
                 case BusEndPointType.Can3:
+                case BusEndPointType.TertiaryCan:
                     {
                         if (!_canBus3.InUse)
                         {

@@ -1260,6 +1260,7 @@ namespace TELDAREL.Kernel.LogicalLink
                 case BusEndPointType.UDS_IS014229_252:
                 case BusEndPointType.UDSonCAN:
                 case BusEndPointType.PowertrainCan:
+                case BusEndPointType.TertiaryCan:
                 case BusEndPointType.UDSonK_KWP2000:
                 case BusEndPointType.CCP_ASAM_2_MC_V1_2_1:
                     compatibleProtocols.Add(ConfigProtocolType.UDSonCAN);
