@@ -297,7 +297,8 @@ namespace SYMELOR.Support.Tools
                     {
                         len = len - byByte[fileLen - 1];
                     }
-
+                }
+                {
                     MemoryStream mystream = new MemoryStream();
                     mystream.Write(byByte, 0, (int)len);
                     mystream.Seek(0, SeekOrigin.Begin);

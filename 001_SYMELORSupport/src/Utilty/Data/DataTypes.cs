@@ -3,7 +3,7 @@ using System.Data;
 using System.Linq;
 namespace SYMELOR.Support.Utilty.Data
 {
-    public class DataTypes
+    public static class DataTypes
     {
         /// <summary>
         /// 取大值
@@ -953,7 +953,7 @@ namespace SYMELOR.Support.Utilty.Data
         /// </summary>
         /// <param name="str"></param>
         /// <returns></returns>
-        public static string FirstLowCase(string str)
+        public static string FirstLowCase(this string str)
         {
             if (str == null || str.Length == 0)
             {
