@@ -6,11 +6,9 @@ using NLog;
 using SYMELOR.Application.Definition;
 using SYMELOR.Support.Error;
 using SYMELOR.Support.Utilty.Data;
-using SYMELOR.Support.SMCS;
 
 using System.Windows.Forms;
 using SYMELOR.Support.Utilty;
-using SYMELOR.Support.File;
 
 namespace SYMELOR.Application.Interface
 {

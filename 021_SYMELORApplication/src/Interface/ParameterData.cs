@@ -1,6 +1,5 @@
 using System;
 using SYMELOR.Support.Error;
-using SYMELOR.Support.Modbus;
 using SYMELOR.Application.Definition;
 using System.Collections.ObjectModel;
 namespace SYMELOR.Application.Interface

@@ -4,9 +4,7 @@ using System;
 using System.Collections.ObjectModel;
 using System.Data;
 using System.Linq;
-using SYMELOR.Support.DataFunction;
 using SYMELOR.Support.Error;
-using SYMELOR.Application.Func;
 
 namespace SYMELOR.Application.Interface
 {
