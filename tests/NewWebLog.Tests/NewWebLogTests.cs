@@ -1,5 +1,6 @@
 using System;
 using System.IO;
+using System.Text;
 using ICSharpCode.SharpZipLib.Zip;
 using NewWebLog;
 using Xunit;
@@ -42,6 +43,11 @@ public class NewWebLogTests
         {
             LogZipHelper.CompressionProvider = type;
             Assert.Equal("诊断日志 log", LogZipHelper.DeCompressWithoutEncoding(LogZipHelper.Compress("诊断日志 log")));
+            // The service's form: the zipped bytes as Latin-1 text, sent as UTF-8 in Base64.
+            byte[] zipped = LogZipHelper.CompressToByte("诊断日志 log");
+            string served = Convert.ToBase64String(Encoding.UTF8.GetBytes(Encoding.GetEncoding("ISO-8859-1").GetString(zipped)));
+            Assert.Equal("诊断日志 log", LogZipHelper.DeCompress(served));
         }
+        Assert.Throws<FormatException>(() => LogZipHelper.DeCompress("not base64!"));
     }
 }
