@@ -1239,7 +1239,7 @@ namespace VDS.RTDComponent
       {
         ButtonClicked(this, 
           new ButtonEventArgs(selectedCurve == null? "" : selectedCurve.Curve.Parameter.Name, 
-          basePoint.Time < 0 ? ButtonEventArgs.ButtonType.UnsetBasePiont : ButtonEventArgs.ButtonType.SetBasePiont));
+          basePoint.Time < 0 ? ButtonEventArgs.ButtonType.UnsetBasePiont : ButtonEventArgs.ButtonType.SetBasePoint));
       }
       return 0;
     }

@@ -28,7 +28,7 @@ namespace VDS.RTDComponent
         /// </summary>
         private void InitializeComponent()
         {
-			this.tabControlViewContainer = new VDS.RTDComponent.MyTabControl();
+			this.tabControlViewContainer = new VDS.MyTabControl();
 			this.tabPageTabularContainer = new System.Windows.Forms.TabPage();
 			this.tabPageGraphicContainer = new System.Windows.Forms.TabPage();
 			this.tabControlViewContainer.SuspendLayout();
@@ -82,7 +82,7 @@ namespace VDS.RTDComponent
         } 
 		#endregion
 
-		private VDS.RTDComponent.MyTabControl tabControlViewContainer;
+		private VDS.MyTabControl tabControlViewContainer;
 		private System.Windows.Forms.TabPage tabPageTabularContainer;
 		private System.Windows.Forms.TabPage tabPageGraphicContainer;
     }

@@ -1118,7 +1118,10 @@ namespace VDS.RTDComponent
             // 绘制标题
             titleLabel.Text = Curve.Parameter.ShowName;
             titleLabel.TextAlign = System.Drawing.ContentAlignment.TopLeft;
-            titleLabel.Font = new Font(titleLabel.Font.FontFamily, 10.5f);
+            // Set only on a change: under Mono a new Font always repaints the transparent label,
+            // which repaints this panel and comes back here without end.
+            if (titleLabel.Font.Size != 10.5f)
+                titleLabel.Font = new Font(titleLabel.Font.FontFamily, 10.5f);
             titleLabel.Location = new Point(
                 (int)(rect.Left + rect.Width / 2 - titleLabel.Text.Length * Curve.TitleStyle.Font.Size / 2.0f),
                 rect.Top - 3 * Curve.TitleStyle.Font.Height / 2);
@@ -1763,7 +1766,7 @@ namespace VDS.RTDComponent
             // 通知消息
             if (this.ButtonClicked != null)
             {
-                this.ButtonClicked(this, new ButtonEventArgs(this.Curve.Parameter.Name, basePoint.Time < 0 ? ButtonEventArgs.ButtonType.CancelBasePoint : ButtonEventArgs.ButtonType.BasePoint));
+                this.ButtonClicked(this, new ButtonEventArgs(this.Curve.Parameter.Name, basePoint.Time < 0 ? ButtonEventArgs.ButtonType.UnsetBasePiont : ButtonEventArgs.ButtonType.SetBasePoint));
             }
 
             return 0;

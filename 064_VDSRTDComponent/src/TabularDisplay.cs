@@ -1387,7 +1387,7 @@ namespace VDS.RTDComponent
                 if (value.Equals(Double.MinValue.ToString())) { value = ""; }
                 if (value != null && value != "")
                 {
-                    IParameter parameter = (VDS.Common.Interfaces.Generals.IParameter)item.RefObject;
+                    IParameter parameter = (IParameter)item.RefObject;
                     // For "BMP" encoded parameters, the saved raw value is looked up in the
                     // numeric-to-discrete map. Any missing mapping, empty saved value or parse
                     // failure falls back to the display value.

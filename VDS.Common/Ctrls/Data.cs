@@ -1,4 +1,4 @@
-namespace Honeywell.Controls
+namespace VDS.Ctrls
 {
     /// <summary>
     /// As a struct, copies are taken on assignment and the string fields start out null.

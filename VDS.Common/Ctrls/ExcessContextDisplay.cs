@@ -1,4 +1,4 @@
-namespace Honeywell.Controls
+namespace VDS.Ctrls
 {
 	/// <summary>
 	/// There are various options for how the text is displayed when

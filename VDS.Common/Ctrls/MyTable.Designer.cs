@@ -1,6 +1,6 @@
-namespace Honeywell.Controls
+namespace VDS.Ctrls
 {
-    partial class GMTable
+    partial class MyTable
     {
         /// <summary> 
         /// 设计器所需的变量。
@@ -33,7 +33,7 @@ namespace Honeywell.Controls
             this.toolTip = new System.Windows.Forms.ToolTip(this.components);
             this.SuspendLayout();
             // 
-            // GMTable
+            // MyTable
             // 
             this.AutoScroll = true;
             this.AutoSize = true;

@@ -7,9 +7,9 @@ using System.Linq;
 using System.Text;
 using System.Windows.Forms;
 
-namespace Honeywell.Controls
+namespace VDS.Ctrls
 {
-    public class GMTable : GMTableLayoutPanel
+    public partial class MyTable : MyTableLayoutPanel
     {
         /// <summary>
         /// Receives the item index with the header row already subtracted.
@@ -50,7 +50,7 @@ namespace Honeywell.Controls
         // 超过宽度文本显示方式
         private ExcessContextDisplay excessContextDisplay;
 
-        public GMTable()
+        public MyTable()
         {
             InitializeComponent();
         }

@@ -1,7 +1,7 @@
 using System;
 using System.Drawing;
 
-namespace Honeywell.Controls
+namespace VDS.Ctrls
 {
     /// <summary>
     /// Per-cell text alignment override; TextAlignment applies only when BTextAlign is true.
@@ -62,7 +62,7 @@ namespace Honeywell.Controls
             }
         }
 
-        public GMTable ParentTable { get; internal set; }
+        public MyTable ParentTable { get; internal set; }
 
         /// <summary>
         /// Copies only as many entries as both arrays share; extra input is ignored and missing

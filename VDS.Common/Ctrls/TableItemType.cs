@@ -1,4 +1,4 @@
-namespace Honeywell.Controls
+namespace VDS.Ctrls
 {
 
     /// <summary>
