@@ -29,12 +29,12 @@ namespace Honeywell.Controls
         private void InitializeComponent()
         {
             System.ComponentModel.ComponentResourceManager resources = new System.ComponentModel.ComponentResourceManager(typeof(GMMainTable));
-            this.tlpMain = new Honeywell.Controls.GMTableLayoutPanel();
-            this.tContent = new Honeywell.Controls.GMTable();
-            this.tHeader = new Honeywell.Controls.GMTable();
+            this.tlpMain = new VDS.MyTableLayoutPanel();
+            this.tContent = new VDS.Ctrls.MyTable();
+            this.tHeader = new VDS.Ctrls.MyTable();
             this.lblHead2 = new System.Windows.Forms.Label();
             this.lblHead1 = new System.Windows.Forms.Label();
-            this.tlpInfoBar = new Honeywell.Controls.GMTableLayoutPanel();
+            this.tlpInfoBar = new VDS.MyTableLayoutPanel();
             this.labelHint = new System.Windows.Forms.Label();
             this.labelDTCCount = new System.Windows.Forms.Label();
             this.tlpMain.SuspendLayout();
@@ -73,7 +73,7 @@ namespace Honeywell.Controls
             this.tContent.ColumnStyles.Add(new System.Windows.Forms.ColumnStyle(System.Windows.Forms.SizeType.Percent, 50.31446F));
             this.tContent.ColumnStyles.Add(new System.Windows.Forms.ColumnStyle(System.Windows.Forms.SizeType.Percent, 49.68554F));
             this.tContent.Dock = System.Windows.Forms.DockStyle.Fill;
-            this.tContent.ExcessContextDisplay = Honeywell.Controls.ExcessContextDisplay.Multiline;
+            this.tContent.ExcessContextDisplay = VDS.Ctrls.ExcessContextDisplay.Multiline;
             this.tContent.Font = new System.Drawing.Font("Microsoft YaHei", 12F, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point, ((byte)(134)));
             this.tContent.LastMultiIndex = -1;
             this.tContent.Location = new System.Drawing.Point(1, 33);
@@ -115,7 +115,7 @@ namespace Honeywell.Controls
             this.tContent.SelectEnable = false;
             this.tContent.Size = new System.Drawing.Size(639, 443);
             this.tContent.TabIndex = 1;
-            this.tContent.RowSelectedRaiser += new Honeywell.Controls.GMTable.OnClickEventHandler(this.myTableTable_RowSelectedRaiser);
+            this.tContent.RowSelectedRaiser += new VDS.Ctrls.MyTable.OnClickEventHandler(this.myTableTable_RowSelectedRaiser);
             // 
             // tHeader
             // 
@@ -128,7 +128,7 @@ namespace Honeywell.Controls
             this.tHeader.Controls.Add(this.lblHead2, 1, 0);
             this.tHeader.Controls.Add(this.lblHead1, 0, 0);
             this.tHeader.Dock = System.Windows.Forms.DockStyle.Fill;
-            this.tHeader.ExcessContextDisplay = Honeywell.Controls.ExcessContextDisplay.Tooltip;
+            this.tHeader.ExcessContextDisplay = VDS.Ctrls.ExcessContextDisplay.Tooltip;
             this.tHeader.Font = new System.Drawing.Font("Microsoft YaHei", 12F, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point, ((byte)(134)));
             this.tHeader.LastMultiIndex = -1;
             this.tHeader.Location = new System.Drawing.Point(0, 0);
@@ -249,10 +249,10 @@ namespace Honeywell.Controls
 
         #endregion
 
-        private GMTableLayoutPanel tlpMain;
-        private GMTable tContent;
-        private GMTableLayoutPanel tlpInfoBar;
-        private GMTable tHeader;
+        private VDS.MyTableLayoutPanel tlpMain;
+        private VDS.Ctrls.MyTable tContent;
+        private VDS.MyTableLayoutPanel tlpInfoBar;
+        private VDS.Ctrls.MyTable tHeader;
         public System.Windows.Forms.Label labelHint;
         public System.Windows.Forms.Label labelDTCCount;
         public System.Windows.Forms.Label lblHead2;

@@ -4,6 +4,7 @@ using System.ComponentModel;
 using System.ComponentModel.Design;
 using System.Windows.Forms;
 using System.Windows.Forms.Design;
+using VDS.Ctrls;
 
 namespace Honeywell.Controls
 {
@@ -132,12 +133,12 @@ namespace Honeywell.Controls
             get { return showBottomRound; }
         }
 
-        public GMTable Table 
+        public MyTable Table 
         {
             get { return this.tContent; }
         }
 
-        public GMTable Header
+        public MyTable Header
         {
             get { return this.tHeader; }
         }
