@@ -203,7 +203,8 @@ namespace TELDAREL.Wrapper
 
         /// <summary>
         /// Reads frames from the monitored bus until count frames whose identifier is one of
-        /// frameIds (all frames when none is given) have come, or until a read brings none.
+        /// frameIds (all frames when none is given) have come, a read brings none, or the receive
+        /// window has passed.
         /// </summary>
         public List<string> Receive(string busName, int count, List<string> frameIds)
         {
@@ -211,7 +212,8 @@ namespace TELDAREL.Wrapper
             LogicalLinkPort link = MonitorLink(busName);
             if (link == null)
                 return received;
-            while (received.Count < count)
+            DateTime end = DateTime.UtcNow.AddMilliseconds(ReceiveWindowMs);
+            while (received.Count < count && DateTime.UtcNow < end)
             {
                 List<CommsMessage> messages;
                 if (link.Device.ReceiveMultiple(link, out messages).ErrorOccurred || messages.Count == 0)
@@ -263,6 +265,11 @@ namespace TELDAREL.Wrapper
         /// The protocol plug-in whose links carry the monitored CAN buses.
         /// </summary>
         private const string CanProtocolName = "UDSonCAN";
+
+        /// <summary>
+        /// How long Receive waits for the frames asked for.
+        /// </summary>
+        private const int ReceiveWindowMs = 1000;
 
         private static uint Open(string deviceClass, string deviceName, out CommsDevice device)
         {

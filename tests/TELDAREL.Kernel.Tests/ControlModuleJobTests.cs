@@ -4,6 +4,8 @@ using TELDAREL.Kernel.Configuration;
 using TELDAREL.Kernel.ControlModules;
 using TELDAREL.Kernel.Devices;
 using TELDAREL.Kernel.Protocols;
+using TELDAREL.Kernel.Services;
+using TELDAREL.Messaging.Comms;
 using TELDAREL.Messaging;
 using TELDAREL.Messaging.DataFormats;
 using TELDAREL.Messaging.Results;
@@ -13,16 +15,25 @@ namespace TELDAREL.Kernel.Tests
 {
     public class ControlModuleJobTests
     {
-        private static IControlModule CreateSimEcu()
+        private static TeldarelResult CreateSimEcu(string linkEndPointType, out IControlModule ecu)
         {
             TeldarelConfigReader reader = new TeldarelConfigReader();
             Assert.True(reader.LoadAndParseConfigFile(Path.Combine(System.AppDomain.CurrentDomain.BaseDirectory, "UdsSimConfig.xml")));
             TeldarelConfig config = new TeldarelConfig(reader.AllConfigParameters);
+            if (linkEndPointType != null)
+                config["LinkEndPointType"] = linkEndPointType;
             CommsDevice device;
             Assert.False(DeviceFactory.Instance.GetDevice("SIM01", out device).ErrorOccurred);
             List<AssemblyClassData> classes = DeviceFactory.Instance.GetServiceClassList(config["CommsProtocolName"]);
+            return ControlModuleFactory.Instance.CreateEcu(config, classes, device, false, out ecu);
+        }
+
+        private static IControlModule OpenSimEcu()
+        {
             IControlModule ecu;
-            TeldarelResult result = ControlModuleFactory.Instance.CreateEcu(config, classes, device, false, out ecu);
+            TeldarelResult result = CreateSimEcu(null, out ecu);
+            Assert.False(result.ErrorOccurred, result.ToString());
+            result = ecu.Open(true);
             Assert.False(result.ErrorOccurred, result.ToString());
             return ecu;
         }
@@ -30,11 +41,10 @@ namespace TELDAREL.Kernel.Tests
         [Fact]
         public void ReadsVinAndFaultsFromTheSimulatedEcu()
         {
-            IControlModule ecu = CreateSimEcu();
-            TeldarelResult result = ecu.Open(true);
-            Assert.False(result.ErrorOccurred, result.ToString());
+            IControlModule ecu = OpenSimEcu();
 
             VinDataType vin;
+            TeldarelResult result;
             result = ecu.ReadVin(out vin);
             Assert.False(result.ErrorOccurred, result.ToString());
             string text;
@@ -48,6 +58,48 @@ namespace TELDAREL.Kernel.Tests
             Assert.Equal(new int?[] { 0x09, 0x08 }, faults.ConvertAll(f => f.Status));
 
             Assert.False(ecu.Close().ErrorOccurred);
+        }
+    
+
+        [Theory]
+        [InlineData(0x00040201, "27 02 04 1B BE FF")]   // key from the seed-to-key library, vendor code and algorithm 2
+        [InlineData(0x00140201, "27 02 10 CD 88 44")]   // internal key generation: no vendor code
+        public void UnlocksSecurityLevelWithTheKeyComputedFromTheSeed(int securityId, string keyRequest)
+        {
+            IControlModule ecu = OpenSimEcu();
+            CommsDataStream stream = ecu.Services.DoTeldarelCommand(CommandId.TeldarelSecurity, securityId);
+            Assert.False(stream.ErrorOccurred, stream.ExceptionDetails.ToString());
+            Assert.Equal(keyRequest, stream.RequestPayload.ToString());
+            Assert.Equal("67 02", stream.ResponsePayload.ToString());
+            ecu.Close();
+        }
+
+        [Fact]
+        public void RejectsASeedOfAnotherLengthThanTheLevelExpects()
+        {
+            IControlModule ecu = OpenSimEcu();
+            CommsDataStream stream = ecu.Services.DoTeldarelCommand(CommandId.TeldarelSecurity, 0x00020201);
+            Assert.True(stream.ErrorOccurred);
+            Assert.Equal(ExceptionNumber.InvalidFrame, stream.ExceptionDetails.ExceptionContainer.Number);
+            ecu.Close();
+        }
+
+        [Fact]
+        public void ReportsTheNegativeResponseOfAnUnsupportedRequest()
+        {
+            IControlModule ecu = OpenSimEcu();
+            CommsDataStream stream = ecu.Services.DoServiceTransaction(ServiceID.ReadDataByIdentifier, 0xF1, 0x99);
+            Assert.True(stream.ErrorOccurred);
+            Assert.Equal(CommsDataStreamStatus.Rejected, stream.Status);
+            Assert.Equal("7F 22 99", stream.ResponsePayload.ToString());
+            ecu.Close();
+        }
+
+        [Fact]
+        public void RefusesALinkTheProtocolCannotRunOn()
+        {
+            IControlModule ecu;
+            Assert.True(CreateSimEcu("KLine", out ecu).ErrorOccurred);
         }
     }
 }

@@ -38,6 +38,22 @@ namespace TELDAREL.Wrapper.Tests
         }
 
         [Fact]
+        public void MonitorsAndSendsFramesOnACanBus()
+        {
+            TeldarelWrapper wrapper = TeldarelWrapper.Instance;
+            Assert.True(wrapper.OpenCanMonitorDevice("SIM01"));
+            Assert.True(wrapper.OpenCanMonitor("PowertrainCAN", null));
+            Assert.True(wrapper.ClearBuffer("PowertrainCAN"));
+            // A functional request (0x7DF) is answered by the simulated ECU from 0x748.
+            Assert.True(wrapper.Send("PowertrainCAN", new List<string> { "000007DF0211810000000000" }));
+            Assert.Equal(new List<string> { "000007484211810000000000" }, wrapper.Receive("PowertrainCAN", 1, new List<string> { "00000748" }));
+            Assert.Empty(wrapper.Receive("PowertrainCAN", 1, new List<string> { "00000092" }));
+            wrapper.CloseCanMonitor("PowertrainCAN");
+            Assert.False(wrapper.Send("PowertrainCAN", new List<string> { "000007DF0211810000000000" }));
+            wrapper.CloseCanMonitorDevice();
+        }
+
+        [Fact]
         public void ReportsADeviceThatIsNotThere()
         {
             Assert.Equal(3u, TeldarelWrapper.Instance.OpenDevice("Sim", "NoSuchDevice"));
