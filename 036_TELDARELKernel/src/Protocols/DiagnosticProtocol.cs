@@ -31,6 +31,11 @@ namespace TELDAREL.Kernel.Protocols
         protected bool _extendedAddressing;
         protected int _extendedEcuAddress;
         protected int _extendedTesterAddress;
+        protected int _ds2EcuAddress;
+        protected byte _ecuAddress;
+        protected byte _testerAddress;
+        protected byte _functionalAddress;
+        protected byte? _wakeupAddress;
         protected int _timingRespRepeatReqDelay;
         private List<PeriodicMessage> _periodicMessages = new List<PeriodicMessage>();
 
@@ -66,6 +71,7 @@ namespace TELDAREL.Kernel.Protocols
         public virtual CommsMessage KeepAwakeMessage
         {
             get { return _keepAwakeMessage; }
+            set { _keepAwakeMessage = value; }
         }
 
         public override List<PeriodicMessage> PeriodicMessages
