@@ -829,6 +829,16 @@ namespace TELDAREL.Kernel.Configuration.Validation
             theList.Add(ConfigParameter.CP_TerminationType, ConfigValueType.UInt32);
             theList.Add(ConfigParameter.CP_TerminationType_Ecu, ConfigValueType.UInt32);
             theList.Add(ConfigParameter.CP_UartConfig, ConfigValueType.UInt32);
+            theList.Add(ConfigParameter.PhysicalConnection, ConfigValueType.String);
+            theList.Add(ConfigParameter.BusEndPointType, ConfigValueType.String);
+            theList.Add(ConfigParameter.WakeupMode, ConfigValueType.String);
+            theList.Add(ConfigParameter.ECUReceiveTimeout, ConfigValueType.Int32);
+            theList.Add(ConfigParameter.KeepAliveForcedSending, ConfigValueType.String);
+            theList.Add(ConfigParameter.KeepAwakeType, ConfigValueType.String);
+            theList.Add(ConfigParameter.KeepAwakeTimeout, ConfigValueType.Int32);
+            theList.Add(ConfigParameter.KeepAwakeEnableResponse, ConfigValueType.Boolean);
+            theList.Add(ConfigParameter.ProtocolKeepAwakeEnable, ConfigValueType.Boolean);
+            theList.Add(ConfigParameter.ProtocolKeepAwakeRequestType, ConfigValueType.Boolean);
 
             return theList;
         }

@@ -316,10 +316,20 @@ namespace TELDAREL.Kernel.Configuration.Validation
         CP_TerminationType = 252,
         CP_TerminationType_Ecu = 253,
         /// <summary>
-        /// This is the last and highest member (254). An array indexed by ConfigParameter needs 255
-        /// slots, plus one for each parameter added.
+        /// The last of the kernel's own parameters (254); the drivers' parameters follow it. An array
+        /// indexed by ConfigParameter needs one slot per member.
         /// </summary>
-        CP_UartConfig = 254
+        CP_UartConfig = 254,
+        PhysicalConnection = 255,
+        BusEndPointType = 256,
+        WakeupMode = 257,
+        ECUReceiveTimeout = 258,
+        KeepAliveForcedSending = 259,
+        KeepAwakeType = 260,
+        KeepAwakeTimeout = 261,
+        KeepAwakeEnableResponse = 262,
+        ProtocolKeepAwakeEnable = 263,
+        ProtocolKeepAwakeRequestType = 264
     }
 
     /// <summary>
