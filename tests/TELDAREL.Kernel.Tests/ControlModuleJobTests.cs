@@ -5,6 +5,9 @@ using TELDAREL.Kernel.ControlModules;
 using TELDAREL.Kernel.Devices;
 using TELDAREL.Kernel.Protocols;
 using TELDAREL.Kernel.Services;
+using TELDAREL.Devices.Sim.TELDARELInterface;
+using TELDAREL.Kernel.Configuration.Validation;
+using TELDAREL.Kernel.LogicalLink;
 using TELDAREL.Messaging.Comms;
 using TELDAREL.Messaging;
 using TELDAREL.Messaging.DataFormats;
@@ -15,15 +18,39 @@ namespace TELDAREL.Kernel.Tests
 {
     public class ControlModuleJobTests
     {
+        /// <summary>
+        /// The simulator with replies put ahead of its own, as a module that answers "response
+        /// pending" first does.
+        /// </summary>
+        private class DelayingSimDevice : SimDevice
+        {
+            public readonly Queue<CommsMessage> EarlyReplies = new Queue<CommsMessage>();
+
+            public DelayingSimDevice() : base(new CommsDeviceInfoType(ConfigDeviceClass.Sim, "GALBERA", "TeldarelSim", "SIM01")) { }
+
+            public override TeldarelResult Receive(LogicalLinkPort channel, out CommsMessage response)
+            {
+                if (EarlyReplies.Count == 0)
+                    return base.Receive(channel, out response);
+                response = EarlyReplies.Dequeue();
+                return new TeldarelResult();
+            }
+        }
+
         private static TeldarelResult CreateSimEcu(string linkEndPointType, out IControlModule ecu)
+        {
+            CommsDevice device;
+            Assert.False(DeviceFactory.Instance.GetDevice("SIM01", out device).ErrorOccurred);
+            return CreateSimEcu(linkEndPointType, device, out ecu);
+        }
+
+        private static TeldarelResult CreateSimEcu(string linkEndPointType, CommsDevice device, out IControlModule ecu)
         {
             TeldarelConfigReader reader = new TeldarelConfigReader();
             Assert.True(reader.LoadAndParseConfigFile(Path.Combine(System.AppDomain.CurrentDomain.BaseDirectory, "UdsSimConfig.xml")));
             TeldarelConfig config = new TeldarelConfig(reader.AllConfigParameters);
             if (linkEndPointType != null)
                 config["LinkEndPointType"] = linkEndPointType;
-            CommsDevice device;
-            Assert.False(DeviceFactory.Instance.GetDevice("SIM01", out device).ErrorOccurred);
             List<AssemblyClassData> classes = DeviceFactory.Instance.GetServiceClassList(config["CommsProtocolName"]);
             return ControlModuleFactory.Instance.CreateEcu(config, classes, device, false, out ecu);
         }
@@ -100,6 +127,22 @@ namespace TELDAREL.Kernel.Tests
         {
             IControlModule ecu;
             Assert.True(CreateSimEcu("KLine", out ecu).ErrorOccurred);
+        }
+    
+
+        [Fact]
+        public void WaitsThroughResponsePendingForTheReply()
+        {
+            DelayingSimDevice device = new DelayingSimDevice();
+            device.EarlyReplies.Enqueue(new CommsMessage("00 00 07 48 7F 22 78"));
+            IControlModule ecu;
+            Assert.False(CreateSimEcu(null, device, out ecu).ErrorOccurred);
+            Assert.False(ecu.Open(true).ErrorOccurred);
+            VinDataType vin;
+            TeldarelResult result = ecu.ReadVin(out vin);
+            Assert.False(result.ErrorOccurred, result.ToString());
+            Assert.Empty(device.EarlyReplies);
+            ecu.Close();
         }
     }
 }

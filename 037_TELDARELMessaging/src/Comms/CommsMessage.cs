@@ -166,6 +166,7 @@ namespace TELDAREL.Messaging.Comms
                         _data.Add(byte.Parse(tmp, System.Globalization.NumberStyles.AllowHexSpecifier));
                     }
                 }
+                IsEmptyMessage = _data.Count == 0;
             }
             catch (FormatException e)
             {

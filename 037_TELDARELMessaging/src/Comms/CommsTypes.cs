@@ -3,10 +3,14 @@ using TELDAREL.Messaging.Results;
 
 namespace TELDAREL.Messaging.Comms
 {
+    /// <summary>
+    /// State of a transaction. The link keeps receiving while the state is at or before
+    /// InProgress (a reply is awaited, or a pending reply came), so the order matters.
+    /// </summary>
     public enum CommsDataStreamStatus
     {
-        Idle, Waiting, InProgress, Busy, Pending, Retry, Complete, Rejected, OtherNodeResponse, NullResponse, Timeout,
-        Error, LinkEstablishmentFailed, FATAL
+        Idle, Waiting, Pending, InProgress,
+        Complete, Busy, Retry, Rejected, OtherNodeResponse, NullResponse, Timeout, Error, LinkEstablishmentFailed, FATAL
     }
 
     public enum AddressingMode
