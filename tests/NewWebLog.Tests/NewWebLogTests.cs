@@ -1,45 +1,53 @@
 using System;
 using System.IO;
 using System.Text;
+using ICSharpCode.SharpZipLib.Zip;
 using NewWebLog;
 using Xunit;
 
 public class NewWebLogTests
 {
     [Fact]
-    public void LogWriteAppendsQueuedAuthorizationLinesFirst()
+    public void LogWriteAppendsQueuedAuthorizationLinesThenTheLine()
     {
-        LogProcessing.LogFilePath = Path.Combine(Path.GetTempPath(), "vds-weblog-test");
-        LogProcessing.LogFileFullName = "log.txt";
-        string file = Path.Combine(LogProcessing.LogFilePath, "log.txt");
-        File.Delete(file);
-        LogProcessing.LogForAuthorizationList.Add("auth");
-        new LogProcessing().LogWrite("line");
-        Assert.Equal(new[] { "auth", "line" }, File.ReadAllLines(file));
+        string dir = Path.Combine(Path.GetTempPath(), "weblog-" + Guid.NewGuid().ToString("N"));
+        LogProcessing.LogFilePath = dir;
+        LogProcessing.LogFileFullName = "web.log";
+        LogProcessing.LogForAuthorizationList.Add("{\"auth\":1}");
+        new LogProcessing().LogWrite("{\"req\":1}");
+        new LogProcessing().LogWrite("{\"req\":2}");
+        Assert.Equal(new[] { "{\"auth\":1}", "{\"req\":1}", "{\"req\":2}" }, File.ReadAllLines(Path.Combine(dir, "web.log")));
         Assert.Empty(LogProcessing.LogForAuthorizationList);
     }
 
     [Fact]
-    public void ZipTextRoundTripsInBothForms()
+    public void ZipFileZipsTheLogUnderItsFileName()
     {
-        string text = "{\"retCode\":\"200\",\"retObj\":\"车辆\"}";
-        Assert.Equal(text, LogZipHelper.DeCompressWithoutEncoding(LogZipHelper.Compress(text)));
-        // The service's form: the zipped bytes as Latin-1 text, sent as UTF-8 in Base64.
-        byte[] zipped = LogZipHelper.CompressToByte(text);
-        string served = Convert.ToBase64String(Encoding.UTF8.GetBytes(Encoding.GetEncoding("ISO-8859-1").GetString(zipped)));
-        Assert.Equal(text, LogZipHelper.DeCompress(served));
-        Assert.Throws<FormatException>(() => LogZipHelper.DeCompress("not base64!"));
+        string dir = Path.Combine(Path.GetTempPath(), "weblogzip-" + Guid.NewGuid().ToString("N"));
+        Directory.CreateDirectory(dir);
+        string log = Path.Combine(dir, "r.log");
+        File.WriteAllText(log, "日志内容");
+        Assert.True(LogZipHelper.ZipFile(log, Path.Combine(dir, "r.zip")));
+        using (ZipFile zip = new ZipFile(Path.Combine(dir, "r.zip")))
+        {
+            ZipEntry entry = zip.GetEntry("r.log");
+            Assert.Equal("日志内容", new StreamReader(zip.GetInputStream(entry)).ReadToEnd());
+        }
+        Assert.False(LogZipHelper.ZipFile(Path.Combine(dir, "missing.log"), Path.Combine(dir, "m.zip")));
     }
 
     [Fact]
-    public void ZipFileZipsOneFileAndRefusesAMissingOne()
+    public void CompressedTextRoundTrips()
     {
-        string source = Path.Combine(Path.GetTempPath(), "vds-zip-source.xml");
-        string zip = Path.Combine(Path.GetTempPath(), "vds-zip-test.zip");
-        File.WriteAllText(source, "<r/>");
-        File.Delete(zip);
-        Assert.True(LogZipHelper.ZipFile(source, zip));
-        Assert.True(new FileInfo(zip).Length > 0);
-        Assert.False(LogZipHelper.ZipFile(source + ".missing", zip));
+        foreach (LogZipHelper.CompressionType type in new[] { LogZipHelper.CompressionType.GZip, LogZipHelper.CompressionType.BZip2 })
+        {
+            LogZipHelper.CompressionProvider = type;
+            Assert.Equal("诊断日志 log", LogZipHelper.DeCompressWithoutEncoding(LogZipHelper.Compress("诊断日志 log")));
+            // The service's form: the zipped bytes as Latin-1 text, sent as UTF-8 in Base64.
+            byte[] zipped = LogZipHelper.CompressToByte("诊断日志 log");
+            string served = Convert.ToBase64String(Encoding.UTF8.GetBytes(Encoding.GetEncoding("ISO-8859-1").GetString(zipped)));
+            Assert.Equal("诊断日志 log", LogZipHelper.DeCompress(served));
+        }
+        Assert.Throws<FormatException>(() => LogZipHelper.DeCompress("not base64!"));
     }
 }

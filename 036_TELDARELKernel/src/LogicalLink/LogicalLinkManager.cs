@@ -64,6 +64,7 @@ namespace TELDAREL.Kernel.LogicalLink
             switch (busEndPointType)
             {
                 case BusEndPointType.KLine1:
+                case BusEndPointType.KLine:
                     {
                         // A BusId above zero marks a bus that AddChannel has opened; the initial
                         // -1 never matches.
@@ -82,6 +83,7 @@ namespace TELDAREL.Kernel.LogicalLink
                         break;
                     }
                 case BusEndPointType.Can1:
+                case BusEndPointType.PowertrainCan:
                     {
                         if (_canBus1.BusId > 0)
                         {
@@ -110,6 +112,7 @@ namespace TELDAREL.Kernel.LogicalLink
                         break;
                     }
                 case BusEndPointType.Can3:
+                case BusEndPointType.TertiaryCan:
                     {
                         if (_canBus3.BusId > 0)
                         {
@@ -170,6 +173,7 @@ namespace TELDAREL.Kernel.LogicalLink
             switch (busEndPointType)
             {
                 case BusEndPointType.KLine1:
+                case BusEndPointType.KLine:
                     {
                         if (_klBus1.BusId > 0)
                         {
@@ -186,6 +190,7 @@ namespace TELDAREL.Kernel.LogicalLink
                         break;
                     }
                 case BusEndPointType.Can1:
+                case BusEndPointType.PowertrainCan:
                     {
                         if (_canBus1.BusId > 0)
                         {
@@ -212,6 +217,7 @@ namespace TELDAREL.Kernel.LogicalLink
                         break;
                     }
                 case BusEndPointType.Can3:
+                case BusEndPointType.TertiaryCan:
                     {
                         if (_canBus3.BusId > 0)
                         {
@@ -249,6 +255,7 @@ namespace TELDAREL.Kernel.LogicalLink
             switch (busEndPointType)
             {
                 case BusEndPointType.Can1:
+                case BusEndPointType.PowertrainCan:
                     {
                         if (!_canBus1.InUse)
                         {
@@ -295,6 +302,7 @@ namespace TELDAREL.Kernel.LogicalLink
                         break;
                     }
                 case BusEndPointType.Can3:
+                case BusEndPointType.TertiaryCan:
                     {
                         if (!_canBus3.InUse)
                         {
@@ -331,6 +339,7 @@ namespace TELDAREL.Kernel.LogicalLink
                         break;
                     }
                 case BusEndPointType.KLine1:
+                case BusEndPointType.KLine:
                     {
                         // KLine and DS2 have no InUse check, so every call replaces the bus with a
                         // new one carrying the channel's id.

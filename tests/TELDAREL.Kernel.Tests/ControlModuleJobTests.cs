@@ -1,0 +1,148 @@
+using System.Collections.Generic;
+using System.IO;
+using TELDAREL.Kernel.Configuration;
+using TELDAREL.Kernel.ControlModules;
+using TELDAREL.Kernel.Devices;
+using TELDAREL.Kernel.Protocols;
+using TELDAREL.Kernel.Services;
+using TELDAREL.Devices.Sim.TELDARELInterface;
+using TELDAREL.Kernel.Configuration.Validation;
+using TELDAREL.Kernel.LogicalLink;
+using TELDAREL.Messaging.Comms;
+using TELDAREL.Messaging;
+using TELDAREL.Messaging.DataFormats;
+using TELDAREL.Messaging.Results;
+using Xunit;
+
+namespace TELDAREL.Kernel.Tests
+{
+    public class ControlModuleJobTests
+    {
+        /// <summary>
+        /// The simulator with replies put ahead of its own, as a module that answers "response
+        /// pending" first does.
+        /// </summary>
+        private class DelayingSimDevice : SimDevice
+        {
+            public readonly Queue<CommsMessage> EarlyReplies = new Queue<CommsMessage>();
+
+            public DelayingSimDevice() : base(new CommsDeviceInfoType(ConfigDeviceClass.Sim, "GALBERA", "TeldarelSim", "SIM01")) { }
+
+            public override TeldarelResult Receive(LogicalLinkPort channel, out CommsMessage response)
+            {
+                if (EarlyReplies.Count == 0)
+                    return base.Receive(channel, out response);
+                response = EarlyReplies.Dequeue();
+                return new TeldarelResult();
+            }
+        }
+
+        private static TeldarelResult CreateSimEcu(string linkEndPointType, out IControlModule ecu)
+        {
+            CommsDevice device;
+            Assert.False(DeviceFactory.Instance.GetDevice("SIM01", out device).ErrorOccurred);
+            return CreateSimEcu(linkEndPointType, device, out ecu);
+        }
+
+        private static TeldarelResult CreateSimEcu(string linkEndPointType, CommsDevice device, out IControlModule ecu)
+        {
+            TeldarelConfigReader reader = new TeldarelConfigReader();
+            Assert.True(reader.LoadAndParseConfigFile(Path.Combine(System.AppDomain.CurrentDomain.BaseDirectory, "UdsSimConfig.xml")));
+            TeldarelConfig config = new TeldarelConfig(reader.AllConfigParameters);
+            if (linkEndPointType != null)
+                config["LinkEndPointType"] = linkEndPointType;
+            List<AssemblyClassData> classes = DeviceFactory.Instance.GetServiceClassList(config["CommsProtocolName"]);
+            return ControlModuleFactory.Instance.CreateEcu(config, classes, device, false, out ecu);
+        }
+
+        private static IControlModule OpenSimEcu()
+        {
+            IControlModule ecu;
+            TeldarelResult result = CreateSimEcu(null, out ecu);
+            Assert.False(result.ErrorOccurred, result.ToString());
+            result = ecu.Open(true);
+            Assert.False(result.ErrorOccurred, result.ToString());
+            return ecu;
+        }
+
+        [Fact]
+        public void ReadsVinAndFaultsFromTheSimulatedEcu()
+        {
+            IControlModule ecu = OpenSimEcu();
+
+            VinDataType vin;
+            TeldarelResult result;
+            result = ecu.ReadVin(out vin);
+            Assert.False(result.ErrorOccurred, result.ToString());
+            string text;
+            vin.GetDecodedString(out text);
+            Assert.Equal("LSGBC53E7DS123456", text);
+
+            List<TroubleCodeDataType> faults;
+            result = ecu.ReadFaults(out faults);
+            Assert.False(result.ErrorOccurred, result.ToString());
+            Assert.Equal(new[] { 0x1234, 0xC100 }, faults.ConvertAll(f => f.FaultCode));
+            Assert.Equal(new int?[] { 0x09, 0x08 }, faults.ConvertAll(f => f.Status));
+
+            Assert.False(ecu.Close().ErrorOccurred);
+        }
+    
+
+        [Theory]
+        [InlineData(0x00040201, "27 02 04 1B BE FF")]   // key from the seed-to-key library, vendor code and algorithm 2
+        [InlineData(0x00140201, "27 02 10 CD 88 44")]   // internal key generation: no vendor code
+        public void UnlocksSecurityLevelWithTheKeyComputedFromTheSeed(int securityId, string keyRequest)
+        {
+            IControlModule ecu = OpenSimEcu();
+            CommsDataStream stream = ecu.Services.DoTeldarelCommand(CommandId.TeldarelSecurity, securityId);
+            Assert.False(stream.ErrorOccurred, stream.ExceptionDetails.ToString());
+            Assert.Equal(keyRequest, stream.RequestPayload.ToString());
+            Assert.Equal("67 02", stream.ResponsePayload.ToString());
+            ecu.Close();
+        }
+
+        [Fact]
+        public void RejectsASeedOfAnotherLengthThanTheLevelExpects()
+        {
+            IControlModule ecu = OpenSimEcu();
+            CommsDataStream stream = ecu.Services.DoTeldarelCommand(CommandId.TeldarelSecurity, 0x00020201);
+            Assert.True(stream.ErrorOccurred);
+            Assert.Equal(ExceptionNumber.InvalidFrame, stream.ExceptionDetails.ExceptionContainer.Number);
+            ecu.Close();
+        }
+
+        [Fact]
+        public void ReportsTheNegativeResponseOfAnUnsupportedRequest()
+        {
+            IControlModule ecu = OpenSimEcu();
+            CommsDataStream stream = ecu.Services.DoServiceTransaction(ServiceID.ReadDataByIdentifier, 0xF1, 0x99);
+            Assert.True(stream.ErrorOccurred);
+            Assert.Equal(CommsDataStreamStatus.Rejected, stream.Status);
+            Assert.Equal("7F 22 99", stream.ResponsePayload.ToString());
+            ecu.Close();
+        }
+
+        [Fact]
+        public void RefusesALinkTheProtocolCannotRunOn()
+        {
+            IControlModule ecu;
+            Assert.True(CreateSimEcu("KLine", out ecu).ErrorOccurred);
+        }
+    
+
+        [Fact]
+        public void WaitsThroughResponsePendingForTheReply()
+        {
+            DelayingSimDevice device = new DelayingSimDevice();
+            device.EarlyReplies.Enqueue(new CommsMessage("00 00 07 48 7F 22 78"));
+            IControlModule ecu;
+            Assert.False(CreateSimEcu(null, device, out ecu).ErrorOccurred);
+            Assert.False(ecu.Open(true).ErrorOccurred);
+            VinDataType vin;
+            TeldarelResult result = ecu.ReadVin(out vin);
+            Assert.False(result.ErrorOccurred, result.ToString());
+            Assert.Empty(device.EarlyReplies);
+            ecu.Close();
+        }
+    }
+}
