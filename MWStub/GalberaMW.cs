@@ -1,14 +1,91 @@
+using System;
+using System.Collections.Concurrent;
 using System.Collections.Generic;
+using System.Text;
 
 namespace MWStub
 {
     /// <summary>
-    /// The vehicle-side middleware. There is no VCI or vehicle here: this holds the frame store
-    /// that the middleware fills with the request and response frames it exchanges, one list per
-    /// channel, shared by every instance in the process.
+    /// Stand-in for the vehicle-side middleware (the VCI driver). There is no VCI or vehicle here:
+    /// every call that would reach the bus answers "cable not connected" (VDS.Utils.MiddleWare
+    /// answers from 054's simulation script instead when the `simulation` setting is true). It holds
+    /// the frame store that the middleware fills with the request and response frames it exchanges,
+    /// one list per channel, shared by every instance in the process, and the session settings.
     /// </summary>
     public class GalberaMW
     {
+        /// <summary>Result code of every bus call: no VCI is connected.</summary>
+        public const int CableIsNotConnected = 201;
+
+        /// <summary>Device (transaction type) per ECU name, as the vehicle definition assigns it.</summary>
+        public static ConcurrentDictionary<string, string> TransactionTypes = new ConcurrentDictionary<string, string>();
+        public static ConcurrentDictionary<string, string> TransactionType = new ConcurrentDictionary<string, string>();
+        public static string IdentifyWay = "";
+        public static string ParameterDataPath = "";
+        /// <summary>Parameter records collected while a parameter-data log is open.</summary>
+        public static StringBuilder xmlFormatData = new StringBuilder();
+
+        private static GALBERAResult NotConnected()
+        {
+            return new GALBERAResult { galberaResult = CableIsNotConnected, message = "VCI not connected" };
+        }
+
+        public GALBERAResult GALBERAOpenVehicle(string vehicle, int mode)
+        {
+            return NotConnected();
+        }
+
+        public GALBERAResult SAICECUBeginTransaction(string family, string ecu)
+        {
+            return NotConnected();
+        }
+
+        public GALBERAResult GALBERASetSKVConf(string family, string ecu, string name, bool logic, uint privKey, int seedLength, string reqSeed, string sendKey, int algorithm)
+        {
+            return NotConnected();
+        }
+
+        public GALBERAHexaResult GALBERAHexa(string family, string ecu, string command)
+        {
+            return new GALBERAHexaResult { galberaResult = CableIsNotConnected, message = "VCI not connected", hexaString = "" };
+        }
+
+        public GALBERACommandResponce GALBERAGetCommandResponce(string command)
+        {
+            return new GALBERACommandResponce { galberaResult = CableIsNotConnected };
+        }
+
+        /// <summary>
+        /// "62 F1 90" or "62F190" to bytes; an odd digit count or a non-hex pair throws.
+        /// </summary>
+        public static byte[] ToByteArray(string hex)
+        {
+            hex = hex.Replace(" ", "");
+            byte[] bytes = new byte[hex.Length / 2];
+            for (int i = 0; i < bytes.Length; i++)
+            {
+                bytes[i] = Convert.ToByte(hex.Substring(i * 2, 2), 16);
+            }
+            return bytes;
+        }
+
+        /// <summary>
+        /// The key for a security-access seed, as the VCI's seed-key library computes it (the same
+        /// rule as the Seed2Key stand-in): seed bytes, most significant first, XOR the private key,
+        /// rotated left by the algorithm number; seedLength bytes long.
+        /// </summary>
+        public static string SeedKey(string seed, uint privKey, int seedLength, int algorithm)
+        {
+            uint value = 0;
+            foreach (byte b in ToByteArray(seed))
+            {
+                value = (value << 8) | b;
+            }
+            value ^= privKey;
+            int shift = algorithm % 32;
+            value = shift == 0 ? value : (value << shift) | (value >> (32 - shift));
+            return value.ToString("X8").Substring(8 - Math.Min(4, seedLength) * 2);
+        }
         private static readonly Dictionary<int, List<SAICECUFrame>> frameStore = new Dictionary<int, List<SAICECUFrame>>();
 
         /// <summary>

@@ -159,10 +159,14 @@ namespace Simulator
             }
 
             String response = String.Empty;
-            // The key is always the empty string, so only TrameDef entries that lack either the
-            // family or the ecu attribute are ever searched.
-            String family_ecu = String.Empty;
+            // Entries of this family and ecu are searched; without any, those that lack either
+            // attribute.
+            String family_ecu = family + ecu;
             m_scriptLock.AcquireReaderLock(-1);
+            if (!simulateNodes.ContainsKey(family_ecu))
+            {
+                family_ecu = String.Empty;
+            }
             if (simulateNodes.ContainsKey(family_ecu))
             {
                 // Entries are tried in the order they appear in the file, and the first match
