@@ -1,0 +1,124 @@
+namespace VDS.Units
+{
+    /// <summary>
+    /// The identity of the vehicle under test; 059's Vehicle adds its control-unit groups.
+    /// </summary>
+    public class VehicleBase
+    {
+        public string VIN { get; set; }
+        public string FK { get; set; }
+        /// <summary>The model name that the program's files are keyed by.</summary>
+        public string InternalModel { get; set; }
+        /// <summary>The model name shown to the user.</summary>
+        public string DisplayModel { get; set; }
+        /// <summary>The model found on the vehicle itself.</summary>
+        public string ActualModel { get; set; }
+        public string Mileage { get; set; }
+        public bool MileageAvailable { get; set; }
+        /// <summary>True where the vehicle may not be reprogrammed.</summary>
+        public bool DissableProg { get; set; }
+    }
+
+    /// <summary>
+    /// A control-unit group: its name, scan result and the ECU selected for operations; 059's
+    /// Family adds the rest.
+    /// </summary>
+    public class FamilyBase
+    {
+        protected string name;
+        protected ScanResult scanResult;
+
+        public string Name
+        {
+            get { return name; }
+        }
+
+        public ScanResult ScanResult
+        {
+            get { return scanResult; }
+            set { scanResult = value; }
+        }
+
+        public ECU ActionEcuBase { get; set; }
+    }
+
+    /// <summary>One control unit of a family.</summary>
+    public class ECU
+    {
+        public string Name { get; set; }
+        public FamilyBase Family { get; set; }
+        public ScanResult ScanResult { get; set; }
+    }
+
+    /// <summary>The security-access settings of an ECU (see MiddleWare.GALBERASetSKVConf).</summary>
+    public class SecurityProperty
+    {
+        public string Name { get; set; }
+        public bool Logic { get; set; }
+        public int SeedLength { get; set; }
+        /// <summary>The seed request, e.g. "2701".</summary>
+        public string ReqSeed { get; set; }
+        /// <summary>The key message without the key, e.g. "2702".</summary>
+        public string SendKey { get; set; }
+        public int AlgorithmNum { get; set; }
+    }
+
+    /// <summary>The result of scanning or operating a family or an ECU.</summary>
+    public enum ScanResult
+    {
+        Initital,
+        A,
+        COMMUNICATION_ERROR,
+        CommErr,
+        Comuse,
+        ConditionErr,
+        ConfigError,
+        DTCNoresponse,
+        DTC_STORED,
+        DTCsPresent,
+        DsExtensionError,
+        Error,
+        Exception,
+        ExistDtc,
+        Fail,
+        Failed,
+        HDNoIdentifier,
+        HDNotMatch,
+        HasDTC,
+        HaveDTCNoresponse,
+        IdentCompleteAbort,
+        IdentCompleteNotOK,
+        IdentCompleteOK,
+        Incompliance,
+        Inconsistent,
+        IsSelected,
+        MISMATCH,
+        Mismatch,
+        NOT_STORED,
+        NO_RESPONSE,
+        NoDTC,
+        NoDtc,
+        NoSupport,
+        No_Scan,
+        Noresponse,
+        Normal,
+        OK,
+        Offline,
+        OfflineButDtcAccessDenied,
+        OfflineDidButDtcAccessDenied,
+        Pass,
+        Pending,
+        Rejected,
+        SCANNING,
+        Scanning,
+        Successful,
+        UNKONW,
+        UnSupported,
+        Unavailable,
+        Unconneced,
+        UnmatchedHardwareNumber,
+        VoltageError,
+        WithOldActiveEcu,
+        failLoading
+    }
+}
