@@ -1,7 +1,7 @@
 using GALBERA;
 using System;
 using System.Collections.Generic;
-using VDS.Utils.VDSCore;
+using static VDS.Utils.VDSCore;
 
 namespace Immo
 {

@@ -1,7 +1,7 @@
 using GALBERA;
 using System;
 using System.Security.Cryptography;
-using VDS.Utils.VDSCore;
+using static VDS.Utils.VDSCore;
 using static VDS.Utils.CheckResponse;
 
 namespace Immo

@@ -1,7 +1,7 @@
 using System;
 using System.Threading;
 using VDS.Utils;
-using VDS.Utils.VDSCore;
+using static VDS.Utils.VDSCore;
 
 namespace Immo.Vehicle
 {

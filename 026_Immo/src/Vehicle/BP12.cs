@@ -1,4 +1,4 @@
-using VDS.Utils.VDSCore;
+using static VDS.Utils.VDSCore;
 
 namespace Immo.Vehicle
 {

@@ -3,7 +3,7 @@
 using System;
 using System.Linq;
 using VDS.Utils;
-using VDS.Utils.VDSCore;
+using static VDS.Utils.VDSCore;
 
 #endregion
 

@@ -2,7 +2,7 @@ using sidekick_sdk.base_interface;
 using System;
 using System.Threading;
 using VDS.Utils;
-using VDS.Utils.VDSCore;
+using static VDS.Utils.VDSCore;
 
 namespace Immo.Vehicle
 {

@@ -1,5 +1,5 @@
 using VDS.Utils;
-using VDS.Utils.VDSCore;
+using static VDS.Utils.VDSCore;
 
 namespace Reprogramming.BP12
 {

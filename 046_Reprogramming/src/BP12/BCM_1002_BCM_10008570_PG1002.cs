@@ -1,6 +1,6 @@
 using System.Linq;
 using VDS.Utils;
-using VDS.Utils.VDSCore;
+using static VDS.Utils.VDSCore;
 
 namespace Reprogramming.BP12
 {

@@ -1,7 +1,7 @@
 using System;
 using VDS.Common;
 using VDS.Utils;
-using VDS.Utils.VDSCore;
+using static VDS.Utils.VDSCore;
 
 namespace Reprogramming.BP12
 {

@@ -2,7 +2,7 @@ using System;
 using System.Threading;
 using VDS.Common;
 using VDS.Utils;
-using VDS.Utils.VDSCore;
+using static VDS.Utils.VDSCore;
 
 namespace Reprogramming.BP12
 {

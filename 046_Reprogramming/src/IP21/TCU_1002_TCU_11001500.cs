@@ -1,6 +1,6 @@
 using System;
 using System.Linq;
-using VDS.Utils.VDSCore;
+using static VDS.Utils.VDSCore;
 using VDS.Utils;
 using System.Xml.Serialization;
 using GALBERA.DataTypes;

@@ -7,7 +7,7 @@ using VDS.Reprogramming;
 using VDS.Hex;
 using Microsoft.Win32;
 
-using VDS.Utils.VDSCore;
+using static VDS.Utils.VDSCore;
 using VDS.Utils.CommFunc;
 using VDS.Utils.Constant;
 using VDS.Utils.CsWrapFunc;

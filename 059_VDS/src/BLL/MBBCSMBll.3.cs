@@ -8,7 +8,7 @@ using System.Xml;
 using VDS.dbcHandler;
 using VDS.Forms;
 using VDS.Utils;
-using VDS.Utils.VDSCore;
+using static VDS.Utils.VDSCore;
 
 namespace VDS.BLL
 {

@@ -19,7 +19,7 @@ namespace VDS.Pages_Shortcut
     using VDS.Shortcut;
     using VDS.Units;
     using VDS.Utils;
-    using VDS.Utils.VDSCore;
+    using static VDS.Utils.VDSCore;
     using VDS.VehicleComm;
     using VDS.VehicleComm.Lib;
 

@@ -8,7 +8,7 @@ using VDS.DiyComponent.UIResources.ODBDataSteamSource;
 using VDS.Shortcut;
 using VDS.Utils;
 using VDS.Utils.BussinessOBD;
-using VDS.Utils.VDSCore;
+using static VDS.Utils.VDSCore;
 
 namespace VDS.Pages_Shortcut
 {

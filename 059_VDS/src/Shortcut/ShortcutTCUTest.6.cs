@@ -26,7 +26,7 @@ using VDS.Tips;
 using VDS.Utils;
 using VDS.Utils.DataBaseUtils.ReadLineBytes;
 using VDS.Utils.DataBaseUtils.WriteLineBytes;
-using VDS.Utils.VDSCore;
+using static VDS.Utils.VDSCore;
 using VDS.Utils.WmiUtils;
 using VDS.vehicleCenter;
 using VDS.Vehicles;

@@ -5,7 +5,7 @@ using VDS.Common.Forms;
 using VDS.Dico;
 using VDS.Units;
 using VDS.Utils;
-using VDS.Utils.VDSCore;
+using static VDS.Utils.VDSCore;
 
 namespace VDS.Pages.Reprogramming
 {
