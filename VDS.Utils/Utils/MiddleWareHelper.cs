@@ -1,0 +1,69 @@
+using VDS.Dico;
+
+namespace VDS.Utils
+{
+    /// <summary>
+    /// Checks of middleware results for the pages: true (or a null message) when the call
+    /// succeeded and the ECU answered positively, else false (or the message to show).
+    /// </summary>
+    public static class MiddleWareHelper
+    {
+        /// <summary>The dictionary's text of the negative response code of a 7F reply ("7F2231": 31).</summary>
+        public static string getSevenFErrorInfo(string hexaString)
+        {
+            string nrc = hexaString.Replace(" ", "").Length >= 6 ? hexaString.Replace(" ", "").Substring(4, 2) : "";
+            return VdsString.Get7FString(nrc);
+        }
+
+        private static string ErrorMessage(int code, string message, string hexaString, string ecuName)
+        {
+            if (code == 0 && hexaString != null && hexaString.StartsWith("7F"))
+            {
+                return ecuName + ": " + getSevenFErrorInfo(hexaString);
+            }
+            return ecuName + ": " + (string.IsNullOrEmpty(message) ? ((MiddleWareErrorCode)code).ToString() : message);
+        }
+
+        public static string CommonCheckHexaResult(GALBERAHexaResult result, string ecuName)
+        {
+            return CheckHexaResult(result) ? null : ErrorMessage(result.galberaResult, result.message, result.hexaString, ecuName);
+        }
+
+        public static bool CheckHexaResult(GALBERAHexaResult result)
+        {
+            return result.galberaResult == 0 && !string.IsNullOrEmpty(result.hexaString) && !result.hexaString.StartsWith("7F");
+        }
+
+        public static bool CheckHexaResult(GALBERAHexaResult result, string ecuName)
+        {
+            return CheckHexaResult(result);
+        }
+
+        public static string CommonCheckResult(GALBERAResult result, string ecuName)
+        {
+            return result.galberaResult == 0 ? null : ErrorMessage(result.galberaResult, result.message, null, ecuName);
+        }
+
+        public static bool CheckResult(GALBERAResult result, string ecuName)
+        {
+            return result.galberaResult == 0;
+        }
+
+        /// <summary>The result of a DTC clear.</summary>
+        public static bool CheckResultCTC(GALBERAResult result, string ecuName)
+        {
+            return result.galberaResult == 0;
+        }
+
+        public static bool CheckResddtcResult(GALBERAReadDTCResult result, string ecuName)
+        {
+            return result.galberaResult == 0 && result.vecArrayDTCInfo != null;
+        }
+
+        public static bool CheckResddtcResult(GALBERAReadDTCResult result, string ecuName, out string message)
+        {
+            message = CheckResddtcResult(result, ecuName) ? null : ErrorMessage(result.galberaResult, result.message, null, ecuName);
+            return message == null;
+        }
+    }
+}
