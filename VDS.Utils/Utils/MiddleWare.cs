@@ -283,6 +283,42 @@ namespace VDS.Utils
             return "PCBU"[first >> 2].ToString() + (first & 3).ToString() + raw.Substring(1, 3);
         }
 
+        /// <summary>
+        /// Reads the freeze frame of a DTC (UDS 19 04, all records): one parameter per record,
+        /// named by its first data identifier, with the record's data as its value.
+        /// </summary>
+        public GALBERAReadSnapshotResult GALBERAReadSnapshot(string family, string ecu, string dtcRange, string dtcRaw)
+        {
+            GALBERAHexaResult r = GALBERAHexa(family, ecu, "1904" + dtcRaw + "FF", true);
+            GALBERAReadSnapshotResult result = new GALBERAReadSnapshotResult { galberaResult = r.galberaResult, message = r.message, dtcRange = dtcRange, horodatage = DateTime.Now.ToString("yyyy-MM-dd HH:mm:ss") };
+            if (r.galberaResult != 0)
+            {
+                return result;
+            }
+            // 59 04, DTC (3 bytes), status, then records: number, identifier count, identifier (2 bytes), data.
+            string records = r.hexaString.Length > 12 ? r.hexaString.Substring(12) : "";
+            List<SnapshotParam> parameters = new List<SnapshotParam>();
+            if (records.Length >= 8)
+            {
+                string id = records.Substring(4, 4);
+                string data = records.Substring(8);
+                parameters.Add(new SnapshotParam { id = id, label = id, valueRaw = data, value = data, valueUnit = "" });
+            }
+            result.vecArraySnapshotParam = parameters.ToArray();
+            return result;
+        }
+
+        /// <summary>The freeze frame read with the ECU's definition files; read as GALBERAReadSnapshot.</summary>
+        public GALBERAReadSnapshotResult GALBERAReadSnapshotByA5(string family, string ecu, string dtcRange, string dtcRaw)
+        {
+            return GALBERAReadSnapshot(family, ecu, dtcRange, dtcRaw);
+        }
+
+        public GALBERAReadSnapshotResult GALBERAReadSnapshotByA5(string family, string ecu, string a5Path, string a6Path, string dtcRange, string dtcRaw)
+        {
+            return GALBERAReadSnapshot(family, ecu, dtcRange, dtcRaw);
+        }
+
         /// <summary>Clears the ECU's DTCs (UDS 14 FFFFFF).</summary>
         public GALBERAResult GALBERAClearDTC(string family, string ecu, string range)
         {

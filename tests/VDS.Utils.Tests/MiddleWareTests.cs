@@ -21,9 +21,9 @@ namespace VDS.Utils.Tests
                 .SetValue(null, Environment.CurrentDirectory + "\\..\\Diagnostic\\Simulation Script\\");
         }
 
-        private static MiddleWare OpenBcm()
+        private static MiddleWare OpenBcm(MiddleWare mw = null)
         {
-            MiddleWare mw = new MiddleWare();
+            mw = mw ?? new MiddleWare();
             Assert.Equal(0, mw.GALBERAOpenVehicle("BP12", 1).galberaResult);
             Assert.Equal(0, mw.SAICECUBeginTransaction("BCM", "BCM_11000200").galberaResult);
             return mw;
@@ -32,7 +32,7 @@ namespace VDS.Utils.Tests
         [Fact]
         public void SendsAHexRequestToAnOpenedVehicle()
         {
-            MiddleWare mw = OpenBcm();
+            MiddleWare mw = OpenBcm(VDSCore.MiddleWare);
             GALBERAHexaResult r = mw.GALBERAHexa("BCM", "BCM_11000200", "10 03", false);
             Assert.Equal(0, r.galberaResult);
             Assert.Equal("5003003201F4", r.hexaString);
@@ -50,6 +50,9 @@ namespace VDS.Utils.Tests
             Assert.Equal(0, dtcs.galberaResult);
             Assert.Equal(new[] { "P0123", "U0100" }, Array.ConvertAll(dtcs.vecArrayDTCInfo, d => d.dtcCode.code));
             Assert.Equal("09", dtcs.vecArrayDTCInfo[0].vecArrayDTCStatus[0].raw);
+            GALBERAReadSnapshotResult frame = mw.GALBERAReadSnapshot("BCM", "BCM_11000200", dtcs.vecArrayDTCInfo[0].dtcRange, dtcs.vecArrayDTCInfo[0].dtcCode.raw);
+            Assert.Equal("F40D", frame.vecArraySnapshotParam[0].id);
+            Assert.Equal("32", frame.vecArraySnapshotParam[0].value);
             Assert.Equal(0, mw.GALBERAClearDTC("BCM", "BCM_11000200", "dtc").galberaResult);
             Assert.Equal(0, mw.GALBERAClearALLDTC().galberaResult);
             // An ECU without DTCs gives an empty list; one that refuses the clear, an error.
