@@ -50,6 +50,18 @@ namespace MWStub
             return new GALBERAHexaResult { galberaResult = CableIsNotConnected, message = "VCI not connected", hexaString = "" };
         }
 
+        /// <summary>The name of the connected VCI: none here.</summary>
+        public string GetVDIHardwareName()
+        {
+            return string.Empty;
+        }
+
+        /// <summary>How the VCI is connected (USB, network): not at all here.</summary>
+        public string GetConnectType()
+        {
+            return string.Empty;
+        }
+
         public GALBERACommandResponce GALBERAGetCommandResponce(string command)
         {
             return new GALBERACommandResponce { galberaResult = CableIsNotConnected };

@@ -22,6 +22,8 @@ namespace VDS.Utils
         private readonly HashSet<string> transactions = new HashSet<string>();
         private readonly Dictionary<string, SecurityConf> securityConfs = new Dictionary<string, SecurityConf>();
         private string openVehicle;
+        private string vehicleBeforeMonitor;
+        private bool storeFrames;
 
         private class SecurityConf
         {
@@ -54,7 +56,10 @@ namespace VDS.Utils
         private string Exchange(string family, string ecu, string request, out int code)
         {
             request = request.Replace(" ", "").ToUpper();
-            GalberaMW.StoreFrame(0, "Tx: [" + ecu + "] " + request);
+            if (storeFrames)
+            {
+                GalberaMW.StoreFrame(0, "Tx: [" + ecu + "] " + request);
+            }
             string response;
             if (!Simulation)
             {
@@ -72,11 +77,40 @@ namespace VDS.Utils
                 response = (BackgroundSimulator.Instance.GetResponse(family, ecu, request) ?? "").Replace(" ", "").ToUpper();
                 code = response.Length == 0 ? (int)MiddleWareErrorCode.GALBERA_ERRORCODE__GALBERA_RESULT_noResponse : 0;
             }
-            if (response.Length > 0)
+            if (storeFrames && response.Length > 0)
             {
                 GalberaMW.StoreFrame(0, "Rx: [" + ecu + "] " + response);
             }
             return response;
+        }
+
+        /// <summary>From now on every request and reply is kept in GalberaMW's frame store (channel 0).</summary>
+        public void GALBERAEnableStorageFrame()
+        {
+            storeFrames = true;
+        }
+
+        public string GetVDIHardwareName()
+        {
+            return galberaMW.GetVDIHardwareName();
+        }
+
+        public string GALBERAGetConnectType()
+        {
+            return galberaMW.GetConnectType();
+        }
+
+        /// <summary>Releases the interface so that it can be opened as a CAN monitor.</summary>
+        public GALBERAResult CloseVehicleForCanMonitor()
+        {
+            vehicleBeforeMonitor = openVehicle;
+            return GALBERACloseVehicle();
+        }
+
+        /// <summary>After the CAN monitor: opens again the vehicle that was open before it.</summary>
+        public GALBERAResult CloseCanMonitorDeviceOpenVehicle()
+        {
+            return vehicleBeforeMonitor == null ? Result(0, null) : GALBERAOpenVehicle(vehicleBeforeMonitor, 1);
         }
 
         public GALBERAResult GALBERAOpenVehicle(string vehicle, int mode = 1)

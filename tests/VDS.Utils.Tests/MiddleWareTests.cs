@@ -39,6 +39,11 @@ namespace VDS.Utils.Tests
             // The dynamic reply copies the routine number of the request.
             Assert.Equal("7103700700", mw.GALBERAHexa("BCM", "BCM_11000200", "31037007").hexaString);
             Assert.Equal(0, mw.SAICECUEndTransaction("BCM", "BCM_11000200").galberaResult);
+            // The CAN monitor takes the interface and gives the vehicle back.
+            mw.CloseVehicleForCanMonitor();
+            Assert.NotEqual(0, mw.SAICECUBeginTransaction("BCM", "BCM_11000200").galberaResult);
+            mw.CloseCanMonitorDeviceOpenVehicle();
+            Assert.Equal(0, mw.SAICECUBeginTransaction("BCM", "BCM_11000200").galberaResult);
             Assert.Equal(0, mw.GALBERACloseVehicle().galberaResult);
         }
 
@@ -94,6 +99,7 @@ namespace VDS.Utils.Tests
         public void SecurityAccessNeedsItsSettings()
         {
             MiddleWare mw = OpenBcm();
+            mw.GALBERAEnableStorageFrame();
             Assert.NotEqual(0, mw.SAICSKValidate("BCM", "BCM_11000200", "zhb").galberaResult);
             Assert.Equal(0, mw.GALBERASetSKVConf("BCM", "BCM_11000200", "zhb", 0x2ECDB585u, 4, "2701", "2702", 3).galberaResult);
             Assert.Equal(0, mw.SAICSKValidate("BCM", "BCM_11000200", "zhb").galberaResult);
