@@ -40,12 +40,18 @@ namespace MWStub
             return NotConnected();
         }
 
+        /// <summary>A transaction of the ECU opened under another name.</summary>
+        public GALBERAResult SAICECUBeginTransaction(string family, string ecu, string transactionEcu)
+        {
+            return NotConnected();
+        }
+
         public GALBERAResult GALBERASetSKVConf(string family, string ecu, string name, bool logic, uint privKey, int seedLength, string reqSeed, string sendKey, int algorithm)
         {
             return NotConnected();
         }
 
-        public GALBERAHexaResult GALBERAHexa(string family, string ecu, string command)
+        public GALBERAHexaResult GALBERAHexa(string family, string ecu, string command, bool isThrow7FError = false)
         {
             return new GALBERAHexaResult { galberaResult = CableIsNotConnected, message = "VCI not connected", hexaString = "" };
         }
