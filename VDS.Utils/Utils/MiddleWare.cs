@@ -11,7 +11,8 @@ namespace VDS.Utils
     /// The middleware to the vehicle: opens the vehicle, holds a transaction per ECU and exchanges
     /// UDS requests with it. With the `simulation` app setting true the ECUs answer from 054's
     /// simulation script (BackgroundSimulator); otherwise the requests go to the VCI through
-    /// GalberaMW. Every request and reply is stored as a frame in GalberaMW's frame store.
+    /// GalberaMW. Once GALBERAEnableStorageFrame is called, every request and reply is kept as a
+    /// frame in GalberaMW's frame store.
     /// </summary>
     public class MiddleWare
     {
