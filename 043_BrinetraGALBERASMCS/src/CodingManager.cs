@@ -15,10 +15,11 @@ namespace Brinetra.GALBERA.SMCS
     {
         private FeatureKeyType _featureKeyType;
         private Vehicle _vehicle;
-        private string _smcsDir = Path.GetDirectoryName(typeof(CodingManager).Assembly.Location);
+        private string _smcsDir = AppDomain.CurrentDomain.BaseDirectory;
 
         /// <summary>
-        /// The folder holding the FCF and FIT schemas; by default the folder of this library.
+        /// The folder holding the FCF and FIT schemas; by default the program's folder, where this
+        /// library ships them.
         /// </summary>
         public string SMCSDIR
         {
