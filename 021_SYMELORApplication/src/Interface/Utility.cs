@@ -9,7 +9,7 @@ using System.Linq;
 using SYMELOR.Support.Tools;
 using SYMELOR.Support.Error;
 using SYMELOR.Support.Utilty.Windows;
-using Brinetra.GALBERA.SMCS;
+using CodingManager = Brinetra.GALBERA.SMCS.CodingManager;
 using ToolBox.Computer;
 using ToolBox.DataStruct.Json;
 

@@ -730,9 +730,9 @@ namespace VDS.ProgramAndCode
                 CodingManager manager = new CodingManager();
                 manager.SMCSSetup(SMCS_FILEPATH);
 
-                // The manager fills featureKey through ref. The result is true only when no
+                // The manager fills featureKey through out. The result is true only when no
                 // exception was thrown, and featureKey stays empty on failure before this call.
-                manager.CreateFeatureKeyFromKeywords(keywords, ref featureKey);
+                manager.CreateFeatureKeyFromKeywords(keywords, out featureKey);
                 result = true;
             }
             catch (Exception ex)
@@ -953,9 +953,9 @@ namespace VDS.ProgramAndCode
             CodingManager manager = new CodingManager();
             manager.SMCSDIR = brinetraDirPath;
             manager.SMCSSetup(smcsFilePath);
-            // The current FK text goes in by ref as _featureKey and is overwritten with the key
+            // _featureKey, the current FK text, is overwritten through out with the key
             // built from the keywords.
-            manager.CreateFeatureKeyFromKeywords(sbKeywords.ToString(), ref _featureKey);
+            manager.CreateFeatureKeyFromKeywords(sbKeywords.ToString(), out _featureKey);
             txtFK.Text = _featureKey;
         }
 
