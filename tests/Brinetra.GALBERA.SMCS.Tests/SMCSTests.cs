@@ -93,6 +93,18 @@ namespace Brinetra.GALBERA.SMCS.Tests
         }
 
         [Fact]
+        public void MasksWiderThan64Bits()
+        {
+            Mask wide = Mask.Create("0000000000000000F0", 16);
+            Assert.IsType<BigIntegerMask>(wide);
+            Assert.True(wide.Intersects(Mask.Create("30", 16)));
+            Assert.False(wide.Intersects(Mask.Create(0x0F)));
+            Assert.True(Mask.Create(0x30).IsSubset(wide));
+            Assert.Equal(new byte[] { 0x01, 0x00, 0x00, 0x00, 0x00, 0x00, 0x00, 0x00, 0xF0 },
+                wide.Union(Mask.Create("10000000000000000", 16)).GetBigEndianBytes());
+        }
+
+        [Fact]
         public void FCFImportRefusesOverlappingGroups()
         {
             string fcf = Path.Combine(Path.GetTempPath(), "overlap.fcf");
