@@ -81,19 +81,14 @@ namespace com.calitha.goldparser
         public NonterminalToken Token { get; private set; }
     }
 
+    /// <summary>No terminal matches the input at this point.</summary>
     public class TokenErrorEventArgs : EventArgs
     {
-        public TokenErrorEventArgs(int position) { Position = position; }
-
-        /// <summary>Where in the input no terminal matched.</summary>
-        public int Position { get; private set; }
     }
 
+    /// <summary>The next token cannot follow what was read.</summary>
     public class ParseErrorEventArgs : EventArgs
     {
-        public ParseErrorEventArgs(TerminalToken unexpected) { UnexpectedToken = unexpected; }
-
-        public TerminalToken UnexpectedToken { get; private set; }
     }
 
     public delegate void AcceptHandler(LALRParser parser, AcceptEventArgs args);
@@ -318,7 +313,7 @@ namespace com.calitha.goldparser
                 if (!_actions[states.Peek()].TryGetValue(lookahead.Symbol, out action))
                 {
                     if (OnParseError != null)
-                        OnParseError(this, new ParseErrorEventArgs(lookahead));
+                        OnParseError(this, new ParseErrorEventArgs());
                     return null;
                 }
                 if (action == 0)
@@ -378,7 +373,7 @@ namespace com.calitha.goldparser
                 if (best == null)
                 {
                     if (OnTokenError != null)
-                        OnTokenError(this, new TokenErrorEventArgs(position));
+                        OnTokenError(this, new TokenErrorEventArgs());
                     return null;
                 }
                 string text = input.Substring(position, length);
