@@ -30,7 +30,7 @@ namespace VDS.Ctrls
         {
             System.ComponentModel.ComponentResourceManager resources = new System.ComponentModel.ComponentResourceManager(typeof(FamilyDTCList));
             this.myTableLayoutPanel1 = new VDS.MyTableLayoutPanel();
-            this.myTable1 = new VDS.MyTable();
+            this.myTable1 = new VDS.Ctrls.MyTable();
             this.myTableLayoutPanel1.SuspendLayout();
             this.SuspendLayout();
             // 
@@ -71,7 +71,7 @@ namespace VDS.Ctrls
             this.myTable1.ColumnStyles.Add(new System.Windows.Forms.ColumnStyle(System.Windows.Forms.SizeType.Percent, 8F));
             this.myTable1.ColumnStyles.Add(new System.Windows.Forms.ColumnStyle(System.Windows.Forms.SizeType.Percent, 8F));
             this.myTable1.ColumnStyles.Add(new System.Windows.Forms.ColumnStyle(System.Windows.Forms.SizeType.Percent, 10F));
-            this.myTable1.ExcessContextDisplay = VDS.ExcessContextDisplay.New_line_display;
+            this.myTable1.ExcessContextDisplay = VDS.Ctrls.ExcessContextDisplay.New_line_display;
             this.myTable1.Font = new System.Drawing.Font("Microsoft YaHei", 12F, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point, ((byte)(134)));
             this.myTable1.LastMultiIndex = -1;
             this.myTable1.Location = new System.Drawing.Point(1, 0);

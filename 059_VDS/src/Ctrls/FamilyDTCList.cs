@@ -5,7 +5,7 @@ using System.Windows.Forms;
 using VDS.Common.Forms;
 using VDS.Dico;
 using VDS.Units;
-using static VDS.TableItem;
+using static VDS.Ctrls.TableItem;
 
 namespace VDS.Ctrls
 {

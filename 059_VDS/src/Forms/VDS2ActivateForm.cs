@@ -82,7 +82,7 @@ namespace VDS.Forms
         private VDS.Ctrls.LongButtonGroup lbtnSelectType;
         private System.Windows.Forms.Label lblDefaultNetTip;
         private System.Windows.Forms.GroupBox groupBox1;
-        private VDS.MyTable myTable2;
+        private VDS.Ctrls.MyTable myTable2;
         private System.Windows.Forms.Label lblMaunalActTxtTipPwd;
         private System.Windows.Forms.Label label25;
         private System.Windows.Forms.Label lblManualActTxtTipAccount;
@@ -91,7 +91,7 @@ namespace VDS.Forms
         private System.Windows.Forms.Label label29;
         private System.Windows.Forms.Label label30;
         private System.Windows.Forms.GroupBox groupBox2;
-        private VDS.MyTable myTable3;
+        private VDS.Ctrls.MyTable myTable3;
         private System.Windows.Forms.Label lblManualAuthorizationCode;
         private System.Windows.Forms.Label label2;
         private System.Windows.Forms.Label lblManualRequestCode;
@@ -103,7 +103,7 @@ namespace VDS.Forms
         private VDS.Common.Ctrls.MyMaskedTextBox txtAuthorizationCode;
         private System.Windows.Forms.Button btnCheckRCAndAC;
         private VDS.Common.Ctrls.MyMaskedTextBox txtActiveCode;
-        private VDS.MyTable myTable1;
+        private VDS.Ctrls.MyTable myTable1;
         private System.Windows.Forms.TextBox txtAutoActivatePassword;
         private System.Windows.Forms.Label lblAutoActTxtTipPwd;
         private System.Windows.Forms.Label label10;
@@ -757,7 +757,7 @@ namespace VDS.Forms
             txtAccount_2 = new System.Windows.Forms.Label();
             tableLayoutPanel15 = new System.Windows.Forms.TableLayoutPanel();
             lblAutoActInputUserInfoTip = new System.Windows.Forms.Label();
-            myTable1 = new VDS.MyTable();
+            myTable1 = new VDS.Ctrls.MyTable();
             label1 = new System.Windows.Forms.Label();
             txtAutoActivatePassword = new System.Windows.Forms.TextBox();
             lblAutoActTxtTipPwd = new System.Windows.Forms.Label();
@@ -791,7 +791,7 @@ namespace VDS.Forms
             tableLayoutPanel13 = new System.Windows.Forms.TableLayoutPanel();
             lblManualActInputUserInfoTip = new System.Windows.Forms.Label();
             groupBox1 = new System.Windows.Forms.GroupBox();
-            myTable2 = new VDS.MyTable();
+            myTable2 = new VDS.Ctrls.MyTable();
             lblMaunalActTxtTipPwd = new System.Windows.Forms.Label();
             label25 = new System.Windows.Forms.Label();
             lblManualActTxtTipAccount = new System.Windows.Forms.Label();
@@ -804,7 +804,7 @@ namespace VDS.Forms
             btnCreateActiveCode = new System.Windows.Forms.Button();
             groupBox2 = new System.Windows.Forms.GroupBox();
             btnCheckRCAndAC = new System.Windows.Forms.Button();
-            myTable3 = new VDS.MyTable();
+            myTable3 = new VDS.Ctrls.MyTable();
             lblManualRequestCode = new System.Windows.Forms.Label();
             label4 = new System.Windows.Forms.Label();
             label5 = new System.Windows.Forms.Label();
@@ -1305,7 +1305,7 @@ namespace VDS.Forms
             myTable1.Controls.Add(txtAutoActivateUserName, 2, 1);
             myTable1.Controls.Add(lblVerificationCode, 1, 3);
             myTable1.Controls.Add(txtVerificationCode, 2, 3);
-            myTable1.ExcessContextDisplay = VDS.ExcessContextDisplay.None;
+            myTable1.ExcessContextDisplay = VDS.Ctrls.ExcessContextDisplay.None;
             myTable1.Font = new System.Drawing.Font("微软雅黑", 12F, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point, ((byte)134));
             myTable1.LastMultiIndex = -1;
             myTable1.Location = new System.Drawing.Point(74, 92);
@@ -1745,7 +1745,7 @@ namespace VDS.Forms
             myTable2.Controls.Add(label30, 0, 0);
             myTable2.Controls.Add(txtManualActivateUserName, 2, 1);
             myTable2.Controls.Add(txtManualActivatePassword, 2, 2);
-            myTable2.ExcessContextDisplay = VDS.ExcessContextDisplay.None;
+            myTable2.ExcessContextDisplay = VDS.Ctrls.ExcessContextDisplay.None;
             myTable2.Font = new System.Drawing.Font("微软雅黑", 12F, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point, ((byte)134));
             myTable2.LastMultiIndex = -1;
             myTable2.Location = new System.Drawing.Point(87, 19);
@@ -1935,7 +1935,7 @@ namespace VDS.Forms
             myTable3.Controls.Add(txtAuthorizationCode, 2, 2);
             myTable3.Controls.Add(lblManualAuthorizationCode, 1, 2);
             myTable3.Controls.Add(txtActiveCode, 2, 1);
-            myTable3.ExcessContextDisplay = VDS.ExcessContextDisplay.None;
+            myTable3.ExcessContextDisplay = VDS.Ctrls.ExcessContextDisplay.None;
             myTable3.Font = new System.Drawing.Font("微软雅黑", 12F, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point, ((byte)134));
             myTable3.LastMultiIndex = -1;
             myTable3.Location = new System.Drawing.Point(87, 21);

@@ -293,7 +293,7 @@ namespace VDS.Pages
         {
             this.components = new System.ComponentModel.Container();
             System.ComponentModel.ComponentResourceManager resources = new System.ComponentModel.ComponentResourceManager(typeof(IdentifyResultPage));
-            this.myTableLayoutPanel1 = new VDS.Ctrls.MyTableLayoutPanel();
+            this.myTableLayoutPanel1 = new VDS.MyTableLayoutPanel();
             this.myTable2 = new VDS.Ctrls.MyTable();
             this.tableLayoutPanel18 = new System.Windows.Forms.TableLayoutPanel();
             this.labelVIN = new System.Windows.Forms.Label();
@@ -301,9 +301,9 @@ namespace VDS.Pages
             this.labelPlatform = new System.Windows.Forms.Label();
             this.labelModel = new System.Windows.Forms.Label();
             this.labelFK = new System.Windows.Forms.Label();
-            this.myTableLayoutPanel2 = new VDS.Ctrls.MyTableLayoutPanel();
+            this.myTableLayoutPanel2 = new VDS.MyTableLayoutPanel();
             this.label10 = new System.Windows.Forms.Label();
-            this.myTableLayoutPanel3 = new VDS.Ctrls.MyTableLayoutPanel();
+            this.myTableLayoutPanel3 = new VDS.MyTableLayoutPanel();
             this.label13 = new System.Windows.Forms.Label();
             this.tipTxt = new System.Windows.Forms.ToolTip(this.components);
             this.myTableLayoutPanel1.SuspendLayout();

@@ -31,7 +31,7 @@ namespace VDS.Pages
         private void InitializeComponent()
         {
             System.ComponentModel.ComponentResourceManager resources = new System.ComponentModel.ComponentResourceManager(typeof(ManualIdentifyPage));
-            this.myTable3 = new VDS.Pages.MyTable();
+            this.myTable3 = new VDS.Ctrls.MyTable();
             this.label18 = new System.Windows.Forms.Label();
             this.label19 = new System.Windows.Forms.Label();
             this.label20 = new System.Windows.Forms.Label();
@@ -71,7 +71,7 @@ namespace VDS.Pages
             this.myTable3.Controls.Add(this.label23, 0, 10);
             this.myTable3.Controls.Add(this.label24, 0, 12);
             this.myTable3.Dock = System.Windows.Forms.DockStyle.Fill;
-            this.myTable3.ExcessContextDisplay = VDS.Pages.ExcessContextDisplay.Auto;
+            this.myTable3.ExcessContextDisplay = VDS.Ctrls.ExcessContextDisplay.Auto;
             this.myTable3.Font = new System.Drawing.Font("微软雅黑", 12F, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point, ((byte)(134)));
             this.myTable3.LastMultiIndex = -1;
             this.myTable3.Location = new System.Drawing.Point(0, 0);

@@ -717,7 +717,7 @@ namespace VDS.Pages
             System.ComponentModel.ComponentResourceManager resources = new System.ComponentModel.ComponentResourceManager(typeof(OBDService9Layout));
             this.tblOBD9Layout = new System.Windows.Forms.TableLayoutPanel();
             this.labelOBDVariables = new System.Windows.Forms.Label();
-            this.MyTable = new VDS.MyTable();
+            this.MyTable = new VDS.Ctrls.MyTable();
             this.tblOBD9Variables = new VDS.Common.Ctrls.VDSTable();
             this.tblOBD9Layout.SuspendLayout();
             this.SuspendLayout();
@@ -758,7 +758,7 @@ namespace VDS.Pages
             this.MyTable.ColumnStyles.Add(new System.Windows.Forms.ColumnStyle(System.Windows.Forms.SizeType.Percent, 100F));
             this.MyTable.ColumnStyles.Add(new System.Windows.Forms.ColumnStyle(System.Windows.Forms.SizeType.Percent, 100F));
             this.MyTable.Dock = System.Windows.Forms.DockStyle.Top;
-            this.MyTable.ExcessContextDisplay = VDS.ExcessContextDisplay.Ellipsis;
+            this.MyTable.ExcessContextDisplay = VDS.Ctrls.ExcessContextDisplay.Ellipsis;
             this.MyTable.Font = new System.Drawing.Font("Microsoft YaHei", 12F, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point, ((byte)(134)));
             this.MyTable.LastMultiIndex = -1;
             this.MyTable.Location = new System.Drawing.Point(1, 25);

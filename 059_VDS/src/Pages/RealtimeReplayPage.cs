@@ -532,9 +532,9 @@ namespace VDS.Pages
             System.ComponentModel.ComponentResourceManager resources = new System.ComponentModel.ComponentResourceManager(typeof(RealtimeReplayPage));
             this.imageListButton = new System.Windows.Forms.ImageList(this.components);
             this.tableLayoutPanel3 = new System.Windows.Forms.TableLayoutPanel();
-            this.myTableLayoutPanel1 = new VDS.Ctrls.MyTableLayoutPanel();
+            this.myTableLayoutPanel1 = new VDS.MyTableLayoutPanel();
             this.myTable1 = new VDS.Ctrls.MyTable();
-            this.myTableLayoutPanel2 = new VDS.Ctrls.MyTableLayoutPanel();
+            this.myTableLayoutPanel2 = new VDS.MyTableLayoutPanel();
             this.label4 = new System.Windows.Forms.Label();
             this.label2 = new System.Windows.Forms.Label();
             this.label3 = new System.Windows.Forms.Label();
@@ -543,7 +543,7 @@ namespace VDS.Pages
             this.btnDelete = new VDS.Ctrls.VdsButton();
             this.btnSearch = new VDS.Ctrls.VdsButton();
             this.lblFilePath = new System.Windows.Forms.Label();
-            this.myTableLayoutPanel3 = new VDS.Ctrls.MyTableLayoutPanel();
+            this.myTableLayoutPanel3 = new VDS.MyTableLayoutPanel();
             this.txtVin = new System.Windows.Forms.TextBox();
             this.lblVin = new System.Windows.Forms.Label();
             this.txtDes = new System.Windows.Forms.TextBox();

@@ -55,7 +55,7 @@ namespace VDS.Pages
 			this.myTable1.ColumnStyles.Add(new System.Windows.Forms.ColumnStyle(System.Windows.Forms.SizeType.Percent, 20F));
 			this.myTable1.ColumnStyles.Add(new System.Windows.Forms.ColumnStyle(System.Windows.Forms.SizeType.Percent, 20F));
 			this.myTable1.Dock = DockStyle.Fill;
-			this.myTable1.ExcessContextDisplay = VDS.Pages.ExcessContextDisplay.Hide;
+			this.myTable1.ExcessContextDisplay = VDS.Ctrls.ExcessContextDisplay.Hide;
 			this.myTable1.Font = new System.Drawing.Font("Microsoft YaHei", 12F, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point, ((byte)(134)));
 			this.myTable1.LastMultiIndex = -1;
 			this.myTable1.Location = new System.Drawing.Point(0, 25);
@@ -107,7 +107,7 @@ namespace VDS.Pages
 			this.myTable2.Controls.Add(this.label4, 3, 0);
 			this.myTable2.Controls.Add(this.label5, 4, 0);
 			this.myTable2.Dock = DockStyle.Fill;
-			this.myTable2.ExcessContextDisplay = VDS.Pages.ExcessContextDisplay.Hide;
+			this.myTable2.ExcessContextDisplay = VDS.Ctrls.ExcessContextDisplay.Hide;
 			this.myTable2.Font = new System.Drawing.Font("Microsoft YaHei", 12F, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point, ((byte)(134)));
 			this.myTable2.LastMultiIndex = -1;
 			this.myTable2.Location = new System.Drawing.Point(0, 0);

@@ -16,8 +16,8 @@ namespace VDS.Pages
             this.btnRemoteDisable = new VDS.Ctrls.VdsButton();
             this.btnRemoteTest = new VDS.Ctrls.VdsButton();
             this.btnRemoteRead = new VDS.Ctrls.VdsButton();
-            this.myTableTable = new VDS.MyTable();
-            this.myTableHeader = new VDS.MyTable();
+            this.myTableTable = new VDS.Ctrls.MyTable();
+            this.myTableHeader = new VDS.Ctrls.MyTable();
             this.lblHead2 = new System.Windows.Forms.Label();
             this.lblHead1 = new System.Windows.Forms.Label();
             this.lblHead3 = new System.Windows.Forms.Label();
@@ -167,8 +167,8 @@ namespace VDS.Pages
             this.vdsButton3 = new VDS.Ctrls.VdsButton();
             this.vdsButton4 = new VDS.Ctrls.VdsButton();
             this.vdsButton5 = new VDS.Ctrls.VdsButton();
-            this.myTable1 = new VDS.MyTable();
-            this.myTable2 = new VDS.MyTable();
+            this.myTable1 = new VDS.Ctrls.MyTable();
+            this.myTable2 = new VDS.Ctrls.MyTable();
             this.label1 = new System.Windows.Forms.Label();
             this.label2 = new System.Windows.Forms.Label();
             this.label3 = new System.Windows.Forms.Label();
@@ -474,7 +474,7 @@ namespace VDS.Pages
             this.myTableTable.ColumnStyles.Add(new System.Windows.Forms.ColumnStyle(System.Windows.Forms.SizeType.Percent, 20F));
             this.myTableTable.ColumnStyles.Add(new System.Windows.Forms.ColumnStyle(System.Windows.Forms.SizeType.Percent, 20F));
             this.myTableTable.Dock = System.Windows.Forms.DockStyle.Fill;
-            this.myTableTable.ExcessContextDisplay = VDS.ExcessContextDisplay.NoNewLine;
+            this.myTableTable.ExcessContextDisplay = VDS.Ctrls.ExcessContextDisplay.NoNewLine;
             this.myTableTable.Font = new System.Drawing.Font("Microsoft YaHei", 12F, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point, ((byte)(134)));
             this.myTableTable.LastMultiIndex = -1;
             this.myTableTable.Location = new System.Drawing.Point(0, 25);
@@ -526,7 +526,7 @@ namespace VDS.Pages
             this.myTableHeader.Controls.Add(this.lblHead4, 3, 0);
             this.myTableHeader.Controls.Add(this.lblHead5, 4, 0);
             this.myTableHeader.Dock = System.Windows.Forms.DockStyle.Fill;
-            this.myTableHeader.ExcessContextDisplay = VDS.ExcessContextDisplay.NoNewLine;
+            this.myTableHeader.ExcessContextDisplay = VDS.Ctrls.ExcessContextDisplay.NoNewLine;
             this.myTableHeader.Font = new System.Drawing.Font("Microsoft YaHei", 12F, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point, ((byte)(134)));
             this.myTableHeader.LastMultiIndex = -1;
             this.myTableHeader.Location = new System.Drawing.Point(0, 0);

@@ -390,7 +390,7 @@ namespace VDS.Pages
 			this.MyTable.BackColor = System.Drawing.Color.FromArgb(240, 240, 212);
 			this.MyTable.ColumnStyles.Add(new System.Windows.Forms.ColumnStyle(System.Windows.Forms.SizeType.Percent, 100));
 			this.MyTable.Dock = System.Windows.Forms.DockStyle.Fill;
-			this.MyTable.ExcessContextDisplay = VDS.ExcessContextDisplay.Maximum;
+			this.MyTable.ExcessContextDisplay = VDS.Ctrls.ExcessContextDisplay.Maximum;
 			this.MyTable.Font = new System.Drawing.Font("Microsoft YaHei", 12F, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point, ((byte)(134)));
 			this.MyTable.LastMultiIndex = -1;
 			this.MyTable.Location = new System.Drawing.Point(1, 25);

@@ -27,35 +27,35 @@ namespace VDS.Pages.MPU
             this.components = new System.ComponentModel.Container();
             System.ComponentModel.ComponentResourceManager resources = new System.ComponentModel.ComponentResourceManager(typeof(MPU));
             this.imageListButton = new System.Windows.Forms.ImageList(this.components);
-            this.myTableLayoutPanel1 = new VDS.Pages.MPU.MyTableLayoutPanel();
-            this.myTableLayoutPanel4 = new VDS.Pages.MPU.MyTableLayoutPanel();
+            this.myTableLayoutPanel1 = new VDS.MyTableLayoutPanel();
+            this.myTableLayoutPanel4 = new VDS.MyTableLayoutPanel();
             this.btnExit = new VDS.Ctrls.VdsButton();
             this.btnStart = new VDS.Ctrls.VdsButton();
             this.btnSearch = new VDS.Ctrls.VdsButton();
-            this.myTableLayoutPanel2 = new VDS.Pages.MPU.MyTableLayoutPanel();
-            this.myTableLayoutPanel3 = new VDS.Pages.MPU.MyTableLayoutPanel();
+            this.myTableLayoutPanel2 = new VDS.MyTableLayoutPanel();
+            this.myTableLayoutPanel3 = new VDS.MyTableLayoutPanel();
             this.labelTitle1 = new System.Windows.Forms.Label();
             this.labelWarning = new System.Windows.Forms.Label();
             this.tabPage4 = new System.Windows.Forms.TabPage();
-            this.myTableLayoutPanel10 = new VDS.Pages.MPU.MyTableLayoutPanel();
+            this.myTableLayoutPanel10 = new VDS.MyTableLayoutPanel();
             this.tabPageFinish = new System.Windows.Forms.TabPage();
-            this.myTableLayoutPanel9 = new VDS.Pages.MPU.MyTableLayoutPanel();
+            this.myTableLayoutPanel9 = new VDS.MyTableLayoutPanel();
             this.label3 = new System.Windows.Forms.Label();
             this.tabPageReprogramming = new System.Windows.Forms.TabPage();
-            this.myTableLayoutPanel6 = new VDS.Pages.MPU.MyTableLayoutPanel();
+            this.myTableLayoutPanel6 = new VDS.MyTableLayoutPanel();
             this.labelPercent = new System.Windows.Forms.Label();
             this.labelProgressInfo = new System.Windows.Forms.Label();
             this.progressBar1 = new System.Windows.Forms.ProgressBar();
             this.tabPageVerify = new System.Windows.Forms.TabPage();
-            this.myTableLayoutPanel8 = new VDS.Pages.MPU.MyTableLayoutPanel();
+            this.myTableLayoutPanel8 = new VDS.MyTableLayoutPanel();
             this.labelVerify = new System.Windows.Forms.Label();
             this.tabPageInfo = new System.Windows.Forms.TabPage();
             this.tabPage1 = new System.Windows.Forms.TabPage();
-            this.myTableLayoutPanel7 = new VDS.Pages.MPU.MyTableLayoutPanel();
+            this.myTableLayoutPanel7 = new VDS.MyTableLayoutPanel();
             this.labelStartup = new System.Windows.Forms.Label();
             this.tabPageStartup = new System.Windows.Forms.TabPage();
-            this.myTableECU = new VDS.Pages.MPU.MyTable();
-            this.myTabControl1 = new VDS.Pages.MPU.MyTabControl();
+            this.myTableECU = new VDS.Ctrls.MyTable();
+            this.myTabControl1 = new VDS.MyTabControl();
             this.myTableLayoutPanel1.SuspendLayout();
             this.myTableLayoutPanel4.SuspendLayout();
             this.myTableLayoutPanel2.SuspendLayout();
@@ -477,7 +477,7 @@ namespace VDS.Pages.MPU
             this.myTableECU.ColumnStyles.Add(new System.Windows.Forms.ColumnStyle(System.Windows.Forms.SizeType.Percent, 45F));
             this.myTableECU.ColumnStyles.Add(new System.Windows.Forms.ColumnStyle(System.Windows.Forms.SizeType.Percent, 55F));
             this.myTableECU.Dock = System.Windows.Forms.DockStyle.Fill;
-            this.myTableECU.ExcessContextDisplay = VDS.Pages.MPU.ExcessContextDisplay.Hide;
+            this.myTableECU.ExcessContextDisplay = VDS.Ctrls.ExcessContextDisplay.Hide;
             this.myTableECU.Font = new System.Drawing.Font("微软雅黑", 12F, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point, ((byte)(134)));
             this.myTableECU.LastMultiIndex = -1;
             this.myTableECU.Location = new System.Drawing.Point(0, 0);
@@ -510,7 +510,7 @@ namespace VDS.Pages.MPU
             this.myTableECU.SelectEnable = true;
             this.myTableECU.Size = new System.Drawing.Size(785, 342);
             this.myTableECU.TabIndex = 2;
-            this.myTableECU.RowSelectedRaiser += new VDS.Pages.MPU.MyTable.OnClickEventHandler(this.myTableECU_RowSelectedRaiser);
+            this.myTableECU.RowSelectedRaiser += new VDS.Ctrls.MyTable.OnClickEventHandler(this.myTableECU_RowSelectedRaiser);
             this.myTableECU.VisibleChanged += new System.EventHandler(this.myTableLayoutPanel1_VisibleChanged);
             // 
             // myTabControl1
@@ -566,12 +566,12 @@ namespace VDS.Pages.MPU
 
         #endregion
 
-        private VDS.Pages.MPU.MyTableLayoutPanel myTableLayoutPanel1;
-        private VDS.Pages.MPU.MyTableLayoutPanel myTableLayoutPanel2;
-        private VDS.Pages.MPU.MyTableLayoutPanel myTableLayoutPanel3;
+        private VDS.MyTableLayoutPanel myTableLayoutPanel1;
+        private VDS.MyTableLayoutPanel myTableLayoutPanel2;
+        private VDS.MyTableLayoutPanel myTableLayoutPanel3;
         private System.Windows.Forms.Label labelTitle1;
         private System.Windows.Forms.ImageList imageListButton;
-        private VDS.Pages.MPU.MyTableLayoutPanel myTableLayoutPanel4;
+        private VDS.MyTableLayoutPanel myTableLayoutPanel4;
         private VDS.Ctrls.VdsButton btnExit;
         /// <summary>
         /// Its Text also serves as the page state. btnStart_Click picks the step by comparing this
@@ -584,18 +584,18 @@ namespace VDS.Pages.MPU
         /// The constructor shrinks ItemSize to 0 by 1 so no tab headers show. Pages change only
         /// through SelectTabPage.
         /// </summary>
-        private VDS.Pages.MPU.MyTabControl myTabControl1;
+        private VDS.MyTabControl myTabControl1;
         private System.Windows.Forms.TabPage tabPageStartup;
-        public VDS.Pages.MPU.MyTable myTableECU;
+        public VDS.Ctrls.MyTable myTableECU;
         private System.Windows.Forms.TabPage tabPage1;
-        private VDS.Pages.MPU.MyTableLayoutPanel myTableLayoutPanel7;
+        private VDS.MyTableLayoutPanel myTableLayoutPanel7;
         private System.Windows.Forms.Label labelStartup;
         private System.Windows.Forms.TabPage tabPageInfo;
         private System.Windows.Forms.TabPage tabPageVerify;
-        private VDS.Pages.MPU.MyTableLayoutPanel myTableLayoutPanel8;
+        private VDS.MyTableLayoutPanel myTableLayoutPanel8;
         private System.Windows.Forms.Label labelVerify;
         private System.Windows.Forms.TabPage tabPageReprogramming;
-        private VDS.Pages.MPU.MyTableLayoutPanel myTableLayoutPanel6;
+        private VDS.MyTableLayoutPanel myTableLayoutPanel6;
         /// <summary>
         /// This is written from the refresh thread, so updates go through ThreadSafetyUIHelper.
         /// </summary>
@@ -603,9 +603,9 @@ namespace VDS.Pages.MPU
         private System.Windows.Forms.Label labelProgressInfo;
         private System.Windows.Forms.Label labelPercent;
         private System.Windows.Forms.TabPage tabPageFinish;
-        private VDS.Pages.MPU.MyTableLayoutPanel myTableLayoutPanel9;
+        private VDS.MyTableLayoutPanel myTableLayoutPanel9;
         private System.Windows.Forms.Label label3;
         private System.Windows.Forms.TabPage tabPage4;
-        private VDS.Pages.MPU.MyTableLayoutPanel myTableLayoutPanel10;
+        private VDS.MyTableLayoutPanel myTableLayoutPanel10;
     }
 }

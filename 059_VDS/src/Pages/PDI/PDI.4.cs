@@ -100,7 +100,7 @@ namespace VDS.Pages.PDI
             this.label23 = new System.Windows.Forms.Label();
             this.labelDTCCount = new System.Windows.Forms.Label();
             this.myTableLayoutPanel26 = new VDS.MyTableLayoutPanel();
-            this.myTableLayoutPanelDTC = new VDS.MyTable();
+            this.myTableLayoutPanelDTC = new VDS.Ctrls.MyTable();
             this.tabPageDTC3 = new System.Windows.Forms.TabPage();
             this.myTableLayoutPanel19 = new VDS.MyTableLayoutPanel();
             this.myTableLayoutPanel20 = new VDS.MyTableLayoutPanel();
@@ -145,8 +145,8 @@ namespace VDS.Pages.PDI
             this.myTableLayoutPanel4 = new VDS.MyTableLayoutPanel();
             this.vdsButton1 = new VDS.Ctrls.VdsButton();
             this.vdsButton2 = new VDS.Ctrls.VdsButton();
-            this.myTableTable = new VDS.MyTable();
-            this.myTable1 = new VDS.MyTable();
+            this.myTableTable = new VDS.Ctrls.MyTable();
+            this.myTable1 = new VDS.Ctrls.MyTable();
             this.myTableLayoutPanel32 = new VDS.MyTableLayoutPanel();
             this.vdsButtonMileageNext = new VDS.Ctrls.VdsButton();
             this.vdsButtonMileageExit = new VDS.Ctrls.VdsButton();
@@ -1558,7 +1558,7 @@ namespace VDS.Pages.PDI
             this.myTableLayoutPanelDTC.ColumnCount = 1;
             this.myTableLayoutPanelDTC.ColumnStyles.Add(new System.Windows.Forms.ColumnStyle(System.Windows.Forms.SizeType.Percent, 50.31446F));
             this.myTableLayoutPanelDTC.Dock = System.Windows.Forms.DockStyle.Fill;
-            this.myTableLayoutPanelDTC.ExcessContextDisplay = VDS.ExcessContextDisplay.Ellipsis;
+            this.myTableLayoutPanelDTC.ExcessContextDisplay = VDS.Ctrls.ExcessContextDisplay.Ellipsis;
             this.myTableLayoutPanelDTC.Font = new System.Drawing.Font("Microsoft Sans Serif", 12F, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point, ((byte)(134)));
             this.myTableLayoutPanelDTC.LastMultiIndex = -1;
             this.myTableLayoutPanelDTC.Location = new System.Drawing.Point(1, 0);
@@ -2276,7 +2276,7 @@ namespace VDS.Pages.PDI
             this.myTableTable.ColumnStyles.Add(new System.Windows.Forms.ColumnStyle(System.Windows.Forms.SizeType.Percent, 50.31446F));
             this.myTableTable.ColumnStyles.Add(new System.Windows.Forms.ColumnStyle(System.Windows.Forms.SizeType.Absolute, 20F));
             this.myTableTable.Dock = System.Windows.Forms.DockStyle.Fill;
-            this.myTableTable.ExcessContextDisplay = VDS.ExcessContextDisplay.Ellipsis;
+            this.myTableTable.ExcessContextDisplay = VDS.Ctrls.ExcessContextDisplay.Ellipsis;
             this.myTableTable.Font = new System.Drawing.Font("Microsoft Sans Serif", 12F, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point, ((byte)(134)));
             this.myTableTable.LastMultiIndex = -1;
             this.myTableTable.Location = new System.Drawing.Point(0, 0);
@@ -2313,7 +2313,7 @@ namespace VDS.Pages.PDI
             this.myTable1.ColumnStyles.Add(new System.Windows.Forms.ColumnStyle(System.Windows.Forms.SizeType.Percent, 50.31446F));
             this.myTable1.ColumnStyles.Add(new System.Windows.Forms.ColumnStyle(System.Windows.Forms.SizeType.Absolute, 20F));
             this.myTable1.Dock = System.Windows.Forms.DockStyle.Fill;
-            this.myTable1.ExcessContextDisplay = VDS.ExcessContextDisplay.Ellipsis;
+            this.myTable1.ExcessContextDisplay = VDS.Ctrls.ExcessContextDisplay.Ellipsis;
             this.myTable1.Font = new System.Drawing.Font("Microsoft Sans Serif", 12F, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point, ((byte)(134)));
             this.myTable1.LastMultiIndex = -1;
             this.myTable1.Location = new System.Drawing.Point(0, 0);

@@ -257,7 +257,7 @@ namespace VDS.Pages.Reprogramming
         /// </summary>
         private void InitializeComponent()
         {
-            this.myTableLayoutPanel5 = new VDS.UILib.Controls.MyTableLayoutPanel();
+            this.myTableLayoutPanel5 = new VDS.MyTableLayoutPanel();
             this.label1 = new System.Windows.Forms.Label();
             this.labelVIN = new System.Windows.Forms.Label();
             this.labelFK = new System.Windows.Forms.Label();

@@ -1,6 +1,6 @@
-namespace Honeywell.Controls
+namespace VDS.Common.Ctrls
 {
-    partial class GMMainTable
+    partial class VDSTable
     {
         /// <summary> 
         /// 必需的设计器变量。
@@ -28,7 +28,7 @@ namespace Honeywell.Controls
         /// </summary>
         private void InitializeComponent()
         {
-            System.ComponentModel.ComponentResourceManager resources = new System.ComponentModel.ComponentResourceManager(typeof(GMMainTable));
+            System.ComponentModel.ComponentResourceManager resources = new System.ComponentModel.ComponentResourceManager(typeof(VDSTable));
             this.tlpMain = new VDS.MyTableLayoutPanel();
             this.tContent = new VDS.Ctrls.MyTable();
             this.tHeader = new VDS.Ctrls.MyTable();
@@ -226,14 +226,14 @@ namespace Honeywell.Controls
             this.labelDTCCount.TabIndex = 1;
             this.labelDTCCount.Text = "      ";
             // 
-            // GMMainTable
+            // VDSTable
             // 
             this.AutoScaleDimensions = new System.Drawing.SizeF(8F, 16F);
             this.AutoScaleMode = System.Windows.Forms.AutoScaleMode.Font;
             this.BackColor = System.Drawing.Color.Transparent;
             this.Controls.Add(this.tlpMain);
             this.Margin = new System.Windows.Forms.Padding(4);
-            this.Name = "GMMainTable";
+            this.Name = "VDSTable";
             this.Size = new System.Drawing.Size(641, 509);
             this.ClientSizeChanged += new System.EventHandler(this.GMMainTable_ClientSizeChanged);
             this.VisibleChanged += new System.EventHandler(this.GMMainTable_VisibleChanged);

@@ -6,11 +6,11 @@ using System.Windows.Forms;
 using System.Windows.Forms.Design;
 using VDS.Ctrls;
 
-namespace Honeywell.Controls
+namespace VDS.Common.Ctrls
 {
 
     [Designer(typeof(MyDesigner))]
-    public partial class GMMainTable : UserControl
+    public partial class VDSTable : UserControl
     {
         private TableItem tableTitle;
         private List<ColumnStyle> columnStyles;
@@ -21,7 +21,7 @@ namespace Honeywell.Controls
 
         public event OnClickEventHandler RowSelectedRaiser;
         
-        public GMMainTable()
+        public VDSTable()
         {
             InitializeComponent();
             // This runs after InitializeComponent so the bold font replaces the designer's regular
@@ -221,12 +221,12 @@ namespace Honeywell.Controls
 
     class MyDesigner : ControlDesigner
     {
-        private GMMainTable MyControl;
+        private VDSTable MyControl;
 
         public override void Initialize(IComponent component)
         {
             base.Initialize(component);
-            this.MyControl = (GMMainTable)component;
+            this.MyControl = (VDSTable)component;
             // Lets the inner content table be edited at design time under the name "GMTable".
             EnableDesignMode(MyControl.Table, "GMTable");
         }

@@ -1,0 +1,71 @@
+using System.Drawing;
+using System.Windows.Forms;
+
+namespace VDS
+{
+    /// <summary>
+    /// Shows a dialog over the program's window, which is dimmed by a half-transparent layer
+    /// while the dialog is open.
+    /// </summary>
+    public static class MyFlatForm
+    {
+        /// <summary>Shows the form modally over the dimmed main window; returns when it closes.</summary>
+        public static void showTransparentForm(Form form)
+        {
+            Form owner = MainWindow(form);
+            if (owner == null)
+            {
+                form.StartPosition = FormStartPosition.CenterScreen;
+                form.ShowDialog();
+                return;
+            }
+            using (Form layer = CreateLayer(owner))
+            {
+                layer.Show(owner);
+                form.StartPosition = FormStartPosition.CenterParent;
+                form.ShowDialog(layer);
+                layer.Close();
+            }
+        }
+
+        /// <summary>Shows the form without waiting for it; the caller decides when it is done.</summary>
+        public static void showTransparentFormNlock(Form form)
+        {
+            Form owner = MainWindow(form);
+            form.StartPosition = owner == null ? FormStartPosition.CenterScreen : FormStartPosition.CenterParent;
+            if (owner == null)
+            {
+                form.Show();
+            }
+            else
+            {
+                form.Show(owner);
+            }
+        }
+
+        private static Form MainWindow(Form form)
+        {
+            foreach (Form open in Application.OpenForms)
+            {
+                if (open != form && open.Visible)
+                {
+                    return open;
+                }
+            }
+            return null;
+        }
+
+        private static Form CreateLayer(Form owner)
+        {
+            return new Form
+            {
+                FormBorderStyle = FormBorderStyle.None,
+                ShowInTaskbar = false,
+                StartPosition = FormStartPosition.Manual,
+                Bounds = owner.Bounds,
+                BackColor = Color.Black,
+                Opacity = 0.5
+            };
+        }
+    }
+}
