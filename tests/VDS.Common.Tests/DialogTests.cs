@@ -112,6 +112,31 @@ public class DialogTests : IDisposable
     }
 
     [Fact]
+    public void TablePageShowsItsRowsAndReportsTheClickedOne()
+    {
+        // VDSTable reads its tables' selection lists from its resources when it is built.
+        var table = new VDSTable { Dock = DockStyle.Fill };
+        main.Controls.Add(table);
+        var title = new VDS.Ctrls.TableItem(2);
+        title.setText(new[] { "ECU", "Status" });
+        table.TableTitle = title;
+        var row = new VDS.Ctrls.TableItem(2);
+        row.setText(new[] { "EMS", "OK" });
+        table.Table.setItems(new System.Collections.Generic.List<VDS.Ctrls.TableItem> { row });
+        Application.DoEvents();
+        Assert.Equal("EMS", table.Table.getItem(0).getText(0));
+        Assert.Empty(table.Table.SelectedIndexs);
+
+        int clicked = -1;
+        table.RowSelectedRaiser += r => clicked = r;
+        table.Table.SelectEnable = true;
+        typeof(Control).GetMethod("OnMouseClick", BindingFlags.Instance | BindingFlags.NonPublic)
+            .Invoke(table.Table, new object[] { new MouseEventArgs(MouseButtons.Left, 1, 10, table.Table.MyRowHeight / 2, 0) });
+        Assert.Equal(0, clicked);
+        Assert.Equal(0, table.Table.SelectedIndex);
+    }
+
+    [Fact]
     public void ActivationCodeBoxesRefuseExcludedCharacters()
     {
         var user = new MyValidCharTextBox(new Container()) { ExcludeChars = "IO", RegexChars = "^[0-9a-zA-Z]+$" };
