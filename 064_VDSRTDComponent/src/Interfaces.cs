@@ -10,6 +10,7 @@ namespace VDS.RTDComponent
 
     public enum ParameterValueType { Numerical, Discrete }
 
+    /// <summary>RTDControl names the curve view Graphic and the Controller Single_curve: one view.</summary>
     public enum DisplayType { Tabular, Graphic, Single_curve = Graphic }
 
     public enum OperationType { Realtime, Replay }
