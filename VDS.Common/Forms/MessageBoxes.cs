@@ -105,6 +105,34 @@ namespace VDS.Forms
         }
     }
 
+    /// <summary>A confirmation for long texts.</summary>
+    public class MyMessageBox6_Biger : MyMessageBox1
+    {
+        public MyMessageBox6_Biger(string message, ValueBox valueBox)
+            : base(message, valueBox)
+        {
+            ClientSize = new Size(720, 420);
+        }
+    }
+
+    /// <summary>The configuration import/modify confirmation: the ValueBox comes first.</summary>
+    public class MyMessageBox1_1 : MyMessageBox1
+    {
+        public MyMessageBox1_1(ValueBox valueBox, string message)
+            : base(message, valueBox)
+        {
+        }
+    }
+
+    /// <summary>Shows the three identifiers read from a unit (e.g. battery ID, code, PTC ID).</summary>
+    public class MyMessageBoxID : MyMessageBox2
+    {
+        public MyMessageBoxID(string id1, string id2, string id3)
+            : base(id1 + Environment.NewLine + id2 + Environment.NewLine + id3)
+        {
+        }
+    }
+
     /// <summary>Tells the user something; closes with the confirm button.</summary>
     public class MyMessageBox2 : MessageBoxBase
     {
