@@ -1274,6 +1274,8 @@ namespace SYMELOR.Application.Interface
                     Logger.Warn("A2:ECUs/ECUFamily错误");
                     return false;
                 }
+            }
+            {
                 foreach (XmlNode childitem in ECUsNode.ChildNodes)
                 {
                     ECUFamily temp1 = new ECUFamily();
