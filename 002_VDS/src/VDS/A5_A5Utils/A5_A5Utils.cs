@@ -148,7 +148,7 @@ namespace VDS.A5_A5Utils
                 {
                     Request = "";
                     //获取快照请求
-                    if (!objSnapShotFun.Msg_Tx_SnapShot(a5, DTCCode, strRecNum, ref Request).ErrorOccurred)
+                    if (!objSnapShotFun.Msg_Tx_SnapShot(a5, DTCCode, strRecNum, out Request).ErrorOccurred)
                     {
                         if (Request != null && Request != null && Request != "")
                         {
@@ -203,7 +203,7 @@ namespace VDS.A5_A5Utils
                 {
                     Request = "";
                     //获取快照请求
-                    if (!objSnapShotFun.Msg_Tx_SnapShot(a5, DTCCode, strRecNum, ref Request).ErrorOccurred)
+                    if (!objSnapShotFun.Msg_Tx_SnapShot(a5, DTCCode, strRecNum, out Request).ErrorOccurred)
                     {
                         if (Request != null && Request != null && Request != "")
                         {
@@ -263,7 +263,7 @@ namespace VDS.A5_A5Utils
             Collection<SYMELOR.Application.Interface.ParameterValue> valuescured = new Collection<SYMELOR.Application.Interface.ParameterValue>();
             Collection<SYMELOR.Application.Interface.ParameterValue> valuesconfirmed = new Collection<SYMELOR.Application.Interface.ParameterValue>();
             Collection<SYMELOR.Application.Interface.ParameterValue> valuesobddonly = new Collection<SYMELOR.Application.Interface.ParameterValue>();
-            if (!objSnapShotFun.UI_SnapShotList(a5, ref valuesobddonly, ref valuescured, ref valuesconfirmed).ErrorOccurred)
+            if (!objSnapShotFun.UI_SnapShotList(a5, out valuesobddonly, out valuescured, out valuesconfirmed).ErrorOccurred)
             {
                 if (valuescured != null && valuesconfirmed != null && valuesobddonly != null)
                 {
@@ -341,7 +341,7 @@ namespace VDS.A5_A5Utils
                         ResponseRead.Add(var.ParameterID);
                     }
 
-                    ErrorContain errorContain = objSnapShotFun.Msg_Rx_SnapShot(a5, Response, ResponseRead, ref values);
+                    ErrorContain errorContain = objSnapShotFun.Msg_Rx_SnapShot(a5, Response, ResponseRead, out values);
                     string linecontext = @"A5Log:" + a5.FileName + "|" + Response + "|";
                     foreach (SYMELOR.Application.Interface.ParameterValue tmp in values)
                     {
@@ -471,7 +471,7 @@ namespace VDS.A5_A5Utils
                 //获取清DTC报文
                 FaultDetection objFaultDetection = new FaultDetection();
                 string mTmpDTCResp = "";
-                if (!objFaultDetection.Msg_Tx_ClearDTC(a5, ref mTmpDTCResp).ErrorOccurred)
+                if (!objFaultDetection.Msg_Tx_ClearDTC(a5, out mTmpDTCResp).ErrorOccurred)
                 {
                     if (mTmpDTCResp != null && mTmpDTCResp != "")
                     {
@@ -523,7 +523,7 @@ namespace VDS.A5_A5Utils
                 //该获的文件容器
                 Collection<string> mTmpdtcResp = new Collection<String>();
                 //获取报文
-                if (!objFaultDetection.Msg_Tx_ReadDTC(a5, "Current", ref mTmpdtcResp).ErrorOccurred)
+                if (!objFaultDetection.Msg_Tx_ReadDTC(a5, "Current", out mTmpdtcResp).ErrorOccurred)
                 {
 
                     if (mTmpdtcResp != null && mTmpdtcResp.Count > 0)
@@ -580,7 +580,7 @@ namespace VDS.A5_A5Utils
                     //该获的文件容器
                     Collection<string> mTmpdtcResp = new Collection<String>();
                     //获取报文
-                    if (!objFaultDetection.Msg_Tx_ReadDTC(a5, "Current", ref mTmpdtcResp).ErrorOccurred)
+                    if (!objFaultDetection.Msg_Tx_ReadDTC(a5, "Current", out mTmpdtcResp).ErrorOccurred)
                     {
 
                         if (mTmpdtcResp != null && mTmpdtcResp.Count > 0)
@@ -634,7 +634,7 @@ namespace VDS.A5_A5Utils
                 //创建DTC的接收容器
                 Collection<FaultDetection.DTC> mTmpDTC = new Collection<FaultDetection.DTC>();
                 //进行DTC数据的获取
-                ErrorContain Err = objFaultDetection.Msg_Rx_ReadDTC(a5, Response, ref mTmpDTC);
+                ErrorContain Err = objFaultDetection.Msg_Rx_ReadDTC(a5, Response, out mTmpDTC);
                 if (Err.ErrorOccurred == false)
                 {
                     foreach (FaultDetection.DTC dtc in mTmpDTC)
@@ -824,7 +824,7 @@ namespace VDS.A5_A5Utils
                     ReadRequestRead.Add(itr1);
                 }
                 _logger.Log(LogLevel.Info, "===Msg_Rx_ReadData In===");
-                ErrorContain error = objData.Msg_Rx_ReadData(a5Item, ResponseRead, ReadRequestRead, ref values);
+                ErrorContain error = objData.Msg_Rx_ReadData(a5Item, ResponseRead, ReadRequestRead, out values);
                 _logger.Log(LogLevel.Info, "===Msg_Rx_ReadData Out===");
                 _logger.Log(LogLevel.Info, "===OnlineLog In===");
                 StringBuilder linecontext = new StringBuilder();
@@ -921,7 +921,7 @@ namespace VDS.A5_A5Utils
             Collection<ParameterGroup> parametergroupvalues = new Collection<ParameterGroup>();
 
             ErrorContain check = new ErrorContain();
-            if (LiveDataFunc.UI_LiveDataList(a5, ref parametervalues, ref parametergroupvalues).ErrorOccurred == false)
+            if (LiveDataFunc.UI_LiveDataList(a5, out parametervalues, out parametergroupvalues).ErrorOccurred == false)
             {
                 if (parametervalues != null && parametervalues.Count() > 0)
                 {
@@ -974,7 +974,7 @@ namespace VDS.A5_A5Utils
             Collection<ParameterValue> AllECU = new Collection<ParameterValue>();
             // Both collections must be non-null. Entries from ECUIDValue are added before those
             // from AllECU, and an ID already in lstECUID is never added twice.
-            if (!objECUIDFunc.UI_ECUIDList(a5, ref ECUIDValue, ref AllECU).ErrorOccurred)
+            if (!objECUIDFunc.UI_ECUIDList(a5, out ECUIDValue, out AllECU).ErrorOccurred)
             {
                 if (ECUIDValue != null && AllECU != null)
                 {
@@ -1047,7 +1047,7 @@ namespace VDS.A5_A5Utils
 
             // Requests are appended to the caller's list without clearing it. The method returns
             // true even when none were produced.
-            if (!objData.Msg_Tx_ReadData(a5, ParameterID, ref strResponse, ref SecurityLevel).ErrorOccurred)
+            if (!objData.Msg_Tx_ReadData(a5, ParameterID, out strResponse, out SecurityLevel).ErrorOccurred)
             {
                 if (strResponse != null && strResponse.Count() > 0)
                 {
@@ -1091,7 +1091,7 @@ namespace VDS.A5_A5Utils
             Collection<string> strResponse = new Collection<String>();
             string SecurityLevel = "";
 
-            if (!objData.Msg_Tx_ReadData(a5, ParameterID, ref strResponse, ref SecurityLevel).ErrorOccurred)
+            if (!objData.Msg_Tx_ReadData(a5, ParameterID, out strResponse, out SecurityLevel).ErrorOccurred)
             {
                 if (strResponse != null && strResponse.Count() > 0)
                 {
@@ -1426,13 +1426,13 @@ namespace VDS.A5_A5Utils
                 // A seed reply is assembled here from the table's message and an "FFFFFFFF" seed,
                 // and then parsed. The parse is done only to read back the algorithm number.
                 strResp = "67" + SecurityLevelStr.ToUpper() + "FFFFFFFF";
-                if (securityAccess.Msg_Rx_SAReqSeed(a5, strResp, ref RespSecurityLevel, ref algoValue).ErrorOccurred == true)
+                if (securityAccess.Msg_Rx_SAReqSeed(a5, strResp, out RespSecurityLevel, out algoValue).ErrorOccurred == true)
                 {
                     result.galberaResult = 401;
                     result.message = "Security_Access_Failed";
                     return result;
                 }
-                if (securityAccess.Msg_Tx_SAReqSeed(a5, strSecurityLevel, ref seedCmd).ErrorOccurred == true)
+                if (securityAccess.Msg_Tx_SAReqSeed(a5, strSecurityLevel, out seedCmd).ErrorOccurred == true)
                 {
                     result.galberaResult = 401;
                     result.message = "Security_Access_Failed";
@@ -1480,7 +1480,7 @@ namespace VDS.A5_A5Utils
             }
             // The read request is built only to obtain SecurityLevel. Its ErrorContain is ignored,
             // and true is returned once OpenA5 succeeded.
-            objData.Msg_Tx_ReadData(tmpA5, PIDList, ref strResponse, ref SecurityLevel);
+            objData.Msg_Tx_ReadData(tmpA5, PIDList, out strResponse, out SecurityLevel);
             return true;
         }
 
