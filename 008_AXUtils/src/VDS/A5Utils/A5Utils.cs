@@ -409,7 +409,7 @@ namespace VDS.A5Utils
 
                 // The A5 item's live-data section fills two collections: mpara with every signal,
                 // and mpGroup with the signals grouped for display.
-                ErrorContain EC = LiveDataFunc.UI_LiveDataList(a5, ref mpara, ref mpGroup);
+                ErrorContain EC = LiveDataFunc.UI_LiveDataList(a5, out mpara, out mpGroup);
 
                 if (EC.ErrorOccurred)
                 {
