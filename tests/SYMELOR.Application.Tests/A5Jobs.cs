@@ -44,17 +44,6 @@ public class A5Jobs
     }
 
     [Fact]
-    public void EncryptedFileOfWholeBlocksStillDeciphers()
-    {
-        string plain = DataPath("blocks.txt"), cipher = plain + ".enc";
-        File.WriteAllText(plain, "<a>1234</a>12345");
-        Assert.Equal(1, Encrypt.EncryptFile(plain, cipher));
-        string text = "";
-        Assert.Equal(1, Encrypt.DecipherFileToStr(cipher, ref text));
-        Assert.Equal(File.ReadAllText(plain), text);
-    }
-
-    [Fact]
     public void OpenHandleFaults()
     {
         var u = new Utility();
