@@ -1,0 +1,52 @@
+using System;
+using System.Collections.Generic;
+using System.IO;
+using SYMELOR.Application.Definition;
+using SYMELOR.Application.Interface;
+using VDS.A5_A5Utils;
+using WELDEMEX;
+using Xunit;
+
+public class A5UtilsJobs
+{
+    static A5Item Open(out A6Item a6)
+    {
+        string dir = Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "Data");
+        new Utility().OpenHandlewithoutEncode(Path.Combine(dir, "T.A5.xml"), Path.Combine(dir, "T.A6.xml"), out A5Item a5, out a6, out _, out _);
+        return a5;
+    }
+
+    [Fact]
+    public void SetSKVConfGivesSeedAndKeyRequests()
+    {
+        GALBERAResult r = A5_A5Utils.GALBERASetSKVConf(Open(out _), "03", out string seed, out string key, out int algo);
+        Assert.Equal(0, r.galberaResult);
+        Assert.Equal("2703", seed);
+        Assert.Equal("2704", key);
+        Assert.Equal(9, algo);
+        Assert.Equal(401, A5_A5Utils.GALBERASetSKVConf(Open(out _), "0G", out _, out _, out _).galberaResult);
+    }
+
+    [Fact]
+    public void DtcRequestAndResponseThroughOpenA5()
+    {
+        A5Item a5 = Open(out A6Item a6);
+        A5_A5Utils.ListPreA5Info = new List<A5_A5Utils.A5FileInfo> { new A5_A5Utils.A5FileInfo { Vehicle = "DB1", EcuName = "BCM", A5Detail = a5, A6Detail = a6 } };
+        A6Api.language = "EN";
+        Assert.True(A5_A5Utils.GetDTCRequest("DB1", "BCM", out List<string> req));
+        Assert.Equal(new[] { "19022F", "19024F", "19026F" }, req.ToArray());
+        Assert.True(A5_A5Utils.CheckDTCResponse("DB1", "BCM", "59022FC1238789", out List<Job_DTC> dtcs));
+        Assert.Equal("U0123", dtcs[0].DTC_Code);
+        Assert.Equal("87", dtcs[0].DTC_FTB);
+        Assert.Equal("RS-LostCommECM", dtcs[0].DTC_NameLabel);
+        Assert.Equal("Vehicle speed", A6Api.Req_Translation(a6, "RS-Speed"));
+    }
+
+    [Fact]
+    public void OpenA5WithoutFamilyLookupFails()
+    {
+        A5_A5Utils.ListPreA5Info = new List<A5_A5Utils.A5FileInfo>();
+        Assert.False(A5_A5Utils.OpenA5("DB1", "EMS", out A5Item a5, out _));
+        Assert.Null(a5);
+    }
+}
