@@ -26,7 +26,7 @@ public class A5Jobs
     {
         A5Item a5 = OpenA5(out A6Item a6);
         Assert.Equal("BCM", a5.BaseInfo.ECUName);
-        Assert.Equal(4, a5.paras.ParameterDictionary.Count);
+        Assert.Equal(5, a5.paras.ParameterDictionary.Count);
         Assert.Equal(2, a5.dtcs.DTCDictionary.Count);
         Assert.Equal("Vehicle speed", Utility.GetUIWord(a6, "RS-Speed", "EN"));
     }
@@ -153,6 +153,16 @@ public class A5Jobs
         Assert.False(new Data().Msg_Rx_ReadData(a5, new Collection<string> { "62010100" }, ids, out Collection<ParameterValue> values).ErrorOccurred);
         Assert.Null(values.Single().Value);
         Assert.Equal(ErrorNumberType.DiagParameterDefinitionError, new Data().Msg_Tx_ReadData(a5, new Collection<string> { "NOPE" }, out _, out _).ReturnCode);
+    }
+
+    [Fact]
+    public void LiveDataDecodesEachParameterOfTheReply()
+    {
+        var d = new Data();
+        d.GetParameterDef(OpenA5(out _), new Collection<string> { "P_SPEED", "P_RPM" }, out Collection<ParameterItem> items);
+        Assert.False(d.Msg_Rx_LiveData(items, new Collection<string> { "6201010064" }).ErrorOccurred);
+        Assert.Equal("50.0", items[0].value);
+        Assert.Equal("25600", items[1].value);
     }
 
     [Fact]

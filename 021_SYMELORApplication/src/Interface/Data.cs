@@ -844,6 +844,7 @@ namespace SYMELOR.Application.Interface
                     pi.offset = para.Offset;
                     pi.startpos = para.ByteStartPosition;
                     pi.decimeal = para.DecimalNumber;
+                    pi.littleendition = para.LittleEndian;
                     if (para.DiscretValuesobj != null)
                     {
                         pi.DiscretValuesobj = para.DiscretValuesobj;
