@@ -34,6 +34,13 @@ namespace VDS.A5Utils
         static object objLock = new object();
         static Dictionary<string, Dictionary<string, List<RealTimeDisplayGroup>>> dicCache= new Dictionary<string, Dictionary<string, List<RealTimeDisplayGroup>>>();
 
+        // Hands these look-ups to A5_A5Utils, whose delegates nothing else assigns.
+        static A5Util()
+        {
+            A5A6Utils.GetFamilyNameByEcuName = GetFamilyNameByEcuName;
+            A5A6Utils.GetHardwareByEcuName = GetHardwareByEcuName;
+        }
+
         public static string GetFamilyNameByEcuName(string ecuName)
         {
             return Utils.VDSCore.VehicleBase.GetFamilyNameByEcuName(ecuName);
