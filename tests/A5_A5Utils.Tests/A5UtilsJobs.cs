@@ -1,6 +1,7 @@
 using System;
 using System.Collections.Generic;
 using System.IO;
+using System.Linq;
 using SYMELOR.Application.Definition;
 using SYMELOR.Application.Interface;
 using VDS.A5_A5Utils;
@@ -40,6 +41,21 @@ public class A5UtilsJobs
         Assert.Equal("87", dtcs[0].DTC_FTB);
         Assert.Equal("RS-LostCommECM", dtcs[0].DTC_NameLabel);
         Assert.Equal("Vehicle speed", A6Api.Req_Translation(a6, "RS-Speed"));
+    }
+
+    [Fact]
+    public void ReadParameterRequestAndResponse()
+    {
+        A5Item a5 = Open(out A6Item a6);
+        A5_A5Utils.ListPreA5Info = new List<A5_A5Utils.A5FileInfo> { new A5_A5Utils.A5FileInfo { Vehicle = "DB1", EcuName = "BCM", A5Detail = a5, A6Detail = a6 } };
+        A6Api.language = "EN";
+        var ids = new List<string> { "P_SPEED" };
+        var req = new List<string>();
+        Assert.True(A5_A5Utils.GetA5ParaIDRequest("DB1", "BCM", ids, ref req));
+        Assert.Equal("220101", req.Single());
+        Assert.True(A5_A5Utils.checkGALBERAReadParameterResponse("DB1", "BCM", ids, "6201010064", out List<RealTimeParameter> values));
+        Assert.Equal("50.0", values.Single().RealTimeParameter_Value);
+        Assert.Equal("Vehicle speed", values.Single().NameLabel);
     }
 
     [Fact]
