@@ -20,6 +20,14 @@ namespace TELDAREL.Support.Endianness
 
         public bool IsLittleEndian { get { return _littleEndian; } }
 
+        internal ulong ToUInt64(byte[] bytes)
+        {
+            ulong value = 0;
+            for (int i = 0; i < bytes.Length; i++)
+                value |= (ulong)bytes[_littleEndian ? i : bytes.Length - 1 - i] << (8 * i);
+            return value;
+        }
+
         internal byte[] GetBytes(ulong value, int count)
         {
             byte[] bytes = new byte[count];
@@ -62,6 +70,16 @@ namespace TELDAREL.Support.Endianness
         {
             _converter = converter;
             _stream = stream;
+        }
+
+        public Stream BaseStream { get { return _stream; } }
+
+        public ushort ReadUInt16()
+        {
+            byte[] bytes = ReadBytes(2);
+            if (bytes.Length < 2)
+                throw new EndOfStreamException();
+            return (ushort)_converter.ToUInt64(bytes);
         }
 
         public byte ReadByte()
