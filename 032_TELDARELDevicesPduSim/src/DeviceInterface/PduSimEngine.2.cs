@@ -9,7 +9,6 @@ namespace TELDAREL.Devices.PduSim.DeviceInterface
     public static partial class PduSimEngine
     {
         private static Logger _logger = LogManager.GetCurrentClassLogger();
-        private static SimRespDictionary _responseDictionary;
         private static bool _openedThisSession = false;
         private static string _response = null;
 

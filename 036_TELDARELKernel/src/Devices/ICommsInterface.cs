@@ -109,6 +109,12 @@ namespace TELDAREL.Kernel.Devices
         /// <summary>
         /// Terminal voltage is between 15V and 16.5V
         /// </summary>
-        OverVoltage = 6
+        OverVoltage = 6,
+
+        // Names the device drivers report (simulator, D-PDU API battery reading).
+        FullyCharged = 7,
+        BelowMinimum = 8,
+        High = 9,
+        AboveMaximum = 10
     }
 }

@@ -32,6 +32,12 @@ namespace TELDAREL.Kernel.Protocols
         protected int _extendedEcuAddress;
         protected int _extendedTesterAddress;
         protected int _timingRespRepeatReqDelay;
+        // K-line node addresses (KWP2000 format-byte framing; DS2 frames carry the ECU address).
+        protected byte _ecuAddress;
+        protected byte _testerAddress;
+        protected byte _functionalAddress;
+        protected byte? _wakeupAddress;
+        protected int _ds2EcuAddress;
         private List<PeriodicMessage> _periodicMessages = new List<PeriodicMessage>();
 
         public event EventHandler<FeedbackEventArgs> ProtocolFeedbackEvent;
@@ -66,6 +72,7 @@ namespace TELDAREL.Kernel.Protocols
         public virtual CommsMessage KeepAwakeMessage
         {
             get { return _keepAwakeMessage; }
+            set { _keepAwakeMessage = value; }
         }
 
         public override List<PeriodicMessage> PeriodicMessages

@@ -25,6 +25,15 @@ namespace TELDAREL.Kernel.Services
         protected int _dataOffset;
 
         /// <summary>
+        /// The K-line services' name for _dataOffset.
+        /// </summary>
+        protected int _dataPayloadOffset
+        {
+            get { return _dataOffset; }
+            set { _dataOffset = value; }
+        }
+
+        /// <summary>
         /// Decides whether a transaction reads further replies; null reads one.
         /// </summary>
         protected CommsDataStream.MoreToReadDelegate _readMultipleDelegate;

@@ -99,12 +99,14 @@ namespace TELDAREL.Kernel.Configuration.Validation
                         "DS2"
                     };
                 case ConfigParameter.KeepAliveCallbackType:
+                case ConfigParameter.KeepAwakeType:
                     return new List<string>()
                     {
                         "BusIdle",
                         "Cyclic"
                     };
                 case ConfigParameter.StartCommsType:
+                case ConfigParameter.WakeupMode:
                     return new List<string>()
                     {
                         "NormalComms",
@@ -113,6 +115,7 @@ namespace TELDAREL.Kernel.Configuration.Validation
                         "None"
                     };
                 case ConfigParameter.LinkEndPointType:
+                case ConfigParameter.BusEndPointType:
                     return new List<string>()
                     {
 	                    "PowertrainCan",
@@ -829,6 +832,15 @@ namespace TELDAREL.Kernel.Configuration.Validation
             theList.Add(ConfigParameter.CP_TerminationType, ConfigValueType.UInt32);
             theList.Add(ConfigParameter.CP_TerminationType_Ecu, ConfigValueType.UInt32);
             theList.Add(ConfigParameter.CP_UartConfig, ConfigValueType.UInt32);
+
+            // the device drivers' names of the link and keep-alive settings
+            theList.Add(ConfigParameter.BusEndPointType, ConfigValueType.Enum);
+            theList.Add(ConfigParameter.ProtocolKeepAwakeEnable, ConfigValueType.Boolean);
+            theList.Add(ConfigParameter.KeepAwakeType, ConfigValueType.Enum);
+            theList.Add(ConfigParameter.ProtocolKeepAwakeRequestType, ConfigValueType.Boolean);
+            theList.Add(ConfigParameter.KeepAwakeEnableResponse, ConfigValueType.Boolean);
+            theList.Add(ConfigParameter.KeepAwakeTimeout, ConfigValueType.Int32);
+            theList.Add(ConfigParameter.WakeupMode, ConfigValueType.Enum);
 
             return theList;
         }

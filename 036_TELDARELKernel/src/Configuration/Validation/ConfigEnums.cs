@@ -5,7 +5,10 @@ namespace TELDAREL.Kernel.Configuration.Validation
     /// </summary>
     public enum ConfigDeviceClass
     {
-        Generic = 0, CommsNone, CommsDevice, Computational, Simulator, Sim, PDU, PassThru, VCI_Device, TestBox
+        Generic = 0, CommsNone, CommsDevice, Computational, Simulator, Sim, PassThru = 7, VCI_Device,
+        // A D-PDU API device, which answers with payloads: the drivers name it CommsDevice (the
+        // D-PDU API driver) or TestBox (its simulator), the kernel and protocols PDU.
+        PDU = CommsDevice, TestBox = CommsDevice
     }
 
     public enum ConfigLayer

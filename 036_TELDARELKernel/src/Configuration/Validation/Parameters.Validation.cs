@@ -319,7 +319,16 @@ namespace TELDAREL.Kernel.Configuration.Validation
         /// This is the last and highest member (254). An array indexed by ConfigParameter needs 255
         /// slots, plus one for each parameter added.
         /// </summary>
-        CP_UartConfig = 254
+        CP_UartConfig = 254,
+
+        // Keys the device drivers read under their own names.
+        BusEndPointType = 255,
+        ProtocolKeepAwakeEnable = 256,
+        KeepAwakeType = 257,
+        ProtocolKeepAwakeRequestType = 258,
+        KeepAwakeEnableResponse = 259,
+        KeepAwakeTimeout = 260,
+        WakeupMode = 261
     }
 
     /// <summary>

@@ -1,0 +1,2 @@
+// Namespaces that the device's files import but from which this build uses no type.
+namespace TELDAREL.Kernel.Utilities { }
