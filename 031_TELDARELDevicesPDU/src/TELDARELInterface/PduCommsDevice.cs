@@ -25,7 +25,7 @@ namespace TELDAREL.Devices.PDU.TELDARELInterface
     /// <summary>
     /// Class for PduCommsDevices
     /// </summary>
-    public class PduCommsDevice : CommsDevice
+    public partial class PduCommsDevice : CommsDevice
     {
         /// <summary>
         /// Get information dictionary of device

@@ -29,6 +29,17 @@ namespace TELDAREL.Kernel.Devices
         public bool DeviceOpen { get; protected set; }
         public bool DeviceDriverLoaded { get; protected set; }
 
+        /// <summary>
+        /// The driver's handle of the opened device, and the serial number it reports.
+        /// </summary>
+        public uint DeviceID { get; protected set; }
+        public string SerialNumber { get; protected set; }
+
+        public string FullName
+        {
+            get { return DeviceIdentification == null ? string.Empty : DeviceIdentification.DeviceFullName; }
+        }
+
         public abstract Dictionary<string, string> DeviceInformationDictionary { get; }
 
         public abstract TeldarelResult OpenDevice();

@@ -6,6 +6,7 @@ using System.ComponentModel.Composition.Primitives;
 using System.IO;
 using System.Linq;
 using TELDAREL.Kernel.Configuration;
+using TELDAREL.Kernel.Configuration.Validation;
 using TELDAREL.Kernel.LogicalLink;
 using TELDAREL.Kernel.Protocols;
 using TELDAREL.Messaging.Results;
@@ -84,6 +85,19 @@ namespace TELDAREL.Kernel.Devices
                 }
             }
             return new TeldarelResult(null, ExceptionClassification.HardwareFault, ExceptionNumber.GeneralHardwareFault, "No device named " + deviceName, string.Empty);
+        }
+
+        /// <summary>
+        /// The available devices of every comms interface that are of the class deviceClass.
+        /// </summary>
+        public List<CommsDeviceInfoType> GetDeviceList(ConfigDeviceClass deviceClass)
+        {
+            List<CommsDeviceInfoType> devices = new List<CommsDeviceInfoType>();
+            foreach (ICommsInterface commsInterface in _commsInterfaces)
+            {
+                devices.AddRange(commsInterface.GetAvailableDevices().Where(d => d.DeviceClass == deviceClass));
+            }
+            return devices;
         }
 
         /// <summary>

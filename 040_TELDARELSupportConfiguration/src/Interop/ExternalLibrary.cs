@@ -11,7 +11,7 @@ namespace TELDAREL.Support.Interop
     /// </summary>
     public abstract class ExternalLibrary
     {
-        private readonly IntPtr _handle;
+        private IntPtr _handle;
 
         protected ExternalLibrary(string path)
         {
@@ -23,6 +23,21 @@ namespace TELDAREL.Support.Interop
         }
 
         public string LibraryPath { get; private set; }
+
+        /// <summary>
+        /// Unloads the library; its bound functions must not be called afterwards.
+        /// </summary>
+        public void Dispose()
+        {
+            if (_handle != IntPtr.Zero)
+            {
+                if (IsWindows)
+                    FreeLibrary(_handle);
+                else
+                    dlclose(_handle);
+                _handle = IntPtr.Zero;
+            }
+        }
 
         public abstract string LibraryDescription { get; }
 
@@ -65,6 +80,12 @@ namespace TELDAREL.Support.Interop
 
         [DllImport("kernel32", CharSet = CharSet.Ansi)]
         private static extern IntPtr GetProcAddress(IntPtr module, string name);
+
+        [DllImport("kernel32")]
+        private static extern bool FreeLibrary(IntPtr module);
+
+        [DllImport("libdl.so.2")]
+        private static extern int dlclose(IntPtr handle);
 
         [DllImport("libdl.so.2")]
         private static extern IntPtr dlopen(string path, int flags);

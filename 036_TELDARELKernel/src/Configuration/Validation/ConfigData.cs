@@ -116,6 +116,7 @@ namespace TELDAREL.Kernel.Configuration.Validation
                     };
                 case ConfigParameter.LinkEndPointType:
                 case ConfigParameter.BusEndPointType:
+                case ConfigParameter.PhysicalConnection:
                     return new List<string>()
                     {
 	                    "PowertrainCan",
@@ -841,6 +842,8 @@ namespace TELDAREL.Kernel.Configuration.Validation
             theList.Add(ConfigParameter.KeepAwakeEnableResponse, ConfigValueType.Boolean);
             theList.Add(ConfigParameter.KeepAwakeTimeout, ConfigValueType.Int32);
             theList.Add(ConfigParameter.WakeupMode, ConfigValueType.Enum);
+            theList.Add(ConfigParameter.PhysicalConnection, ConfigValueType.Enum);
+            theList.Add(ConfigParameter.KeepAliveForcedSending, ConfigValueType.String);
 
             return theList;
         }

@@ -5,10 +5,11 @@ namespace TELDAREL.Kernel.Configuration.Validation
     /// </summary>
     public enum ConfigDeviceClass
     {
-        Generic = 0, CommsNone, CommsDevice, Computational, Simulator, Sim, PassThru = 7, VCI_Device,
-        // A D-PDU API device, which answers with payloads: the drivers name it CommsDevice (the
-        // D-PDU API driver) or TestBox (its simulator), the kernel and protocols PDU.
-        PDU = CommsDevice, TestBox = CommsDevice
+        Generic = 0, CommsNone, CommsDevice, Computational, Simulator, Sim, PassThru = 7,
+        // A D-PDU API device (a modular VCI), which answers with payloads: the drivers name it
+        // CommsDevice (the D-PDU API driver) or TestBox (its simulator), the kernel and protocols
+        // PDU, and the D-PDU API driver looks its modules up as VCI_Device.
+        PDU = CommsDevice, TestBox = CommsDevice, VCI_Device = CommsDevice
     }
 
     public enum ConfigLayer

@@ -15,7 +15,9 @@ namespace TELDAREL.Kernel.Configuration.Validation
         UDSonIP = 3,
         CCP = 4,
         DS2 = 5,
-        Uds, Kwp, KWP, KWP2000, PreKWP2000, ISO14229, ISO9141, ISOTP, CAN, DoIP, DOIP, PDU_VBATT, PDU_IGNITION, PDU_FIXVLTG
+        Uds, Kwp, KWP, KWP2000, ISO14229, ISOTP, DOIP, PDU_VBATT, PDU_IGNITION, PDU_FIXVLTG,
+        // the D-PDU API driver's names of the protocols above, by the link they run on
+        CAN = UDSonCAN, DoIP = UDSonIP, ISO9141 = Keyword2000, PreKWP2000 = DS2
     }
 
     /// <summary>
@@ -328,7 +330,9 @@ namespace TELDAREL.Kernel.Configuration.Validation
         ProtocolKeepAwakeRequestType = 258,
         KeepAwakeEnableResponse = 259,
         KeepAwakeTimeout = 260,
-        WakeupMode = 261
+        WakeupMode = 261,
+        PhysicalConnection = 262,
+        KeepAliveForcedSending = 263
     }
 
     /// <summary>
