@@ -64,7 +64,7 @@ namespace TELDAREL.Devices.PDU.DataTypes
       if(paramLongFieldData.pDataArray != IntPtr.Zero)
       {
         // The address is taken as a 32-bit integer, so this reading assumes a 32-bit process.
-        int lAddr = ((IntPtr)paramLongFieldData.pDataArray).ToInt32();
+        long lAddr = ((IntPtr)paramLongFieldData.pDataArray).ToInt64();
         int size = Marshal.SizeOf(typeof(uint));
         _dataArray = new uint[(int)_paramActLen];
         for(int index = 0; index < _paramActLen; index++)

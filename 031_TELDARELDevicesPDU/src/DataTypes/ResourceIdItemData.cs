@@ -52,7 +52,7 @@ namespace TELDAREL.Devices.PDU.DataTypes
       if(_numIds != 0)
       {
         // The address is taken as a 32-bit integer, so this reading assumes a 32-bit process.
-        int pdata = ((IntPtr)rscIdItemData.pResourceIdArray).ToInt32();
+        long pdata = ((IntPtr)rscIdItemData.pResourceIdArray).ToInt64();
         _resourceIdArray = new uint[_numIds];
         int size = Marshal.SizeOf(typeof(uint));
         for(int index = 0; index < _numIds; index++)

@@ -104,7 +104,7 @@ namespace TELDAREL.Devices.PDU.DataTypes
       if(structArray.pStructArray != IntPtr.Zero)
       {
         // The address is taken as a 32-bit integer, so this reading assumes a 32-bit process.
-        int lAddr = ((IntPtr)structArray.pStructArray).ToInt32();
+        long lAddr = ((IntPtr)structArray.pStructArray).ToInt64();
         // Any struct type other than access or session timing leaves both arrays null.
         if(structArray.ComParamStructType == T_PDU_CPST.PDU_CPST_ACCESS_TIMING)
         {

@@ -403,7 +403,7 @@ namespace TELDAREL.Devices.PDU.DeviceInterface
                     PDU_MODULE_ITEM pduModuleItem = (PDU_MODULE_ITEM)Marshal.PtrToStructure(pModuleIdList, typeof(PDU_MODULE_ITEM));
                     // ToInt32 keeps pointer arithmetic in 32-bit ints. Element i is read at base +
                     // i * sizeof(PDU_MODULE_DATA).
-                    int pModuleData = pduModuleItem.pModuleData.ToInt32();
+                    long pModuleData = pduModuleItem.pModuleData.ToInt64();
                     int moduleSize = Marshal.SizeOf(typeof(PDU_MODULE_DATA));
 
                     // With exactly one module listed, that module is connected and configured here
@@ -553,7 +553,7 @@ namespace TELDAREL.Devices.PDU.DeviceInterface
 
                     _logger.Trace("{0} connectible modules found for interface [{1}]", pduModuleItem.NumEntries, _teldarelMvciName);
 
-                    pModuleData = pduModuleItem.pModuleData.ToInt32();
+                    pModuleData = pduModuleItem.pModuleData.ToInt64();
                     moduleSize = Marshal.SizeOf(typeof(PDU_MODULE_DATA));
 
 
@@ -764,7 +764,7 @@ namespace TELDAREL.Devices.PDU.DeviceInterface
                                     pFilterData = Marshal.AllocHGlobal((filterDataSize * InputData.FilterDataArray.Length))
                                 };
 
-                                int pFilterData = filterList.pFilterData.ToInt32();
+                                long pFilterData = filterList.pFilterData.ToInt64();
 
                                 for (int i = 0; i < InputData.FilterDataArray.Length; i++)
                                 {
@@ -932,7 +932,7 @@ namespace TELDAREL.Devices.PDU.DeviceInterface
                         pResourceStatusData = System.Runtime.InteropServices.Marshal.AllocHGlobal(rscStatusSize)
                     };
 
-                    int rscStatusData = PDURscStatusItem.pResourceStatusData.ToInt32();
+                    long rscStatusData = PDURscStatusItem.pResourceStatusData.ToInt64();
 
                     for (int i = 0; i < inputRscStatusData.Count; i++)
                     {
@@ -947,7 +947,7 @@ namespace TELDAREL.Devices.PDU.DeviceInterface
                     {
                         if (0 != PDURscStatusItem.NumEntries)
                         {
-                            rscStatusData = PDURscStatusItem.pResourceStatusData.ToInt32();
+                            rscStatusData = PDURscStatusItem.pResourceStatusData.ToInt64();
 
                             for (int i = 0; i < PDURscStatusItem.NumEntries; i++)
                             {
@@ -1018,7 +1018,7 @@ namespace TELDAREL.Devices.PDU.DeviceInterface
                     // hold at least that many entries, or indexing throws and the method returns
                     // PDU_ERR_UNKNOWN.
                     pRscData.pDLCPinData = Marshal.AllocHGlobal((int)resourceData.NumPinData * DLCData_size);
-                    int pData = pRscData.pDLCPinData.ToInt32();
+                    long pData = pRscData.pDLCPinData.ToInt64();
                     for (int i = 0; i < resourceData.NumPinData; i++)
                     {
                         Marshal.StructureToPtr(pDLCPinData[i], new IntPtr(pData + (i * DLCData_size)), false);
@@ -1305,7 +1305,7 @@ namespace TELDAREL.Devices.PDU.DeviceInterface
                                 int structArraySize = Marshal.SizeOf(typeof(PDU_PARAM_STRUCT_SESS_TIMING));
                                 paramStructfieldData.pStructArray = Marshal.AllocHGlobal(structArraySize * (int)paramStructfieldData.ParamActEntries);
 
-                                int pTemp = paramStructfieldData.pStructArray.ToInt32();
+                                long pTemp = paramStructfieldData.pStructArray.ToInt64();
 
                                 for (int i = 0; i < paramStructfieldData.ParamActEntries; i++)
                                 {
@@ -1319,7 +1319,7 @@ namespace TELDAREL.Devices.PDU.DeviceInterface
                                 int structArraySize = Marshal.SizeOf(typeof(PDU_PARAM_STRUCT_ACCESS_TIMING));
                                 paramStructfieldData.pStructArray = Marshal.AllocHGlobal(structArraySize * (int)paramStructfieldData.ParamActEntries);
 
-                                int pTemp = paramStructfieldData.pStructArray.ToInt32();
+                                long pTemp = paramStructfieldData.pStructArray.ToInt64();
 
                                 for (int i = 0; i < paramStructfieldData.ParamActEntries; i++)
                                 {
@@ -1347,7 +1347,7 @@ namespace TELDAREL.Devices.PDU.DeviceInterface
                             int uint32Size = Marshal.SizeOf(typeof(UInt32));
                             // Long fields are 4-byte values. ParamActLen 3 gives a 12-byte buffer.
                             paramLongfieldData.pDataArray = Marshal.AllocHGlobal(uint32Size * (int)paramLongfieldData.ParamActLen);
-                            int pTemp = paramLongfieldData.pDataArray.ToInt32();
+                            long pTemp = paramLongfieldData.pDataArray.ToInt64();
                             for (int i = 0; i < paramLongfieldData.ParamActLen; i++)
                             {
                                 Marshal.WriteInt32(new IntPtr(pTemp + (i * uint32Size)), (int)teldarelComParam.DataOfLongField.DataArray[i]);
@@ -1454,7 +1454,7 @@ namespace TELDAREL.Devices.PDU.DeviceInterface
                         copCtrlData.pExpectedResponseArray = Marshal.AllocHGlobal(responseSize * (int)copCtrlData.NumPossibleExpectedResponses);
                         expectedResponseData = new PDU_EXP_RESP_DATA[(int)copCtrlData.NumPossibleExpectedResponses];
 
-                        int pExpRespData = copCtrlData.pExpectedResponseArray.ToInt32();
+                        long pExpRespData = copCtrlData.pExpectedResponseArray.ToInt64();
                         for (int i = 0; i < copCtrlData.NumPossibleExpectedResponses; i++)
                         {
                             expectedResponseData[i] = new PDU_EXP_RESP_DATA()
@@ -1480,7 +1480,7 @@ namespace TELDAREL.Devices.PDU.DeviceInterface
                             if (expectedResponseData[i].NumUniqueRespIds != 0)
                             {
                                 expectedResponseData[i].pUniqueRespIds = Marshal.AllocHGlobal(Marshal.SizeOf(typeof(UInt32)) * (int)expectedResponseData[i].NumUniqueRespIds);
-                                int pDtemp = expectedResponseData[i].pUniqueRespIds.ToInt32();
+                                long pDtemp = expectedResponseData[i].pUniqueRespIds.ToInt64();
 
                                 for (int n = 0; n < expectedResponseData[i].NumUniqueRespIds; n++)
                                 {
@@ -1684,7 +1684,7 @@ namespace TELDAREL.Devices.PDU.DeviceInterface
                     pdurscIdData.NumPinData = rscIdData.NumPinData;
                     PDU_PIN_DATA[] pDLCPinData = rscIdData.DlcPinData;
                     pdurscIdData.pDLCPinData = Marshal.AllocHGlobal((int)rscIdData.NumPinData * DLCData_size);
-                    int pData = pdurscIdData.pDLCPinData.ToInt32();
+                    long pData = pdurscIdData.pDLCPinData.ToInt64();
                     for (int i = 0; i < rscIdData.NumPinData; i++)
                     {
                         Marshal.StructureToPtr(pDLCPinData[i], new IntPtr(pData + (i * DLCData_size)), false);
@@ -1701,7 +1701,7 @@ namespace TELDAREL.Devices.PDU.DeviceInterface
                     if (0 != pictItem.NumModules)
                     {
                         int manufSize = System.Runtime.InteropServices.Marshal.SizeOf(typeof(PDU_RSC_ID_ITEM_DATA));
-                        int pTemp = pictItem.pResourceIdDataArray.ToInt32();
+                        long pTemp = pictItem.pResourceIdDataArray.ToInt64();
 
                         for (int i = 0; i < pictItem.NumModules; i++)
                         {
@@ -1760,7 +1760,7 @@ namespace TELDAREL.Devices.PDU.DeviceInterface
                     pInputModuleList.ItemType = T_PDU_IT.PDU_IT_MODULE_ID;
                     pInputModuleList.NumEntries = (uint)inputModuleDataList.Count;
                     pInputModuleList.pModuleData = Marshal.AllocHGlobal(InputModuleDataSize * inputModuleDataList.Count);
-                    int pData = pInputModuleList.pModuleData.ToInt32();
+                    long pData = pInputModuleList.pModuleData.ToInt64();
                     for (int i = 0; i < inputModuleDataList.Count; i++)
                     {
                         Marshal.StructureToPtr(inputModuleDataList[i], new IntPtr(pData + i * InputModuleDataSize), false);
@@ -1773,7 +1773,7 @@ namespace TELDAREL.Devices.PDU.DeviceInterface
                     PDU_RSC_CONFLICT_ITEM conflictData = (PDU_RSC_CONFLICT_ITEM)Marshal.PtrToStructure(pOutputConflictList, typeof(PDU_RSC_CONFLICT_ITEM));
                     if (conflictData.NumEntries != 0)
                     {
-                        int pTemp = conflictData.pRscConflictData.ToInt32();
+                        long pTemp = conflictData.pRscConflictData.ToInt64();
                         int temp = Marshal.SizeOf(typeof(PDU_RSC_CONFLICT_DATA));
                         for (int i = 0; i < conflictData.NumEntries; i++)
                         {
@@ -1824,7 +1824,7 @@ namespace TELDAREL.Devices.PDU.DeviceInterface
                 if (pduStatus == T_PDU_ERROR.PDU_STATUS_NOERROR)
                 {
                     PDU_UNIQUE_RESP_ID_TABLE_ITEM pduUniqueIdItem = (PDU_UNIQUE_RESP_ID_TABLE_ITEM)Marshal.PtrToStructure(pUniqueRespIdTable, typeof(PDU_UNIQUE_RESP_ID_TABLE_ITEM));
-                    var pUniqueData = pduUniqueIdItem.pUniqueData.ToInt32();
+                    var pUniqueData = pduUniqueIdItem.pUniqueData.ToInt64();
                     var uniqueDataSize = Marshal.SizeOf(typeof(PDU_ECU_UNIQUE_RESP_DATA));
                     for (int i = 0; i < pduUniqueIdItem.NumEntries; i++)
                     {
@@ -1836,7 +1836,7 @@ namespace TELDAREL.Devices.PDU.DeviceInterface
                         // index * sizeof(PDU_PARAM_ITEM).
                         int paramItemCount = (int)(pduUnuiqueRespData.NumParamItems);
                         ComParam[] paramItems = new ComParam[paramItemCount];
-                        var pParams = pduUnuiqueRespData.pParams.ToInt32();
+                        var pParams = pduUnuiqueRespData.pParams.ToInt64();
                         var paramItemSize = Marshal.SizeOf(typeof(PDU_PARAM_ITEM));
                         for (int pIndex = 0; pIndex < paramItemCount; pIndex++)
                         {
@@ -1907,7 +1907,7 @@ namespace TELDAREL.Devices.PDU.DeviceInterface
                 {
                     uniqueRespIdTableData = new PDU_ECU_UNIQUE_RESP_DATA[uniqueRespIdTableItem.NumEntries];
                     uniqueRespIdTableItem.pUniqueData = Marshal.AllocHGlobal(ecuUniqueRespDataList.Count * uniqueDataSize);
-                    int pData = uniqueRespIdTableItem.pUniqueData.ToInt32();
+                    long pData = uniqueRespIdTableItem.pUniqueData.ToInt64();
 
                     int paramItemSize = Marshal.SizeOf(typeof(PDU_PARAM_ITEM));
                     for (int i = 0; i < uniqueRespIdTableItem.NumEntries; i++)
@@ -1918,7 +1918,7 @@ namespace TELDAREL.Devices.PDU.DeviceInterface
                         uniqueRespIdTableData[i].NumParamItems = ecuUniqueRespDataList[i].NumParamItems;
                         uniqueRespIdTableData[i].pParams = Marshal.AllocHGlobal((int)uniqueRespIdTableData[i].NumParamItems * paramItemSize);
 
-                        int pParams = uniqueRespIdTableData[i].pParams.ToInt32();
+                        long pParams = uniqueRespIdTableData[i].pParams.ToInt64();
                         for (int j = 0; j < uniqueRespIdTableData[i].NumParamItems; j++)
                         {
                             PDU_PARAM_ITEM pduParamItem = new PDU_PARAM_ITEM();
