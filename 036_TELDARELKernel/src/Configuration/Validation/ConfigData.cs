@@ -99,12 +99,14 @@ namespace TELDAREL.Kernel.Configuration.Validation
                         "DS2"
                     };
                 case ConfigParameter.KeepAliveCallbackType:
+                case ConfigParameter.KeepAwakeType:
                     return new List<string>()
                     {
                         "BusIdle",
                         "Cyclic"
                     };
                 case ConfigParameter.StartCommsType:
+                case ConfigParameter.WakeupMode:
                     return new List<string>()
                     {
                         "NormalComms",
@@ -113,6 +115,8 @@ namespace TELDAREL.Kernel.Configuration.Validation
                         "None"
                     };
                 case ConfigParameter.LinkEndPointType:
+                case ConfigParameter.BusEndPointType:
+                case ConfigParameter.PhysicalConnection:
                     return new List<string>()
                     {
 	                    "PowertrainCan",
@@ -839,6 +843,17 @@ namespace TELDAREL.Kernel.Configuration.Validation
             theList.Add(ConfigParameter.KeepAwakeEnableResponse, ConfigValueType.Boolean);
             theList.Add(ConfigParameter.ProtocolKeepAwakeEnable, ConfigValueType.Boolean);
             theList.Add(ConfigParameter.ProtocolKeepAwakeRequestType, ConfigValueType.Boolean);
+
+            // the device drivers' names of the link and keep-alive settings
+            theList.Add(ConfigParameter.BusEndPointType, ConfigValueType.Enum);
+            theList.Add(ConfigParameter.ProtocolKeepAwakeEnable, ConfigValueType.Boolean);
+            theList.Add(ConfigParameter.KeepAwakeType, ConfigValueType.Enum);
+            theList.Add(ConfigParameter.ProtocolKeepAwakeRequestType, ConfigValueType.Boolean);
+            theList.Add(ConfigParameter.KeepAwakeEnableResponse, ConfigValueType.Boolean);
+            theList.Add(ConfigParameter.KeepAwakeTimeout, ConfigValueType.Int32);
+            theList.Add(ConfigParameter.WakeupMode, ConfigValueType.Enum);
+            theList.Add(ConfigParameter.PhysicalConnection, ConfigValueType.Enum);
+            theList.Add(ConfigParameter.KeepAliveForcedSending, ConfigValueType.String);
 
             return theList;
         }
