@@ -751,10 +751,10 @@ public partial class VDSForm : BaseFormDev
             {
                 try
                 {
-                    using MemoryMappedFile memoryMappedFile = MemoryMappedFile.OpenExisting(MMF_NAME);
-                    // If the map or mutex does not exist, the exception is only logged and the
+                    using MemoryMappedFile memoryMappedFile = MemoryMappedFile.CreateFromFile(System.IO.Path.Combine(System.IO.Path.GetTempPath(), MMF_NAME), System.IO.FileMode.Open, null, 0);
+                    // If the map does not exist, the exception is only logged and the
                     // loop retries. Note that mutex.WaitOne() does not time out.
-                    Mutex mutex = Mutex.OpenExisting(MUTEX_NAME);
+                    Mutex mutex = new Mutex(false, MUTEX_NAME);
                     // The mutex is shared with the upload process, so writing the stop byte cannot
                     // race with that process reading it.
                     mutex.WaitOne();

@@ -2,7 +2,8 @@
 // HTTP server on 127.0.0.1 that answers the actions the program calls from the vehicles, ECUs,
 // VINs and files held in Data/: GET <prefix>vds/<action>/<Base64 of the JSON parameter>?sessionid=..
 // gives the zipped {retCode, retObj} reply; GET <prefix>web/getSubFolderFile/<folder>/<file> a
-// file. The login service is a licence server: its actions always refuse (retCode 11), so no
+// file. POST .../AD21Port or AD16Port and PUT oss/<bucket>/<key>: the log upload service
+// (LogService.cs). The login service is a licence server: its actions always refuse (retCode 11), so no
 // session it issues exists and the session checks answer 100.
 using System;
 using System.IO;
@@ -16,7 +17,7 @@ using Newtonsoft.Json.Linq;
 
 namespace VdsWebServer
 {
-    public class Server
+    public partial class Server
     {
         private static readonly string[] LoginActions = { "GetLogin", "GetLoginCDC", "getExhale", "getExhaleCDC", "getLogOut", "getLogOutCDC" };
         private static readonly string[] SessionActions = { "getGALBERALoginRequest", "getGALBERALoginRequestCDC", "getGALBERAPing", "getGALBERAPingCDC", "getGALBERAPingReq" };
@@ -73,6 +74,9 @@ namespace VdsWebServer
                     string file = Path.GetFullPath(Path.Combine(dataDir, "files", Uri.UnescapeDataString(parts[2])));
                     body = file.StartsWith(Path.GetFullPath(dataDir)) && File.Exists(file) ? File.ReadAllBytes(file) : new byte[0];
                     context.Response.StatusCode = body.Length > 0 ? 200 : 404;
+                }
+                else if (LogService(context, parts, out body))
+                {
                 }
                 else
                 {

@@ -41,6 +41,7 @@ namespace EventBus
         /// 日志文件名
         /// </summary>
         public string fileName = "";
+        [DataMember(Order = 40)] public string UploadUrl = "";
         /// <summary>
         /// 日志文件名,包含路径
         /// </summary>

@@ -12,6 +12,7 @@ using System.Linq;
 using System.IO.MemoryMappedFiles;
 using Microsoft.Win32;
 using System.Security.Cryptography;
+using EventBus;
 namespace obsania
 {
     public partial class FrmMain : Form
@@ -291,7 +292,8 @@ namespace obsania
                 }
 
                 var bufferSize = 1000;
-                this.mmf = MemoryMappedFile.CreateNew(MMF_NAME, bufferSize);
+                // Mono shares no named map between processes: the map is backed by a file of that name.
+                this.mmf = MemoryMappedFile.CreateFromFile(Path.Combine(Path.GetTempPath(), MMF_NAME), FileMode.OpenOrCreate, null, bufferSize);
                 bool ret;
                 var mutex = new Mutex(true, MUTEX_NAME, out ret);
                 var stream = mmf.CreateViewStream();
@@ -331,7 +333,7 @@ namespace obsania
             while (!ExitFlag)
             {
                 byte value = 0;
-                using (var mmf = MemoryMappedFile.OpenExisting(MMF_NAME))
+                using (var mmf = MemoryMappedFile.CreateFromFile(Path.Combine(Path.GetTempPath(), MMF_NAME), FileMode.Open, null, 0))
                 {
                     mutex = Mutex.OpenExisting(MUTEX_NAME);
                     mutex.WaitOne();
@@ -347,7 +349,8 @@ namespace obsania
                         break;
                     ExitFlag = true;
                     Thread.Sleep(100);
-                    Application.Exit();
+                    // Mono ends only the calling thread's message loop: Exit runs on the form's thread.
+                    this.BeginInvoke(new Action(Application.Exit));
                     break;
                 }
                 Thread.Sleep(10);
@@ -623,6 +626,25 @@ namespace obsania
                             }
                             lock (lockObj)
                             {
+                            }
+                            // A log record (SyrinexLogJson) goes through split, zip and upload, one step a
+                            // pass as its status says; any other file (a scan report) is sent to the log service.
+                            SyrinexLogJson syrinexLogJson = null;
+                            try
+                            {
+                                using (FileStream fs = new FileStream(uploadFileName.FullName, FileMode.Open))
+                                {
+                                    syrinexLogJson = new DataContractJsonSerializer(typeof(SyrinexLogJson)).ReadObject(fs) as SyrinexLogJson;
+                                }
+                            }
+                            catch (System.Runtime.Serialization.SerializationException) { }
+                            if (syrinexLogJson != null && !String.IsNullOrEmpty(syrinexLogJson.BaseInfo.LogfileShortName))
+                            {
+                                if (syrinexLogJson.BaseInfo.status < 10) SplitFile(syrinexLogJson);
+                                if (syrinexLogJson.BaseInfo.status < 20) ZipFiles(syrinexLogJson);
+                                if (syrinexLogJson.BaseInfo.status < 30) SplitZipFile(syrinexLogJson.BaseInfo.JsonFileOriginal, syrinexLogJson);
+                                UploadFile(syrinexLogJson);
+                                continue;
                             }
                             UploadFileByOSS(uploadFileName.FullName);
                             this.FinishUpload(uploadFileName.FullName);

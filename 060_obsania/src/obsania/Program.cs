@@ -11,6 +11,7 @@ namespace obsania
 	{
         //调用该Mutex，防止有第二个程序启动
         private static System.Threading.Mutex mutex;
+        private static System.IO.FileStream lockFile;
         /// <summary>
         /// 应用程序的主入口点。
         /// </summary>
@@ -20,6 +21,9 @@ namespace obsania
             // Kept in a static field so the mutex lives as long as the process. A second process
             // fails the zero-timeout wait and exits without showing a form.
             mutex = new System.Threading.Mutex(true, "obsania");
+            // Mono keeps a named mutex inside its process: a lock on a file of the same name keeps out a second process there.
+            lockFile = new System.IO.FileStream(System.IO.Path.Combine(System.IO.Path.GetTempPath(), "obsania"), System.IO.FileMode.OpenOrCreate);
+            try { lockFile.Lock(0, 1); } catch (System.IO.IOException) { return; }
             if (mutex.WaitOne(0, false) == true)
             {
                 Application.EnableVisualStyles();
