@@ -532,19 +532,17 @@ namespace EventBus
         [DataMember(Order = 3)]
         public String UserName
         {
-            // The getter ignores _UserName and asks the mediator every time. A value that was set
-            // or deserialized is not returned, and a null reply throws on ToString.
-            get { return SYRINEX.Commons.Mediator.Publish(SYRINEX.Commons.EventStrings.SYRINEX_System_GetUser,null).ToString(); }
+            // Asks the mediator; where no one answers (a log read back by the uploader), the stored name.
+            get { return SYRINEX.Commons.Mediator.Publish(SYRINEX.Commons.EventStrings.SYRINEX_System_GetUser,null)?.ToString() ?? _UserName; }
             set{_UserName = value;}
         }
 
+        string _Station = "";
         [DataMember(Order = 110)]
         public String Station
         {
-            get { return SYRINEX.Commons.Mediator.Publish(SYRINEX.Commons.EventStrings.SYRINEX_System_GetWorkshop, null).ToString(); }
-            // The setter is empty, so the station can't be changed and a value read back from a
-            // log is discarded; the getter always asks the mediator.
-            set { }
+            get { return SYRINEX.Commons.Mediator.Publish(SYRINEX.Commons.EventStrings.SYRINEX_System_GetWorkshop, null)?.ToString() ?? _Station; }
+            set { _Station = value; }
         }
 
         string _OS = "";
@@ -565,9 +563,8 @@ namespace EventBus
         [DataMember(Order = 130)]
         public String SyrinexVersion
         {
-            // As with the user name, the stored value is never read. The getter returns whatever
-            // the mediator returns, and a null result is possible because of the "as" cast.
-            get { return SYRINEX.Commons.Mediator.Publish(SYRINEX.Commons.EventStrings.SYRINEX_System_VersionNum_Get, null) as string; }
+            // As with the user name, the stored value stands where the mediator gives none.
+            get { return SYRINEX.Commons.Mediator.Publish(SYRINEX.Commons.EventStrings.SYRINEX_System_VersionNum_Get, null) as string ?? _SyrinexVersion; }
             set { _SyrinexVersion = value; }
         }
 
@@ -578,9 +575,8 @@ namespace EventBus
         [DataMember(Order = 140)]
         public String VDIVersion
         {
-            // Throws when no vehicle has been assigned, including when a deserialized log is read
-            // again, since VehicleInfo is not a data member.
-            get { return vehicleInfo.VCISoftwareNumber; }
+            // The stored value where no vehicle is assigned, as in a log read back.
+            get { return vehicleInfo == null ? _VDIVersion : vehicleInfo.VCISoftwareNumber; }
             set { _VDIVersion = value; }
         }
         string _VDIConnect = "";
@@ -624,16 +620,16 @@ namespace EventBus
             get {return _IdentifyType; }
             set { _IdentifyType = value; }
         }
+        string _VIN = "";
         /// <summary>
         /// 车辆识别信息VIN
         /// </summary>
         [DataMember(Order = 20)]
         public String VIN
         {
-            // Read from the vehicle each time and never stored; the empty setter means a
-            // deserialized VIN is dropped. Throws when no vehicle is assigned.
-            get { return vehicleInfo.Vin;  }
-            set { }
+            // Read from the vehicle; the stored value where no vehicle is assigned (a log read back).
+            get { return vehicleInfo == null ? _VIN : vehicleInfo.Vin;  }
+            set { _VIN = value; }
         }
         string _Kilometre = "";
         /// <summary>
@@ -642,8 +638,8 @@ namespace EventBus
         [DataMember(Order = 30)]
         public String Kilometre
         {
-            // Read from the vehicle's Odo, so the setter's value is never shown.
-            get { return vehicleInfo.Odo.ToString();  }
+            // Read from the vehicle's Odo; the stored value where no vehicle is assigned.
+            get { return vehicleInfo == null ? _Kilometre : vehicleInfo.Odo.ToString();  }
             set { _Kilometre = value; }
         }
         string _Country = "";
@@ -663,7 +659,7 @@ namespace EventBus
         [DataMember(Order = 50)]
         public String Platform
         {
-            get { return vehicleInfo.Plat; }
+            get { return vehicleInfo == null ? _Platform : vehicleInfo.Plat; }
             set { _Platform = value; }
         }
         string _Brand = "";
@@ -683,7 +679,7 @@ namespace EventBus
         [DataMember(Order = 70)]
         public String Model
         {
-            get { return vehicleInfo.Name; }
+            get { return vehicleInfo == null ? _Model : vehicleInfo.Name; }
             set { _Model = value; }
         }
         string _Year = "";
