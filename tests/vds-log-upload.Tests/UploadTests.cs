@@ -1,0 +1,159 @@
+using EventBus;
+using System.Collections.Generic;
+using System.Diagnostics;
+using System.IO;
+using System.Linq;
+using System.Text;
+using ICSharpCode.SharpZipLib.Zip;
+using Renci.SshNet;
+using Xunit;
+
+namespace obsania.Tests
+{
+    /// <summary>
+    /// The uploader run as a program: records and scan reports dropped into UploadLog\tobe go out by
+    /// SFTP, through the log service and its object store, or by file copy, and end in finish.
+    /// </summary>
+    public class UploadTests : IClassFixture<UploadEnvironment>
+    {
+        private readonly UploadEnvironment env;
+
+        public UploadTests(UploadEnvironment env)
+        {
+            this.env = env;
+            env.Reset();
+        }
+
+        private static string Finished(string user, string name)
+        {
+            return Path.Combine(UploadEnvironment.UploadLog, "finish", user, "xml", name + ".xml");
+        }
+
+        private static Dictionary<string, object> SftpConfig(string password)
+        {
+            return new Dictionary<string, object>
+            {
+                ["Url"] = "sftp://127.0.0.1", ["SftpHostName"] = "127.0.0.1", ["SftpPort"] = 22, ["SftpUserName"] = UploadEnvironment.SftpUser,
+                ["SftpPassword"] = password, ["LogUrl"] = "log/", ["JsonUrl"] = "json/"
+            };
+        }
+
+        private static byte[] Unzip(byte[] zip)
+        {
+            using (ZipInputStream z = new ZipInputStream(new MemoryStream(zip)))
+            {
+                z.GetNextEntry();
+                MemoryStream ms = new MemoryStream();
+                z.CopyTo(ms);
+                return ms.ToArray();
+            }
+        }
+
+        [Fact]
+        public void Sftp_SplitsZipsAndUploadsTheLog()
+        {
+            StringBuilder text = new StringBuilder();
+            for (int i = 0; text.Length < 25 * 1024 * 1024; i++)
+            {
+                text.Append("line ").Append(i).Append(' ', 100).Append('\n');
+            }
+            byte[] log = Encoding.ASCII.GetBytes(text.ToString());
+            UploadEnvironment.WriteConfig(SftpConfig(UploadEnvironment.SftpPassword));
+            UploadEnvironment.WriteRecord("tech1", "diag", log);
+
+            Assert.True(UploadEnvironment.Run(() => File.Exists(Finished("tech1", "diag"))));
+
+            using (SftpClient sftp = UploadEnvironment.Sftp())
+            {
+                string[] pieces = { "log/diag_1_log.zip", "log/diag_2_log.zip", "log/diag_3_log.zip" };
+                Assert.Equal(pieces.Concat(new[] { "log/diag_ds_log.zip" }), sftp.ListDirectory("log").Where(f => f.IsRegularFile).Select(f => "log/" + f.Name).OrderBy(n => n));
+                Assert.Equal(log, pieces.SelectMany(p => Unzip(sftp.ReadAllBytes(p))).ToArray());
+                Assert.Contains("\"VIN\":\"LTEST000000000001\"", Encoding.UTF8.GetString(Unzip(sftp.ReadAllBytes("json/diag_json.zip"))));
+            }
+            Assert.Equal(40, UploadEnvironment.ReadRecord(Finished("tech1", "diag")).BaseInfo.status);
+            Assert.False(Directory.Exists(Path.Combine(UploadEnvironment.UploadLog, "tobe", "tech1", "xml")) && Directory.GetFiles(Path.Combine(UploadEnvironment.UploadLog, "tobe", "tech1", "xml")).Any());
+        }
+
+        [Fact]
+        public void Https_TakesATokenFromTheLogServiceAndPutsTheZips()
+        {
+            UploadEnvironment.WriteConfig(new Dictionary<string, object>
+            {
+                ["Url"] = "https://logs", ["SftpHostName"] = "logs", ["SyrinexUserName"] = "tech2", ["SyrinexPassWord"] = "pw", ["LogUrl"] = "log", ["JsonUrl"] = "json"
+            });
+            UploadEnvironment.WriteRecord("tech2", "diag", Encoding.ASCII.GetBytes("one\ntwo\n"));
+
+            Assert.True(UploadEnvironment.Run(() => File.Exists(Finished("tech2", "diag"))));
+
+            string store = Path.Combine(env.ServerData, "oss", VdsWebServer.Server.Bucket, "cdc", "vds_xml_log", "PENDING");
+            Assert.Equal(new[] { "diag_ds_log.zip", "diag_json.zip", "diag_log.zip" }, Directory.GetFiles(store).Select(Path.GetFileName).OrderBy(n => n));
+            Assert.Equal("one\ntwo\n", Encoding.ASCII.GetString(Unzip(File.ReadAllBytes(Path.Combine(store, "diag_log.zip")))));
+        }
+
+        [Fact]
+        public void FileCopy_CopiesTheZipsToTheLogFolders()
+        {
+            string remote = Path.Combine(UploadEnvironment.UploadLog, "remote");
+            UploadEnvironment.WriteConfig(new Dictionary<string, object>
+            {
+                ["Url"] = remote, ["SftpHostName"] = "localhost", ["LogUrl"] = remote + "/log/", ["JsonUrl"] = remote + "/json/"
+            });
+            UploadEnvironment.WriteRecord("tech3", "diag", Encoding.ASCII.GetBytes("one\n"));
+
+            Assert.True(UploadEnvironment.Run(() => File.Exists(Finished("tech3", "diag"))));
+
+            Assert.Equal(new[] { "diag_ds_log.zip", "diag_log.zip" }, Directory.GetFiles(Path.Combine(remote, "log")).Select(Path.GetFileName).OrderBy(n => n));
+            Assert.True(File.Exists(Path.Combine(remote, "json", "diag_json.zip")));
+        }
+
+        [Fact]
+        public void ScanReport_IsSentToTheLogServiceAndMovedToFinish()
+        {
+            string xml = Path.Combine(UploadEnvironment.UploadLog, "tobe", "all", "xml");
+            Directory.CreateDirectory(xml);
+            File.WriteAllText(Path.Combine(xml, "ScanReport_1.xml"), "<Report><Vin>LTEST000000000001</Vin></Report>");
+
+            Assert.True(UploadEnvironment.Run(() => File.Exists(Finished("all", "ScanReport_1"))));
+
+            string stored = Path.Combine(env.ServerData, "oss", VdsWebServer.Server.Bucket, "cdc", "vds_xml_log", "PENDING", "ScanReport_1.xml");
+            Assert.Equal("<Report><Vin>LTEST000000000001</Vin></Report>", File.ReadAllText(stored));
+        }
+
+        [Fact]
+        public void SecondInstance_Exits_AndTheFirstStopsOnTheStopByte()
+        {
+            string xml = Path.Combine(UploadEnvironment.UploadLog, "tobe", "all", "xml");
+            Directory.CreateDirectory(xml);
+            File.WriteAllText(Path.Combine(xml, "ScanReport_2.xml"), "<Report/>");
+            using (Process first = UploadEnvironment.Start())
+            {
+                for (int i = 0; i < 300 && !File.Exists(Finished("all", "ScanReport_2")); i++)
+                {
+                    System.Threading.Thread.Sleep(200);
+                }
+                using (Process second = UploadEnvironment.Start())
+                {
+                    Assert.True(second.WaitForExit(10000));
+                }
+                Assert.False(first.HasExited);
+                Assert.True(UploadEnvironment.Stop(first));
+            }
+        }
+
+        [Fact]
+        public void Sftp_RefusedLogin_KeepsTheRecordAndCopiesItToFailure()
+        {
+            UploadEnvironment.WriteConfig(SftpConfig("wrong-password"));
+            string record = UploadEnvironment.WriteRecord("tech4", "diag", Encoding.ASCII.GetBytes("one\n"));
+            string failure = Path.Combine(UploadEnvironment.UploadLog, "tobe", "tech4", ".failure.", "diag.xml");
+
+            Assert.True(UploadEnvironment.Run(() => File.Exists(failure)));
+
+            SyrinexLogJson kept = UploadEnvironment.ReadRecord(record);
+            Assert.Equal(1, kept.BaseInfo.ErrorFlag);
+            Assert.True(kept.BaseInfo.TryCount >= 1);
+            Assert.Empty(kept.BaseInfo.UploadFiles);
+            Assert.False(File.Exists(Finished("tech4", "diag")));
+        }
+    }
+}
