@@ -53,7 +53,7 @@ namespace obsania.Tests
         }
 
         /// <summary>
-        /// An empty work space and remote folders log/ and json/ of the SFTP user.
+        /// An empty work space and object store.
         /// </summary>
         public void Reset()
         {
@@ -65,6 +65,13 @@ namespace obsania.Tests
             {
                 Directory.Delete(Path.Combine(ServerData, "oss"), true);
             }
+        }
+
+        /// <summary>
+        /// Empty remote folders log/ and json/ of the SFTP user.
+        /// </summary>
+        public static void ResetSftp()
+        {
             using (SftpClient sftp = Sftp())
             {
                 foreach (string dir in new[] { "log", "json" })

@@ -58,6 +58,7 @@ namespace obsania.Tests
                 text.Append("line ").Append(i).Append(' ', 100).Append('\n');
             }
             byte[] log = Encoding.ASCII.GetBytes(text.ToString());
+            UploadEnvironment.ResetSftp();
             UploadEnvironment.WriteConfig(SftpConfig(UploadEnvironment.SftpPassword));
             UploadEnvironment.WriteRecord("tech1", "diag", log);
 
@@ -143,6 +144,7 @@ namespace obsania.Tests
         [Fact]
         public void Sftp_RefusedLogin_KeepsTheRecordAndCopiesItToFailure()
         {
+            UploadEnvironment.ResetSftp();
             UploadEnvironment.WriteConfig(SftpConfig("wrong-password"));
             string record = UploadEnvironment.WriteRecord("tech4", "diag", Encoding.ASCII.GetBytes("one\n"));
             string failure = Path.Combine(UploadEnvironment.UploadLog, "tobe", "tech4", ".failure.", "diag.xml");
