@@ -37,7 +37,7 @@ namespace Honeywell.Controls {
         // Dictionary leaves columns 1, 3 and 5; Action leaves 0 to 4; any other mode shows all
         // six.
         switch (this._displayMode) {
-          case Honeywell.Common.ListDisplayMode.Dictionary:
+          case Honeywell.Common.ListDisplayMode.Summary:
             Honeywell.Common.Helper.HideTableLayoutColumn(this.tlpItem, 0, false);
             Honeywell.Common.Helper.HideTableLayoutColumn(this.tlpItem, 2, false);
             Honeywell.Common.Helper.HideTableLayoutColumn(this.tlpItem, 4, false);

@@ -33,7 +33,7 @@ namespace Honeywell.Controls {
         Honeywell.Common.Helper.ShowTableLayoutColumn(this.tlpItem, 4, 105, false);
         // Dictionary leaves columns 1 and 4; Action leaves 0 to 3; any other mode shows all five.
         switch (this._displayMode) {
-          case Honeywell.Common.ListDisplayMode.Dictionary:
+          case Honeywell.Common.ListDisplayMode.Summary:
             Honeywell.Common.Helper.HideTableLayoutColumn(this.tlpItem, 0, false);
             Honeywell.Common.Helper.HideTableLayoutColumn(this.tlpItem, 2, false);
             Honeywell.Common.Helper.HideTableLayoutColumn(this.tlpItem, 3, false);

@@ -24,7 +24,7 @@ namespace Honeywell.Controls
             set
             {
                 _displayMode = value;
-                if (_displayMode == ListDisplayMode.Query)
+                if (_displayMode == ListDisplayMode.Summary)
                 {
                     Helper.HideTableLayoutColumn(tlpItem, 0, true);
                     Helper.HideTableLayoutColumn(tlpItem, 2, true);

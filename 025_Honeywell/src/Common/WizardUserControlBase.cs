@@ -1,0 +1,180 @@
+using System;
+using System.Collections.Generic;
+using System.Drawing;
+using System.Windows.Forms;
+
+namespace Honeywell.Common
+{
+    /// <summary>
+    /// Hosts the pages of a wizard one at a time, keeps the step reached and the page history, and
+    /// shows a loading sign while a page works. StartLoading and EndLoading may be called from a
+    /// worker thread.
+    /// </summary>
+    public class WizardUserControlBase : UserControl
+    {
+        private readonly Stack<WizardPage> history = new Stack<WizardPage>();
+        private readonly Label loading;
+
+        public event WizardFormStartedHandler WizardFormStartedEvent;
+        public event WizardPageCreatedHandler WizardPageCreatedEvent;
+        public event WizardPageChangeHandler WizardPageChangeEvent;
+        public event WizardPageActivateHandler WizardPageActivateEvent;
+
+        public WizardUserControlBase()
+        {
+            loading = new Label
+            {
+                Image = Properties.Resources.loading,
+                ImageAlign = ContentAlignment.MiddleCenter,
+                Dock = DockStyle.Fill,
+                Visible = false
+            };
+            Controls.Add(loading);
+        }
+
+        public ContextManager ContextManager { get; set; }
+
+        public WizardImagePosition GraphicPanelImagePosition { get; set; }
+
+        /// <summary>
+        /// Manifest resource name of the wizard's image.
+        /// </summary>
+        public string GraphicPanelImageResource { get; set; }
+
+        public Color GraphicPanelGradientColor { get; set; }
+
+        public WizardSteps CurrentStep { get; private set; }
+
+        public WizardPage CurrentPage { get; private set; }
+
+        public bool IsLoading
+        {
+            get { return loading.Visible; }
+        }
+
+        public void SetStep(WizardSteps step)
+        {
+            CurrentStep = step;
+        }
+
+        /// <summary>
+        /// Shows the page in place of the current one, which is kept for GoBack.
+        /// </summary>
+        public void GoNext(WizardPage page)
+        {
+            if (CurrentPage != null && CurrentPage != page)
+            {
+                history.Push(CurrentPage);
+            }
+            Show(page);
+        }
+
+        public void GoBack()
+        {
+            if (history.Count > 0)
+            {
+                Show(history.Pop());
+            }
+        }
+
+        private void Show(WizardPage page)
+        {
+            SuspendLayout();
+            if (CurrentPage != null && CurrentPage != page)
+            {
+                Controls.Remove(CurrentPage);
+            }
+            CurrentPage = page;
+            page.Dock = DockStyle.Fill;
+            if (!Controls.Contains(page))
+            {
+                Controls.Add(page);
+            }
+            loading.BringToFront();
+            page.Visible = true;
+            ResumeLayout();
+            WizardPageActivateEvent?.Invoke(this, new WizardPageActivateArgs(page));
+        }
+
+        public void StartLoading()
+        {
+            RunOnUi(() =>
+            {
+                loading.Visible = true;
+                loading.BringToFront();
+                Cursor = Cursors.WaitCursor;
+            });
+        }
+
+        public void EndLoading()
+        {
+            RunOnUi(() =>
+            {
+                loading.Visible = false;
+                Cursor = Cursors.Default;
+            });
+        }
+
+        private void RunOnUi(Action action)
+        {
+            if (InvokeRequired)
+            {
+                BeginInvoke(action);
+            }
+            else
+            {
+                action();
+            }
+        }
+
+        public void Raise_WizardFormStartedEvent(WizardFormStartedArgs e)
+        {
+            WizardFormStartedEvent?.Invoke(this, e);
+        }
+
+        public void Raise_WizardPageCreatedEvent(WizardPageCreatedArgs e)
+        {
+            WizardPageCreatedEvent?.Invoke(this, e);
+        }
+
+        public void Raise_WizardPageChangeEvent(WizardPageChangeArgs e)
+        {
+            WizardPageChangeEvent?.Invoke(this, e);
+        }
+
+        public virtual void SetLocale(string locale)
+        {
+            LanguageManager.Locale = locale;
+        }
+    }
+
+    /// <summary>
+    /// A page of a wizard; it tells its wizard that it was created.
+    /// </summary>
+    public class WizardPage : UserControl
+    {
+        public WizardPage()
+        {
+        }
+
+        public WizardPage(WizardUserControlBase parent, WizardPageType pageType = WizardPageType.Intermediate)
+        {
+            ParentWizardForm = parent;
+            PageType = pageType;
+            parent.Raise_WizardPageCreatedEvent(new WizardPageCreatedArgs(this));
+        }
+
+        public WizardUserControlBase ParentWizardForm { get; }
+
+        public WizardPageType PageType { get; }
+
+        /// <summary>
+        /// Tells the user that the page could not get its data; may be called from a worker.
+        /// </summary>
+        public void ShowError(string message = null)
+        {
+            MessageBox.Show(message ?? LanguageManager.GetByKey("WizardPage.Error", "Failed to load data from the diagnostic service."),
+                string.Empty, MessageBoxButtons.OK, MessageBoxIcon.Warning);
+        }
+    }
+}
