@@ -833,16 +833,6 @@ namespace TELDAREL.Kernel.Configuration.Validation
             theList.Add(ConfigParameter.CP_TerminationType, ConfigValueType.UInt32);
             theList.Add(ConfigParameter.CP_TerminationType_Ecu, ConfigValueType.UInt32);
             theList.Add(ConfigParameter.CP_UartConfig, ConfigValueType.UInt32);
-            theList.Add(ConfigParameter.PhysicalConnection, ConfigValueType.String);
-            theList.Add(ConfigParameter.BusEndPointType, ConfigValueType.String);
-            theList.Add(ConfigParameter.WakeupMode, ConfigValueType.String);
-            theList.Add(ConfigParameter.ECUReceiveTimeout, ConfigValueType.Int32);
-            theList.Add(ConfigParameter.KeepAliveForcedSending, ConfigValueType.String);
-            theList.Add(ConfigParameter.KeepAwakeType, ConfigValueType.String);
-            theList.Add(ConfigParameter.KeepAwakeTimeout, ConfigValueType.Int32);
-            theList.Add(ConfigParameter.KeepAwakeEnableResponse, ConfigValueType.Boolean);
-            theList.Add(ConfigParameter.ProtocolKeepAwakeEnable, ConfigValueType.Boolean);
-            theList.Add(ConfigParameter.ProtocolKeepAwakeRequestType, ConfigValueType.Boolean);
 
             // the device drivers' names of the link and keep-alive settings
             theList.Add(ConfigParameter.BusEndPointType, ConfigValueType.Enum);
@@ -854,6 +844,7 @@ namespace TELDAREL.Kernel.Configuration.Validation
             theList.Add(ConfigParameter.WakeupMode, ConfigValueType.Enum);
             theList.Add(ConfigParameter.PhysicalConnection, ConfigValueType.Enum);
             theList.Add(ConfigParameter.KeepAliveForcedSending, ConfigValueType.String);
+            theList.Add(ConfigParameter.ECUReceiveTimeout, ConfigValueType.Int32);
 
             return theList;
         }

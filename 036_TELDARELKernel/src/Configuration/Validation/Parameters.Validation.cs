@@ -15,7 +15,9 @@ namespace TELDAREL.Kernel.Configuration.Validation
         UDSonIP = 3,
         CCP = 4,
         DS2 = 5,
-        Uds, Kwp, KWP, KWP2000, PreKWP2000, ISO14229, ISO9141, ISOTP, CAN, DoIP, DOIP, PDU_VBATT, PDU_IGNITION, PDU_FIXVLTG
+        Uds, Kwp, KWP, KWP2000, ISO14229, ISOTP, DOIP, PDU_VBATT, PDU_IGNITION, PDU_FIXVLTG,
+        // the D-PDU API driver's names of the protocols above, by the link they run on
+        CAN = UDSonCAN, DoIP = UDSonIP, ISO9141 = Keyword2000, PreKWP2000 = DS2
     }
 
     /// <summary>
@@ -316,20 +318,22 @@ namespace TELDAREL.Kernel.Configuration.Validation
         CP_TerminationType = 252,
         CP_TerminationType_Ecu = 253,
         /// <summary>
-        /// The last of the kernel's own parameters (254); the drivers' parameters follow it. An array
-        /// indexed by ConfigParameter needs one slot per member.
+        /// This is the last and highest member (254). An array indexed by ConfigParameter needs 255
+        /// slots, plus one for each parameter added.
         /// </summary>
         CP_UartConfig = 254,
-        PhysicalConnection = 255,
-        BusEndPointType = 256,
-        WakeupMode = 257,
-        ECUReceiveTimeout = 258,
-        KeepAliveForcedSending = 259,
-        KeepAwakeType = 260,
-        KeepAwakeTimeout = 261,
-        KeepAwakeEnableResponse = 262,
-        ProtocolKeepAwakeEnable = 263,
-        ProtocolKeepAwakeRequestType = 264
+
+        // Keys the device drivers read under their own names.
+        BusEndPointType = 255,
+        ProtocolKeepAwakeEnable = 256,
+        KeepAwakeType = 257,
+        ProtocolKeepAwakeRequestType = 258,
+        KeepAwakeEnableResponse = 259,
+        KeepAwakeTimeout = 260,
+        WakeupMode = 261,
+        PhysicalConnection = 262,
+        KeepAliveForcedSending = 263,
+        ECUReceiveTimeout = 264
     }
 
     /// <summary>
