@@ -121,23 +121,36 @@ namespace obsania.Tests
         }
 
         [Fact]
-        public void SecondInstance_Exits_AndTheFirstStopsOnTheStopByte()
+        public void SecondInstance_Exits_AndTheStopByteEndsTheFirstWhileBusy()
         {
+            // A log service that refuses the connection keeps the uploader busy: it waits 30 s after a failed call.
+            string config = Path.Combine(UploadEnvironment.Dir, "vds-log-upload.exe.config");
+            string settings = File.ReadAllText(config);
+            File.WriteAllText(config, settings.Replace("127.0.0.1:18185", "127.0.0.1:9"));
             string xml = Path.Combine(UploadEnvironment.UploadLog, "tobe", "all", "xml");
             Directory.CreateDirectory(xml);
             File.WriteAllText(Path.Combine(xml, "ScanReport_2.xml"), "<Report/>");
-            using (Process first = UploadEnvironment.Start())
+            File.Delete(UploadEnvironment.MapFile);
+            try
             {
-                for (int i = 0; i < 300 && !File.Exists(Finished("all", "ScanReport_2")); i++)
+                using (Process first = UploadEnvironment.Start())
                 {
-                    System.Threading.Thread.Sleep(200);
+                    for (int i = 0; i < 100 && !File.Exists(UploadEnvironment.MapFile); i++)
+                    {
+                        System.Threading.Thread.Sleep(200);
+                    }
+                    System.Threading.Thread.Sleep(3000);
+                    using (Process second = UploadEnvironment.Start())
+                    {
+                        Assert.True(second.WaitForExit(10000));
+                    }
+                    Assert.False(first.HasExited);
+                    Assert.True(UploadEnvironment.Stop(first));
                 }
-                using (Process second = UploadEnvironment.Start())
-                {
-                    Assert.True(second.WaitForExit(10000));
-                }
-                Assert.False(first.HasExited);
-                Assert.True(UploadEnvironment.Stop(first));
+            }
+            finally
+            {
+                File.WriteAllText(config, settings);
             }
         }
 

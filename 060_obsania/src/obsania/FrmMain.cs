@@ -349,8 +349,8 @@ namespace obsania
                         break;
                     ExitFlag = true;
                     Thread.Sleep(100);
-                    // Mono ends only the calling thread's message loop: Exit runs on the form's thread.
-                    this.BeginInvoke(new Action(Application.Exit));
+                    // Mono's Application.Exit raises no FormClosed (whose Environment.Exit ends the busy threads): the form is closed on its thread.
+                    this.BeginInvoke(new Action(this.Close));
                     break;
                 }
                 Thread.Sleep(10);
