@@ -76,6 +76,31 @@ namespace obsania.Tests
         }
 
         [Fact]
+        public void Sftp_ThroughWinScp_WhenTheSettingsChooseIt()
+        {
+            string config = Path.Combine(UploadEnvironment.Dir, "vds-log-upload.exe.config");
+            string settings = File.ReadAllText(config);
+            File.WriteAllText(config, settings.Replace("key=\"renciSftp\" value=\"true\"", "key=\"renciSftp\" value=\"false\""));
+            UploadEnvironment.ResetSftp();
+            UploadEnvironment.WriteConfig(SftpConfig(UploadEnvironment.SftpPassword));
+            UploadEnvironment.WriteRecord("tech5", "diag", Encoding.ASCII.GetBytes("one\n"));
+            try
+            {
+                Assert.True(UploadEnvironment.Run(() => File.Exists(Finished("tech5", "diag"))));
+            }
+            finally
+            {
+                File.WriteAllText(config, settings);
+            }
+
+            using (SftpClient sftp = UploadEnvironment.Sftp())
+            {
+                Assert.Equal("one\n", Encoding.ASCII.GetString(Unzip(sftp.ReadAllBytes("log/diag_log.zip"))));
+                Assert.True(sftp.Exists("json/diag_json.zip"));
+            }
+        }
+
+        [Fact]
         public void Https_TakesATokenFromTheLogServiceAndPutsTheZips()
         {
             UploadEnvironment.WriteConfig(new Dictionary<string, object>
