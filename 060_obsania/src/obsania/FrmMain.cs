@@ -627,8 +627,8 @@ namespace obsania
                             lock (lockObj)
                             {
                             }
-                            // A log record (SyrinexLogJson) goes through split, zip and upload, one step a
-                            // pass as its status says; any other file (a scan report) is sent to the log service.
+                            // A log record (SyrinexLogJson) goes through split, zip and upload from the step its
+                            // status has reached; any other file (a scan report) is sent to the log service.
                             SyrinexLogJson syrinexLogJson = null;
                             try
                             {
