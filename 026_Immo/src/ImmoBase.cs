@@ -16,17 +16,23 @@ namespace Immo
 
         protected const string PROG_VEH = "Prog_Veh";
 
-        public virtual int SyncRoutineBNEN(GALBERAImmoSyncConf immoConf, ref Immo.GALBERAResult result)
+        /// <summary>
+        /// VDSCore's middleware, for the vehicle classes that import both VDS.Utils (which holds the
+        /// MiddleWare class) and VDSCore's members.
+        /// </summary>
+        protected static VDS.Utils.MiddleWare MiddleWare { get { return VDS.Utils.VDSCore.MiddleWare; } }
+
+        public virtual int SyncRoutineBNEN(GALBERAImmoSyncConf immoConf, ref GALBERAResult result)
         {
             return (int)GALBERAErrorCode.GALBERA_CAN_CAN_NO_IMMO_FUNC;
         }
 
-        public virtual int SyncRoutineBNEO(GALBERAImmoSyncConf immoConf, ref Immo.GALBERAResult result)
+        public virtual int SyncRoutineBNEO(GALBERAImmoSyncConf immoConf, ref GALBERAResult result)
         {
             return (int)GALBERAErrorCode.GALBERA_CAN_CAN_NO_IMMO_FUNC;
         }
 
-        public virtual int SyncRoutineBOEN(GALBERAImmoSyncConf immoConf, ref Immo.GALBERAResult result)
+        public virtual int SyncRoutineBOEN(GALBERAImmoSyncConf immoConf, ref GALBERAResult result)
         {
             return (int)GALBERAErrorCode.GALBERA_CAN_CAN_NO_IMMO_FUNC;
         }

@@ -200,6 +200,12 @@ namespace VDS.Utils
             return new GALBERAHexaResult { galberaResult = code, hexaString = response, message = code == 0 ? null : "request " + command + " failed" };
         }
 
+        /// <summary>GALBERAHexa under the flag's name in 026's IP2XM2X1 (bTester: false).</summary>
+        public GALBERAHexaResult GALBERAHexa(string family, string ecu, string command, bool bTester)
+        {
+            return GALBERAHexa(family, ecu, command, bTester, false);
+        }
+
         /// <summary>A request sent to the functional address of the ECU's network.</summary>
         public GALBERAHexaResult GALBERAHexaFunctional(string family, string ecu, string command)
         {

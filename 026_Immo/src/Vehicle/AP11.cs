@@ -8,7 +8,7 @@ namespace Immo.Vehicle
     /// </summary>
     class AP11 : Immo.ImmoBase
     {
-        public override int SyncRoutineBNEN(GALBERAImmoSyncConf immoConf, ref Immo.GALBERAResult result)
+        public override int SyncRoutineBNEN(GALBERAImmoSyncConf immoConf, ref GALBERAResult result)
         {
             // Only these two EMS names use AP1X1. Every other name, including null, falls through
             // to AP1X3.
@@ -30,7 +30,7 @@ namespace Immo.Vehicle
         /// <summary>
         /// Same EMS-name dispatch as SyncRoutineBNEN.
         /// </summary>
-        public override int SyncRoutineBNEO(GALBERAImmoSyncConf immoConf, ref Immo.GALBERAResult result)
+        public override int SyncRoutineBNEO(GALBERAImmoSyncConf immoConf, ref GALBERAResult result)
         {
             if (immoConf.EMS.NameTar == "EMS_11001200" ||
                 immoConf.EMS.NameTar == "EMS_11000200")
@@ -51,7 +51,7 @@ namespace Immo.Vehicle
         /// <summary>
         /// Same EMS-name dispatch as SyncRoutineBNEN.
         /// </summary>
-        public override int SyncRoutineBOEN(GALBERAImmoSyncConf immoConf, ref Immo.GALBERAResult result)
+        public override int SyncRoutineBOEN(GALBERAImmoSyncConf immoConf, ref GALBERAResult result)
         {
             if (immoConf.EMS.NameTar == "EMS_11001200" ||
                 immoConf.EMS.NameTar == "EMS_11000200")

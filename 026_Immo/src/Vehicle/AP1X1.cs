@@ -38,7 +38,7 @@ namespace Immo.Vehicle
         /// EMS routine FF06 (learn), save on the EMS with FFFB, then read the result of BCM routine
         /// 7007. Each step depends on the one before, so the order must not change.
         /// </summary>
-        public override int SyncRoutineBNEN(GALBERAImmoSyncConf immoConf, ref Immo.GALBERAResult result)
+        public override int SyncRoutineBNEN(GALBERAImmoSyncConf immoConf, ref GALBERAResult result)
         {
             
             // The BCM transaction is opened first and must be ended on every path. The EMS is
@@ -303,7 +303,7 @@ namespace Immo.Vehicle
         /// 7006, have the EMS teach it with FF07, check 7006's result, then lock the BCM with 7008
         /// and check that result.
         /// </summary>
-        public override int SyncRoutineBNEO(GALBERAImmoSyncConf immoConf, ref Immo.GALBERAResult result)
+        public override int SyncRoutineBNEO(GALBERAImmoSyncConf immoConf, ref GALBERAResult result)
         {
 
             result = MiddleWare.SAICECUBeginTransaction(immoConf.BCM.FamilyTar, immoConf.BCM.NameTar);
@@ -512,7 +512,7 @@ namespace Immo.Vehicle
         /// the EMS PIN, run 7007 and FF06 again to teach the EMS, unlock the EMS at level 01/02,
         /// save with FFFB, then read the result of 7007.
         /// </summary>
-        public override int SyncRoutineBOEN(GALBERAImmoSyncConf immoConf, ref Immo.GALBERAResult result)
+        public override int SyncRoutineBOEN(GALBERAImmoSyncConf immoConf, ref GALBERAResult result)
         {
             result = MiddleWare.SAICECUBeginTransaction(immoConf.BCM.FamilyTar, immoConf.BCM.NameTar);
             if (result.galberaResult == 0)

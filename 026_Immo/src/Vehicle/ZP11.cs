@@ -433,6 +433,7 @@ namespace Immo.Vehicle
                     result.message = "BCM: seed-key failed";
                     return result.galberaResult;
                 }
+                { // own scope: the EMS branches above declare the same four locals
                 //BCM learn cipher key Routine Control(0x3101+7006+pincode)
                 string strSetCommand = "31017006" + immoConf.BCM.PINTar;
                 GALBERAHexaResult rsa3 = MiddleWare.GALBERAHexa(immoConf.BCM.FamilyTar, immoConf.BCM.NameTar, strSetCommand,
@@ -517,6 +518,7 @@ namespace Immo.Vehicle
                         }
                     }
                 }
+                } // end of the scope opened for the learn and lock steps
             }
 
             catch (Exception)
