@@ -24,6 +24,9 @@ namespace SIPS.UserControlBase
             btnOK = new Button();
             btnPrint = new Button();
             SuspendLayout();
+            lblTitle.Name = "lblTitle";
+            btnOK.Name = "btnOK";
+            btnPrint.Name = "btnPrint";
             lblTitle.Location = new Point(0, 0);
             lblTitle.Size = new Size(400, 23);
             lblTitle.TextAlign = ContentAlignment.MiddleLeft;

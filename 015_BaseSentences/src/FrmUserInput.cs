@@ -11,7 +11,8 @@ namespace BaseSentences
     /// <summary>
     /// Dialog of a UserInputStep: the information text, then per input its tip and a text box,
     /// a group of radio buttons or check boxes (one per value). OK writes each input into its DOP
-    /// (the chosen texts joined with ';'); Quit closes with Cancel.
+    /// as FrmUIOperation does (the text, the chosen text, the checked texts into a LIST); Quit
+    /// closes with Cancel.
     /// </summary>
     public class FrmUserInput : FrmDialog
     {
@@ -82,16 +83,24 @@ namespace BaseSentences
                 DOPStep dop = _Step.FindDop(_Step.Datas[i].DOPRef);
                 if (_Inputs[i] is TextBox)
                 {
-                    dop.Value = _Inputs[i].Text;
+                    dop.Value = _Inputs[i].Text.Trim();
                     continue;
                 }
                 List<string> chosen = new List<string>();
                 foreach (Control choice in _Inputs[i].Controls)
                 {
                     if ((choice is RadioButton && ((RadioButton)choice).Checked) || (choice is CheckBox && ((CheckBox)choice).Checked))
-                        chosen.Add(choice.Text);
+                        chosen.Add(choice.Text.Trim());
                 }
-                dop.Value = string.Join(";", chosen.ToArray());
+                if (_Step.Datas[i].InputType == UserInputStep.EnumInputType.CheckBox)
+                {
+                    if (dop.Type == VariableType.LIST)
+                        dop.Value = chosen;
+                }
+                else if (chosen.Count > 0)
+                {
+                    dop.Value = chosen[0];
+                }
             }
         }
     }
