@@ -37,8 +37,8 @@ namespace BaseSentences
             }
             foreach (XmlNode childnodeConString in connsigns)
             {
-                // The element name itself is stored as the sign, not its text.
-                ConnectString.Add(childnodeConString.Name);
+                // The sign is the Value attribute (AND / OR), as in IfStep.
+                ConnectString.Add(LoadAttributeValue(childnodeConString, "Value"));
             }
             XmlNode ConditionIsCorrect = node.SelectSingleNode("ConditionIsCorrect");
             Step correctLastStep = null;

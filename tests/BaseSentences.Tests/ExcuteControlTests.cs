@@ -60,4 +60,17 @@ public class ExcuteControlTests
         Assert.Equal("31", control.RootStep.FindDop("MIBENIX").Value);
         Assert.Equal(0, control.RootStep.FindDop("Tries").Value);
     }
+
+    [Fact]
+    public void LoopRunsMathAndBitStepsWhileBothConditionsHold()
+    {
+        ExcuteControl control = Bus.Load("Counter.A4");
+        string error = "";
+        Assert.True(control.StartCheck(ref error), error);
+
+        Assert.True(control.StartExcute("BCM"));
+
+        Assert.Equal(8u, control.RootStep.FindDop("Bits").Value);
+        Assert.Equal(3, control.RootStep.FindDop("Count").Value);
+    }
 }
