@@ -17,6 +17,7 @@ static class Bus
     public static readonly List<object[]> Dialogs = new List<object[]>();
     public static readonly List<object> ModifiedParameters = new List<object>();
     public static Func<object[], object> ShowDialog = d => System.Windows.Forms.DialogResult.OK;
+    public static Func<List<byte>, List<byte>> SeedToKey = seed => null;
 
     static Bus()
     {
@@ -42,6 +43,13 @@ static class Bus
         });
         Mediator.Subscribe(EventStrings.SYRINEX_ECUFUNCTION_ShowStepDialog, d => { Dialogs.Add((object[])d); return ShowDialog((object[])d); });
         Mediator.Subscribe(EventStrings.SYRINEX_EcuFunction_ShowName, x => "BCM ReadVin");
+        Mediator.Subscribe(EventStrings.SYRINEX_DataDefine_CaculateKey, x =>
+        {
+            var sa = (SAStruct)x;
+            List<byte> key = SeedToKey(sa.Seedvalue);
+            sa.CaculateResult = key != null;
+            sa.keyValue = key ?? new List<byte>();
+        });
     }
 
     public static void Reset()
@@ -51,6 +59,7 @@ static class Bus
         Dialogs.Clear();
         ModifiedParameters.Clear();
         ShowDialog = d => System.Windows.Forms.DialogResult.OK;
+        SeedToKey = seed => null;
     }
 
     public static string Hex(IEnumerable<byte> data)
@@ -68,11 +77,11 @@ static class Bus
         return Hex(Encoding.ASCII.GetBytes(text));
     }
 
-    public static ExcuteControl Load(string script)
+    public static ExcuteControl Load(params string[] files)
     {
         var control = new ExcuteControl();
-        if (!control.LoadXml(new List<string> { Path.Combine(Environment.CurrentDirectory, "Data", script) }, ""))
-            throw new InvalidOperationException("process not loaded: " + script);
+        if (!control.LoadXml(files.Select(f => Path.Combine(Environment.CurrentDirectory, "Data", f)).ToList(), ""))
+            throw new InvalidOperationException("process not loaded: " + files[0]);
         return control;
     }
 }

@@ -1,4 +1,5 @@
 using System.Collections.Generic;
+using System.Linq;
 using BaseSentences;
 using Xunit;
 
@@ -72,5 +73,46 @@ public class ExcuteControlTests
 
         Assert.Equal(8u, control.RootStep.FindDop("Bits").Value);
         Assert.Equal(3, control.RootStep.FindDop("Count").Value);
+    }
+
+    static void FlashAnswers()
+    {
+        Bus.Answers["BCM:1002"] = "5002";
+        Bus.Answers["BCM:2711"] = "6711A1B2";
+        Bus.Answers["BCM:27125E4D"] = "6712";
+        Bus.Answers["BCM:340044000000010000000A"] = "74200100";
+        Bus.Answers["BCM:3601" + Bus.Ascii("0123")] = "7601";
+        Bus.Answers["BCM:3602" + Bus.Ascii("4567")] = "7602";
+        Bus.Answers["BCM:3603" + Bus.Ascii("89")] = "7603";
+        Bus.Answers["BCM:37"] = "77";
+        Bus.Answers["BCM:2EF190" + Bus.Ascii("LSVAB1234")] = "6EF190";
+    }
+
+    [Fact]
+    public void ProgramsEcuWithDataFileThroughProgrammingEngine()
+    {
+        Bus.SeedToKey = seed => seed.Select(b => (byte)(b ^ 0xFF)).ToList();
+        FlashAnswers();
+        ExcuteControl control = Bus.Load("Flash.A4", "Flash.00", "Flash.01");
+
+        Assert.True(control.StartExcute("BCM"));
+
+        Assert.Equal(9, Bus.Sent.Count);
+        Assert.Equal("BCM:2EF190" + Bus.Ascii("LSVAB1234"), Bus.Sent.Last());
+        Assert.Equal(0u, control.RootStep.FindDop("Result").Value);
+    }
+
+    [Fact]
+    public void RefusedTransferStopsProgrammingWithTransferError()
+    {
+        Bus.SeedToKey = seed => seed.Select(b => (byte)(b ^ 0xFF)).ToList();
+        FlashAnswers();
+        Bus.Answers["BCM:3602" + Bus.Ascii("4567")] = "7F3672";
+        ExcuteControl control = Bus.Load("Flash.A4", "Flash.00", "Flash.01");
+
+        Assert.True(control.StartExcute("BCM"));
+
+        Assert.Equal("BCM:3602" + Bus.Ascii("4567"), Bus.Sent.Last());
+        Assert.Equal(11u, control.RootStep.FindDop("Result").Value);
     }
 }
