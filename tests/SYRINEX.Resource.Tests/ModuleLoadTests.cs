@@ -16,7 +16,8 @@ public class ModuleLoadTests
     [Fact]
     public void AnswersStringCodeAndImageOnTheBus()
     {
-        Assert.Equal("Next", CommonEvent.GetString("Soft_Next"));
+        Assert.Equal("下一步", CommonEvent.GetString("Soft_Next"));
+        Assert.Equal("Next", CommonEvent.GetStringEn("Soft_Next"));
         Assert.Equal("Nope: Resource is not define", CommonEvent.GetString("Nope"));
         Assert.True(CommonEvent.HaveResourse("Soft_Next"));
         Assert.False(CommonEvent.HaveResourse("Nope"));
@@ -43,7 +44,23 @@ public class ModuleLoadTests
         Assert.Equal("Go on", CommonEvent.GetString("Soft_Next"));
         Assert.Equal("Error code(1234) :Quit", CommonEvent.GetString("Stop"));
         Mediator.Publish(EventStrings.SYRINEX_Resourse_ClearA1, null);
-        Assert.Equal("Next", CommonEvent.GetString("Soft_Next"));
+        Assert.Equal("下一步", CommonEvent.GetString("Soft_Next"));
         Assert.Equal("Stop: Resource is not define", CommonEvent.GetString("Stop"));
+    }
+
+    [Fact]
+    public void LanguageSetReloadsTheStringsInThatLanguage()
+    {
+        Mediator.Publish(EventStrings.SYRINEX_System_Language_Set, "en");
+        try
+        {
+            Assert.Equal("en", ModuleLoad.GetLanguage);
+            Assert.Equal("Next", CommonEvent.GetString("Soft_Next"));
+            Assert.Equal("Quit", CommonEvent.GetString("Soft_Quit"));
+        }
+        finally
+        {
+            Mediator.Publish(EventStrings.SYRINEX_System_Language_Set, "zh-cn");
+        }
     }
 }
