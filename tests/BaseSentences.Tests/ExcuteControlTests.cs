@@ -115,4 +115,17 @@ public class ExcuteControlTests
         Assert.Equal("BCM:3602" + Bus.Ascii("4567"), Bus.Sent.Last());
         Assert.Equal(11u, control.RootStep.FindDop("Result").Value);
     }
+
+    [Fact]
+    public void IgnitionCycleAsksMainFormForOffThenOnPhases()
+    {
+        var phases = new List<string>();
+        SYRINEX.Commons.Mediator.Subscribe(SYRINEX.Commons.EventStrings.MainForm_ShowFireDg,
+            p => phases.Add(string.Join(",", ((List<object>)p).Select(o => o.ToString()))));
+        ExcuteControl control = Bus.Load("Ignition.A4");
+
+        Assert.True(control.StartExcute("BCM"));
+
+        Assert.Equal(new[] { "3,,True,True,False", "3,,False,False,False", "5,,True,True,False", "5,,False,False,False" }, phases);
+    }
 }
