@@ -1,4 +1,5 @@
 using System.Collections.Generic;
+using System.Linq;
 using BaseSentences;
 using Xunit;
 
@@ -59,5 +60,72 @@ public class ExcuteControlTests
         Assert.Equal(2u, control.RootStep.FindDop("ResponseStatus").Value);
         Assert.Equal("31", control.RootStep.FindDop("MIBENIX").Value);
         Assert.Equal(0, control.RootStep.FindDop("Tries").Value);
+    }
+
+    [Fact]
+    public void LoopRunsMathAndBitStepsWhileBothConditionsHold()
+    {
+        ExcuteControl control = Bus.Load("Counter.A4");
+        string error = "";
+        Assert.True(control.StartCheck(ref error), error);
+
+        Assert.True(control.StartExcute("BCM"));
+
+        Assert.Equal(8u, control.RootStep.FindDop("Bits").Value);
+        Assert.Equal(3, control.RootStep.FindDop("Count").Value);
+    }
+
+    static void FlashAnswers()
+    {
+        Bus.Answers["BCM:1002"] = "5002";
+        Bus.Answers["BCM:2711"] = "6711A1B2";
+        Bus.Answers["BCM:27125E4D"] = "6712";
+        Bus.Answers["BCM:340044000000010000000A"] = "74200100";
+        Bus.Answers["BCM:3601" + Bus.Ascii("0123")] = "7601";
+        Bus.Answers["BCM:3602" + Bus.Ascii("4567")] = "7602";
+        Bus.Answers["BCM:3603" + Bus.Ascii("89")] = "7603";
+        Bus.Answers["BCM:37"] = "77";
+        Bus.Answers["BCM:2EF190" + Bus.Ascii("LSVAB1234")] = "6EF190";
+    }
+
+    [Fact]
+    public void ProgramsEcuWithDataFileThroughProgrammingEngine()
+    {
+        Bus.SeedToKey = seed => seed.Select(b => (byte)(b ^ 0xFF)).ToList();
+        FlashAnswers();
+        ExcuteControl control = Bus.Load("Flash.A4", "Flash.00", "Flash.01");
+
+        Assert.True(control.StartExcute("BCM"));
+
+        Assert.Equal(9, Bus.Sent.Count);
+        Assert.Equal("BCM:2EF190" + Bus.Ascii("LSVAB1234"), Bus.Sent.Last());
+        Assert.Equal(0u, control.RootStep.FindDop("Result").Value);
+    }
+
+    [Fact]
+    public void RefusedTransferStopsProgrammingWithTransferError()
+    {
+        Bus.SeedToKey = seed => seed.Select(b => (byte)(b ^ 0xFF)).ToList();
+        FlashAnswers();
+        Bus.Answers["BCM:3602" + Bus.Ascii("4567")] = "7F3672";
+        ExcuteControl control = Bus.Load("Flash.A4", "Flash.00", "Flash.01");
+
+        Assert.True(control.StartExcute("BCM"));
+
+        Assert.Equal("BCM:3602" + Bus.Ascii("4567"), Bus.Sent.Last());
+        Assert.Equal(11u, control.RootStep.FindDop("Result").Value);
+    }
+
+    [Fact]
+    public void IgnitionCycleAsksMainFormForOffThenOnPhases()
+    {
+        var phases = new List<string>();
+        SYRINEX.Commons.Mediator.Subscribe(SYRINEX.Commons.EventStrings.MainForm_ShowFireDg,
+            p => phases.Add(string.Join(",", ((List<object>)p).Select(o => o.ToString()))));
+        ExcuteControl control = Bus.Load("Ignition.A4");
+
+        Assert.True(control.StartExcute("BCM"));
+
+        Assert.Equal(new[] { "3,,True,True,False", "3,,False,False,False", "5,,True,True,False", "5,,False,False,False" }, phases);
     }
 }
