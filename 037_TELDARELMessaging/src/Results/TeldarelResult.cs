@@ -24,6 +24,11 @@ namespace TELDAREL.Messaging.Results
         {
         }
 
+        public TeldarelResult(Exception exception, ExceptionClassification classification, ExceptionNumber number, string message)
+            : this(exception, classification, number, message, string.Empty)
+        {
+        }
+
         public TeldarelResult(Exception exception, ExceptionClassification classification, TeldarelExceptionsFramework number, string message, string details)
             : this(exception, classification, (ExceptionNumber)number, message, details)
         {

@@ -844,6 +844,7 @@ namespace TELDAREL.Kernel.Configuration.Validation
             theList.Add(ConfigParameter.WakeupMode, ConfigValueType.Enum);
             theList.Add(ConfigParameter.PhysicalConnection, ConfigValueType.Enum);
             theList.Add(ConfigParameter.KeepAliveForcedSending, ConfigValueType.String);
+            theList.Add(ConfigParameter.ECUReceiveTimeout, ConfigValueType.Int32);
 
             return theList;
         }

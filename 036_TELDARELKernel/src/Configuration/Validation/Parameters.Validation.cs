@@ -332,7 +332,8 @@ namespace TELDAREL.Kernel.Configuration.Validation
         KeepAwakeTimeout = 260,
         WakeupMode = 261,
         PhysicalConnection = 262,
-        KeepAliveForcedSending = 263
+        KeepAliveForcedSending = 263,
+        ECUReceiveTimeout = 264
     }
 
     /// <summary>
