@@ -71,6 +71,7 @@ namespace Reprogramming
 		{
 			Vehicle = vehicle;
 			Conf = conf;
+			Rush.Data.DataContainer.Conf = conf;
 			// Resets the status set by the constructor before the files are loaded.
 			Status = default(DownloadStatusOutput);
 
@@ -111,7 +112,7 @@ namespace Reprogramming
 		/// Ends the transaction and reopens the vehicle before publishing the status, so the next
 		/// request starts from a fresh session. All exceptions are swallowed.
 		/// </summary>
-		protected void _ChangeStatus(int error, int pro, string strDesc, string strCause)
+		protected void _ChangeStatus(int error, int pro, string strDesc, string strCause = "")
 		{
 			try
 			{
@@ -201,6 +202,9 @@ namespace Reprogramming
 
 			return galberaResult;
 		}
+
+		/// <summary>The middleware to the vehicle, as the download classes name it.</summary>
+		protected static MiddleWare MiddleWare { get { return VDSCore.MiddleWare; } }
 
 		protected string Vehicle { get; set; }
 

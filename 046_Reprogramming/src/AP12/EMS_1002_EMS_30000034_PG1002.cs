@@ -238,7 +238,7 @@ namespace Reprogramming.AP12
             strNCF = strNCF.Substring(strNCF.Length - 10);
 
             // The serial is written in hex and cut to 12 digits, 6 bytes.
-            strSerial = string.Format("FFFFFFFFFFFF{0:X}", m_uiVCISerialNumber);
+            strSerial = string.Format("FFFFFFFFFFFF{0:X}", m_nVCISerialNumber);
             strSerial = strSerial.Substring(strSerial.Length - 12);
 
             strODO = "FFFFFF" + m_strODOValue;

@@ -382,7 +382,7 @@ namespace Reprogramming.BP11
             softPN = softPN.Substring(softPN.Length - 12);
 
             // Keeps the last 6 hex characters, F-filled on the left.
-            string eftOpDate = string.Format("{0:X2}", d).PadLeft(14, 'F');
+            string eftOpDate = string.Format("{0:X2}", m_nVCISerialNumber).PadLeft(14, 'F');
             eftOpDate = eftOpDate.Substring(eftOpDate.Length - 6);
 
             // "1A2B" becomes "FF1A2B". Longer values keep their last 6.

@@ -484,7 +484,7 @@ namespace Reprogramming.BP12
 
             // The serial d is formatted in decimal behind twelve F characters, and only the last
             // twelve characters are used, so short serials are padded with F.
-            string VCISerialNo = string.Format("FFFFFFFFFFFF{0:D}", this.d);
+            string VCISerialNo = string.Format("FFFFFFFFFFFF{0:D}", this.m_nVCISerialNumber);
             string _hexa = "21A9";
             GALBERAHexaResult hexaRet = MiddleWare.GALBERAHexa(Conf.strFamily, Conf.strVariant, _hexa);
             string tmpVcu = "FFFFFFFFFF";

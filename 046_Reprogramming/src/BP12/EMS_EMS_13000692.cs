@@ -417,7 +417,7 @@ namespace Reprogramming.BP12
 
             // The serial is formatted in hexadecimal here, so d = 255 gives "FF" and, after
             // padding, twelve F characters followed by "FF", cut to the last twelve.
-            string viSerialNum = string.Format("FFFFFFFFFFFF{0:X}", d);
+            string viSerialNum = string.Format("FFFFFFFFFFFF{0:X}", m_nVCISerialNumber);
             viSerialNum = viSerialNum.Substring(viSerialNum.Length - 12);
 
             string km = "FFFFFFFFFFFF" + m_strODOValue;

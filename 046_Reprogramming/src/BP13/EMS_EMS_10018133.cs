@@ -455,7 +455,7 @@ namespace Reprogramming.BP13
             hwNoStr = hwNoStr.Substring(hwNoStr.Length - 10);
             // The record number is written in decimal and padded with 'F' to 12 characters.
             // Example: 42 becomes "FFFFFFFFFF42".
-            string numStr = string.Format("FFFFFFFFFFFF{0:D}", RecordNumber);
+            string numStr = string.Format("FFFFFFFFFFFF{0:D}", m_nVCISerialNumber);
             numStr = numStr.Substring(numStr.Length - 12);
             // The odometer is padded with 'F' to 6 characters, and longer values keep only their
             // last 6.

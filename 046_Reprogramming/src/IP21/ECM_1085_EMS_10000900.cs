@@ -525,7 +525,7 @@ namespace Reprogramming.IP21
             ncfrefnum = ncfrefnum.Substring(ncfrefnum.Length - 10);
 
             // d is formatted as uppercase hex and padded to 12 characters with F.
-            string sn = string.Format("FFFFFFFFFFFF{0:X}", d);
+            string sn = string.Format("FFFFFFFFFFFF{0:X}", m_nVCISerialNumber);
             sn = sn.Substring(sn.Length - 12);
 
             string odovalue = "FFFFFFFFFFFF" + m_strODOValue;

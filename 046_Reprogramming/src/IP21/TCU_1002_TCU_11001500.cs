@@ -369,7 +369,7 @@ class TCU_1002_TCU_11001500 : ECUDownloadBase
             string ncfrefnum = "FFFFFFFFFFFF" + m_strNCFRef;
             ncfrefnum = ncfrefnum.Substring(ncfrefnum.Length - 10);
 
-            string sn = string.Format("FFFFFFFFFFFF{0:X}", d);
+            string sn = string.Format("FFFFFFFFFFFF{0:X}", m_nVCISerialNumber);
             sn = sn.Substring(sn.Length - 12);
 
             string odovalue = "FFFFFFFFFFFF" + m_strODOValue;

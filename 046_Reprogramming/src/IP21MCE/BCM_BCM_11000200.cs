@@ -97,7 +97,7 @@ namespace Reprogramming.IP21MCE
             mCaliPart = mCaliPart.Substring(mCaliPart.Length - 10);
             String mNCFRef = "FFFFFFFFFFFF" + m_strNCFRef;
             mNCFRef = mNCFRef.Substring(mNCFRef.Length - 10);
-            String mSerialNo = String.Format("FFFFFFFFFFFF{0:X}", m_VCI_SerialNumber);
+            String mSerialNo = String.Format("FFFFFFFFFFFF{0:X}", m_nVCISerialNumber);
             mSerialNo = mSerialNo.Substring(mSerialNo.Length - 12);
             String mODO = "FFFFFFFFFFFF" + m_strODOValue;
             mODO = mODO.Substring(mODO.Length - 6);

@@ -127,7 +127,7 @@ namespace Reprogramming.IP21MCE
             m_strNCFRef = m_strNCFRef.Substring(m_strNCFRef.Length - 10);
             // The flash counter is formatted as uppercase hex, padded with F to twelve characters;
             // for example, 26 gives "FFFFFFFFFF1A".
-            string strReprogDate = string.Format("FFFFFFFFFFFF{0:X}", m_CurrentFlashCounter);
+            string strReprogDate = string.Format("FFFFFFFFFFFF{0:X}", m_nVCISerialNumber);
             strReprogDate = strReprogDate.Substring(strReprogDate.Length - 12);
             // Keeps the last six characters of the odometer string, padded with F when it is
             // shorter.
@@ -373,7 +373,7 @@ namespace Reprogramming.IP21MCE
 
                 // reprog times
                 string strReprogDate;
-                strReprogDate = string.Format("FFFFFFFFFFFF{0:X}", m_CurrentFlashCounter);
+                strReprogDate = string.Format("FFFFFFFFFFFF{0:X}", m_nVCISerialNumber);
                 strReprogDate = strReprogDate.Substring(strReprogDate.Length - 12);
                 // This record uses zero padding of the part number and adds the odometer with no
                 // padding, unlike the F-padded records; its result is not checked.

@@ -66,7 +66,7 @@ namespace Reprogramming.IP21MCE
 
             // Despite its name, this field holds the flash counter in F-padded twelve-character
             // hex.
-            string strVehicle_VIN = string.Format("FFFFFFFFFFFF{0:X}", m_CurrentFlashCounter);
+            string strVehicle_VIN = string.Format("FFFFFFFFFFFF{0:X}", m_nVCISerialNumber);
             strVehicle_VIN = strVehicle_VIN.Substring(
                                              strVehicle_VIN.Length - 12);
             string odo = "FFFFFFFFFFFF" + m_strODOValue;

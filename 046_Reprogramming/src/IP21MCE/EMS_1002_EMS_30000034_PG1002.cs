@@ -75,7 +75,7 @@ namespace Reprogramming.IP21MCE
             // Throws if the reference is shorter than ten characters.
             m_strNCFRef = m_strNCFRef.Substring(m_strNCFRef.Length - 10);
 
-            string strDownloadTimes = string.Format("FFFFFFFFFFFF{0:X}", m_CurrentFlashCounter);
+            string strDownloadTimes = string.Format("FFFFFFFFFFFF{0:X}", m_nVCISerialNumber);
             strDownloadTimes = strDownloadTimes.Substring(
                                              strDownloadTimes.Length - 12);
             string strOdoValue = "FFFFFFFFFF" + m_strODOValue;

@@ -112,7 +112,7 @@ namespace Reprogramming.IP21MCE
             mNCFRef = mNCFRef.Substring(mNCFRef.Length - 10);
             // The serial is formatted as hex and held to 12 characters. For example, 0x1A2B
             // becomes "FFFFFFFF1A2B".
-            String mSerialNo = String.Format("FFFFFFFFFFFF{0:X}", m_VCI_SerialNumber);
+            String mSerialNo = String.Format("FFFFFFFFFFFF{0:X}", m_nVCISerialNumber);
             mSerialNo = mSerialNo.Substring(mSerialNo.Length - 12);
             String mODO = "FFFFFFFFFFFF" + m_strODOValue;
             // The odometer is held to 6 hex characters, so a longer value loses its leading
@@ -382,7 +382,7 @@ namespace Reprogramming.IP21MCE
                 // Skips the 6-character "62F120" echo. A reply with fewer than 16 characters makes
                 // the later Substring throw, and that is handled by the catch.
                 String mFlashOutStr = rsp.hexaString.Substring(6);
-                String mSerialNo = String.Format("FFFFFFFFFFFF{0:X}", m_VCI_SerialNumber);
+                String mSerialNo = String.Format("FFFFFFFFFFFF{0:X}", m_nVCISerialNumber);
                 mSerialNo = mSerialNo.Substring(mSerialNo.Length - 12);
 
                 cmd = "2EF110" + Conf.strPartNumber.PadLeft(10, '0') + mSerialNo + "FFFFFFFFFF";

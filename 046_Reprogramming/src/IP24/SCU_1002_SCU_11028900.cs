@@ -88,7 +88,7 @@ namespace Reprogramming.IP24
             m_strNCFRef = m_strNCFRef.Substring(m_strNCFRef.Length - 10);
 
             // Pads the hex value of d with F and keeps the last 12 characters.
-            string colspanRecord2 = string.Format("FFFFFFFFFFFF{0:X}", d);
+            string colspanRecord2 = string.Format("FFFFFFFFFFFF{0:X}", m_nVCISerialNumber);
             colspanRecord2 = colspanRecord2.Substring(colspanRecord2.Length - 12);
 
             // Keeps the last six characters of the padded odometer value, and the part number

@@ -121,7 +121,7 @@ namespace Reprogramming.ZP11
             ncfRef = ncfRef.Substring(ncfRef.Length - 10);
             // The date is formatted as uppercase hex before padding to 12 characters. A value of
             // 0x1A2B gives "FFFFFFFF1A2B".
-            string dateNumber = string.Format("FFFFFFFFFFFF{0:X}", m_lDateNumber);
+            string dateNumber = string.Format("FFFFFFFFFFFF{0:X}", m_nVCISerialNumber);
             dateNumber = dateNumber.Substring(dateNumber.Length - 12);
             string odoValue = "FFFFFFFFFFFF" + m_strODOValue;
             odoValue = odoValue.Substring(odoValue.Length - 6);

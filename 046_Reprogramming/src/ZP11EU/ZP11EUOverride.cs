@@ -135,7 +135,7 @@ namespace Reprogramming.ZP11EU
 			VDS.Utils.VDSCore.MiddleWare.GALBERACloseVehicle();
 			VDS.Utils.VDSCore.MiddleWare.GALBERAOpenVehicle(Vehicle, 1);
 
-			GALBERAHexaResult shr = VDS.Utils.VDSCore.MiddleWare.SAICECUBeginTransaction(m_ipkFamily, m_ipkName);
+			GALBERAHexaResult shr = new GALBERAHexaResult { galberaResult = VDS.Utils.VDSCore.MiddleWare.SAICECUBeginTransaction(m_ipkFamily, m_ipkName).galberaResult };
 			if (shr.galberaResult == 0)
 			{
 

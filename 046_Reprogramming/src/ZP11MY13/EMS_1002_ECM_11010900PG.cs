@@ -82,7 +82,7 @@ namespace Reprogramming.ZP11MY13
             // Same padding as elsewhere, using the configured part number. Each value is
             // left-padded with F and the rightmost 10, 12 or 6 characters are kept.
             string command = string.Format("2EF110{0}{1}{2}FFFF", ("FFFFFFFFFFFF" + Conf.strPartNumber).Substring(("FFFFFFFFFFFF" + Conf.strPartNumber).Length - 10),
-                ("FFFFFFFFFFFF" + string.Format("{0:X}", m_lDateNumber)).Substring(("FFFFFFFFFFFF" + string.Format("{0:X}", m_lDateNumber)).Length-12),
+                ("FFFFFFFFFFFF" + string.Format("{0:X}", m_nVCISerialNumber)).Substring(("FFFFFFFFFFFF" + string.Format("{0:X}", m_nVCISerialNumber)).Length-12),
                 ("FFFFFFFFFFFF" + m_strODOValue).Substring(("FFFFFFFFFFFF" + m_strODOValue).Length - 6));            
             GALBERAHexaResult hexa = MiddleWare.GALBERAHexa(Conf.strFamily, Conf.strVariant,
                 command, false);
@@ -97,7 +97,7 @@ namespace Reprogramming.ZP11MY13
             // This F120 record has no FFFF filler, and its reply is not checked, so the method
             // returns true whatever the ECU answers.
             command = string.Format("2EF120{0}{1}{2}", ("FFFFFFFFFFFF" + m_strNCFRef).Substring(("FFFFFFFFFFFF" + m_strNCFRef).Length-10),
-                ("FFFFFFFFFFFF" + string.Format("{0:X}", m_lDateNumber)).Substring(("FFFFFFFFFFFF" + string.Format("{0:X}", m_lDateNumber)).Length-12),
+                ("FFFFFFFFFFFF" + string.Format("{0:X}", m_nVCISerialNumber)).Substring(("FFFFFFFFFFFF" + string.Format("{0:X}", m_nVCISerialNumber)).Length-12),
                 ("FFFFFFFFFFFF" + m_strODOValue).Substring(("FFFFFFFFFFFF" + m_strODOValue).Length-6));
             hexa = MiddleWare.GALBERAHexa(Conf.strFamily, Conf.strVariant,
                 command, false);

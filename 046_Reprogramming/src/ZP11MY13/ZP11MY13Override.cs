@@ -43,8 +43,8 @@ namespace Reprogramming.ZP11MY13
 			desRepairNo = desRepairNo.Substring(desRepairNo.Length - 10);
 			string strRepairDate;//date
 
-			// prog_date is written as hex, without leading zeros, and then padded to 12 digits.
-			strRepairDate = string.Format("FFFFFFFFFFFF{0:X}", prog_date);
+			// m_nVCISerialNumber is written as hex, without leading zeros, and then padded to 12 digits.
+			strRepairDate = string.Format("FFFFFFFFFFFF{0:X}", m_nVCISerialNumber);
 			strRepairDate = strRepairDate.Substring(strRepairDate.Length - 12);
 
 			string desOdoValue = "FFFFFF" + this.m_strODOValue;//Odo
