@@ -19,6 +19,10 @@ namespace Reprogramming
 
 		protected int m_nReserved;
 
+		/// <summary>Status code of a failed middleware call, as GetODO's 161; DEFAULTRESPONSE is added when the ECU refused.</summary>
+		protected const int SAICAPIREAD = 161;
+		protected const int DEFAULTRESPONSE = 1;
+
 		protected virtual bool GetCaliOrSoftNumber()
 		{
 			m_strSoftwareNumber = "FFFFFFFFFF";

@@ -50,6 +50,12 @@ namespace Reprogramming
         GENERALREJECT = 2
     }
 
+    /// <summary>The status's propotion when all transfers are done.</summary>
+    enum ProgressStatus
+    {
+        prgfinished = 101
+    }
+
     static class ErroCodeDesciption
     {
         public const string CONFIRM_FAILED = "Transfer data confirm failed.";

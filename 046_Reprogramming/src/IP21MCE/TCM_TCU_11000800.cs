@@ -131,7 +131,7 @@ namespace Reprogramming.IP21MCE
 
             // The serial is rendered as uppercase hex without padding, then forced to 12
             // characters the same way.
-            string vciSN = string.Format("FFFFFFFFFFFF{0:X}", m_nVCISN);
+            string vciSN = string.Format("FFFFFFFFFFFF{0:X}", m_nVCISerialNumber);
             vciSN = vciSN.Substring(vciSN.Length - 12);
 
             string odo = BP4_CALI_PARTNUMBER + m_strODOValue;
@@ -432,7 +432,7 @@ namespace Reprogramming.IP21MCE
                 // shorter.
                 string vcivalue = galberaHexaResult3.hexaString.Substring(6);
                 const string BP4_DID5A = "FFFFFFFFFFFF";
-                string slzValue = string.Format(BP4_DID5A + "{0:X}", m_nVCISN);
+                string slzValue = string.Format(BP4_DID5A + "{0:X}", m_nVCISerialNumber);
 
                 slzValue = slzValue.Substring(slzValue.Length - 12);
                 // Unlike _PostWriteReprData, the part number is zero-padded and not truncated, and

@@ -87,7 +87,7 @@ namespace Reprogramming.IP21MCE
             string strNCFRefNumber = BP4_CALI_PARTNUMBER + m_strNCFRef;
             strNCFRefNumber = strNCFRefNumber.Substring(strNCFRefNumber.Length - 10);
 
-            string vciSN = string.Format("FFFFFFFFFFFF{0:X}", m_nVCISN);
+            string vciSN = string.Format("FFFFFFFFFFFF{0:X}", m_nVCISerialNumber);
             vciSN = vciSN.Substring(vciSN.Length - 12);
 
             string odo = BP4_CALI_PARTNUMBER + m_strODOValue;

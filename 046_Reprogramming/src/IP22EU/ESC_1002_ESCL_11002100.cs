@@ -130,7 +130,7 @@ namespace Reprogramming.IP22EU
                 GetVCISerialNumber();
 
                 string strSeriNo = "FFFFFFFFFFFF" + m_strNCFRef;
-                string strConut = "FFFFFFFFFFFF" + m_dReproNumberCounter.ToString("X2");
+                string strConut = "FFFFFFFFFFFF" + m_nVCISerialNumber.ToString("X2");
                 string strODO = "FFFFFFFFFFFF" + m_strODOValue;
                 string strOriginalPartNum = "FFFFFFFFFF" + Conf.strPartNumber;
                 strSeriNo = strSeriNo.Substring(strSeriNo.Length - 10);

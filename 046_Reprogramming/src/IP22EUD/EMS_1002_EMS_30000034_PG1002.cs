@@ -54,7 +54,7 @@ namespace Reprogramming.IP22EUD
             Thread.Sleep(500);
             GetVCISerialNumber();
 
-            string temp1 = $"FFFFFFFFFFFF{m_dReproNumberCounter:X}";
+            string temp1 = $"FFFFFFFFFFFF{m_nVCISerialNumber:X}";
             temp1 = temp1.Substring(temp1.Length - 12);
             string temp2 = $"FFFFFFFFFFFF{m_strODOValue}";
             temp2 = temp2.Substring(temp2.Length - 6);

@@ -161,7 +161,7 @@ namespace Reprogramming.IP24
             // F-prefixed value for F121.
             m_strNCFRef = this.m_strNCFRef.Substring(m_strNCFRef.Length - 18);
 
-            string strProgDate = string.Format("FFFFFFFFFFFF{0:X}", m_dwProgDate);
+            string strProgDate = string.Format("FFFFFFFFFFFF{0:X}", m_nVCISerialNumber);
             strProgDate = strProgDate.Substring(strProgDate.Length - 12);
 
             string strODOValue1 = "FFFFFFFFFFFF" + m_strODOValue;

@@ -131,7 +131,7 @@ namespace Reprogramming.IP2XM2
             m_strNCFRef = this.m_strNCFRef.Substring(m_strNCFRef.Length - 10);
 
             // The date keeps its last 12 hex characters after F padding.
-            string strProgDate = string.Format("FFFFFFFFFFFF{0:X}", m_dwProgDate);
+            string strProgDate = string.Format("FFFFFFFFFFFF{0:X}", m_nVCISerialNumber);
             strProgDate = strProgDate.Substring(strProgDate.Length - 12);
 
             string strODOValue1 = "FFFFFFFFFFFF" + m_strODOValue;

@@ -252,7 +252,7 @@ namespace Reprogramming.IP2XMY13
             m_strNCFRef = this.m_strNCFRef.Substring(m_strNCFRef.Length - 18);
 
             // The programming date is formatted as uppercase hex and keeps its last 12 characters.
-            string strProgDate = string.Format("FFFFFFFFFFFF{0:X}", m_dwProgDate);
+            string strProgDate = string.Format("FFFFFFFFFFFF{0:X}", m_nVCISerialNumber);
             strProgDate = strProgDate.Substring(strProgDate.Length - 12);
 
             string strODOValue1 = "FFFFFFFFFFFF" + m_strODOValue;

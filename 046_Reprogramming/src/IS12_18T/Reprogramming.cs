@@ -242,7 +242,7 @@ namespace Reprogramming.IS12_18T
             // affects only m_strNCFRef. The reference must be at least 10 characters long, or
             // Substring throws.
             m_strNCFRef = m_strNCFRef.Substring(m_strNCFRef.Length - 10);
-            string strFormattedOdometer = string.Format("{0:X}", this.VCISerialNumber);
+            string strFormattedOdometer = string.Format("{0:X}", this.m_nVCISerialNumber);
             strFormattedOdometer = "FFFFFFFFFFFF" + strFormattedOdometer;
             // The value is left-padded with F and the rightmost 12 characters are kept. For
             // example, VCISerialNumber 0x1A2B gives "FFFFFFFF1A2B".
@@ -439,7 +439,7 @@ namespace Reprogramming.IS12_18T
             GetVCISerialNumber();
             m_strNCFRef = m_strNCFRef.Substring(m_strNCFRef.Length - 10);
             // The same F-padding is applied, keeping the rightmost 12 characters.
-            string strFormattedOdometer = string.Format("FFFFFFFFFFFF{0:X}", this.VCISerialNumber);
+            string strFormattedOdometer = string.Format("FFFFFFFFFFFF{0:X}", this.m_nVCISerialNumber);
             strFormattedOdometer = strFormattedOdometer.Substring(strFormattedOdometer.Length - 12);
             string strODOValue = "FFFFFFFFFFFF" + m_strODOValue;
             strODOValue = strODOValue.Substring(strODOValue.Length - 6);
@@ -940,7 +940,7 @@ namespace Reprogramming.IS12_18T
             GetVCISerialNumber();
             string strTraceabilityFormat = "FFFFFFFFFFFF" + m_strNCFRef;
             m_strNCFRef = m_strNCFRef.Substring(m_strNCFRef.Length - 10);
-            string strFormattedOdometer = string.Format("{0:X}", this.VCISerialNumber);
+            string strFormattedOdometer = string.Format("{0:X}", this.m_nVCISerialNumber);
             strFormattedOdometer = "FFFFFFFFFFFF" + strFormattedOdometer;
             strFormattedOdometer = strFormattedOdometer.Substring(strFormattedOdometer.Length - 12);
             string strODOValue = "FFFFFFFFFFFF" + m_strODOValue;
