@@ -4,8 +4,6 @@ namespace VDS.Utils
     public enum MiddleWareErrorCode
     {
         GALBERA_ERRORCODE__GALBERA_RESULT_SUCCESS = 0,
-        GALBERA_SUCCESS = 0,
-        GALBERA_RES_OK = 0,
         GALBERA_ERRORCODE__GALBERA_RESULT_vehicleNotOpen = 110,
         GALBERA_ERRORCODE__GALBERA_RESULT_parameterNotDefined = 112,
         /// <summary>The ECU did not answer.</summary>
@@ -54,6 +52,8 @@ namespace VDS.Utils
 
     public enum EMiddlewareReturn
     {
-        GALBERA_RETURN_VALUE_SUCCESS = 0
+        GALBERA_RETURN_VALUE_SUCCESS = 0,
+        GALBERA_SUCCESS = 0,
+        GALBERA_RES_OK = 0
     }
 }

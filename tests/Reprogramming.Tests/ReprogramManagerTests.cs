@@ -10,8 +10,8 @@ namespace Reprogramming.Tests
 {
     /// <summary>
     /// Downloads through ReprogramManager as the reprogramming page does, over VDSCore.MiddleWare
-    /// answered by the simulation script EP11.ecu; flash.s19 holds two blocks (0x10000, 40 bytes;
-    /// 0x20000, 8 bytes).
+    /// answered by the simulation script EP11.ecu; flash.s19 (S-records) and flash.hex (Intel HEX)
+    /// hold the same two blocks (0x10000, 40 bytes; 0x20000, 8 bytes).
     /// </summary>
     public class ReprogramManagerTests
     {
@@ -28,10 +28,10 @@ namespace Reprogramming.Tests
         }
 
         /// <summary>Starts the download and polls its status until it ends (error or above 100).</summary>
-        private static DownloadStatusOutput Download(string family, string variant)
+        private static DownloadStatusOutput Download(string family, string variant, string file = "flash.s19")
         {
             ReprogramManager manager = new ReprogramManager();
-            Assert.True(manager.Initialize("EP11", Conf(family, variant, Path.GetFullPath("flash.s19") + "@#$@#$PN:1234")));
+            Assert.True(manager.Initialize("EP11", Conf(family, variant, Path.GetFullPath(file) + "@#$@#$PN:1234")));
             Assert.Equal(1, manager.StartDownload());
             DownloadStatusOutput status = default(DownloadStatusOutput);
             for (int i = 0; i < 300 && status.error_code == 0 && status.propotion <= 100; i++)
@@ -43,10 +43,12 @@ namespace Reprogramming.Tests
             return status;
         }
 
-        [Fact]
-        public void FlashesAHexFileWithStatusTo101()
+        [Theory]
+        [InlineData("flash.s19")]
+        [InlineData("flash.hex")]
+        public void FlashesAHexFileWithStatusTo101(string file)
         {
-            DownloadStatusOutput status = Download("VCU_1002", "VCU_11005000_PG1002");
+            DownloadStatusOutput status = Download("VCU_1002", "VCU_11005000_PG1002", file);
             Assert.Equal(0, status.error_code);
             Assert.Equal(101, status.propotion);
             Assert.Equal("Congratulations! All transferring succeed", status.description);

@@ -65,7 +65,7 @@ namespace Reprogramming
     /// <summary>Result codes of the middleware (SAICMW) compared with galberaResult.</summary>
     static class SAICMW
     {
-        public const int GALBERA_SUCCESS = (int)VDS.Utils.MiddleWareErrorCode.GALBERA_SUCCESS;
+        public const int GALBERA_SUCCESS = (int)VDS.Utils.EMiddlewareReturn.GALBERA_SUCCESS;
     }
 
     static class CommonFunction
