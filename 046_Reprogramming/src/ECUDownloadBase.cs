@@ -576,7 +576,7 @@ namespace Reprogramming
 
 			// The byte count subtracts 2 for the service ID and counter bytes. For example, a
 			// request of 258 hex digits carries 129 - 2 = 127 data bytes.
-			string nServiceId = $"Transferring data on {elapsedFrs + tranData.Length / 2 - 2}{TotalFirmwareLength}";
+			string nServiceId = $"Transferring data on {elapsedFrs + tranData.Length / 2 - 2}/{TotalFirmwareLength}";
 			BeginChangeStatus();
 			m_Status.error_code = 0;
 			m_Status.description = nServiceId;
