@@ -19,6 +19,10 @@ namespace Reprogramming
 
 		protected int m_nReserved;
 
+		/// <summary>Status code of a failed middleware call, as GetODO's 161; DEFAULTRESPONSE is added when the ECU refused.</summary>
+		protected const int SAICAPIREAD = 161;
+		protected const int DEFAULTRESPONSE = 1;
+
 		protected virtual bool GetCaliOrSoftNumber()
 		{
 			m_strSoftwareNumber = "FFFFFFFFFF";
@@ -572,7 +576,7 @@ namespace Reprogramming
 
 			// The byte count subtracts 2 for the service ID and counter bytes. For example, a
 			// request of 258 hex digits carries 129 - 2 = 127 data bytes.
-			string nServiceId = $"Transferring data on {elapsedFrs + tranData.Length / 2 - 2}{TotalFirmwareLength}";
+			string nServiceId = $"Transferring data on {elapsedFrs + tranData.Length / 2 - 2}/{TotalFirmwareLength}";
 			BeginChangeStatus();
 			m_Status.error_code = 0;
 			m_Status.description = nServiceId;
