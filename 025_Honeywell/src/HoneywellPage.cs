@@ -37,6 +37,8 @@ namespace Honeywell
                 Dock = DockStyle.Fill,
                 ContextManager = new ContextManager { VehicleType = model.VehicleType, UserName = model.UserName }
             };
+            // The pages it builds when first shown read the model.
+            Wizard.Model = model;
             Controls.Add(Wizard);
             Wizard.Start(model);
         }

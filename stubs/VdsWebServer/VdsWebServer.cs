@@ -2,7 +2,7 @@
 // HTTP server on 127.0.0.1 that answers the actions the program calls from the vehicles, ECUs,
 // VINs and files held in Data/: GET <prefix>vds/<action>/<Base64 of the JSON parameter>?sessionid=..
 // gives the zipped {retCode, retObj} reply; GET <prefix>web/getSubFolderFile/<folder>/<file> a
-// file. The login service is a licence server: its actions always refuse (retCode 11), so no
+// file; dr/... the fault case service of DrService.cs. The login service is a licence server: its actions always refuse (retCode 11), so no
 // session it issues exists and the session checks answer 100.
 using System;
 using System.IO;
@@ -26,11 +26,13 @@ namespace VdsWebServer
         private readonly HttpListener listener = new HttpListener();
         private readonly string dataDir;
         private readonly JObject data;
+        private readonly DrService dr;
 
         public Server(string prefix, string dataDir)
         {
             this.dataDir = dataDir;
             data = JObject.Parse(File.ReadAllText(Path.Combine(dataDir, "data.json")));
+            dr = new DrService(dataDir);
             listener.Prefixes.Add(prefix);
         }
 
@@ -68,6 +70,12 @@ namespace VdsWebServer
             {
                 string[] parts = context.Request.Url.AbsolutePath.Trim('/').Split(new[] { '/' }, 3);
                 byte[] body;
+                if (parts[0] == "dr")
+                {
+                    dr.Handle(context, context.Request.Url.AbsolutePath.Substring(4));
+                    context.Response.Close();
+                    return;
+                }
                 if (parts.Length == 3 && parts[0] == "web" && parts[1] == "getSubFolderFile")
                 {
                     string file = Path.GetFullPath(Path.Combine(dataDir, "files", Uri.UnescapeDataString(parts[2])));

@@ -90,6 +90,7 @@ namespace Honeywell.Common
             {
                 Controls.Add(page);
             }
+            page.LoadIfDeferred();
             loading.BringToFront();
             page.Visible = true;
             ResumeLayout();
@@ -165,6 +166,31 @@ namespace Honeywell.Common
         }
 
         public WizardUserControlBase ParentWizardForm { get; }
+
+        private bool loadDeferred;
+
+        /// <summary>
+        /// Mono may create a page's window while the page is being built, before its wizard hosts
+        /// it; its Load then waits until the wizard shows it, as on Windows.
+        /// </summary>
+        protected override void OnLoad(EventArgs e)
+        {
+            if (ParentWizardForm != null && Parent == null)
+            {
+                loadDeferred = true;
+                return;
+            }
+            base.OnLoad(e);
+        }
+
+        internal void LoadIfDeferred()
+        {
+            if (loadDeferred)
+            {
+                loadDeferred = false;
+                base.OnLoad(EventArgs.Empty);
+            }
+        }
 
         public WizardPageType PageType { get; }
 
