@@ -35,7 +35,7 @@ namespace Honeywell
             Wizard = new WizardMain
             {
                 Dock = DockStyle.Fill,
-                ContextManager = new ContextManager { VehicleType = model.VehicleType, UserName = model.UserName }
+                ContextManager = new ContextManager(model)
             };
             // The pages it builds when first shown read the model.
             Wizard.Model = model;

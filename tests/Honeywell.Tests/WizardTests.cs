@@ -107,7 +107,7 @@ public class WizardTests : IClassFixture<DrServer>
     [Fact]
     public void CaseWithUnknownPrimaryCodeIsRefused()
     {
-        var service = new DRService(new ContextManager { VehicleType = "EP21" });
+        var service = new DRService(new ContextManager(new HoneywellModel { VehicleType = "EP21" }));
         var ex = Assert.Throws<Exception>(() => service.CreateFaultCondition("VIN2", "", "", "", "EP21", "", "", 0, "BCM", "HW01", "default",
             new List<string> { "P056200" }, "B1234"));
         Assert.Contains("Invalid DTC code", ex.Message);
@@ -120,17 +120,17 @@ public class WizardTests : IClassFixture<DrServer>
     [Fact]
     public void VehicleTypeTakesTheNewestTemplateInUseAndAnUnknownTypeFails()
     {
-        var context = new ContextManager { VehicleType = "EP21" };
+        var context = new ContextManager(new HoneywellModel { VehicleType = "EP21" });
         new DRService(context);
         Assert.Equal(11, context.LDIId);
-        var ex = Assert.Throws<Exception>(() => new DRService(new ContextManager { VehicleType = "XX9" }));
+        var ex = Assert.Throws<Exception>(() => new DRService(new ContextManager(new HoneywellModel { VehicleType = "XX9" })));
         Assert.Equal("Cannot find ldi id for: XX9", ex.Message);
     }
 
     [Fact]
     public void CorrectiveActionReportedFixedResolvesAndClosesTheCase()
     {
-        var context = new ContextManager { VehicleType = "EP21" };
+        var context = new ContextManager(new HoneywellModel { VehicleType = "EP21" });
         var service = new DRService(context);
         int id = (int)service.CreateFaultCondition("VIN3", "", "", "", "EP21", "", "", 0, "BCM", "HW01", "default", new List<string>(), "U010000").FaultId;
         // Not in progress yet: the service refuses the report.

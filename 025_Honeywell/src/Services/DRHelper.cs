@@ -32,10 +32,6 @@ namespace Honeywell.Services
             request.Method = method;
             request.ContentType = contentType;
             request.Accept = contentType;
-            if (!string.IsNullOrEmpty(_contextManager?.UserName))
-            {
-                request.Headers["userName"] = _contextManager.UserName;
-            }
             return request;
         }
     }
