@@ -9,7 +9,7 @@ using System.Linq;
 using SYMELOR.Support.Tools;
 using SYMELOR.Support.Error;
 using SYMELOR.Support.Utilty.Windows;
-using Brinetra.GALBERA.SMCS;
+using CodingManager = Brinetra.GALBERA.SMCS.CodingManager;
 using ToolBox.Computer;
 using ToolBox.DataStruct.Json;
 
@@ -1274,6 +1274,8 @@ namespace SYMELOR.Application.Interface
                     Logger.Warn("A2:ECUs/ECUFamily错误");
                     return false;
                 }
+            }
+            {
                 foreach (XmlNode childitem in ECUsNode.ChildNodes)
                 {
                     ECUFamily temp1 = new ECUFamily();
