@@ -1,3 +1,5 @@
+using PrisaTia.Entitys.VDS_ZNZD_01;
+
 namespace PrisaTia.Entitys.VDS_ZNZD_02
 {
     /// <summary>
@@ -26,33 +28,33 @@ namespace PrisaTia.Entitys.VDS_ZNZD_02
         /// Holds one Recommended object rather than a list; a list in the reply data will not map
         /// onto it.
         /// </summary>
-        private Recommended _Recommended;
+        private recommended _Recommended;
 
-        public Recommended Recommended
+        public recommended Recommended
         {
             get { return _Recommended; }
             set { _Recommended = value; }
         }
 
-        private RepairOperation _RepairOperation;
+        private repairOperation _RepairOperation;
 
-        public RepairOperation RepairOperation
+        public repairOperation RepairOperation
         {
             get { return _RepairOperation; }
             set { _RepairOperation = value; }
         }
 
-        private CAOperation _CAOperation;
+        private caOperation _CAOperation;
 
-        public CAOperation CAOperation
+        public caOperation CAOperation
         {
             get { return _CAOperation; }
             set { _CAOperation = value; }
         }
 
-        private TCOperation _TCOperation;
+        private tcOperation _TCOperation;
 
-        public TCOperation TCOperation
+        public tcOperation TCOperation
         {
             get { return _TCOperation; }
             set { _TCOperation = value; }
