@@ -1,3 +1,6 @@
+using System.Collections.Generic;
+using System.Linq;
+
 namespace VDS.Units
 {
     /// <summary>
@@ -17,6 +20,26 @@ namespace VDS.Units
         public bool MileageAvailable { get; set; }
         /// <summary>True where the vehicle may not be reprogrammed.</summary>
         public bool DissableProg { get; set; }
+
+        /// <summary>The vehicle's control-unit groups; 059's Vehicle gives its Familys.</summary>
+        public virtual IEnumerable<FamilyBase> FamilyBases
+        {
+            get { return new FamilyBase[0]; }
+        }
+
+        /// <summary>The name of the family whose selected ECU is ecuName, else "".</summary>
+        public string GetFamilyNameByEcuName(string ecuName)
+        {
+            FamilyBase family = FamilyBases.FirstOrDefault(f => f.ActionEcuBase != null && f.ActionEcuBase.Name == ecuName);
+            return family == null ? "" : family.Name;
+        }
+
+        /// <summary>The hardware number of the selected ECU named ecuName, else "".</summary>
+        public string GetHardwareByEcuName(string ecuName)
+        {
+            ECU ecu = FamilyBases.Select(f => f.ActionEcuBase).FirstOrDefault(e => e != null && e.Name == ecuName);
+            return ecu == null ? "" : ecu.HardwareNumber ?? "";
+        }
     }
 
     /// <summary>
@@ -48,6 +71,7 @@ namespace VDS.Units
         public string Name { get; set; }
         public FamilyBase Family { get; set; }
         public ScanResult ScanResult { get; set; }
+        public string HardwareNumber { get; set; }
     }
 
     /// <summary>The security-access settings of an ECU (see MiddleWare.GALBERASetSKVConf).</summary>
