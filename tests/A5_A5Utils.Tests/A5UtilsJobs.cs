@@ -59,6 +59,61 @@ public class A5UtilsJobs
     }
 
     [Fact]
+    public void OpenA5OpensTheFilesOfTheEcusHardwareAndA6DictionaryTranslates()
+    {
+        // The family's files by hardware number, as 008's UrlMsg publishes them.
+        string data = Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "Data");
+        var files = new System.Collections.Concurrent.ConcurrentDictionary<string, System.Collections.Concurrent.ConcurrentDictionary<string, string>>();
+        files["HW1"] = new System.Collections.Concurrent.ConcurrentDictionary<string, string> { ["A5File"] = Path.Combine(data, "T.A5.xml"), ["A6File"] = Path.Combine(data, "T.A6.xml") };
+        files["HW0"] = new System.Collections.Concurrent.ConcurrentDictionary<string, string> { ["A5File"] = Path.Combine(data, "none.xml"), ["A6File"] = "" };
+        A5_A5Utils.a5a6FileNames["FAM_ABC"] = files;
+        A5_A5Utils.ListPreA5Info = new List<A5_A5Utils.A5FileInfo>();
+        A5_A5Utils.GetFamilyNameByEcuName = ecu => "FAM_ABC";
+        A5_A5Utils.GetHardwareByEcuName = ecu => ecu == "ABC" ? "HW1" : "HW0";
+        try
+        {
+            Assert.True(A5_A5Utils.OpenA5("DB1", "ABC", out A5Item a5, out A6Item a6));
+            Assert.Equal("BCM", a5.BaseInfo.ECUName);
+            Assert.Same(a5, A5_A5Utils.ListPreA5Info.Single().A5Detail);
+            Assert.Equal("Vehicle speed", A5Utils.A6Utils.A6Dictionary.GetA6String("DB1", "ABC", "RS-Speed"));
+            Assert.Equal("RS-Nope:Not Define", A5Utils.A6Utils.A6Dictionary.GetA6String("DB1", "ABC", "RS-Nope"));
+            // another ECU of the family: its hardware's file is missing
+            Assert.False(A5_A5Utils.OpenA5("DB1", "ABD", out a5, out _));
+            Assert.Null(a5);
+        }
+        finally
+        {
+            A5_A5Utils.GetFamilyNameByEcuName = null;
+            A5_A5Utils.GetHardwareByEcuName = null;
+        }
+    }
+
+    [Fact]
+    public void SnapshotRequestAndResponseNeedTheEcusHardware()
+    {
+        A5Item a5 = Open(out A6Item a6);
+        A5_A5Utils.ListPreA5Info = new List<A5_A5Utils.A5FileInfo> { new A5_A5Utils.A5FileInfo { Vehicle = "DB1", EcuName = "BCM", A5Detail = a5, A6Detail = a6 } };
+        A6Api.language = "EN";
+        Assert.True(A5_A5Utils.GetSnapShootRequest("DB1", "BCM", "C12387", new List<string> { "00" }, out List<string> req));
+        Assert.Equal("1904C1238700", req.Single());
+        // record 00 holds the regular group (P_SPEED)
+        string rx = "5904" + "C12387" + "09" + "00" + "01" + "0101" + "00C8";
+        var snapshot = new Snapshot();
+        A5_A5Utils.GetHardwareByEcuName = ecu => "HW1";
+        try
+        {
+            Assert.True(A5_A5Utils.CheckSnapshootResponse("DB1", "BCM", rx, ref snapshot));
+        }
+        finally
+        {
+            A5_A5Utils.GetHardwareByEcuName = null;
+        }
+        Assert.Equal("100.0", snapshot.RealTimeParameters.Single().RealTimeParameter_Value);
+        Assert.Equal("Vehicle speed", snapshot.RealTimeParameters.Single().NameLabel);
+        Assert.False(A5_A5Utils.CheckSnapshootResponse("DB1", "BCM", rx, ref snapshot));
+    }
+
+    [Fact]
     public void OpenA5WithoutFamilyLookupFails()
     {
         A5_A5Utils.ListPreA5Info = new List<A5_A5Utils.A5FileInfo>();
