@@ -1,3 +1,4 @@
+using System.ComponentModel;
 using System.Windows.Forms;
 
 namespace Syrinex.UserControl
@@ -8,6 +9,13 @@ namespace Syrinex.UserControl
         /// At most one button in the group is selected at a time.
         /// </summary>
         private LongButton selectButton = null;
+
+        /// <summary>
+        /// The designer hands in its container; the group holds nothing to dispose, so it is not added.
+        /// </summary>
+        public LongButtonGroup(IContainer container = null)
+        {
+        }
 
         public void AddButton(LongButton ctl)
         {
