@@ -46,3 +46,23 @@ namespace VDS.Core
         void Shortcut(bool enabled);
     }
 }
+
+namespace VDS.Core
+{
+    /// <summary>
+    /// Sends Command to the routine's ECU; passes on a positive answer, which is its Value.
+    /// </summary>
+    public class HexaAction : ActionBase
+    {
+        public IEcu ECU { get; set; }
+
+        public string Command { get; set; }
+
+        public override ActionResult Execute()
+        {
+            string response;
+            bool? ok = ECU.HexaExp(Command, out response);
+            return new ActionResult { IsOK = ok == true, Value = response };
+        }
+    }
+}

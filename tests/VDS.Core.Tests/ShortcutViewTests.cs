@@ -1,0 +1,100 @@
+using System;
+using System.Linq;
+using System.Reflection;
+using System.Windows.Forms;
+using Simulator;
+using VDS.Ctrls;
+using VDS.Dico;
+using VDS.Pages.PDI;
+using VDS.Units;
+using VDS.Utils;
+using Xunit;
+
+namespace VDS.Core.Tests
+{
+    /// <summary>
+    /// Run under xvfb-run: the main window's shortcut page (061's ShortcutView) lists the routines
+    /// that RoutineFactory loads from the shipped Shortcut/BP12/Config.xml, and a routine is
+    /// stepped through with Start and Next as a user would, over VDSCore.MiddleWare answered by
+    /// 054's simulator from BP12.ecu.
+    /// </summary>
+    public class ShortcutViewTests : IDisposable
+    {
+        private readonly Form main = new Form { Width = 1200, Height = 760 };
+        private readonly ShortcutView view = new ShortcutView { Dock = DockStyle.Fill };
+
+        static ShortcutViewTests()
+        {
+            typeof(BackgroundSimulator).GetField("ScriptPath", BindingFlags.NonPublic | BindingFlags.Static)
+                .SetValue(null, Environment.CurrentDirectory + "\\..\\Diagnostic\\Simulation Script\\");
+        }
+
+        public ShortcutViewTests()
+        {
+            VDSCore.VehicleBase = new VehicleBase { VIN = "LSGBC53E7DS123456", InternalModel = "BP12" };
+            VDSCore.MiddleWare.GALBERAOpenVehicle("BP12", 1);
+            RoutineFactory.LoadConfig(VDSCore.VehicleBase.InternalModel);
+            main.Controls.Add(view);
+            main.Show();
+            Application.DoEvents();
+        }
+
+        public void Dispose()
+        {
+            main.Close();
+            VDSCore.MiddleWare.GALBERACloseVehicle();
+        }
+
+        private T Field<T>(string name)
+        {
+            return (T)typeof(ShortcutView).GetField(name, BindingFlags.NonPublic | BindingFlags.Instance).GetValue(view);
+        }
+
+        /// <summary>Clicks the button and waits until the step running on the worker thread is done.</summary>
+        private void Click(string button)
+        {
+            Field<Button>(button).PerformClick();
+            DateTime end = DateTime.Now.AddSeconds(10);
+            do
+            {
+                Application.DoEvents();
+            } while (!view.Enabled && DateTime.Now < end);
+            Application.DoEvents();
+        }
+
+        private string Info
+        {
+            get { return Field<Label>("label_Info").Text; }
+        }
+
+        [Fact]
+        public void SteppingThroughAMaintenanceRoutine()
+        {
+            Assert.True(RoutineFactory.IsSupportShortcut);
+            view.ShortCut = RoutineFactory.Shortcut;
+            view.InitFunctions(EShortcut.Maintain);
+            var buttons = Field<TableLayoutPanel>("tablePanel_Functions").Controls.OfType<LongButton>().ToList();
+            Assert.Equal(new[] { "BCM routine result" }, buttons.Select(b => b.Text));
+            Assert.False(Field<Button>("btn_Start").Enabled);
+
+            buttons[0].PerformClick();
+            Click("btn_Start");
+            Assert.Equal("BCM routine result", Field<Label>("label_RoutineName").Text);
+            Assert.StartsWith("Switch the ignition on", Info);
+
+            Click("btn_Next");
+            Assert.Equal("5003003201F4", Info);
+            Click("btn_Next");
+            Assert.Equal("7103020300", Info);
+            Click("btn_Next");
+            Assert.Equal("Done: switch the ignition off.", Info);
+            Assert.Equal(VdsString.GetVdsString(24), Field<Button>("btn_Next").Text);
+
+            // Finishing closes the ECU's transaction and goes back to the list.
+            Click("btn_Next");
+            Assert.Same(Field<TabPage>("tabPage_Functions"), Field<TabControl>("tab_Shortcut").SelectedTab);
+            Assert.Equal(VdsString.GetVdsString(268), Field<Button>("btn_Next").Text);
+            Assert.NotEqual(0, VDSCore.MiddleWare.SAICECUEndTransaction("BCM", "BCM_11000200").galberaResult);
+        }
+    }
+}
