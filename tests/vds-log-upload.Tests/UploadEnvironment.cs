@@ -33,7 +33,10 @@ namespace obsania.Tests
             File.WriteAllText(config, File.ReadAllText(config).Replace("127.0.0.1:18080", "127.0.0.1:18185"));
             string repo = Path.GetFullPath(Path.Combine(Dir, "..", "..", "..", ".."));
             Directory.CreateDirectory(ServerData);
-            File.Copy(Path.Combine(repo, "stubs", "VdsWebServer", "Data", "data.json"), Path.Combine(ServerData, "data.json"), true);
+            foreach (string name in new[] { "data.json", "dr.json" })
+            {
+                File.Copy(Path.Combine(repo, "stubs", "VdsWebServer", "Data", name), Path.Combine(ServerData, name), true);
+            }
             Server = new VdsWebServer.Server("http://127.0.0.1:18185/", ServerData);
             Server.Start();
             Shell("id " + SftpUser + " >/dev/null 2>&1 || useradd -m " + SftpUser + "; echo " + SftpUser + ":" + SftpPassword + " | chpasswd");
