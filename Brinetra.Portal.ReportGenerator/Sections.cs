@@ -102,7 +102,7 @@ namespace Brinetra.Portal.ReportGenerator
             internal override void Draw(Graphics g, float x, float y, float width)
             {
                 using (Font font = _text.TextStyle.GetPageFont(Scale))
-                    g.DrawString(_text.Text, font, Brushes.Black, new RectangleF(x, y, width, Height(g, width)), _text.TextStyle.GetFormat());
+                    g.DrawString(_text.Text, font, _text.TextStyle.Brush, new RectangleF(x, y, width, Height(g, width)), _text.TextStyle.GetFormat());
             }
         }
     }
@@ -262,8 +262,9 @@ namespace Brinetra.Portal.ReportGenerator
                 float height = 0;
                 for (int i = 0; i < widths.Length; i++)
                 {
-                    using (Font font = Style(i).GetFont())
-                        height = Math.Max(height, TextHeight(Text(i), font, widths[i]));
+                    TextStyle style = Style(i);
+                    using (Font font = style.GetFont())
+                        height = Math.Max(height, TextHeight(Text(i), font, Math.Max(1, widths[i] - style.MarginNear - style.MarginFar)) + style.MarginTop + style.MarginBottom);
                 }
                 return height;
             }
@@ -276,11 +277,15 @@ namespace Brinetra.Portal.ReportGenerator
                 for (int i = 0; i < widths.Length; i++)
                 {
                     RectangleF cell = new RectangleF(left, y, widths[i], height);
-                    StringFormat format = Style(i).GetFormat();
+                    TextStyle style = Style(i);
+                    if (style.BackgroundBrush != null)
+                        g.FillRectangle(style.BackgroundBrush, cell);
+                    RectangleF text = RectangleF.FromLTRB(cell.Left + style.MarginNear, cell.Top + style.MarginTop, cell.Right - style.MarginFar, cell.Bottom - style.MarginBottom);
+                    StringFormat format = style.GetFormat();
                     if (_row != null)
                         format.Alignment = (StringAlignment)_table.Columns[i].HorizontalAlignment;
-                    using (Font font = Style(i).GetPageFont(Scale))
-                        g.DrawString(Text(i), font, Brushes.Black, cell, format);
+                    using (Font font = style.GetPageFont(Scale))
+                        g.DrawString(Text(i), font, style.Brush, text, format);
                     if (_table.Pen != null)
                         g.DrawRectangle(_table.Pen, cell.X, cell.Y, cell.Width, cell.Height);
                     left += widths[i];

@@ -12,6 +12,8 @@ namespace Brinetra.Portal.ReportGenerator
         public static readonly TextStyle Normal = new TextStyle(null);
         public static readonly TextStyle TableHeader = new TextStyle(Normal);
         public static readonly TextStyle TableRow = new TextStyle(Normal);
+        public static readonly TextStyle Heading1 = new TextStyle(Normal);
+        public static readonly TextStyle Heading2 = new TextStyle(Normal);
 
         private readonly TextStyle _parent;
         private string _fontFamily;
@@ -19,6 +21,12 @@ namespace Brinetra.Portal.ReportGenerator
         private bool? _bold;
         private bool? _italic;
         private StringAlignment? _alignment;
+        private Brush _brush;
+        private Brush _backgroundBrush;
+        private float? _marginNear;
+        private float? _marginFar;
+        private float? _marginTop;
+        private float? _marginBottom;
 
         static TextStyle()
         {
@@ -31,13 +39,16 @@ namespace Brinetra.Portal.ReportGenerator
         }
 
         /// <summary>
-        /// Puts the shared styles back to their defaults: Normal is 10 pt Arial, left aligned;
-        /// the table header is bold.
+        /// Puts the shared styles back to their defaults: Normal is 10 pt Arial, left aligned,
+        /// black on no background, without margins; the table header is bold.
         /// </summary>
         public static void ResetStyles()
         {
-            foreach (TextStyle style in new[] { Normal, TableHeader, TableRow })
+            foreach (TextStyle style in new[] { Normal, TableHeader, TableRow, Heading1, Heading2 })
             {
+                style._brush = null;
+                style._backgroundBrush = null;
+                style._marginNear = style._marginFar = style._marginTop = style._marginBottom = null;
                 style._fontFamily = null;
                 style._size = null;
                 style._bold = null;
@@ -49,6 +60,8 @@ namespace Brinetra.Portal.ReportGenerator
             Normal._bold = false;
             Normal._italic = false;
             Normal._alignment = StringAlignment.Near;
+            Normal._brush = Brushes.Black;
+            Normal._marginNear = Normal._marginFar = Normal._marginTop = Normal._marginBottom = 0;
             TableHeader._bold = true;
         }
 
@@ -80,6 +93,45 @@ namespace Brinetra.Portal.ReportGenerator
         {
             get { return _alignment ?? _parent.StringAlignment; }
             set { _alignment = value; }
+        }
+
+        /// <summary>The brush of the text.</summary>
+        public Brush Brush
+        {
+            get { return _brush ?? _parent.Brush; }
+            set { _brush = value; }
+        }
+
+        /// <summary>The fill of a table cell in this style; null for none.</summary>
+        public Brush BackgroundBrush
+        {
+            get { return _backgroundBrush ?? (_parent == null ? null : _parent.BackgroundBrush); }
+            set { _backgroundBrush = value; }
+        }
+
+        /// <summary>Space in document units between a table cell's sides and its text.</summary>
+        public float MarginNear
+        {
+            get { return _marginNear ?? _parent.MarginNear; }
+            set { _marginNear = value; }
+        }
+
+        public float MarginFar
+        {
+            get { return _marginFar ?? _parent.MarginFar; }
+            set { _marginFar = value; }
+        }
+
+        public float MarginTop
+        {
+            get { return _marginTop ?? _parent.MarginTop; }
+            set { _marginTop = value; }
+        }
+
+        public float MarginBottom
+        {
+            get { return _marginBottom ?? _parent.MarginBottom; }
+            set { _marginBottom = value; }
         }
 
         public void SetFromFont(Font font)
