@@ -52,6 +52,8 @@ namespace VDS.Utils
 
     public enum EMiddlewareReturn
     {
-        GALBERA_RETURN_VALUE_SUCCESS = 0
+        GALBERA_RETURN_VALUE_SUCCESS = 0,
+        GALBERA_SUCCESS = 0,
+        GALBERA_RES_OK = 0
     }
 }
