@@ -67,13 +67,18 @@ namespace VDS.Core.Tests
             get { return Field<Label>("label_Info").Text; }
         }
 
+        private LongButton[] Routines(EShortcut catalog)
+        {
+            view.ShortCut = RoutineFactory.Shortcut;
+            view.InitFunctions(catalog);
+            return Field<TableLayoutPanel>("tablePanel_Functions").Controls.OfType<LongButton>().ToArray();
+        }
+
         [Fact]
         public void SteppingThroughAMaintenanceRoutine()
         {
             Assert.True(RoutineFactory.IsSupportShortcut);
-            view.ShortCut = RoutineFactory.Shortcut;
-            view.InitFunctions(EShortcut.Maintain);
-            var buttons = Field<TableLayoutPanel>("tablePanel_Functions").Controls.OfType<LongButton>().ToList();
+            LongButton[] buttons = Routines(EShortcut.Maintain);
             Assert.Equal(new[] { "BCM routine result" }, buttons.Select(b => b.Text));
             Assert.False(Field<Button>("btn_Start").Enabled);
 
@@ -88,13 +93,26 @@ namespace VDS.Core.Tests
             Assert.Equal("7103020300", Info);
             Click("btn_Next");
             Assert.Equal("Done: switch the ignition off.", Info);
-            Assert.Equal(VdsString.GetVdsString(24), Field<Button>("btn_Next").Text);
+            Assert.Equal("24", Field<Button>("btn_Next").Text);
 
             // Finishing closes the ECU's transaction and goes back to the list.
             Click("btn_Next");
             Assert.Same(Field<TabPage>("tabPage_Functions"), Field<TabControl>("tab_Shortcut").SelectedTab);
-            Assert.Equal(VdsString.GetVdsString(268), Field<Button>("btn_Next").Text);
+            Assert.Equal("268", Field<Button>("btn_Next").Text);
             Assert.NotEqual(0, VDSCore.MiddleWare.SAICECUEndTransaction("BCM", "BCM_11000200").galberaResult);
+        }
+
+        [Fact]
+        public void ARoutineEndsAtItsFirstStepWhenTheEcuDoesNotConnect()
+        {
+            VDSCore.MiddleWare.GALBERACloseVehicle();
+            Routines(EShortcut.Maintain)[0].PerformClick();
+            Click("btn_Start");
+            Click("btn_Next");
+            Assert.Equal("Extended session", Info);
+            Assert.Equal("24", Field<Button>("btn_Next").Text);
+            Click("btn_Next");
+            Assert.Same(Field<TabPage>("tabPage_Functions"), Field<TabControl>("tab_Shortcut").SelectedTab);
         }
     }
 }

@@ -8,7 +8,8 @@ namespace VDS.Core
 {
     /// <summary>
     /// A routine of one ECU: each Execute runs its next action, in a transaction with the ECU
-    /// opened at the first action and closed when the routine exits. A failed action ends it.
+    /// opened at the first action and closed when the routine exits. A failed action, or an ECU
+    /// that does not connect, ends it.
     /// </summary>
     public class SimpleRoutine : ISimpleRoutine, INotifyPropertyChanged
     {
@@ -55,13 +56,12 @@ namespace VDS.Core
                 Exit();
                 return LastResult;
             }
-            if (next == 0 && ECU != null)
-            {
-                connected = ECU.Connect();
-            }
             IAction action = Actions[next];
             View = action.CreateView();
-            LastResult = action.Execute();
+            if (next == 0 && ECU != null && !(connected = ECU.Connect()))
+                LastResult = new ActionResult();
+            else
+                LastResult = action.Execute();
             next = LastResult.IsOK ? next + 1 : Actions.Count;
             Information = LastResult.Value ?? action.HintInfo;
             if (PropertyChanged != null)
