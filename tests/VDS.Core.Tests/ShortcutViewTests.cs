@@ -4,11 +4,14 @@ using System.Reflection;
 using System.Windows.Forms;
 using Simulator;
 using VDS.Ctrls;
-using VDS.Dico;
+using VDS.Forms;
 using VDS.Pages.PDI;
 using VDS.Units;
 using VDS.Utils;
 using Xunit;
+
+// The tests share the simulated vehicle (opened, closed) and the main window's thread.
+[assembly: CollectionBehavior(DisableTestParallelization = true)]
 
 namespace VDS.Core.Tests
 {
@@ -62,6 +65,22 @@ namespace VDS.Core.Tests
             Application.DoEvents();
         }
 
+        /// <summary>Once a dialog of type T is open, does what a user would do with it.</summary>
+        private static void WhenOpen<T>(Action<T> act) where T : Form
+        {
+            var timer = new System.Windows.Forms.Timer { Interval = 100 };
+            timer.Tick += (s, e) =>
+            {
+                T open = Application.OpenForms.OfType<T>().FirstOrDefault(f => f.Visible);
+                if (open != null)
+                {
+                    timer.Stop();
+                    act(open);
+                }
+            };
+            timer.Start();
+        }
+
         private string Info
         {
             get { return Field<Label>("label_Info").Text; }
@@ -89,6 +108,18 @@ namespace VDS.Core.Tests
 
             Click("btn_Next");
             Assert.Equal("5003003201F4", Info);
+
+            // Declining the confirmation shows why (text 2831) and stays at that step.
+            string told = null;
+            WhenOpen<MyMessageBox1>(f => f.buttonCancel.PerformClick());
+            WhenOpen<MyMessageBox2>(f => { told = f.Controls.OfType<Label>().First().Text; f.buttonConfirm.PerformClick(); });
+            Click("btn_Next");
+            Assert.Equal("2831", told);
+            Assert.Equal("5003003201F4", Info);
+            WhenOpen<MyMessageBox1>(f => f.buttonConfirm.PerformClick());
+            Click("btn_Next");
+            Assert.Equal("Confirmed", Info);
+
             Click("btn_Next");
             Assert.Equal("7103020300", Info);
             Click("btn_Next");

@@ -11,7 +11,7 @@ namespace VDS.Core
     /// <summary>
     /// Builds the shortcut routines of the identified vehicle from its Config.xml
     /// (Shortcut/&lt;internal model&gt;/Config.xml beside the program). Each Ecu and Action element
-    /// names the class to create (Type); every element sets the properties named by its attributes.
+    /// names the class to create (Type); every element sets the properties (or text fields) named by its attributes.
     /// </summary>
     public static class RoutineFactory
     {
@@ -78,7 +78,7 @@ namespace VDS.Core
             return result;
         }
 
-        /// <summary>An instance of type (or else of the element's Type) with the attributes set as properties.</summary>
+        /// <summary>An instance of type (or else of the element's Type) with the attributes set as its members.</summary>
         private static object Create(XmlElement e, Type type, params object[] args)
         {
             type = type ?? Type.GetType(e.GetAttribute("Type"), true);
@@ -86,8 +86,11 @@ namespace VDS.Core
             foreach (XmlAttribute attr in e.Attributes)
             {
                 PropertyInfo p = type.GetProperty(attr.Name);
+                FieldInfo f = type.GetField(attr.Name);
                 if (p != null && p.CanWrite && (p.PropertyType.IsPrimitive || p.PropertyType == typeof(string)))
                     p.SetValue(o, Convert.ChangeType(attr.Value, p.PropertyType), null);
+                else if (f != null && f.FieldType == typeof(string))
+                    f.SetValue(o, attr.Value);
             }
             return o;
         }
