@@ -11,7 +11,8 @@ namespace VDS.Core
     /// <summary>
     /// Builds the shortcut routines of the identified vehicle from its Config.xml
     /// (Shortcut/&lt;internal model&gt;/Config.xml beside the program). Each Ecu and Action element
-    /// names the class to create (Type); every element sets the properties (or text fields) named by its attributes.
+    /// names the class to create (Type); every element sets the properties (or text fields) that
+    /// its attributes name.
     /// </summary>
     public static class RoutineFactory
     {
