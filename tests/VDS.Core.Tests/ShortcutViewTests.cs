@@ -4,11 +4,14 @@ using System.Reflection;
 using System.Windows.Forms;
 using Simulator;
 using VDS.Ctrls;
-using VDS.Dico;
+using VDS.Forms;
 using VDS.Pages.PDI;
 using VDS.Units;
 using VDS.Utils;
 using Xunit;
+
+// The tests share the simulated vehicle (opened, closed) and the main window's thread.
+[assembly: CollectionBehavior(DisableTestParallelization = true)]
 
 namespace VDS.Core.Tests
 {
@@ -62,18 +65,39 @@ namespace VDS.Core.Tests
             Application.DoEvents();
         }
 
+        /// <summary>Once a dialog of type T is open, does what a user would do with it.</summary>
+        private static void WhenOpen<T>(Action<T> act) where T : Form
+        {
+            var timer = new System.Windows.Forms.Timer { Interval = 100 };
+            timer.Tick += (s, e) =>
+            {
+                T open = Application.OpenForms.OfType<T>().FirstOrDefault(f => f.Visible);
+                if (open != null)
+                {
+                    timer.Stop();
+                    act(open);
+                }
+            };
+            timer.Start();
+        }
+
         private string Info
         {
             get { return Field<Label>("label_Info").Text; }
+        }
+
+        private LongButton[] Routines(EShortcut catalog)
+        {
+            view.ShortCut = RoutineFactory.Shortcut;
+            view.InitFunctions(catalog);
+            return Field<TableLayoutPanel>("tablePanel_Functions").Controls.OfType<LongButton>().ToArray();
         }
 
         [Fact]
         public void SteppingThroughAMaintenanceRoutine()
         {
             Assert.True(RoutineFactory.IsSupportShortcut);
-            view.ShortCut = RoutineFactory.Shortcut;
-            view.InitFunctions(EShortcut.Maintain);
-            var buttons = Field<TableLayoutPanel>("tablePanel_Functions").Controls.OfType<LongButton>().ToList();
+            LongButton[] buttons = Routines(EShortcut.Maintain);
             Assert.Equal(new[] { "BCM routine result" }, buttons.Select(b => b.Text));
             Assert.False(Field<Button>("btn_Start").Enabled);
 
@@ -84,17 +108,42 @@ namespace VDS.Core.Tests
 
             Click("btn_Next");
             Assert.Equal("5003003201F4", Info);
+
+            // Declining the confirmation shows why (text 2831) and stays at that step.
+            string told = null;
+            WhenOpen<MyMessageBox1>(f => f.buttonCancel.PerformClick());
+            WhenOpen<MyMessageBox2>(f => { told = f.Controls.OfType<Label>().First().Text; f.buttonConfirm.PerformClick(); });
+            Click("btn_Next");
+            Assert.Equal("2831", told);
+            Assert.Equal("5003003201F4", Info);
+            WhenOpen<MyMessageBox1>(f => f.buttonConfirm.PerformClick());
+            Click("btn_Next");
+            Assert.Equal("Confirmed", Info);
+
             Click("btn_Next");
             Assert.Equal("7103020300", Info);
             Click("btn_Next");
             Assert.Equal("Done: switch the ignition off.", Info);
-            Assert.Equal(VdsString.GetVdsString(24), Field<Button>("btn_Next").Text);
+            Assert.Equal("24", Field<Button>("btn_Next").Text);
 
             // Finishing closes the ECU's transaction and goes back to the list.
             Click("btn_Next");
             Assert.Same(Field<TabPage>("tabPage_Functions"), Field<TabControl>("tab_Shortcut").SelectedTab);
-            Assert.Equal(VdsString.GetVdsString(268), Field<Button>("btn_Next").Text);
+            Assert.Equal("268", Field<Button>("btn_Next").Text);
             Assert.NotEqual(0, VDSCore.MiddleWare.SAICECUEndTransaction("BCM", "BCM_11000200").galberaResult);
+        }
+
+        [Fact]
+        public void ARoutineEndsAtItsFirstStepWhenTheEcuDoesNotConnect()
+        {
+            VDSCore.MiddleWare.GALBERACloseVehicle();
+            Routines(EShortcut.Maintain)[0].PerformClick();
+            Click("btn_Start");
+            Click("btn_Next");
+            Assert.Equal("Extended session", Info);
+            Assert.Equal("24", Field<Button>("btn_Next").Text);
+            Click("btn_Next");
+            Assert.Same(Field<TabPage>("tabPage_Functions"), Field<TabControl>("tab_Shortcut").SelectedTab);
         }
     }
 }
