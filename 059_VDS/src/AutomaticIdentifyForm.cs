@@ -28,7 +28,7 @@ namespace VDS
         private string messageReadFK = VdsString.GetVdsString((int)StrIndex.ReadFK) + " ... ...";
         private string messageMilege = VdsString.GetVdsString((int)StrIndex.StrMilege) + "... ...";
         private string vin = "";
-        private static Logger _logger = NLog.LogManager.GetCurrentClassLogger();
+        private static NLog.Logger _logger = NLog.LogManager.GetCurrentClassLogger();
         private static Dictionary<string, Dictionary<string, string>> keyValues = new Dictionary<string, Dictionary<string, string>>();
         private static Dictionary<string, OnlineVehInfo.Ecus_Hd> ecus_Hd = new Dictionary<string, OnlineVehInfo.Ecus_Hd>();
         private static Dictionary<string, Dictionary<string, string>> A1_Translation = new Dictionary<string, Dictionary<string,string>>();

@@ -2,7 +2,6 @@ using BaseConfig;
 using ET.ProcessAssistant;
 using EventBus;
 using HonywellMsgSend;
-using IOControl;
 using MessageQueueCommon;
 using MqttDiag;
 using Newtonsoft.Json;

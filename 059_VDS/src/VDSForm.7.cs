@@ -35,7 +35,6 @@ using VDS.Common.Config;
 using VDS.Common.Utils;
 using VDS.Print;
 using VDS.Utils;
-using VDS.Parameter;
 using VDS.Forms;
 using VDS.Report;
 using VDS.Config;

@@ -14,12 +14,10 @@ using System.Xml;
 using VDS.Common;
 using VDS.Common.Utils;
 using VDS.Dico;
-using VDS.Log;
 using VDS.Services;
 using VDS.Services.DM;
 using VDS.Units;
 using VDS.Utils;
-using VDS.Utils.Configuration;
 using VDS.Version;
 
 namespace VDS.PDIReports

@@ -12,7 +12,6 @@ using VDS.Common;
 using VDS.Common.Forms;
 using VDS.Common.NLogII;
 using VDS.Common.Tools;
-using VDS.Controls.Resource;
 using VDS.LogComponent;
 using VDS.TS;
 using VDS.Terminal;

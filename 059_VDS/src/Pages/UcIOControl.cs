@@ -31,7 +31,7 @@ namespace VDS.Pages
     /// </summary>
     public class UcIOControl : UserControl
     {
-        public static Logger _logger = LogManager.GetCurrentClassLogger();
+        public static NLog.Logger _logger = LogManager.GetCurrentClassLogger();
         private bool IsIoCntrolRunning;
         private Family tempFamily;
         private ECU preECU;

@@ -27,7 +27,6 @@ using static AXUtils.A5Utils;
 using DevExpress.XtraRichEdit.Fields;
 using static System.Net.Mime.MediaTypeNames;
 using DevExpress.Printing;
-using SM32Wrapper;
 using Implementation_SM32;
 using VDS.CommunicationServicesClient;
 using static System.Windows.Forms.VisualStyles.VisualStyleElement;

@@ -24,7 +24,6 @@ using VDS.Units;
 using VDS_System.Result;
 using VDS_System.BodyECU;
 using VDS_System.BodyECU.SouthEast;
-using VDS.Protocol;
 
 
 namespace VDS.Pages

@@ -6,7 +6,6 @@ using VDS.ProgramAndCode;
 using VDS.Utils;
 using VDS.Units;
 using VDS.Common.Forms;
-using VDS.Tips;
 
 namespace VDS.Pages_New
 {

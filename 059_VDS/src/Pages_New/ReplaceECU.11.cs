@@ -12,7 +12,6 @@ using VDS.Utils;
 using VDS.Common.Forms;
 using VDS.Ctrls;
 using VDS.Units;
-using VDS.Tips;
 using VDS.Common;
 using VDS.Common.Resources;
 using VDS.Common.Tools;
@@ -22,7 +21,6 @@ using GALBERA.DataTypes.Asdus;
 using TELDAREL.Wrapper;
 using System.Runtime.InteropServices.ComTypes;
 using Image = System.Drawing.Image;
-using VDSCommon;
 using VDS.Pages.Upgrade;
 using SecurityHelper = VDSCommon.SecurityHelper;
 

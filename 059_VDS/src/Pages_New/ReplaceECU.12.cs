@@ -6,7 +6,6 @@ using VDS.Dico;
 using VDS.DLL;
 using VDS.dbcHandler;
 using VDS.ProgramAndCode;
-using VDS.Tips;
 using VDS.Units;
 using VDS.Utils;
 

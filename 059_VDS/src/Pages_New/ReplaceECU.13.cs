@@ -7,7 +7,6 @@ using VDS.Common.Tools;
 using VDS.Ctrls;
 using VDS.Forms;
 using VDS.OBD.Service;
-using VDS.Tips.Sentences;
 using VDS.Units;
 using VDS.Utils;
 using VDS.Dico;

@@ -14,7 +14,6 @@ using VDS.Ctrls;
 using VDS.Dico;
 using VDS.HexaRead;
 using VDS.ProgramAndCode;
-using VDS.Tips;
 using VDS.Units;
 using VDS.Utils;
 

@@ -20,11 +20,8 @@ using VDS.Dico;
 using VDS.Forms;
 using VDS.FrameProcessor;
 using VDS.FrameProcessor.MiddleWare;
-using VDS.Log;
 using VDS.LogComponent;
-using VDS.MWStub;
 using VDS.ProgramAndCode;
-using VDS.Tips;
 using VDS.Units;
 using VDS.Utils;
 

@@ -10,7 +10,6 @@ using VDS.Common.Forms;
 using VDS.Dico;
 using VDS.Units;
 using VDS.Utils;
-using VDS.Simulator.MCU;
 using VirginECU;
 using ECUNameHelper = VDS.Utils.ECUNameHelper;
 

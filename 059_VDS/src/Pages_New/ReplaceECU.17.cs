@@ -3,7 +3,6 @@ using System.Windows.Forms;
 using VDS.Dal;
 using VDS.Ctrls;
 using VDS.Dico;
-using VDS.Model;
 using VDS.Utils;
 using System.Threading;
 using VDS.Pages;

@@ -9,7 +9,6 @@ using VDS.Ctrls;
 using VDS.Dico;
 using VDS.LogComponent;
 using VDS.ProgramAndCode;
-using VDS.Tips;
 using VDS.Units;
 using VDS.Updater;
 using VDS.Utils;

@@ -5,7 +5,6 @@ using VDS.Common.Forms;
 using VDS.Dico;
 using VDS.Forms;
 using VDS.ProgramAndCode;
-using VDS.Tips;
 using VDS.Utils;
 
 namespace VDS.Pages_New

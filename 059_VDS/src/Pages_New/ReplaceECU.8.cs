@@ -6,10 +6,8 @@ using System.Threading;
 using System.Windows.Forms;
 using VDS.Common.Forms;
 using VDS.Dico;
-using VDS.Language;
 using VDS.Models;
 using VDS.Pages;
-using VDS.Tips;
 using VDS.Units;
 using VDS.Utils;
 

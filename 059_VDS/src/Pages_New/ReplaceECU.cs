@@ -9,7 +9,6 @@ using GALBERA.VDS.Web;
 using GALBERA.VDS.Web.Request;
 using GALBERA.VDS.Web.Response;
 using GALBERA_Control;
-using SM32Wrapper;
 using System;
 using System.Collections.Generic;
 using System.ComponentModel;

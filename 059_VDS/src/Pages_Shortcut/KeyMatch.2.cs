@@ -12,7 +12,6 @@ using VDS.ECUReprogrammingSDK;
 using VDS.Forms;
 using VDS.LogComponent;
 using VDS.Utils;
-using VDS.Utils.Encrypt;
 using DateTime = System.DateTime;
 
 namespace VDS.Pages_Shortcut

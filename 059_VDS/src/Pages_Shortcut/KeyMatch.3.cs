@@ -5,7 +5,6 @@ using System.Windows.Forms;
 using VDS.Ctrls;
 using VDS.Dico;
 using VDS.Forms;
-using VDS.Tips;
 using VDS.Units;
 using VDS.Utils;
 

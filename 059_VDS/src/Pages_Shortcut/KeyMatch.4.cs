@@ -8,8 +8,6 @@ using VDS.Common.Forms;
 using VDS.Ctrls;
 using VDS.Dico;
 using VDS.Forms;
-using VDS.Log;
-using VDS.Tips;
 using VDS.Units;
 using VDS.Utils;
 using VDS.VDSDeal;

@@ -8,7 +8,6 @@ using VDS.Core.Impl.Service.ShellService;
 using VDS.Ctrls;
 using VDS.Dico;
 using VDS.Pages_Special;
-using VDS.Tips;
 using VDS.Utils;
 using VDS.Utils.Config;
 using System;

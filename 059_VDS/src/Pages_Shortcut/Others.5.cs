@@ -19,7 +19,6 @@ using NLog;
 using VDS.CAN;
 using VDS.EcuParameter;
 using VDS.Services.Models;
-using VDS.Configuration;
 using Newtonsoft.Json.Linq;
 using Newtonsoft.Json;
 using HttpSend;

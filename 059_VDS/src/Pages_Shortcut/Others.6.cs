@@ -10,7 +10,6 @@ using VDS.Units;
 using VDS.Utils;
 using VDS.Utils.Extensions;
 using static VDS.Utils.VDSCore;
-using VDS.Vehicle;
 
 namespace VDS.Pages_Shortcut
 {

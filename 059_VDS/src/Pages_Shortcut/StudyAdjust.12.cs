@@ -7,14 +7,12 @@ using System.Windows.Forms;
 using VDS.ComFunctions;
 using VDS.Common.Forms;
 using VDS.Common.Tools;
-using VDS.Configuration;
 using VDS.Ctrls;
 using VDS.Dico;
 using VDS.Forms;
 using VDS.FuncComponent;
 using VDS.Units;
 using VDS.Utils;
-using VDS.VDSCore;
 
 namespace VDS.Pages_Shortcut
 {

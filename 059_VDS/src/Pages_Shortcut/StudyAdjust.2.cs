@@ -8,7 +8,6 @@ namespace VDS.Pages_Shortcut
     using System.Text;
     using System.Windows.Forms;
     using VDS;
-    using VDS.BaseSentences;
     using VDS.Common.Forms;
     using VDS.Ctrls;
     using VDS.Dico;

@@ -11,7 +11,6 @@ using VDS.EasyCase;
 using VDS.EasyCore;
 using VDS.Entity;
 using VDS.LogEnums;
-using VDS.LogManager;
 using VDS.Mqtt;
 using VDS.Pages_Advanced;
 using VDS.Pages_Advanced.TBox;

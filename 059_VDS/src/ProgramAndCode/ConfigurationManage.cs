@@ -8,7 +8,6 @@ using System.IO;
 using System.Windows.Forms;
 using VDS.Utils;
 using VDS.Units;
-using VDS.Tips;
 
 namespace VDS.ProgramAndCode
 {

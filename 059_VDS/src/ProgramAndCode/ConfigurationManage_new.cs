@@ -10,7 +10,6 @@ using System.Xml;
 using VDS.Common.BrinetraCore;
 using VDS.Core;
 using VDS.Dico;
-using VDS.Tips;
 using VDS.Units;
 using VDS.Utils;
 

@@ -3,7 +3,6 @@ using WELDEMEX;
 using System;
 using UIResources;
 using VDS.Dico;
-using VDS.Log;
 using VDS.Utils;
 
 namespace VDS.ProgramAndCode

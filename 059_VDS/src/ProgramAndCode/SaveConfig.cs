@@ -12,7 +12,6 @@ using VDS.Dico;
 using VDS.Forms;
 using VDS.Future;
 using VDS.RTDComponent;
-using VDS.Tips;
 using VDS.Utils;
 using static VDS.Utils.VDSCore;
 

@@ -1,5 +1,4 @@
 using VDS.Utils;
-using VDS.Logic;
 using VDS.Dico;
 using VDS.PID;
 using System.Windows.Forms;
@@ -8,7 +7,6 @@ using VDS.Ctrls;
 using VDS.Report.Xml;
 using VDS.ParameterFile;
 using VDS.Report.Html;
-using VDS.Language;
 using VDS.FailureDiagnosis;
 
 namespace VDS.Shortcut

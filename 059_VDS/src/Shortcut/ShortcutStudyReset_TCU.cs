@@ -8,7 +8,6 @@ using Util;
 using VDS.Utils;
 using VDS.Forms;
 using VDS.Units;
-using VDS.Tips;
 
 namespace VDS.Shortcut
 {

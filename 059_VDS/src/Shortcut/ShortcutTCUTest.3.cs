@@ -9,8 +9,6 @@ using VDS.Forms;
 using VDS.Resource;
 using VDS.Units;
 using VDS.Utils;
-using VDS.VDSCore;
-using VDS.VDSCore.Utils;
 
 namespace VDS.Shortcut
 {

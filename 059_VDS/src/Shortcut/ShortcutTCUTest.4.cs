@@ -9,7 +9,6 @@ using VDS.Utils;
 using System.Threading;
 using VDS.Ctrls;
 using VDS3.Common;
-using VDS.Message.LogMessage;
 
 namespace VDS.Shortcut
 {

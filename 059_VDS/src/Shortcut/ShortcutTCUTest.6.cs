@@ -22,7 +22,6 @@ using VDS.RTDComponent.Device.Middle;
 using VDS.ScanCode;
 using VDS.Services;
 using VDS.Services.Logic;
-using VDS.Tips;
 using VDS.Utils;
 using VDS.Utils.DataBaseUtils.ReadLineBytes;
 using VDS.Utils.DataBaseUtils.WriteLineBytes;

@@ -10,7 +10,6 @@ using VDS.Forms;
 using VDS.Ctrls;
 using System.Threading;
 using VDS.Dico;
-using VDS.Utils.MessageBox;
 
 
 using VDS.TreeEdit.Code;

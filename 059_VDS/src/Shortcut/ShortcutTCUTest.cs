@@ -5,8 +5,6 @@ using UIResources;
 using VDS.Ctrls;
 using VDS.Dico;
 using VDS.KeyGenEx;
-using VDS.MiddleWareHelper;
-using VDS.MiddleWareHelper.Utils;
 using VDS.Properties;
 using VDS.Units;
 using VDS.Utils;

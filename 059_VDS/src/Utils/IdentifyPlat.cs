@@ -37,7 +37,7 @@ namespace VDS.Utils
 {
     public class IdentifyPlat : ApplicationConfig
     {
-        private static Logger _logger = LogManager.GetCurrentClassLogger();
+        private static NLog.Logger _logger = LogManager.GetCurrentClassLogger();
         private static bool islogin = false;
         //存储车辆vin列表
         private static Dictionary<string, string> vinList = new Dictionary<string, string>();

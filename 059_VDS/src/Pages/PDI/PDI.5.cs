@@ -20,7 +20,6 @@ using VDS.Dico;
 using VDS.Events;
 using VDS.HelpFile;
 using VDS.LogComponent;
-using VDS.MessagePool;
 using VDS.Pages.LogoutPage;
 using VDS.Pages.PDI;
 using VDS.Pages.Reprogramming;

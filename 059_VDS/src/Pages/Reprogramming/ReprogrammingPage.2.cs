@@ -17,7 +17,6 @@ using VDS.Common.Network.Models;
 using VDS.Ctrls;
 using VDS.Database;
 using VDS.Dico;
-using VDS.Features;
 using VDS.Forms;
 using VDS.KeyInput;
 using VDS.LogComponent;

@@ -9,7 +9,6 @@ using VDS.Dico;
 using VDS.Forms;
 using VDS.LogComponent;
 using VDS.ProgramAndCode;
-using VDS.Tips;
 using VDS.Units;
 using VDS.Utils;
 

@@ -8,7 +8,6 @@ using System.Collections.Generic;
 using System.Windows.Forms;
 using VDS.CAS.DbObjects;
 using VDS.Units;
-using VDS.Tips;
 using VDS.Common;
 using VDS.Utils;
 using System.Threading;

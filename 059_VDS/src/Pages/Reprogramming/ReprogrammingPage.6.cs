@@ -26,7 +26,6 @@ using LibUsbDotNet;
 using VDS.LogComponent;
 using VDS.Uds;
 using Honeywell;
-using VDS.VDS3.Common;
 using MWStub;
 
 namespace VDS.Pages.Reprogramming

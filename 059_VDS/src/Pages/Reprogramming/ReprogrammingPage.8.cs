@@ -8,7 +8,6 @@ using VDS.Common.Commands.Functions;
 using VDS.Core.SmartAnalysis;
 using VDS.Utils;
 using VDS.UILib.Controls;
-using VDS.Event;
 using VDS.Languages;
 using VDS.RTDComponent;
 using VDS.Core;
@@ -16,7 +15,6 @@ using VDS.Core.FaultDiagnosis;
 using VDS.Core.SAT.Study;
 using VDS.Common.Tools;
 using VDS.UILib.Pages;
-using VDS.Message;
 
 namespace VDS.Pages.Reprogramming
 {
