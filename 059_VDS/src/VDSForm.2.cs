@@ -28,6 +28,7 @@ using VDS.Common.Forms;
 using VDS.Common.Global;
 using VDS.Common.Tools;
 using VDS.Common.Utils;
+using ThreadSafetyUIHelper = VDS.Utils.ThreadSafetyUIHelper;
 using VDS.Ctrls;
 using VDS.Dico;
 using VDS.Engineering.Forms;

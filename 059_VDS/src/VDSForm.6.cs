@@ -6,6 +6,7 @@ using VDS.Common.Forms;
 using VDS.Common.ResultData;
 using VDS.Common.Sift;
 using VDS.Common.Utils;
+using ThreadSafetyUIHelper = VDS.Utils.ThreadSafetyUIHelper;
 using VDS.Dictionarys;
 using VDS.Dico;
 using VDS.Forms;

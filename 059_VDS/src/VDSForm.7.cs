@@ -33,6 +33,7 @@ using GALBERA.VDS.Web.Models.Active;
 using VDS.Common;
 using VDS.Common.Config;
 using VDS.Common.Utils;
+using ThreadSafetyUIHelper = VDS.Utils.ThreadSafetyUIHelper;
 using VDS.Print;
 using VDS.Utils;
 using VDS.Forms;

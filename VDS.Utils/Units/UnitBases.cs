@@ -1,3 +1,7 @@
+using System.Collections.Generic;
+using System.Threading;
+using VDS.Utils;
+
 namespace VDS.Units
 {
     /// <summary>
@@ -48,6 +52,76 @@ namespace VDS.Units
         public string Name { get; set; }
         public FamilyBase Family { get; set; }
         public ScanResult ScanResult { get; set; }
+        /// <summary>The hardware number the ECU is known by, and the numbers it may report.</summary>
+        public string HardwareNumber { get; set; }
+        public List<string> HardwareNumberList { get; set; } = new List<string>();
+        /// <summary>The hardware number read from the vehicle.</summary>
+        public string ReadHardwareNumber { get; set; }
+        /// <summary>The vehicle features (',' or '|' separated) that the ECU is fitted with.</summary>
+        public string UcString { get; set; }
+        /// <summary>The parameter set read for identification (see MiddleWare.GALBERAReadParameter).</summary>
+        public string Parameter { get; set; }
+        /// <summary>The faults last read from the ECU; null until read.</summary>
+        public DTCInfo[] DtcInfoArray { get; set; }
+        public SecurityAccess SecurityAccess { get; set; } = new SecurityAccess();
+        public OBDECUInfo OBDECUInfo { get; set; }
+
+        /// <summary>The private key the program's security access is computed with.</summary>
+        private const uint PrivKey = 0x2ECDB585;
+
+        /// <summary>Registers the property with the middleware for this ECU, under its name.</summary>
+        public void SetSecurityProperty(SecurityProperty securityProperty)
+        {
+            VDSCore.MiddleWare.GALBERASetSKVConf(Family == null ? null : Family.Name, Name, securityProperty.Name, securityProperty.Logic, PrivKey,
+                securityProperty.SeedLength, securityProperty.ReqSeed, securityProperty.SendKey, securityProperty.AlgorithmNum);
+        }
+
+        /// <summary>Registers every property of the ECU's security access.</summary>
+        public void SetSecurityProperty()
+        {
+            foreach (SecurityProperty securityProperty in SecurityAccess.Properties)
+            {
+                SetSecurityProperty(securityProperty);
+            }
+        }
+
+        /// <summary>
+        /// Unlocks the ECU with the registered property (seed and key); true when it succeeded.
+        /// A refused try is repeated up to tryTimes tries, waitTime ms apart.
+        /// </summary>
+        public bool SetSeedKey(SecurityProperty securityProperty, int tryTimes = 1, int waitTime = 0)
+        {
+            for (int i = 1; ; i++)
+            {
+                if (SetSeedKey(securityProperty.Name))
+                {
+                    return true;
+                }
+                if (i >= tryTimes)
+                {
+                    return false;
+                }
+                Thread.Sleep(waitTime);
+            }
+        }
+
+        /// <summary>Unlocks the ECU with the property registered under name (e.g. "DTC", "IOC").</summary>
+        public bool SetSeedKey(string name)
+        {
+            return VDSCore.MiddleWare.SAICSKValidate(Family == null ? null : Family.Name, Name, name).galberaResult == 0;
+        }
+    }
+
+    /// <summary>The security-access settings an ECU offers, by name (e.g. "RTD").</summary>
+    public class SecurityAccess
+    {
+        public List<SecurityProperty> Properties { get; } = new List<SecurityProperty>();
+    }
+
+    /// <summary>What the ECU offers for OBD.</summary>
+    public class OBDECUInfo
+    {
+        public bool IsSupportOBD { get; set; }
     }
 
     /// <summary>The security-access settings of an ECU (see MiddleWare.GALBERASetSKVConf).</summary>

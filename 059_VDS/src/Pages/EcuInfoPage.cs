@@ -13,6 +13,7 @@ using VDS.Common.Config;
 using VDS.Common.Ctrls;
 using VDS.Common.Forms;
 using VDS.Common.Utils;
+using ThreadSafetyUIHelper = VDS.Utils.ThreadSafetyUIHelper;
 using VDS.Core;
 using VDS.Ctrls;
 using VDS.Dico;

@@ -18,6 +18,7 @@ using VDS.Business.CoreEvent;
 using VDS.Common;
 using VDS.Common.Forms;
 using VDS.Common.Utils;
+using ThreadSafetyUIHelper = VDS.Utils.ThreadSafetyUIHelper;
 using VDS.CoreManager;
 using VDS.Ctrls;
 using VDS.DBAccess.Info;
