@@ -66,6 +66,27 @@ namespace VDS.Utils
             return false;
         }
 
+        /// <summary>Tells the user the message, over the main window.</summary>
+        public static void ShowVDSMessageBox(string message)
+        {
+            ShowOnMainThread(() => new VDS.Forms.MyMessageBox2(message));
+        }
+
+        /// <summary>Shows the dialog modally over the main window, from whichever thread calls.</summary>
+        public static void ShowOnMainThread(Func<Form> create)
+        {
+            Form main = MainForm;
+            if (main != null && main.InvokeRequired)
+            {
+                main.Invoke(new MethodInvoker(() => ShowOnMainThread(create)));
+                return;
+            }
+            using (Form form = create())
+            {
+                MyFlatForm.showTransparentForm(form);
+            }
+        }
+
         /// <summary>Hex text to its bits, four per digit: "A3" gives "10100011".</summary>
         public static string HexStr2Sec(string hex)
         {

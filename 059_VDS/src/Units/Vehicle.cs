@@ -484,9 +484,9 @@ namespace VDS.Units
                         this.describe += "--/";
                     }
 
-                    if (this.actualModel != null && this.actualModel.Trim() != "")
+                    if (this.ActualModel != null && this.ActualModel.Trim() != "")
                     {
-                        this.describe += this.actualModel + "/";
+                        this.describe += this.ActualModel + "/";
                     }
                     else
                     {
@@ -542,9 +542,9 @@ namespace VDS.Units
                         this.describe_report += "--/";
                     }
 
-                    if (this.actualModel != null && this.actualModel.Trim() != "")
+                    if (this.ActualModel != null && this.ActualModel.Trim() != "")
                     {
-                        this.describe_report += this.actualModel + "/";
+                        this.describe_report += this.ActualModel + "/";
                     }
                     else
                     {

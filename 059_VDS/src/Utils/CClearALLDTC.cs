@@ -150,7 +150,7 @@ namespace VDS.Utils
                             GALBERAReadDTCResult srsReadDTCResult = VDSCore.MiddleWare.GALBERAReadDTC(family.Name, family.ActionEcu.Name);
                         }
                     }
-                    GALBERAClearDTCResult clrDTCResult=VDSCore.MiddleWare.GALBERAClearDTC(family.Name, family.ActionEcu.Name, "test");
+                    GALBERAResult clrDTCResult=VDSCore.MiddleWare.GALBERAClearDTC(family.Name, family.ActionEcu.Name, "test");
                     GALBERAReadDTCResult readDTCResult = VDSCore.MiddleWare.GALBERAReadDTC(family.Name, family.ActionEcu.Name);
                     family.ActionEcu.DtcInfoArray = readDTCResult.vecArrayDTCInfo;
 

@@ -17,13 +17,13 @@ namespace VDS.Utils
         /// <summary>Shows the VINs and feature keys read from the units, with the reason (vf: layout).</summary>
         public static void ShowVDSMessageBox(string info, string reason, Dictionary<string, string> vinList, Dictionary<string, string> fkList, int vf)
         {
-            ShowOnMainThread(() => new MyMessageBox7(info, reason, vinList, fkList, "", vf));
+            VDSCore.ShowOnMainThread(() => new MyMessageBox7(info, reason, vinList, fkList, "", vf));
         }
 
         /// <summary>As ShowVDSMessageBox, with a message under the values instead of a reason.</summary>
         public static void ShowVDSMessageBox2(string info, string message, Dictionary<string, string> vinList, Dictionary<string, string> fkList, int vf)
         {
-            ShowOnMainThread(() => new MyMessageBox7(info, "", vinList, fkList, message, vf));
+            VDSCore.ShowOnMainThread(() => new MyMessageBox7(info, "", vinList, fkList, message, vf));
         }
     }
 }

@@ -75,19 +75,19 @@ namespace VDS.Utils
         public static void MyMessageBox7_VinInput(string info, string reason, out string vin)
         {
             VDS.Forms.MyMessageBox7_VinInput box = null;
-            ShowOnMainThread(() => box = new VDS.Forms.MyMessageBox7_VinInput(info, reason));
+            VDSCore.ShowOnMainThread(() => box = new VDS.Forms.MyMessageBox7_VinInput(info, reason));
             vin = box.vin;
         }
 
         public static void ShowVDSInfoBox(string message)
         {
-            ShowOnMainThread(() => new MyMessageBox2(message));
+            VDSCore.ShowVDSMessageBox(message);
         }
 
         /// <summary>A message of two heads and a list of lines, closed with okText.</summary>
         public static void ShowVDSInfoBox2(string first, string second, List<string> lines, string okText)
         {
-            ShowOnMainThread(() =>
+            VDSCore.ShowOnMainThread(() =>
             {
                 MyMessageBox2 box = new MyMessageBox2(first + Environment.NewLine + second + Environment.NewLine + string.Join(Environment.NewLine, lines));
                 box.buttonConfirm.Text = okText;
@@ -99,23 +99,8 @@ namespace VDS.Utils
         public static bool ShowVDSConfirmBox(string message)
         {
             ValueBox valueBox = new ValueBox();
-            ShowOnMainThread(() => new MyMessageBox1(message, valueBox));
+            VDSCore.ShowOnMainThread(() => new MyMessageBox1(message, valueBox));
             return valueBox.IsTrue;
-        }
-
-        /// <summary>Shows the dialog modally over the main window, from whichever thread calls.</summary>
-        private static void ShowOnMainThread(Func<Form> create)
-        {
-            Form main = VDSCore.MainForm;
-            if (main != null && main.InvokeRequired)
-            {
-                main.Invoke(new MethodInvoker(() => ShowOnMainThread(create)));
-                return;
-            }
-            using (Form form = create())
-            {
-                MyFlatForm.showTransparentForm(form);
-            }
         }
 
         /// <summary>Hex text to its value: "1A" gives 26.</summary>
