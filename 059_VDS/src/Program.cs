@@ -1,0 +1,36 @@
+using System;
+using System.Drawing;
+using System.Threading;
+using System.Windows.Forms;
+using VDS.Utils;
+
+namespace VDS
+{
+    static class Program
+    {
+        /// <summary>Shows the start-up form until the main window is shown (VDSForm_Shown aborts it).</summary>
+        public static Thread threadStartForm;
+
+        [STAThread]
+        static void Main()
+        {
+            Application.EnableVisualStyles();
+            Application.SetCompatibleTextRenderingDefault(false);
+            threadStartForm = new Thread(() => Application.Run(new Form
+            {
+                Text = "VDS",
+                FormBorderStyle = FormBorderStyle.None,
+                StartPosition = FormStartPosition.CenterScreen,
+                ClientSize = new Size(600, 450),
+                ShowInTaskbar = false,
+                Controls = { new Label { Text = "VDS", Dock = DockStyle.Fill, TextAlign = ContentAlignment.MiddleCenter, Font = new Font("Microsoft YaHei", 36F) } }
+            }));
+            threadStartForm.IsBackground = true;
+            threadStartForm.SetApartmentState(ApartmentState.STA);
+            threadStartForm.Start();
+            VDSForm form = new VDSForm();
+            VDSCore.MainForm = form;
+            Application.Run(form);
+        }
+    }
+}
