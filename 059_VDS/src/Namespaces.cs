@@ -643,6 +643,7 @@ namespace VDS.RTDComponent.MaintenanceServiceManual { }
 namespace VDS.RTDComponent.Message.VDS { }
 namespace VDS.RTDComponent.Model { }
 namespace VDS.RTDComponent.Models { }
+namespace VDS.RTDComponent.Parameter { }
 namespace VDS.RTDComponent.Protocol { }
 namespace VDS.RTDComponent.Scan { }
 namespace VDS.RTDComponent.Services { }
@@ -782,6 +783,8 @@ namespace VDS.dll.Application.ForceRollCall { }
 namespace VDS.dnp { }
 namespace VDS.vehicleCenter { }
 namespace VDS3.Common.E2E.CDS { }
+namespace VDSCommon { }
+namespace VDSCommon.Model { }
 namespace VDSEmulator.Emu { }
 namespace VDSEmulator.MiDiag { }
 namespace VDSEmulator.OBD2 { }

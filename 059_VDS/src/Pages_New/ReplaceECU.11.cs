@@ -21,6 +21,7 @@ using GALBERA.DataTypes.Asdus;
 using TELDAREL.Wrapper;
 using System.Runtime.InteropServices.ComTypes;
 using Image = System.Drawing.Image;
+using VDSCommon;
 using VDS.Pages.Upgrade;
 using SecurityHelper = VDSCommon.SecurityHelper;
 

@@ -4,6 +4,7 @@ using Newtonsoft.Json;
 using NLog;
 using System;
 using System.Windows.Forms;
+using VDSCommon.Model;
 using VDS;
 using Geckofx45;
 using Geckofx45.Export;

@@ -30,8 +30,6 @@ namespace VDS.Pages_Shortcut
     using VDS.Units;
     using VDS.Utils;
     using VDS.Utils.Tools;
-    using VDS.Vehicle.Perform;
-    using VDS.Vehicle.Tools;
     using VDS.ViewControl;
     using DBConfigEntry = VDS.Conf.DataProcessor.DBConfigEntry;
     using SEATWinLogCollection = VDS.Common.SEATWinLogCollection;
