@@ -2,7 +2,8 @@
 // HTTP server on 127.0.0.1 that answers the actions the program calls from the vehicles, ECUs,
 // VINs and files held in Data/: GET <prefix>vds/<action>/<Base64 of the JSON parameter>?sessionid=..
 // gives the zipped {retCode, retObj} reply; GET <prefix>web/getSubFolderFile/<folder>/<file> a
-// file; dr/... the fault case service (DrService.cs). POST .../AD21Port or AD16Port and PUT oss/<bucket>/<key>: the log upload service
+// file; dr/... the fault case service (DrService.cs); gardetra/... the guided repair service
+// (GardetraService.cs). POST .../AD21Port or AD16Port and PUT oss/<bucket>/<key>: the log upload service
 // (LogService.cs). The login service is a licence server: its actions always refuse (retCode 11), so no
 // session it issues exists and the session checks answer 100.
 using System;
@@ -28,12 +29,14 @@ namespace VdsWebServer
         private readonly string dataDir;
         private readonly JObject data;
         private readonly DrService dr;
+        private readonly GardetraService gardetra;
 
         public Server(string prefix, string dataDir)
         {
             this.dataDir = dataDir;
             data = JObject.Parse(File.ReadAllText(Path.Combine(dataDir, "data.json")));
             dr = new DrService(dataDir);
+            gardetra = new GardetraService(dataDir);
             listener.Prefixes.Add(prefix);
         }
 
@@ -71,9 +74,10 @@ namespace VdsWebServer
             {
                 string[] parts = context.Request.Url.AbsolutePath.Trim('/').Split(new[] { '/' }, 3);
                 byte[] body;
-                if (parts[0] == "dr")
+                if (parts[0] == "dr" || parts[0] == "gardetra")
                 {
-                    dr.Handle(context, context.Request.Url.AbsolutePath.Substring(4));
+                    string rest = context.Request.Url.AbsolutePath.Substring(parts[0].Length + 2);
+                    if (parts[0] == "dr") dr.Handle(context, rest); else gardetra.Handle(context, rest);
                     context.Response.Close();
                     return;
                 }
