@@ -309,11 +309,12 @@ namespace Honeywell
 
         private void bwWorker_RunWorkerCompleted(object sender, System.ComponentModel.RunWorkerCompletedEventArgs e)
         {
+            // Shown before the rows are added: Mono anchors a row to a hidden panel's stale width.
+            tlpLayout.Visible = true;
+            scSplitter.Panel2.Visible = true;
             BindData();
             ParentWizardForm.EndLoading();
             UnblockActions();
-            tlpLayout.Visible = true;
-            scSplitter.Panel2.Visible = true;
             cbCurrentPage.SelectedValueChanged += SelectedPageComboBox_ValueChanged;
             // UnblockActions enabled everything; these lines narrow it again. For example, with 5
             // pages Next is off at index 4 and Previous is off at index 0.

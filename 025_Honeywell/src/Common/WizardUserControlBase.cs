@@ -90,10 +90,10 @@ namespace Honeywell.Common
             {
                 Controls.Add(page);
             }
-            page.LoadIfDeferred();
             loading.BringToFront();
             page.Visible = true;
             ResumeLayout();
+            page.LoadIfDeferred();
             WizardPageActivateEvent?.Invoke(this, new WizardPageActivateArgs(page));
         }
 
