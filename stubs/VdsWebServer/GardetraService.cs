@@ -1,8 +1,9 @@
 // Stand-in for the guided repair service of 053 PrisaTia, served by the same server: POST
 // gardetra/<action> with a JSON body. It holds the symptoms and the diagnoses (their symptoms, test,
 // and corrective action with its repair details) of Data/gardetra.json and keeps each task's answers
-// in memory: a test result that does not confirm a diagnosis rules it out, one that confirms it ranks
-// it first, and a corrective action reported not fixed rules it out.
+// in memory: a test result that does not confirm a diagnosis rules it out, one that confirms it
+// ranks it first, and a corrective action reported not fixed rules it out. GET gardetra/docs/...
+// serves the documents the repairs link to, from Data/gardetra-docs.
 using System;
 using System.Collections.Generic;
 using System.IO;
@@ -17,6 +18,7 @@ namespace VdsWebServer
     public class GardetraService
     {
         private readonly JObject data;
+        private readonly string docsDir;
         private readonly Dictionary<string, Task> tasks = new Dictionary<string, Task>();
 
         private class Task
@@ -31,10 +33,21 @@ namespace VdsWebServer
         public GardetraService(string dataDir)
         {
             data = JObject.Parse(File.ReadAllText(Path.Combine(dataDir, "gardetra.json")));
+            docsDir = Path.GetFullPath(Path.Combine(dataDir, "gardetra-docs"));
         }
 
         public void Handle(HttpListenerContext context, string action)
         {
+            // docs/<path>: the documents the repairs link to, from Data/gardetra-docs.
+            if (action.StartsWith("docs/"))
+            {
+                string file = Path.GetFullPath(Path.Combine(docsDir, Uri.UnescapeDataString(action.Substring(5))));
+                bool found = file.StartsWith(docsDir) && File.Exists(file);
+                context.Response.StatusCode = found ? 200 : 404;
+                byte[] doc = found ? File.ReadAllBytes(file) : new byte[0];
+                context.Response.OutputStream.Write(doc, 0, doc.Length);
+                return;
+            }
             string body = new StreamReader(context.Request.InputStream, Encoding.UTF8).ReadToEnd();
             JToken reply;
             lock (tasks)
