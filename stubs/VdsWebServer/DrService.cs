@@ -17,12 +17,20 @@ namespace VdsWebServer
     {
         // Corrective action values: Fixed 1, NotFixed 2, NotPerformed 3, Performed 4.
         private const int StateInProgress = 4;
-        private readonly JObject data;
+        private readonly string dataFile;
+        private JObject dataRead;
         private readonly List<JObject> faults = new List<JObject>();
 
         public DrService(string dataDir)
         {
-            data = JObject.Parse(File.ReadAllText(Path.Combine(dataDir, "dr.json")));
+            dataFile = Path.Combine(dataDir, "dr.json");
+        }
+
+        // Read at the first request, so a server run from a folder without this file still serves
+        // the other actions.
+        private JObject data
+        {
+            get { return dataRead ?? (dataRead = JObject.Parse(File.ReadAllText(dataFile))); }
         }
 
         /// <summary>

@@ -17,7 +17,8 @@ namespace VdsWebServer
 {
     public class GardetraService
     {
-        private readonly JObject data;
+        private readonly string dataFile;
+        private JObject dataRead;
         private readonly string docsDir;
         private readonly Dictionary<string, Task> tasks = new Dictionary<string, Task>();
 
@@ -32,8 +33,15 @@ namespace VdsWebServer
 
         public GardetraService(string dataDir)
         {
-            data = JObject.Parse(File.ReadAllText(Path.Combine(dataDir, "gardetra.json")));
+            dataFile = Path.Combine(dataDir, "gardetra.json");
             docsDir = Path.GetFullPath(Path.Combine(dataDir, "gardetra-docs"));
+        }
+
+        // Read at the first request, so a server run from a folder without this file still serves
+        // the other actions.
+        private JObject data
+        {
+            get { return dataRead ?? (dataRead = JObject.Parse(File.ReadAllText(dataFile))); }
         }
 
         public void Handle(HttpListenerContext context, string action)
