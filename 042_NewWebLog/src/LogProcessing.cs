@@ -48,17 +48,17 @@ namespace NewWebLog
         /// <summary>
         /// 日志文件路径
         /// </summary>
-        public static string LogFilePath = @"C:\PELVARIX\Data\WebLog\";
+        public static string LogFilePath = Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "Data", "WebLog") + Path.DirectorySeparatorChar;
 
         /// <summary>
         /// 临时日志文件路径
         /// </summary>
-        public static string TemplogFilePath = @"C:\PELVARIX\Data\WebLog\TempWebLog";
+        public static string TemplogFilePath = Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "Data", "WebLog", "TempWebLog");
 
         /// <summary>
         /// 已上传日志文件路径
         /// </summary>
-        public static string uploadedLogFilePath = @"C:\PELVARIX\Data\WebLog\UploadedWebLog";
+        public static string uploadedLogFilePath = Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "Data", "WebLog", "UploadedWebLog");
 
         /// <summary>
         /// 写日志内容

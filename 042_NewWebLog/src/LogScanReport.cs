@@ -6,11 +6,11 @@ namespace NewWebLog
 {
     public class LogScanReport
     {
-        private static string basePath = $@"C:\PELVARIX\Data\ScanReportLog\";
+        private static string basePath = Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "Data", "ScanReportLog") + Path.DirectorySeparatorChar;
 
-        private static string rawPath = $@"RawLog\";
+        private static string rawPath = "RawLog" + Path.DirectorySeparatorChar;
 
-        private static string toBeUpload = $@"ToBeLog\";
+        private static string toBeUpload = "ToBeLog" + Path.DirectorySeparatorChar;
 
         #region 手动扫描报告日志
 

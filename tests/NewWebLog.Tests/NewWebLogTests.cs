@@ -1,5 +1,6 @@
 using System;
 using System.IO;
+using System.Linq;
 using System.Text;
 using ICSharpCode.SharpZipLib.Zip;
 using NewWebLog;
@@ -18,6 +19,21 @@ public class NewWebLogTests
         new LogProcessing().LogWrite("{\"req\":2}");
         Assert.Equal(new[] { "{\"auth\":1}", "{\"req\":1}", "{\"req\":2}" }, File.ReadAllLines(Path.Combine(dir, "web.log")));
         Assert.Empty(LogProcessing.LogForAuthorizationList);
+    }
+
+    [Fact]
+    public void WriteScanLogZipsTheReportIntoTheProgramsUploadFolder()
+    {
+        string zip = LogScanReport.WriteScanLog("BCM", "<Report><Ecu name=\"BCM\">P0123</Ecu></Report>");
+        Assert.Equal(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "Data", "ScanReportLog", "ToBeLog"), Path.GetDirectoryName(zip));
+        using (ZipFile file = new ZipFile(zip))
+        {
+            ZipEntry entry = Assert.Single(file.Cast<ZipEntry>());
+            Assert.Matches(@"^BCM_\d{14}\.xml$", entry.Name);
+            Assert.Contains("<Ecu name=\"BCM\">P0123</Ecu>", new StreamReader(file.GetInputStream(entry)).ReadToEnd());
+        }
+        Assert.Empty(Directory.GetFiles(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "Data", "ScanReportLog", "RawLog")));
+        Assert.Equal("", LogScanReport.WriteScanLog("BCM", "<Report>"));
     }
 
     [Fact]
