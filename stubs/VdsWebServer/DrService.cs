@@ -196,7 +196,12 @@ namespace VdsWebServer
                 }))
             };
             faults.Add(fault);
-            return new JObject { ["faultId"] = fault["id"], ["invalidSymptoms"] = new JArray(invalid) };
+            return new JObject
+            {
+                ["vin"] = vin,
+                ["vsrFcStatuses"] = new JArray(new JObject { ["fcAction"] = "CREATED", ["fcId"] = fault["id"] }),
+                ["invalidSymptoms"] = new JArray(invalid)
+            };
         }
 
         private JObject FaultList(System.Collections.Specialized.NameValueCollection q)

@@ -132,7 +132,7 @@ public class WizardTests : IClassFixture<DrServer>
     {
         var context = new ContextManager(new HoneywellModel { VehicleType = "EP21" });
         var service = new DRService(context);
-        int id = (int)service.CreateFaultCondition("VIN3", "", "", "", "EP21", "", "", 0, "BCM", "HW01", "default", new List<string>(), "U010000").FaultId;
+        int id = service.CreateFaultCondition("VIN3", "", "", "", "EP21", "", "", 0, "BCM", "HW01", "default", new List<string>(), "U010000").VsrFcStatuses.Single().FcId;
         // Not in progress yet: the service refuses the report.
         Assert.Throws<Exception>(() => service.DoCorrectiveActionPerformed(id, 103, "PERFORMED"));
         service.DoTransition(id, FCSMTransition.Start, "");

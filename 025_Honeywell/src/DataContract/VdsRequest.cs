@@ -56,14 +56,26 @@ namespace Honeywell.DataContract
     }
 
     /// <summary>
-    /// Reply of galbera/vsr/: the new fault case and the codes the service does not know.
+    /// Reply of galbera/vsr/: the fault cases opened (as the emulator's DR connector reads them) and
+    /// the codes the service does not know.
     /// </summary>
     [DataContract]
     public class VdsResponse
     {
-        [DataMember(Name = "faultId")]
-        public long FaultId { get; set; }
+        [DataMember(Name = "vin")]
+        public string Vin { get; set; }
+        [DataMember(Name = "vsrFcStatuses")]
+        public List<VsrFcStatus> VsrFcStatuses { get; set; }
         [DataMember(Name = "invalidSymptoms")]
         public List<string> InvalidSymptoms { get; set; }
+
+        [DataContract]
+        public class VsrFcStatus
+        {
+            [DataMember(Name = "fcAction")]
+            public string FcAction { get; set; }
+            [DataMember(Name = "fcId")]
+            public int FcId { get; set; }
+        }
     }
 }
