@@ -146,6 +146,14 @@ public class GuidedRepairTests : IClassFixture<GardetraServer>
             Assert.True(told);
             Assert.Equal(new[] { "Charge or replace the battery" }, Column(repairs, "caDescription"));
             Assert.Equal("已执行，未修复", MaintenanceControlPage.tempOperations.Single().description);
+
+            // The battery charged fixes it: ending the diagnosis is offered.
+            bool offered = false;
+            OnDialog<MsgForm>(f => f.Close());
+            OnDialog<CloseMessageForm>(f => { offered = true; f.Close(); });
+            Answer(page, "dgvRepair", "G-CA-BAT-01", "已执行，已修复");
+            Assert.True(offered);
+            Assert.Equal(2, MaintenanceControlPage.tempOperations.Count);
         }
     }
 

@@ -42,6 +42,8 @@ namespace PrisaTia.BindingData
         public static DataTable repairOperationList = new DataTable();
         public static List<caOperation> caOperationList = new List<caOperation>();
         public static List<tcOperation> tcOperationList = new List<tcOperation>();
+        /// <summary>Asks to end the diagnosis once a repair is reported fixed; made by the repair page.</summary>
+        public static PrisaTia.Views.CloseMessageForm closeMessageForm;
         /// <summary>The choices of each row, by GUID.</summary>
         public static Dictionary<string, List<operation>> comboxListValue = new Dictionary<string, List<operation>>();
     }

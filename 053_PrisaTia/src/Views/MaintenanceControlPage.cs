@@ -3,6 +3,8 @@ using System.Collections.Generic;
 using System.Data;
 using System.Linq;
 using System.Windows.Forms;
+using DevExpress.XtraEditors;
+using DevExpress.XtraLayout;
 using PrisaTia.BindingData;
 using PrisaTia.Common;
 using PrisaTia.Entitys.VDS_ZNZD_01;
@@ -13,7 +15,8 @@ namespace PrisaTia.Views
     /// <summary>
     /// The guided repair page: the next steps and the repairs the service proposes for the chosen
     /// faults. The technician answers a step (a test result or a repair's state), which is sent
-    /// with the earlier answers to refine the proposal, and opens a repair's details.
+    /// with the earlier answers to refine the proposal, and opens a repair's details. A repair
+    /// reported fixed offers to end the diagnosis.
     /// </summary>
     public class MaintenanceControlPage : UserControl
     {
@@ -26,6 +29,9 @@ namespace PrisaTia.Views
         private readonly ComboBox cbValue = new ComboBox { Name = "cbValue", DropDownStyle = ComboBoxStyle.DropDownList, Width = 260, DisplayMember = "description" };
         private readonly Button btnConfirm = new Button { Name = "btnConfirm", Text = "确认", Width = 100 };
         private readonly Button btnDetail = new Button { Name = "btnDetail", Text = "详情", Width = 100 };
+        // The main window ends the diagnosis from these two.
+        private readonly SimpleButton simpleButton1 = new SimpleButton { Name = "simpleButton1", Text = "结束诊断", Width = 100 };
+        private readonly SimpleButton simpleButtonClose = new SimpleButton { Name = "simpleButtonClose", Text = "关闭", Width = 100 };
         private string selectedGuid;
 
         public MaintenanceControlPage()
@@ -35,8 +41,12 @@ namespace PrisaTia.Views
             grids.RowStyles.Add(new RowStyle(SizeType.Percent, 50));
             grids.Controls.Add(dgvRecommended, 0, 0);
             grids.Controls.Add(dgvRepair, 0, 1);
-            var actions = new FlowLayoutPanel { Dock = DockStyle.Bottom, Height = 40 };
-            actions.Controls.AddRange(new Control[] { cbValue, btnConfirm, btnDetail });
+            var actions = new LayoutControl { Dock = DockStyle.Bottom, Height = 40 };
+            actions.Controls.AddRange(new Control[] { cbValue, btnConfirm, btnDetail, simpleButton1, simpleButtonClose });
+            if (GardetraMainPageBindingData.closeMessageForm == null)
+            {
+                GardetraMainPageBindingData.closeMessageForm = new CloseMessageForm();
+            }
             Controls.Add(grids);
             Controls.Add(actions);
             Controls.Add(lMainDiagnosis);
@@ -115,6 +125,10 @@ namespace PrisaTia.Views
             CommonFactory.actionLogicMgr.VDS_ZNZD_02(answer.GUID, tempOperations);
             MainFauliListBindingData.operationList[answer.GUID] = answer;
             Bind();
+            if (answer.key == GardetraMainPageBindingData.caOperationList.FirstOrDefault(c => c.GUID == answer.GUID)?.caKey && answer.value == "1")
+            {
+                GardetraMainPageBindingData.closeMessageForm.ShowDialog(this);
+            }
         }
 
         private void ShowDetail()
