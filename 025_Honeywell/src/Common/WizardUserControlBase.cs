@@ -1,24 +1,19 @@
 using System;
-using System.Collections.Generic;
 using System.Drawing;
 using System.Windows.Forms;
 
 namespace Honeywell.Common
 {
     /// <summary>
-    /// Hosts the pages of a wizard one at a time, keeps the step reached and the page history, and
+    /// Hosts the pages of a wizard one at a time, keeps the step reached, and
     /// shows a loading sign while a page works. StartLoading and EndLoading may be called from a
     /// worker thread.
     /// </summary>
     public class WizardUserControlBase : UserControl
     {
-        private readonly Stack<WizardPage> history = new Stack<WizardPage>();
         private readonly Label loading;
 
-        public event WizardFormStartedHandler WizardFormStartedEvent;
-        public event WizardPageCreatedHandler WizardPageCreatedEvent;
         public event WizardPageChangeHandler WizardPageChangeEvent;
-        public event WizardPageActivateHandler WizardPageActivateEvent;
 
         public WizardUserControlBase()
         {
@@ -47,37 +42,15 @@ namespace Honeywell.Common
 
         public WizardPage CurrentPage { get; private set; }
 
-        public bool IsLoading
-        {
-            get { return loading.Visible; }
-        }
-
         public void SetStep(WizardSteps step)
         {
             CurrentStep = step;
         }
 
         /// <summary>
-        /// Shows the page in place of the current one, which is kept for GoBack.
+        /// Shows the page in place of the current one.
         /// </summary>
         public void GoNext(WizardPage page)
-        {
-            if (CurrentPage != null && CurrentPage != page)
-            {
-                history.Push(CurrentPage);
-            }
-            Show(page);
-        }
-
-        public void GoBack()
-        {
-            if (history.Count > 0)
-            {
-                Show(history.Pop());
-            }
-        }
-
-        private void Show(WizardPage page)
         {
             SuspendLayout();
             if (CurrentPage != null && CurrentPage != page)
@@ -94,7 +67,6 @@ namespace Honeywell.Common
             page.Visible = true;
             ResumeLayout();
             page.LoadIfDeferred();
-            WizardPageActivateEvent?.Invoke(this, new WizardPageActivateArgs(page));
         }
 
         public void StartLoading()
@@ -128,16 +100,6 @@ namespace Honeywell.Common
             }
         }
 
-        public void Raise_WizardFormStartedEvent(WizardFormStartedArgs e)
-        {
-            WizardFormStartedEvent?.Invoke(this, e);
-        }
-
-        public void Raise_WizardPageCreatedEvent(WizardPageCreatedArgs e)
-        {
-            WizardPageCreatedEvent?.Invoke(this, e);
-        }
-
         public void Raise_WizardPageChangeEvent(WizardPageChangeArgs e)
         {
             WizardPageChangeEvent?.Invoke(this, e);
@@ -150,7 +112,7 @@ namespace Honeywell.Common
     }
 
     /// <summary>
-    /// A page of a wizard; it tells its wizard that it was created.
+    /// A page of a wizard.
     /// </summary>
     public class WizardPage : UserControl
     {
@@ -162,7 +124,6 @@ namespace Honeywell.Common
         {
             ParentWizardForm = parent;
             PageType = pageType;
-            parent.Raise_WizardPageCreatedEvent(new WizardPageCreatedArgs(this));
         }
 
         public WizardUserControlBase ParentWizardForm { get; }
