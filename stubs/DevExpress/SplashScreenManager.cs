@@ -6,16 +6,12 @@ using System.Windows.Forms;
 
 namespace DevExpress.XtraSplashScreen
 {
-    public class SplashScreenManager : IDisposable
+    public class SplashScreenManager
     {
         private readonly Form parentForm;
         private Form waitForm;
         private Label caption;
         private Label description;
-
-        public SplashScreenManager()
-        {
-        }
 
         public SplashScreenManager(Form parentForm, Type splashFormType, bool useFadeIn, bool useFadeOut)
         {
@@ -74,11 +70,6 @@ namespace DevExpress.XtraSplashScreen
             {
                 description.Text = text;
             }
-        }
-
-        public void Dispose()
-        {
-            CloseWaitForm();
         }
     }
 }

@@ -93,7 +93,7 @@ public class GuidedRepairTests : IClassFixture<GardetraServer>
     {
         // The fault selection dialog as the main window opens it.
         var baseForm = new GardetraBaseForm("Faults", new GardetraBaseTitle("Faults", 600), 600, 400);
-        var faultSelect = new FaultSelectPage(baseForm, null);
+        var faultSelect = new FaultSelectPage(baseForm, new DevExpress.XtraSplashScreen.SplashScreenManager(null, null, true, true));
         Assert.False(MainFauliListBindingData.isInterfaceErr);
         baseForm.InitUserControl(faultSelect);
         OnDialog<GardetraBaseForm>(f =>
