@@ -93,7 +93,7 @@ public class GuidedRepairTests : IClassFixture<GardetraServer>
     {
         // The fault selection dialog as the main window opens it.
         var baseForm = new GardetraBaseForm("Faults", new GardetraBaseTitle("Faults", 600), 600, 400);
-        var faultSelect = new FaultSelectPage(baseForm, null);
+        var faultSelect = new FaultSelectPage(baseForm, new DevExpress.XtraSplashScreen.SplashScreenManager(null, null, true, true));
         Assert.False(MainFauliListBindingData.isInterfaceErr);
         baseForm.InitUserControl(faultSelect);
         OnDialog<GardetraBaseForm>(f =>
@@ -146,6 +146,14 @@ public class GuidedRepairTests : IClassFixture<GardetraServer>
             Assert.True(told);
             Assert.Equal(new[] { "Charge or replace the battery" }, Column(repairs, "caDescription"));
             Assert.Equal("已执行，未修复", MaintenanceControlPage.tempOperations.Single().description);
+
+            // The battery charged fixes it: ending the diagnosis is offered.
+            bool offered = false;
+            OnDialog<MsgForm>(f => f.Close());
+            OnDialog<CloseMessageForm>(f => { offered = true; f.Close(); });
+            Answer(page, "dgvRepair", "G-CA-BAT-01", "已执行，已修复");
+            Assert.True(offered);
+            Assert.Equal(2, MaintenanceControlPage.tempOperations.Count);
         }
     }
 
