@@ -488,6 +488,7 @@ public class GALBERAHexExpResult
 /// </summary>
 public class GALBERAHexaResult
 {
+    public static class RetCode { public const int Success = 0; }
     private int galberaResultField;
     private string messageField;
     private uint transactionIdField;

@@ -54,6 +54,7 @@ namespace VDS.Utils
     {
         GALBERA_RETURN_VALUE_SUCCESS = 0,
         GALBERA_SUCCESS = 0,
-        GALBERA_RES_OK = 0
+        GALBERA_RES_OK = 0,
+        ERR_NONE = 0
     }
 }

@@ -1,3 +1,5 @@
+using VDS.Common.Forms;
+using VDS.Forms;
 using VDS.Dico;
 
 namespace VDS.Utils
@@ -64,6 +66,57 @@ namespace VDS.Utils
         {
             message = CheckResddtcResult(result, ecuName) ? null : ErrorMessage(result.galberaResult, result.message, null, ecuName);
             return message == null;
+        }
+
+        /// <summary>Like CommonCheckHexaResult, but an empty positive reply is left to the caller.</summary>
+        public static string CommonCheckHexaResultNew(GALBERAHexaResult result, string ecuName)
+        {
+            bool failed = result.galberaResult != 0 || (result.hexaString != null && result.hexaString.StartsWith("7F"));
+            return failed ? ErrorMessage(result.galberaResult, result.message, result.hexaString, ecuName) : null;
+        }
+
+        public static bool CheckHexaResult(GALBERAHexaResult result, string ecuName, ref string message)
+        {
+            message = CommonCheckHexaResult(result, ecuName);
+            return message == null;
+        }
+
+        public static bool CheckHexaResult(GALBERAHexaResult result, string familyName, string ecuName, out string message)
+        {
+            message = CommonCheckHexaResult(result, ecuName);
+            return message == null;
+        }
+
+        public static bool CheckResult(GALBERAResult result, string ecuName, string familyName, out string message)
+        {
+            message = CommonCheckResult(result, ecuName);
+            return message == null;
+        }
+
+        public static bool CheckResultCTC(GALBERAReadDTCResult result, string ecuName)
+        {
+            return result.galberaResult == 0;
+        }
+
+        /// <summary>Tells the user that the ECU refused the security access (seed/key).</summary>
+        public static void ShowMes()
+        {
+            using (MyMessageBox2 box = new MyMessageBox2(VdsString.GetVdsString((uint)61008)))
+            {
+                MyFlatForm.showTransparentForm(box);
+            }
+        }
+
+        /// <summary>The transaction call under the flag names of the PDI page (secck: checks 7F replies).</summary>
+        public static GALBERAResult SAICECUBeginTransaction(this MiddleWare middleWare, string family, string ecu, bool secck, bool iscom)
+        {
+            return middleWare.SAICECUBeginTransaction(family, ecu, secck, iscom);
+        }
+
+        /// <summary>The request call under the flag name of the PDI page (iscom: a 7F reply is an error code).</summary>
+        public static GALBERAHexaResult GALBERAHexa(this MiddleWare middleWare, string family, string ecu, string command, bool iscom)
+        {
+            return middleWare.GALBERAHexa(family, ecu, command, iscom, false);
         }
     }
 }

@@ -11,6 +11,7 @@ namespace VDS.Ctrls
 		/// Multiline is 0 and is the default when no mode is set.
 		/// </summary>
 		Multiline,
-		Tooltip
+		Tooltip,
+		Ellipsis
 	} //  enumeration ExcessContextDisplay 
 } // end namespace Honeywell.Controls

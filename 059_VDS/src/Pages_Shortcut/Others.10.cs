@@ -46,7 +46,6 @@ using VDS.Common.Utils.Config;
 using VDS.Pages_MainForm;
 using VDS.Pages_Shortcut;
 using VDS.RTDComponent.Diag.H6;
-using static VDS.Web.RequestData;
 
 namespace VDS.Pages_Shortcut
 {

@@ -34,8 +34,6 @@ using VDS.Util;
 using VDS.Util.Profile.Type;
 using VDS.VCGRClient;
 using VDS.WebService;
-using static VDS.Pages.Data_Monitor.LightCommControl;
-using VehicleInfo = VDS.Diagnose.Models.VehicleInfo;
 
 namespace VDS.Pages_Shortcut
 {

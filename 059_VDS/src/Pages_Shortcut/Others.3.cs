@@ -322,7 +322,7 @@ namespace VDS.Pages_Shortcut
                 // after the modal call releases the form.
                 using (MyMessageBox3 myMessageBox3 = new MyMessageBox3(VdsString.GetVdsString(3202), new MethodInvoker(OBDService9Page.readOBDServiceInfo)))
                 {
-                    this.MyFlatForm.showTransparentForm(myMessageBox3);
+                    MyFlatForm.showTransparentForm(myMessageBox3);
                 }
                 VDSCore.StrongLogManager.AppendData("Name", btnOBDService.Text);
             }
@@ -381,7 +381,7 @@ namespace VDS.Pages_Shortcut
             {
                 using (MyMessageBox1 MyMessageBox5 = new MyMessageBox1(Message, ret))
                 {
-                    this.MyFlatForm.showTransparentForm(MyMessageBox5);
+                    MyFlatForm.showTransparentForm(MyMessageBox5);
                 }
                 if (ret.IsTrue)
                 {
@@ -464,7 +464,7 @@ namespace VDS.Pages_Shortcut
             {
                 using (MyMessageBox1 MyMessageBox5 = new MyMessageBox1(Message, ret))
                 {
-                    this.MyFlatForm.showTransparentForm(MyMessageBox5);
+                    MyFlatForm.showTransparentForm(MyMessageBox5);
                 }
                 if (ret.IsTrue)
                 {
@@ -547,7 +547,7 @@ namespace VDS.Pages_Shortcut
             {
                 using (MyMessageBox1 MyMessageBox5 = new MyMessageBox1(Message, ret))
                 {
-                    this.MyFlatForm.showTransparentForm(MyMessageBox5);
+                    MyFlatForm.showTransparentForm(MyMessageBox5);
                 }
                 if (ret.IsTrue)
                 {

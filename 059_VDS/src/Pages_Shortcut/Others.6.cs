@@ -9,10 +9,10 @@ using VDS.Shortcut;
 using VDS.Units;
 using VDS.Utils;
 using VDS.Utils.Extensions;
-using static VDS.Utils.VDSCore;
 
 namespace VDS.Pages_Shortcut
 {
+    using static VDS.Utils.VDSCore;
     public partial class Others : BaseUserControl
     {
         #region Shortcut3814 - AP11CarModel.(Ignition 'ON', engine 'ON' -> engine 'OFF') Control DTC

@@ -13,7 +13,6 @@ namespace VDS.Pages_Shortcut
 {
     public partial class Others : BaseUserControl
     {
-        private PanelMessage panelMeassage;
 
         #region Liquid and Gas
 

@@ -31,9 +31,6 @@ namespace VDS.Pages_Shortcut
     using VDS.Utils;
     using VDS.Utils.Tools;
     using VDS.ViewControl;
-    using DBConfigEntry = VDS.Conf.DataProcessor.DBConfigEntry;
-    using SEATWinLogCollection = VDS.Common.SEATWinLogCollection;
-    using VDSEvent = Common.Belts.VDSEvent;
 
     public partial class StudyAdjust : BaseUserControl
     {

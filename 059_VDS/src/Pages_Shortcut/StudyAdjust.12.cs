@@ -440,7 +440,7 @@ namespace VDS.Pages_Shortcut
             {
                 foreach (TCMDisplay tCMD in tcmDisplay2)
                 {
-                    GALBERAReadParameterResult result = base.GALBERAReadParameterFun(pFamily2, tCMD.ShortName);
+                    GALBERAReadParameterResult result = this.GALBERAReadParameterFun(pFamily2, tCMD.ShortName);
                     tCMD.Message = result.message;
                     tCMD.IsThrowException = false;
                     // true fills BfExcuteValue and false fills AftExcuteValue, letting one list

@@ -1,5 +1,6 @@
 using System.Windows.Forms;
 using VDS.Common.Forms;
+using VDS.Ctrls;
 
 namespace VDS.Pages_Shortcut
 {

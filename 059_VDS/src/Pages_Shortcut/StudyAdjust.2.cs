@@ -1,3 +1,4 @@
+using VDS.Utils;
 namespace VDS.Pages_Shortcut
 {
     using System;
@@ -17,7 +18,6 @@ namespace VDS.Pages_Shortcut
     using VDS.RDS.ECUInfo;
     using VDS.Shortcut;
     using VDS.Units;
-    using VDS.Utils;
     using static VDS.Utils.VDSCore;
     using VDS.VehicleComm;
     using VDS.VehicleComm.Lib;

@@ -3,6 +3,7 @@ using System.ComponentModel;
 using System.Drawing;
 using System.Windows.Forms;
 using VDS.Common.Forms;
+using VDS.Ctrls;
 
 namespace VDS.Pages_Shortcut
 {

@@ -8,10 +8,10 @@ using VDS.DiyComponent.UIResources.ODBDataSteamSource;
 using VDS.Shortcut;
 using VDS.Utils;
 using VDS.Utils.BussinessOBD;
-using static VDS.Utils.VDSCore;
 
 namespace VDS.Pages_Shortcut
 {
+    using static VDS.Utils.VDSCore;
     public partial class StudyAdjust : Common.Forms.BaseUserControl
     {
         /// <summary>

@@ -27,8 +27,6 @@ namespace VDS.Pages_Shortcut
 {
     public partial class StudyAdjust : BaseUserControl
     {
-        private LongButton btnTCUTest;
-        private LongButton btnSensorPower;
 
         /// <summary>
         /// Runs every time the control is shown or hidden and rebuilds the model-specific layout

@@ -9,7 +9,6 @@ using VDS.Json;
 using VDS.Reports;
 using VDS.Units;
 using VDS.Utils;
-using static VDS.Ctrls.EcmChecker;
 
 namespace VDS.Shortcut
 {

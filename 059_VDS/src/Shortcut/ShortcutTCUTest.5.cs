@@ -54,7 +54,7 @@ namespace VDS.Shortcut
         public static bool SendRequest(Family family, string SendRequest, string RecvRequest, out string resultMess)
         {
              GALBERAHexaResult result;
-            return SendRequest(family, SendRequest, RecvRequest, out result, out resultMess);
+            return ShortcutTCUTest.SendRequest(family, SendRequest, RecvRequest, out result, out resultMess);
         }
 
         /// <summary>

@@ -647,7 +647,7 @@ namespace VDS.Shortcut
             try
             {
                 SAICECUBeginTransactionResult galberaECUBeginTransaction = VDSCore.MiddleWare.SAICECUBeginTransaction(family.Name, family.ActionEcu.Name, true, false);
-                if (galberaECUBeginTransaction.galberaResult != GALBERAHexaResult.RetCode.Success)
+                if (galberaECUBeginTransaction.galberaResult != global::GALBERAHexaResult.RetCode.Success)
                 {
                     resultMess.Append(VdsString.GetVdsString(711));
                     return false;
@@ -832,7 +832,7 @@ namespace VDS.Shortcut
             try
             {
                 SAICECUBeginTransactionResult galberaECUBeginTransaction = VDSCore.MiddleWare.SAICECUBeginTransaction(family.Name, family.ActionEcu.Name, true, false);
-                if (galberaECUBeginTransaction.galberaResult != GALBERAHexaResult.RetCode.Success)
+                if (galberaECUBeginTransaction.galberaResult != global::GALBERAHexaResult.RetCode.Success)
                 {
                     resultMess.Append(VdsString.GetVdsString(711));
                     return false;

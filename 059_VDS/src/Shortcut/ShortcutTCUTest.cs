@@ -8,7 +8,6 @@ using VDS.KeyGenEx;
 using VDS.Properties;
 using VDS.Units;
 using VDS.Utils;
-using static VDS.Ctrls.UserActiveConnectConfig;
 
 namespace VDS.Shortcut
 {
@@ -17,7 +16,7 @@ namespace VDS.Shortcut
     /// unlock it with 27 01/02, run a UDS 31 routine and map the reply to a localized message. Each
     /// public method returns true only for the explicit success reply, and resultMsg is always set.
     /// </summary>
-    internal class ShortcutTCUTest
+    internal partial class ShortcutTCUTest
     {
 
 
