@@ -811,7 +811,7 @@ namespace VDS.Pages.PDI
                         }
                         else if (VDSCenter.Vehicle.InternalModel == "IS12_18T")
                         {
-                            iErrorCode = ChangeMode_IS12(currentMode);
+                            iErrorCode = ChangeMode_AP11(currentMode);
                         }
                         else
                         {

@@ -15,6 +15,7 @@ using VDS.LogComponent;
 using VDS.LogComponent.Model;
 using VDS.OBDUnit;
 using VDS.RTD;
+using VDS.Shortcut;
 using VDS.Units;
 using VDS.Utils;
 
