@@ -1,5 +1,6 @@
 using System;
 using System.Collections.Generic;
+using System.Drawing;
 using System.Reflection;
 using Simulator;
 using VDS.Pages.PDI;
@@ -29,7 +30,7 @@ namespace VDS.Tests
             List<Family> families = new List<Family>();
             foreach (string[] unit in new[] { new[] { "BCM", "BCM_11000200" }, new[] { "EMS", "EMS_11025800" }, new[] { "IPK", "IPK_11010300" } })
             {
-                Family family = new Family(unit[0], unit[0], "UDS");
+                Family family = new Family(unit[0], Point.Empty, Size.Empty, Size.Empty);
                 family.ActionEcu = new ECU { Name = unit[1], Family = family };
                 families.Add(family);
             }
