@@ -33,7 +33,7 @@ namespace VDS.Login
         /// Data\OfflineInfo there, while the XML files read elsewhere use paths relative to the
         /// working directory.
         /// </summary>
-        static string dir = Application.StartupPath.Substring(0, Application.StartupPath.LastIndexOf("\\"));
+        static string dir = Application.StartupPath.Substring(0, Application.StartupPath.LastIndexOf(Path.DirectorySeparatorChar));
         static GALBERA.VDS.Web.Entity.DbInfoEntity Dbentity = new DbInfoEntity();
         static VichiclescanEntity Vechicleentity = new VichiclescanEntity();
         private XDocument manualIdentifyXDoc;
@@ -86,7 +86,7 @@ namespace VDS.Login
         {
             string currLang = VDSCore.GetLanguage();
 
-            string shortDefFile = "data\\VehicleIdent\\ManualIdentify_" + currLang + ".xml";
+            string shortDefFile = Path.Combine("data", "VehicleIdent", "ManualIdentify_" + currLang + ".xml");
             manualIdentifyXDoc = XDocument.Load(shortDefFile);
 
             string[] currComboTextDefines = new string[5];
@@ -245,7 +245,7 @@ namespace VDS.Login
 
         private void fillHalfAutoIdentifyChoices()
         {
-            string halfAutoIdentifyFile = "data\\VehicleIdent\\HalfAutoIdentify_" + VDSCore.GetLanguage() + ".xml";
+            string halfAutoIdentifyFile = Path.Combine("data", "VehicleIdent", "HalfAutoIdentify_" + VDSCore.GetLanguage() + ".xml");
 
             XDocument doc = XDocument.Load(halfAutoIdentifyFile);
 
@@ -353,7 +353,7 @@ namespace VDS.Login
                 // Takes the text after the full-width colon, e.g. "AP：Model X" gives "Model X".
                 // With no colon, IndexOf returns -1 and the whole text is used.
                 entity.Platform = comboBoxModels.Text.Substring(comboBoxModels.Text.IndexOf("：") + 1); //获取实际车型
-                string filename = dir + "\\Data\\OfflineInfo\\" + entity.VIN;
+                string filename = Path.Combine(dir, "Data", "OfflineInfo", entity.VIN);
                 entity.LocalPath = filename;
 
                 // The worker starts only once the local offline file has been set up.
@@ -648,7 +648,7 @@ namespace VDS.Login
 
                 }
             }
-            string vehicleScanFramework = "Data\\VehicleScan\\" + entity.Platform + "\\MileageInfo.xml";
+            string vehicleScanFramework = Path.Combine("Data", "VehicleScan", entity.Platform, "MileageInfo.xml");
             if (File.Exists(vehicleScanFramework))
             {
                 // If the file has a Mileages root, every Mileage child is processed; otherwise
@@ -859,7 +859,7 @@ namespace VDS.Login
         /// </summary>
         public void SimulateGetECUJobFunctions()
         {
-            string strVhXmlPath = "Data\\VehicleScan\\" + entity.Platform + "\\VehicleScanFramework.xml";
+            string strVhXmlPath = Path.Combine("Data", "VehicleScan", entity.Platform, "VehicleScanFramework.xml");
             //判断是否有相应的出厂信息文件
             if (File.Exists(strVhXmlPath))
             {
@@ -1038,7 +1038,7 @@ namespace VDS.Login
         {
             A5A6Entity A5A6En = new A5A6Entity();
 
-            string strVhXmlPath = "Data\\VehicleScan\\" + entity.Platform + "\\VehicleScanFramework.xml";
+            string strVhXmlPath = Path.Combine("Data", "VehicleScan", entity.Platform, "VehicleScanFramework.xml");
             if (File.Exists(strVhXmlPath))
             {
                 XmlNode vhNode = VDS3.Common.XMLHelper.GetXmlNodeByXpath(strVhXmlPath, "Root/Vehicle");

@@ -96,6 +96,8 @@ namespace VdsWebServer
                     string session = context.Request.QueryString["sessionid"] ?? context.Request.QueryString["sessionId"];
                     body = Encoding.ASCII.GetBytes(Zip(Answer(action, para, session), PlainZipActions.Contains(action)));
                 }
+                // With its length told, the reply goes out in one piece, not in chunks that wait on the client's acknowledgement.
+                context.Response.ContentLength64 = body.Length;
                 context.Response.OutputStream.Write(body, 0, body.Length);
             }
             catch (Exception ex)
