@@ -18,6 +18,7 @@ using System.IO;
 using System.Threading;
 using System.Windows.Forms;
 using GALBERA.VDS.Web.Untils;
+using OnlineVehInfo = GALBERA.VDS.Web.Untils.OnlineVehInfo;
 using System.Xml;
 
 namespace VDS

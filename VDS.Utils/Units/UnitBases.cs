@@ -86,6 +86,11 @@ namespace VDS.Units
         public DTCInfo[] DtcInfoArray { get; set; }
         public SecurityAccess SecurityAccess { get; set; } = new SecurityAccess();
         public OBDECUInfo OBDECUInfo { get; set; }
+        /// <summary>The ECU's IO controls, and their grouping where the definition gives one.</summary>
+        public List<IOControl> IoControls { get; } = new List<IOControl>();
+        public Group Group { get; set; }
+        /// <summary>The ECU's parameter screens by name (e.g. "ECU_All_Parameters").</summary>
+        public Dictionary<string, ScreenP> Screens { get; } = new Dictionary<string, ScreenP>();
 
         /// <summary>The private key the program's security access is computed with.</summary>
         private const uint PrivKey = 0x2ECDB585;

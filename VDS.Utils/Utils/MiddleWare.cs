@@ -349,6 +349,51 @@ namespace VDS.Utils
             return result;
         }
 
+        /// <summary>
+        /// Reads snapshot records 01 and 02 of a DTC (UDS 19 04) and decodes each data identifier
+        /// by its description in records01 / records02 (big-endian value times factor plus offset);
+        /// parseLength is the count of data bytes decoded. Identifiers without a description end
+        /// the record, as their length is unknown.
+        /// </summary>
+        public GALBERAReadSnapshotResult GALBERAReadSnapshotDynamic(string family, string ecu, string dtcRange, string dtcRaw, List<SnapshotParse> records01, List<SnapshotParse> records02, out int parseLength)
+        {
+            parseLength = 0;
+            GALBERAReadSnapshotResult result = new GALBERAReadSnapshotResult { dtcRange = dtcRange, horodatage = DateTime.Now.ToString("yyyy-MM-dd HH:mm:ss") };
+            List<SnapshotParam> parameters = new List<SnapshotParam>();
+            foreach (var record in new[] { Tuple.Create("01", records01), Tuple.Create("02", records02) })
+            {
+                if (record.Item2 == null || record.Item2.Count == 0)
+                {
+                    continue;
+                }
+                GALBERAHexaResult r = GALBERAHexa(family, ecu, "1904" + dtcRaw + record.Item1, true);
+                result.galberaResult = r.galberaResult;
+                result.message = r.message;
+                if (r.galberaResult != 0)
+                {
+                    return result;
+                }
+                // 59 04, DTC (3 bytes), status, record number, identifier count, then identifier (2 bytes) and data.
+                int i = 16;
+                while (i + 4 <= r.hexaString.Length)
+                {
+                    string did = r.hexaString.Substring(i, 4);
+                    SnapshotParse parse = record.Item2.Find(p => string.Equals(p.Did, did, StringComparison.OrdinalIgnoreCase));
+                    if (parse == null || i + 4 + parse.Length * 2 > r.hexaString.Length)
+                    {
+                        break;
+                    }
+                    string raw = r.hexaString.Substring(i + 4, parse.Length * 2);
+                    double value = Convert.ToUInt64(raw, 16) * parse.Factor + parse.Offset;
+                    parameters.Add(new SnapshotParam { id = did, label = parse.Name, valueRaw = raw, value = value.ToString(), valueUnit = parse.Unit });
+                    parseLength += parse.Length;
+                    i += 4 + parse.Length * 2;
+                }
+            }
+            result.vecArraySnapshotParam = parameters.ToArray();
+            return result;
+        }
+
         /// <summary>The freeze frame read with the ECU's definition files; read as GALBERAReadSnapshot.</summary>
         public GALBERAReadSnapshotResult GALBERAReadSnapshotByA5(string family, string ecu, string dtcRange, string dtcRaw)
         {

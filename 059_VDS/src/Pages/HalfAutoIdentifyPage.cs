@@ -6,6 +6,7 @@ using System.IO;
 using System.Windows.Forms;
 using System.Xml.Linq;
 using VDS.Common.Forms;
+using VDS.Ctrls;
 using VDS.Dico;
 using VDS.Forms;
 using VDS.Units;

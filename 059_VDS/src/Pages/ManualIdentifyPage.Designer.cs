@@ -1,4 +1,5 @@
 using System.Windows.Forms;
+using VDS.Ctrls;
 
 namespace VDS.Pages
 {

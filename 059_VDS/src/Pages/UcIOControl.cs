@@ -20,6 +20,7 @@ using VDS.Forms;
 using VDS.Models;
 using VDS.Units;
 using VDS.Utils;
+using ECU = VDS.Units.ECU;
 
 namespace VDS.Pages
 {

@@ -35,26 +35,12 @@ using ECU = VDS.Units.ECU;
 
 namespace VDS.Pages
 {
-    public class VehicleScanPage : BaseUserControl
+    public partial class VehicleScanPage : BaseUserControl
     {
-        public bool m_DiffIDECU = false;
-        public int m_status = -1;
-        public Family currentFamily = null;
-        private bool duringScan = false;
-        private Family oldFamily;
-        private Family mouseOverFamily;
-        private MyPrintPreviewDialog ppd = null;
-        private VDSScanReport MG3rpt;
-        private ReportDocument rpt;
-        private System.Windows.Forms.Label labelDTCCount;
-        public System.Windows.Forms.Panel ecuTreePanel;
-        private string message_7f;
-        private string message_nocomm;
         public static List<ECU> hdMismatchEcus2 = new List<ECU>();
         public static ConcurrentDictionary<string, VDS.Common.Ctrls.ECU> familyList = new ConcurrentDictionary<string, VDS.Common.Ctrls.ECU>();
         public static List<string> EcuList = new List<string>();
 
-        public int DtcCount { set; private get; }
         /// <summary>
         /// Selection is refused when the clear-all-DTCs button is disabled, unless a scan is
         /// running.

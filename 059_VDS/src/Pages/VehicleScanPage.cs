@@ -230,7 +230,7 @@ namespace VDS.Pages
         private VDSScanReport MG3rpt;
         private VDSScanReportData rd;
         private ReportDocument rpt;
-        private OBDServiceReport OBD_Report;
+        private SAICOBDServiceReport OBD_Report;
         private ReportDocument OBD_ReportDoc;
         private SAICOBDServiceReportData OBD_ReportData;
         private MessageQueueCommon.MQInterface.IMQCreate downloadMq = new MessageQueueCommon.InitMessageQueue();
@@ -290,7 +290,7 @@ namespace VDS.Pages
                  VdsString.GetVdsString(3225u),
                     };
 
-        private OBDMessageData_Mode9 data = new OBDMessageData_Mode9();
+        private OBDService9Layout.OBDMessageData_Mode9 data = new OBDService9Layout.OBDMessageData_Mode9();
         /// <summary>
         /// This item count matches the 18 names in ParameterName090B. ParameterName0908 holds 20
         /// names.
