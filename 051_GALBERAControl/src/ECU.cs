@@ -40,6 +40,8 @@ namespace GALBERA.Control
                 this.ECUName.Text = value;
             }
         }
+        /// <summary>The family name the scan page made this button for (Name shows the display form).</summary>
+        public string Name2 { get; set; }
         [Browsable(true)]
         public String Status
         {

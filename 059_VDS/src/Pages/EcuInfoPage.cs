@@ -23,7 +23,6 @@ using VDS.LogComponent.DataSource;
 using VDS.RTDComponent;
 using VDS.Units;
 using VDS.Utils;
-using ECU = VDS.Units.ECU;
 
 namespace VDS.Pages
 {

@@ -38,7 +38,7 @@ namespace VDS.Pages
     public partial class VehicleScanPage : BaseUserControl
     {
         public static List<ECU> hdMismatchEcus2 = new List<ECU>();
-        public static ConcurrentDictionary<string, VDS.Common.Ctrls.ECU> familyList = new ConcurrentDictionary<string, VDS.Common.Ctrls.ECU>();
+        public static ConcurrentDictionary<string, GALBERA.Control.ECU> familyList = new ConcurrentDictionary<string, GALBERA.Control.ECU>();
         public static List<string> EcuList = new List<string>();
 
         /// <summary>

@@ -42,7 +42,7 @@ using VDS.Units;
 using VDS.Utils;
 using VDS.VDSEmulator;
 using VDS.Business.obdHelper;
-using ECU = VDS.Common.Ctrls.ECU;
+using ECU = GALBERA.Control.ECU;
 
 namespace VDS.Pages
 {
