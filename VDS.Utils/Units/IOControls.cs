@@ -22,7 +22,7 @@ namespace VDS.Units
         public string Max { get; set; } = "";
         public string MinLabel { get; set; } = "";
         public string MaxLabel { get; set; } = "";
-        public ScreenP Screen { get; set; } = new ScreenP();
+        public ScreenP Screen { get; set; }
         public List<IOCStep> IOCSteps { get; } = new List<IOCStep>();
         /// <summary>The step that ends the control.</summary>
         public IOCStep StopStep { get; set; }
@@ -40,10 +40,22 @@ namespace VDS.Units
         public string Name { get; set; }
     }
 
-    /// <summary>The parameters shown while an IO control runs, by name.</summary>
+    /// <summary>A named screen of an ECU's parameters (e.g. "ECU_All_Parameters"), by parameter name.</summary>
     public class ScreenP
     {
+        public ScreenP(string name)
+        {
+            Name = name;
+        }
+
+        public string Name { get; private set; }
         public Dictionary<string, IParameter> DataParameters { get; } = new Dictionary<string, IParameter>();
+
+        /// <summary>Adds the parameter under its name; a second one of the same name replaces it.</summary>
+        public void addDataParameter(IParameter parameter)
+        {
+            DataParameters[parameter.Name] = parameter;
+        }
     }
 
     /// <summary>A group of an ECU's IO controls: its sub-groups, its controls by name and its texts.</summary>

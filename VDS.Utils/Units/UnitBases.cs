@@ -18,8 +18,9 @@ namespace VDS.Units
         public string DisplayModel { get; set; }
         /// <summary>The model found on the vehicle itself.</summary>
         public string ActualModel { get; set; }
-        public string Mileage { get; set; }
-        public bool MileageAvailable { get; set; }
+        public int Mileage { get; set; }
+        /// <summary>1 where the mileage was read from the vehicle, else 0.</summary>
+        public int MileageAvailable { get; set; }
         /// <summary>True where the vehicle may not be reprogrammed.</summary>
         public bool DissableProg { get; set; }
 
@@ -86,6 +87,8 @@ namespace VDS.Units
         public DTCInfo[] DtcInfoArray { get; set; }
         public SecurityAccess SecurityAccess { get; set; } = new SecurityAccess();
         public OBDECUInfo OBDECUInfo { get; set; }
+        /// <summary>The OBD service the ECU answers, where the definition gives one.</summary>
+        public string OBDServiceID { get; set; }
         /// <summary>The ECU's IO controls, and their grouping where the definition gives one.</summary>
         public List<IOControl> IoControls { get; } = new List<IOControl>();
         public Group Group { get; set; }

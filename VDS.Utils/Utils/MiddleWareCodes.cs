@@ -45,9 +45,10 @@ namespace VDS.Utils
         GALBERA_NOT_SURE_ERROR = 1
     }
 
-    public enum GALBERAReturnCode
+    /// <summary>Result codes compared with galberaResult (an int) as they are.</summary>
+    public static class GALBERAReturnCode
     {
-        noError = 0
+        public const int noError = 0;
     }
 
     public enum EMiddlewareReturn

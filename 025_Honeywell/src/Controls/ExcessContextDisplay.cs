@@ -11,6 +11,15 @@ namespace VDS.Ctrls
 		/// Multiline is 0 and is the default when no mode is set.
 		/// </summary>
 		Multiline,
-		Tooltip
+		Tooltip,
+		// the names the pages' designers give the same two modes
+		None = Multiline,
+		Auto = Multiline,
+		NewRow = Multiline,
+		New_line_display = Multiline,
+		Display = Multiline,
+		ContextOmitDisplay = Tooltip,
+		Ellipsis = Tooltip,
+		FlashText = Tooltip
 	} //  enumeration ExcessContextDisplay 
 } // end namespace Honeywell.Controls

@@ -134,7 +134,7 @@ namespace VDS.BLL
 
             // The vehicle connection is released before the interface is reopened as a bus
             // monitor.
-            MiddleWare.CloseVehicleForCanMonitor();
+            VDSCore.MiddleWare.CloseVehicleForCanMonitor();
 
             // Any previous device session is closed before the interface is opened in monitor
             // mode.
@@ -558,7 +558,7 @@ namespace VDS.BLL
                 // pauses around the hand-over.
                 CloseDevice();
                 System.Threading.Thread.Sleep(700);
-                MiddleWare.CloseCanMonitorDeviceOpenVehicle();
+                VDSCore.MiddleWare.CloseCanMonitorDeviceOpenVehicle();
                 System.Threading.Thread.Sleep(700);
             }
         }

@@ -4,6 +4,8 @@ namespace VDS.Ctrls
     {
         ON_OFF = 0,
         STEP = 1,
+        // the name the IO adjust control gives the on/off style
+        MODE = ON_OFF,
     }
 
     /// <summary>

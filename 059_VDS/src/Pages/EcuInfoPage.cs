@@ -14,6 +14,7 @@ using VDS.Common.Ctrls;
 using VDS.Common.Forms;
 using VDS.Common.Utils;
 using ThreadSafetyUIHelper = VDS.Utils.ThreadSafetyUIHelper;
+using ECUInfo = VDS.LogComponent.ECUInfo;
 using VDS.Core;
 using VDS.Ctrls;
 using VDS.Dico;

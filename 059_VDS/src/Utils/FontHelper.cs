@@ -1,6 +1,6 @@
 namespace VDS.Utils
 {
-    public class FontHelper
+    public static class FontHelper
     {
         /// <summary>
         /// 转全角的函数(to SBC case)
@@ -32,7 +32,7 @@ namespace VDS.Utils
         ///全角空格为12288，半角空格为32
         ///其他字符半角(33-126)与全角(65281-65374)的对应关系是：均相差65248
         ///</remarks>
-        public static string ToDepartBC(string input)
+        public static string ToDepartBC(this string input)
         {
             char[] c = input.ToCharArray();
             for (int i = 0; i < c.Length; i++)

@@ -13,6 +13,8 @@ using System.Configuration;
 using System.IO;
 using System.Text;
 using System.Xml;
+using Ecu = GALBERA.VDS.Web.Untils.OnlineVehInfo.Ecu;
+using Signal = GALBERA.VDS.Web.Untils.OnlineVehInfo.Signal;
 
 namespace VDS.Utils
 {
