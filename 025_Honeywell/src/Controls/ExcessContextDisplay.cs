@@ -18,6 +18,7 @@ namespace VDS.Ctrls
 		NewRow = Multiline,
 		New_line_display = Multiline,
 		Display = Multiline,
+		Maximum = Multiline,
 		ContextOmitDisplay = Tooltip,
 		Ellipsis = Tooltip,
 		FlashText = Tooltip
