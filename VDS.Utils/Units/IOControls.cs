@@ -34,10 +34,12 @@ namespace VDS.Units
         public string IOCSafetyInstruction { get; set; }
     }
 
-    /// <summary>A routine of an IO control, run by its name.</summary>
+    /// <summary>A step of an IO control, run by its name (its request), with the value and label the adjust control shows for it.</summary>
     public class IOCStep
     {
         public string Name { get; set; }
+        public string Value { get; set; }
+        public string Label { get; set; }
     }
 
     /// <summary>A named screen of an ECU's parameters (e.g. "ECU_All_Parameters"), by parameter name.</summary>

@@ -394,6 +394,39 @@ namespace VDS.Utils
             return result;
         }
 
+        /// <summary>
+        /// Runs an IO control or routine step given as its request in hex (e.g. "2F D001 03 01",
+        /// "31 01 0203"): a positive reply is success, else a negative response.
+        /// </summary>
+        public GALBERAResult GALBERACommand(string family, string ecu, string url, string command, int timeout)
+        {
+            string request = (command ?? "").Replace(" ", "").ToUpper();
+            if (request.Length < 2 || request.Length % 2 != 0 || !IsHex(request))
+            {
+                return Result((int)MiddleWareErrorCode.GALBERA_ERRORCODE__GALBERA_RESULT_parameterNotDefined, "command " + command + " not defined");
+            }
+            GALBERAHexaResult r = GALBERAHexa(family, ecu, request, true);
+            return Result(r.galberaResult, r.galberaResult == 0 ? null : r.hexaString ?? r.message);
+        }
+
+        /// <summary>
+        /// Ends the step that GALBERACommand ran: an IO control (2F) hands the output back to the
+        /// ECU (2F identifier 00), a routine (31 01) is stopped (31 02); other steps need no end.
+        /// </summary>
+        public GALBERAResult GALBERACommandStop(string family, string ecu, string url, string command, int timeout)
+        {
+            string request = (command ?? "").Replace(" ", "").ToUpper();
+            if (request.StartsWith("2F") && request.Length >= 6)
+            {
+                return GALBERACommand(family, ecu, url, request.Substring(0, 6) + "00", timeout);
+            }
+            if (request.StartsWith("3101") && request.Length >= 8)
+            {
+                return GALBERACommand(family, ecu, url, "3102" + request.Substring(4, 4), timeout);
+            }
+            return Result(0, null);
+        }
+
         /// <summary>The freeze frame read with the ECU's definition files; read as GALBERAReadSnapshot.</summary>
         public GALBERAReadSnapshotResult GALBERAReadSnapshotByA5(string family, string ecu, string dtcRange, string dtcRaw)
         {

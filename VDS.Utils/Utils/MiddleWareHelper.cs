@@ -8,6 +8,12 @@ namespace VDS.Utils
     /// </summary>
     public static class MiddleWareHelper
     {
+        /// <summary>Tells the user that the IO control could not be run (the ECU refused or did not answer).</summary>
+        public static void IOControlsErrorMessageBox()
+        {
+            VDSCore.ShowVDSMessageBox(VdsString.GetVdsString(61000u));
+        }
+
         /// <summary>The dictionary's text of the negative response code of a 7F reply ("7F2231": 31).</summary>
         public static string getSevenFErrorInfo(string hexaString)
         {

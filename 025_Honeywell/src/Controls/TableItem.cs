@@ -68,7 +68,7 @@ namespace VDS.Ctrls
         /// Copies only as many entries as both arrays share; extra input is ignored and missing
         /// cells keep their old text.
         /// </summary>
-        public void setText(string[] text)
+        public void setText(params string[] text)
         {
             for (var i = 0; i < Math.Min(text.Length, itemText.Length); i++)
             {

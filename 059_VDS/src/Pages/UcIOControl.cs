@@ -220,15 +220,15 @@ namespace VDS.Pages
             CoParaGroup = new Collection<ParameterGroup>();
             // CoAllParameters is the only source of labels and units for the feedback rows that
             // RefreshData builds.
-            SYMELOR.Application.Interface.LiveDataFunc.UI_LiveDataList(a5Item, ref CoAllParameters, ref CoParaGroup);  //UI获取参数列表
-            err = SYMELOR.Application.Interface.IOControlFunc.UI_IOControlList(a5Item, ref AllItems, ref controlGroups);
+            SYMELOR.Application.Interface.LiveDataFunc.UI_LiveDataList(a5Item, out CoAllParameters, out CoParaGroup);  //UI获取参数列表
+            err = SYMELOR.Application.Interface.IOControlFunc.UI_IOControlList(a5Item, out AllItems, out controlGroups);
             if (err.ErrorOccurred)
             {
                 _logger.Error($"{err.ReturnCode} {err.ToString()}");
                 MiddleWareHelper.IOControlsErrorMessageBox();
                 return;
             }
-            err = SYMELOR.Application.Interface.IOControlFunc.UI_IOControlList(a5Item, ref AllItems, ref controlGroups);
+            err = SYMELOR.Application.Interface.IOControlFunc.UI_IOControlList(a5Item, out AllItems, out controlGroups);
             foreach (var parameter in AllItems)
             {
                 IOControlModel model = new IOControlModel();
@@ -237,7 +237,7 @@ namespace VDS.Pages
                 model.labelField = VDS.A5_A5Utils.A6Api.Req_Translation(a6Item, parameter.Parameter_Kw);
                 // Fills the model by ref with its value range, value table, feedback IDs and
                 // instruction keys.
-                err = SYMELOR.Application.Interface.IOControlFunc.UI_IOControlItem(a5Item, parameter.ParameterID, ref model.valuerange, ref model.valueTable, ref model.controlFeedback, ref model.ioCInstruction);
+                err = SYMELOR.Application.Interface.IOControlFunc.UI_IOControlItem(a5Item, parameter.ParameterID, out model.valuerange, out model.valueTable, out model.controlFeedback, out model.ioCInstruction);
                 ioControlModelParameters.Add(model);
 
 
@@ -259,11 +259,11 @@ namespace VDS.Pages
                     // uses the first table entry or the minimum value.
                     if (model.valueTable != null && model.valueTable.Count > 0)
                     {
-                        err = ioControlAccess.Msg_Tx_IOControl(a5Item, parameter.ParameterID, "03", null, model.valueTable[0], ref SecurityLevel, ref disableItemList);
+                        err = ioControlAccess.Msg_Tx_IOControl(a5Item, parameter.ParameterID, "03", null, model.valueTable[0], out SecurityLevel, out disableItemList);
                     }
                     else if (model.valuerange != null)
                     {
-                        err = ioControlAccess.Msg_Tx_IOControl(a5Item, parameter.ParameterID, "03", model.valuerange.MinValue_Num, null, ref SecurityLevel, ref disableItemList);
+                        err = ioControlAccess.Msg_Tx_IOControl(a5Item, parameter.ParameterID, "03", model.valuerange.MinValue_Num, null, out SecurityLevel, out disableItemList);
                     }
                 }
             }
@@ -271,7 +271,7 @@ namespace VDS.Pages
             if (string.IsNullOrEmpty(SecurityLevel) || SecurityLevel == "00")
             {
                 var CoList = new Collection<string>();
-                err = dataAccess.Msg_Tx_ReadData(a5Item, changeParaIDList, ref CoList, ref SecurityLevel);
+                err = dataAccess.Msg_Tx_ReadData(a5Item, changeParaIDList, out CoList, out SecurityLevel);
             }
 
             tvwLeft.Nodes.Clear();
@@ -594,7 +594,7 @@ namespace VDS.Pages
                 Log.Subfunction = selectedIOControlModel.labelField;
                 Log.ecuname = VDSCenter.Vehicle.OperationFamily.Name;
                 Log.vin = VDSCore.VehicleBase.VIN;
-                Log.vehicleType = VDSCenter.Vehicle.actualModel;
+                Log.vehicleType = VDSCenter.Vehicle.ActualModel;
                 Log.vdsModel = ConfigurationManager.AppSettings["VdsMode"].Trim().ToUpper();
                 Log.actionFlag = "begin";
                 // The result starts as "Failed", so the record written in the catch block reports
@@ -726,7 +726,7 @@ namespace VDS.Pages
             Log.Subfunction = selectedIOControlModel.labelField;
             Log.ecuname = VDSCenter.Vehicle.OperationFamily.Name;
             Log.vin = VDSCore.VehicleBase.VIN;
-            Log.vehicleType = VDSCenter.Vehicle.actualModel;
+            Log.vehicleType = VDSCenter.Vehicle.ActualModel;
             Log.vdsModel = ConfigurationManager.AppSettings["VdsMode"].Trim().ToUpper();
             Log.actionFlag = "end";
             Log.result = "Success";
@@ -760,7 +760,7 @@ namespace VDS.Pages
                 {
                     if (selectedIOControlModel.ValueTable == null || selectedIOControlModel.ValueTable.Count() == 0)
                     {
-                        err = ioControlAccess.Msg_Tx_IOControl(a5Item, selectedIOControlModel.ParameterID, "00", preSendValue, null, ref SecurityLevel, ref disableItemList);
+                        err = ioControlAccess.Msg_Tx_IOControl(a5Item, selectedIOControlModel.ParameterID, "00", preSendValue, null, out SecurityLevel, out disableItemList);
                         if (err.ErrorOccurred)
                         {
                             return false;
@@ -768,7 +768,7 @@ namespace VDS.Pages
                     }
                     else
                     {
-                        err = ioControlAccess.Msg_Tx_IOControl(a5Item, selectedIOControlModel.ParameterID, "00", null, preSendValue, ref SecurityLevel, ref disableItemList);
+                        err = ioControlAccess.Msg_Tx_IOControl(a5Item, selectedIOControlModel.ParameterID, "00", null, preSendValue, out SecurityLevel, out disableItemList);
                         if (err.ErrorOccurred)
                         {
                             return false;
@@ -814,7 +814,7 @@ namespace VDS.Pages
             Log.actionName = "ioControl";
             Log.ecuname = VDSCenter.Vehicle.OperationFamily.Name;
             Log.vin = VDSCore.VehicleBase.VIN;
-            Log.vehicleType = VDSCenter.Vehicle.actualModel;
+            Log.vehicleType = VDSCenter.Vehicle.ActualModel;
             Log.vdsModel = ConfigurationManager.AppSettings["VdsMode"].Trim().ToUpper();
             Log.Subfunction = selectedIOControlModel.labelField;
             Log.result = "Failed";
@@ -830,7 +830,7 @@ namespace VDS.Pages
 
                     if (selectedIOControlModel.ValueTable == null || selectedIOControlModel.ValueTable.Count() == 0)
                     {
-                        err = ioControlAccess.Msg_Tx_IOControl(a5Item, selectedIOControlModel.ParameterID, "03", txtValue.Text, null, ref SecurityLevel, ref disableItemList);
+                        err = ioControlAccess.Msg_Tx_IOControl(a5Item, selectedIOControlModel.ParameterID, "03", txtValue.Text, null, out SecurityLevel, out disableItemList);
                         // preSendValue is set before the result is checked and cleared again on
                         // failure. It is left set when an exception is caught, so the
                         // StopIoControl in the catch block still releases it.
@@ -840,14 +840,14 @@ namespace VDS.Pages
                     {
                         int index = int.Parse(txtValue.Text);
                         var v = selectedIOControlModel.ValueTable[0];
-                        err = ioControlAccess.Msg_Tx_IOControl(a5Item, selectedIOControlModel.ParameterID, "03", null, v, ref SecurityLevel, ref disableItemList);
+                        err = ioControlAccess.Msg_Tx_IOControl(a5Item, selectedIOControlModel.ParameterID, "03", null, v, out SecurityLevel, out disableItemList);
                         preSendValue = v;
                     }
                     else
                     {
                         int index = int.Parse(txtValue.Text);
                         var v = selectedIOControlModel.ValueTable[index - 1];
-                        err = ioControlAccess.Msg_Tx_IOControl(a5Item, selectedIOControlModel.ParameterID, "03", null, v, ref SecurityLevel, ref disableItemList);
+                        err = ioControlAccess.Msg_Tx_IOControl(a5Item, selectedIOControlModel.ParameterID, "03", null, v, out SecurityLevel, out disableItemList);
                         preSendValue = v;
                     }
                     if (!CheckErrorContain(err))
@@ -1132,7 +1132,7 @@ namespace VDS.Pages
                 {
                     string ecu = VDSCenter.Vehicle.OperationFamily.ActionEcu.Name;
                     Collection<string> disableItemList = new Collection<string>();
-                    var err = dataAccess.Msg_Tx_ReadData(a5Item, ReadParameterIDs, ref disableItemList, ref SecurityLevel);
+                    var err = dataAccess.Msg_Tx_ReadData(a5Item, ReadParameterIDs, out disableItemList, out SecurityLevel);
                     if (!CheckErrorContain(err))
                     {
                         return false;
@@ -1150,7 +1150,7 @@ namespace VDS.Pages
                         }
                         Collection<string> strCollection = new Collection<string>();
                         strCollection.Add(galberaHexaResult.hexaString);
-                        err = dataAccess.Msg_Rx_ReadData(a5Item, strCollection, ReadParameterIDs, ref CoListFiles);
+                        err = dataAccess.Msg_Rx_ReadData(a5Item, strCollection, ReadParameterIDs, out CoListFiles);
                         if (!CheckErrorContain(err))
                         {
                             return false;
