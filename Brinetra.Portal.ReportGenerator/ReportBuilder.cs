@@ -21,6 +21,9 @@ namespace Brinetra.Portal.ReportGenerator
 
         public Direction Direction = Direction.Vertical;
 
+        /// <summary>The section added last.</summary>
+        public Section CurrentSection;
+
         public ReportBuilder(ReportDocument document)
         {
             _document = document;
@@ -44,6 +47,54 @@ namespace Brinetra.Portal.ReportGenerator
         public void AddSection(Section section)
         {
             _document.Sections.Add(section);
+            CurrentSection = section;
+        }
+
+        /// <summary>Starts the report's layers (a watermark box, then the text); they are stacked top-down.</summary>
+        public void StartLayeredLayout()
+        {
+            StartLinearLayout(Direction.Vertical);
+        }
+
+        public void FinishLayeredLayout()
+        {
+            FinishLinearLayout();
+        }
+
+        /// <summary>Starts the text of the layer; its sections follow the ones already added, top-down in one column.</summary>
+        public void StartColumnLayout(int columns, float spacing)
+        {
+            Direction = Direction.Vertical;
+        }
+
+        public void FinishColumnLayout()
+        {
+        }
+
+        /// <summary>A line over the whole width, drawn with the pen.</summary>
+        public SectionLine AddHorizontalLine(Pen pen)
+        {
+            SectionLine line = new SectionLine(pen);
+            AddSection(line);
+            return line;
+        }
+
+        /// <summary>Text printed at the foot of every page.</summary>
+        public void AddPageFooter(string text, HorizontalAlignment alignment)
+        {
+            _document.Footer = text;
+            _document.FooterAlignment = alignment;
+        }
+
+        public SectionTable AddTable(DataView dataSource, bool repeatHeaderRow)
+        {
+            return AddTable(dataSource, repeatHeaderRow, 100);
+        }
+
+        /// <summary>Adds the column of the table's data named columnName.</summary>
+        public ReportDataColumn AddColumn(string columnName, string headerText, float width, bool sizeWidthToHeader, bool sizeWidthToContents)
+        {
+            return AddColumn(Table.DataSource.Table.Columns[columnName], headerText, width, sizeWidthToHeader, sizeWidthToContents);
         }
 
         public SectionText AddText(string text)

@@ -13,6 +13,11 @@ namespace Brinetra.Portal.ReportGenerator
         public GraphicsUnit DocumentUnit = GraphicsUnit.Display;
         /// <summary>Start again from the first page after each print or preview.</summary>
         public bool ResetAfterPrint = true;
+        /// <summary>The pen of thin table lines.</summary>
+        public Pen ThinPen = new Pen(Color.Black, 1);
+        /// <summary>Text printed at the foot of every page, where set.</summary>
+        public string Footer;
+        public HorizontalAlignment FooterAlignment = HorizontalAlignment.Left;
 
         internal readonly List<Section> Sections = new List<Section>();
         private List<Band> _bands;
@@ -77,6 +82,14 @@ namespace Brinetra.Portal.ReportGenerator
                 y += height;
                 first = false;
                 _next++;
+            }
+            if (!string.IsNullOrEmpty(Footer))
+            {
+                using (Font font = TextStyle.Normal.GetPageFont(Band.Scale))
+                {
+                    SizeF size = g.MeasureString(Footer, font);
+                    g.DrawString(Footer, font, Brushes.Black, area.Left + Section.Offset(FooterAlignment, area.Width, size.Width), area.Bottom);
+                }
             }
             e.HasMorePages = _next < _bands.Count;
         }

@@ -15,7 +15,18 @@ namespace Brinetra.Portal.ReportGenerator
     {
         Left,
         Center,
-        Right
+        Right,
+        // the names the scan report gives them
+        left = Left,
+        center = Center,
+        right = Right
+    }
+
+    public enum VerticalAlignment
+    {
+        Top,
+        Middle,
+        Bottom
     }
 
     /// <summary>
@@ -52,6 +63,9 @@ namespace Brinetra.Portal.ReportGenerator
     public abstract class Section
     {
         public HorizontalAlignment HorizontalAlignment = HorizontalAlignment.Left;
+        public VerticalAlignment VerticalAlignment = VerticalAlignment.Top;
+        /// <summary>False where a table keeps its columns' widths instead of filling the line.</summary>
+        public bool UseFullWidth = true;
 
         internal abstract IEnumerable<Band> Bands();
 
@@ -113,6 +127,8 @@ namespace Brinetra.Portal.ReportGenerator
     public class SectionImage : Section
     {
         public Image Image;
+        /// <summary>How transparent the image is drawn, 0 (opaque) to 100.</summary>
+        public int Transparency;
 
         public SectionImage(Image image)
         {
@@ -132,6 +148,8 @@ namespace Brinetra.Portal.ReportGenerator
     {
         public float Width;
         public float Height;
+        /// <summary>Where more than 0, the box's width in percent of the line (else Width).</summary>
+        public float WidthPercent;
         private readonly List<Section> _sections = new List<Section>();
 
         public void AddSection(Section section)
@@ -160,13 +178,56 @@ namespace Brinetra.Portal.ReportGenerator
 
             internal override void Draw(Graphics g, float x, float y, float width)
             {
-                float left = x + Offset(_box.HorizontalAlignment, width, _box.Width);
+                float boxWidth = _box.WidthPercent > 0 ? width * _box.WidthPercent / 100 : _box.Width;
+                float left = x + Offset(_box.HorizontalAlignment, width, boxWidth);
                 foreach (Section section in _box._sections)
                 {
                     SectionImage image = section as SectionImage;
-                    if (image != null)
-                        g.DrawImage(image.Image, left, y, _box.Width, _box.Height);
+                    if (image == null)
+                        continue;
+                    using (System.Drawing.Imaging.ImageAttributes attributes = new System.Drawing.Imaging.ImageAttributes())
+                    {
+                        System.Drawing.Imaging.ColorMatrix matrix = new System.Drawing.Imaging.ColorMatrix { Matrix33 = 1 - image.Transparency / 100f };
+                        attributes.SetColorMatrix(matrix);
+                        g.DrawImage(image.Image, new Rectangle((int)left, (int)y, (int)boxWidth, (int)_box.Height), 0, 0, image.Image.Width, image.Image.Height, GraphicsUnit.Pixel, attributes);
+                    }
                 }
+            }
+        }
+    }
+
+    /// <summary>A line over the whole width.</summary>
+    public class SectionLine : Section
+    {
+        public Pen Pen;
+
+        public SectionLine(Pen pen)
+        {
+            Pen = pen;
+        }
+
+        internal override IEnumerable<Band> Bands()
+        {
+            yield return new LineBand(this);
+        }
+
+        private class LineBand : Band
+        {
+            private readonly SectionLine _line;
+
+            internal LineBand(SectionLine line)
+            {
+                _line = line;
+            }
+
+            internal override float Height(Graphics g, float width)
+            {
+                return _line.Pen.Width;
+            }
+
+            internal override void Draw(Graphics g, float x, float y, float width)
+            {
+                g.DrawLine(_line.Pen, x, y + _line.Pen.Width / 2, x + width, y + _line.Pen.Width / 2);
             }
         }
     }

@@ -14,6 +14,7 @@ namespace Brinetra.Portal.ReportGenerator
         public static readonly TextStyle TableRow = new TextStyle(Normal);
         public static readonly TextStyle Heading1 = new TextStyle(Normal);
         public static readonly TextStyle Heading2 = new TextStyle(Normal);
+        public static readonly TextStyle BoldStyle = new TextStyle(Normal);
 
         private readonly TextStyle _parent;
         private string _fontFamily;
@@ -44,7 +45,7 @@ namespace Brinetra.Portal.ReportGenerator
         /// </summary>
         public static void ResetStyles()
         {
-            foreach (TextStyle style in new[] { Normal, TableHeader, TableRow, Heading1, Heading2 })
+            foreach (TextStyle style in new[] { Normal, TableHeader, TableRow, Heading1, Heading2, BoldStyle })
             {
                 style._brush = null;
                 style._backgroundBrush = null;
@@ -63,6 +64,7 @@ namespace Brinetra.Portal.ReportGenerator
             Normal._brush = Brushes.Black;
             Normal._marginNear = Normal._marginFar = Normal._marginTop = Normal._marginBottom = 0;
             TableHeader._bold = true;
+            BoldStyle._bold = true;
         }
 
         public string FontFamily
@@ -110,6 +112,12 @@ namespace Brinetra.Portal.ReportGenerator
         }
 
         /// <summary>Space in document units between a table cell's sides and its text.</summary>
+        /// <summary>Sets the four margins at once.</summary>
+        public float Margins
+        {
+            set { MarginNear = MarginFar = MarginTop = MarginBottom = value; }
+        }
+
         public float MarginNear
         {
             get { return _marginNear ?? _parent.MarginNear; }

@@ -2719,7 +2719,7 @@ namespace VDS.Utils
                         log.diagnosisMode = "simulation";
                     }
                     log.VehicleMileage = VDSCenter.Vehicle.Mileage;
-                    log.vehicleType = VDSCenter.Vehicle.actualModel;
+                    log.vehicleType = VDSCenter.Vehicle.ActualModel;
                     string IdentifyinfoLog = JsonConvert.SerializeObject(new { dateTime = log.dateTime, VDSPackTime = log.VDSPackTime, vin = log.vin, vehicleType = log.vehicleType, engine = log.engine, Gearbox = log.Gearbox, actionName = log.actionName, subfunction = log.subfunction, vdsModel = log.vdsModel, country = log.country, Brand = log.Brand, Platform = log.Platform, modelYear = log.modelYear, VDIVersion = log.VDIVersion, VDIConnect = log.VDIConnect, result = log.result, failReason = log.failReason, userName = log.userName, diagnosisMode = log.diagnosisMode, identifyingMode = log.identifyingMode, OSVersion = log.OSVersion, VDSVersion = log.VDSVersion, VehicleMileage = log.VehicleMileage, workshopName = log.workshopName });
                     lp.LogWrite(IdentifyinfoLog);
 
