@@ -8,7 +8,8 @@ namespace VDS.RTDComponent
     // The component's public contracts and enums, written from the classes in this part that
     // implement or use them.
 
-    public enum ParameterValueType { Numerical, Discrete }
+    /// <summary>Int is the name the scan page gives a parameter with discrete values.</summary>
+    public enum ParameterValueType { Numerical, Discrete, Int = Discrete }
 
     /// <summary>RTDControl names the curve view Graphic and the Controller Single_curve: one view.</summary>
     public enum DisplayType { Tabular, Graphic, Single_curve = Graphic }

@@ -279,6 +279,12 @@ namespace VDS.Utils
             return ReadDTC(family, ecu, "1902FF", isThrow7FError);
         }
 
+        /// <summary>The DTCs read with the ECU's definition files; read as GALBERAReadDTC.</summary>
+        public GALBERAReadDTCResult GALBERAReadDTC(string family, string ecu, string a5Path, string a6Path)
+        {
+            return GALBERAReadDTC(family, ecu);
+        }
+
         /// <summary>Reads the DTCs that the ECU supports (UDS 19 0A).</summary>
         public GALBERAReadDTCResult GALBERAReadDTC_Support(string family, string ecu)
         {

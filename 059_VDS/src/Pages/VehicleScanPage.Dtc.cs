@@ -2,6 +2,7 @@ using System;
 using System.Data;
 using System.Linq;
 using GALBERA.DataTypes;
+using VDS.PDIReports;
 using VDS.RTDComponent;
 using VDS.Units;
 using VDS.Utils;
@@ -30,7 +31,7 @@ namespace VDS.Pages
 
         /// <summary>
         /// Reads the family's ECU identification (its "ECU_ID_Information" screen) into
-        /// ECUInfoTable under the family's name: one row per parameter, its name and value.
+        /// ECUInfoTable under the family's name: one row per parameter, its name and value (the scan report's ECUName and SoftwareNo columns).
         /// </summary>
         private static void getEcuInfo2(Family family)
         {
@@ -40,14 +41,51 @@ namespace VDS.Pages
                 return;
             }
             DataTable table = new DataTable(family.Name);
-            table.Columns.Add("Name");
-            table.Columns.Add("Value");
+            table.Columns.Add("ECUName");
+            table.Columns.Add("SoftwareNo");
             foreach (IParameter parameter in screen.DataParameters.Values)
             {
                 var read = VDSCore.MiddleWare.GALBERAReadParameter(family.Name, family.ActionEcu.Name, parameter.Name);
                 table.Rows.Add(parameter.ShowName, read.galberaResult == 0 ? read.vecArrayParamId[0].vecArrayParamIdInner[0].typeConvert : "");
             }
             ECUInfoTable[family.Name] = table;
+        }
+
+        /// <summary>
+        /// Builds the scan report of the vehicle (its families' ECU information and DTC tables of the
+        /// last scan) and the preview that offers to print it.
+        /// </summary>
+        private void DoScanReport()
+        {
+            VDSScanReportData data = new VDSScanReportData();
+            data.Vin = VDSCenter.Vehicle.VIN ?? "";
+            data.FK = VDSCenter.Vehicle.FK ?? "";
+            data.Odometer = VDSCenter.Vehicle.MileageAvailable == 1 ? VDSCenter.Vehicle.Mileage.ToString() : "";
+            data.VDIVersion = VCIManager.GetETASVCIVersion();
+            data.VDIConnect = VDSCore.MiddleWare.GALBERAGetConnectType();
+            foreach (Family family in VDSCenter.Vehicle.Familys)
+            {
+                ECUData row = new ECUData();
+                row.EcuFamily = family;
+                row.Name = family.Name;
+                row.hasHardware = family.ActionEcu != null;
+                row.Hardware = family.ActionEcu == null ? "" : family.ActionEcu.ReadHardwareNumber ?? family.ActionEcu.HardwareNumber ?? "";
+                DataTable table;
+                row.hasConnect = DTCTable.TryGetValue(family.Name, out table);
+                if (row.hasConnect)
+                {
+                    row.ECUDTCs = new DataView(table);
+                }
+                if (ECUInfoTable.TryGetValue(family.Name, out table))
+                {
+                    row.ECUInfo = new DataView(table);
+                }
+                data.ECUDatas.Add(row);
+            }
+            MG3rpt = new VDSScanReport { ReportData = data };
+            rpt = new Brinetra.Portal.ReportGenerator.ReportDocument();
+            ppd = new MyPrintPreviewDialog();
+            ppd.Document = rpt;
         }
     }
 }

@@ -16,12 +16,13 @@ namespace VDS.Pages
         private static readonly object syncRoot = new object();
         private static readonly object syncRootA5 = new object();
         private static readonly object syncUiUpdate = new object();
+        private static readonly object syncdtcCount = new object();
         private static string fileName;
         private static readonly Lazy<VehicleScanPage> lazy = new Lazy<VehicleScanPage>(() => new VehicleScanPage());
         /// <summary>The family labels of the ECU map, by family name.</summary>
         private static Dictionary<string, Label> labelList = new Dictionary<string, Label>();
-        /// <summary>Signalled when the scan report is done.</summary>
-        private static readonly AutoResetEvent _autoEvent = new AutoResetEvent(false);
+        /// <summary>Pulsed (set, then reset) when the report service answers about the scan report.</summary>
+        private static readonly ManualResetEvent _autoEvent = new ManualResetEvent(false);
         /// <summary>True while the scan of the VDS3 queues runs.</summary>
         public static bool duringScan_VDS3;
         /// <summary>The scan's DTC table per family, and its ECU information table per family (for the report).</summary>
