@@ -488,7 +488,7 @@ namespace VDS.Pages
                 // panel's Controls.
                 VehicleScanPage.familyList = new ConcurrentDictionary<string, ECU>();
                 VehicleScanPage.labelList = new Dictionary<string, Label>();
-                using (Dictionary<int, List<Family>>.ValueCollection.Enumerator enumerator = VDSCenter.Vehicle.Pro2FamilysDic.Values.GetEnumerator())
+                using (IEnumerator<List<Family>> enumerator = VDSCenter.Vehicle.Pro2FamilysDic.Values.GetEnumerator())
                 {
                     while (enumerator.MoveNext())
                     {
@@ -709,7 +709,7 @@ namespace VDS.Pages
                         bool flag = false;
                         // The first pass gives priority to a family whose result is ScanResult.A.
                         // It selects that family and leaves without touching any borders.
-                        using (Dictionary<int, List<Family>>.ValueCollection.Enumerator enumerator = VDSCenter.Vehicle.Pro2FamilysDic.Values.GetEnumerator())
+                        using (IEnumerator<List<Family>> enumerator = VDSCenter.Vehicle.Pro2FamilysDic.Values.GetEnumerator())
                         {
                             while (enumerator.MoveNext())
                             {
@@ -729,7 +729,7 @@ namespace VDS.Pages
                             }
                         }
                         //是扫描步骤框
-                        using (Dictionary<int, List<Family>>.ValueCollection.Enumerator enumerator = VDSCenter.Vehicle.Pro2FamilysDic.Values.GetEnumerator())
+                        using (IEnumerator<List<Family>> enumerator = VDSCenter.Vehicle.Pro2FamilysDic.Values.GetEnumerator())
                         {
                             while (enumerator.MoveNext())
                             {
