@@ -279,6 +279,12 @@ namespace VDS.Utils
             return ReadDTC(family, ecu, "1902FF", isThrow7FError);
         }
 
+        /// <summary>The DTCs read with the ECU's definition files; read as GALBERAReadDTC.</summary>
+        public GALBERAReadDTCResult GALBERAReadDTC(string family, string ecu, string a5Path, string a6Path)
+        {
+            return GALBERAReadDTC(family, ecu);
+        }
+
         /// <summary>Reads the DTCs that the ECU supports (UDS 19 0A).</summary>
         public GALBERAReadDTCResult GALBERAReadDTC_Support(string family, string ecu)
         {
@@ -347,6 +353,84 @@ namespace VDS.Utils
             }
             result.vecArraySnapshotParam = parameters.ToArray();
             return result;
+        }
+
+        /// <summary>
+        /// Reads snapshot records 01 and 02 of a DTC (UDS 19 04) and decodes each data identifier
+        /// by its description in records01 / records02 (big-endian value times factor plus offset);
+        /// parseLength is the count of data bytes decoded. Identifiers without a description end
+        /// the record, as their length is unknown.
+        /// </summary>
+        public GALBERAReadSnapshotResult GALBERAReadSnapshotDynamic(string family, string ecu, string dtcRange, string dtcRaw, List<SnapshotParse> records01, List<SnapshotParse> records02, out int parseLength)
+        {
+            parseLength = 0;
+            GALBERAReadSnapshotResult result = new GALBERAReadSnapshotResult { dtcRange = dtcRange, horodatage = DateTime.Now.ToString("yyyy-MM-dd HH:mm:ss") };
+            List<SnapshotParam> parameters = new List<SnapshotParam>();
+            foreach (var record in new[] { Tuple.Create("01", records01), Tuple.Create("02", records02) })
+            {
+                if (record.Item2 == null || record.Item2.Count == 0)
+                {
+                    continue;
+                }
+                GALBERAHexaResult r = GALBERAHexa(family, ecu, "1904" + dtcRaw + record.Item1, true);
+                result.galberaResult = r.galberaResult;
+                result.message = r.message;
+                if (r.galberaResult != 0)
+                {
+                    return result;
+                }
+                // 59 04, DTC (3 bytes), status, record number, identifier count, then identifier (2 bytes) and data.
+                int i = 16;
+                while (i + 4 <= r.hexaString.Length)
+                {
+                    string did = r.hexaString.Substring(i, 4);
+                    SnapshotParse parse = record.Item2.Find(p => string.Equals(p.Did, did, StringComparison.OrdinalIgnoreCase));
+                    if (parse == null || i + 4 + parse.Length * 2 > r.hexaString.Length)
+                    {
+                        break;
+                    }
+                    string raw = r.hexaString.Substring(i + 4, parse.Length * 2);
+                    double value = Convert.ToUInt64(raw, 16) * parse.Factor + parse.Offset;
+                    parameters.Add(new SnapshotParam { id = did, label = parse.Name, valueRaw = raw, value = value.ToString(), valueUnit = parse.Unit });
+                    parseLength += parse.Length;
+                    i += 4 + parse.Length * 2;
+                }
+            }
+            result.vecArraySnapshotParam = parameters.ToArray();
+            return result;
+        }
+
+        /// <summary>
+        /// Runs an IO control or routine step given as its request in hex (e.g. "2F D001 03 01",
+        /// "31 01 0203"): a positive reply is success, else a negative response.
+        /// </summary>
+        public GALBERAResult GALBERACommand(string family, string ecu, string url, string command, int timeout)
+        {
+            string request = (command ?? "").Replace(" ", "").ToUpper();
+            if (request.Length < 2 || request.Length % 2 != 0 || !IsHex(request))
+            {
+                return Result((int)MiddleWareErrorCode.GALBERA_ERRORCODE__GALBERA_RESULT_parameterNotDefined, "command " + command + " not defined");
+            }
+            GALBERAHexaResult r = GALBERAHexa(family, ecu, request, true);
+            return Result(r.galberaResult, r.galberaResult == 0 ? null : r.hexaString ?? r.message);
+        }
+
+        /// <summary>
+        /// Ends the step that GALBERACommand ran: an IO control (2F) hands the output back to the
+        /// ECU (2F identifier 00), a routine (31 01) is stopped (31 02); other steps need no end.
+        /// </summary>
+        public GALBERAResult GALBERACommandStop(string family, string ecu, string url, string command, int timeout)
+        {
+            string request = (command ?? "").Replace(" ", "").ToUpper();
+            if (request.StartsWith("2F") && request.Length >= 6)
+            {
+                return GALBERACommand(family, ecu, url, request.Substring(0, 6) + "00", timeout);
+            }
+            if (request.StartsWith("3101") && request.Length >= 8)
+            {
+                return GALBERACommand(family, ecu, url, "3102" + request.Substring(4, 4), timeout);
+            }
+            return Result(0, null);
         }
 
         /// <summary>The freeze frame read with the ECU's definition files; read as GALBERAReadSnapshot.</summary>

@@ -12,6 +12,15 @@ namespace VDS.Ctrls
 		/// </summary>
 		Multiline,
 		Tooltip,
-		Ellipsis
+		// the names the pages' designers give the same two modes
+		None = Multiline,
+		Auto = Multiline,
+		NewRow = Multiline,
+		New_line_display = Multiline,
+		Display = Multiline,
+		Maximum = Multiline,
+		ContextOmitDisplay = Tooltip,
+		Ellipsis = Tooltip,
+		FlashText = Tooltip
 	} //  enumeration ExcessContextDisplay 
 } // end namespace Honeywell.Controls

@@ -42,7 +42,7 @@ using VDS.Units;
 using VDS.Utils;
 using VDS.VDSEmulator;
 using VDS.Business.obdHelper;
-using ECU = VDS.Common.Ctrls.ECU;
+using ECU = GALBERA.Control.ECU;
 
 namespace VDS.Pages
 {
@@ -230,7 +230,7 @@ namespace VDS.Pages
         private VDSScanReport MG3rpt;
         private VDSScanReportData rd;
         private ReportDocument rpt;
-        private OBDServiceReport OBD_Report;
+        private SAICOBDServiceReport OBD_Report;
         private ReportDocument OBD_ReportDoc;
         private SAICOBDServiceReportData OBD_ReportData;
         private MessageQueueCommon.MQInterface.IMQCreate downloadMq = new MessageQueueCommon.InitMessageQueue();
@@ -290,7 +290,7 @@ namespace VDS.Pages
                  VdsString.GetVdsString(3225u),
                     };
 
-        private OBDMessageData_Mode9 data = new OBDMessageData_Mode9();
+        private OBDService9Layout.OBDMessageData_Mode9 data = new OBDService9Layout.OBDMessageData_Mode9();
         /// <summary>
         /// This item count matches the 18 names in ParameterName090B. ParameterName0908 holds 20
         /// names.
@@ -488,7 +488,7 @@ namespace VDS.Pages
                 // panel's Controls.
                 VehicleScanPage.familyList = new ConcurrentDictionary<string, ECU>();
                 VehicleScanPage.labelList = new Dictionary<string, Label>();
-                using (Dictionary<int, List<Family>>.ValueCollection.Enumerator enumerator = VDSCenter.Vehicle.Pro2FamilysDic.Values.GetEnumerator())
+                using (IEnumerator<List<Family>> enumerator = VDSCenter.Vehicle.Pro2FamilysDic.Values.GetEnumerator())
                 {
                     while (enumerator.MoveNext())
                     {
@@ -709,7 +709,7 @@ namespace VDS.Pages
                         bool flag = false;
                         // The first pass gives priority to a family whose result is ScanResult.A.
                         // It selects that family and leaves without touching any borders.
-                        using (Dictionary<int, List<Family>>.ValueCollection.Enumerator enumerator = VDSCenter.Vehicle.Pro2FamilysDic.Values.GetEnumerator())
+                        using (IEnumerator<List<Family>> enumerator = VDSCenter.Vehicle.Pro2FamilysDic.Values.GetEnumerator())
                         {
                             while (enumerator.MoveNext())
                             {
@@ -729,7 +729,7 @@ namespace VDS.Pages
                             }
                         }
                         //是扫描步骤框
-                        using (Dictionary<int, List<Family>>.ValueCollection.Enumerator enumerator = VDSCenter.Vehicle.Pro2FamilysDic.Values.GetEnumerator())
+                        using (IEnumerator<List<Family>> enumerator = VDSCenter.Vehicle.Pro2FamilysDic.Values.GetEnumerator())
                         {
                             while (enumerator.MoveNext())
                             {
