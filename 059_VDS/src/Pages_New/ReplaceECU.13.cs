@@ -26,7 +26,6 @@ namespace VDS.Pages_New
     public partial class ReplaceECU : BaseUserControl
     {
         #region 换件 -------------------------------------------------------
-        private System.Windows.Forms.Label lblTip4;
         /// <summary>
         /// 换件 - BCM(new)/EMS(old)
         /// </summary>

@@ -83,11 +83,6 @@ namespace VDS.Pages_New
         /// Text directly from a worker thread would fail or misbehave.
         /// </summary>
         private delegate void ChangeControlTextCallback(string txt);
-        /// <summary>
-        /// Same marshalling pattern as the text callback, but carries a bool for switching a
-        /// control's state on or off from a worker thread.
-        /// </summary>
-        private delegate void ChangeControlTrueCallback(bool isTrue);
 
         #endregion
     }

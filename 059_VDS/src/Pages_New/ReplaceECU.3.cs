@@ -16,16 +16,8 @@ namespace VDS.Pages_New
     /// background thread started by its matching GotoReplaceSRS_* method, so every control change
     /// goes through ThreadSafetyUIHelper.
     /// </summary>
-    public class ReplaceECU : BaseUserControl
+    public partial class ReplaceECU : BaseUserControl
     {
-        private Family currentFamily;
-        private XmlDocument doc;
-        private ECUReplaceInfo srsReplaceInfo;
-        private VdsButton vdsButtonExit;
-        private VdsButton vdsButtonNext;
-        private Label lblTip2;
-        private string _featureKey;
-        private string _vin;
 
         /// <summary>
         /// Flow that unlocks the module before the configuration is read and again after the fire

@@ -15,7 +15,6 @@ namespace VDS.Pages_New
         /// This is static, so only one countdown dialog is tracked across all instances of this
         /// page.
         /// </summary>
-        private static MyMessageBox8 countDownForm;
 
         /// <summary>
         /// Variant for a new engine controller with the original body module. The vehicle number is

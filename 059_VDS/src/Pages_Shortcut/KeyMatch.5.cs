@@ -26,83 +26,41 @@ namespace VDS.Pages_Shortcut
 {
     public partial class KeyMatch : BaseUserControl
     {
-        private Units.Family _bcmFamily = null;
         /// <summary>
         /// 需要删除的按键
         /// </summary>
-        List<string> toDeleteKeysForAP12;
 
         /// <summary>
         /// 删除按键标记
         /// </summary>
-        bool g_delSuccessForAP12 = true;
 
-        int idelSuccessForAP12 = 0;
 
         /// <summary>
         /// 写入按键状态标记
         /// </summary>
-        int g_AddSuccessForAP12 = 0;
 
-        string PINForAP12 = ""; //用于保存PIN码，S21要用到
 
         /// <summary>
         /// 需要删除的按键
         /// </summary>
-        List<string> toDeleteKeysForAP11;
 
         /// <summary>
         /// 要保存按键的列表
         /// </summary>
-        List<string> g_SaveListForAP11;
 
         /// <summary>
         /// 删除按键标记
         /// </summary>
-        bool g_delSuccessForAP11=true;
 
-        int idelSuccessForAP11 = 0;
 
         #region 控件
-        MyTabControl myTabControl2;
-        System.Windows.Forms.TabPage tabPageDelete1;
-        System.Windows.Forms.TabPage tabPageDelete2;
-        System.Windows.Forms.TabPage tabPageDelete3;
-        System.Windows.Forms.TabPage tabPageDelete4;
-        System.Windows.Forms.Label lblTip4;
-        System.Windows.Forms.TabPage tabPageDeleteSuccess;
-        System.Windows.Forms.TabPage tabPageDeleteError;
-        System.Windows.Forms.Label lblTip6;
-        VdsButton vdsButtonAddKeyNext;
-        VdsButton vdsButtonAddKeyExit;
-        VdsButton vdsButtonSaveCodes;
-        VdsButton vdsButtonExportCodes;
-        MyTabControl myTabControl3;
-        System.Windows.Forms.TabPage tabPageAddKey1;
-        System.Windows.Forms.TabPage tabPageAddKey2;
-        System.Windows.Forms.TabPage tabPageAddKey3;
-        System.Windows.Forms.TextBox txtAuthorizeCodes;
-        System.Windows.Forms.Label lblVin;
-        System.Windows.Forms.TextBox txtApplyCodes;
-        System.Windows.Forms.TabPage tabPageAddKey4;
-        System.Windows.Forms.TabPage tabPageAddKey5;
-        System.Windows.Forms.TabPage tabPageAddKey7;
-        System.Windows.Forms.Label label3;
-        RadioButton rbApplyAgain;
-        RadioButton rbAuthorizeAgain;
-        VdsButton vdsButtonDeleteNext;
-        VdsButton vdsButtonDeleteExit;
 
-        private string _vin;
-        private string random;
         #endregion
 
-        string currentDelKeyID = "";
 
         /// <summary>
         /// 当前已与车辆匹配的按键列表 
         /// </summary>
-        List<string> _oldKeysForAP12;
 
         #region AP12函数
         /// <summary>
@@ -628,12 +586,7 @@ namespace VDS.Pages_Shortcut
         /// <summary>
         /// 当前已与车辆匹配的按键列表 
         /// </summary>
-        List<string> _oldKeysForAP11;
 
-        string g_KeyIDForAP11 = "";
-        string g_activeStateForAP11 = "";
-        string causeForAP12;
-        string causeForAP11;
         /// <summary>
         /// AP11密钥读取
         /// </summary>

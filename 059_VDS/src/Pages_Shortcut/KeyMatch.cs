@@ -28,7 +28,7 @@ namespace VDS.Pages_Shortcut
 
         private string errormessage;
         private string _vin = "";
-        private Family _bcmFamily;
+        private Family _bcmFamily = null;
         private Family bcmFamily;
         private ECU pepsECU;
         private ECU bcmECU;
@@ -170,10 +170,10 @@ namespace VDS.Pages_Shortcut
 
         private List<string> toDeleteKeysForAP12;
         private List<string> g_SaveListForAP12;
-        private bool g_delSuccessForAP12;
-        private int idelSuccessForAP12;
-        private int g_AddSuccessForAP12;
-        private string PINForAP12;
+        private bool g_delSuccessForAP12 = true;
+        private int idelSuccessForAP12 = 0;
+        private int g_AddSuccessForAP12 = 0;
+        private string PINForAP12 = "";
 
         private List<string> _oldKeysForAP11 = new List<string>();
 
@@ -183,8 +183,8 @@ namespace VDS.Pages_Shortcut
 
         private List<string> toDeleteKeysForAP11;
         private List<string> g_SaveListForAP11;
-        private bool g_delSuccessForAP11;
-        private int idelSuccessForAP11;
+        private bool g_delSuccessForAP11 = true;
+        private int idelSuccessForAP11 = 0;
         private int g_AddSuccessForAP11;
         private string PINForAP11;
         #endregion
