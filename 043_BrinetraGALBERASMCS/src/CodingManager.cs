@@ -3,6 +3,7 @@ using System.Configuration;
 using System.IO;
 using System.Linq;
 
+[assembly: System.Runtime.CompilerServices.InternalsVisibleTo("VDS")]
 namespace Brinetra.GALBERA.SMCS
 {
     /// <summary>

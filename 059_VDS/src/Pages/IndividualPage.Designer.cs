@@ -1,3 +1,4 @@
+using VDS.Ctrls;
 using System.Collections.Generic;
 
 namespace VDS.Pages

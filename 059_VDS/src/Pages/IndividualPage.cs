@@ -101,7 +101,7 @@ namespace VDS.Pages
                                     }
                                     else if (groupType == "keyword")
                                     {
-                                        ProgramAndCode2.ComboItem comboItem = new ProgramAndCode2.ComboItem();
+                                        ComboItem comboItem = new ComboItem();
                                         comboItem.Text = optionValue; comboItem.Value = optionValue;
                                         combo.Items.Add(comboItem);
                                     }

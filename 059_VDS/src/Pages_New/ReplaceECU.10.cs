@@ -86,7 +86,7 @@ namespace VDS.Pages_New
                     // The request code is built from the VIN and the timestamp and shown in
                     // txtApplyCodes. The technician hands it on to get the authorization codes
                     // that Authorize later reads back.
-                    string requestPin = GALBERA.Tools.Security.PINRequestEncode(_vin, random, "1");
+                    string requestPin = SYMELOR.Support.Tools.Security.PINRequestEncode(_vin, random, "1");
                     ThreadSafetyUIHelper.ChangeControlText(this.txtApplyCodes, requestPin);
                     ThreadSafetyUIHelper.SelectTabPageByName(this.myTabControlEorB, "tabPageAuthorize");
                 }
@@ -294,7 +294,7 @@ namespace VDS.Pages_New
                     GoInitAuthoPage();
                     ThreadSafetyUIHelper.ChangeControlText(lblVin, _vin);
                     random = DateTime.Now.ToString("yyyyMMddHHmmss");
-                    string requestPin = GALBERA.Tools.Security.PINRequestEncode(_vin, random, "1");
+                    string requestPin = SYMELOR.Support.Tools.Security.PINRequestEncode(_vin, random, "1");
                     ThreadSafetyUIHelper.ChangeControlText(this.txtApplyCodes, requestPin);
                     ThreadSafetyUIHelper.SelectTabPageByName(this.myTabControlEorB, "tabPageAuthorize");
                 }
@@ -461,7 +461,7 @@ namespace VDS.Pages_New
                     GoInitAuthoPage();
                     ThreadSafetyUIHelper.ChangeControlText(lblVin, _vin);
                     random = DateTime.Now.ToString("yyyyMMddHHmmss");
-                    string requestPin = GALBERA.Tools.Security.PINRequestEncode(_vin, random, "1");
+                    string requestPin = SYMELOR.Support.Tools.Security.PINRequestEncode(_vin, random, "1");
                     ThreadSafetyUIHelper.ChangeControlText(this.txtApplyCodes, requestPin);
                     ThreadSafetyUIHelper.SelectTabPageByName(this.myTabControlEorB, "tabPageAuthorize");
                 }
@@ -631,7 +631,7 @@ namespace VDS.Pages_New
                     GoInitAuthoPage();
                     ThreadSafetyUIHelper.ChangeControlText(lblVin, _vin);
                     random = DateTime.Now.ToString("yyyyMMddHHmmss");
-                    string requestPin = GALBERA.Tools.Security.PINRequestEncode(_vin, random, "1");
+                    string requestPin = SYMELOR.Support.Tools.Security.PINRequestEncode(_vin, random, "1");
                     ThreadSafetyUIHelper.ChangeControlText(this.txtApplyCodes, requestPin);
                     ThreadSafetyUIHelper.SelectTabPageByName(this.myTabControlEorB, "tabPageAuthorize");
                 }

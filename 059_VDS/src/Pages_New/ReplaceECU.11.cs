@@ -1,5 +1,5 @@
 using NLog;
-using GALBERA.Tools;
+using SYMELOR.Support.Tools;
 using System;
 using System.Drawing;
 using System.Drawing.Drawing2D;

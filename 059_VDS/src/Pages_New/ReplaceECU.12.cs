@@ -87,7 +87,7 @@ namespace VDS.Pages_New
                     random = DateTime.Now.ToString("yyyyMMddHHmmss");
                     // The request code depends on both _vin and this seed, so it changes on every
                     // visit to this stage even for the same vehicle.
-                    string number = GALBERA.Tools.Security.PINRequestEncode(_vin, random, "1");
+                    string number = SYMELOR.Support.Tools.Security.PINRequestEncode(_vin, random, "1");
                     ThreadSafetyUIHelper.ChangeControlText(txtApplyCodes, number);
                     ThreadSafetyUIHelper.SelectTabPageByName(myTabControlEorB, "tabPageAuthorize");
                 }
@@ -259,7 +259,7 @@ namespace VDS.Pages_New
                     ThreadSafetyUIHelper.ChangeControlText(lblVin, _vin);
 
                     random = DateTime.Now.ToString("yyyyMMddHHmmss");
-                    string number = GALBERA.Tools.Security.PINRequestEncode(_vin, random, "1");
+                    string number = SYMELOR.Support.Tools.Security.PINRequestEncode(_vin, random, "1");
                     ThreadSafetyUIHelper.ChangeControlText(txtApplyCodes, number);
                     ThreadSafetyUIHelper.SelectTabPageByName(myTabControlEorB, "tabPageAuthorize");
                 }
@@ -392,7 +392,7 @@ namespace VDS.Pages_New
                     GoInitAuthoPage();
                     ThreadSafetyUIHelper.ChangeControlText(lblVin, _vin);
                     random = DateTime.Now.ToString("yyyyMMddHHmmss");
-                    string number = GALBERA.Tools.Security.PINRequestEncode(_vin, random, "1");
+                    string number = SYMELOR.Support.Tools.Security.PINRequestEncode(_vin, random, "1");
                     ThreadSafetyUIHelper.ChangeControlText(txtApplyCodes, number);
                     ThreadSafetyUIHelper.SelectTabPageByName(myTabControlEorB, "tabPageAuthorize");
                 }
@@ -540,7 +540,7 @@ namespace VDS.Pages_New
                     GoInitAuthoPage();
                     ThreadSafetyUIHelper.ChangeControlText(lblVin, _vin);
                     random = DateTime.Now.ToString("yyyyMMddHHmmss");
-                    string number = GALBERA.Tools.Security.PINRequestEncode(_vin, random, "1");
+                    string number = SYMELOR.Support.Tools.Security.PINRequestEncode(_vin, random, "1");
                     ThreadSafetyUIHelper.ChangeControlText(txtApplyCodes, number);
                     ThreadSafetyUIHelper.SelectTabPageByName(myTabControlEorB, "tabPageAuthorize");
                 }

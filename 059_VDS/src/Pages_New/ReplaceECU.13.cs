@@ -17,7 +17,7 @@ using VDS.ProgramAndCode;
 using Newtonsoft.Json.Linq;
 using VDS.Configure;
 using System.Threading;
-using GALBERA.Tools;
+using SYMELOR.Support.Tools;
 using GALBERA.AUCService.ProgramService;
 using VDS.ODX;
 

@@ -1,7 +1,7 @@
 using GALBERA;
 using GALBERA.Common.CommonForm;
 using GALBERA.Common.Message;
-using GALBERA.Tools;
+using SYMELOR.Support.Tools;
 using GALBERA.Units;
 using GALBERA.VDS.Bussiness.Active;
 using System;

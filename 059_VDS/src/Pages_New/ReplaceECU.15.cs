@@ -1,7 +1,7 @@
 using DevExpress.XtraEditors;
 using GALBERA;
 using GALBERA.ComLib;
-using GALBERA.Tools;
+using SYMELOR.Support.Tools;
 using System;
 using System.Collections.Generic;
 using System.Drawing;

@@ -175,7 +175,7 @@ namespace VDS.Pages_New
                     // previous one. Without it, the server would hand back the earlier
                     // authorization code again.
                     random = DateTime.Now.ToString("yyyyMMddHHmmss");
-                    txtApplyCodes.Text = GALBERA.Tools.Security.PINRequestEncode(_vin, random, "1");
+                    txtApplyCodes.Text = SYMELOR.Support.Tools.Security.PINRequestEncode(_vin, random, "1");
                 }
 
                 GoInitAuthoPage();

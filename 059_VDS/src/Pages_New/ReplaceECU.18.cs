@@ -317,7 +317,7 @@ namespace VDS.Pages_New
                 ThreadSafetyUIHelper.SelectTabPageByName(myTabControlEorB, "tabPageEorB3");
                 return false;
             }
-            var decodedString = GALBERA.Tools.Security.PINLicenceDecode((txtAuthorizeCodes.Text.Trim()));
+            var decodedString = SYMELOR.Support.Tools.Security.PINLicenceDecode((txtAuthorizeCodes.Text.Trim()));
             var strAuthorize = decodedString.Split(' ');
             string vin = "";
             string cmdString = "";

@@ -1,6 +1,6 @@
 using System;
 using System.Windows.Forms;
-using GALBERA.Tools;
+using SYMELOR.Support.Tools;
 using VDS.Common.Forms;
 using VDS.Dico;
 using VDS.Forms;

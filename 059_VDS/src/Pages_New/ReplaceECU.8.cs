@@ -1,4 +1,4 @@
-using GALBERA.Tools;
+using SYMELOR.Support.Tools;
 using GALBERA.VdsResourcesClient;
 using GALBERA.VDS.WebWrapper;
 using System;

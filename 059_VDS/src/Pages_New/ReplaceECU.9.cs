@@ -1,7 +1,7 @@
 using System;
 using System.Windows.Forms;
 using Honeywell;
-using GALBERA.Tools;
+using SYMELOR.Support.Tools;
 using VDS.Common;
 using VDS.Common.Errors;
 using VDS.Dico;

@@ -10,7 +10,7 @@ using VDS.Utils;
 using SYMELOR.Support.Dto.Result;
 using VDS.Diagnose;
 using VDS.ProgramAndCode;
-using GALBERA.Tools;
+using SYMELOR.Support.Tools;
 using SYMELOR.Support.Dto;
 using VDS.Business;
 using VDS.Ctrls;
@@ -412,7 +412,7 @@ namespace VDS.Pages_New
                     GoInitAuthoPage();
                     ThreadSafetyUIHelper.ChangeControlText(lblVin, _vin);
                     random = DateTime.Now.ToString("yyyyMMddHHmmss");
-                    string applyCodes = GALBERA.Tools.Security.PINRequestEncode(_vin, random, "1");
+                    string applyCodes = SYMELOR.Support.Tools.Security.PINRequestEncode(_vin, random, "1");
                     ThreadSafetyUIHelper.ChangeControlText(txtApplyCodes, applyCodes);
                     ThreadSafetyUIHelper.SelectTabPageByName(myTabControlEorB, "tabPageAuthorize");
                 }

@@ -490,7 +490,7 @@ namespace VDS.Pages_Shortcut
                         // request code. The same value has to be available when the returned
                         // authorization code is checked.
                         random = DateTime.Now.ToString("yyyyMMddHHmmss");
-                        string pinRequestCode = GALBERA.Tools.Security.PINRequestEncode(VINCode, random, "2");
+                        string pinRequestCode = SYMELOR.Support.Tools.Security.PINRequestEncode(VINCode, random, "2");
 
                         txtApplyCodes.Text = pinRequestCode;
                         ThreadSafetyUIHelper.SelectTabPageByName(myTabControl3, "tabPageAddKey3");

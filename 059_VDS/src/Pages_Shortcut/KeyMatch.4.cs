@@ -181,7 +181,7 @@ namespace VDS.Pages_Shortcut
                         random = DateTime.Now.ToString("yyyyMMddHHmmss");
                         // The request code is built from the VIN read from the vehicle
                         // configuration, so it matches the connected vehicle.
-                        string code = GALBERA.Tools.Security.PINRequestEncode(vin, random, "2");
+                        string code = SYMELOR.Support.Tools.Security.PINRequestEncode(vin, random, "2");
                         txtApplyCodes.Text = code;
                         ThreadSafetyUIHelper.SelectTabPageByName(myTabControl3, "tabPageAddKey3");
                         

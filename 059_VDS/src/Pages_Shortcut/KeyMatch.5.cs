@@ -17,7 +17,7 @@ using VDS.Utils.A5;
 using VDS.Common.Forms;
 using VDS.Common;
 using VDS.Dialog;
-using GALBERA.Tools;
+using SYMELOR.Support.Tools;
 using GALBERA.VDS.Web;
 using GALBERA.VDS.Bussiness.OBD.LogInfo;
 using GALBERA.VDS.Bussiness.OBD;
@@ -331,7 +331,7 @@ namespace VDS.Pages_Shortcut
                         random = System.DateTime.Now.ToString("yyyyMMddHHmmss");
                         // The third argument selects the authorization kind: "2" is general
                         // authorization and "1" is next-generation, as the inline comment says.
-                        string n = GALBERA.Tools.Security.PINRequestEncode(newVin_new, random, "2"); //2是通用授权，1是次一代授权
+                        string n = SYMELOR.Support.Tools.Security.PINRequestEncode(newVin_new, random, "2"); //2是通用授权，1是次一代授权
                         txtApplyCodes.Text = n;
 
                         ThreadSafetyUIHelper.SelectTabPageByName(myTabControl3, "tabPageAddKey3");

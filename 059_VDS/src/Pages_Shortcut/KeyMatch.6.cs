@@ -22,7 +22,7 @@ using System.Linq;
 using VDS.Common.Forms;
 using VDS.Utils.Log;
 using GALBERA.DataTypes;
-using GALBERA.Tools;
+using SYMELOR.Support.Tools;
 using VDS.Business.Active;
 using VDS.Units;
 using VDS.Forms;
@@ -364,7 +364,7 @@ namespace VDS.Pages_Shortcut
 
                         // The "2" here is the version that Authorize1 expects in the decoded
                         // authorisation.
-                        var rePIN = GALBERA.Tools.Security.PINRequestEncode(vin, random, "2");
+                        var rePIN = SYMELOR.Support.Tools.Security.PINRequestEncode(vin, random, "2");
 
                         txtApplyCodes.Text = rePIN;
 
@@ -794,7 +794,7 @@ namespace VDS.Pages_Shortcut
                 return;
             }
             string str = File.ReadAllText(file1);
-            string pin = GALBERA.Tools.Security.PINRequestDecode(str);
+            string pin = SYMELOR.Support.Tools.Security.PINRequestDecode(str);
             string[] split = pin.Split(' ');
 
             // The decoded request holds three space-separated fields. Restoring the third field as
@@ -930,7 +930,7 @@ namespace VDS.Pages_Shortcut
                 return false;
             }
 
-            string[] pin_vin_ver_type = GALBERA.Tools.Security.PINLicenceDecode(txtAuthorizeCodes.Text.Trim()).Split(' ');
+            string[] pin_vin_ver_type = SYMELOR.Support.Tools.Security.PINLicenceDecode(txtAuthorizeCodes.Text.Trim()).Split(' ');
             string vin = "";
             string ver = "";
             string type = "";

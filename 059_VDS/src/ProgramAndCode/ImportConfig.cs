@@ -2,7 +2,7 @@ using System;
 using System.IO;
 using System.Collections.Generic;
 using System.Windows.Forms;
-using GALBERA.Tools;
+using SYMELOR.Support.Tools;
 using VDS.ProgramAndCode2;
 using VDS.Dico;
 using VDS.Utils;

@@ -1,7 +1,7 @@
 using System;
 using System.IO;
 using System.Windows.Forms;
-using GALBERA.Tools;
+using SYMELOR.Support.Tools;
 using VDS.Utils;
 using VDS.ProgramAndCode2;
 using VDS.Dico;
