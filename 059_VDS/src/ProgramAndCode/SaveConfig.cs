@@ -90,7 +90,7 @@ namespace VDS.ProgramAndCode
                     // is written.
                     if (!fk_vin.IsTrue)
                     {
-                        StrongLogManager.StopLog(false);
+                        VDSCore.StrongLogManager.StopLog(false);
                         return;
                     }
                 }
@@ -116,31 +116,31 @@ namespace VDS.ProgramAndCode
                         FireCycle.DoFireCycle();
                         if (!DeviceStatus)/*置否车辆失联*/
                         {
-                            StrongLogManager.StopLog(false);
+                            VDSCore.StrongLogManager.StopLog(false);
                             return;
                         }
                         // The configuration is re-read first, then the update and save buttons are
                         // disabled so the same values cannot be saved twice without a new read.
                         VDSCenter.VDSForm.btnConfigureRead_Click(sender, e);
-                        StrongLogManager.readorsave = 1;
+                        VDSCore.StrongLogManager.readorsave = 1;
                         ThreadSafetyUIHelper.ChangeControlEnable(VDSCenter.VDSForm.btnConfigureUpdate, false);
                         ThreadSafetyUIHelper.ChangeControlEnable(VDSCenter.VDSForm.btnConfigureSave, false);
                         // writeOK is a static flag not set in this class, so the outcome logged
                         // here depends on code run elsewhere, not on isWriteOK.
                         if (writeOK)
                         {
-                            StrongLogManager.StopLog(true);
+                            VDSCore.StrongLogManager.StopLog(true);
                         }
                         else
                         {
-                            StrongLogManager.StopLog(false);
+                            VDSCore.StrongLogManager.StopLog(false);
                         }
                     }
                 }
             }
             catch (Exception ex)
             {
-                StrongLogManager.StopLog(false);
+                VDSCore.StrongLogManager.StopLog(false);
                 Console.WriteLine(ex.ToString());
                 Log.Append(ex.ToString());
             }
@@ -223,22 +223,22 @@ namespace VDS.ProgramAndCode
                         FireCycle.DoFireCycle();
                         if (!DeviceStatus)/*置否车辆失联*/
                         {
-                            StrongLogManager.StopLog(false);
+                            VDSCore.StrongLogManager.StopLog(false);
                             return;
                         }
                         VDSCenter.VDSForm.btnConfigureRead_Click(sender, e);
-                        StrongLogManager.readorsave = 1;
+                        VDSCore.StrongLogManager.readorsave = 1;
                         ThreadSafetyUIHelper.ChangeControlEnable(VDSCenter.VDSForm.btnConfigureUpdate, false);
                         ThreadSafetyUIHelper.ChangeControlEnable(VDSCenter.VDSForm.btnConfigureSave, false);
                         // The log ends as successful from isWriteOK alone, without checking
                         // writeOK.
-                        StrongLogManager.StopLog(true);
+                        VDSCore.StrongLogManager.StopLog(true);
                     }
                 }
             }
             catch (Exception ex)
             {
-                StrongLogManager.StopLog(false);
+                VDSCore.StrongLogManager.StopLog(false);
                 Console.WriteLine(ex.ToString());
                 Log.Append(ex.ToString());
             }
