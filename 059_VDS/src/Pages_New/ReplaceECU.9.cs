@@ -14,7 +14,6 @@ using VDSEmulator;
 using VDS.OperatePanel;
 using VDS.Units.ECUEvent;
 using VDS.Utils;
-using APIClass = VDS.Vehicle.GALBERA.APIClass;
 using Path = System.IO.Path;
 
 namespace VDS.Pages_New
