@@ -13,6 +13,7 @@ using VDS.Units;
 using VDS.Updater;
 using VDS.Utils;
 using VDS.VDSEmulatorService;
+using ECUInfo = VDS.LogComponent.ECUInfo;
 
 namespace VDS.Pages_New
 {

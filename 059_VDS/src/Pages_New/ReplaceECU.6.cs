@@ -38,6 +38,7 @@ using ProtocolClient.ProtocolMode.HeartbeatMonitorModule;
 using VDS.Utils.Enum;
 using APP.JaltaLor.VDS.Bussiness.ME7.Common;
 using VDS.Bussiness.ME7.ECUCheck;
+using ECUInfo = VDS.LogComponent.ECUInfo;
 
 namespace VDS.Pages_New
 {

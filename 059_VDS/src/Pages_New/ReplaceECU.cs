@@ -27,6 +27,7 @@ using VDS.RTDComponent.Parameter;
 using VDS.Units;
 using VDS.Utils;
 using VDS.Utils.WebLog;
+using ECUInfo = VDS.LogComponent.ECUInfo;
 
 namespace VDS.Pages_New
 {

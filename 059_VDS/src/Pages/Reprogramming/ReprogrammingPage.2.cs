@@ -27,6 +27,7 @@ using VDS.Pages.SwInformation;
 using VDS.Units;
 using VDS.UserA5TurnTable;
 using VDS.Utils;
+using ECUInfo = VDS.LogComponent.ECUInfo;
 
 namespace VDS.Pages.Reprogramming
 {

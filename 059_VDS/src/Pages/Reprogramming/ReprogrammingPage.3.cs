@@ -11,6 +11,7 @@ using VDS.LogComponent;
 using VDS.ProgramAndCode;
 using VDS.Units;
 using VDS.Utils;
+using ECUInfo = VDS.LogComponent.ECUInfo;
 
 namespace VDS.Pages.Reprogramming
 {

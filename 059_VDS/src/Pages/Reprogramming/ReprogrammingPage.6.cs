@@ -27,6 +27,7 @@ using VDS.LogComponent;
 using VDS.Uds;
 using Honeywell;
 using MWStub;
+using ECUInfo = VDS.LogComponent.ECUInfo;
 
 namespace VDS.Pages.Reprogramming
 {
