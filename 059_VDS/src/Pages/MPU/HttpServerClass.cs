@@ -31,9 +31,9 @@ namespace VDS.Pages.MPU
 
         private void Init()
         {
-            // Binds port 80 on the local host IP. On Windows, HttpListener needs administrator
+            // Binds the port of the setting on the local host IP. On Windows, HttpListener needs administrator
             // rights or a URL reservation for this.
-            string item = string.Format("http://{0}:{1}/", MPUPPFControl.LocalHostIP.ToString(), 80.ToString());
+            string item = string.Format("http://{0}:{1}/", MPUPPFControl.LocalHostIP.ToString(), MPUPPFControl.HttpPort);
             listener.AuthenticationSchemes = AuthenticationSchemes.Anonymous;
             // Keeps the same prefix from being added again when another instance is built over the
             // shared listener.
@@ -57,7 +57,7 @@ namespace VDS.Pages.MPU
             try
             {
                 string item = string.Format("http://{0}:{1}/", MPUPPFControl.LocalHostIP.ToString(),
-                    80.ToString());
+                    MPUPPFControl.HttpPort);
                 if (this._isStarted)
                 {
                     return;

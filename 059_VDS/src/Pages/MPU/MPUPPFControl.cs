@@ -41,6 +41,8 @@ namespace VDS.Pages.MPU
 
         public static PhysicalAddress PhysicalMacAddress;
         public static IPAddress LocalHostIP;
+        /// <summary>The port that HttpServerClass serves the files on (setting MPUHttpPort, by default 80).</summary>
+        public static int HttpPort = Convert.ToInt32(System.Configuration.ConfigurationManager.AppSettings["MPUHttpPort"] ?? "80");
 
         public byte ServiceID { get { return m_ServiceID; } set { m_ServiceID = value; } }
 
@@ -122,7 +124,7 @@ namespace VDS.Pages.MPU
         {
             string ipAddress = string.Empty;
             string file = string.Empty;
-            string path = VDSCore.VdsExeDirectory + @"Pages\MPU\MPUConfig.xml";
+            string path = Path.Combine(VDSCore.VdsExeDirectory, "Pages", "MPU", "MPUConfig.xml");
             List<string> list = new List<string>();
             Dictionary<string, string> dic = new Dictionary<string, string>();
             XmlDocument doc = new XmlDocument();
@@ -276,7 +278,7 @@ namespace VDS.Pages.MPU
                         FilePath = filepath,
                         Filename = info1.Name,
                         Fileinfo = info1,
-                        Port = 80,
+                        Port = HttpPort,
                         IPaddress = MpuIPAddress,
                         TaskId = 0,
                         ServerIP = LocalHostIP.GetAddressBytes(),
@@ -377,12 +379,37 @@ namespace VDS.Pages.MPU
             perscent = currentPercent;
         }
 
+        /// <summary>
+        /// The address this machine serves the files from: the adapter holding the address that the
+        /// setting MPUHostIP names (App.config), and its MAC address.
+        /// </summary>
         private static void GetIPinfo()
         {
+            IPAddress wanted = IPAddress.Parse(System.Configuration.ConfigurationManager.AppSettings["MPUHostIP"] ?? "127.0.0.1");
+            foreach (NetworkInterface adapter in NetworkInterface.GetAllNetworkInterfaces())
+            {
+                foreach (UnicastIPAddressInformation address in adapter.GetIPProperties().UnicastAddresses)
+                {
+                    if (address.Address.Equals(wanted))
+                    {
+                        LocalHostIP = address.Address;
+                        SetMacAddress(adapter.Description);
+                        return;
+                    }
+                }
+            }
         }
 
         private static void SetMacAddress(string description)
         {
+            foreach (NetworkInterface adapter in NetworkInterface.GetAllNetworkInterfaces())
+            {
+                if (adapter.Description == description)
+                {
+                    PhysicalMacAddress = adapter.GetPhysicalAddress();
+                    return;
+                }
+            }
         }
     }
 }
