@@ -9,5 +9,10 @@ namespace VDS.Utils
         public bool IsTrue { get; set; }
 
         public object Value { get; set; }
+
+        /// <summary>The folder and the file name a save dialog chose (ExportMessageBox).</summary>
+        public string FilePath { get; set; }
+
+        public string FileName { get; set; }
     }
 }

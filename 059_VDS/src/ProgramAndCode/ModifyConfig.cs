@@ -161,7 +161,7 @@ namespace VDS.ProgramAndCode
                     xmlWriter.Flush();
                 }
                 string xmlPath = newFileName;
-                string outPath = filePath + "\\" + extractFileName;
+                string outPath = Path.Combine(filePath, extractFileName);
                 // The plain XML is encoded to the output file. Only that encoded file is meant to
                 // leave the machine, so the temp copy is deleted right after.
                 Security.SettingRequestEncode(xmlPath, outPath);
@@ -329,7 +329,7 @@ public void ModifyConfig_C()
                     xmlWriter.Flush();
                 }
                 string xmlPath = newFileName;
-                string outPath = filePath + "\\" + extractFileName;
+                string outPath = Path.Combine(filePath, extractFileName);
                 Security.SettingRequestEncode(xmlPath, outPath);
 
                 File.Delete(xmlPath);
