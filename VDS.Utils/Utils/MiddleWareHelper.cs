@@ -65,5 +65,78 @@ namespace VDS.Utils
             message = CheckResddtcResult(result, ecuName) ? null : ErrorMessage(result.galberaResult, result.message, null, ecuName);
             return message == null;
         }
+
+        /// <summary>Tells the user that the unit refused the security access.</summary>
+        public static void ShowMes()
+        {
+            VDSCore.ShowVDSMessageBox("Seed2Key: " + VdsString.GetVdsString(295));
+        }
+
+        /// <summary>Tells the user that the unit's transaction could not begin.</summary>
+        public static void ShowMesforbegin()
+        {
+            VDSCore.ShowVDSMessageBox("SAICECUBeginTransaction: " + VdsString.GetVdsString(163));
+        }
+
+        /// <summary>
+        /// A key routine's reply: true when it begins with the positive answer expected
+        /// ("71017001"); else the message is shown and needToMainFrom is 1.
+        /// </summary>
+        public static bool Checkkey(GALBERAHexaResult result, string ecuName, out int needToMainFrom, string expected)
+        {
+            needToMainFrom = 0;
+            if (result.galberaResult == 0 && result.hexaString != null && result.hexaString.StartsWith(expected))
+            {
+                return true;
+            }
+            needToMainFrom = 1;
+            VDSCore.ShowVDSMessageBox(ErrorMessage(result.galberaResult, result.message, result.hexaString, ecuName));
+            return false;
+        }
+
+        /// <summary>The key add routine's result reply ("71037001").</summary>
+        public static bool Checkkey_add(GALBERAHexaResult result, string ecuName, out int needToMainFrom, string expected)
+        {
+            return Checkkey(result, ecuName, out needToMainFrom, expected);
+        }
+
+        /// <summary>The key delete routine's start reply ("71017002").</summary>
+        public static bool Checkkey_Del(GALBERAHexaResult result, string ecuName, out int needToMainFrom, string expected)
+        {
+            return Checkkey(result, ecuName, out needToMainFrom, expected);
+        }
+
+        /// <summary>The key delete routine's result reply ("71037002").</summary>
+        public static bool CheckKey_del(GALBERAHexaResult result, string ecuName, out int needToMainFrom, string expected)
+        {
+            return Checkkey(result, ecuName, out needToMainFrom, expected);
+        }
+
+        /// <summary>
+        /// An immobiliser synchronisation: false (the message shown, needToMainFrom 1) when the
+        /// middleware could not run it; true when it ran, whatever the units answered.
+        /// </summary>
+        public static bool CheckResultIMMO(GALBERAResult result, string ecuNames, out int needToMainFrom)
+        {
+            needToMainFrom = 0;
+            if (result.galberaResult == 0 || !System.Enum.IsDefined(typeof(MiddleWareErrorCode), result.galberaResult))
+            {
+                return true;
+            }
+            needToMainFrom = 1;
+            VDSCore.ShowVDSMessageBox(ErrorMessage(result.galberaResult, result.message, null, ecuNames));
+            return false;
+        }
+
+        /// <summary>A download's status: false, with the message shown, when it reports an error.</summary>
+        public static bool CheckGALBERADownloadStatus(GALBERADownloadStatus status, string ecuName)
+        {
+            if (status.errorCode == 0)
+            {
+                return true;
+            }
+            VDSCore.ShowVDSMessageBox(ecuName + ": " + (string.IsNullOrEmpty(status.description) ? status.cause : status.description));
+            return false;
+        }
     }
 }

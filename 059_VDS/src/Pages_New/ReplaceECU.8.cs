@@ -279,7 +279,7 @@ namespace VDS.Pages_New
                     // the success page.
                     if (beginT.galberaResult == 0)
                     {
-                        string sDTC = VDSCore.MiddleWare.GALBERAClearDTC(emsFamily.Name, emsECU.Name,"test");//清DTC
+                        GALBERAResult sDTC = VDSCore.MiddleWare.GALBERAClearDTC(emsFamily.Name, emsECU.Name,"test");//清DTC
                         if (!MiddleWareHelper.CheckResultCTC(sDTC, this.emsECU.Name))
                         {
                             VDSCore.MiddleWare.SAICECUEndTransaction(emsFamily.Name, emsECU.Name);
@@ -300,7 +300,7 @@ namespace VDS.Pages_New
                     }
                     if (beginTGIM.galberaResult == 0)
                     {
-                        string sDTC = VDSCore.MiddleWare.GALBERAClearDTC(gimFamily.Name, gimECU.Name,"test");//GIM清DTC
+                        GALBERAResult sDTC = VDSCore.MiddleWare.GALBERAClearDTC(gimFamily.Name, gimECU.Name,"test");//GIM清DTC
                         if (!MiddleWareHelper.CheckResultCTC(sDTC, this.gimECU.Name))
                         {
                             VDSCore.MiddleWare.SAICECUEndTransaction(gimFamily.Name, gimECU.Name);
@@ -486,7 +486,7 @@ namespace VDS.Pages_New
                     }
                     if (beginTbcm.galberaResult == 0)
                     {
-                        string sDTC = VDSCore.MiddleWare.GALBERAClearDTC(bcmFamily.Name, bcmECU.Name,"test");//清DTC
+                        GALBERAResult sDTC = VDSCore.MiddleWare.GALBERAClearDTC(bcmFamily.Name, bcmECU.Name,"test");//清DTC
                         if (!MiddleWareHelper.CheckResultCTC(sDTC, this.bcmECU.Name))
                         {
                             VDSCore.MiddleWare.SAICECUEndTransaction(bcmFamily.Name, bcmECU.Name);
@@ -505,7 +505,7 @@ namespace VDS.Pages_New
                     }
                     if (beginTGIM.galberaResult == 0)
                     {
-                        string sDTC = VDSCore.MiddleWare.GALBERAClearDTC(emsFamily.Name, emsECU.Name,"test");//清DTC
+                        GALBERAResult sDTC = VDSCore.MiddleWare.GALBERAClearDTC(emsFamily.Name, emsECU.Name,"test");//清DTC
                         if (!MiddleWareHelper.CheckResultCTC(sDTC, this.emsECU.Name))
                         {
                             VDSCore.MiddleWare.SAICECUEndTransaction(emsFamily.Name, emsECU.Name);
@@ -676,7 +676,7 @@ namespace VDS.Pages_New
                     }
                     if (beginTGIM.galberaResult == 0)
                     {
-                        string sDTC = VDSCore.MiddleWare.GALBERAClearDTC(emsFamily.Name, emsECU.Name,"test");//清DTC
+                        GALBERAResult sDTC = VDSCore.MiddleWare.GALBERAClearDTC(emsFamily.Name, emsECU.Name,"test");//清DTC
                         if (!MiddleWareHelper.CheckResultCTC(sDTC, this.emsECU.Name))
                         {
                             VDSCore.MiddleWare.SAICECUEndTransaction(emsFamily.Name, emsECU.Name);
@@ -696,7 +696,7 @@ namespace VDS.Pages_New
                     }
                     if (beginTbcm.galberaResult == 0)
                     {
-                        string sDTC = VDSCore.MiddleWare.GALBERAClearDTC(bcmFamily.Name, bcmECU.Name,"test");//清DTC
+                        GALBERAResult sDTC = VDSCore.MiddleWare.GALBERAClearDTC(bcmFamily.Name, bcmECU.Name,"test");//清DTC
                         if (!MiddleWareHelper.CheckResultCTC(sDTC, this.bcmECU.Name))
                         {
                             VDSCore.MiddleWare.SAICECUEndTransaction(bcmFamily.Name, bcmECU.Name);

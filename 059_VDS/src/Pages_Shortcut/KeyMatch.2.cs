@@ -13,6 +13,7 @@ using VDS.Forms;
 using VDS.LogComponent;
 using VDS.Utils;
 using DateTime = System.DateTime;
+using SAICMWResult = global::GALBERAResult;
 
 namespace VDS.Pages_Shortcut
 {
