@@ -5,6 +5,7 @@ using System.Windows.Forms;
 using VDS.Common.Forms;
 using VDS.Dico;
 using VDS.Utils;
+using VDS.Ctrls;
 
 namespace VDS.Pages
 {

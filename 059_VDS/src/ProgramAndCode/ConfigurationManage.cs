@@ -1219,7 +1219,7 @@ namespace VDS.ProgramAndCode
                 configFile = "tempConfig.xml";
                 LoadSMCSDLL();
 
-                reader = new XmlTextReader(Path.GetFullPath(string.Format("{0}\\{1}", VDSCore.VdsExeDirectory, configFile)));
+                reader = new XmlTextReader(Path.GetFullPath(Path.Combine(VDSCore.VdsExeDirectory, configFile)));
                 dom = new XmlDocument();
                 dom.Load(reader);
                 reader.Close();

@@ -1614,7 +1614,7 @@ namespace VDS.ProgramAndCode
                 configFile = "tempConfig.xml";
                 LoadSMCSDLL();
 
-                XmlTextReader txtReadConf = new XmlTextReader(System.IO.Path.GetFullPath(string.Format("{0}\\{1}", VDSCore.VdsExeDirectory, configFile)));
+                XmlTextReader txtReadConf = new XmlTextReader(System.IO.Path.GetFullPath(System.IO.Path.Combine(VDSCore.VdsExeDirectory, configFile)));
                 txtReadConf.XmlResolver = null;
                 XmlDocument configDoc = new XmlDocument();
                 configDoc.Load(txtReadConf);

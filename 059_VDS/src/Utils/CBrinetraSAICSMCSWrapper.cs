@@ -3,6 +3,8 @@ using System.Collections;
 using System.Collections.Generic;
 using System.Configuration;
 using System.IO;
+using System.Text;
+using System.Xml;
 using Brinetra.GALBERA.SMCS;
 
 namespace VDS.Utils
@@ -104,6 +106,111 @@ namespace VDS.Utils
         public object GetPlatplam()
         {
             return manager.VehicleModel == null ? null : manager.VehicleModel.Series;
+        }
+
+        /// <summary>
+        /// Writes configFile beside the program: for every unit of the loaded dataset that the
+        /// feature key codes, its data blocks (the bytes the key's options give and the mask of the
+        /// fields they fill, from the unit's ECD file) and where its VIN is written.
+        /// </summary>
+        public void CreateConfigFromKey(string featureKey, string vin, string configFile)
+        {
+            object fcf = Import(GetProperty("FCFFile", "FCFSchema"));
+            FeatureKey key = new FeatureKey((FeatureKeyType)FeatureKeyType(fcf), featureKey);
+            dispose(fcf);
+            string ecdSchema = (string)GetProperty("ECDSchema")[0] ?? "Schemas/ECD.xsd";
+
+            XmlDocument doc = new XmlDocument();
+            XmlElement root = doc.CreateElement("VehicleConfigData");
+            doc.AppendChild(root);
+            foreach (ECU ecu in manager.VehicleModel.ECUS)
+            {
+                if (!ecu.IsCodeable(key))
+                {
+                    continue;
+                }
+                XmlElement ecuElement = doc.CreateElement("ECU");
+                ecuElement.SetAttribute("Name", ecu.Name);
+                root.AppendChild(ecuElement);
+                foreach (CodingVIN codingVin in ecu.CodingVINs)
+                {
+                    if (codingVin.IsApplicable(key))
+                    {
+                        XmlElement vinElement = doc.CreateElement("Vin");
+                        vinElement.SetAttribute("ProtocolService", codingVin.WriteProtocolService.ToString("X2"));
+                        vinElement.SetAttribute("BlockNo", Hex(codingVin.BlockNo));
+                        ecuElement.AppendChild(vinElement);
+                        break;
+                    }
+                }
+                if (ecu.CodingFiles.Count == 0)
+                {
+                    continue;
+                }
+                using (ECDImporter ecd = new ECDImporter(Path.Combine(datasetDir, ecu.CodingFileForKey(key).File), Path.Combine(manager.SMCSDIR, ecdSchema)))
+                {
+                    ecd.Import(ecu);
+                }
+                foreach (DataBlock block in ecu.OrderCodingBlocks())
+                {
+                    byte[] data = new byte[block.NoOfBytes];
+                    byte[] mask = new byte[block.NoOfBytes];
+                    foreach (CompositeField composite in block.CompositeFields)
+                    {
+                        foreach (DataField field in composite.DataFields)
+                        {
+                            Option chosen = null;
+                            foreach (Option option in field.Options)
+                            {
+                                if (option.IsApplicable(key))
+                                {
+                                    chosen = option;
+                                    break;
+                                }
+                                if (option.IsDefaultOption && chosen == null)
+                                {
+                                    chosen = option;
+                                }
+                            }
+                            Place(mask, composite, field.Mask);
+                            if (chosen != null)
+                            {
+                                Place(data, composite, chosen.Mask);
+                            }
+                        }
+                    }
+                    XmlElement blockElement = doc.CreateElement("DataBlock");
+                    blockElement.SetAttribute("ProtocolService", block.ProtocolService.ToString("X2"));
+                    blockElement.SetAttribute("BlockNo", Hex(block.BlockNo));
+                    blockElement.SetAttribute("NumberOfBytes", block.NoOfBytes.ToString("X2"));
+                    blockElement.SetAttribute("DataBytes", Hex(data));
+                    blockElement.SetAttribute("Mask", Hex(mask));
+                    blockElement.SetAttribute("ReadFirst", block.ReadFirst ? "true" : "false");
+                    ecuElement.AppendChild(blockElement);
+                }
+            }
+            doc.Save(Path.Combine(VDSCore.VdsExeDirectory, configFile));
+        }
+
+        /// <summary>ORs the value, right-aligned in the field's bytes (big-endian), into the block.</summary>
+        private static void Place(byte[] block, CompositeField field, Mask value)
+        {
+            byte[] bytes = value.GetBigEndianBytes();
+            int end = (int)field.EndByte;
+            for (int i = 0; i < bytes.Length && end - i >= (int)field.StartByte; i++)
+            {
+                block[end - i] |= bytes[bytes.Length - 1 - i];
+            }
+        }
+
+        private static string Hex(byte[] bytes)
+        {
+            StringBuilder text = new StringBuilder();
+            foreach (byte b in bytes)
+            {
+                text.Append(b.ToString("X2"));
+            }
+            return text.ToString();
         }
 
         public void dispose(object fcf)
