@@ -139,6 +139,26 @@ namespace VDS.Utils
             return Result(0, null);
         }
 
+        /// <summary>
+        /// Hands a unit's download to the middleware: its files (strFilePath, joined by "@#$")
+        /// must exist and a vehicle must be open; 046's ReprogramManager then flashes them.
+        /// </summary>
+        public GALBERAResult SAICDSECUDownload2(GALBERADownloadConf conf)
+        {
+            if (Simulation && openVehicle == null)
+            {
+                return Result((int)MiddleWareErrorCode.GALBERA_ERRORCODE__GALBERA_RESULT_vehicleNotOpen, "vehicle not open");
+            }
+            foreach (string file in (conf.strFilePath ?? "").Split(new[] { "@#$" }, StringSplitOptions.RemoveEmptyEntries))
+            {
+                if (!System.IO.File.Exists(file))
+                {
+                    return Result((int)MiddleWareErrorCode.GALBERA_ERRORCODE__GALBERA_RESULT_parameterNotDefined, file);
+                }
+            }
+            return Result(0, null);
+        }
+
         public GALBERAResult SAICECUBeginTransaction(string family, string ecu, bool isThrow7FError = false, bool isShowError = false)
         {
             if (!Simulation)

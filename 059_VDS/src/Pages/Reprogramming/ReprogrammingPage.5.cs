@@ -13,7 +13,7 @@ namespace VDS.Pages.Reprogramming
 	using LibUsbDotNet;
 	using LibUsbDotNet.LibUsb;
 	using LibUsbDotNet.Main;
-	using GALBERA.Tools;
+	using SYMELOR.Support.Tools;
 	using VDS.Common.Forms;
 	using VDS.Common.Tools;
 	using VDS.Ctrls;
@@ -537,7 +537,7 @@ namespace VDS.Pages.Reprogramming
 								string SoftwareNumber = m_strSoftwareNumber;
 								string DataNumber = m_strCalibrerNumber;
 								string NetworkNumber = strNetwork.ToString();
-								string DataSetVersion = Dataset.Instance.DatasetVersion;
+								string DataSetVersion = VDS.Version.Dataset.Instance.DatasetVersion;
 								string ElcVersion = ELC.Instance.ELCVersion;
 								// The plain XML is written to a relative file in the current
 								// directory, encrypted into the chosen path, then deleted. Any

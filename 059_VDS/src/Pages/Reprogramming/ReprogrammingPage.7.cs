@@ -73,7 +73,7 @@ namespace VDS.Pages.Reprogramming
                 {
                     // A failed status check ends the transaction for the family's action ECU
                     // before leaving the loop.
-                    MiddleWare.SAICECUEndTransaction(ecuCurrent.Family.Name, ecuCurrent.Family.ActionEcu.Name);
+                    VDSCore.MiddleWare.SAICECUEndTransaction(ecuCurrent.Family.Name, ecuCurrent.Family.ActionEcu.Name);
                     result = true;
                     break;
                 }

@@ -1,3 +1,4 @@
+using VDS.Ctrls;
 namespace VDS.Pages.Reprogramming
 {
     partial class ReprogrammingPage
