@@ -1131,6 +1131,11 @@ public enum ImmoType
     BNEN,
 
     BOPN,
+
+    // The same flows as the replace-ECU and key pages name them: which unit is new (N) or old (O).
+    NewEMSOldBCM = BOEN, EmsNewBcmOld = BOEN, BcmOldEmsNewApAA = BOEN, BcmOldEmsNewForIP22EU = BOEN, NewEMS = BOEN, NewEms = BOEN, EMS = BOEN, ems = BOEN,
+    OldEMSNewBCM = BNEO, BcmNewEmsOld = BNEO, BcmNewEmsOldForIP21 = BNEO, BcmNewEmsOldForIP22EU = BNEO, NewBcm = BNEO, BCM = BNEO, bcm = BNEO,
+    NewEmsNewBcm = BNEN, EorBNewEmsNewApAA = BNEN, BcmNewEmsNewForIP22EU = BNEN,
 }
 public class SAICECUFrame
 {

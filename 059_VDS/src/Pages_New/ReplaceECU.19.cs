@@ -95,7 +95,7 @@ namespace VDS.Pages_New
             }
             return true;
         }
-        private bool ImmoStepForAS21(VDS.Units.Family emsFamily, VDS.Units.Family bcmFamily, VDS.Units.ECU emsECU, VDS.Units.ECU bcmECU, string pin, ImmoType immoType, ECUSAConf conf)
+        private bool ImmoStepForAS21(VDS.Units.Family emsFamily, VDS.Units.Family bcmFamily, VDS.Units.ECU emsECU, VDS.Units.ECU bcmECU, string pin, ImmoType immoType, ECUSAConf conf = null)
         {
             bool hasCancelled;
             int immoInfo;
