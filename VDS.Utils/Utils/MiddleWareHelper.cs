@@ -39,6 +39,26 @@ namespace VDS.Utils
             return CheckHexaResult(result);
         }
 
+        /// <summary>As CheckHexaResult; message is what to show when it failed, else null.</summary>
+        public static bool CheckHexaResult(GALBERAHexaResult result, string ecuName, string familyName, out string message)
+        {
+            message = CommonCheckHexaResult(result, ecuName);
+            return message == null;
+        }
+
+        /// <summary>The dictionary's text of a negative response code ("31", or a whole 7F reply).</summary>
+        public static string GetErrorMsgByResponse(string response)
+        {
+            string code = (response ?? "").Replace(" ", "");
+            return code.StartsWith("7F") ? getSevenFErrorInfo(code) : VdsString.Get7FString(code);
+        }
+
+        /// <summary>The read of a unit's hardware number: the call succeeded and returned a value.</summary>
+        public static bool CheckResultHardNUM(GALBERAReadParameterResult result, string ecuName)
+        {
+            return result.galberaResult == 0 && result.vecArrayParamId != null;
+        }
+
         public static string CommonCheckResult(GALBERAResult result, string ecuName)
         {
             return result.galberaResult == 0 ? null : ErrorMessage(result.galberaResult, result.message, null, ecuName);

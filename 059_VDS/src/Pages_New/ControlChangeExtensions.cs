@@ -23,5 +23,10 @@ namespace VDS.Pages_New
         {
             ThreadSafetyUIHelper.ChangeControlVisible(control, bVisible);
         }
+
+        public static void SelectTabPageByName(this TabControl tabControl, string pageName)
+        {
+            ThreadSafetyUIHelper.SelectTabPageByName(tabControl, pageName);
+        }
     }
 }

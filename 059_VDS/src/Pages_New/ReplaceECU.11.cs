@@ -23,7 +23,7 @@ using System.Runtime.InteropServices.ComTypes;
 using Image = System.Drawing.Image;
 using VDSCommon;
 using VDS.Pages.Upgrade;
-using SecurityHelper = VDSCommon.SecurityHelper;
+using SecurityHelper = VDS.Utils.SecurityHelper;
 
 namespace VDS.Pages_New
 {

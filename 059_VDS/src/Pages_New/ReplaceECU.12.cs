@@ -8,6 +8,7 @@ using VDS.dbcHandler;
 using VDS.ProgramAndCode;
 using VDS.Units;
 using VDS.Utils;
+using Error = global::GALBERAResult;
 
 namespace VDS.Pages_New
 {

@@ -11,7 +11,6 @@ using VDS.Dico;
 using VDS.Units;
 using VDS.Utils;
 using VirginECU;
-using ECUNameHelper = VDS.Utils.ECUNameHelper;
 
 namespace VDS.Pages_New
 {

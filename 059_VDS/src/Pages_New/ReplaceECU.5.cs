@@ -57,7 +57,7 @@ namespace VDS.Pages_New
                 string ecuCheckHardwareVersion = string.Empty;
 
                 GALBERAReadParameterResult res = VDSCore.MiddleWare.GALBERAReadParameter(family.Name, family.ActionEcu.Name, "HardwareVersionNumber");
-                if (res.galberaResult == (int)GlobalGALBERAReturnCode.GALBERA_SUCCESS
+                if (res.galberaResult == (int)MiddleWareErrorCode.GALBERA_ERRORCODE__GALBERA_RESULT_SUCCESS
                         && res.vecArrayParamId != null)
                 {
                     // Takes only the first parameter's first inner value; the read result is
@@ -100,7 +100,7 @@ namespace VDS.Pages_New
                 }
                 // A new transaction and a second seed-key unlock are needed because the fire cycle
                 // above interrupts the session opened at the start.
-                if (VDSCore.MiddleWare.SAICECUBeginTransaction(family.Name, family.ActionEcu.Name, true).galberaResult != (int)GlobalGALBERAReturnCode.GALBERA_SUCCESS)
+                if (VDSCore.MiddleWare.SAICECUBeginTransaction(family.Name, family.ActionEcu.Name, true).galberaResult != (int)MiddleWareErrorCode.GALBERA_ERRORCODE__GALBERA_RESULT_SUCCESS)
                 {
                     VDSCore.MiddleWare.SAICECUEndTransaction(family.Name, family.ActionEcu.Name);
                     GotoMessageInfo(VdsString.GetVdsString(1053) + VdsString.GetVdsString(711));
@@ -326,7 +326,7 @@ namespace VDS.Pages_New
 
                         GALBERAReadDTCResult readDTCResult = VDSCore.MiddleWare.GALBERAReadDTC(family.Name, ecu.Name);
 
-                        if (readDTCResult.galberaResult == (int)GlobalGALBERAReturnCode.GALBERA_SUCCESS)
+                        if (readDTCResult.galberaResult == (int)MiddleWareErrorCode.GALBERA_ERRORCODE__GALBERA_RESULT_SUCCESS)
                         {
                             if (readDTCResult.vecArrayDTCInfo == null || readDTCResult.vecArrayDTCInfo.Length == 0)
                             {
@@ -576,7 +576,7 @@ namespace VDS.Pages_New
                 {
                     return;
                 }
-                if (VDSCore.MiddleWare.SAICECUBeginTransaction(family.Name, family.ActionEcu.Name, true, true).galberaResult != (int)GlobalGALBERAReturnCode.GALBERA_SUCCESS)
+                if (VDSCore.MiddleWare.SAICECUBeginTransaction(family.Name, family.ActionEcu.Name, true, true).galberaResult != (int)MiddleWareErrorCode.GALBERA_ERRORCODE__GALBERA_RESULT_SUCCESS)
                 {
                     VDSCore.MiddleWare.SAICECUEndTransaction(family.Name, family.ActionEcu.Name);
                     GotoMessageInfo(VdsString.GetVdsString(1053) + VdsString.GetVdsString(711));
@@ -590,7 +590,7 @@ namespace VDS.Pages_New
                     return;
                 }
                 GALBERAHexaResult hexaResult = VDSCore.MiddleWare.GALBERAHexa(family.Name, family.ActionEcu.Name, "22B001", true, true);
-                if (hexaResult.galberaResult != (int)GlobalGALBERAReturnCode.GALBERA_SUCCESS || hexaResult.hexaString == "")
+                if (hexaResult.galberaResult != (int)MiddleWareErrorCode.GALBERA_ERRORCODE__GALBERA_RESULT_SUCCESS || hexaResult.hexaString == "")
                 {
                     GotoMessageInfo(VdsString.GetVdsString(711));
                     return;
