@@ -341,7 +341,7 @@ namespace VDS.Pages_Shortcut
 
                         // The VIN read from the vehicle becomes _vin. Both the authorisation code
                         // and any saved request codes are later checked against it.
-                        if (ConfigureVehicle.ReadConfigureInfoNew("", "", configinfo1, configinfo2, out factoryenable, out vin) == false)
+                        if (ConfigureVehicle.ReadConfigureInfoNew("", "", configinfo1, configinfo2, out factoryenable, out vin, true, 3) == false)
                         {
                             setCommonInfo3();
                             return;
