@@ -5,6 +5,7 @@ using System.Windows.Forms;
 using VDS.Common.Forms;
 using VDS.Dico;
 using VDS.Utils;
+using VDS.Ctrls;
 
 namespace VDS.Pages
 {
@@ -101,7 +102,7 @@ namespace VDS.Pages
                                     }
                                     else if (groupType == "keyword")
                                     {
-                                        ProgramAndCode2.ComboItem comboItem = new ProgramAndCode2.ComboItem();
+                                        ComboItem comboItem = new ComboItem();
                                         comboItem.Text = optionValue; comboItem.Value = optionValue;
                                         combo.Items.Add(comboItem);
                                     }

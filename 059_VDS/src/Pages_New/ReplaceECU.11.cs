@@ -1,5 +1,5 @@
 using NLog;
-using GALBERA.Tools;
+using SYMELOR.Support.Tools;
 using System;
 using System.Drawing;
 using System.Drawing.Drawing2D;
@@ -23,7 +23,7 @@ using System.Runtime.InteropServices.ComTypes;
 using Image = System.Drawing.Image;
 using VDSCommon;
 using VDS.Pages.Upgrade;
-using SecurityHelper = VDSCommon.SecurityHelper;
+using SecurityHelper = VDS.Utils.SecurityHelper;
 
 namespace VDS.Pages_New
 {

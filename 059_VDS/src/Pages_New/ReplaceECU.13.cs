@@ -17,7 +17,7 @@ using VDS.ProgramAndCode;
 using Newtonsoft.Json.Linq;
 using VDS.Configure;
 using System.Threading;
-using GALBERA.Tools;
+using SYMELOR.Support.Tools;
 using GALBERA.AUCService.ProgramService;
 using VDS.ODX;
 
@@ -26,7 +26,6 @@ namespace VDS.Pages_New
     public partial class ReplaceECU : BaseUserControl
     {
         #region 换件 -------------------------------------------------------
-        private System.Windows.Forms.Label lblTip4;
         /// <summary>
         /// 换件 - BCM(new)/EMS(old)
         /// </summary>

@@ -35,24 +35,18 @@ using VDS_IService;
 using GALBERA_VDS_LogicAdapter.DataSource.AuditBuffer;
 using GALBERA_VDS_LogicAdapter.DataSource.MessageWrapper.Sentences;
 using GALBERA_VDS_LogicAdapter.DataSource.MessageWrapper.Sentences.Impl;
-using static GALBERA_VDS_LogicAdapter.DataSource.LogicPacketEssMessage.SecurityAudit;
 using GALBERA_VDS_LogicAdapter.LogicAssemblyImpl.Replace;
 using VDS.Forms.VehicleUpgradeSteps;
 using VDS.FDS.Communication;
 using GALBERA_VDS_BLL.Common.BusinessImpl.CommandImpl.CanFD;
-using static VDS.Pages_New.FlashECU;
 using System.Collections.Concurrent;
 using GALBERA_VDS_BLL.Common.BusinessImpl.CommandImpl.GALBERA;
 using GALBERA_VDS_BLL.Common.DataImpl;
 using GALBERA_VDS_BLL.Common.VciDeviceImpl.CCP.ABS;
-using static VDS.FDS.Communication.ServerResponseModel;
-using static VDS.Pages_New.LogisticBlacklist;
-using static VDS.Reprogramming.ReprogramECU;
 using VDS.Pages_New.Model;
 using Brinetra.Portal.ReportGenerator.Helper.Odf;
 using GALBERA_VDS_LogicAdapter.Interface.A2L;
 using GALBERA_VDS_LogicAdapter.LogicAssemblyImpl.Replace.Impl;
-using static GALBERA_VDS_LogicAdapter.Utility.ProductsConfigUtil;
 using Geckofx60.Database;
 using VDS.FDS.Commom.HttpServices;
 using VDS.VDS_Forms.AppearanceSettings;
@@ -83,11 +77,6 @@ namespace VDS.Pages_New
         /// Text directly from a worker thread would fail or misbehave.
         /// </summary>
         private delegate void ChangeControlTextCallback(string txt);
-        /// <summary>
-        /// Same marshalling pattern as the text callback, but carries a bool for switching a
-        /// control's state on or off from a worker thread.
-        /// </summary>
-        private delegate void ChangeControlTrueCallback(bool isTrue);
 
         #endregion
     }

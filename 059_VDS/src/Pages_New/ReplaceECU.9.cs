@@ -1,7 +1,7 @@
 using System;
 using System.Windows.Forms;
 using Honeywell;
-using GALBERA.Tools;
+using SYMELOR.Support.Tools;
 using VDS.Common;
 using VDS.Common.Errors;
 using VDS.Dico;
@@ -14,7 +14,6 @@ using VDSEmulator;
 using VDS.OperatePanel;
 using VDS.Units.ECUEvent;
 using VDS.Utils;
-using APIClass = VDS.Vehicle.GALBERA.APIClass;
 using Path = System.IO.Path;
 
 namespace VDS.Pages_New
