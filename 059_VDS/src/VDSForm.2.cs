@@ -44,6 +44,7 @@ using VDS.Properties;
 using VDS.RTDComponent;
 using VDS.Setting;
 using VDS.Utils;
+using VDSUsers = VDS.Pages.VehicleScanPage.VDSUsers;
 using VDS.VCI;
 
 namespace VDS

@@ -54,9 +54,6 @@ using VDS.Utils;
 using VDS.VDSLog;
 using VDS.Version;
 using VDS.WorkOrder;
-using MW = ME9XMLManager.MW;
-using ProduceTestType = VDS.Common.VDSTypes.ProduceTestType;
-using Version = VDS.Version.Version;
 
 namespace VDS
 {

@@ -10,7 +10,6 @@ using System;
 using System.Drawing;
 using System.Windows.Forms;
 using VDS.Common;
-using SVDS=VDS.Business.ValueDefination;
 using VDS.Common.Resources;
 using GALBERA.Exceptions;
     using LibUsbDotNet.Main;

@@ -46,7 +46,6 @@ using VDS.Business.Test;
 
 using VDSEmulator;
 using DAL = GALBERA.VDS.Web.Dal;
-using WebCommon = WELDEMEX.WebCommon;
 using VDS.Pages;
 using VDS.DataTypes;
 using VDS.Ctrls;

@@ -35,6 +35,7 @@ using VDS.Pages;
 using VDS.Units;
 using VDS.UsageLog;
 using VDS.Utils;
+using VDSUsers = VDS.Pages.VehicleScanPage.VDSUsers;
 using VDSEmulator;
 
 namespace VDS

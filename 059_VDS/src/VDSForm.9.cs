@@ -43,7 +43,6 @@ using VDS.Ctrls;
 using VDS.Dico;
 using VDS.Forms;
 using VDS.Utils;
-using RestartManager = VDS.Utils.RestartManager;
 using TcInfo = VDS.Common.Utils.TcInfo;
 using Timer = System.Windows.Forms.Timer;
 using XMLHelper = VDS3.Common.XMLHelper;

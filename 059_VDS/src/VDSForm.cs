@@ -50,7 +50,6 @@ using VDS.RTDComponent.Services;
 using VDS.Utils;
 using WinDevicesControlSDK;
 using WinDevicesControlSDK.Models;
-using testInterface = Simulator.Simulator;
 using timer = System.Timers.Timer;
 
 namespace VDS
