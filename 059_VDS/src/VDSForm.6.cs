@@ -23,6 +23,7 @@ using VDS.VP.Vehicles.ProtocolFamilies.Action;
 using Honeywell;
 using MessagePool;
 using VDS.LogComponent;
+using ECUInfo = VDS.LogComponent.ECUInfo;
 using VDSEmulator;
 using VDS.RTDComponent.Message.VDS;
 using VDS.VP.Vehicles.ProtocolFamilies.UDS;

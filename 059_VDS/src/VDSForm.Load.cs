@@ -9,6 +9,7 @@ using System.Windows.Forms;
 using VDS.Common.Forms;
 using VDS.Dico;
 using VDS.Forms;
+using VDS.Ctrls;
 using VDS.Utils;
 using timer = System.Timers.Timer;
 

@@ -204,6 +204,11 @@ namespace VDS.Forms
         public Button btnConfirm;
         private readonly MethodInvoker countDown;
 
+        public MyMessageBox8()
+            : this(string.Empty)
+        {
+        }
+
         public MyMessageBox8(string message)
             : base(message)
         {
