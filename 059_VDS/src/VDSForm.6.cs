@@ -630,7 +630,7 @@ namespace VDS
             {
                 using (MyMessageBox3 myMessageBox3 = new MyMessageBox3(VdsString.GetVdsString(191), new System.Windows.Forms.MethodInvoker(this.ReadConfiguration)))
                 {
-                    this.showTransparentForm(myMessageBox3);
+                    showTransparentForm(myMessageBox3);
                 }
                 // The table items are reloaded even when the read fails, so the page always shows
                 // the configure list for the current display model.

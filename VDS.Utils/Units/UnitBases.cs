@@ -18,7 +18,7 @@ namespace VDS.Units
         public string DisplayModel { get; set; }
         /// <summary>The model found on the vehicle itself.</summary>
         public string ActualModel { get; set; }
-        public string Mileage { get; set; }
+        public int Mileage { get; set; }
         public bool MileageAvailable { get; set; }
         /// <summary>True where the vehicle may not be reprogrammed.</summary>
         public bool DissableProg { get; set; }

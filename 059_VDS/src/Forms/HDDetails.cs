@@ -406,7 +406,7 @@ namespace VDS.Forms
                     ECU bl_E = null;
                     // A unit matches only if both its name and a hardware number agree. The first
                     // match in an accepted scan state wins.
-                    foreach (var item in currentECU.Family.EcuList)
+                    foreach (var item in ((Family)currentECU.Family).EcuList)
                     {
                         if (item.HardwareNumberList.Contains(hd) && item.Name.Equals(ecuname))
                         {
@@ -425,8 +425,8 @@ namespace VDS.Forms
                     {
                         // The unit is made the family's action unit and the family the vehicle's
                         // operation family before it takes the chosen number.
-                        currentECU.Family.ActionEcu = bl_E;
-                        VDSCenter.Vehicle.OperationFamily = currentECU.Family;
+                        ((Family)currentECU.Family).ActionEcu = bl_E;
+                        VDSCenter.Vehicle.OperationFamily = (Family)currentECU.Family;
                         bl_E.HardwareNumber = hd;
                         // M_flag is true only after an accepted pick; Cancel sets it false.
                         M_flag = true;

@@ -23,5 +23,10 @@ namespace VDS.Properties
         internal static Bitmap BlueR20X25 { get { return new Bitmap(20, 25); } }
 
         internal static Bitmap RightEmpty { get { return new Bitmap(20, 25); } }
+
+        /// <summary>The logos of the title bar (200x43).</summary>
+        internal static Bitmap MG_UK_Logo_for_VDS { get { return new Bitmap(200, 43); } }
+
+        internal static Bitmap GALBERA_Logo_for_VDS { get { return new Bitmap(200, 43); } }
     }
 }

@@ -20,6 +20,13 @@ namespace VDS.Units
     /// </summary>
     public class Vehicle : VehicleBase
     {
+        /// <summary>The model found on the vehicle (VehicleBase.ActualModel).</summary>
+        public string actualModel
+        {
+            get { return ActualModel; }
+            set { ActualModel = value; }
+        }
+
         /// <summary>
         /// 判断是否支持OBD
         /// </summary>
