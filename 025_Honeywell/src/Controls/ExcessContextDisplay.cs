@@ -11,6 +11,8 @@ namespace VDS.Ctrls
 		/// Multiline is 0 and is the default when no mode is set.
 		/// </summary>
 		Multiline,
-		Tooltip
+		Tooltip,
+		/// <summary>Neither: the excess text is cut off.</summary>
+		None
 	} //  enumeration ExcessContextDisplay 
 } // end namespace Honeywell.Controls

@@ -7,5 +7,13 @@ namespace VDS.Ctrls
 
     public class LongButtonGroup : Syrinex.UserControl.LongButtonGroup
     {
+        public LongButtonGroup()
+        {
+        }
+
+        public LongButtonGroup(System.ComponentModel.IContainer container)
+            : base(container)
+        {
+        }
     }
 }
