@@ -450,6 +450,25 @@ namespace VDS.Utils
             return sb.ToString();
         }
 
+        /// <summary>The DTCs (hex codes) that are not shown, from data/FilterDtcInfo.xml (&lt;Dtc&gt; elements).</summary>
+        public static List<string> FilterDtcInfo = new List<string>();
+
+        /// <summary>Loads FilterDtcInfo; with no file, nothing is filtered.</summary>
+        public static void Loadxml_FilterDtcInfo()
+        {
+            FilterDtcInfo.Clear();
+            string path = System.IO.Path.Combine(VDSCore.VdsExeDirectory, "data", "FilterDtcInfo.xml");
+            if (System.IO.File.Exists(path))
+            {
+                System.Xml.XmlDocument doc = new System.Xml.XmlDocument();
+                doc.Load(path);
+                foreach (System.Xml.XmlNode node in doc.GetElementsByTagName("Dtc"))
+                {
+                    FilterDtcInfo.Add(node.InnerText.Trim());
+                }
+            }
+        }
+
         /// <summary>ECU reset (UDS 11 01) sent on the network of the named ECU.</summary>
         public void HardwareResetOnAllCan(string ecu)
         {
