@@ -183,6 +183,7 @@ public partial class VDSForm : VDS.Common.Forms.BaseFormDev
 		vdsButtonStartAutoIdentify = new VdsButton();
 		imageListBattery = new ImageList(components);
 		backgroundWorker2 = new BackgroundWorker();
+		historyVehiclePage1 = new VDS.Pages.HistoryVehiclePage();
 		manualIdentifyPage = new VDS.Pages.ManualIdentifyPage();
 		identifyResultPage = new VDS.Pages.IdentifyResultPage();
 		dtcPage1 = new VDS.Pages.DTCPage();
