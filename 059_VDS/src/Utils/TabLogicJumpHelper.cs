@@ -6,12 +6,15 @@ namespace VDS.Utils
     /// <summary>
     /// Locks the main window while a function runs: called with false when it starts, the other main
     /// buttons and the other buttons of the function's group are disabled, so no other tab can be
-    /// entered; called with true when it ends, they are enabled again. Safe from any thread.
+    /// entered; called with true when it ends, they get back the state they had. Safe from any thread.
     /// </summary>
     public class TabLogicJumpHelper : ITabJump
     {
         /// <summary>The helper the shortcut views lock the window through.</summary>
         public static readonly TabLogicJumpHelper Instance = new TabLogicJumpHelper();
+
+        /// <summary>The state each locked button had before the lock.</summary>
+        private static readonly System.Collections.Generic.Dictionary<MyButton, bool> lockedStates = new System.Collections.Generic.Dictionary<MyButton, bool>();
 
         public void Shortcut(bool enabled)
         {
@@ -43,7 +46,7 @@ namespace VDS.Utils
 
         /// <summary>
         /// The main buttons other than the area's own, and the area's buttons other than the one shown,
-        /// take the state.
+        /// are disabled (their state kept), or get their kept state back.
         /// </summary>
         private static void SetEnabled(bool enabled, MyButton area, params MyButton[] group)
         {
@@ -56,15 +59,40 @@ namespace VDS.Utils
             {
                 if (button != area)
                 {
-                    ThreadSafetyUIHelper.ChangeControlEnable(button, enabled);
+                    SetButton(button, enabled);
                 }
             }
             foreach (MyButton button in group)
             {
-                if (!button.Selected)
+                if (!button.Selected && button != area)
                 {
-                    ThreadSafetyUIHelper.ChangeControlEnable(button, enabled);
+                    SetButton(button, enabled);
                 }
+            }
+        }
+
+        private static void SetButton(MyButton button, bool enabled)
+        {
+            lock (lockedStates)
+            {
+                bool state;
+                if (!enabled)
+                {
+                    if (!lockedStates.ContainsKey(button))
+                    {
+                        lockedStates[button] = button.Enabled;
+                    }
+                    state = false;
+                }
+                else if (lockedStates.TryGetValue(button, out state))
+                {
+                    lockedStates.Remove(button);
+                }
+                else
+                {
+                    return;
+                }
+                ThreadSafetyUIHelper.ChangeControlEnable(button, state);
             }
         }
     }
