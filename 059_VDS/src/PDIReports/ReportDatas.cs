@@ -3,23 +3,6 @@ using System.Drawing;
 
 namespace VDS.PDIReports
 {
-    /// <summary>What the PDI report (MG3EUPDIReport) prints for one vehicle.</summary>
-    public class GALBERAReportData
-    {
-        public string VehicleSeries { get; set; }
-        public string Vin { get; set; }
-        public string Odometer { get; set; }
-        public string Transponders { get; set; }
-        public string PowerMode { get; set; }
-        public string ServiceDue { get; set; }
-        public string ServiceDistance { get; set; }
-        public string FeatureKey { get; set; }
-        /// <summary>The report's table; no table is printed while it is null.</summary>
-        public DataView data { get; set; }
-        /// <summary>Drawn under the text where set.</summary>
-        public Image Watermark { get; set; }
-    }
-
     /// <summary>What the OBD service report (SAICOBDServiceReport) writes.</summary>
     public class SAICOBDServiceReportData
     {
