@@ -588,7 +588,7 @@ namespace VDS
             FileInfo[] fileInfos = null;
             try
             {
-                DirectoryInfo DirectoryInfo = new DirectoryInfo(VDSCore.OverallDirectory + @"\");
+                DirectoryInfo DirectoryInfo = new DirectoryInfo(VDSCore.OverallDirectory + Path.DirectorySeparatorChar);
                 fileInfos = DirectoryInfo.GetFiles("*.xml");
             }
             catch (Exception exc)
