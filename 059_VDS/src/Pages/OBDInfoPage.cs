@@ -40,7 +40,7 @@ namespace VDS.Pages
             {
                 OBDECU obd = ReadFreezeFrame(family.Name, family.ActionEcu.Name);
                 TableItem ecuRow = new TableItem(3);
-                ecuRow.setText(new[] { family.Name, obd.IsSupportOBD ? obd.DTC : "N/A", "" });
+                ecuRow.setText(new[] { family.Name, obd.Mode_ECUSupportPIDs.Count > 0 ? obd.DTC : "N/A", "" });
                 items.Add(ecuRow);
                 foreach (PIDParameter pid in obd.SupportPIDParameters)
                 {
@@ -63,7 +63,7 @@ namespace VDS.Pages
                 List<byte> response = Send(family, ecu, request, out status);
                 request = obd.Mode02_GetSupportPIDRequestData(false, response, status);
             }
-            if (!obd.IsSupportOBD)
+            if (obd.Mode_ECUSupportPIDs.Count == 0)
             {
                 return obd;
             }
