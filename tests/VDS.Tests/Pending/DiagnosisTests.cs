@@ -1,0 +1,203 @@
+using System;
+using System.Collections.Generic;
+using System.Drawing;
+using System.IO;
+using System.Linq;
+using System.Reflection;
+using System.Threading;
+using System.Windows.Forms;
+using System.Xml.Linq;
+using GALBERA.DataTypes;
+using Simulator;
+using VDS.Ctrls;
+using VDS.Pages;
+using VDS.RTDComponent;
+using VDS.Units;
+using VDS.Utils;
+using Xunit;
+
+namespace VDS.Tests
+{
+    /// <summary>
+    /// The diagnosis pages' jobs (issue 11) through the program's own classes, the vehicle answered
+    /// by 054's simulator from BP12.ecu (BCM_11000200: 2 DTCs with a freeze frame; EMS_11025800:
+    /// live data, OBD freeze frame). Run under xvfb-run. The vehicle's operation family is set on
+    /// its field, as its setter also enables the main window's buttons.
+    /// </summary>
+    [Collection("vehicle")]
+    public class DiagnosisTests
+    {
+        static DiagnosisTests()
+        {
+            typeof(BackgroundSimulator).GetField("ScriptPath", BindingFlags.NonPublic | BindingFlags.Static)
+                .SetValue(null, Path.Combine(Environment.CurrentDirectory, "..", "Diagnostic", "Simulation Script") + Path.DirectorySeparatorChar);
+        }
+
+        /// <summary>A BP12 with the BCM and EMS families, the one named in operation; the vehicle opened.</summary>
+        private static Family OpenVehicle(string operation)
+        {
+            Vehicle vehicle = new Vehicle { VIN = "LSGBC53E7DS123456", InternalModel = "BP12" };
+            Family result = null;
+            foreach (var f in new[] { new { Name = "BCM", Ecu = "BCM_11000200" }, new { Name = "EMS", Ecu = "EMS_11025800" } })
+            {
+                Family family = new Family(f.Name, f.Name, "CAN", new Point(0, 0), new Size(800, 500), new Size(60, 30));
+                VDS.Units.ECU ecu = new VDS.Units.ECU { Name = f.Ecu, Family = family };
+                ScreenP screen = new ScreenP("ECU_All_Parameters");
+                screen.addDataParameter(Factory.CreateParameter("F40C", "Engine speed", "rpm"));
+                ecu.Screens[screen.Name] = screen;
+                ScreenP id = new ScreenP("ECU_ID_Information");
+                id.addDataParameter(Factory.CreateParameter("F190", "VIN", ""));
+                ecu.Screens[id.Name] = id;
+                family.EcuList.Add(ecu);
+                family.ActionEcu = ecu;
+                vehicle.Pro2FamilysDic.GetOrAdd("CAN", p => new List<Family>()).Add(family);
+                if (f.Name == operation)
+                {
+                    result = family;
+                }
+            }
+            typeof(Vehicle).GetField("operationFamily", BindingFlags.NonPublic | BindingFlags.Instance).SetValue(vehicle, result);
+            VDSCenter.Vehicle = vehicle;
+            Assert.Equal(0, VDSCore.MiddleWare.GALBERAOpenVehicle("BP12", 1).galberaResult);
+            Assert.Equal(0, VDSCore.MiddleWare.SAICECUBeginTransaction(result.Name, result.ActionEcu.Name).galberaResult);
+            return result;
+        }
+
+        private static void Pump(Func<bool> done)
+        {
+            DateTime end = DateTime.Now.AddSeconds(10);
+            while (!done() && DateTime.Now < end)
+            {
+                Application.DoEvents();
+                Thread.Sleep(50);
+            }
+        }
+
+        [Fact]
+        public void IdentifiesTheModelOfAVinAndReadsItsMileage()
+        {
+            string data = Path.Combine(VDSCore.VdsExeDirectory, "data");
+            Directory.CreateDirectory(Path.Combine(data, "VehicleIdent"));
+            Directory.CreateDirectory(Path.Combine(data, "VehicleScan", "BP12"));
+            new XElement("models", new XElement("model", new XAttribute("display", "MG BP12"), new XAttribute("internal", "BP12"), new XAttribute("vin", "LSGBC5")))
+                .Save(Path.Combine(data, "VehicleIdent", "Enviroment.xml"));
+            new XElement("Mileages", new XElement("Mileage", new XAttribute("vehicle", "BP12"), new XAttribute("family", "EMS"), new XAttribute("ecu", "EMS_11025800"), new XAttribute("parameter", "DD01")))
+                .Save(Path.Combine(data, "VehicleScan", "BP12", "MileageInfo.xml"));
+            OpenVehicle("EMS");
+
+            MatchModel model = new Enviroment().Match("LSGBC53E7DS123456", "");
+            Assert.Equal("BP12", model.InternalModel);
+            Assert.Null(new Enviroment().Match("LSJA24U6XMN000001", ""));
+            Assert.Equal(new[] { 123, 1 }, VDSCenter.readMileage("BP12"));
+        }
+
+        [Fact]
+        public void ScanTableCountsTheDtcsReadFromEachFamily()
+        {
+            OpenVehicle("BCM");
+            new DTCPage().readDTC();
+            VehicleScanPage1 table = new VehicleScanPage1();
+            table.FillTableHeader();
+            table.FillTableItems();
+            table.RefreshDTCCount();
+            Assert.EndsWith("2", table.vdsTable1.labelDTCCount.Text);
+        }
+
+        [Fact]
+        public void ReadsTheDtcsTheirFreezeFrameAndClearsThem()
+        {
+            Family bcm = OpenVehicle("BCM");
+            DTCPage page = new DTCPage();
+            page.readDTC();
+            Assert.Equal(new[] { "P0123", "U0100" }, bcm.ActionEcu.DtcInfoArray.Select(d => d.dtcCode.code).ToArray());
+            page.myTableDTC.SelectedIndex = 1;
+            page.readFF();
+            Assert.Equal("F40D", page.myTableFF.getItem(0).getText(0));
+            Assert.True(page.clearDTCs());
+            Assert.Empty(bcm.ActionEcu.DtcInfoArray);
+        }
+
+        [Fact]
+        public void ShowsAndRecordsLiveData()
+        {
+            OpenVehicle("EMS");
+            using (Form form = new Form())
+            {
+                RealTimeDisplayPage page = new RealTimeDisplayPage { Dock = DockStyle.Fill };
+                form.Controls.Add(page);
+                form.Show();
+                page.InitRtdNewPage();
+                TableItem row = page.myTableAllParameter.getItems().Single();
+                page.Temp_LstTableitem.Add("F40C", row);
+                page.StartRtdOperation();
+                Pump(() => false);
+                page.StopRtdOperation(true);
+            }
+            string file = Directory.GetFiles(VDSCenter.RealtimeDisplayDirectory, "LSGBC53E7DS123456_*.xml").Last();
+            XElement parameter = XDocument.Load(file).Root.Elements("Parameter").Single(p => (string)p.Attribute("Name") == "F40C");
+            Assert.Equal("3000", (string)parameter.Elements("DataItem").First().Attribute("Value"));
+        }
+
+        [Fact]
+        public void RunsAndEndsAnIoControlStep()
+        {
+            OpenVehicle("BCM");
+            IOCStep on = new IOCStep { Name = "2FD0010301" };
+            Assert.Equal(0, VDSCore.MiddleWare.GALBERACommand("BCM", "BCM_11000200", "http://localhost:9091", on.Name, 1000).galberaResult);
+            Assert.Equal(0, VDSCore.MiddleWare.GALBERACommandStop("BCM", "BCM_11000200", "http://localhost:9091", on.Name, 1000).galberaResult);
+            Assert.NotEqual(0, VDSCore.MiddleWare.GALBERACommand("BCM", "BCM_11000200", "http://localhost:9091", "2FD0020301", 1000).galberaResult);
+        }
+
+        [Fact]
+        public void ReadsTheEcuInformationForTheScanReport()
+        {
+            Family bcm = OpenVehicle("BCM");
+            typeof(VehicleScanPage).GetMethod("getEcuInfo2", BindingFlags.NonPublic | BindingFlags.Static).Invoke(null, new object[] { bcm });
+            Assert.Equal("LSGBC53E7DS123456", VehicleScanPage.ECUInfoTable["BCM"].Rows[0]["SoftwareNo"]);
+        }
+
+        [Fact]
+        public void ReadsTheObdFreezeFrame()
+        {
+            OpenVehicle("EMS");
+            var obd = OBDInfoPage.ReadFreezeFrame("EMS", "EMS_11025800");
+            Assert.Equal("P0123", obd.DTC);
+            Assert.Contains(obd.SupportPIDParameters, p => p.Name == "Engine speed" && p.CurrentValue == "750");
+        }
+
+        [Fact]
+        public void ReplaysARecordedLiveDataFile()
+        {
+            string file = Path.Combine(Path.GetTempPath(), "V1_2024-01-02_10-20-30.xml");
+            long t = DateTime.Now.Ticks;
+            new XElement("RTDRecorder", new XElement("Header", new XAttribute("Description", "d")),
+                new XElement("Parameter", new XAttribute("Name", "F40C"), new XAttribute("ShowName", "Engine speed"), new XAttribute("Unit", "rpm"),
+                    new XElement("DataItem", new XAttribute("Time", t), new XAttribute("Value", "800"), new XAttribute("DispValue", "800")),
+                    new XElement("DataItem", new XAttribute("Time", t + 1000000), new XAttribute("Value", "990"), new XAttribute("DispValue", "990")))).Save(file);
+            using (Form form = new Form())
+            {
+                RTDDataReplayPage page = new RTDDataReplayPage(new FileInfo(file)) { Dock = DockStyle.Fill };
+                form.Controls.Add(page);
+                form.Show();
+                Func<string> shown = () => page.Controls.OfType<Control>().SelectMany(c => new[] { c }.Concat(c.Controls.OfType<Control>()))
+                    .OfType<RTDControl>().SelectMany(r => AllTables(r)).SelectMany(m => m.getItems()).Select(i => i.getText(1)).FirstOrDefault(v => v == "990");
+                Pump(() => shown() != null);
+                Assert.Equal("990", shown());
+            }
+        }
+
+        private static IEnumerable<MyTable> AllTables(Control c)
+        {
+            return c.Controls.OfType<Control>().SelectMany(x => (x is MyTable ? new[] { (MyTable)x } : new MyTable[0]).Concat(AllTables(x)));
+        }
+
+        [Fact(Skip = "the CAN tool's dbc (Data/NetMessage/csm_internal_v36_aftersale.dbc) is not in the first commit")]
+        public void DecodesAndSendsCanSignals()
+        {
+            var signals = VDS.BLL.MBBCSMBll.loadDBC();
+            Assert.NotEmpty(signals);
+            Assert.True(VDS.BLL.MBBCSMBll.OpenDevice());
+            Assert.True(VDS.BLL.MBBCSMBll.SendSignals(signals));
+        }
+    }
+}
