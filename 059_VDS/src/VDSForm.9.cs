@@ -528,7 +528,7 @@ public partial class VDSForm : BaseFormDev
             }
         }
 
-        private string GetVehicleTypeHDR()
+        internal string GetVehicleTypeHDR()
         {
             string result = "";
             // Both hierarchy files and the vehicle-type table are reloaded on every call, so the

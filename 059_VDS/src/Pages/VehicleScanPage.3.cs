@@ -502,7 +502,7 @@ namespace VDS.Pages
                                                     }
                                                 }
                                                 #endregion
-                                                Family ecuFamily = ecu.Family;
+                                                Family ecuFamily = (Family)ecu.Family;
                                                 // HDMatchEcus holds each family at most once.
                                                 if (!HDMatchEcus.Contains(ecuFamily))
                                                 {

@@ -313,7 +313,7 @@ namespace VDS.Pages
                                         // DTCs and snapshots are the ones shown.
                                         fam.ActionEcu = ecu;
 
-                                        Family tempFm = ecu.Family;
+                                        Family tempFm = (Family)ecu.Family;
 
                                         if (!HDMatchEcus.Contains(tempFm))
                                         {

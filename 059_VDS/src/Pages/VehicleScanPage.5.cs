@@ -137,11 +137,11 @@ namespace VDS.Pages
                                 m_status = 1;
                                 if (f.M_flag)
                                 {
-                                    this.currentFamily = item.Family;
-                                    VDSCenter.Vehicle.OperationFamily = item.Family;
+                                    this.currentFamily = (Family)item.Family;
+                                    VDSCenter.Vehicle.OperationFamily = (Family)item.Family;
                                     // The assignment copies the ActionEcu the family already holds
                                     // onto itself through OperationFamily.
-                                    VDSCenter.Vehicle.OperationFamily.ActionEcu = item.Family.ActionEcu;
+                                    VDSCenter.Vehicle.OperationFamily.ActionEcu = ((Family)item.Family).ActionEcu;
                                 }
                             }
                             return;

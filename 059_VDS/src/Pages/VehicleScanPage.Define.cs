@@ -50,6 +50,8 @@ namespace VDS.Pages
                 VDSCore.Log.Append(ex.ToString());
                 return;
             }
+            XmlAttribute version = doc.DocumentElement.Attributes["Version"];
+            VehicleScanFrameworkVersion = version == null ? "" : version.Value;
             foreach (XmlNode vehicleNode in doc.SelectSingleNode("//Vehicle").ChildNodes)
             {
                 if (vehicleNode.NodeType != XmlNodeType.Element)

@@ -1,3 +1,4 @@
+using VDS.VCI;
 using System;
 using System.Data;
 using System.Linq;

@@ -23,6 +23,8 @@ namespace VDS.Pages
         private static Dictionary<string, Label> labelList = new Dictionary<string, Label>();
         /// <summary>Pulsed (set, then reset) when the report service answers about the scan report.</summary>
         private static readonly ManualResetEvent _autoEvent = new ManualResetEvent(false);
+        /// <summary>The Version of the VehicleScanFramework.xml last loaded ("" where it has none).</summary>
+        public static string VehicleScanFrameworkVersion = "";
         /// <summary>True while the scan of the VDS3 queues runs.</summary>
         public static bool duringScan_VDS3;
         /// <summary>The scan's DTC table per family, and its ECU information table per family (for the report).</summary>

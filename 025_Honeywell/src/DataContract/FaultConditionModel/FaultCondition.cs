@@ -106,6 +106,8 @@ namespace Honeywell.DataContract.FaultConditionModel
         public long SymptomId { get; set; }
         [DataMember(Name = "name")]
         public string Name { get; set; }
+        [DataMember(Name = "code")]
+        public string Code { get; set; }
     }
 
     [DataContract]

@@ -244,17 +244,17 @@ namespace VDS.Pages.MPU
             VDS.Utils.ThreadSafetyUIHelper.ChangeControlEnable(VDS.Utils.VDSCenter.VDSForm, false);
             VDS.LogComponent.ECUInfo ecuInfo = new VDS.LogComponent.ECUInfo(ecuCurrent.Name, ecuCurrent.Family.Name);
             VDS.Utils.VDSCore.StrongLogManager.AppendData(ecuInfo);
-            if (ecuCurrent.Family.ProgrammingInfo.ECURefreshInfos != null && ecuCurrent.Family.ProgrammingInfo.ECURefreshInfos.Count > 0)
+            if (((Family)ecuCurrent.Family).ProgrammingInfo.ECURefreshInfos != null && ((Family)ecuCurrent.Family).ProgrammingInfo.ECURefreshInfos.Count > 0)
             {
-                foreach (VDS.Units.ECURefreshInfo ECURefreshInfo in ecuCurrent.Family.ProgrammingInfo.ECURefreshInfos)
+                foreach (VDS.Units.ECURefreshInfo ECURefreshInfo in ((Family)ecuCurrent.Family).ProgrammingInfo.ECURefreshInfos)
                 {
                     if (ECURefreshInfo.ECUName == ecuCurrent.Name)
                     {
-                        ecuCurrent.Family.ProgrammingInfo.ECURefreshInfo = ECURefreshInfo;
+                        ((Family)ecuCurrent.Family).ProgrammingInfo.ECURefreshInfo = ECURefreshInfo;
                     }
                     if (ECURefreshInfo.HardwareNumbers != null && ECURefreshInfo.HardwareNumbers.Contains(ecuCurrent.HardwareNumber))
                     {
-                        ecuCurrent.Family.ProgrammingInfo.ECURefreshInfo = ECURefreshInfo;
+                        ((Family)ecuCurrent.Family).ProgrammingInfo.ECURefreshInfo = ECURefreshInfo;
                         break;
                     }
                 }
