@@ -527,7 +527,7 @@ namespace VDS.Pages
                     hdMismatchEcus2.Clear();
                     foreach (Units.ECU mismatchEcu in hdMismatchEcus)
                     {
-                        if (((Family)mismatchEcu.Family).ActionEcu == null)
+                        if (((Units.Family)mismatchEcu.Family).ActionEcu == null)
                         {
                             hdMismatchEcus2.Add(mismatchEcu);
                         }

@@ -18,7 +18,7 @@ namespace VDS.Units
     /// Holds the identity of the vehicle under test and its control-unit groups keyed by protocol.
     /// Setting some properties also enables or disables buttons on the main form.
     /// </summary>
-    public class Vehicle : VehicleBase
+    public partial class Vehicle : VehicleBase
     {
         /// <summary>The model found on the vehicle (VehicleBase.ActualModel).</summary>
         public string actualModel

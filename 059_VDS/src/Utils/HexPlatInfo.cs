@@ -9,7 +9,7 @@ namespace VDS.Utils
     /// opens the new firewall before a unit is worked on. Values are kept by the family's prefix
     /// ("EMS" for EMS_K7_13, "GW", "GIM", "BCM", ...).
     /// </summary>
-    public static class HexPlatInfo
+    public static partial class HexPlatInfo
     {
         public static Dictionary<string, string> VinList = new Dictionary<string, string>();
 
