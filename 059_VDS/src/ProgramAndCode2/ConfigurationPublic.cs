@@ -1778,7 +1778,7 @@ namespace VDS.ProgramAndCode2
         /// <returns></returns>
         public static string GetFilePath(string node)
         {
-            string GlobleSetXmlPath = System.IO.Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "Data\\PathConfig.xml");
+            string GlobleSetXmlPath = System.IO.Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "Data", "PathConfig.xml");
             string configPath = string.Empty;
 
             // The PathConfig.xml file is loaded outside the try, so a missing or invalid file

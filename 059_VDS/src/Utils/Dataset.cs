@@ -273,7 +273,7 @@ namespace VDS.Utils
         /// </summary>
         public static string GetFilePath(string node)
         {
-            string configffilePath = System.IO.Path.Combine(VDSCore.VdsExeDirectory, "Data\\PathConfig.xml");
+            string configffilePath = System.IO.Path.Combine(VDSCore.VdsExeDirectory, "Data", "PathConfig.xml");
             String returnstring = String.Empty;
             XmlTextReader xmlReader = new XmlTextReader(configffilePath);
             xmlReader.XmlResolver = null;
