@@ -198,9 +198,9 @@ namespace VDS
                 {
                     foreach (var v in ((ComboBox)item).Items)
                     {
-                        if (newFK.Contains(string.Format(",{0},", ((VDS.ProgramAndCode2.ComboItem)v).Text)))
+                        if (newFK.Contains(string.Format(",{0},", ((VDS.Utils.ComboItem)v).Text)))
                         {
-                            oldChoiceCodeValue = ((VDS.ProgramAndCode2.ComboItem)v).Text;
+                            oldChoiceCodeValue = ((VDS.Utils.ComboItem)v).Text;
                         }
                     }
                     newChoiceCodeValue = ((ComboBox)item).Text;

@@ -21,6 +21,12 @@ namespace VDS.Ctrls
 		Maximum = Multiline,
 		ContextOmitDisplay = Tooltip,
 		Ellipsis = Tooltip,
-		FlashText = Tooltip
+		FlashText = Tooltip,
+		Visible = Multiline,
+		AutoMultiLine = Multiline,
+		Hide = Tooltip,
+		Hidden = Tooltip,
+		NoNewLine = Tooltip,
+		MiddleMouseHover = Tooltip
 	} //  enumeration ExcessContextDisplay 
 } // end namespace Honeywell.Controls

@@ -10,6 +10,9 @@ namespace VDS.Ctrls
         /// Text is 0, so an unset item type reads as text.
         /// </summary>
         Text = 0,
-        Icon = 1
+        Icon = 1,
+        // the names the pages give an icon cell
+        Image = Icon,
+        HeadImage = Icon
     }
 }

@@ -446,6 +446,324 @@ namespace VDS.Pages
         }
         #endregion
 
+        #region 添加
+        private void btnAddStartNext_Click(object sender, EventArgs e) // 添加，下一步
+        {
+            lblAddBarCodeTitle.Text = VdsString.GetVdsString(2583); // 添加遥控器
+            lblAddBarCodeContent.Text = VdsString.GetVdsString(2609);
+            lblBarCodeFirst.Text = VdsString.GetVdsString(2606);
+            lblBarCodeSecond.Text = VdsString.GetVdsString(2607);
+            txtBarCodeFirst.Text = string.Empty;
+            txtBarCodeSecond.Text = string.Empty;
+            TransferOtherTab(RemoteTabPages.tpRemoteAddBarCode);
+        }
+
+        private void btnAddBarCodeNext_Click(object sender, EventArgs e) // 添加，扫码后写入
+        {
+            string pTitle = VdsString.GetVdsString(2583); // 添加遥控器
+            string pMessage = string.Empty;
+            RemoteModel newRmt = null;
+            if (!RemoteModel.GetInstance(txtBarCodeFirst.Text.Trim(), txtBarCodeSecond.Text.Trim(), true, out pMessage, out newRmt))
+            {
+                VDS.Utils.VDSCenter.ShowVDSInfoBox(pMessage);
+                return;
+            }
+            RemoteModel freeRmt = null;
+            Family pFamily = null;
+            try
+            {
+                pFamily = GetFamilyByECUName("BCM");
+                Connect(pFamily);
+                SecurityAccess(pFamily, SecurityProperty_BP11, true);
+                if (!ReadAllRemote(pFamily, out _rdRmtMdlDic, out pMessage))
+                {
+                    VDS.Utils.VDSCenter.ShowVDSInfoBox(pMessage);
+                    TransferPrompt(pTitle, pMessage);
+                    return;
+                }
+            }
+            catch (NegativeResponseException ex)
+            {
+                VDS.Utils.VDSCenter.ShowVDSInfoBox(ex.Message);
+                TransferPrompt(pTitle, ex.Message);
+                return;
+            }
+            finally
+            {
+                Disconnect(pFamily);
+            }
+            // 已经匹配过的遥控器不再写入
+            if (_rdRmtMdlDic.Values.Any(p => p.Equals(txtBarCodeFirst.Text.Trim(), txtBarCodeSecond.Text.Trim())))
+            {
+                lblRmtAddCntnTitle.Text = pTitle;
+                lblRmtAddCntnContent.Text = VdsString.GetVdsString(2610);
+                TransferOtherTab(RemoteTabPages.tpRemoteAddContinue);
+                return;
+            }
+            // 第一个未使用的插槽
+            freeRmt = _rdRmtMdlDic.Values.OrderBy(p => p.QueryCode).FirstOrDefault(p => p.IsNotUsed);
+            if (freeRmt == null)
+            {
+                TransferPrompt(pTitle, VdsString.GetVdsString(3355));
+                return;
+            }
+            string strCmd = "09" + string.Format("{0:X2}", freeRmt.QueryCode) + newRmt.Commandtxt;
+            WrtRmtTran wrtRmtAddType = WrtRmtTran.Success;
+            if (AddDisableActive(strCmd, ref wrtRmtAddType, ref pMessage))
+            {
+                lblRmtAddCntnTitle.Text = pTitle;
+                lblRmtAddCntnContent.Text = VdsString.GetVdsString(2610);
+                TransferOtherTab(RemoteTabPages.tpRemoteAddContinue);
+            }
+            else
+            {
+                if (wrtRmtAddType.Equals(WrtRmtTran.Success) || wrtRmtAddType.Equals(WrtRmtTran.Wrt09End))
+                {
+                    pMessage = pTitle + VdsString.GetVdsString(SC.ID2601); // 添加遥控器失败，请重新匹配
+                }
+                VDS.Utils.VDSCenter.ShowVDSInfoBox(pMessage);
+                TransferPrompt(pTitle, pMessage);
+            }
+        }
+        #endregion
+
+        #region 作废
+        private void rdoDisExistingRc_CheckedChanged(object sender, EventArgs e)
+        {
+            btnNextDisRmt.Enabled = rdoDisExistingRc.Checked || rdoDisLostRc.Checked;
+        }
+
+        private void btnDisRmtNext_Click(object sender, EventArgs e) // 作废，下一步
+        {
+            string pTitle = VdsString.GetVdsString(SC.ID567); // 作废
+            string pMessage = string.Empty;
+            _disSlotIndexLst.Clear();
+            if (rdoDisExistingRc.Checked)
+            {
+                // 现有遥控器：请把要作废的遥控器放到识别位置
+                lblRmtDisExstIdntfyTitle.Text = pTitle;
+                lblRmtDisExstIdntfyContent.Text = rdoDisExistingRc.Text;
+                TransferOtherTab(RemoteTabPages.tpRmtDisExstIdntfy);
+                return;
+            }
+            // 丢失的遥控器：列出有效的遥控器供选择
+            Family pFamily = null;
+            try
+            {
+                pFamily = GetFamilyByECUName("BCM");
+                Connect(pFamily);
+                SecurityAccess(pFamily, SecurityProperty_BP11, true);
+                if (!ReadAllRemote(pFamily, out _rdRmtMdlDic, out pMessage))
+                {
+                    VDS.Utils.VDSCenter.ShowVDSInfoBox(pMessage);
+                    TransferPrompt(pTitle, pMessage);
+                    return;
+                }
+            }
+            catch (NegativeResponseException ex)
+            {
+                VDS.Utils.VDSCenter.ShowVDSInfoBox(ex.Message);
+                TransferPrompt(pTitle, ex.Message);
+                return;
+            }
+            finally
+            {
+                Disconnect(pFamily);
+            }
+            List<RemoteModel> rdRmtMdl = _rdRmtMdlDic.Values.Where(p => p.Enable && !p.IsNotUsed).ToList();
+            if (rdRmtMdl.Count == 0)
+            {
+                TransferPrompt(pTitle, VdsString.GetVdsString(2586));
+                return;
+            }
+            tableLayoutPanel10.Controls.Clear();
+            for (int i = 0; i < rdRmtMdl.Count; i++)
+            {
+                string text = $"{rdRmtMdl[i].Name} [{VdsString.GetVdsString(SC.ID2579)}：{rdRmtMdl[i].BaseCode}]"; // 基本识别码
+                CheckBox chkBtn = new CheckBox() { Name = "chkDisable_" + rdRmtMdl[i].QueryCode.ToString(), Text = text, Anchor = AnchorStyles.Left, AutoSize = true, TabStop = true };
+                tableLayoutPanel10.Controls.Add(chkBtn, 1, i);
+            }
+            lbltpDisRmtSelectTitle.Text = pTitle;
+            lbltpDisRmtSelectContent.Text = string.Format(VdsString.GetVdsString(SC.ID2596), pTitle);
+            TransferOtherTab(RemoteTabPages.tpDisRmtSelect);
+        }
+
+        private void btnDisExistRmtNext_Click(object sender, EventArgs e) // 作废现有遥控器：识别
+        {
+            string pTitle = VdsString.GetVdsString(SC.ID567); // 作废
+            string pMessage = string.Empty;
+            Family pFamily = null;
+            try
+            {
+                pFamily = GetFamilyByECUName("BCM");
+                Connect(pFamily);
+                SecurityAccess(pFamily, SecurityProperty_BP11, true);
+                if (!ReadAllRemote(pFamily, out _rdRmtMdlDic, out pMessage))
+                {
+                    VDS.Utils.VDSCenter.ShowVDSInfoBox(pMessage);
+                    TransferPrompt(pTitle, pMessage);
+                    return;
+                }
+                string baseCode = IdentifyRemote(pFamily);
+                RemoteModel disRmt = _rdRmtMdlDic.Values.FirstOrDefault(p => p.BaseCode.Equals(baseCode));
+                if (string.IsNullOrEmpty(baseCode) || disRmt == null)
+                {
+                    TransferPrompt(pTitle, VdsString.GetVdsString(2586)); // 没有识别到遥控器
+                    return;
+                }
+                _disSlotIndexLst.Clear();
+                _disSlotIndexLst.Add(disRmt.QueryCode);
+                lblRmtDisExExcTitle.Text = pTitle;
+                lblRmtDisExExcContent.Text = $"{disRmt.Name} [{VdsString.GetVdsString(SC.ID2579)}：{disRmt.BaseCode}]";
+                TransferOtherTab(RemoteTabPages.tpRmtDisExstExcute);
+            }
+            catch (NegativeResponseException ex)
+            {
+                VDS.Utils.VDSCenter.ShowVDSInfoBox(ex.Message);
+                TransferPrompt(pTitle, ex.Message);
+            }
+            finally
+            {
+                Disconnect(pFamily);
+            }
+        }
+
+        private void btnRmtDisExstExcuteNext_Click(object sender, EventArgs e) // 作废，写入
+        {
+            string pTitle = VdsString.GetVdsString(SC.ID567); // 作废
+            string pMessage = string.Empty;
+            if (myTCRemote.SelectedTab.Name.Equals(RemoteTabPages.tpDisRmtSelect.ToString()))
+            {
+                _disSlotIndexLst = tableLayoutPanel10.Controls.OfType<CheckBox>().Where(p => p.Checked)
+                    .Select(p => Convert.ToInt32(p.Name.Substring(p.Name.LastIndexOf('_') + 1))).ToList();
+            }
+            if (_disSlotIndexLst.Count == 0)
+            {
+                VDS.Utils.VDSCenter.ShowVDSInfoBox(VdsString.GetVdsString(SC.ID2598));
+                return;
+            }
+            // 把选中插槽的有效状态改为00——>写入
+            List<string> strCmdLst = new List<string>();
+            foreach (int slotIndex in _disSlotIndexLst)
+            {
+                RemoteModel disRmt = _rdRmtMdlDic.Values.FirstOrDefault(p => p.QueryCode.Equals(slotIndex));
+                if (disRmt != null)
+                {
+                    strCmdLst.Add("09" + string.Format("{0:X2}", disRmt.QueryCode) + disRmt.ClipherKey + disRmt.WindowsCode + disRmt.BaseCode + "00");
+                }
+            }
+            WrtRmtTran wrtRmtDisType = WrtRmtTran.Success;
+            if (AddDisableActive(strCmdLst, ref wrtRmtDisType, ref pMessage))
+            {
+                StringBuilder sb = new StringBuilder();
+                sb.AppendLine(string.Format(VdsString.GetVdsString(SC.ID2599), string.Join(",", _disSlotIndexLst), pTitle));
+                sb.AppendLine(string.Format(VdsString.GetVdsString(SC.ID2600), pTitle));
+                lblRmtDisCntnTitle.Text = pTitle;
+                lblRmtDisCntnContent.Text = sb.ToString();
+                TransferOtherTab(RemoteTabPages.tpRmtDisContinue);
+            }
+            else
+            {
+                if (wrtRmtDisType.Equals(WrtRmtTran.Success) || wrtRmtDisType.Equals(WrtRmtTran.Wrt09End))
+                {
+                    pMessage = pTitle + VdsString.GetVdsString(SC.ID2601); // 作废失败，请重新匹配
+                }
+                VDS.Utils.VDSCenter.ShowVDSInfoBox(pMessage);
+                TransferPrompt(pTitle, pMessage);
+            }
+        }
+
+        /// <summary>Asks the body module for the key it sees now (6969): D3 and, from the seventh character, the key's six-character base code; empty when none answers.</summary>
+        private string IdentifyRemote(Family pFamily)
+        {
+            GALBERAHexaResult pXXResult = VDSCore.MiddleWare.GALBERAHexa(pFamily.Name, pFamily.ActionEcu.Name, "6969", false);
+            if (pXXResult == null || string.IsNullOrEmpty(pXXResult.hexaString) || !pXXResult.hexaString.StartsWith("D3")
+                || pXXResult.hexaString.Length < 12 || pXXResult.hexaString.Replace("F", string.Empty) == "D3")
+            {
+                return string.Empty;
+            }
+            return pXXResult.hexaString.Substring(6, 6);
+        }
+        #endregion
+
+        #region 测试
+        private void btnRmtTestWelcomeNext_Click(object sender, EventArgs e) // 测试，下一步：开始倒计时识别
+        {
+            string pTitle = VdsString.GetVdsString(SC.ID2585); // 遥控器测试
+            string pMessage = string.Empty;
+            try
+            {
+                pFamilyTestExcute = GetFamilyByECUName("BCM");
+                Connect(pFamilyTestExcute);
+                SecurityAccess(pFamilyTestExcute, SecurityProperty_BP11, true);
+                if (!ReadAllRemote(pFamilyTestExcute, out _rdRmtMdlDic, out pMessage))
+                {
+                    Disconnect(pFamilyTestExcute);
+                    VDS.Utils.VDSCenter.ShowVDSInfoBox(pMessage);
+                    TransferPrompt(pTitle, pMessage);
+                    return;
+                }
+            }
+            catch (NegativeResponseException ex)
+            {
+                Disconnect(pFamilyTestExcute);
+                VDS.Utils.VDSCenter.ShowVDSInfoBox(ex.Message);
+                TransferPrompt(pTitle, ex.Message);
+                return;
+            }
+            // The session stays open while the timer asks for the key; Next or the end of the
+            // countdown closes it.
+            _maybeMatchCount = 0;
+            _checkSuccess = false;
+            identifyNow = string.Empty;
+            CheckTimeOut = true;
+            btnNextRmtTestExcute.Enabled = false;
+            lblRmtTestExcuteTitle.Text = pTitle;
+            lblRmtTestExcuteContent.Text = VdsString.GetVdsString(SC.ID2589) + Environment.NewLine + _MaxTestTime.ToString();
+            TransferOtherTab(RemoteTabPages.tpRmtTestExcute);
+            timeTestDown.Start();
+        }
+
+        private void timeTestDown_Tick(object sender, EventArgs e)
+        {
+            _maybeMatchCount++;
+            try
+            {
+                identifyNow = IdentifyRemote(pFamilyTestExcute);
+            }
+            catch (NegativeResponseException)
+            {
+                identifyNow = string.Empty;
+            }
+            RemoteModel testRmt = string.IsNullOrEmpty(identifyNow) ? null : _rdRmtMdlDic.Values.FirstOrDefault(p => p.BaseCode.Equals(identifyNow));
+            if (testRmt != null)
+            {
+                // 识别到有效的遥控器
+                CheckTimeOut = false;
+                _checkSuccess = testRmt.Enable;
+            }
+            if (testRmt != null || _maybeMatchCount >= _MaxTestTime)
+            {
+                timeTestDown.Stop();
+                Disconnect(pFamilyTestExcute);
+                lblRmtTestExcuteContent.Text = CheckTimeOut ? VdsString.GetVdsString(2586) : string.Format(VdsString.GetVdsString(2587), identifyNow);
+                btnNextRmtTestExcute.Enabled = true;
+            }
+            else
+            {
+                lblRmtTestExcuteContent.Text = VdsString.GetVdsString(SC.ID2589) + Environment.NewLine + (_MaxTestTime - _maybeMatchCount).ToString();
+            }
+        }
+
+        private void btnRmtTestExcuteNext_Click(object sender, EventArgs e) // 测试，结果
+        {
+            string pTitle = VdsString.GetVdsString(SC.ID2585); // 遥控器测试
+            lblRmtTestContinueTitle.Text = pTitle;
+            lblRmtTestContinueContent.Text = _checkSuccess ? string.Format(VdsString.GetVdsString(SC.ID2600), VdsString.GetVdsString(2604)) : VdsString.GetVdsString(2586);
+            TransferOtherTab(RemoteTabPages.tpRmtTestContinue);
+        }
+        #endregion
+
         #region 控件
         private System.ComponentModel.IContainer components;
         public MyTabControl myTCRemote;

@@ -7,6 +7,7 @@ using System.Xml.Schema;
 using System.IO;
 using System.Windows.Forms;
 using VDS.Utils;
+using VDS.Tips;
 using VDS.Units;
 
 namespace VDS.ProgramAndCode

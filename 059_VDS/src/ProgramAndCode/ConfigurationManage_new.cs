@@ -12,6 +12,7 @@ using VDS.Core;
 using VDS.Dico;
 using VDS.Units;
 using VDS.Utils;
+using VDS.Tips;
 
 namespace VDS.ProgramAndCode
 {

@@ -13,6 +13,7 @@ using VDS.Forms;
 using VDS.Future;
 using VDS.RTDComponent;
 using VDS.Utils;
+using VDS.Tips;
 using static VDS.Utils.VDSCore;
 
 namespace VDS.ProgramAndCode

@@ -244,17 +244,17 @@ namespace VDS.Pages.MPU
             VDS.Utils.ThreadSafetyUIHelper.ChangeControlEnable(VDS.Utils.VDSCenter.VDSForm, false);
             VDS.LogComponent.ECUInfo ecuInfo = new VDS.LogComponent.ECUInfo(ecuCurrent.Name, ecuCurrent.Family.Name);
             VDS.Utils.VDSCore.StrongLogManager.AppendData(ecuInfo);
-            if (((Family)ecuCurrent.Family).ProgrammingInfo.ECURefreshInfos != null && ((Family)ecuCurrent.Family).ProgrammingInfo.ECURefreshInfos.Count > 0)
+            if (((VDS.Units.Family)ecuCurrent.Family).ProgrammingInfo.ECURefreshInfos != null && ((VDS.Units.Family)ecuCurrent.Family).ProgrammingInfo.ECURefreshInfos.Count > 0)
             {
-                foreach (VDS.Units.ECURefreshInfo ECURefreshInfo in ((Family)ecuCurrent.Family).ProgrammingInfo.ECURefreshInfos)
+                foreach (VDS.Units.ECURefreshInfo ECURefreshInfo in ((VDS.Units.Family)ecuCurrent.Family).ProgrammingInfo.ECURefreshInfos)
                 {
                     if (ECURefreshInfo.ECUName == ecuCurrent.Name)
                     {
-                        ((Family)ecuCurrent.Family).ProgrammingInfo.ECURefreshInfo = ECURefreshInfo;
+                        ((VDS.Units.Family)ecuCurrent.Family).ProgrammingInfo.ECURefreshInfo = ECURefreshInfo;
                     }
                     if (ECURefreshInfo.HardwareNumbers != null && ECURefreshInfo.HardwareNumbers.Contains(ecuCurrent.HardwareNumber))
                     {
-                        ((Family)ecuCurrent.Family).ProgrammingInfo.ECURefreshInfo = ECURefreshInfo;
+                        ((VDS.Units.Family)ecuCurrent.Family).ProgrammingInfo.ECURefreshInfo = ECURefreshInfo;
                         break;
                     }
                 }
