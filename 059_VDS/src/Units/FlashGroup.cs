@@ -36,5 +36,14 @@ namespace VDS.Units
         public string PartNumber { get; set; }
         public string link { get; set; }
         public List<string> HardwareNumbers { get; set; }
+        /// <summary>The family the ECU stands in, set when its group is checked for a forced flash.</summary>
+        public string FamilyName { get; set; }
+        /// <summary>The part number read from the vehicle (null where it could not be read).</summary>
+        public string ReadPartNumber { get; set; }
+        public bool flashed { get; set; }
+        public bool haveBid { get; set; }
+        public string targetSoftwareVersionNumbe { get; set; }
+        public string targetCalibrationNumber { get; set; }
+        public string targetPartNumber { get; set; }
     }
 }

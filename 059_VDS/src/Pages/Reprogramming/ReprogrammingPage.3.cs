@@ -10,6 +10,7 @@ using VDS.Forms;
 using VDS.LogComponent;
 using VDS.ProgramAndCode;
 using VDS.Units;
+using VDS.Tips;
 using VDS.Utils;
 using ECUInfo = VDS.LogComponent.ECUInfo;
 
@@ -56,23 +57,23 @@ namespace VDS.Pages.Reprogramming
                 + "_" + VDSCenter.Vehicle.VIN + "_yyyyMMddHHmmss") + "_Download_Slice.log");
             // This is the family default. The loop below may replace it, and it also writes the
             // choice back into the family.
-            ECURefreshInfo refreshInfo = ecu.Family.ProgrammingInfo.ECURefreshInfo;
+            ECURefreshInfo refreshInfo = ((Family)ecu.Family).ProgrammingInfo.ECURefreshInfo;
 
             // A match on ECU name is taken but the scan goes on. A match on hardware number is
             // taken and the scan stops, so it wins over any name match. With no match, the default
             // stays.
-            if (ecu.Family.ProgrammingInfo.ECURefreshInfos != null && ecu.Family.ProgrammingInfo.ECURefreshInfos.Count > 0)
+            if (((Family)ecu.Family).ProgrammingInfo.ECURefreshInfos != null && ((Family)ecu.Family).ProgrammingInfo.ECURefreshInfos.Count > 0)
             {
-                foreach (var o in ecu.Family.ProgrammingInfo.ECURefreshInfos)
+                foreach (var o in ((Family)ecu.Family).ProgrammingInfo.ECURefreshInfos)
                 {
                     if (o.ECUName == ecu.Name)
                     {
-                        ecu.Family.ProgrammingInfo.ECURefreshInfo = o;
+                        ((Family)ecu.Family).ProgrammingInfo.ECURefreshInfo = o;
                         refreshInfo = o;
                     }
                     if (o.HardwareNumbers != null && o.HardwareNumbers.Contains(ecu.HardwareNumber))
                     {
-                        ecu.Family.ProgrammingInfo.ECURefreshInfo = o;
+                        ((Family)ecu.Family).ProgrammingInfo.ECURefreshInfo = o;
                         refreshInfo = o;
                         break;
                     }
@@ -137,7 +138,7 @@ namespace VDS.Pages.Reprogramming
                     // the run failed.
                     if (!MiddleWareHelper.CheckGALBERADownloadStatus(sta, refreshInfo.ECUName))
                     {
-                        VDSCore.MiddleWare.SAICECUEndTransaction(ecu.Family.Name, ecu.Family.ActionEcu.Name);
+                        VDSCore.MiddleWare.SAICECUEndTransaction(ecu.Family.Name, ((Family)ecu.Family).ActionEcu.Name);
                         b = true;
                         break;
                     }

@@ -28,6 +28,7 @@ using VDS.ProgramAndCode;
 using Honeywell;
 using VDS.Models;
 using VDS.ProgramAndCode2;
+using VDS.Tips;
 
 namespace VDS.Pages.Reprogramming
 {

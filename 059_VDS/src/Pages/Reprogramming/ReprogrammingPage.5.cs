@@ -24,6 +24,7 @@ namespace VDS.Pages.Reprogramming
 	using VDS.Units;
 	using VDS.Utils;
 	using VDS.Version;
+	using VDS = global::VDS;
 	using ECUInfo = VDS.LogComponent.ECUInfo;
 	public partial class ReprogrammingPage : BaseUserControl
 	{

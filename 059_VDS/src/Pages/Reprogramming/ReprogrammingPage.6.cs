@@ -958,7 +958,7 @@ namespace VDS.Pages.Reprogramming
 
             ECU ecu = GetCurrentECU();
 
-            ECURefreshInfo __ecuRefreshInfo = ecu.Family.ProgrammingInfo.ECURefreshInfo;
+            ECURefreshInfo __ecuRefreshInfo = ((Family)ecu.Family).ProgrammingInfo.ECURefreshInfo;
 
             Dictionary<string, string> log_dic = new Dictionary<string, string>();
             log_dic.Add("AssemblyNumber", log_AssemblyNumber);

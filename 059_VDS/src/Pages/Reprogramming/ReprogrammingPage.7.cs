@@ -19,24 +19,24 @@ namespace VDS.Pages.Reprogramming
         {
             bool result = false;
             // This family-level value stays in use when no list entry matches.
-            ECURefreshInfo eCURefreshInfo = ecuCurrent.Family.ProgrammingInfo.ECURefreshInfo;
-            bool flag2 = (ecuCurrent.Family.ProgrammingInfo.ECURefreshInfos != null) && (ecuCurrent.Family.ProgrammingInfo.ECURefreshInfos.Count > 0);
+            ECURefreshInfo eCURefreshInfo = ((Family)ecuCurrent.Family).ProgrammingInfo.ECURefreshInfo;
+            bool flag2 = (((Family)ecuCurrent.Family).ProgrammingInfo.ECURefreshInfos != null) && (((Family)ecuCurrent.Family).ProgrammingInfo.ECURefreshInfos.Count > 0);
             if (flag2)
             {
                 // A name match is kept but the search goes on, so a later hardware-number match
                 // replaces it and ends the search.
-                foreach (ECURefreshInfo item in ecuCurrent.Family.ProgrammingInfo.ECURefreshInfos)
+                foreach (ECURefreshInfo item in ((Family)ecuCurrent.Family).ProgrammingInfo.ECURefreshInfos)
                 {
                     bool flag3 = item.ECUName == ecuCurrent.Name;
                     if (flag3)
                     {
-                        ecuCurrent.Family.ProgrammingInfo.ECURefreshInfo = item;
+                        ((Family)ecuCurrent.Family).ProgrammingInfo.ECURefreshInfo = item;
                         eCURefreshInfo = item;
                     }
                     bool flag4 = item.HardwareNumbers != null && item.HardwareNumbers.Count > 0 && item.HardwareNumbers.Contains(ecuCurrent.HardwareNumber);
                     if (flag4)
                     {
-                        ecuCurrent.Family.ProgrammingInfo.ECURefreshInfo = item;
+                        ((Family)ecuCurrent.Family).ProgrammingInfo.ECURefreshInfo = item;
                         eCURefreshInfo = item;
                         break;
                     }
@@ -73,7 +73,7 @@ namespace VDS.Pages.Reprogramming
                 {
                     // A failed status check ends the transaction for the family's action ECU
                     // before leaving the loop.
-                    VDSCore.MiddleWare.SAICECUEndTransaction(ecuCurrent.Family.Name, ecuCurrent.Family.ActionEcu.Name);
+                    VDSCore.MiddleWare.SAICECUEndTransaction(ecuCurrent.Family.Name, ((Family)ecuCurrent.Family).ActionEcu.Name);
                     result = true;
                     break;
                 }
