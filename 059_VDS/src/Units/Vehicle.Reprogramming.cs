@@ -95,10 +95,13 @@ namespace VDS.Units
             return (value & Convert.ToInt32(group.FKMaskStr, 16)) == Convert.ToInt32(group.FKEqualStr, 16);
         }
 
-        /// <summary>Sends the ECU's PartReq; where the answer begins with PartRes, the PartLength bytes at byte PartIndex read as ASCII.</summary>
+        /// <summary>Sends the ECU's PartReq in a transaction; where the answer begins with PartRes, the PartLength bytes at byte PartIndex read as ASCII.</summary>
         private static string ReadFlashGroupPartNumber(FlashGroupECU ecu)
         {
+            if (VDSCore.MiddleWare.SAICECUBeginTransaction(ecu.FamilyName, ecu.ECUName).galberaResult != 0)
+                return null;
             GALBERAHexaResult result = VDSCore.MiddleWare.GALBERAHexa(ecu.FamilyName, ecu.ECUName, ecu.PartReq);
+            VDSCore.MiddleWare.SAICECUEndTransaction(ecu.FamilyName, ecu.ECUName);
             if (result == null || result.galberaResult != 0 || string.IsNullOrEmpty(result.hexaString))
                 return null;
             string answer = result.hexaString.Replace(" ", "").ToUpper();
