@@ -1137,6 +1137,11 @@ public enum ImmoType
     NewEMSOldBCM = BOEN, EmsNewBcmOld = BOEN, BcmOldEmsNewApAA = BOEN, BcmOldEmsNewForIP22EU = BOEN, NewEMS = BOEN, NewEms = BOEN, EMS = BOEN, ems = BOEN,
     OldEMSNewBCM = BNEO, BcmNewEmsOld = BNEO, BcmNewEmsOldForIP21 = BNEO, BcmNewEmsOldForIP22EU = BNEO, NewBcm = BNEO, BCM = BNEO, bcm = BNEO,
     NewEmsNewBcm = BNEN, EorBNewEmsNewApAA = BNEN, BcmNewEmsNewForIP22EU = BNEN,
+    // The replace-ECU flows' names: IMMO1 in the old-BCM/old-GIM flows, IMMO3, IP21MCE, NewEMSNewGim and xbind where both are new.
+    IMMO1 = BOEN,
+    IMMO3 = BNEN, IP21MCE = BNEN, NewEMSNewGim = BNEN, xbind = BNEN,
+    // Named by flows that do not show which units are new: the manager runs no routine for them.
+    OldEMS = 4, AbOldBcmNewEmsApAA = 5, AddKey = 6,
 }
 public class SAICECUFrame
 {

@@ -1,3 +1,4 @@
+using VDS.Tips;
 using NLog;
 using SYMELOR.Support.Tools;
 using System;

@@ -1,3 +1,4 @@
+using VDS.Tips;
 using System;
 using System.Data.SqlClient;
 using System.Windows.Forms;

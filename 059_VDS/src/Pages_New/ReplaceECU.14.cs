@@ -1,3 +1,4 @@
+using VDS.Tips;
 using GALBERA;
 using GALBERA.Common.CommonForm;
 using GALBERA.Common.Message;

@@ -1,3 +1,4 @@
+using VDS.Tips;
 using DevExpress.XtraEditors;
 using GALBERA;
 using GALBERA.ComLib;

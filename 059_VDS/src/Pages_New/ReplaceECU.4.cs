@@ -1,3 +1,4 @@
+using VDS.Tips;
 using ICSharpCode.SharpZipLib.Zip;
 using System;
 using System.Threading;

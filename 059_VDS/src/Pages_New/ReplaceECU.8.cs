@@ -1,3 +1,4 @@
+using VDS.Tips;
 using SYMELOR.Support.Tools;
 using GALBERA.VdsResourcesClient;
 using GALBERA.VDS.WebWrapper;
@@ -63,7 +64,7 @@ namespace VDS.Pages_New
                         // NegativeCodes is read only in the Error7F branch, where it is turned
                         // into readable text.
                         var valResult = MG3SWValidate.Validate(emsFamily.Name, emsECU.Name, MWStub.SeedKey.Mode.Both, out NegativeCodes);
-                        if (valResult != MG3SWValidateResult.Success)
+                        if (valResult != MG3SWValidateResult.OK)
                         {
                             if (valResult == MG3SWValidateResult.NoResponse)
                             {

@@ -1,3 +1,4 @@
+using VDS.Tips;
 using System;
 using System.Windows.Forms;
 using Honeywell;
