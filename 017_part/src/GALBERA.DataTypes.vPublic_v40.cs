@@ -1118,8 +1118,8 @@ public class GALBERAImmoSyncConf
 }
 
 /// <summary>
-/// No explicit values are given, so the members are numbered 0 to 3 in declaration order.
-/// Reordering or inserting members changes the stored numbers. A new GALBERAImmoSyncConf holds
+/// BOEN to BOPN have no explicit values, so they are numbered 0 to 3 in declaration order;
+/// the members appended after the aliases have explicit values 4 to 6. A new GALBERAImmoSyncConf holds
 /// BOEN, the zero value, until ImmoValue is set.
 /// </summary>
 public enum ImmoType
