@@ -1119,7 +1119,7 @@ public class GALBERAImmoSyncConf
 
 /// <summary>
 /// BOEN to BOPN have no explicit values, so they are numbered 0 to 3 in declaration order;
-/// the members appended after the aliases have explicit values 4 to 6. A new GALBERAImmoSyncConf holds
+/// AddKey, appended after the aliases, has the explicit value 4. A new GALBERAImmoSyncConf holds
 /// BOEN, the zero value, until ImmoValue is set.
 /// </summary>
 public enum ImmoType
@@ -1137,11 +1137,14 @@ public enum ImmoType
     NewEMSOldBCM = BOEN, EmsNewBcmOld = BOEN, BcmOldEmsNewApAA = BOEN, BcmOldEmsNewForIP22EU = BOEN, NewEMS = BOEN, NewEms = BOEN, EMS = BOEN, ems = BOEN,
     OldEMSNewBCM = BNEO, BcmNewEmsOld = BNEO, BcmNewEmsOldForIP21 = BNEO, BcmNewEmsOldForIP22EU = BNEO, NewBcm = BNEO, BCM = BNEO, bcm = BNEO,
     NewEmsNewBcm = BNEN, EorBNewEmsNewApAA = BNEN, BcmNewEmsNewForIP22EU = BNEN,
-    // The replace-ECU flows' names: IMMO1 in the old-BCM/old-GIM flows, IMMO3, IP21MCE, NewEMSNewGim and xbind where both are new.
-    IMMO1 = BOEN,
+    // The replace-ECU flows' names, by the units each flow replaces: IMMO1 and OldEMS in the
+    // old-BCM (or old-GIM) new-EMS flows, AbOldBcmNewEmsApAA in the AP11/AP12 new-BCM old-EMS flows,
+    // IMMO3, IP21MCE, NewEMSNewGim and xbind where both are new.
+    IMMO1 = BOEN, OldEMS = BOEN,
+    AbOldBcmNewEmsApAA = BNEO,
     IMMO3 = BNEN, IP21MCE = BNEN, NewEMSNewGim = BNEN, xbind = BNEN,
-    // Named by flows that do not show which units are new: the manager runs no routine for them.
-    OldEMS = 4, AbOldBcmNewEmsApAA = 5, AddKey = 6,
+    // The PEPS key adding (AS21) replaces no unit: the manager runs no routine for it.
+    AddKey = 4,
 }
 public class SAICECUFrame
 {
