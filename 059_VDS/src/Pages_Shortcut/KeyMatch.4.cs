@@ -1,4 +1,5 @@
 using System;
+using VDS.Tips;
 using System.Collections.Generic;
 using System.Linq;
 using System.Threading;

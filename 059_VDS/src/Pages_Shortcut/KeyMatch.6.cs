@@ -11,6 +11,7 @@ using VDS.Pages_Special;
 using VDS.Utils;
 using VDS.Utils.Config;
 using System;
+using VDS.Tips;
 using System.Collections.Generic;
 using System.Drawing.Drawing2D;
 using System.IO;
