@@ -921,7 +921,8 @@ namespace VDS.Pages_Shortcut
             return true;
         }
 
-// BP11/BP12/BP13/MG7: the add and delete flows of IP21 MCE, over BP12's key fields and reads
+        // BP11/BP12/BP13/MG7: the add and delete flows of IP21 MCE over BP12's key fields and reads
+        // (the GIM models' delete request is not named by the code: they take the BCM requests)
         private void KeyAddForBP13()
         {
             switch (myTabControl3.SelectedTab.Name)
@@ -1375,7 +1376,7 @@ namespace VDS.Pages_Shortcut
             }
         }
 
-// ZP11: the add flow of IP21 MCE over ZP11's fields
+        // ZP11: the add flow of IP21 MCE over ZP11's fields
         private void KeyAddForZP11()
         {
             switch (myTabControl3.SelectedTab.Name)
@@ -1619,7 +1620,7 @@ namespace VDS.Pages_Shortcut
             return true;
         }
 
-// IP21 MCE: the delete steps and read of ZP11 (the same out-needToMainFrom form) over IP21 MCE's fields
+        // IP21 MCE: the delete steps and read of ZP11 (the same out-needToMainFrom form) over IP21 MCE's fields
         private bool KeyDisableForIP21MCEStep1(out int needToMainFrom)
         {
             needToMainFrom = 0;
@@ -1946,7 +1947,7 @@ namespace VDS.Pages_Shortcut
             _deleteKeysForIP21MCE(out g_delSuccessForIP21MCE,out idelSuccessForIP21MCE,out needToMainFrom);
         }
 
-// IP22EU: the delete step and read of EP11 over IP22EU's fields
+        // IP22EU: the delete step and read of EP11 over IP22EU's fields
         private bool KeyDisableForIP22EUStep1()
         {
             if (toDeleteKeysForIP22EU == null)
@@ -2135,7 +2136,7 @@ namespace VDS.Pages_Shortcut
             g_KeyIDForIP22EU = "";
         }
 
-// FlowA (the configured process flow): ZP11's read and delete flows and IP21 MCE's add flow over FlowA's fields
+        // FlowA (the configured process flow): ZP11's read and delete flows and IP21 MCE's add flow over FlowA's fields
         private void KeyReadForFlowA()
         {
             int needToMainFrom = 0;
