@@ -78,5 +78,42 @@ namespace VDS.Tests
             Assert.Equal("2" + key + "," + VdsString.GetVdsString(271) + "/" + VdsString.GetVdsString(272) + "/" + VdsString.GetVdsString(294), states[1]);
             Assert.Equal("3" + key + ",--/--/--", states[2]);
         }
+
+        private static object Field(KeyMatch page, string name)
+        {
+            return typeof(KeyMatch).GetField(name, BindingFlags.NonPublic | BindingFlags.Instance).GetValue(page);
+        }
+
+        /// <summary>Behind the authorisation (the PIN that it hands on): AP11's add routine completes with status 00.</summary>
+        [Fact]
+        public void AddsAKeyWithTheAuthorisedPin()
+        {
+            OpenVehicle("AP11");
+            using (KeyMatch page = new KeyMatch())
+            {
+                Assert.True(page.KeyStart());
+                typeof(KeyMatch).GetField("PINForAP11", BindingFlags.NonPublic | BindingFlags.Instance).SetValue(page, "1234");
+                object[] args = { 0 };
+                Assert.True((bool)typeof(KeyMatch).GetMethod("_AddKeyForAP11", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(page, args));
+                Assert.Equal(0, args[0]);
+                Assert.Equal("00", Field(page, "causeForAP11"));
+            }
+        }
+
+        /// <summary>BP13's delete sends the key's routine and reads its result: key 5 deleted.</summary>
+        [Fact]
+        public void DeletesTheKeysThatAreNotKept()
+        {
+            OpenVehicle("BP13");
+            using (KeyMatch page = new KeyMatch())
+            {
+                Assert.True(page.KeyStart());
+                typeof(KeyMatch).GetField("toDeleteKeysForBP12", BindingFlags.NonPublic | BindingFlags.Instance).SetValue(page, new List<string> { "5" });
+                object[] args = { false, -1, -1 };
+                typeof(KeyMatch).GetMethod("_deleteKeysForBP12", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(page, args);
+                Assert.Equal(new object[] { true, 0, 0 }, args);
+                Assert.Equal("00", Field(page, "causeForBP12"));
+            }
+        }
     }
 }
