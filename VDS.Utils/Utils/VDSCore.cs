@@ -31,7 +31,7 @@ namespace VDS.Utils
         /// <summary>The program's folder, ending with a separator.</summary>
         public static string VdsExeDirectory
         {
-            get { return AppDomain.CurrentDomain.BaseDirectory; }
+            get { return AppDomain.CurrentDomain.BaseDirectory.TrimEnd(Path.DirectorySeparatorChar) + Path.DirectorySeparatorChar; }
         }
 
         /// <summary>The folder of the diagnosis logs and records.</summary>

@@ -55,7 +55,8 @@ namespace VDS.Pages
         /// <summary>Asks the ECU which PIDs it supports, then for the freeze frame's DTC and each PID's stored value.</summary>
         public static OBDECU ReadFreezeFrame(string family, string ecu)
         {
-            OBDECU obd = new OBDECU();
+            // Asked only of ECUs known to speak OBD: without the flag, no configured PID is kept.
+            OBDECU obd = new OBDECU { IsSupportOBD = true };
             ResponseStatus status;
             List<byte> request = obd.Mode02_GetSupportPIDRequestData(true, null, ResponseStatus.Positive);
             while (request.Count > 0)

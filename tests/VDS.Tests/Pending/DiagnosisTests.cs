@@ -31,6 +31,9 @@ namespace VDS.Tests
         {
             typeof(BackgroundSimulator).GetField("ScriptPath", BindingFlags.NonPublic | BindingFlags.Static)
                 .SetValue(null, Path.Combine(Environment.CurrentDirectory, "..", "Diagnostic", "Simulation Script") + Path.DirectorySeparatorChar);
+            // OBDConfiguration.xml is read beside the executable: under the test host, the copy in the test's output folder.
+            typeof(GALBERA.VDS.Bussiness.OBD.OBDECU).GetField("_ConfigurationFilePath", BindingFlags.NonPublic | BindingFlags.Static)
+                .SetValue(null, Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "OBDConfiguration.xml"));
         }
 
         /// <summary>A BP12 with the BCM and EMS families, the one named in operation; the vehicle opened.</summary>
