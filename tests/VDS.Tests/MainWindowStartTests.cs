@@ -30,6 +30,8 @@ namespace VDS.Tests
                     }
                 };
                 accept.Start();
+                // As at the program's start: no vehicle is open (other test classes leave theirs).
+                VDSCenter.Vehicle = null;
                 form = new VDSForm();
                 accept.Stop();
             }
