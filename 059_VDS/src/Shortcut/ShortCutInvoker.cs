@@ -17,8 +17,8 @@ namespace VDS.Shortcut
     /// the page's catalog in Shortcut/&lt;internal model&gt;/Panels.xml beside the program; each
     /// button's Tag is a PanelMessage whose properties the element's attributes (and its
     /// SecurityData child) set. RunBackProcess runs the routine of the Shortcut engines that the
-    /// panel's BackProcessName names: a method taking (out string) or (StringBuilder) and
-    /// returning bool.
+    /// panel's BackProcessName names: a method taking (out string), (StringBuilder) or the panel's
+    /// (FamilyName, SecurityData, StringBuilder), returning bool.
     /// </summary>
     public class ShortCutInvoker
     {
@@ -78,17 +78,18 @@ namespace VDS.Shortcut
                 foreach (MethodInfo method in type.GetMethods(BindingFlags.Public | BindingFlags.NonPublic | BindingFlags.Instance | BindingFlags.Static | BindingFlags.DeclaredOnly))
                 {
                     ParameterInfo[] parameters = method.GetParameters();
-                    if (method.Name != panelMessage.BackProcessName || method.ReturnType != typeof(bool) || parameters.Length != 1)
+                    bool panelForm = parameters.Length == 3 && parameters[0].ParameterType == typeof(string) && parameters[1].ParameterType == typeof(SecurityProperty);
+                    if (method.Name != panelMessage.BackProcessName || method.ReturnType != typeof(bool) || parameters.Length != 1 && !panelForm)
                     {
                         continue;
                     }
                     bool outString = parameters[0].ParameterType == typeof(string).MakeByRefType();
-                    if (!outString && parameters[0].ParameterType != typeof(StringBuilder))
+                    if (!outString && parameters[parameters.Length - 1].ParameterType != typeof(StringBuilder))
                     {
                         continue;
                     }
                     object target = method.IsStatic ? null : Activator.CreateInstance(type, true);
-                    object[] args = { outString ? null : (object)result };
+                    object[] args = panelForm ? new object[] { panelMessage.FamilyName, panelMessage.SecurityData, result } : new[] { outString ? null : (object)result };
                     bool success;
                     try
                     {
