@@ -12,7 +12,12 @@ namespace VDS.Utils
     {
         public static VDSForm VDSForm;
 
-        public static Vehicle Vehicle;
+        /// <summary>The vehicle under test: the one VDSCore (and the parts under it) know as VehicleBase.</summary>
+        public static Vehicle Vehicle
+        {
+            get { return VDSCore.VehicleBase as Vehicle; }
+            set { VDSCore.VehicleBase = value; }
+        }
 
         /// <summary>Shows the VINs and feature keys read from the units, with the reason (vf: layout).</summary>
         public static void ShowVDSMessageBox(string info, string reason, Dictionary<string, string> vinList, Dictionary<string, string> fkList, int vf)
