@@ -1,10 +1,15 @@
 using System;
-using System.Collections.Generic;
+using System.Collections;
 using System.Drawing;
+using System.Linq;
 using System.Reflection;
+using System.Windows.Forms;
 using Simulator;
-using VDS.Pages.PDI;
-using VDS.Pages_Shortcut;
+using VDS.Core;
+using VDS.Ctrls;
+using VDS.Forms;
+using VDS.LogComponent;
+using VDS.Pages;
 using VDS.Units;
 using VDS.Utils;
 using Xunit;
@@ -12,71 +17,251 @@ using Xunit;
 namespace VDS.Tests
 {
     /// <summary>
-    /// The shortcut routines as the pages run them, on a BP12 answered by 054's script BP12.ecu
-    /// (BCM_11000200, EMS_11025800, IPK_11010300); the engines the pages create are internal, so
-    /// they are created by name as the pages do.
+    /// Run under xvfb-run. The shortcut routines (F4) as a user runs them in the main window, built
+    /// behind the licence agreement as MainWindowStartTests builds it, on a BP12 answered by 054's
+    /// script BP12.ecu. The vehicle is set, and its log opened, as the identification does; the scan page (F2) draws
+    /// its units, and F4 is enabled as a scan of a vehicle with shortcut programming enables it.
     /// </summary>
-    public class ShortcutTests
+    public abstract class ShortcutWindow<TClass>
     {
-        static ShortcutTests()
+        /// <summary>One window per test class.</summary>
+        private static VDSForm form;
+
+        static ShortcutWindow()
         {
             typeof(BackgroundSimulator).GetField("ScriptPath", BindingFlags.NonPublic | BindingFlags.Static)
                 .SetValue(null, Environment.CurrentDirectory + "\\..\\Diagnostic\\Simulation Script\\");
         }
 
-        private static void OpenBP12()
+        /// <summary>
+        /// The main window with a BP12 (BCM bcm, EMS, IPK, SAS) identified and drawn, on the shortcut
+        /// pages; routines: its shortcut routines loaded (as its scan loads them), else none.
+        /// </summary>
+        protected static VDSForm Open(string bcm, bool routines = false)
         {
-            Vehicle vehicle = new Vehicle { InternalModel = "BP12" };
-            List<Family> families = new List<Family>();
-            foreach (string[] unit in new[] { new[] { "BCM", "BCM_11000200" }, new[] { "EMS", "EMS_11025800" }, new[] { "IPK", "IPK_11010300" } })
+            if (form == null)
+            {
+                // Program.Main's start-up form, which the window closes once shown.
+                System.Threading.Thread startForm = new System.Threading.Thread(() => System.Threading.Thread.Sleep(-1)) { IsBackground = true };
+                startForm.Start();
+                typeof(VDSForm).Assembly.GetType("VDS.Program").GetField("threadStartForm").SetValue(null, startForm);
+                Answer<LicenseForm>(f => f.Controls.OfType<Button>().First(b => b.Name == "buttonAccept").PerformClick());
+                form = new VDSForm();
+                form.Show();
+                for (int i = 0; i < 100; i++)
+                {
+                    Application.DoEvents();
+                    System.Threading.Thread.Sleep(20);
+                }
+            }
+            Vehicle vehicle = new Vehicle { VIN = "LSGBC53E7DS123456", InternalModel = "BP12" };
+            foreach (string[] unit in new[] { new[] { "BCM", bcm }, new[] { "EMS", "EMS_11025800" }, new[] { "IPK", "IPK_11010300" }, new[] { "SAS", "SAS_11000100" } })
             {
                 Family family = new Family(unit[0], Point.Empty, Size.Empty, Size.Empty);
                 family.ActionEcu = new ECU { Name = unit[1], Family = family };
-                families.Add(family);
+                family.EcuList.Add(family.ActionEcu);
+                vehicle.Pro2FamilysDic.GetOrAdd("UDS", p => new System.Collections.Generic.List<Family>()).Add(family);
             }
-            vehicle.Pro2FamilysDic["UDS"] = families;
             VDSCenter.Vehicle = vehicle;
+            // The identification opens the vehicle's log (here in a folder without dots: the log's
+            // block file is named from the path up to its first dot).
+            Header header = HeaderFactory.CreateHeader();
+            header.Date = DateTime.Now;
+            VDSCore.StrongLogManager.CreateXMLLog(System.IO.Path.Combine(System.IO.Path.GetTempPath(), "vds-shortcut-tests") + ".xml", header);
             Assert.Equal(0, VDSCore.MiddleWare.GALBERAOpenVehicle("BP12", 1).galberaResult);
+            VehicleScanPage.familyList.Clear();
+            RoutineFactory.IsShortcutInited = false;
+            RoutineFactory.LoadConfig(routines ? vehicle.InternalModel : null);
+            form.myButtonDiag.Enabled = true;
+            Click(form.myButtonDiag);
+            form.myButtonShortCut.Enabled = true;
+            Click(form.myButtonShortCut);
+            return form;
         }
 
-        private static bool RunEngine(string engine, string routine, params object[] args)
+        protected static T Field<T>(object o, string name)
         {
-            Type type = typeof(Maintain).Assembly.GetType("VDS.Shortcut." + engine);
-            return (bool)type.GetMethod(routine).Invoke(Activator.CreateInstance(type, true), args);
+            return (T)o.GetType().GetField(name, BindingFlags.NonPublic | BindingFlags.Public | BindingFlags.Instance).GetValue(o);
+        }
+
+        /// <summary>Clicks as a user does (a long button is pressed before it is clicked) and lets the window catch up.</summary>
+        protected static void Click(Control c)
+        {
+            if (c is LongButton)
+            {
+                typeof(Control).GetMethod("OnMouseDown", BindingFlags.NonPublic | BindingFlags.Instance)
+                    .Invoke(c, new object[] { new MouseEventArgs(MouseButtons.Left, 1, 1, 1, 0) });
+            }
+            ((Button)c).PerformClick();
+            for (int i = 0; i < 50; i++)
+            {
+                Application.DoEvents();
+                System.Threading.Thread.Sleep(20);
+            }
+        }
+
+        /// <summary>Once a dialog of type T is open, does what a user would do with it.</summary>
+        protected static void Answer<T>(Action<T> act) where T : Form
+        {
+            Timer timer = new Timer { Interval = 100 };
+            timer.Tick += (s, e) =>
+            {
+                T open = Application.OpenForms.OfType<T>().FirstOrDefault(f => f.Visible);
+                if (open != null)
+                {
+                    timer.Stop();
+                    act(open);
+                }
+            };
+            timer.Start();
+        }
+
+        protected static void Confirm()
+        {
+            Answer<MyMessageBox1>(f => f.buttonConfirm.PerformClick());
+        }
+
+        protected static string Tab(object page, string tabControl)
+        {
+            return Field<TabControl>(page, tabControl).SelectedTab.Name;
+        }
+
+    }
+
+    /// <summary>The four shortcut pages of a vehicle without shortcut routines of its own (no Shortcut/&lt;model&gt;/Config.xml loaded).</summary>
+    public class ShortcutTests : ShortcutWindow<ShortcutTests>
+    {
+        [Fact]
+        public void PdiSwitchesThePowerModeClearsTheFaultsAndResetsTheServiceReminder()
+        {
+            VDSForm f = Open("BCM_11000202");
+            Click(f.myButtonPDI);
+            object pdi = Field<object>(f, "pdi1");
+
+            // Power mode: the body controller reports mode 11, the first mode offered is 01.
+            Click(Field<Control>(pdi, "btnPowerMode"));
+            Click(Field<Control>(pdi, "btnNext"));
+            Assert.Equal("11", Field<Control>(pdi, "labelCurrentMode").Tag);
+            RadioButton first = Field<RadioButton>(pdi, "radioButton1");
+            Assert.Equal("01", first.Tag);
+            first.Checked = true;
+            Confirm();
+            Click(Field<Control>(pdi, "btnPowerNext"));
+            Assert.Equal("tabPagePower2", Tab(pdi, "tabControlPower"));
+            Click(Field<Control>(pdi, "btnPowerNext"));
+
+            // Fault codes cleared; the codes left are shown.
+            Click(Field<Control>(pdi, "btnDTC"));
+            Click(Field<Control>(pdi, "btnNext"));
+            int left = -1;
+            Confirm();
+            Answer<ViewDTCListForm>(v => { left = v.Controls.OfType<ListView>().First().Items.Count; v.Controls.OfType<Button>().First().PerformClick(); });
+            Click(Field<Control>(pdi, "btnDTCNext"));
+            Assert.Equal(0, left);
+            Assert.Equal(0, Field<int>(pdi, "m_iRemoveDTC"));
+
+            // Service reminder reset on the cluster.
+            Click(f.myButtonShortCut);
+            Click(Field<Control>(pdi, "btnMaintain"));
+            Click(Field<Control>(pdi, "btnNext"));
+            Confirm();
+            Click(Field<Control>(pdi, "btnMaintainNext"));
+            Assert.Equal("tabPageMaintain2", Tab(pdi, "tabControlMaintain"));
+            Click(Field<Control>(pdi, "btnMaintainNext"));
         }
 
         [Fact]
-        public void PdiSwitchesTheBodyControllerToTransportMode()
+        public void PdiLeavesTheFaultsWhenTheBodyControllerIsNotReady()
         {
-            OpenBP12();
-            PDI pdi = new PDI();
-            int code = (int)typeof(PDI).GetMethod("ChangeMode", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(pdi, new object[] { "02" });
-            Assert.Equal((int)CommandResults.Success, code);
+            // BCM_11000200 answers 22D001 with 01: its high nibble is not 3.
+            VDSForm f = Open("BCM_11000200");
+            Click(f.myButtonPDI);
+            object pdi = Field<object>(f, "pdi1");
+            Click(Field<Control>(pdi, "btnDTC"));
+            Click(Field<Control>(pdi, "btnNext"));
+            string told = null;
+            Confirm();
+            Answer<MyMessageBox2>(m => { told = m.Controls.OfType<Label>().First().Text; m.buttonConfirm.PerformClick(); });
+            Click(Field<Control>(pdi, "btnDTCNext"));
+            Assert.Equal(VDS.Dico.VdsString.GetVdsString(1262), told);
+            Assert.Equal("tabPageStartup", Tab(pdi, "tabControlPDI"));
         }
 
         [Fact]
         public void MaintenanceResetsTheServiceReminder()
         {
-            OpenBP12();
-            Assert.True(new Maintain().ExecuteMaintain());
+            VDSForm f = Open("BCM_11000200");
+            Click(f.myButtonMaintain);
+            object maintain = Field<object>(f, "maintain1");
+            Click(Field<Control>(maintain, "longButton1"));
+            Click(Field<Control>(maintain, "vdsMainNext"));
+            Confirm();
+            Click(Field<Control>(maintain, "vdsButtonOK"));
+            Assert.True(Field<bool>(maintain, "resultStatus"));
+            Assert.Equal("tabPage4", Tab(maintain, "myTabControl2"));
         }
 
         [Fact]
-        public void LearningResetsTheEngineIdleAdaptation()
+        public void LearningZeroesTheSteeringAngleSensor()
         {
-            OpenBP12();
-            object[] args = { null, "03" };
-            Assert.True(RunEngine("ShortcutStudyReset_EMS", "Reset_EMSVehicle", args));
-            Assert.Equal("", args[0]);
+            VDSForm f = Open("BCM_11000200");
+            Click(f.myButtonStudyvalueAdjust);
+            object study = Field<object>(f, "studyAdjust1");
+            // BP12's page lists its configured routines (Shortcut/BP12/Panels.xml).
+            Control sasZero = (Control)Field<IDictionary>(Field<object>(study, "invoker"), "dButtonGroup")[0];
+            Assert.Equal("SAS zero", sasZero.Text);
+            Click(sasZero);
+            Click(Field<Control>(study, "vdsButtonNextMain"));
+            Assert.Equal("Set the wheels straight ahead, then press Next.", Field<Control>(study, "lbBPPZeroLearnStart").Text);
+            Confirm();
+            Click(Field<Control>(study, "btnBPPZeroLearnNext"));
+            Assert.Equal("tabPageBPPZeroLearnSuccess", Tab(study, "myTCBPPZeroLearn"));
         }
 
         [Fact]
         public void OthersRunsTheClusterSelfCheck()
         {
-            OpenBP12();
-            object[] args = { "01", null };
-            Assert.True(RunEngine("ShortcutElse", "SelfCheckVehicle", args));
-            Assert.Equal("", args[1]);
+            VDSForm f = Open("BCM_11000200");
+            Click(f.myButtonElse);
+            object others = Field<object>(f, "others1");
+            Click(Field<Control>(others, "btnSelfCheck"));
+            Click(Field<Control>(others, "vdsButtonNextMain"));
+            Field<RadioButton>(others, "radioButton2").Checked = true;
+            Click(Field<Control>(others, "vdsButtonSelfCheckNext"));
+            Assert.Equal("tabPageSelfCheck2", Tab(others, "myTabControl2"));
+        }
+    }
+
+    /// <summary>
+    /// The shortcut pages of a vehicle with shortcut routines (061's ShortcutView, which the main
+    /// window puts in place of the four pages when RoutineFactory.IsSupportShortcut): its own window,
+    /// as the swap is made once.
+    /// </summary>
+    public class ShortcutViewTests : ShortcutWindow<ShortcutViewTests>
+    {
+        [Fact]
+        public void SteppingThroughAMaintenanceRoutine()
+        {
+            VDSForm f = Open("BCM_11000200", true);
+            Click(f.myButtonMaintain);
+            Control view = Field<Control>(f, "newMaintain");
+            Assert.Same(Field<Control>(f, "myTableLayoutPanel2"), view.Parent);
+            LongButton routine = Field<Control>(view, "tablePanel_Functions").Controls.OfType<LongButton>().Single();
+            Assert.Equal("BCM routine result", routine.Text);
+            Click(routine);
+            Click(Field<Control>(view, "btn_Start"));
+            Label info = Field<Label>(view, "label_Info");
+            Assert.StartsWith("Switch the ignition on", info.Text);
+            Click(Field<Control>(view, "btn_Next"));
+            Assert.Equal("5003003201F4", info.Text);
+            Confirm();
+            Click(Field<Control>(view, "btn_Next"));
+            Assert.Equal("Confirmed", info.Text);
+            Click(Field<Control>(view, "btn_Next"));
+            Assert.Equal("7103020300", info.Text);
+            Click(Field<Control>(view, "btn_Next"));
+            Click(Field<Control>(view, "btn_Next"));
+            Assert.Equal("tabPage_Functions", Field<TabControl>(view, "tab_Shortcut").SelectedTab.Name);
         }
     }
 }
