@@ -16,10 +16,9 @@ using Xunit;
 namespace VDS.Core.Tests
 {
     /// <summary>
-    /// Run under xvfb-run: the main window's shortcut page (061's ShortcutView) lists the routines
-    /// that RoutineFactory loads from the shipped Shortcut/BP12/Config.xml, and a routine is
-    /// stepped through with Start and Next as a user would, over VDSCore.MiddleWare answered by
-    /// 054's simulator from BP12.ecu.
+    /// Run under xvfb-run: the error paths of 061's ShortcutView (the routine stepped through from
+    /// the main window is in VDS.Tests), on the routines RoutineFactory loads from the shipped
+    /// Shortcut/BP12/Config.xml, over VDSCore.MiddleWare answered by 054's simulator from BP12.ecu.
     /// </summary>
     public class ShortcutViewTests : IDisposable
     {
@@ -94,43 +93,19 @@ namespace VDS.Core.Tests
         }
 
         [Fact]
-        public void SteppingThroughAMaintenanceRoutine()
+        public void DecliningAConfirmationTellsWhyAndStaysAtThatStep()
         {
-            Assert.True(RoutineFactory.IsSupportShortcut);
-            LongButton[] buttons = Routines(EShortcut.Maintain);
-            Assert.Equal(new[] { "BCM routine result" }, buttons.Select(b => b.Text));
-            Assert.False(Field<Button>("btn_Start").Enabled);
-
-            buttons[0].PerformClick();
+            Routines(EShortcut.Maintain)[0].PerformClick();
             Click("btn_Start");
-            Assert.Equal("BCM routine result", Field<Label>("label_RoutineName").Text);
-            Assert.StartsWith("Switch the ignition on", Info);
-
             Click("btn_Next");
             Assert.Equal("5003003201F4", Info);
 
-            // Declining the confirmation shows why (text 2831) and stays at that step.
             string told = null;
             WhenOpen<MyMessageBox1>(f => f.buttonCancel.PerformClick());
             WhenOpen<MyMessageBox2>(f => { told = f.Controls.OfType<Label>().First().Text; f.buttonConfirm.PerformClick(); });
             Click("btn_Next");
             Assert.Equal("2831", told);
             Assert.Equal("5003003201F4", Info);
-            WhenOpen<MyMessageBox1>(f => f.buttonConfirm.PerformClick());
-            Click("btn_Next");
-            Assert.Equal("Confirmed", Info);
-
-            Click("btn_Next");
-            Assert.Equal("7103020300", Info);
-            Click("btn_Next");
-            Assert.Equal("Done: switch the ignition off.", Info);
-            Assert.Equal("24", Field<Button>("btn_Next").Text);
-
-            // Finishing closes the ECU's transaction and goes back to the list.
-            Click("btn_Next");
-            Assert.Same(Field<TabPage>("tabPage_Functions"), Field<TabControl>("tab_Shortcut").SelectedTab);
-            Assert.Equal("268", Field<Button>("btn_Next").Text);
-            Assert.NotEqual(0, VDSCore.MiddleWare.SAICECUEndTransaction("BCM", "BCM_11000200").galberaResult);
         }
 
         [Fact]

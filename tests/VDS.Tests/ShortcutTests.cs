@@ -45,6 +45,7 @@ namespace VDS.Tests
                 System.Threading.Thread startForm = new System.Threading.Thread(() => System.Threading.Thread.Sleep(-1)) { IsBackground = true };
                 startForm.Start();
                 typeof(VDSForm).Assembly.GetType("VDS.Program").GetField("threadStartForm").SetValue(null, startForm);
+                VDSCenter.Vehicle = null;
                 Answer<LicenseForm>(f => f.Controls.OfType<Button>().First(b => b.Name == "buttonAccept").PerformClick());
                 form = new VDSForm();
                 form.Show();
