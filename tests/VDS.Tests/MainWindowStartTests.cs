@@ -1,5 +1,11 @@
+using System;
+using System.Collections.Generic;
+using System.IO;
 using System.Linq;
+using System.Reflection;
 using System.Windows.Forms;
+using NewWebLog;
+using VDS.Forms;
 using VDS.Utils;
 using Xunit;
 
@@ -7,7 +13,8 @@ namespace VDS.Tests
 {
     /// <summary>
     /// The main window as the program starts it (xvfb-run): built behind the licence agreement, which
-    /// the test accepts as a user would; the main buttons F1 to F6; a running function locks the others.
+    /// the test accepts as a user would; the main buttons F1 to F6; a running function locks the others;
+    /// the menus and the close label, each dialog answered as a user would.
     /// </summary>
     public class MainWindowStartTests
     {
@@ -44,6 +51,8 @@ namespace VDS.Tests
             VDSForm f = Form();
             Assert.Same(f, VDSCenter.VDSForm);
             Assert.True(f.myButtonVehIdentify.Selected);
+            // The texts come from the dictionary beside the program.
+            Assert.Equal("Vehicle Identification", f.myButtonVehIdentify.Text);
             Assert.Equal(new[] { Keys.F1, Keys.F6 }, new[] { f.myButtonVehIdentify.ShortcutKey, f.myButtonHonywell.ShortcutKey });
         }
 
@@ -59,6 +68,164 @@ namespace VDS.Tests
             // Each button gets back the state it had (the diagnosis stays off until a vehicle is identified).
             Assert.True(f.myButtonVehIdentify.Enabled);
             Assert.Equal(diagnosis, f.myButtonDiag.Enabled);
+        }
+        /// <summary>
+        /// Clicks the menu item as a user would; each dialog that opens is handed to the operator of
+        /// its type (a dialog it has already seen, or has none for, is closed). Returns the dialogs seen.
+        /// </summary>
+        private static List<Form> Click(string item, Dictionary<Type, Action<Form>> operators)
+        {
+            List<Form> seen = new List<Form>();
+            Timer timer = new Timer { Interval = 300 };
+            timer.Tick += (s, e) =>
+            {
+                Form top = Application.OpenForms.Cast<Form>().LastOrDefault(o => o.Visible && o != form && o.Modal);
+                if (top == null)
+                {
+                    return;
+                }
+                if (seen.Contains(top) || !operators.ContainsKey(top.GetType()))
+                {
+                    seen.Add(top);
+                    top.Close();
+                    return;
+                }
+                seen.Add(top);
+                operators[top.GetType()](top);
+            };
+            timer.Start();
+            Menu(item).PerformClick();
+            timer.Stop();
+            return seen;
+        }
+
+        private static ToolStripItem Menu(string name)
+        {
+            return Field<ToolStripItem>(Form(), name);
+        }
+
+        private static T Field<T>(object owner, string name)
+        {
+            return (T)owner.GetType().GetField(name, BindingFlags.Instance | BindingFlags.NonPublic | BindingFlags.Public).GetValue(owner);
+        }
+
+        private static string Texts(Control control)
+        {
+            return string.Join("|", control.Controls.Cast<Control>().Select(c => c.Text + "|" + Texts(c)));
+        }
+
+        [Fact]
+        public void SystemInformationShowsThisMachine()
+        {
+            string text = null;
+            Click("SysInformationToolStripMenuItem", new Dictionary<Type, Action<Form>> { [typeof(SystemInfoForm)] = d => { text = Texts(d); d.Close(); } });
+            Assert.Matches("Memory: [1-9]", text);
+        }
+
+        [Fact]
+        public void ActivationThroughTheNetworkIsRefused()
+        {
+            string refusal = null;
+            List<Form> seen = Click("ActivationToolStripMenuItem", new Dictionary<Type, Action<Form>>
+            {
+                [typeof(VDS2ActivateForm)] = d =>
+                {
+                    // The method buttons select on the mouse press, as the user's click does.
+                    Button auto = Field<Button>(d, "btnAuto");
+                    typeof(Control).GetMethod("OnMouseDown", BindingFlags.Instance | BindingFlags.NonPublic).Invoke(auto, new object[] { new MouseEventArgs(MouseButtons.Left, 1, 5, 5, 0) });
+                    auto.PerformClick();
+                    Field<Button>(d, "btnSure").PerformClick();
+                    Field<TextBox>(d, "txtAutoActivateUserName").Text = "user";
+                    Field<TextBox>(d, "txtAutoActivatePassword").Text = "password";
+                    d.BeginInvoke((Action)Field<Button>(d, "btnAutoActiveSure").PerformClick);
+                },
+                [typeof(AutoactiForm)] = d => { },
+                [typeof(ActivateFailureDialogForm)] = d => { refusal = Texts(d); d.Close(); },
+            });
+            Assert.NotNull(refusal);
+            Assert.DoesNotContain(seen, d => d is ActivateSuccessDialogForm);
+            Assert.False(VDSCenter.CheckCurrentAccountVaild());
+        }
+
+        [Fact]
+        public void SettingsListTheProgramsSettings()
+        {
+            Dictionary<string, string> settings = new Dictionary<string, string>();
+            Click("SettingToolStripMenuItem", new Dictionary<Type, Action<Form>>
+            {
+                [typeof(ConfigurateForm)] = d =>
+                {
+                    foreach (DataGridViewRow row in d.Controls.OfType<DataGridView>().Single().Rows)
+                    {
+                        settings[(string)row.Cells[0].Value] = (string)row.Cells[1].Value;
+                    }
+                    ((IButtonControl)d.CancelButton).PerformClick();
+                },
+            });
+            Assert.Equal("true", settings["simulation"]);
+            Assert.Equal("Sim", settings["DefaultDeviceClass"]);
+        }
+
+        [Fact]
+        public void SpeedTestWithoutABrowserShowsWhyItFailed()
+        {
+            string text = null;
+            Click("SpeedTestToolStripMenuItem", new Dictionary<Type, Action<Form>> { [typeof(MyMessageBox2)] = d => { text = Texts(d); d.Close(); } });
+            Assert.Contains("Win32Exception", text);
+        }
+
+        [Fact]
+        public void PrintShowsThePreviewAndPrintSettingThePageSetup()
+        {
+            Assert.IsType<PrintPreviewDialog>(Click("printToolStripMenuItem", new Dictionary<Type, Action<Form>>()).Single());
+            Assert.Equal("Page Setup", Click("PrintSettingToolStripMenuItem1", new Dictionary<Type, Action<Form>>()).Single().Text);
+        }
+
+        [Fact]
+        public void RecordStartsAndStopsTheScreenRecorder()
+        {
+            Form();
+            string[] before = Directory.GetFiles(Directory.GetCurrentDirectory(), "Recording_*.txt");
+            ToolStripItem record = Menu("recordMenuItem");
+            record.PerformClick();
+            Assert.Equal("Stop Recording", record.Text);
+            record.PerformClick();
+            Assert.Equal("Record", record.Text);
+            string recording = Directory.GetFiles(Directory.GetCurrentDirectory(), "Recording_*.txt").Except(before).Single();
+            Assert.Contains("Reseller=GALBERA", File.ReadAllText(recording));
+            File.Delete(recording);
+        }
+
+        [Fact]
+        public void CloseZipsTheLogButKeepsTheWindowWhileLiveDataRuns()
+        {
+            VDSForm f = Form();
+            // Behind the activation check the upload thread has made the upload folder.
+            Directory.CreateDirectory(LogProcessing.TemplogFilePath);
+            Directory.CreateDirectory(LogProcessing.LogFilePath);
+            string zip = Path.Combine(LogProcessing.TemplogFilePath, "LSGBC53E7DS123456_20261215040000_txt.zip");
+            File.Delete(zip);
+            LogProcessing.LogFileFullName = "LSGBC53E7DS123456_20261215040000.txt";
+            File.WriteAllText(Path.Combine(LogProcessing.LogFilePath, LogProcessing.LogFileFullName), "{\"ActionName\":\"test\"}");
+            f.myButtonRealtimeDisplay.Backworking = true;
+            try
+            {
+                List<Form> seen = new List<Form>();
+                Timer timer = new Timer { Interval = 300 };
+                timer.Tick += (s, e) => seen.AddRange(Application.OpenForms.Cast<Form>().Where(o => o.Visible && o.Modal).ToList().Select(o => { o.Close(); return o; }));
+                timer.Start();
+                Label close = Field<Label>(f, "labelCloseWindow");
+                typeof(Label).GetMethod("OnClick", BindingFlags.Instance | BindingFlags.NonPublic).Invoke(close, new object[] { EventArgs.Empty });
+                timer.Stop();
+                Assert.Single(seen);
+            }
+            finally
+            {
+                f.myButtonRealtimeDisplay.Backworking = false;
+            }
+            Assert.Equal(string.Empty, LogProcessing.LogFileFullName);
+            Assert.False(File.Exists(Path.Combine(LogProcessing.LogFilePath, "LSGBC53E7DS123456_20261215040000.txt")));
+            Assert.True(File.Exists(zip) || File.Exists(Path.Combine(LogProcessing.uploadedLogFilePath, Path.GetFileName(zip))));
         }
     }
 }
