@@ -123,6 +123,7 @@ namespace VDS.Tests
         [Fact]
         public void ShowsAndRecordsLiveData()
         {
+            MainWindowStartTests.Form(); // the page enables the main window's start button
             OpenVehicle("EMS");
             using (Form form = new Form())
             {

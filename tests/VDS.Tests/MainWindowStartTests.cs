@@ -21,7 +21,7 @@ namespace VDS.Tests
         private static VDSForm form;
 
         /// <summary>Builds the window once; the licence agreement it shows is accepted.</summary>
-        private static VDSForm Form()
+        internal static VDSForm Form()
         {
             if (form == null)
             {
