@@ -227,5 +227,27 @@ namespace VDS.Tests
             Assert.False(File.Exists(Path.Combine(LogProcessing.LogFilePath, "LSGBC53E7DS123456_20261215040000.txt")));
             Assert.True(File.Exists(zip) || File.Exists(Path.Combine(LogProcessing.uploadedLogFilePath, Path.GetFileName(zip))));
         }
+        [Fact]
+        public void TheFaultGuideOpensOnTheHoneywellPage()
+        {
+            VDSForm f = Form();
+            // PrisaTia reads <base folder>PrisaTia.config; the test host's base folder, unlike the program's, has no trailing separator.
+            File.Copy(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "PrisaTia.config"), AppDomain.CurrentDomain.SetupInformation.ApplicationBase + "PrisaTia.config", true);
+            string repo = Path.GetFullPath(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "..", "..", "..", ".."));
+            VdsWebServer.Server server = new VdsWebServer.Server("http://127.0.0.1:18080/", Path.Combine(repo, "stubs", "VdsWebServer", "Data"));
+            server.Start();
+            try
+            {
+                // The HDR button is shown only to an account that CheckVSDUser accepts: the click is what runs behind it.
+                typeof(VDSForm).GetMethod("vdsButtonHDR_Click_Gardetra", BindingFlags.Instance | BindingFlags.NonPublic).Invoke(f, new object[] { null, EventArgs.Empty });
+            }
+            finally
+            {
+                server.Stop();
+            }
+            Assert.True(f.myButtonHonywell.Enabled);
+            Assert.Equal("HDR", f.myButtonHonywell.Text);
+            Assert.Equal("Honeywell", Field<TabControl>(f, "myTabControlGeneral").SelectedTab.Name);
+        }
     }
 }
