@@ -3,7 +3,7 @@ namespace VDS.Dico
     /// <summary>Ids of the dictionary texts of the DTC tables; the dictionary file gives each its name.</summary>
     public static class VdsStringId
     {
-        public const uint VdsStr_Id_UnknowDTC = 63000;
-        public const uint VDS_Str_Id_Confirmed = 63001;
+        public const uint VdsStr_Id_UnknowDTC = 63100;
+        public const uint VDS_Str_Id_Confirmed = 63101;
     }
 }
