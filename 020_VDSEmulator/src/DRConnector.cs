@@ -371,6 +371,12 @@ namespace VDSEmulator
                 public string ModelYear { get; set; }
                 [DataMember(Name = "vehicleMaker")]
                 public string VehicleMaker { get; set; }
+                [DataMember(Name = "mileage")]
+                public int Mileage { get; set; }
+                [DataMember(Name = "electronicControlSystem")]
+                public string ElectronicControlSystem { get; set; }
+                [DataMember(Name = "controlPartNo")]
+                public string ControlPartNo { get; set; }
             }
         }
 
@@ -386,6 +392,8 @@ namespace VDSEmulator
             public VsrAssetStatusModel VsrAssetStatus { get; set; }
             [DataMember(Name = "vsrFcStatuses")]
             public List<VsrFcStatus> VsrFcStatuses = new List<VsrFcStatus>();
+            [DataMember(Name = "invalidSymptoms")]
+            public List<string> InvalidSymptoms { get; set; }
 
             [DataContract]
             public class VsrAssetStatusModel

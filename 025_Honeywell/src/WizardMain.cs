@@ -7,6 +7,8 @@ using System.Linq;
 
 using Honeywell.Common;
 using Honeywell.DataContract;
+using VdsRequest = VDSEmulator.DRConnector.VdsRequest;
+using VdsResponse = VDSEmulator.DRConnector.VdsResponse;
 using Honeywell.Services;
 
 namespace Honeywell

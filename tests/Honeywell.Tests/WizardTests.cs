@@ -9,6 +9,7 @@ using Honeywell;
 using Honeywell.Common;
 using Honeywell.Controls;
 using Honeywell.DataContract;
+using VdsResponse = VDSEmulator.DRConnector.VdsResponse;
 using Honeywell.Services;
 using Xunit;
 

@@ -1,5 +1,7 @@
 using Honeywell.Common;
 using Honeywell.DataContract;
+using VdsRequest = VDSEmulator.DRConnector.VdsRequest;
+using VdsResponse = VDSEmulator.DRConnector.VdsResponse;
 using NLog;
 using System;
 using System.Collections.Generic;
