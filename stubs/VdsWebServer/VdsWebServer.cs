@@ -4,7 +4,8 @@
 // gives the zipped {retCode, retObj} reply; GET <prefix>web/getSubFolderFile/<folder>/<file> a
 // file; dr/... the fault case service (DrService.cs); gardetra/... the guided repair service
 // (GardetraService.cs). POST .../AD21Port or AD16Port and PUT oss/<bucket>/<key>: the log upload service
-// (LogService.cs). The login service is a licence server: its actions always refuse (retCode 11), so no
+// (LogService.cs). POST update (version=<installed>): the update check, answered with the latest
+// version held (latestVersion in data.json). The login service is a licence server: its actions always refuse (retCode 11), so no
 // session it issues exists and the session checks answer 100.
 using System;
 using System.IO;
@@ -86,6 +87,11 @@ namespace VdsWebServer
                     string file = Path.GetFullPath(Path.Combine(dataDir, "files", Uri.UnescapeDataString(parts[2])));
                     body = file.StartsWith(Path.GetFullPath(dataDir)) && File.Exists(file) ? File.ReadAllBytes(file) : new byte[0];
                     context.Response.StatusCode = body.Length > 0 ? 200 : 404;
+                }
+                else if (parts[0] == "update" && context.Request.HttpMethod == "POST")
+                {
+                    new StreamReader(context.Request.InputStream).ReadToEnd();
+                    body = Encoding.UTF8.GetBytes((string)data["latestVersion"]);
                 }
                 else if (LogService(context, parts, out body))
                 {

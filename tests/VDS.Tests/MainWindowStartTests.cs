@@ -120,16 +120,19 @@ namespace VDS.Tests
             string text = null;
             Click("SysInformationToolStripMenuItem", new Dictionary<Type, Action<Form>> { [typeof(SystemInfoForm)] = d => { text = Texts(d); d.Close(); } });
             Assert.Matches("Memory: [1-9]", text);
+            // The versions come from the version files beside the program.
+            Assert.Contains("VDS: 1.0.0 (2026-12-15)|Vehicle data: 1.0.0|ELC: 1.0.0|", text.Replace("\r\n", "|"));
         }
 
         [Fact]
         public void ActivationThroughTheNetworkIsRefused()
         {
-            string refusal = null;
+            string refusal = null, dialog = null;
             List<Form> seen = Click("ActivationToolStripMenuItem", new Dictionary<Type, Action<Form>>
             {
                 [typeof(VDS2ActivateForm)] = d =>
                 {
+                    dialog = Texts(d);
                     // The method buttons select on the mouse press, as the user's click does.
                     Button auto = Field<Button>(d, "btnAuto");
                     typeof(Control).GetMethod("OnMouseDown", BindingFlags.Instance | BindingFlags.NonPublic).Invoke(auto, new object[] { new MouseEventArgs(MouseButtons.Left, 1, 5, 5, 0) });
@@ -143,6 +146,8 @@ namespace VDS.Tests
                 [typeof(ActivateFailureDialogForm)] = d => { refusal = Texts(d); d.Close(); },
             });
             Assert.NotNull(refusal);
+            // The dialog's texts come from the dictionary.
+            Assert.Contains("Select the activation method", dialog);
             Assert.DoesNotContain(seen, d => d is ActivateSuccessDialogForm);
             Assert.False(VDSCenter.CheckCurrentAccountVaild());
         }
@@ -248,6 +253,57 @@ namespace VDS.Tests
             Assert.True(f.myButtonHonywell.Enabled);
             Assert.Equal("HDR", f.myButtonHonywell.Text);
             Assert.Equal("Honeywell", Field<TabControl>(f, "myTabControlGeneral").SelectedTab.Name);
+        }
+
+        [Fact]
+        public void ActivationWithoutAnAccountAsksForIt()
+        {
+            string refusal = null;
+            Click("ActivationToolStripMenuItem", new Dictionary<Type, Action<Form>>
+            {
+                [typeof(VDS2ActivateForm)] = d =>
+                {
+                    Button auto = Field<Button>(d, "btnAuto");
+                    typeof(Control).GetMethod("OnMouseDown", BindingFlags.Instance | BindingFlags.NonPublic).Invoke(auto, new object[] { new MouseEventArgs(MouseButtons.Left, 1, 5, 5, 0) });
+                    auto.PerformClick();
+                    Field<Button>(d, "btnSure").PerformClick();
+                    d.BeginInvoke((Action)Field<Button>(d, "btnAutoActiveSure").PerformClick);
+                },
+                [typeof(ActivateFailureDialogForm)] = d => { refusal = Texts(d); d.Close(); },
+            });
+            Assert.Contains("The account or password is empty or wrong", refusal);
+        }
+
+        [Fact]
+        public void UpdateAsksTheServiceForTheLatestVersion()
+        {
+            Func<string> check = () =>
+            {
+                string result = null;
+                Click("UpdateToolStripMenuItem", new Dictionary<Type, Action<Form>>
+                {
+                    [typeof(UpdateForm)] = d =>
+                    {
+                        d.Controls.OfType<Button>().Single().PerformClick();
+                        result = d.Controls.OfType<Label>().Single(l => l.Dock == DockStyle.Fill).Text;
+                        d.Close();
+                    },
+                });
+                return result;
+            };
+            Assert.Equal("The update service gave no version", check());
+            string repo = Path.GetFullPath(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "..", "..", "..", ".."));
+            VdsWebServer.Server server = new VdsWebServer.Server("http://127.0.0.1:18080/", Path.Combine(repo, "stubs", "VdsWebServer", "Data"));
+            server.Start();
+            try
+            {
+                // The service holds the version shipped beside the program.
+                Assert.Equal("No update available", check());
+            }
+            finally
+            {
+                server.Stop();
+            }
         }
     }
 }

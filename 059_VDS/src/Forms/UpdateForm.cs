@@ -8,7 +8,7 @@ namespace VDS.Forms
 {
     /// <summary>
     /// The software update: shows the installed version and asks the update service (the UpdateURL
-    /// setting) for the latest one.
+    /// setting) for the latest one, which it compares with the installed one.
     /// </summary>
     public class UpdateForm : BaseForm
     {
@@ -26,13 +26,20 @@ namespace VDS.Forms
 
         private void buttonCheck_Click(object sender, EventArgs e)
         {
-            try
+            // PostHttp answers "" when the service can't be reached; an installed version that can't be read is older than any.
+            string latest = HttpSend.HttpSend.PostHttp(ConfigurationManager.AppSettings["UpdateURL"], "version=" + Version.VDS.Instance.VDSVersion).Trim();
+            System.Version installed, offered;
+            if (!System.Version.TryParse(latest, out offered))
             {
-                labelResult.Text = HttpSend.HttpSend.PostHttp(ConfigurationManager.AppSettings["UpdateURL"], "version=" + Version.VDS.Instance.VDSVersion);
+                labelResult.Text = "The update service gave no version";
             }
-            catch (Exception ex)
+            else if (System.Version.TryParse(Version.VDS.Instance.VDSVersion, out installed) && installed >= offered)
             {
-                labelResult.Text = ex.Message;
+                labelResult.Text = "No update available";
+            }
+            else
+            {
+                labelResult.Text = "Version " + latest + " is available";
             }
         }
     }

@@ -1,8 +1,7 @@
 namespace VDS.Forms
 {
     /// <summary>
-    /// The activation dialog's text ids (VdsString.GetVdsString). The texts of this range are not in the
-    /// dictionary shipped here, so they read empty.
+    /// The activation dialog's text ids (VdsString.GetVdsString), in the dictionary VDSUI<language>.tuu.
     /// </summary>
     public static class VdsMessage
     {
