@@ -1,4 +1,9 @@
 using System;
+using System.Drawing;
+using System.Linq;
+using System.Reflection;
+using System.Windows.Forms;
+using VDS.Units;
 using System.Collections.Generic;
 using System.IO;
 using System.Net;
@@ -11,6 +16,84 @@ using Xunit;
 
 namespace VDS.Tests
 {
+    /// <summary>
+    /// The main window as MainWindowStartTests builds it (behind the licence agreement, accepted as a
+    /// user would), with a vehicle opened on the simulator's BP12 script and scanned, so that its
+    /// programming-and-coding button (F3) is on. Every class of the programming side shares it.
+    /// </summary>
+    internal static class ProgrammingWindow
+    {
+        static ProgrammingWindow()
+        {
+            typeof(Simulator.BackgroundSimulator).GetField("ScriptPath", BindingFlags.NonPublic | BindingFlags.Static)
+                .SetValue(null, Environment.CurrentDirectory + "\\..\\Diagnostic\\Simulation Script\\");
+        }
+
+        public static VDSForm Form()
+        {
+            if (VDSCenter.VDSForm == null)
+            {
+                Timer accept = new Timer { Interval = 200 };
+                accept.Tick += (s, e) =>
+                {
+                    foreach (Form open in Application.OpenForms.Cast<Form>().ToList())
+                    {
+                        if (open is LicenseForm)
+                        {
+                            open.Controls.OfType<Button>().First(b => b.Name == "buttonAccept").PerformClick();
+                        }
+                    }
+                };
+                accept.Start();
+                new VDSForm();
+                accept.Stop();
+            }
+            return VDSCenter.VDSForm;
+        }
+
+        /// <summary>A click as the user's: the control's own Click handlers (the window is not shown in the test host).</summary>
+        public static void Click(Control button)
+        {
+            typeof(Control).GetMethod("OnClick", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(button, new object[] { EventArgs.Empty });
+        }
+
+        public static T Field<T>(object owner, string name)
+        {
+            return (T)owner.GetType().GetField(name, BindingFlags.NonPublic | BindingFlags.Public | BindingFlags.Instance | BindingFlags.Static).GetValue(owner);
+        }
+
+        /// <summary>Opens the vehicle (its units answered from BP12.ecu), marks it scanned and clicks F3 and then the group's button.</summary>
+        public static VDSForm Open(Vehicle vehicle, Func<VDSForm, Control> groupButton)
+        {
+            VDSForm form = Form();
+            VDSCenter.Vehicle = vehicle;
+            Assert.Equal(0, VDSCore.MiddleWare.GALBERAOpenVehicle("BP12", 1).galberaResult);
+            VDSCenter.OpenVehicle = true;
+            vehicle.Scaned = true;
+            Assert.True(form.myButtonProgramAndCode.Enabled);
+            Click(form.myButtonProgramAndCode);
+            Click(groupButton(form));
+            return form;
+        }
+
+        /// <summary>A vehicle whose BCM (BCM_11000200) holds the key-match data.</summary>
+        public static Vehicle WithBcm(string internalModel, string processFlow = "")
+        {
+            Vehicle vehicle = new Vehicle { InternalModel = internalModel, ActualModel = internalModel, DisplayModel = internalModel };
+            Family bcm = new Family("BCM", Point.Empty, Size.Empty, Size.Empty);
+            bcm.ActionEcu = new ECU { Name = "BCM_11000200", Family = bcm };
+            bcm.ProgrammingInfo.ECUKeyMatchInfo = new ECUKeyMatchInfo
+            {
+                ECUName = "BCM_11000200",
+                KeyNumbers = 5,
+                ProcessFlow = processFlow,
+                SecurityProperty = new SecurityProperty { Name = "BCM_KEY", SeedLength = 4, ReqSeed = "2701", SendKey = "2702" }
+            };
+            vehicle.Pro2FamilysDic["UDS"] = new List<Family> { bcm };
+            return vehicle;
+        }
+    }
+
     /// <summary>
     /// The programming side of the main program: configuration (feature key to features, the
     /// units' VIN and key judged), the MPU update's file server, and the key, remote and
