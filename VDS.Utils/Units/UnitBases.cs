@@ -120,6 +120,9 @@ namespace VDS.Units
         /// </summary>
         public bool SetSeedKey(SecurityProperty securityProperty, int tryTimes = 1, int waitTime = 0)
         {
+            // A property that carries its requests (vehicle data) is registered under its name first.
+            if (!string.IsNullOrEmpty(securityProperty.ReqSeed))
+                VDSCore.MiddleWare.GALBERASetSKVConf(Family == null ? null : Family.Name, Name, securityProperty.Name, securityProperty.Logic, 0, securityProperty.SeedLength, securityProperty.ReqSeed, securityProperty.SendKey, securityProperty.AlgorithmNum);
             for (int i = 1; ; i++)
             {
                 if (SetSeedKey(securityProperty.Name))

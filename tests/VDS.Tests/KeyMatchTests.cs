@@ -57,6 +57,23 @@ namespace VDS.Tests
             Assert.Empty(ProgrammingWindow.Field<List<string>>(page, "_oldKeysForZP11"));
         }
 
+        /// <summary>
+        /// Add, Next: the page reads the vehicle's configuration (the BCM's VIN and feature key) and
+        /// stops at the authorisation, showing the VIN and the apply code to send for it.
+        /// </summary>
+        [Fact]
+        public void AddsAKeyUpToTheAuthorisation()
+        {
+            KeyMatch page = Page("BP12");
+            ProgrammingWindow.Click(ProgrammingWindow.Field<System.Windows.Forms.Control>(page, "btnKeyAdd"));
+            ProgrammingWindow.Click(ProgrammingWindow.Field<System.Windows.Forms.Control>(page, "vdsButtonAddKeyNext"));
+            ProgrammingWindow.WaitForFlows();
+            Assert.Equal("tabPageAddKey3", ProgrammingWindow.Field<System.Windows.Forms.TabControl>(page, "myTabControl3").SelectedTab.Name);
+            Assert.Equal(ProgrammingWindow.Vin, ProgrammingWindow.Field<System.Windows.Forms.Control>(page, "lblVin").Text);
+            Assert.Equal(40, ProgrammingWindow.Field<System.Windows.Forms.Control>(page, "txtApplyCodes").Text.Length);
+            ProgrammingWindow.Click(ProgrammingWindow.Field<System.Windows.Forms.Control>(page, "vdsButtonAddKeyExit"));
+        }
+
         /// <summary>Behind the authorisation (the PIN that it hands on): AP12's add routine, which AP11 runs, completes with status 00.</summary>
         [Fact]
         public void AddsAKeyWithTheAuthorisedPin()

@@ -23,10 +23,44 @@ namespace VDS.Tests
     /// </summary>
     internal static class ProgrammingWindow
     {
+        public const string Vin = "LSGBC53E7DS123456";
+
+        /// <summary>
+        /// The simulator's script, and the vehicle data of BP12 as a dataset installs it: the unit
+        /// that answers the dataset's BCM, the key-match and replaceable units with their security
+        /// access (Data/Reprogramming), and where the BCM keeps its feature key and VIN (Dataset).
+        /// </summary>
         static ProgrammingWindow()
         {
             typeof(Simulator.BackgroundSimulator).GetField("ScriptPath", BindingFlags.NonPublic | BindingFlags.Static)
                 .SetValue(null, Environment.CurrentDirectory + "\\..\\Diagnostic\\Simulation Script\\");
+            string sa = "<SecurityAccess><{0} logic=\"true\" seedLength=\"4\" reqSeed=\"2701\" sendKey=\"2702\" algrithmNum=\"0\" /></SecurityAccess>";
+            Write("Data/Reprogramming/BP12/ReprogrammingFramework.xml", "<Reprogramming><Vehicle name=\"BP12\">"
+                + "<ECUConfiguration><ECUMatch><Item Family=\"BCM\" DispECU=\"BCM\" InternalECU=\"BCM_11000200\" /></ECUMatch></ECUConfiguration>"
+                + "<ECUKeyMatch><Family name=\"BCM\"><ECU name=\"BCM_11000200\">" + string.Format(sa, "EKM") + "</ECU></Family></ECUKeyMatch>"
+                + "<ECUReplace><Family name=\"BCM\"><ECU name=\"BCM_11000200\">" + string.Format(sa, "ECUR") + "</ECU></Family>"
+                + "<Family name=\"EMS\"><ECU name=\"EMS_11025800\">" + string.Format(sa, "ECUR") + "</ECU></Family></ECUReplace></Vehicle></Reprogramming>");
+            Write("Dataset/BP12/dataset.config", "<configuration><appSettings><add key=\"FITFile\" value=\"BP12.fit\" /></appSettings></configuration>");
+            Write("Dataset/BP12/BP12.fit", "<ECUFitmentLogic><VehicleData><ECU name=\"BCM\"><Fitment>"
+                + "<FeatureKey logic=\"true\" readProtocolService=\"22\" blockNo=\"DE00\" startByte=\"00\" endByte=\"13\" />"
+                + "<VIN logic=\"true\" readProtocolService=\"22\" blockNo=\"F190\" startByte=\"00\" endByte=\"10\" /></Fitment></ECU></VehicleData></ECUFitmentLogic>");
+        }
+
+        private static void Write(string name, string text)
+        {
+            string path = Path.Combine(VDSCore.VdsExeDirectory, name);
+            Directory.CreateDirectory(Path.GetDirectoryName(path));
+            File.WriteAllText(path, text);
+        }
+
+        /// <summary>Lets the flows the page started on their threads end, handling what they hand to the window meanwhile.</summary>
+        public static void WaitForFlows()
+        {
+            while (VDSCore.ListThread.Exists(t => t.IsAlive))
+            {
+                Application.DoEvents();
+                System.Threading.Thread.Sleep(20);
+            }
         }
 
         public static VDSForm Form()
@@ -67,6 +101,8 @@ namespace VDS.Tests
         {
             VDSForm form = Form();
             VDSCenter.Vehicle = vehicle;
+            VDSCore.VehicleBase = vehicle;
+            new Dataset(vehicle.DisplayModel, vehicle.InternalModel);
             Assert.Equal(0, VDSCore.MiddleWare.GALBERAOpenVehicle("BP12", 1).galberaResult);
             VDSCenter.OpenVehicle = true;
             vehicle.Scaned = true;
@@ -89,8 +125,26 @@ namespace VDS.Tests
                 ProcessFlow = processFlow,
                 SecurityProperty = new SecurityProperty { Name = "BCM_KEY", SeedLength = 4, ReqSeed = "2701", SendKey = "2702" }
             };
-            vehicle.Pro2FamilysDic["UDS"] = new List<Family> { bcm };
+            bcm.ActionEcu.Parameter = "F191";
+            bcm.ActionEcu.HardwareNumber = "1000200";
+            Family ems = new Family("EMS", Point.Empty, Size.Empty, Size.Empty);
+            ems.ActionEcu = new ECU { Name = "EMS_11025800", Family = ems, Parameter = "F191", HardwareNumber = "1025800" };
+            // Replaceable units: bit 0 of the state byte (22C001) is set in a learnt unit (BP12.ecu: a new BCM, the fitted EMS).
+            bcm.ProgrammingInfo.ECUReplaceInfos = new List<ECUReplaceInfo> { Replace("BCM_11000200", false) };
+            ems.ProgrammingInfo.ECUReplaceInfos = new List<ECUReplaceInfo> { Replace("EMS_11025800", true) };
+            vehicle.Pro2FamilysDic["UDS"] = new List<Family> { bcm, ems };
             return vehicle;
+        }
+
+        private static ECUReplaceInfo Replace(string ecuName, bool learntWhenSet)
+        {
+            return new ECUReplaceInfo
+            {
+                ECUName = ecuName,
+                HardwareNumber = new HashSet<string>(),
+                SecurityProperty = new SecurityProperty { Name = "ECUR", Logic = true, SeedLength = 4, ReqSeed = "2701", SendKey = "2702" },
+                ECUCheckState = new ECUCheckState { Logic = true, Req = "22C001", Res = "62C001", Index = 3, Mask = 1, New = learntWhenSet }
+            };
         }
     }
 
@@ -145,6 +199,31 @@ namespace VDS.Tests
             Assert.Equal("F190", config.SelectSingleNode("/VehicleConfigData/ECU[@Name='BCM']/Vin").Attributes["BlockNo"].Value);
         }
 
+        /// <summary>
+        /// F3, configuration, Read: the units' VIN and feature key are read and judged ("a1": all
+        /// agree; the feature key of BP12.ecu's BCM is 050002 and zeros). The page then stops at the key-list check (VDSCenter._keyList, which nothing
+        /// fills) with its message, which the test closes; update and save stay off.
+        /// </summary>
+        [Fact]
+        public void ReadsTheVehiclesConfigurationFromItsUnits()
+        {
+            VDSForm form = ProgrammingWindow.Open(ProgrammingWindow.WithBcm("BP12"), f => f.myButtonConfiguration);
+            Timer close = new Timer { Interval = 300 };
+            close.Tick += (s, e) =>
+            {
+                foreach (Form open in Application.OpenForms.OfType<VDS.Forms.MyMessageBox7>().ToList())
+                {
+                    open.Close();
+                }
+            };
+            close.Start();
+            ProgrammingWindow.Click(form.btnConfigureRead);
+            close.Stop();
+            Assert.Equal("a1", VDSCenter.Read_type);
+            Assert.Contains(ProgrammingWindow.Vin, VDSCenter.Temp_Vin_List.Values);
+            Assert.False(ProgrammingWindow.Field<Control>(form, "btnConfigureUpdate").Enabled);
+        }
+
         [Fact]
         public void ReadsNoConfigurationWithoutAnyUnitsVin()
         {
@@ -173,9 +252,18 @@ namespace VDS.Tests
             return port;
         }
 
+        /// <summary>F3, program ECU on an MPU vehicle opens the MPU page, whose update serves its files over HTTP on this machine.</summary>
         [Fact]
         public void MpuServesItsUpdateFilesOverHttp()
         {
+            VDSForm window = ProgrammingWindow.Form();
+            ProgrammingWindow.Field<Dictionary<string, string>>(window, "MPUVehicles")["EP21"] = "EP21";
+            Vehicle vehicle = ProgrammingWindow.WithBcm("BP12");
+            vehicle.ActualModel = "EP21";
+            ProgrammingWindow.Open(vehicle, f => f.myButtonProgramECU);
+            ProgrammingWindow.Field<Dictionary<string, string>>(window, "MPUVehicles").Remove("EP21");
+            Assert.Equal("_MPU", ProgrammingWindow.Field<TabControl>(window, "myTabControlProgramming").SelectedTab.Name);
+
             MPUPPFControl.LocalHostIP = IPAddress.Loopback;
             MPUPPFControl.HttpPort = FreePort();
             string file = Path.Combine(Path.GetTempPath(), "mpu_update.51");

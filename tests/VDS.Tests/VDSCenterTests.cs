@@ -80,8 +80,8 @@ namespace VDS.Tests
             ECU ecu = new ECU { Name = "BCM_11000200", Family = new NamedFamily("BCM") };
             SecurityProperty sp = new SecurityProperty { Name = "DTC", Logic = true, SeedLength = 4, ReqSeed = "2701", SendKey = "2702", AlgorithmNum = 3 };
             ecu.SecurityAccess.Properties.Add(sp);
-            // Not registered yet: refused, also after the retries.
-            Assert.False(ecu.SetSeedKey(sp, 2, 10));
+            // Known by its name only and not registered yet: refused, also after the retries.
+            Assert.False(ecu.SetSeedKey(new SecurityProperty { Name = "DTC" }, 2, 10));
             ecu.SetSecurityProperty();
             Assert.True(ecu.SetSeedKey(sp));
             Assert.True(ecu.SetSeedKey("DTC"));
