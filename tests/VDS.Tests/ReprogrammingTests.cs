@@ -14,12 +14,6 @@ namespace VDS.Tests
     /// </summary>
     public class ReprogrammingTests
     {
-        static ReprogrammingTests()
-        {
-            typeof(BackgroundSimulator).GetField("ScriptPath", BindingFlags.NonPublic | BindingFlags.Static)
-                .SetValue(null, Environment.CurrentDirectory + "\\..\\Diagnostic\\Simulation Script\\");
-        }
-
         /// <summary>A group (FK byte 0 masked F0 equal 10) of the EMS being flashed and the BCM, whose part number should be bcmPart.</summary>
         private static Vehicle VehicleWithGroup(string bcmPart)
         {
@@ -35,11 +29,16 @@ namespace VDS.Tests
             return vehicle;
         }
 
+        /// <summary>
+        /// F3, program ECU opens the reprogramming page; its search checks the forced flash of the
+        /// selected ECU's group (Vehicle.CheckFlash) with the feature key read from the vehicle.
+        /// </summary>
         [Fact]
         public void ForcesTheGroupsFlashWhereAnotherEcuAnswersAnotherPartNumber()
         {
+            VDSForm form = ProgrammingWindow.Open(ProgrammingWindow.WithBcm("BP12"), f => f.myButtonProgramECU);
+            Assert.Equal("_programECU", ProgrammingWindow.Field<System.Windows.Forms.TabControl>(form, "myTabControlProgramming").SelectedTab.Name);
             MiddleWare mw = VDSCore.MiddleWare;
-            Assert.Equal(0, mw.GALBERAOpenVehicle("BP12", 1).galberaResult);
             try
             {
                 Vehicle vehicle = VehicleWithGroup("1000201");
