@@ -1,5 +1,7 @@
 using System.Collections.Generic;
+using System.Linq;
 using System.Reflection;
+using System.Windows.Forms;
 using VDS.Dico;
 using VDS.Pages_Shortcut;
 using VDS.Utils;
@@ -17,7 +19,7 @@ namespace VDS.Tests
         private static KeyMatch Page(string internalModel, string processFlow = "")
         {
             VDSForm form = ProgrammingWindow.Open(ProgrammingWindow.WithBcm(internalModel, processFlow), f => f.myButtonKeyMatch);
-            Assert.Equal("_keyMatch", ProgrammingWindow.Field<System.Windows.Forms.TabControl>(form, "myTabControlProgramming").SelectedTab.Name);
+            Assert.Equal("_keyMatch", ProgrammingWindow.Field<TabControl>(form, "myTabControlProgramming").SelectedTab.Name);
             return ProgrammingWindow.Field<KeyMatch>(form, "keyMatch1");
         }
 
@@ -31,7 +33,7 @@ namespace VDS.Tests
         public void ReadsThePairedKeysAndTheKeyInUse()
         {
             KeyMatch page = Page("BP12");
-            ProgrammingWindow.Click(ProgrammingWindow.Field<System.Windows.Forms.Control>(page, "btnKeyRead"));
+            ProgrammingWindow.Click(ProgrammingWindow.Field<Control>(page, "btnKeyRead"));
             List<string> states = ProgrammingWindow.Field<List<string>>(page, "_stateListForBP12");
             Assert.Equal(8, states.Count);
             Assert.Equal(Paired(1, false), states[0]);
@@ -49,7 +51,7 @@ namespace VDS.Tests
         public void ReadsTheKeyInUseOfEachModel(string internalModel, string processFlow, string stateList)
         {
             KeyMatch page = Page(internalModel, processFlow);
-            ProgrammingWindow.Click(ProgrammingWindow.Field<System.Windows.Forms.Control>(page, "btnKeyRead"));
+            ProgrammingWindow.Click(ProgrammingWindow.Field<Control>(page, "btnKeyRead"));
             List<string> states = ProgrammingWindow.Field<List<string>>(page, stateList);
             Assert.Equal(Paired(2, true) + VdsString.GetVdsString(294), states[1]);
             Assert.Equal("3#" + VdsString.GetVdsString(269) + ",--/--/--", states[2]);
@@ -65,13 +67,13 @@ namespace VDS.Tests
         public void AddsAKeyUpToTheAuthorisation()
         {
             KeyMatch page = Page("BP12");
-            ProgrammingWindow.Click(ProgrammingWindow.Field<System.Windows.Forms.Control>(page, "btnKeyAdd"));
-            ProgrammingWindow.Click(ProgrammingWindow.Field<System.Windows.Forms.Control>(page, "vdsButtonAddKeyNext"));
+            ProgrammingWindow.Click(ProgrammingWindow.Field<Control>(page, "btnKeyAdd"));
+            ProgrammingWindow.Click(ProgrammingWindow.Field<Control>(page, "vdsButtonAddKeyNext"));
             ProgrammingWindow.WaitForFlows();
-            Assert.Equal("tabPageAddKey3", ProgrammingWindow.Field<System.Windows.Forms.TabControl>(page, "myTabControl3").SelectedTab.Name);
-            Assert.Equal(ProgrammingWindow.Vin, ProgrammingWindow.Field<System.Windows.Forms.Control>(page, "lblVin").Text);
-            Assert.Equal(40, ProgrammingWindow.Field<System.Windows.Forms.Control>(page, "txtApplyCodes").Text.Length);
-            ProgrammingWindow.Click(ProgrammingWindow.Field<System.Windows.Forms.Control>(page, "vdsButtonAddKeyExit"));
+            Assert.Equal("tabPageAddKey3", ProgrammingWindow.Field<TabControl>(page, "myTabControl3").SelectedTab.Name);
+            Assert.Equal(ProgrammingWindow.Vin, ProgrammingWindow.Field<Control>(page, "lblVin").Text);
+            Assert.Equal(40, ProgrammingWindow.Field<Control>(page, "txtApplyCodes").Text.Length);
+            ProgrammingWindow.Click(ProgrammingWindow.Field<Control>(page, "vdsButtonAddKeyExit"));
         }
 
         /// <summary>Behind the authorisation (the PIN that it hands on): AP12's add routine, which AP11 runs, completes with status 00.</summary>
@@ -85,6 +87,42 @@ namespace VDS.Tests
             Assert.True((bool)typeof(KeyMatch).GetMethod("_AddKeyForAP12", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(page, args));
             Assert.Equal(0, args[0]);
             Assert.Equal("00", ProgrammingWindow.Field<string>(page, "causeForAP12"));
+        }
+
+        /// <summary>
+        /// Delete on a BP12: the key in use (2) is presented and kept, no further key is, the
+        /// ignition is cycled, and the paired keys not kept (1 and 5) are deleted.
+        /// </summary>
+        [Fact]
+        public void DeletesThePairedKeysThatAreNotPresented()
+        {
+            KeyMatch page = Page("BP12");
+            int boxes = 0;
+            Timer answer = new Timer { Interval = 100 };
+            answer.Tick += (s, e) =>
+            {
+                foreach (VDS.Forms.MyMessageBox1 box in Application.OpenForms.OfType<VDS.Forms.MyMessageBox1>().ToList())
+                {
+                    // The first key is kept (confirm); asked for another, the user has none (cancel).
+                    (boxes++ == 0 ? box.buttonConfirm : box.buttonCancel).PerformClick();
+                }
+                foreach (VDS.Forms.MyMessageBox2 box in Application.OpenForms.OfType<VDS.Forms.MyMessageBox2>().ToList())
+                {
+                    box.Close();
+                }
+            };
+            answer.Start();
+            ProgrammingWindow.Click(ProgrammingWindow.Field<Control>(page, "btnKeyDisable"));
+            ProgrammingWindow.Click(ProgrammingWindow.Field<Control>(page, "vdsButtonDeleteNext"));
+            ProgrammingWindow.WaitForFlows();
+            Assert.Equal("tabPageDelete3", ProgrammingWindow.Field<TabControl>(page, "myTabControl2").SelectedTab.Name);
+            ProgrammingWindow.Click(ProgrammingWindow.Field<Control>(page, "vdsButtonDeleteNext"));
+            ProgrammingWindow.WaitForFlows();
+            answer.Stop();
+            Assert.Equal("tabPageDeleteSuccess", ProgrammingWindow.Field<TabControl>(page, "myTabControl2").SelectedTab.Name);
+            Assert.Equal(new List<string> { "1", "5" }, ProgrammingWindow.Field<List<string>>(page, "toDeleteKeysForBP12"));
+            Assert.True(ProgrammingWindow.Field<bool>(page, "g_delSuccessForBP12"));
+            ProgrammingWindow.Click(ProgrammingWindow.Field<Control>(page, "vdsButtonDeleteNext"));
         }
 
         /// <summary>BP13's delete (IP21 MCE's over BP12's fields) sends the key's routine and reads its result: key 5 deleted.</summary>
