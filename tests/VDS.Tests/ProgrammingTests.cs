@@ -1,4 +1,9 @@
 using System;
+using System.Drawing;
+using System.Linq;
+using System.Reflection;
+using System.Windows.Forms;
+using VDS.Units;
 using System.Collections.Generic;
 using System.IO;
 using System.Net;
@@ -11,6 +16,138 @@ using Xunit;
 
 namespace VDS.Tests
 {
+    /// <summary>
+    /// The main window as MainWindowStartTests builds it (behind the licence agreement, accepted as a
+    /// user would), with a vehicle opened on the simulator's BP12 script and scanned, so that its
+    /// programming-and-coding button (F3) is on. Every class of the programming side shares it.
+    /// </summary>
+    internal static class ProgrammingWindow
+    {
+        public const string Vin = "LSGBC53E7DS123456";
+
+        /// <summary>
+        /// The simulator's script, and the vehicle data of BP12 as a dataset installs it: the unit
+        /// that answers the dataset's BCM, the key-match and replaceable units with their security
+        /// access (Data/Reprogramming), and where the BCM keeps its feature key and VIN (Dataset).
+        /// </summary>
+        static ProgrammingWindow()
+        {
+            typeof(Simulator.BackgroundSimulator).GetField("ScriptPath", BindingFlags.NonPublic | BindingFlags.Static)
+                .SetValue(null, Environment.CurrentDirectory + "\\..\\Diagnostic\\Simulation Script\\");
+            string sa = "<SecurityAccess><{0} logic=\"true\" seedLength=\"4\" reqSeed=\"2701\" sendKey=\"2702\" algrithmNum=\"0\" /></SecurityAccess>";
+            Write("Data/Reprogramming/BP12/ReprogrammingFramework.xml", "<Reprogramming><Vehicle name=\"BP12\">"
+                + "<ECUConfiguration><ECUMatch><Item Family=\"BCM\" DispECU=\"BCM\" InternalECU=\"BCM_11000200\" /></ECUMatch></ECUConfiguration>"
+                + "<ECUKeyMatch><Family name=\"BCM\"><ECU name=\"BCM_11000200\">" + string.Format(sa, "EKM") + "</ECU></Family></ECUKeyMatch>"
+                + "<ECUReplace><Family name=\"BCM\"><ECU name=\"BCM_11000200\">" + string.Format(sa, "ECUR") + "</ECU></Family>"
+                + "<Family name=\"EMS\"><ECU name=\"EMS_11025800\">" + string.Format(sa, "ECUR") + "</ECU></Family></ECUReplace></Vehicle></Reprogramming>");
+            Write("Dataset/BP12/dataset.config", "<configuration><appSettings><add key=\"FITFile\" value=\"BP12.fit\" /></appSettings></configuration>");
+            Write("Dataset/BP12/BP12.fit", "<ECUFitmentLogic><VehicleData><ECU name=\"BCM\"><Fitment>"
+                + "<FeatureKey logic=\"true\" readProtocolService=\"22\" blockNo=\"DE00\" startByte=\"00\" endByte=\"13\" />"
+                + "<VIN logic=\"true\" readProtocolService=\"22\" blockNo=\"F190\" startByte=\"00\" endByte=\"10\" /></Fitment></ECU></VehicleData></ECUFitmentLogic>");
+        }
+
+        private static void Write(string name, string text)
+        {
+            string path = Path.Combine(VDSCore.VdsExeDirectory, name);
+            Directory.CreateDirectory(Path.GetDirectoryName(path));
+            File.WriteAllText(path, text);
+        }
+
+        /// <summary>Lets the flows the page started on their threads end, handling what they hand to the window meanwhile.</summary>
+        public static void WaitForFlows()
+        {
+            while (VDSCore.ListThread.Exists(t => t.IsAlive))
+            {
+                Application.DoEvents();
+                System.Threading.Thread.Sleep(20);
+            }
+        }
+
+        public static VDSForm Form()
+        {
+            if (VDSCenter.VDSForm == null)
+            {
+                Timer accept = new Timer { Interval = 200 };
+                accept.Tick += (s, e) =>
+                {
+                    foreach (Form open in Application.OpenForms.Cast<Form>().ToList())
+                    {
+                        if (open is LicenseForm)
+                        {
+                            open.Controls.OfType<Button>().First(b => b.Name == "buttonAccept").PerformClick();
+                        }
+                    }
+                };
+                accept.Start();
+                new VDSForm();
+                accept.Stop();
+            }
+            return VDSCenter.VDSForm;
+        }
+
+        /// <summary>A click as the user's: the control's own Click handlers (the window is not shown in the test host).</summary>
+        public static void Click(Control button)
+        {
+            typeof(Control).GetMethod("OnClick", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(button, new object[] { EventArgs.Empty });
+        }
+
+        public static T Field<T>(object owner, string name)
+        {
+            return (T)owner.GetType().GetField(name, BindingFlags.NonPublic | BindingFlags.Public | BindingFlags.Instance | BindingFlags.Static).GetValue(owner);
+        }
+
+        /// <summary>Opens the vehicle (its units answered from BP12.ecu), marks it scanned and clicks F3 and then the group's button.</summary>
+        public static VDSForm Open(Vehicle vehicle, Func<VDSForm, Control> groupButton)
+        {
+            VDSForm form = Form();
+            VDSCenter.Vehicle = vehicle;
+            VDSCore.VehicleBase = vehicle;
+            new Dataset(vehicle.DisplayModel, vehicle.InternalModel);
+            Assert.Equal(0, VDSCore.MiddleWare.GALBERAOpenVehicle("BP12", 1).galberaResult);
+            VDSCenter.OpenVehicle = true;
+            vehicle.Scaned = true;
+            Assert.True(form.myButtonProgramAndCode.Enabled);
+            Click(form.myButtonProgramAndCode);
+            Click(groupButton(form));
+            return form;
+        }
+
+        /// <summary>A vehicle whose BCM (BCM_11000200) holds the key-match data.</summary>
+        public static Vehicle WithBcm(string internalModel, string processFlow = "")
+        {
+            Vehicle vehicle = new Vehicle { InternalModel = internalModel, ActualModel = internalModel, DisplayModel = internalModel };
+            Family bcm = new Family("BCM", Point.Empty, Size.Empty, Size.Empty);
+            bcm.ActionEcu = new ECU { Name = "BCM_11000200", Family = bcm };
+            bcm.ProgrammingInfo.ECUKeyMatchInfo = new ECUKeyMatchInfo
+            {
+                ECUName = "BCM_11000200",
+                KeyNumbers = 5,
+                ProcessFlow = processFlow,
+                SecurityProperty = new SecurityProperty { Name = "BCM_KEY", SeedLength = 4, ReqSeed = "2701", SendKey = "2702" }
+            };
+            bcm.ActionEcu.Parameter = "F191";
+            bcm.ActionEcu.HardwareNumber = "1000200";
+            Family ems = new Family("EMS", Point.Empty, Size.Empty, Size.Empty);
+            ems.ActionEcu = new ECU { Name = "EMS_11025800", Family = ems, Parameter = "F191", HardwareNumber = "1025800" };
+            // Replaceable units: bit 0 of the state byte (22C001) is set in a learnt unit (BP12.ecu: a new BCM, the fitted EMS).
+            bcm.ProgrammingInfo.ECUReplaceInfos = new List<ECUReplaceInfo> { Replace("BCM_11000200", false) };
+            ems.ProgrammingInfo.ECUReplaceInfos = new List<ECUReplaceInfo> { Replace("EMS_11025800", true) };
+            vehicle.Pro2FamilysDic["UDS"] = new List<Family> { bcm, ems };
+            return vehicle;
+        }
+
+        private static ECUReplaceInfo Replace(string ecuName, bool learntWhenSet)
+        {
+            return new ECUReplaceInfo
+            {
+                ECUName = ecuName,
+                HardwareNumber = new HashSet<string>(),
+                SecurityProperty = new SecurityProperty { Name = "ECUR", Logic = true, SeedLength = 4, ReqSeed = "2701", SendKey = "2702" },
+                ECUCheckState = new ECUCheckState { Logic = true, Req = "22C001", Res = "62C001", Index = 3, Mask = 1, New = learntWhenSet }
+            };
+        }
+    }
+
     /// <summary>
     /// The programming side of the main program: configuration (feature key to features, the
     /// units' VIN and key judged), the MPU update's file server, and the key, remote and
@@ -62,6 +199,31 @@ namespace VDS.Tests
             Assert.Equal("F190", config.SelectSingleNode("/VehicleConfigData/ECU[@Name='BCM']/Vin").Attributes["BlockNo"].Value);
         }
 
+        /// <summary>
+        /// F3, configuration, Read: the units' VIN and feature key are read and judged ("a1": all
+        /// agree; the feature key of BP12.ecu's BCM is 050002 and zeros). The page then stops at the key-list check (VDSCenter._keyList, which nothing
+        /// fills) with its message, which the test closes; update and save stay off.
+        /// </summary>
+        [Fact]
+        public void ReadsTheVehiclesConfigurationFromItsUnits()
+        {
+            VDSForm form = ProgrammingWindow.Open(ProgrammingWindow.WithBcm("BP12"), f => f.myButtonConfiguration);
+            Timer close = new Timer { Interval = 300 };
+            close.Tick += (s, e) =>
+            {
+                foreach (Form open in Application.OpenForms.OfType<VDS.Forms.MyMessageBox7>().ToList())
+                {
+                    open.Close();
+                }
+            };
+            close.Start();
+            ProgrammingWindow.Click(form.btnConfigureRead);
+            close.Stop();
+            Assert.Equal("a1", VDSCenter.Read_type);
+            Assert.Contains(ProgrammingWindow.Vin, VDSCenter.Temp_Vin_List.Values);
+            Assert.False(ProgrammingWindow.Field<Control>(form, "btnConfigureUpdate").Enabled);
+        }
+
         [Fact]
         public void ReadsNoConfigurationWithoutAnyUnitsVin()
         {
@@ -90,9 +252,18 @@ namespace VDS.Tests
             return port;
         }
 
+        /// <summary>F3, program ECU on an MPU vehicle opens the MPU page, whose update serves its files over HTTP on this machine.</summary>
         [Fact]
         public void MpuServesItsUpdateFilesOverHttp()
         {
+            VDSForm window = ProgrammingWindow.Form();
+            ProgrammingWindow.Field<Dictionary<string, string>>(window, "MPUVehicles")["EP21"] = "EP21";
+            Vehicle vehicle = ProgrammingWindow.WithBcm("BP12");
+            vehicle.ActualModel = "EP21";
+            ProgrammingWindow.Open(vehicle, f => f.myButtonProgramECU);
+            ProgrammingWindow.Field<Dictionary<string, string>>(window, "MPUVehicles").Remove("EP21");
+            Assert.Equal("_MPU", ProgrammingWindow.Field<TabControl>(window, "myTabControlProgramming").SelectedTab.Name);
+
             MPUPPFControl.LocalHostIP = IPAddress.Loopback;
             MPUPPFControl.HttpPort = FreePort();
             string file = Path.Combine(Path.GetTempPath(), "mpu_update.51");
