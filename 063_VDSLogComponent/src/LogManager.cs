@@ -792,7 +792,7 @@ namespace VDS.LogComponent
         private int StopLog(string result, bool saveLog)
         {
             // Waits until the worker drains the queue before signalling it; the loop ends once the
-            // set is visible, yet the worker may still be handling its last dequeued batch.
+            // set is visible.
             while (IsLogStarted() == true)
             {
                 int n = 0;
@@ -979,22 +979,24 @@ namespace VDS.LogComponent
             do
             {
                 RawData r = null;
+                // The batch is handed on under the queue's lock: StopLog sees the queue empty
+                // only once its last batch is in the processor.
                 lock (allRawData)
                 {
                     if (allRawData.Count > 0)
                     {
                         r = allRawData.Dequeue();
                     }
-                }
 
-                if (r != null)
-                {
-                    // Reads currentLogUnit without the lock; StopLog waits for an empty queue
-                    // before clearing it.
-                    ILogProcessor lp = DispatchRawData(currentLogUnit.FunctionType);
-                    if (lp != null)
+                    if (r != null)
                     {
-                        lp.AppendRawData(r.ECU, r.Data);
+                        // Reads currentLogUnit without the lock; StopLog waits for an empty queue
+                        // before clearing it.
+                        ILogProcessor lp = DispatchRawData(currentLogUnit.FunctionType);
+                        if (lp != null)
+                        {
+                            lp.AppendRawData(r.ECU, r.Data);
+                        }
                     }
                 }
             } while (stopRawDataThreadEvent.WaitOne(300) == false);
