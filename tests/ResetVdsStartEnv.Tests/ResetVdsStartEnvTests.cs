@@ -32,7 +32,8 @@ public class ResetVdsStartEnvTests : IDisposable
         string bin = Path.GetFullPath(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "../../../../047_ResetVdsStartEnv/bin/Debug"));
         File.Copy(Path.Combine(bin, "PathSetting.xml"), Path.Combine(root, "Launcher/PathSetting.xml"));
         string ui = Path.Combine(root, "VDSMMI/VDS.exe");
-        File.WriteAllText(ui, "#!/bin/sh\npwd > ui-started.txt\n");
+        // The file appears only once it holds the folder (written, then renamed).
+        File.WriteAllText(ui, "#!/bin/sh\npwd > ui-started.tmp && mv ui-started.tmp ui-started.txt\n");
         Process.Start("chmod", "+x " + ui).WaitForExit();
         // Mono keeps LocalMachine under MONO_REGISTRY_PATH: this test and the program share a fresh one.
         Environment.SetEnvironmentVariable("MONO_REGISTRY_PATH", Path.Combine(root, "registry"));
@@ -46,7 +47,7 @@ public class ResetVdsStartEnvTests : IDisposable
         Assert.True(run.WaitForExit(60000));
 
         string started = Path.Combine(root, "VDSMMI/ui-started.txt");
-        for (int i = 0; i < 100 && !File.Exists(started); i++) Thread.Sleep(100);
+        for (int i = 0; i < 600 && !File.Exists(started); i++) Thread.Sleep(100);
         Assert.Equal(Path.Combine(root, "VDSMMI"), File.ReadAllText(started).Trim());
         string ini = File.ReadAllText(Path.Combine(root, "Middleware/vdsstart.ini"));
         Assert.Contains("[ETAS]\r\nPDUDll=ETAS-VCI.dll\r\nPassThruDll=ETAR0432.dll\r\n", ini);
