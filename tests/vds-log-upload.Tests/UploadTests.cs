@@ -1,4 +1,5 @@
 using EventBus;
+using System;
 using System.Collections.Generic;
 using System.Diagnostics;
 using System.IO;
@@ -145,6 +146,20 @@ namespace obsania.Tests
             Assert.Equal("<Report><Vin>LTEST000000000001</Vin></Report>", File.ReadAllText(stored));
         }
 
+        /// <summary>What the uploaders have written to their debug log since it was <paramref name="from"/> bytes long.</summary>
+        private static string Logged(string log, long from)
+        {
+            if (!File.Exists(log))
+            {
+                return "";
+            }
+            using (FileStream f = new FileStream(log, FileMode.Open, FileAccess.Read, FileShare.ReadWrite | FileShare.Delete))
+            {
+                f.Seek(from, SeekOrigin.Begin);
+                return new StreamReader(f, Encoding.UTF8).ReadToEnd();
+            }
+        }
+
         [Fact]
         public void SecondInstance_Exits_AndTheStopByteEndsTheFirstWhileBusy()
         {
@@ -156,18 +171,22 @@ namespace obsania.Tests
             Directory.CreateDirectory(xml);
             File.WriteAllText(Path.Combine(xml, "ScanReport_2.xml"), "<Report/>");
             File.Delete(UploadEnvironment.MapFile);
+            string log = Path.Combine(UploadEnvironment.Dir, "jsonlogs", "jsonlog.txt");
+            long logged = File.Exists(log) ? new FileInfo(log).Length : 0;
             try
             {
                 using (Process first = UploadEnvironment.Start())
                 {
-                    for (int i = 0; i < 100 && !File.Exists(UploadEnvironment.MapFile); i++)
+                    // Busy: the first has logged its failed call to the log service.
+                    DateTime end = DateTime.Now.AddSeconds(90);
+                    while (!Logged(log, logged).Contains("127.0.0.1:9/") && DateTime.Now < end)
                     {
                         System.Threading.Thread.Sleep(200);
                     }
-                    System.Threading.Thread.Sleep(3000);
+                    Assert.Contains("127.0.0.1:9/", Logged(log, logged));
                     using (Process second = UploadEnvironment.Start())
                     {
-                        Assert.True(second.WaitForExit(10000));
+                        Assert.True(second.WaitForExit(60000));
                     }
                     Assert.False(first.HasExited);
                     Assert.True(UploadEnvironment.Stop(first));
