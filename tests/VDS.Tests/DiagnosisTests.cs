@@ -123,6 +123,8 @@ namespace VDS.Tests
         [Fact]
         public void ShowsAndRecordsLiveData()
         {
+            // The page disables the main window's button for it.
+            MainWindowStartTests.Form();
             OpenVehicle("EMS");
             using (Form form = new Form())
             {

@@ -14,10 +14,12 @@ namespace VDS.Tests
         private static VDSForm form;
 
         /// <summary>Builds the window once; the licence agreement it shows is accepted.</summary>
-        private static VDSForm Form()
+        internal static VDSForm Form()
         {
             if (form == null)
             {
+                // As the program starts: no vehicle open (a test run before may have left one).
+                VDSCenter.Vehicle = null;
                 Timer accept = new Timer { Interval = 200 };
                 accept.Tick += (s, e) =>
                 {
