@@ -1434,13 +1434,18 @@ namespace VDS.RTDComponent
             string oldvalue = item.getText(1);
             item.setText(1, value);
             // Rows are laid out again only when the text length changes, not on every value
-            // change. This call runs on a thread-pool thread, so the parent table is locked around
-            // initRows.
+            // change. This call runs on a thread-pool thread, so initRows runs on the table's own
+            // thread, where the table paints those rows.
             if (oldvalue != null && item.ParentTable != null && oldvalue.Length != value.Length)
             {
-                lock (item.ParentTable)
+                MyTable table = item.ParentTable;
+                if (table.InvokeRequired)
                 {
-                    item.ParentTable.initRows();
+                    table.Invoke(new Action(table.initRows));
+                }
+                else
+                {
+                    table.initRows();
                 }
             }
         }
