@@ -51,7 +51,7 @@ namespace VDS
         /// </summary>
         private void HideForm()
         {
-            this.Hide();
+            ThreadSafetyUIHelper.ChangeControlVisible(this, false);
         }
         /// <summary>
         /// 自动识别工作线程，包括：

@@ -28,18 +28,21 @@ namespace VDS
             }
         }
 
-        /// <summary>Shows the form without waiting for it; the caller decides when it is done.</summary>
+        /// <summary>
+        /// Shows the form modally without dimming the main window; returns when it is hidden or
+        /// closed (a worker's progress form hides itself when its work is done).
+        /// </summary>
         public static void showTransparentFormNlock(Form form)
         {
             Form owner = MainWindow(form);
             form.StartPosition = owner == null ? FormStartPosition.CenterScreen : FormStartPosition.CenterParent;
-            if (owner == null)
+            if (owner == null || owner.InvokeRequired)
             {
-                form.Show();
+                form.ShowDialog();
             }
             else
             {
-                form.Show(owner);
+                form.ShowDialog(owner);
             }
         }
 

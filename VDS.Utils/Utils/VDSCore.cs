@@ -20,8 +20,8 @@ namespace VDS.Utils
         public static StrongLogManager StrongLogManager = new StrongLogManager();
         public static VDSLog Log = new VDSLog();
         public static Form MainForm;
-        /// <summary>True while a VCI is connected.</summary>
-        public static bool DeviceStatus;
+        /// <summary>False only while the main window resets after the VCI was removed.</summary>
+        public static bool DeviceStatus = true;
         /// <summary>Worker threads started by the pages, stopped when the program closes.</summary>
         public static List<Thread> ListThread = new List<Thread>();
         /// <summary>Feature codes of the identified vehicle.</summary>

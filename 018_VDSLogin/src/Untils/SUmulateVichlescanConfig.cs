@@ -12,7 +12,7 @@ namespace VDS.Login.Untils
         /// Returns the raw JSON text rather than parsed objects, so every caller deserializes it
         /// and gets its own list.
         /// </summary>
-        internal static string VichleFkInfo => SUmulateVichlescanConfig.json;
+        public static string VichleFkInfo => SUmulateVichlescanConfig.json;
 
         /// <summary>
         /// Row order is kept, and identical rows repeat, so a lookup by Familyname or ECUName can

@@ -56,7 +56,7 @@ namespace VDS.Units
 
             foreach (char ch in vin)
             {
-                if (ch < '0' || (ch > '9' && ch < 'a') || (ch > 'z' && ch < 'A') || ch > 'Z')
+                if (ch < '0' || (ch > '9' && ch < 'A') || (ch > 'Z' && ch < 'a') || ch > 'z')
                 {
                     return false;
                 }
@@ -80,7 +80,7 @@ namespace VDS.Units
             }
             foreach (char ch in vin)
             {
-                if (ch < '0' || (ch > '9' && ch < 'a') || (ch > 'z' && ch < 'A') || ch > 'Z')
+                if (ch < '0' || (ch > '9' && ch < 'A') || (ch > 'Z' && ch < 'a') || ch > 'z')
                 {
                     return false;
                 }
@@ -136,7 +136,7 @@ namespace VDS.Units
 
             foreach (char ch in vin)
             {
-                if (ch < '0' || (ch > '9' && ch < 'a') || (ch > 'z' && ch < 'A') || ch > 'Z')
+                if (ch < '0' || (ch > '9' && ch < 'A') || (ch > 'Z' && ch < 'a') || ch > 'z')
                 {
                     return false;
                 }
@@ -160,7 +160,7 @@ namespace VDS.Units
             string hexValue = string.Empty;
             foreach (char ch in fk)
             {
-                if (ch < '0' || (ch > '9' && ch < 'a') || (ch > 'f' && ch < 'A') || ch > 'F')
+                if (ch < '0' || (ch > '9' && ch < 'A') || (ch > 'F' && ch < 'a') || ch > 'f')
                 {
                     return false;
                 }

@@ -1,16 +1,20 @@
-using VDS.Units;
+using System.Collections.Generic;
+using System.Linq;
+using Newtonsoft.Json;
+using VDS.Login.Untils;
 
 namespace VDS.Utils
 {
     /// <summary>
     /// The platform readers IdentifyPlat calls: each reads the VIN (22F190) or the feature key
-    /// (FeatureKeyRequest) from the units of the vehicle that is open, into VinList / FKList. The
-    /// platform's units are the families of its vehicle definition, so one reader serves every platform.
+    /// (22F1A8) from the units of the identification vehicle (AutoIdent_Veh, whose units and reads
+    /// VDS.Login's SUmulateVichlescanConfig lists), into VinList / FKList. A unit the vehicle does
+    /// not have does not answer, so one reader serves every platform.
     /// </summary>
     public static partial class HexPlatInfo
     {
-        /// <summary>The feature key's read request (assumed: nothing in the program names its identifier).</summary>
-        public const string FeatureKeyRequest = "22F1A5";
+        /// <summary>The feature key's read request, beside the VIN's in SUmulateVichlescanConfig.</summary>
+        public const string FeatureKeyRequest = "22F1A8";
 
         public static void HexAP3Vin() { ReadFromVehicle("22F190", true); }
         public static void HexAPVin() { ReadFromVehicle("22F190", true); }
@@ -55,14 +59,11 @@ namespace VDS.Utils
         private static void ReadFromVehicle(string request, bool vin)
         {
             (vin ? VinList : FKList).Clear();
-            foreach (Family family in VDSCenter.Vehicle.Familys)
+            foreach (var unit in JsonConvert.DeserializeObject<List<SUmulateVichlescanConfig.VichleFkInfoEntity>>(SUmulateVichlescanConfig.VichleFkInfo).Select(u => new { u.Familyname, u.ECUName }).Distinct())
             {
-                foreach (ECU ecu in family.EcuList)
+                if (!(vin ? VinList : FKList).ContainsKey(Prefix(unit.Familyname)))
                 {
-                    if (vin ? getVin(family.Name, ecu.Name, request) : getFK(family.Name, ecu.Name, request))
-                    {
-                        break;
-                    }
+                    if (vin) { getVin(unit.Familyname, unit.ECUName, request); } else { getFK(unit.Familyname, unit.ECUName, request); }
                 }
             }
         }
