@@ -30,19 +30,28 @@ namespace VDS
 
         /// <summary>
         /// Shows the form modally without dimming the main window; returns when it is hidden or
-        /// closed (a worker's progress form hides itself when its work is done).
+        /// closed (a worker's progress form hides itself when its work is done, a worker's
+        /// message waits for the user).
         /// </summary>
         public static void showTransparentFormNlock(Form form)
         {
             Form owner = MainWindow(form);
+            if (owner != null && owner.InvokeRequired)
+            {
+                // From a worker: shown on the main window's thread, the worker waiting for it.
+                owner.Invoke(new MethodInvoker(() => showTransparentFormNlock(form)));
+                return;
+            }
             form.StartPosition = owner == null ? FormStartPosition.CenterScreen : FormStartPosition.CenterParent;
-            if (owner == null || owner.InvokeRequired)
+            if (owner == null)
             {
                 form.ShowDialog();
             }
             else
             {
                 form.ShowDialog(owner);
+                // A dialog ended by hiding it leaves its owner disabled under Mono.
+                owner.Enabled = true;
             }
         }
 
