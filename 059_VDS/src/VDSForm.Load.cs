@@ -52,6 +52,7 @@ namespace VDS
                 timerHttpSend.Start();
             }
             RunProcess(AFSLOGUOLOAD_PROCESSNAME);
+            new ThreadPoolUtils().initialPool();
             Task.Run(() =>
             {
                 try

@@ -9,6 +9,7 @@ using System.Windows.Forms;
 using System.Xml.Linq;
 using GALBERA.DataTypes;
 using Simulator;
+using VDS;
 using VDS.Ctrls;
 using VDS.Pages;
 using VDS.RTDComponent;
@@ -39,6 +40,7 @@ namespace VDS.Tests
         /// <summary>A BP12 with the BCM and EMS families, the one named in operation; the vehicle opened.</summary>
         private static Family OpenVehicle(string operation)
         {
+            MainWindow();
             Vehicle vehicle = new Vehicle { VIN = "LSGBC53E7DS123456", InternalModel = "BP12" };
             Family result = null;
             foreach (var f in new[] { new { Name = "BCM", Ecu = "BCM_11000200" }, new { Name = "EMS", Ecu = "EMS_11025800" } })
@@ -76,22 +78,64 @@ namespace VDS.Tests
             }
         }
 
-        [Fact]
-        public void IdentifiesTheModelOfAVinAndReadsItsMileage()
+        /// <summary>The main window as MainWindowStartTests builds it (one window in the test host).</summary>
+        private static VDSForm MainWindow()
         {
-            string data = Path.Combine(VDSCore.VdsExeDirectory, "data");
-            Directory.CreateDirectory(Path.Combine(data, "VehicleIdent"));
-            Directory.CreateDirectory(Path.Combine(data, "VehicleScan", "BP12"));
-            new XElement("models", new XElement("model", new XAttribute("display", "MG BP12"), new XAttribute("internal", "BP12"), new XAttribute("vin", "LSGBC5")))
-                .Save(Path.Combine(data, "VehicleIdent", "Enviroment.xml"));
-            new XElement("Mileages", new XElement("Mileage", new XAttribute("vehicle", "BP12"), new XAttribute("family", "EMS"), new XAttribute("ecu", "EMS_11025800"), new XAttribute("parameter", "DD01")))
-                .Save(Path.Combine(data, "VehicleScan", "BP12", "MileageInfo.xml"));
-            OpenVehicle("EMS");
+            if (VDSCenter.VDSForm == null)
+            {
+                VDSCenter.Vehicle = null;
+            }
+            return (VDSForm)typeof(MainWindowStartTests).GetMethod("Form", BindingFlags.NonPublic | BindingFlags.Static).Invoke(null, null);
+        }
 
-            MatchModel model = new Enviroment().Match("LSGBC53E7DS123456", "");
-            Assert.Equal("BP12", model.InternalModel);
-            Assert.Null(new Enviroment().Match("LSJA24U6XMN000001", ""));
-            Assert.Equal(new[] { 123, 1 }, VDSCenter.readMileage("BP12"));
+        private static void Click(Control form, string name)
+        {
+            ((Button)form.Controls.Find(name, true).Single()).PerformClick();
+        }
+
+        [Fact]
+        public void IdentifiesTheVehicleSemiAutomaticallyFromTheMainWindow()
+        {
+            VDSForm f = MainWindow();
+            Click(f, "myButtonVehIdentify");
+            Click(f, "myButtonAutoIndentify");
+            foreach (var pick in new[] { new { Box = "cbContury", Item = "China" }, new { Box = "cbBrand", Item = "MG" }, new { Box = "cbPlat", Item = "NEW" } })
+            {
+                ComboBox box = (ComboBox)f.halfAutoIdentifyPage1.Controls.Find(pick.Box, true).Single();
+                box.SelectedIndex = box.FindStringExact(pick.Item);
+            }
+            // The result (VIN and model read) is confirmed as a user would.
+            System.Windows.Forms.Timer confirm = new System.Windows.Forms.Timer { Interval = 300 };
+            confirm.Tick += (s, e) =>
+            {
+                foreach (Form box in Application.OpenForms.OfType<VDS.Forms.MyMessageBox7>().ToList())
+                {
+                    box.Controls.Find("btnOK", true).OfType<Button>().Single().PerformClick();
+                }
+            };
+            confirm.Start();
+            Click(f, "vdsButtonStartAutoIdentify");
+            confirm.Stop();
+
+            Assert.Equal("LSGBC53E7DS123456", VDSCenter.Vehicle.VIN);
+            Assert.Equal("BP12", VDSCenter.Vehicle.InternalModel);
+            Assert.Equal(IdentifyType.Auto, VDSCenter.Vehicle.IdentifyType);
+            Assert.Equal(123, VDSCenter.Vehicle.Mileage);
+            Assert.Equal(new[] { "BCM", "EMS" }, VDSCenter.Vehicle.Familys.Select(x => x.Name).ToArray());
+            Assert.True(VDSCenter.OpenVehicle);
+            Assert.True(f.myButtonDiag.Enabled);
+        }
+
+        [Fact]
+        public void ReadsTheVinAndFeatureKeyFromTheIdentificationVehiclesUnits()
+        {
+            Assert.Equal(0, VDSCore.MiddleWare.GALBERAOpenVehicle("AutoIdent_Veh", 1).galberaResult);
+            HexPlatInfo.HexBPVin();
+            HexPlatInfo.HexBPFK();
+            Assert.Equal("LSGBC53E7DS123456", HexPlatInfo.VinList.Single(v => v.Key == "EMS").Value);
+            Assert.Equal("0102030405060708090A0B0C0D0E0F1011121314", HexPlatInfo.FKList.Single(v => v.Key == "EMS").Value);
+            Assert.True(VDS.Units.Vehicle.checkVIN("LSGBC53E7DS123456"));
+            Assert.False(VDS.Units.Vehicle.checkVIN("LSGBC53E7DS12345*"));
         }
 
         [Fact]
@@ -194,13 +238,24 @@ namespace VDS.Tests
             return c.Controls.OfType<Control>().SelectMany(x => (x is MyTable ? new[] { (MyTable)x } : new MyTable[0]).Concat(AllTables(x)));
         }
 
-        [Fact(Skip = "the CAN tool's dbc (Data/NetMessage/csm_internal_v36_aftersale.dbc) is not in the first commit")]
+        [Fact]
         public void DecodesAndSendsCanSignals()
         {
+            // The tool reads its dbc files beside the program: under the test host, the runner's folder.
+            string dbc = Path.Combine(Application.StartupPath, "Data", "NetMessage");
+            Directory.CreateDirectory(dbc);
+            foreach (string file in Directory.GetFiles(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "Data", "NetMessage")))
+            {
+                File.Copy(file, Path.Combine(dbc, Path.GetFileName(file)), true);
+            }
             var signals = VDS.BLL.MBBCSMBll.loadDBC();
-            Assert.NotEmpty(signals);
+            Assert.Equal(new[] { "csm_rtc_month", "csm_rtc_day_of_month", "csm_rtc_hour", "csm_rtc_min", "csm_rtc_sec" }, signals.Select(x => x.signal.signal_name).ToArray());
             Assert.True(VDS.BLL.MBBCSMBll.OpenDevice());
+            // The values a user enters: sent in one CSM_RTC frame.
+            signals.ForEach(x => x.sendValue = "5");
             Assert.True(VDS.BLL.MBBCSMBll.SendSignals(signals));
+            // Each frame is packed; the simulation puts none on the bus (sendMsg), so each signal tells of it.
+            Assert.All(signals, x => Assert.True(x.haveSended && x.sendError));
         }
     }
 }

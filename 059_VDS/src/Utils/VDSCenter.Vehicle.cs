@@ -12,7 +12,14 @@ namespace VDS.Utils
     {
         public static VDSForm VDSForm;
 
-        public static Vehicle Vehicle;
+        private static Vehicle vehicle;
+
+        /// <summary>The vehicle under test; the parts below the program (VDSCore.VehicleBase) read it too.</summary>
+        public static Vehicle Vehicle
+        {
+            get { return vehicle; }
+            set { vehicle = value; VDSCore.VehicleBase = value; }
+        }
 
         /// <summary>Shows the VINs and feature keys read from the units, with the reason (vf: layout).</summary>
         public static void ShowVDSMessageBox(string info, string reason, Dictionary<string, string> vinList, Dictionary<string, string> fkList, int vf)
