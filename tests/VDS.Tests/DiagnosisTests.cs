@@ -85,7 +85,17 @@ namespace VDS.Tests
             {
                 VDSCenter.Vehicle = null;
             }
-            return (VDSForm)typeof(MainWindowStartTests).GetMethod("Form", BindingFlags.NonPublic | BindingFlags.Static).Invoke(null, null);
+            VDSForm f = (VDSForm)typeof(MainWindowStartTests).GetMethod("Form", BindingFlags.NonPublic | BindingFlags.Static).Invoke(null, null);
+            if (!f.Visible)
+            {
+                // Shown as Program.Main runs it, which first starts the start-up form's thread (aborted when shown).
+                Thread start = new Thread(() => Thread.Sleep(Timeout.Infinite)) { IsBackground = true };
+                start.Start();
+                typeof(VDSForm).Assembly.GetType("VDS.Program").GetField("threadStartForm").SetValue(null, start);
+                f.Show();
+                Application.DoEvents();
+            }
+            return f;
         }
 
         private static void Click(Control form, string name)
