@@ -30,6 +30,7 @@ namespace VDS.Tests
                     }
                 };
                 accept.Start();
+                VDSCenter.Vehicle = null; // the program starts with no vehicle (other tests leave theirs)
                 form = new VDSForm();
                 accept.Stop();
             }
