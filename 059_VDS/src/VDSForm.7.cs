@@ -999,8 +999,10 @@ namespace VDS
             bool flag = false;
             foreach (Process item in myproc)
             {
-
-                if (item.ProcessName.ToLower() == processname.ToLower())
+                // Mono reads a name only when asked: a process that ended since the list was taken has none.
+                string name;
+                try { name = item.ProcessName; } catch (InvalidOperationException) { continue; }
+                if (name.ToLower() == processname.ToLower())
                 {
                     flag = true;
                     break;
