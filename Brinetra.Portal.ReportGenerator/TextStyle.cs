@@ -167,7 +167,7 @@ namespace Brinetra.Portal.ReportGenerator
 
         internal StringFormat GetFormat()
         {
-            return new StringFormat { Alignment = StringAlignment };
+            return new StringFormat { Alignment = StringAlignment, FormatFlags = StringFormatFlags.NoClip };
         }
     }
 }

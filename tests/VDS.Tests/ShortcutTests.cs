@@ -34,10 +34,11 @@ namespace VDS.Tests
         }
 
         /// <summary>
-        /// The main window with a BP12 (BCM bcm, EMS, IPK, SAS) identified and drawn, on the shortcut
-        /// pages; routines: its shortcut routines loaded (as its scan loads them), else none.
+        /// The main window with a BP12 (BCM bcm, EMS, IPK, SAS; abs: its ABS/DSC unit) identified and drawn,
+        /// on the shortcut pages; routines: its shortcut routines loaded (as its scan loads them), else
+        /// none; model: another internal model on the same units.
         /// </summary>
-        protected static VDSForm Open(string bcm, bool routines = false)
+        protected static VDSForm Open(string bcm, bool routines = false, string model = "BP12", string abs = null)
         {
             if (form == null)
             {
@@ -55,9 +56,13 @@ namespace VDS.Tests
                     System.Threading.Thread.Sleep(20);
                 }
             }
-            Vehicle vehicle = new Vehicle { VIN = "LSGBC53E7DS123456", InternalModel = "BP12" };
-            foreach (string[] unit in new[] { new[] { "BCM", bcm }, new[] { "EMS", "EMS_11025800" }, new[] { "IPK", "IPK_11010300" }, new[] { "SAS", "SAS_11000100" } })
+            Vehicle vehicle = new Vehicle { VIN = "LSGBC53E7DS123456", InternalModel = model };
+            foreach (string[] unit in new[] { new[] { "BCM", bcm }, new[] { "EMS", "EMS_11025800" }, new[] { "IPK", "IPK_11010300" }, new[] { "SAS", "SAS_11000100" }, new[] { "ABS/DSC", abs } })
             {
+                if (unit[1] == null)
+                {
+                    continue;
+                }
                 Family family = new Family(unit[0], Point.Empty, Size.Empty, Size.Empty);
                 family.ActionEcu = new ECU { Name = unit[1], Family = family };
                 family.EcuList.Add(family.ActionEcu);
@@ -230,6 +235,63 @@ namespace VDS.Tests
             Field<RadioButton>(others, "radioButton2").Checked = true;
             Click(Field<Control>(others, "vdsButtonSelfCheckNext"));
             Assert.Equal("tabPageSelfCheck2", Tab(others, "myTabControl2"));
+        }
+
+        [Fact]
+        public void PdiPrintsItsReportToTheDefaultPrinter()
+        {
+            // ZP11EU's PDI page adds its configured report button (Shortcut/ZP11EU/Panels.xml);
+            // the default printer (cups-pdf) writes the job to ~/PDF.
+            string folder = System.IO.Path.Combine(Environment.GetEnvironmentVariable("HOME"), "PDF");
+            DateTime start = DateTime.Now.AddSeconds(-1);
+            object pdi = PrintReport("BCM_11000202");
+            Assert.Equal("tabPageMaintain2", Tab(pdi, "tabControlMaintain"));
+            string report = null;
+            for (int i = 0; i < 100 && report == null; i++)
+            {
+                System.Threading.Thread.Sleep(200);
+                report = System.IO.Directory.Exists(folder) ? System.IO.Directory.GetFiles(folder, "*.pdf").FirstOrDefault(p => System.IO.File.GetLastWriteTime(p) >= start) : null;
+            }
+            Assert.NotNull(report);
+        }
+
+        [Fact]
+        public void PdiPrintsNothingWhenTheBodyControllerRefusesItsKey()
+        {
+            // BCM_11000201 answers no seed request: the security access fails before any report.
+            object pdi = PrintReport("BCM_11000201");
+            Assert.Equal("tabPageMaintain3", Tab(pdi, "tabControlMaintain"));
+        }
+
+        private static object PrintReport(string bcm)
+        {
+            VDSForm f = Open(bcm, model: "ZP11EU");
+            Click(f.myButtonPDI);
+            object pdi = Field<object>(f, "pdi1");
+            Click(Field<Control>(pdi, "tableLayoutPanel2").Controls.Find("btnPDIprint", false).Single());
+            Click(Field<Control>(pdi, "btnNext"));
+            Assert.Equal("tabPageMaintain", Tab(pdi, "tabControlPDI"));
+            Confirm();
+            Click(Field<Control>(pdi, "btnMaintainNext"));
+            return pdi;
+        }
+
+        [Fact]
+        public void FluidFillingStopsWhenTheAbsHardwareVersionIsNotRead()
+        {
+            // BP12's bleeding starts on its ABS/DSC unit; the unit's stored hardware version
+            // (parameter HardwareVersionNumber) must match its hardware number (22F191), and an
+            // unread one never matches.
+            VDSForm f = Open("BCM_11000200", abs: "ABS_11000100");
+            Click(f.myButtonElse);
+            object others = Field<object>(f, "others1");
+            Click(Field<Control>(others, "btnLiquidAndGas"));
+            Click(Field<Control>(others, "vdsButtonNextMain"));
+            Click(Field<Control>(others, "vdsButtonABSNext"));
+            Assert.Equal("tabPageABS2", Tab(others, "myTabControl4"));
+            Click(Field<Control>(others, "vdsButtonABSNext"));
+            Assert.Equal("tabPageABSError", Tab(others, "myTabControl4"));
+            Assert.Equal(VDS.Dico.VdsString.GetVdsString(424) + "。" + VDS.Dico.VdsString.GetVdsString(199), Field<Control>(others, "lblABSError").Text);
         }
     }
 

@@ -14,7 +14,8 @@ namespace VDS.Shortcut
 {
     /// <summary>
     /// The shortcut pages' configured buttons: AddComponent adds one button per Panel element of
-    /// the page's catalog in Shortcut/&lt;internal model&gt;/Panels.xml beside the program; each
+    /// the page's catalog in Shortcut/&lt;internal model&gt;/Panels.xml beside the program, named
+    /// by the element's Name (the pages read some by name, e.g. PDI's btnPDIprint); each
     /// button's Tag is a PanelMessage whose properties the element's attributes (and its
     /// SecurityData child) set. RunBackProcess runs the routine of the Shortcut engines that the
     /// panel's BackProcessName names: a method taking (out string), (StringBuilder) or the panel's
@@ -26,7 +27,17 @@ namespace VDS.Shortcut
 
         public void AddComponent(TableLayoutPanel panel, LongButtonGroup buttonGroup, EventHandler click, string catalog)
         {
+            // The pages call this each time they are shown: the last call's buttons make way, and
+            // the rows the page added to the panel since then get their styles.
+            foreach (LongButton old in dButtonGroup.Values)
+            {
+                panel.Controls.Remove(old);
+            }
             dButtonGroup.Clear();
+            while (panel.RowStyles.Count < panel.RowCount)
+            {
+                panel.RowStyles.Add(new RowStyle(SizeType.Absolute, 65));
+            }
             string path = Path.Combine(VDSCore.VdsExeDirectory, "Shortcut", VDSCenter.Vehicle == null ? "" : VDSCenter.Vehicle.InternalModel ?? "", "Panels.xml");
             if (!File.Exists(path))
             {
@@ -49,7 +60,7 @@ namespace VDS.Shortcut
                     SetMembers(sp, security);
                     SetMember(message, "SecurityData", sp);
                 }
-                LongButton button = new LongButton { Name = catalog + "Panel" + dButtonGroup.Count, Text = e.GetAttribute("TitleMessage"), Tag = message, Anchor = AnchorStyles.Top };
+                LongButton button = new LongButton { Name = e.HasAttribute("Name") ? e.GetAttribute("Name") : catalog + "Panel" + dButtonGroup.Count, Text = e.GetAttribute("TitleMessage"), Tag = message, Anchor = AnchorStyles.Top };
                 buttonGroup.AddButton(button);
                 button.Click += click;
                 panel.RowCount++;
