@@ -81,21 +81,7 @@ namespace VDS.Tests
         /// <summary>The main window as MainWindowStartTests builds it (one window in the test host).</summary>
         private static VDSForm MainWindow()
         {
-            if (VDSCenter.VDSForm == null)
-            {
-                VDSCenter.Vehicle = null;
-            }
-            VDSForm f = (VDSForm)typeof(MainWindowStartTests).GetMethod("Form", BindingFlags.NonPublic | BindingFlags.Static).Invoke(null, null);
-            if (!f.Visible)
-            {
-                // Shown as Program.Main runs it, which first starts the start-up form's thread (aborted when shown).
-                Thread start = new Thread(() => Thread.Sleep(Timeout.Infinite)) { IsBackground = true };
-                start.Start();
-                typeof(VDSForm).Assembly.GetType("VDS.Program").GetField("threadStartForm").SetValue(null, start);
-                f.Show();
-                Application.DoEvents();
-            }
-            return f;
+            return MainWindowStartTests.Form(typeof(DiagnosisTests));
         }
 
         private static void Click(Control form, string name)
@@ -177,7 +163,7 @@ namespace VDS.Tests
         [Fact]
         public void ShowsAndRecordsLiveData()
         {
-            MainWindowStartTests.Form(); // the page enables the main window's start button
+            MainWindow(); // the page enables the main window's start button
             OpenVehicle("EMS");
             using (Form form = new Form())
             {

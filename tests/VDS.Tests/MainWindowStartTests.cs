@@ -20,11 +20,20 @@ namespace VDS.Tests
     {
         private static VDSForm form;
 
-        /// <summary>Builds the window once; the licence agreement it shows is accepted.</summary>
-        internal static VDSForm Form()
+        private static Type builtFor;
+
+        /// <summary>
+        /// The main window of a test class (testClass, by default this one): built when the class first asks, after
+        /// a test closed it, or when fresh, as Program.Main builds and shows it, with no vehicle open, so that no
+        /// class sees what another left on it; the licence agreement it shows is accepted. The window it replaces is hidden.
+        /// </summary>
+        internal static VDSForm Form(Type testClass = null, bool fresh = false)
         {
-            if (form == null)
+            testClass = testClass ?? typeof(MainWindowStartTests);
+            if (form == null || form.IsDisposed || fresh || testClass != builtFor)
             {
+                form?.Hide();
+                builtFor = testClass;
                 Timer accept = new Timer { Interval = 200 };
                 accept.Tick += (s, e) =>
                 {
@@ -41,6 +50,16 @@ namespace VDS.Tests
                 VDSCenter.Vehicle = null;
                 form = new VDSForm();
                 accept.Stop();
+                // Program.Main's start-up form thread, which the window ends once shown.
+                System.Threading.Thread start = new System.Threading.Thread(() => System.Threading.Thread.Sleep(-1)) { IsBackground = true };
+                start.Start();
+                typeof(VDSForm).Assembly.GetType("VDS.Program").GetField("threadStartForm").SetValue(null, start);
+                form.Show();
+                for (int i = 0; i < 50; i++)
+                {
+                    Application.DoEvents();
+                    System.Threading.Thread.Sleep(20);
+                }
             }
             return form;
         }
@@ -48,7 +67,7 @@ namespace VDS.Tests
         [Fact]
         public void StartsWithTheVehicleIdentificationSelected()
         {
-            VDSForm f = Form();
+            VDSForm f = Form(fresh: true);
             Assert.Same(f, VDSCenter.VDSForm);
             Assert.True(f.myButtonVehIdentify.Selected);
             // The texts come from the dictionary beside the program.

@@ -63,26 +63,9 @@ namespace VDS.Tests
             }
         }
 
-        public static VDSForm Form()
+        public static VDSForm Form(bool fresh = false)
         {
-            if (VDSCenter.VDSForm == null)
-            {
-                Timer accept = new Timer { Interval = 200 };
-                accept.Tick += (s, e) =>
-                {
-                    foreach (Form open in Application.OpenForms.Cast<Form>().ToList())
-                    {
-                        if (open is LicenseForm)
-                        {
-                            open.Controls.OfType<Button>().First(b => b.Name == "buttonAccept").PerformClick();
-                        }
-                    }
-                };
-                accept.Start();
-                new VDSForm();
-                accept.Stop();
-            }
-            return VDSCenter.VDSForm;
+            return MainWindowStartTests.Form(typeof(ProgrammingWindow), fresh);
         }
 
         /// <summary>A click as the user's: the control's own Click handlers (the window is not shown in the test host).</summary>
@@ -99,7 +82,8 @@ namespace VDS.Tests
         /// <summary>Opens the vehicle (its units answered from BP12.ecu), marks it scanned and clicks F3 and then the group's button.</summary>
         public static VDSForm Open(Vehicle vehicle, Func<VDSForm, Control> groupButton)
         {
-            VDSForm form = Form();
+            // Each job from a window that no earlier job has left in another state.
+            VDSForm form = Form(true);
             VDSCenter.Vehicle = vehicle;
             VDSCore.VehicleBase = vehicle;
             new Dataset(vehicle.DisplayModel, vehicle.InternalModel);

@@ -24,7 +24,6 @@ namespace VDS.Tests
     /// </summary>
     public abstract class ShortcutWindow<TClass>
     {
-        /// <summary>One window per test class.</summary>
         private static VDSForm form;
 
         static ShortcutWindow()
@@ -42,19 +41,7 @@ namespace VDS.Tests
         {
             if (form == null)
             {
-                // Program.Main's start-up form, which the window closes once shown.
-                System.Threading.Thread startForm = new System.Threading.Thread(() => System.Threading.Thread.Sleep(-1)) { IsBackground = true };
-                startForm.Start();
-                typeof(VDSForm).Assembly.GetType("VDS.Program").GetField("threadStartForm").SetValue(null, startForm);
-                VDSCenter.Vehicle = null;
-                Answer<LicenseForm>(f => f.Controls.OfType<Button>().First(b => b.Name == "buttonAccept").PerformClick());
-                form = new VDSForm();
-                form.Show();
-                for (int i = 0; i < 100; i++)
-                {
-                    Application.DoEvents();
-                    System.Threading.Thread.Sleep(20);
-                }
+                form = MainWindowStartTests.Form(typeof(TClass));
             }
             Vehicle vehicle = new Vehicle { VIN = "LSGBC53E7DS123456", InternalModel = model };
             foreach (string[] unit in new[] { new[] { "BCM", bcm }, new[] { "EMS", "EMS_11025800" }, new[] { "IPK", "IPK_11010300" }, new[] { "SAS", "SAS_11000100" }, new[] { "ABS/DSC", abs } })
