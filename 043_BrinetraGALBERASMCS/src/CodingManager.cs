@@ -8,7 +8,7 @@ namespace Brinetra.GALBERA.SMCS
 {
     /// <summary>
     /// The library's entry point. SMCSSetup loads a vehicle's dataset folder: its dataset.config
-    /// names the FCF file (the feature key layout) and the FIT file (the vehicle's ECUs), and the
+    /// names the FCF file (the feature key layout) and, under SMCSFITFile, the FIT file (the vehicle's ECUs; FITFile names the program's own fitment file), and the
     /// schemas they are checked against, which are looked up in SMCSDIR. IsApplicable evaluates a
     /// feature rule on a comma-separated list of features, and needs no dataset.
     /// </summary>
@@ -48,7 +48,7 @@ namespace Brinetra.GALBERA.SMCS
                 fcf.Import();
                 _featureKeyType = fcf.FeatureKeyType;
             }
-            using (FITImporter fit = new FITImporter(Path.Combine(datasetDir, settings["FITFile"].Value), Path.Combine(_smcsDir, settings["FITSchema"].Value)))
+            using (FITImporter fit = new FITImporter(Path.Combine(datasetDir, settings["SMCSFITFile"].Value), Path.Combine(_smcsDir, settings["FITSchema"].Value)))
             {
                 fit.Import();
                 _vehicle = fit.VehicleModel;

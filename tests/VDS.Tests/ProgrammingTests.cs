@@ -36,14 +36,20 @@ namespace VDS.Tests
                 .SetValue(null, Environment.CurrentDirectory + "\\..\\Diagnostic\\Simulation Script\\");
             string sa = "<SecurityAccess><{0} logic=\"true\" seedLength=\"4\" reqSeed=\"2701\" sendKey=\"2702\" algrithmNum=\"0\" /></SecurityAccess>";
             Write("Data/Reprogramming/BP12/ReprogrammingFramework.xml", "<Reprogramming><Vehicle name=\"BP12\">"
-                + "<ECUConfiguration><ECUMatch><Item Family=\"BCM\" DispECU=\"BCM\" InternalECU=\"BCM_11000200\" /></ECUMatch></ECUConfiguration>"
+                + "<ECUConfiguration><ECUMatch><Item Family=\"BCM\" DispECU=\"BCM\" InternalECU=\"BCM_11000200\">" + string.Format(sa, "CONF") + "</Item></ECUMatch></ECUConfiguration>"
                 + "<ECUKeyMatch><Family name=\"BCM\"><ECU name=\"BCM_11000200\">" + string.Format(sa, "EKM") + "</ECU></Family></ECUKeyMatch>"
                 + "<ECUReplace><Family name=\"BCM\"><ECU name=\"BCM_11000200\">" + string.Format(sa, "ECUR") + "</ECU></Family>"
                 + "<Family name=\"EMS\"><ECU name=\"EMS_11025800\">" + string.Format(sa, "ECUR") + "</ECU></Family></ECUReplace></Vehicle></Reprogramming>");
-            Write("Dataset/BP12/dataset.config", "<configuration><appSettings><add key=\"FITFile\" value=\"BP12.fit\" /></appSettings></configuration>");
+            // FITFile: the program's fitment file; SMCSFITFile, FCFFile and the unit's ECD: the configuration library's (043's 750 sample).
+            Write("Dataset/BP12/dataset.config", "<configuration><appSettings><add key=\"FITFile\" value=\"BP12.fit\" /><add key=\"SMCSFITFile\" value=\"750.fit\" />"
+                + "<add key=\"FITSchema\" value=\"Schemas/FIT.xsd\" /><add key=\"FCFFile\" value=\"750.fcf\" /><add key=\"FCFSchema\" value=\"Schemas/FCF.xsd\" /></appSettings></configuration>");
+            foreach (string file in new[] { "750.fit", "750.fcf", "BCM_LHD.ecd" })
+            {
+                File.Copy(Path.Combine(Environment.CurrentDirectory, "..", "..", "..", "Brinetra.GALBERA.SMCS.Tests", "Data", "750", file), Path.Combine(VDSCore.VdsExeDirectory, "Dataset", "BP12", file), true);
+            }
             Write("Dataset/BP12/BP12.fit", "<ECUFitmentLogic><VehicleData><ECU name=\"BCM\"><Fitment>"
                 + "<FeatureKey logic=\"true\" readProtocolService=\"22\" blockNo=\"DE00\" startByte=\"00\" endByte=\"13\" />"
-                + "<VIN logic=\"true\" readProtocolService=\"22\" blockNo=\"F190\" startByte=\"00\" endByte=\"10\" /></Fitment></ECU></VehicleData></ECUFitmentLogic>");
+                + "<VIN logic=\"true\" readProtocolService=\"22\" writeProtocolService=\"2E\" blockNo=\"F190\" startByte=\"00\" endByte=\"10\" /><Configure logic=\"true\" /></Fitment></ECU></VehicleData></ECUFitmentLogic>");
         }
 
         private static void Write(string name, string text)
@@ -222,6 +228,51 @@ namespace VDS.Tests
             Assert.Equal("a1", VDSCenter.Read_type);
             Assert.Contains(ProgrammingWindow.Vin, VDSCenter.Temp_Vin_List.Values);
             Assert.False(ProgrammingWindow.Field<Control>(form, "btnConfigureUpdate").Enabled);
+        }
+
+        /// <summary>
+        /// F3, configuration, Save after a read (the save button's own handler: the read stops at the
+        /// key-list check): the key in the table is coded by the configuration library (043, its FIT
+        /// file under SMCSFITFile) into the unit's blocks, which are written where they differ.
+        /// </summary>
+        [Fact]
+        public void SavesTheConfigurationToTheVehiclesUnits()
+        {
+            Vehicle vehicle = ProgrammingWindow.WithBcm("BP12");
+            // The save scans the family again for its unit (read with the RTD access).
+            ECU bcm = vehicle.Pro2FamilysDic["UDS"][0].ActionEcu;
+            bcm.SecurityAccess.Properties.Add(new SecurityProperty { Name = "RTD", SeedLength = 4, ReqSeed = "2701", SendKey = "2702" });
+            bcm.HardwareNumberList.Add(bcm.HardwareNumber);
+            vehicle.Pro2FamilysDic["UDS"][0].EcuList.Add(bcm);
+            VDSForm form = ProgrammingWindow.Open(vehicle, f => f.myButtonConfiguration);
+            List<string> shown = new List<string>();
+            Timer close = new Timer { Interval = 300 };
+            close.Tick += (s, e) =>
+            {
+                foreach (Form open in Application.OpenForms.Cast<Form>().Where(f => f != form && !(f is LicenseForm)).ToList())
+                {
+                    shown.Add(open.GetType().Name);
+                    open.Close();
+                }
+            };
+            close.Start();
+            // The scan page's family buttons, which a scan lays out, show the unit's state.
+            object families = typeof(VDS.Pages.VehicleScanPage).GetProperty("FamilyList").GetValue(ProgrammingWindow.Field<object>(ProgrammingWindow.Field<object>(form, "vehicleScanPage_Total1"), "vehicleScanPage1"));
+            foreach (string family in new[] { "BCM", "EMS" })
+            {
+                families.GetType().GetProperty("Item").SetValue(families, Activator.CreateInstance(families.GetType().GetGenericArguments()[1]), new object[] { family });
+            }
+            ProgrammingWindow.Click(form.btnConfigureRead);
+            form.configurationPage1.myTableTable.Controls.Add(new TextBox { Name = "txtFK", Text = "050002" });
+            ProgrammingWindow.Click(ProgrammingWindow.Field<Control>(form, "btnConfigureSave"));
+            ProgrammingWindow.WaitForFlows();
+            close.Stop();
+            object save = typeof(VDSForm).Assembly.GetType("VDS.ProgramAndCode.SaveConfig").GetField("instance", BindingFlags.NonPublic | BindingFlags.Static).GetValue(null);
+            System.Xml.XmlDocument result = ProgrammingWindow.Field<System.Xml.XmlDocument>(save, "xmlResult");
+            Assert.Contains("WriteResultForm", shown);
+            // DE00 (read first, FF00 kept): 05 00 with the gearbox field (0300) set to automatic (0200); DE01 already holds the sunroof.
+            Assert.Equal("2EDE000600", result.SelectSingleNode("/Vehicle/ECU[@name='BCM']/Configure/DataBlock[@blockNo='DE00']/WriteStatus").Attributes["writeReq"].Value);
+            Assert.Null(result.SelectSingleNode("/Vehicle/ECU[@name='BCM']/Configure/DataBlock[@blockNo='DE01']/WriteStatus"));
         }
 
         [Fact]
