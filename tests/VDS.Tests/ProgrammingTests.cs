@@ -275,6 +275,52 @@ namespace VDS.Tests
             Assert.Null(result.SelectSingleNode("/Vehicle/ECU[@name='BCM']/Configure/DataBlock[@blockNo='DE01']/WriteStatus"));
         }
 
+        /// <summary>
+        /// F3, configuration, Update after a read: the editor opens on the vehicle's features and,
+        /// confirmed, the modification request (the chosen key, the VIN) is exported to the folder
+        /// chosen, encoded for the authorisation that the program asks for it.
+        /// </summary>
+        [Fact]
+        public void ExportsTheModifiedConfigurationAsARequest()
+        {
+            VDSForm form = ProgrammingWindow.Open(ProgrammingWindow.WithBcm("BP12"), f => f.myButtonConfiguration);
+            string folder = Path.Combine(Path.GetTempPath(), "h37-modify");
+            Directory.CreateDirectory(folder);
+            foreach (string old in Directory.GetFiles(folder))
+            {
+                File.Delete(old);
+            }
+            List<string> shown = new List<string>();
+            Timer answer = new Timer { Interval = 300 };
+            answer.Tick += (s, e) =>
+            {
+                foreach (Form open in Application.OpenForms.Cast<Form>().Where(f => f != form && !(f is LicenseForm)).ToList())
+                {
+                    shown.Add(open.GetType().Name);
+                    if (open is VDSUI.Forms.Main)
+                    {
+                        ((VDSUI.Forms.Main)open).Confirm();
+                    }
+                    else if (open is VDS.Forms.ExportMessageBox)
+                    {
+                        ((VDS.Forms.ExportMessageBox)open).Choose(folder, "sunroof");
+                    }
+                    else
+                    {
+                        open.Close();
+                    }
+                }
+            };
+            answer.Start();
+            ProgrammingWindow.Click(form.btnConfigureRead);
+            ProgrammingWindow.Click(ProgrammingWindow.Field<Control>(form, "btnConfigureUpdate"));
+            answer.Stop();
+            Assert.Contains("Main", shown);
+            string request = Assert.Single(Directory.GetFiles(folder));
+            Assert.EndsWith("_R.con", request);
+            Assert.NotEmpty(File.ReadAllBytes(request));
+        }
+
         [Fact]
         public void ReadsNoConfigurationWithoutAnyUnitsVin()
         {
