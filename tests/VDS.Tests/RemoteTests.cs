@@ -17,15 +17,31 @@ namespace VDS.Tests
         /// F3, remote match on a BP11: Read unlocks the BCM (0E seed, 64 key) and reads the five
         /// slots of BP12.ecu's BCM into the table: slot 1 in use, slot 2 disabled, the rest free.
         /// </summary>
-        [Fact]
-        public void ReadsTheRemoteKeysOfEachSlot()
+        /// <summary>F3, remote match on a BP11, and the page shown (the BCM is taken and the buttons for BP11 come on), then Read.</summary>
+        private static RemotePage OpenAndRead()
         {
             VDSForm form = ProgrammingWindow.Open(ProgrammingWindow.WithBcm("BP11"), f => f.myButtonTelecontrollerMatch);
             Assert.Equal("_telecontrolMatch", ProgrammingWindow.Field<TabControl>(form, "myTabControlProgramming").SelectedTab.Name);
             RemotePage page = ProgrammingWindow.Field<RemotePage>(form, "remotePage");
-            // What showing the page does: the BCM is taken and the buttons for BP11 come on.
             typeof(RemotePage).GetMethod("mtc_Remote_VisibleChanged", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(page, new object[] { page, System.EventArgs.Empty });
             ProgrammingWindow.Click(ProgrammingWindow.Field<Control>(page, "VdsBtn_Read_Read"));
+            return page;
+        }
+
+        private static void Click(RemotePage page, string button)
+        {
+            ProgrammingWindow.Click(ProgrammingWindow.Field<Control>(page, button));
+        }
+
+        private static string Shown(RemotePage page)
+        {
+            return ProgrammingWindow.Field<TabControl>(page, "mtc_Remote").SelectedTab.Name;
+        }
+
+        [Fact]
+        public void ReadsTheRemoteKeysOfEachSlot()
+        {
+            RemotePage page = OpenAndRead();
             List<TableItem> rows = ProgrammingWindow.Field<MyTable>(page, "myTable_Reader").getItems();
             Assert.Equal(6, rows.Count);
             Assert.Equal(new[] { "33556677889900AA", "222222", "111111" }, new[] { rows[1].getText(1), rows[1].getText(2), rows[1].getText(3) });
@@ -37,6 +53,64 @@ namespace VDS.Tests
                 states.Add(remote.GetType().GetProperty("State").GetValue(remote).ToString());
             }
             Assert.Equal(new[] { "Enabled", "Diabled", "New", "New", "New" }, states);
+        }
+
+        /// <summary>
+        /// Add: the welcome page, then the slots are read and the add page offered (a slot is free);
+        /// a key whose barcodes are those of slot 1 is already stored: the flow ends on its
+        /// success text (2610) with nothing written.
+        /// </summary>
+        [Fact]
+        public void AddingAKeyAlreadyStoredEndsWithoutWriting()
+        {
+            RemotePage page = OpenAndRead();
+            Click(page, "VdsBtn_Read_Add");
+            Assert.Equal("tabPage_GenericWelcome", Shown(page));
+            Click(page, "VdsBtn_GenericWelcome_Next");
+            Assert.Equal("tabPage_Add", Shown(page));
+            ProgrammingWindow.Field<Control>(page, "tb_FirstBar").Text = "X11111122222233";
+            ProgrammingWindow.Field<Control>(page, "tb_SecondBar").Text = "556677889900AA";
+            ProgrammingWindow.Click(ProgrammingWindow.Field<Control>(page, "VdsBtn_Add_Next"));
+            Assert.Equal("tabPage_GenericEnd", Shown(page));
+            Assert.Equal(VDS.Dico.VdsString.GetVdsString(2610), ProgrammingWindow.Field<Control>(page, "lb_GenericEnd_End").Text);
+        }
+
+        /// <summary>
+        /// Disable, lost keys (text 2591, a key of the radio list): the key presented (6969: slot 1's
+        /// code) is kept; no other slot is in use, so nothing is left to disable and the flow ends on
+        /// success (2600).
+        /// </summary>
+        [Fact]
+        public void DisablingLostKeysKeepsTheKeyPresented()
+        {
+            RemotePage page = OpenAndRead();
+            Click(page, "VdsBtn_Read_Disable");
+            Assert.Equal("tabPage_GenericRadioSelect", Shown(page));
+            RadioButton lost = null;
+            foreach (Control control in ProgrammingWindow.Field<Control>(page, "mtlp_GenericRadioSelectMain").Controls)
+            {
+                if (control.Text == VDS.Dico.VdsString.GetVdsString(2591))
+                {
+                    lost = (RadioButton)control;
+                }
+            }
+            lost.Checked = true;
+            Click(page, "VdsBtn_GenericRadioSelect_Next");
+            Assert.Equal("tabPage_GenericNext", Shown(page));
+            // "Present another key?": no.
+            Timer answer = new Timer { Interval = 300 };
+            answer.Tick += (s, e) =>
+            {
+                foreach (Form open in new List<Form>(System.Linq.Enumerable.OfType<VDS.Forms.MyMessageBox1>(Application.OpenForms)))
+                {
+                    open.Close();
+                }
+            };
+            answer.Start();
+            Click(page, "VdsBtn_GenericNext_Next");
+            answer.Stop();
+            Assert.Equal("tabPage_GenericEnd", Shown(page));
+            Assert.Equal(string.Format(VDS.Dico.VdsString.GetVdsString(2600), VDS.Dico.VdsString.GetVdsString(567)), ProgrammingWindow.Field<Control>(page, "lb_GenericEnd_End").Text);
         }
 
         private const string FirstBar = "X1111112222223344";
