@@ -263,6 +263,7 @@ namespace VDS.Tests
                 families.GetType().GetProperty("Item").SetValue(families, Activator.CreateInstance(families.GetType().GetGenericArguments()[1]), new object[] { family });
             }
             ProgrammingWindow.Click(form.btnConfigureRead);
+            Assert.Equal("a1", VDSCenter.Read_type);
             form.configurationPage1.myTableTable.Controls.Add(new TextBox { Name = "txtFK", Text = "050002" });
             ProgrammingWindow.Click(ProgrammingWindow.Field<Control>(form, "btnConfigureSave"));
             ProgrammingWindow.WaitForFlows();
@@ -319,6 +320,20 @@ namespace VDS.Tests
             string request = Assert.Single(Directory.GetFiles(folder));
             Assert.EndsWith("_R.con", request);
             Assert.NotEmpty(File.ReadAllBytes(request));
+        }
+
+        /// <summary>
+        /// The ECU replacement's configuration write, which runs behind its authorisation: the
+        /// named family's unit (the BCM taken, no rescan) gets the key's blocks where they differ.
+        /// </summary>
+        [Fact]
+        public void ReplacementWritesTheConfigurationToTheNamedUnit()
+        {
+            ProgrammingWindow.Open(ProgrammingWindow.WithBcm("BP12"), f => f.myButtonReplaceECU);
+            System.Xml.XmlDocument result;
+            Assert.True(ConfigurationManage.GetWriteFeatureKeyAndVIN("BP12", "BCM", "050002", string.Empty, out result));
+            Assert.Equal("2EDE000600", result.SelectSingleNode("/Vehicle/ECU[@name='BCM']/Configure/DataBlock[@blockNo='DE00']/WriteStatus").Attributes["writeReq"].Value);
+            Assert.Null(result.SelectSingleNode("/Vehicle/ECU[@name='BCM']/Configure/DataBlock[@blockNo='DE01']/WriteStatus"));
         }
 
         [Fact]

@@ -73,6 +73,7 @@ namespace VDS.Tests
             ProgrammingWindow.Click(ProgrammingWindow.Field<Control>(page, "VdsBtn_Add_Next"));
             Assert.Equal("tabPage_GenericEnd", Shown(page));
             Assert.Equal(VDS.Dico.VdsString.GetVdsString(2610), ProgrammingWindow.Field<Control>(page, "lb_GenericEnd_End").Text);
+            Click(page, "VdsBtn_GenericEnd_Complete");
         }
 
         /// <summary>
@@ -111,6 +112,7 @@ namespace VDS.Tests
             answer.Stop();
             Assert.Equal("tabPage_GenericEnd", Shown(page));
             Assert.Equal(string.Format(VDS.Dico.VdsString.GetVdsString(2600), VDS.Dico.VdsString.GetVdsString(567)), ProgrammingWindow.Field<Control>(page, "lb_GenericEnd_End").Text);
+            Click(page, "VdsBtn_GenericEnd_Complete");
         }
 
         private const string FirstBar = "X1111112222223344";
