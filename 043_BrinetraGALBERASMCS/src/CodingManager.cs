@@ -8,8 +8,9 @@ namespace Brinetra.GALBERA.SMCS
 {
     /// <summary>
     /// The library's entry point. SMCSSetup loads a vehicle's dataset folder: its dataset.config
-    /// names the FCF file (the feature key layout) and, under SMCSFITFile, the FIT file (the vehicle's ECUs; FITFile names the program's own fitment file), and the
-    /// schemas they are checked against, which are looked up in SMCSDIR. IsApplicable evaluates a
+    /// names the FCF file (the feature key layout) and, under SMCSFITFile, the FIT file (the
+    /// vehicle's ECUs; FITFile names the program's own fitment file), and the schemas they are
+    /// checked against, which are looked up in SMCSDIR. IsApplicable evaluates a
     /// feature rule on a comma-separated list of features, and needs no dataset.
     /// </summary>
     public class CodingManager
