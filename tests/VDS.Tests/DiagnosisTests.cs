@@ -137,6 +137,21 @@ namespace VDS.Tests
         }
 
         [Fact]
+        public void ScansTheIdentifiedVehicleFromTheMainWindow()
+        {
+            // A vehicle another test opened is closed as the window's close-vehicle menu does.
+            MainWindow().VDSReset();
+            IdentifiesTheVehicleSemiAutomaticallyFromTheMainWindow();
+            VDSForm f = VDSCenter.VDSForm;
+            Click(f, "myButtonDiag");
+            Click(f, "myButtonVehicleScan");
+            Click(f, "vdsButtonStartScan");
+            // The units' tiles on the map show their DTC counts.
+            Pump(() => VehicleScanPage.familyList["EMS"].Status == "0" && VDSCenter.Vehicle.Scaned);
+            Assert.Equal(new[] { "2", "0" }, new[] { "BCM", "EMS" }.Select(n => VehicleScanPage.familyList[n].Status).ToArray());
+        }
+
+        [Fact]
         public void ReadsTheVinAndFeatureKeyFromTheIdentificationVehiclesUnits()
         {
             Assert.Equal(0, VDSCore.MiddleWare.GALBERAOpenVehicle("AutoIdent_Veh", 1).galberaResult);

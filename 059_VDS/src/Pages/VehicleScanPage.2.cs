@@ -568,8 +568,8 @@ namespace VDS.Pages
 
         /// <summary>
         /// Runs a loop that never ends and does nothing while duringScan is false; during a scan it
-        /// takes one JSON result at a time, with "Name" (a family key in familyList) and
-        /// "DtcCoutInfo".
+        /// takes one JSON result at a time, the (family name, badge) pair ScanQueue sends: "Key" (a
+        /// family key in familyList) and "Value".
         /// </summary>
         private void uiUpdate()
         {
@@ -586,8 +586,8 @@ namespace VDS.Pages
                     if (uiMq.getMessageQueue() != null && uiMq.GetMessageCount() > 0)
                     {
                         Newtonsoft.Json.Linq.JObject jObject = Newtonsoft.Json.Linq.JObject.Parse(((MessageQueueCommon.MQInterface.IMQReceve)uiMq).MessageReceve());
-                        string fam = jObject["Name"].ToString();
-                        string dtcNum = jObject["DtcCoutInfo"].ToString();
+                        string fam = jObject["Key"].ToString();
+                        string dtcNum = jObject["Value"].ToString();
                         // The table selection advances by one row per result, so it follows the
                         // order in which results arrive, not the ECU order.
                         VDSCenter.VechileScanPage11.vdsTable1.Table.SelectedIndex = selectIndex++;
@@ -619,7 +619,7 @@ namespace VDS.Pages
                         System.Threading.Thread.Sleep(200);
                         ThreadSafetyUIHelper.ChangeControlBorderStyle(familyList[fam], BorderStyle.None);
                         // Removing the family name from ui is what lets the wait loop in doScan
-                        // finish; a message whose Name is not in familyList throws before this
+                        // finish; a message whose Key is not in familyList throws before this
                         // point, so that entry is never removed.
                         ui.TryRemove(fam, out var _);
                     }
