@@ -536,15 +536,15 @@ namespace VDS.Pages
                                                 logForReadDTC2.dtcs = new List<Dtcs>();
                                                 logForReadDTC2.result = "Success";
 
-                                                // A null or empty DTC array counts as Pass, and
-                                                // dtcNum is then 0.
+                                                // A null or empty DTC array counts as Successful, and
+                                                // dtcNum is then 0 (the results seletcFamily opens a unit on).
                                                 if (ecu.DtcInfoArray == null || ecu.DtcInfoArray.Length == 0)
                                                 {
-                                                    ecu.ScanResult = ScanResult.Pass;
+                                                    ecu.ScanResult = ScanResult.Successful;
                                                 }
                                                 else
                                                 {
-                                                    ecu.ScanResult = ScanResult.Fail;
+                                                    ecu.ScanResult = ScanResult.DTCsPresent;
                                                 }
 
                                                 StringBuilder dtcsStr = new StringBuilder();
