@@ -107,6 +107,7 @@ namespace VDS.Tests
         public void IdentifiesTheVehicleSemiAutomaticallyFromTheMainWindow()
         {
             VDSForm f = MainWindow();
+            f.VDSReset(); // a vehicle another test opened is closed as the window's close-vehicle menu does
             Click(f, "myButtonVehIdentify");
             Click(f, "myButtonAutoIndentify");
             foreach (var pick in new[] { new { Box = "cbContury", Item = "China" }, new { Box = "cbBrand", Item = "MG" }, new { Box = "cbPlat", Item = "NEW" } })
@@ -139,8 +140,6 @@ namespace VDS.Tests
         [Fact]
         public void ScansTheIdentifiedVehicleFromTheMainWindow()
         {
-            // A vehicle another test opened is closed as the window's close-vehicle menu does.
-            MainWindow().VDSReset();
             IdentifiesTheVehicleSemiAutomaticallyFromTheMainWindow();
             VDSForm f = VDSCenter.VDSForm;
             Click(f, "myButtonDiag");
@@ -149,6 +148,35 @@ namespace VDS.Tests
             // The units' tiles on the map show their DTC counts.
             Pump(() => VehicleScanPage.familyList["EMS"].Status == "0" && VDSCenter.Vehicle.Scaned);
             Assert.Equal(new[] { "2", "0" }, new[] { "BCM", "EMS" }.Select(n => VehicleScanPage.familyList[n].Status).ToArray());
+        }
+
+        [Fact]
+        public void ReadsTheDtcsOfAUnitOpenedOnTheScanMap()
+        {
+            ScansTheIdentifiedVehicleFromTheMainWindow();
+            VDSForm f = VDSCenter.VDSForm;
+            Pump(() => f.vdsButtonClearAllDTCs.Enabled); // the scan's end gives the units back
+            // The BCM's tile is clicked; of its units that reported DTCs, the one offered is taken.
+            System.Windows.Forms.Timer pick = new System.Windows.Forms.Timer { Interval = 300 };
+            pick.Tick += (s, e) =>
+            {
+                foreach (Form box in Application.OpenForms.OfType<VDS.Forms.EcuSelectForm>().ToList())
+                {
+                    box.Controls.OfType<FlowLayoutPanel>().Single().Controls.OfType<Button>().Single(b => b.DialogResult == DialogResult.OK).PerformClick();
+                }
+            };
+            pick.Start();
+            typeof(Control).GetMethod("OnClick", BindingFlags.NonPublic | BindingFlags.Instance)
+                .Invoke(VehicleScanPage.familyList["BCM"], new object[] { new MouseEventArgs(MouseButtons.Left, 1, 5, 5, 0) });
+            pick.Stop();
+            Assert.Equal("BCM_11000200", VDSCenter.Vehicle.OperationFamily.ActionEcu.Name);
+
+            Click(f, "myButtonDTC");
+            // After the read, the handler builds the HDR request from the signed-in account: with
+            // sign-in refused here there is none, and that step throws.
+            Assert.IsType<NullReferenceException>(Record.Exception(() => Click(f, "vdsButtonReadDTC")));
+            Pump(() => ((DTCPage)f.Controls.Find("dtcPage1", true).Single()).myTableDTC.getItems().Count > 2);
+            Assert.Equal(new[] { "P0123", "U0100" }, ((DTCPage)f.Controls.Find("dtcPage1", true).Single()).myTableDTC.getItems().Select(i => i.getText(0)).Where(c => c != "").ToArray());
         }
 
         [Fact]
