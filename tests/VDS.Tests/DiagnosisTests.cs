@@ -81,7 +81,7 @@ namespace VDS.Tests
         /// <summary>The main window as MainWindowStartTests builds it (one window in the test host).</summary>
         private static VDSForm MainWindow()
         {
-            return MainWindowStartTests.Form(typeof(DiagnosisTests));
+            return MainWindowStartTests.Form(typeof(DiagnosisTests), show: true);
         }
 
         private static void Click(Control form, string name)

@@ -24,10 +24,10 @@ namespace VDS.Tests
 
         /// <summary>
         /// The main window of a test class (testClass, by default this one): built when the class first asks, after
-        /// a test closed it, or when fresh, as Program.Main builds and shows it, with no vehicle open, so that no
+        /// a test closed it, or when fresh, as Program.Main builds it (and shows it: show), with no vehicle open, so that no
         /// class sees what another left on it; the licence agreement it shows is accepted. The window it replaces is hidden.
         /// </summary>
-        internal static VDSForm Form(Type testClass = null, bool fresh = false)
+        internal static VDSForm Form(Type testClass = null, bool fresh = false, bool show = false)
         {
             testClass = testClass ?? typeof(MainWindowStartTests);
             if (form == null || form.IsDisposed || fresh || testClass != builtFor)
@@ -50,6 +50,9 @@ namespace VDS.Tests
                 VDSCenter.Vehicle = null;
                 form = new VDSForm();
                 accept.Stop();
+            }
+            if (show && !form.Visible)
+            {
                 // Program.Main's start-up form thread, which the window ends once shown.
                 System.Threading.Thread start = new System.Threading.Thread(() => System.Threading.Thread.Sleep(-1)) { IsBackground = true };
                 start.Start();

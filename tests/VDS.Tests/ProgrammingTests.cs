@@ -88,8 +88,7 @@ namespace VDS.Tests
         /// <summary>Opens the vehicle (its units answered from BP12.ecu), marks it scanned and clicks F3 and then the group's button.</summary>
         public static VDSForm Open(Vehicle vehicle, Func<VDSForm, Control> groupButton)
         {
-            // Each job from a window that no earlier job has left in another state.
-            VDSForm form = Form(true);
+            VDSForm form = Form();
             VDSCenter.Vehicle = vehicle;
             VDSCore.VehicleBase = vehicle;
             new Dataset(vehicle.DisplayModel, vehicle.InternalModel);

@@ -41,7 +41,7 @@ namespace VDS.Tests
         {
             if (form == null)
             {
-                form = MainWindowStartTests.Form(typeof(TClass));
+                form = MainWindowStartTests.Form(typeof(TClass), show: true);
             }
             Vehicle vehicle = new Vehicle { VIN = "LSGBC53E7DS123456", InternalModel = model };
             foreach (string[] unit in new[] { new[] { "BCM", bcm }, new[] { "EMS", "EMS_11025800" }, new[] { "IPK", "IPK_11010300" }, new[] { "SAS", "SAS_11000100" }, new[] { "ABS/DSC", abs } })
