@@ -59,7 +59,7 @@ namespace VDS.Core.Tests
             Assert.False(bcm.HexaExp("22F1AA", out response));
             Assert.Equal("7F2231", response);
             Assert.Null(bcm.HexaExp("22F1AA", out response, true));
-            Assert.Null(bcm.HexaExp("2EF190"));
+            Assert.Null(bcm.HexaExp("2EF1A0"));
             // Disconnecting twice: the transaction is gone.
             Assert.True(bcm.Disconnect());
             Assert.False(bcm.Disconnect());

@@ -87,7 +87,7 @@ namespace VDS.Utils.Tests
             Assert.Equal("7F2231", negative.hexaString);
             Assert.Equal((int)MiddleWareErrorCode.GALBERA_ERRORCODE__GALBERA_RESULT_negativeResponse, mw.GALBERAHexa("BCM", "BCM_11000200", "22F1AA", true).galberaResult);
             // A request that the script does not answer: no response (118).
-            GALBERAHexaResult silent = mw.GALBERAHexa("BCM", "BCM_11000200", "2EF190");
+            GALBERAHexaResult silent = mw.GALBERAHexa("BCM", "BCM_11000200", "2EF1A0");
             Assert.Equal(118, silent.galberaResult);
             Assert.Equal("", silent.hexaString);
             // Ending a transaction twice: the second finds none (120).
