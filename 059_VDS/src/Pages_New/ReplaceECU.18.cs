@@ -150,7 +150,7 @@ namespace VDS.Pages_New
         /// The result always begins with the termination heading line. The status text follows it,
         /// and an unlisted code is appended as the raw string.
         /// </summary>
-        private string GetErrorMsg(string Msg)
+        internal static string GetErrorMsg(string Msg)
         {
             StringBuilder sb = new StringBuilder();
             sb.AppendLine(VdsString.GetVdsString(Language.MES_I0OR7K16INSTRUCTIONTERMINATION));
