@@ -136,8 +136,8 @@ namespace VDS.Tests
             Assert.Equal(new[] { "2", "0" }, new[] { "BCM", "EMS" }.Select(n => VehicleScanPage.familyList[n].Status).ToArray());
         }
 
-        [Fact]
-        public void ReadsTheDtcsOfAUnitOpenedOnTheScanMap()
+        /// <summary>The BCM opened from its tile on the scan map, after a scan, as a user picks it.</summary>
+        private VDSForm OpenTheBcmOnTheScanMap()
         {
             ScansTheIdentifiedVehicleFromTheMainWindow();
             VDSForm f = VDSCenter.VDSForm;
@@ -152,17 +152,45 @@ namespace VDS.Tests
                 }
             };
             pick.Start();
-            typeof(Control).GetMethod("OnClick", BindingFlags.NonPublic | BindingFlags.Instance)
-                .Invoke(VehicleScanPage.familyList["BCM"], new object[] { new MouseEventArgs(MouseButtons.Left, 1, 5, 5, 0) });
+            MouseClick(VehicleScanPage.familyList["BCM"], 5);
             pick.Stop();
             Assert.Equal("BCM_11000200", VDSCenter.Vehicle.OperationFamily.ActionEcu.Name);
+            return f;
+        }
 
+        /// <summary>A left click at (5, y) on the control, as its handler (OnClick or OnMouseClick) gets it.</summary>
+        private static void MouseClick(Control control, int y, string handler = "OnClick")
+        {
+            typeof(Control).GetMethod(handler, BindingFlags.NonPublic | BindingFlags.Instance)
+                .Invoke(control, new object[] { new MouseEventArgs(MouseButtons.Left, 1, 5, y, 0) });
+        }
+
+        [Fact]
+        public void ReadsTheDtcsOfAUnitOpenedOnTheScanMapTheirFreezeFrameAndClearsThem()
+        {
+            VDSForm f = OpenTheBcmOnTheScanMap();
+            DTCPage page = (DTCPage)f.Controls.Find("dtcPage1", true).Single();
             Click(f, "myButtonDTC");
             // After the read, the handler builds the HDR request from the signed-in account: with
             // sign-in refused here there is none, and that step throws.
             Assert.IsType<NullReferenceException>(Record.Exception(() => Click(f, "vdsButtonReadDTC")));
-            Pump(() => ((DTCPage)f.Controls.Find("dtcPage1", true).Single()).myTableDTC.getItems().Count > 2);
-            Assert.Equal(new[] { "P0123", "U0100" }, ((DTCPage)f.Controls.Find("dtcPage1", true).Single()).myTableDTC.getItems().Select(i => i.getText(0)).Where(c => c != "").ToArray());
+            Pump(() => page.myTableDTC.getItems().Count > 2);
+            Assert.Equal(new[] { "P0123", "U0100" }, page.myTableDTC.getItems().Select(i => i.getText(0)).Where(c => c != "").ToArray());
+            Assert.False(f.vdsButtonReadFreezeFrame.Enabled);
+
+            // P0123's row, under the header row, is clicked: its freeze frame can be read.
+            int[] rows = page.myTableDTC.GetRowHeights();
+            MouseClick(page.myTableDTC, page.myTableDTC.DisplayRectangle.Y + rows[0] + rows[1] / 2, "OnMouseClick");
+            Assert.True(f.vdsButtonReadFreezeFrame.Enabled);
+            Click(f, "vdsButtonReadFreezeFrame");
+            Assert.Equal(new[] { "F40D" }, page.myTableFF.getItems().Select(i => i.getText(0)).ToArray());
+
+            // The unit confirms the clear; the DTCs are read again (the script answers as before),
+            // which drops the freeze frame shown and the pick.
+            Click(f, "vdsButtonClearDTC");
+            Assert.Empty(page.myTableFF.getItems());
+            Assert.False(f.vdsButtonReadFreezeFrame.Enabled);
+            Assert.Equal(2, VDSCenter.Vehicle.OperationFamily.ActionEcu.DtcInfoArray.Length);
         }
 
         [Fact]
@@ -187,20 +215,6 @@ namespace VDS.Tests
             table.FillTableItems();
             table.RefreshDTCCount();
             Assert.EndsWith("2", table.vdsTable1.labelDTCCount.Text);
-        }
-
-        [Fact]
-        public void ReadsTheDtcsTheirFreezeFrameAndClearsThem()
-        {
-            Family bcm = OpenVehicle("BCM");
-            DTCPage page = new DTCPage();
-            page.readDTC();
-            Assert.Equal(new[] { "P0123", "U0100" }, bcm.ActionEcu.DtcInfoArray.Select(d => d.dtcCode.code).ToArray());
-            page.myTableDTC.SelectedIndex = 1;
-            page.readFF();
-            Assert.Equal("F40D", page.myTableFF.getItem(0).getText(0));
-            Assert.True(page.clearDTCs());
-            Assert.Empty(bcm.ActionEcu.DtcInfoArray);
         }
 
         [Fact]

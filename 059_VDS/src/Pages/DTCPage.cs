@@ -12,7 +12,8 @@ namespace VDS.Pages
 {
     /// <summary>
     /// The DTC page of the family in operation: reads its ECU's DTCs into the table, clears them,
-    /// and reads the freeze frame of the DTC picked in the table.
+    /// and reads the freeze frame of the DTC picked in the table (picking one enables the window's
+    /// freeze frame button).
     /// </summary>
     public class DTCPage : BaseUserControl
     {
@@ -25,6 +26,7 @@ namespace VDS.Pages
             myTableFF = new MyTable { Dock = DockStyle.Bottom, Height = 160, MyShowHeader = true };
             Controls.Add(myTableDTC);
             Controls.Add(myTableFF);
+            myTableDTC.RowSelectedRaiser += row => VDSCenter.VDSForm.vdsButtonReadFreezeFrame.Enabled = row >= 0;
         }
 
         private static ECU ActionEcu
@@ -63,6 +65,8 @@ namespace VDS.Pages
             {
                 VDSCore.Log.Append("read DTC of " + ecu.Name + ": " + result.message);
             }
+            myTableDTC.SelectedIndex = -1;
+            ThreadSafetyUIHelper.ChangeControlEnable(VDSCenter.VDSForm.vdsButtonReadFreezeFrame, false);
             myTableDTC.setItems(items);
             myTableFF.Clear();
         }
@@ -87,7 +91,8 @@ namespace VDS.Pages
             {
                 return;
             }
-            DTCInfo dtc = myTableDTC.getItem(myTableDTC.SelectedIndex).RefObject as DTCInfo;
+            // The selected index leaves out the header, the table's first item.
+            DTCInfo dtc = myTableDTC.getItem(myTableDTC.SelectedIndex + 1).RefObject as DTCInfo;
             if (dtc == null)
             {
                 return;
