@@ -194,6 +194,53 @@ namespace VDS.Tests
         }
 
         [Fact]
+        public void ReadsTheEcuInformationOfAUnitOpenedOnTheScanMap()
+        {
+            VDSForm f = OpenTheBcmOnTheScanMap();
+            Click(f, "myButtonECUInfo");
+            Click(f, "myButton6");
+            // Behind the unit's security access (ECUINF) the screen's parameters are read.
+            Assert.Equal(new[] { "  VIN=  LSGBC53E7DS123456", "  Hardware number=  1000200" },
+                f.ecuInfoPage1.vdsTable1.Table.getItems().Select(i => i.getText(0) + "=" + i.getText(1)).ToArray());
+        }
+
+        [Fact]
+        public void MakesTheScanReportFromTheMainWindow()
+        {
+            ScansTheIdentifiedVehicleFromTheMainWindow();
+            VDSForm f = VDSCenter.VDSForm;
+            Pump(() => f.vdsButtonScanReport.Enabled);
+            // The preview opens on the report made; it is closed without printing (Mono's preview,
+            // with no printer installed here, says so in a message box, closed too).
+            int sections = -1;
+            System.Windows.Forms.Timer close = new System.Windows.Forms.Timer { Interval = 300 };
+            close.Tick += (s, e) =>
+            {
+                foreach (Form open in Application.OpenForms.Cast<Form>().Where(o => o is MyPrintPreviewDialog || o.GetType().Name == "MessageBoxForm").ToList())
+                {
+                    PrintPreviewDialog preview = open as PrintPreviewDialog;
+                    sections = preview == null ? sections : ((System.Collections.ICollection)preview.Document.GetType().GetField("Sections", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(preview.Document)).Count;
+                    open.Close();
+                }
+            };
+            close.Start();
+            Click(f, "vdsButtonScanReport");
+            close.Stop();
+            Assert.True(sections > 0);
+            var report = (VDS.PDIReports.VDSScanReport)typeof(VehicleScanPage).GetField("MG3rpt", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(f.vehicleScanPage_Total1.vehicleScanPage1);
+            Assert.Equal("LSGBC53E7DS123456", report.ReportData.Vin);
+            Assert.Equal(new[] { "BCM", "EMS" }, report.ReportData.ECUDatas.Select(e => e.Name).ToArray());
+        }
+
+        [Fact]
+        public void ReadsTheEcuInformationForTheScanReport()
+        {
+            Family bcm = OpenVehicle("BCM");
+            typeof(VehicleScanPage).GetMethod("getEcuInfo2", BindingFlags.NonPublic | BindingFlags.Static).Invoke(null, new object[] { bcm });
+            Assert.Equal("LSGBC53E7DS123456", VehicleScanPage.ECUInfoTable["BCM"].Rows[0]["SoftwareNo"]);
+        }
+
+        [Fact]
         public void ReadsTheVinAndFeatureKeyFromTheIdentificationVehiclesUnits()
         {
             Assert.Equal(0, VDSCore.MiddleWare.GALBERAOpenVehicle("AutoIdent_Veh", 1).galberaResult);
@@ -247,14 +294,6 @@ namespace VDS.Tests
             Assert.Equal(0, VDSCore.MiddleWare.GALBERACommand("BCM", "BCM_11000200", "http://localhost:9091", on.Name, 1000).galberaResult);
             Assert.Equal(0, VDSCore.MiddleWare.GALBERACommandStop("BCM", "BCM_11000200", "http://localhost:9091", on.Name, 1000).galberaResult);
             Assert.NotEqual(0, VDSCore.MiddleWare.GALBERACommand("BCM", "BCM_11000200", "http://localhost:9091", "2FD0020301", 1000).galberaResult);
-        }
-
-        [Fact]
-        public void ReadsTheEcuInformationForTheScanReport()
-        {
-            Family bcm = OpenVehicle("BCM");
-            typeof(VehicleScanPage).GetMethod("getEcuInfo2", BindingFlags.NonPublic | BindingFlags.Static).Invoke(null, new object[] { bcm });
-            Assert.Equal("LSGBC53E7DS123456", VehicleScanPage.ECUInfoTable["BCM"].Rows[0]["SoftwareNo"]);
         }
 
         [Fact]

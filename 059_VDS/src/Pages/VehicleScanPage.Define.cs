@@ -19,7 +19,7 @@ namespace VDS.Pages
         /// <summary>
         /// Loads the vehicle's definition (data/VehicleScan/&lt;model&gt;/VehicleScanFramework.xml):
         /// its families by protocol, each with its map place and ECUs (name, identification
-        /// parameter, hardware numbers, parameter screens), then the discrete values of their
+        /// parameter, hardware numbers, security access, parameter screens), then the discrete values of their
         /// live data.
         /// </summary>
         public void loadVehicleDefineFile()
@@ -100,6 +100,13 @@ namespace VDS.Pages
             }
             foreach (XmlNode screenNode in ecuNode.ChildNodes)
             {
+                // Its security access (SecurityAccess/DTC, ECUINF, ...), read as the reprogramming file's ECUR.
+                foreach (XmlElement access in screenNode.Name == "SecurityAccess" ? screenNode.ChildNodes.OfType<XmlElement>() : new XmlElement[0])
+                {
+                    bool logic = bool.Parse(access.GetAttribute("logic"));
+                    ecu.SecurityAccess.Properties.Add(new SecurityProperty { Name = access.Name, Logic = logic, SeedLength = logic ? int.Parse(access.GetAttribute("seedLength")) : 0,
+                        ReqSeed = access.GetAttribute("reqSeed"), SendKey = access.GetAttribute("sendKey"), AlgorithmNum = logic ? Convert.ToInt32(access.GetAttribute("algrithmNum"), 16) : 0 });
+                }
                 if (screenNode.Name != "Screen")
                 {
                     continue;

@@ -85,6 +85,7 @@ namespace VDS.Pages
             }
             MG3rpt = new VDSScanReport { ReportData = data };
             rpt = new Brinetra.Portal.ReportGenerator.ReportDocument();
+            MG3rpt.MakeDocument(rpt); // what the preview shows; made again to print
             ppd = new MyPrintPreviewDialog();
             ppd.Document = rpt;
         }
