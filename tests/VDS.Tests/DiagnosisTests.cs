@@ -233,6 +233,25 @@ namespace VDS.Tests
         }
 
         [Fact]
+        public void ClearsAllDtcsFromTheScanPage()
+        {
+            ScansTheIdentifiedVehicleFromTheMainWindow();
+            VDSForm f = VDSCenter.VDSForm;
+            Pump(() => f.vdsButtonClearAllDTCs.Enabled);
+            int[] scanned = VDSCenter.Vehicle.Familys.Select(x => x.Status).ToArray();
+            System.Windows.Forms.Timer confirm = new System.Windows.Forms.Timer { Interval = 300 };
+            confirm.Tick += (s, e) => Application.OpenForms.OfType<VDS.Forms.MyMessageBox1>().ToList().ForEach(b => b.buttonConfirm.PerformClick());
+            confirm.Start();
+            Click(f, "vdsButtonClearAllDTCs");
+            confirm.Stop();
+            // Each unit is cleared (the BCM confirms, the EMS refuses) and read again: the script
+            // answers the BCM's read as before.
+            Pump(() => VDSCenter.Vehicle.Familys.All(x => x.BackupStatus != 0 && x.Status != 1) && f.Enabled);
+            Assert.Equal(scanned, VDSCenter.Vehicle.Familys.Select(x => x.BackupStatus).ToArray());
+            Assert.Equal(new[] { "2", "0" }, new[] { "BCM", "EMS" }.Select(n => VehicleScanPage.familyList[n].Status).ToArray());
+        }
+
+        [Fact]
         public void ReadsTheEcuInformationForTheScanReport()
         {
             Family bcm = OpenVehicle("BCM");
