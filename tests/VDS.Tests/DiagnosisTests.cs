@@ -205,6 +205,21 @@ namespace VDS.Tests
         }
 
         [Fact]
+        public void ShowsNoEcuInformationOfAUnitWithoutItsSecurityAccess()
+        {
+            ScansTheIdentifiedVehicleFromTheMainWindow();
+            VDSForm f = VDSCenter.VDSForm;
+            Pump(() => f.vdsButtonClearAllDTCs.Enabled);
+            MouseClick(VehicleScanPage.familyList["EMS"], 5);
+            Assert.Equal("EMS", VDSCenter.Vehicle.OperationFamily.Name);
+            Click(f, "myButtonECUInfo");
+            Click(f, "myButton6");
+            // The EMS's definition gives it no ECUINF access: the read stops before its VIN (which
+            // the unit answers) is asked.
+            Assert.Equal(new[] { "  VIN=" }, f.ecuInfoPage1.vdsTable1.Table.getItems().Select(i => i.getText(0) + "=" + i.getText(1)).ToArray());
+        }
+
+        [Fact]
         public void MakesTheScanReportFromTheMainWindow()
         {
             ScansTheIdentifiedVehicleFromTheMainWindow();
