@@ -22,7 +22,8 @@ namespace CabLib
             {
                 throw new NotSupportedException("encrypted CAB archives are not supported here");
             }
-            ProcessStartInfo info = new ProcessStartInfo("cabextract", "-q -d \"" + targetFolder + "\" \"" + cabFile + "\"") { UseShellExecute = false };
+            // cabextract takes this system's paths: the program's Windows separators are turned.
+            ProcessStartInfo info = new ProcessStartInfo("cabextract", "-q -d \"" + targetFolder.Replace('\\', '/') + "\" \"" + cabFile.Replace('\\', '/') + "\"") { UseShellExecute = false };
             using (Process process = Process.Start(info))
             {
                 process.WaitForExit();

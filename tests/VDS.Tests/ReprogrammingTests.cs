@@ -1,7 +1,12 @@
 using System;
 using System.Collections.Generic;
+using System.IO;
+using System.Linq;
 using System.Reflection;
+using System.Windows.Forms;
 using Simulator;
+using VDS.Forms;
+using VDS.Pages.Reprogramming;
 using VDS.Units;
 using VDS.Utils;
 using Xunit;
@@ -9,11 +14,139 @@ using Xunit;
 namespace VDS.Tests
 {
     /// <summary>
-    /// The reprogramming page's forced-flash check (Vehicle.CheckFlash) over the middleware, answered
-    /// from BP12.ecu: the BCM answers its hardware number "1000200" to 22F191.
+    /// F3, program ECU: the reprogramming page over 046's ReprogramManager, the vehicle identified
+    /// and scanned from the main window as DiagnosisTests does (BP12: its EMS is reprogrammable,
+    /// data/Reprogramming/BP12), the flash files in the ELC package (../VDSCommon/ELC/ELC.T5) and the
+    /// flash answered from BP12.ecu (EMS_13000692). Run under xvfb-run.
     /// </summary>
     public class ReprogrammingTests
     {
+        private static T Field<T>(object owner, string name)
+        {
+            return (T)owner.GetType().GetField(name, BindingFlags.NonPublic | BindingFlags.Public | BindingFlags.Instance | BindingFlags.Static).GetValue(owner);
+        }
+
+        private static void Click(Control button)
+        {
+            ((Button)button).PerformClick();
+        }
+
+        /// <summary>Answers each dialog as a user would while the action runs: the first button that answers yes, or the file dialog with file.</summary>
+        private static List<string> Answering(Action action, string file = null)
+        {
+            List<string> seen = new List<string>();
+            Timer timer = new Timer { Interval = 300 };
+            timer.Tick += (s, e) =>
+            {
+                foreach (Form box in Application.OpenForms.Cast<Form>().Where(b => b.Visible && b.Modal).ToList())
+                {
+                    seen.Add(string.Join("|", box.Controls.Cast<Control>().Select(c => c.Text)) + (box.GetType().GetField("msgbox_text", BindingFlags.NonPublic | BindingFlags.Instance)?.GetValue(box)));
+                    FileDialog dialog = box.GetType().GetFields(BindingFlags.NonPublic | BindingFlags.Instance).Select(x => x.GetValue(box)).OfType<FileDialog>().FirstOrDefault();
+                    if (dialog != null)
+                    {
+                        ((ComboBox)typeof(FileDialog).GetField("fileNameComboBox", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(dialog)).Text = file;
+                        ((Button)typeof(FileDialog).GetField("openSaveButton", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(dialog)).PerformClick();
+                    }
+                    else if (box is MyMessageBox1)
+                    {
+                        ((MyMessageBox1)box).buttonConfirm.PerformClick();
+                    }
+                    else
+                    {
+                        box.Close();
+                    }
+                }
+            };
+            timer.Start();
+            try
+            {
+                action();
+            }
+            finally
+            {
+                timer.Stop();
+            }
+            return seen;
+        }
+
+        /// <summary>F3, program ECU on the identified and scanned BP12; the EMS row is clicked and its reprogramming begun.</summary>
+        private static ReprogrammingPage OpenOnTheEms()
+        {
+            // The shipped file, which ProgrammingWindow's vehicle data overwrites (the file system folds data and Data).
+            File.Copy(Path.Combine(Environment.CurrentDirectory, "..", "..", "..", "..", "059_VDS", "data", "Reprogramming", "BP12", "ReprogrammingFramework.xml"),
+                Path.Combine(VDSCore.VdsExeDirectory, "data", "Reprogramming", "BP12", "ReprogrammingFramework.xml"), true);
+            new DiagnosisTests().ScansTheIdentifiedVehicleFromTheMainWindow();
+            VDSForm f = VDSCenter.VDSForm;
+            // The scan's end gives the units back.
+            for (DateTime end = DateTime.Now.AddSeconds(10); !f.vdsButtonClearAllDTCs.Enabled && DateTime.Now < end; System.Threading.Thread.Sleep(50))
+            {
+                Application.DoEvents();
+            }
+            Click(f.myButtonProgramAndCode);
+            Click(f.myButtonProgramECU);
+            Assert.Equal("_programECU", Field<TabControl>(f, "myTabControlProgramming").SelectedTab.Name);
+            ReprogrammingPage page = Field<ReprogrammingPage>(f, "reprogrammingPage1");
+            Assert.Equal("EMS", page.myTableECU.getItems().Single().getText(1));
+            int header = Field<bool>(page.myTableECU, "myShowHeader") ? page.myTableECU.GetRowHeights()[0] : 0;
+            typeof(Control).GetMethod("OnMouseClick", BindingFlags.NonPublic | BindingFlags.Instance)
+                .Invoke(page.myTableECU, new object[] { new MouseEventArgs(MouseButtons.Left, 1, 5, header + 5, 0) });
+            Click(Field<Control>(page, "btnImport"));
+            return page;
+        }
+
+        /// <summary>
+        /// The import of a refresh licence (.Pro) unpacks the ELC package and then decodes the
+        /// licence (Security.RefreshLicenceDecode, in force: a file not made by the licence issuer is
+        /// refused). Behind it, as an accepted licence leaves the page: the licence's assembly picks
+        /// the package's files, Start asks for the conditions, 046 flashes the EMS through the
+        /// simulator, the unit is reset and its DTCs cleared, and the page ends on BP12's EMS finish.
+        /// </summary>
+        [Fact]
+        public void FlashesTheEmsFromTheElcPackagesFile()
+        {
+            ReprogrammingPage page = OpenOnTheEms();
+            string elc = Path.Combine(VDSCore.VdsExeDirectory, "..", "VDSCommon", "ELC", "bin", "EMS_13000692.hex");
+            File.Delete(elc);
+            string licence = Path.Combine(Path.GetTempPath(), "EMS.Pro");
+            File.WriteAllText(licence, "<Accredit><VIN>" + ProgrammingWindow.Vin + "</VIN></Accredit>");
+            Control import = Field<Control>(page, "btnImport");
+            Assert.Equal(VDS.Dico.VdsString.GetVdsString(863), import.Text);
+            // The licence's decoding refuses the file: its message, and the page stays on the import.
+            Assert.Contains(Answering(() => Click(import), licence), d => d.EndsWith("out of bounds for the array or count is greater than the number of elements from index to the end of the source collection."));
+            Assert.True(File.Exists(elc));
+            Assert.False(Field<Control>(page, "btnStart").Enabled);
+            Assert.Equal("tabPage1", Field<TabControl>(page, "myTabControl1").SelectedTab.Name);
+
+            // Behind the licence: its assembly (1025800101) and the package's file for it.
+            VDS.Units.file hex = new VDS.Units.file { filename = "EMS_13000692.hex" };
+            hex.AssignAttribute_FileType("software");
+            VDSCenter.AssemblyColl["EMS#1025800#"] = new ECUAssembly { AssemblyNumber = "1025800101", Range = "A0", AssemblyFiles = new[] { hex } };
+            object[] args = { new List<string>(), new List<string>(), new List<string>(), "1025800", "1025800101" };
+            Assert.True((bool)typeof(ReprogrammingPage).GetMethod("GetProgramFileFromELC2", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(page, args));
+            typeof(ReprogrammingPage).GetField("m_strFilePaths", BindingFlags.NonPublic | BindingFlags.Instance).SetValue(page, ((List<string>)args[0]).Single());
+            ReprogrammingPage.PartNumber = "1025800101";
+            VDSCore.MiddleWare.GALBERAEnableStorageFrame();
+            VDSCore.MiddleWare.GalberaMW.GALBERAClearFrame(0);
+
+            // Start: the conditions confirmed, the flash's end and the ignition cycle acknowledged.
+            List<string> dialogs = Answering(() =>
+            {
+                Click(Field<Control>(page, "btnStart"));
+                while (VDSCore.ListThread.Exists(t => t.IsAlive))
+                {
+                    Application.DoEvents();
+                    System.Threading.Thread.Sleep(20);
+                }
+            });
+            Assert.Equal(3, dialogs.Count);
+            Assert.Equal(VDS.Dico.VdsString.GetVdsString(2083), Field<Label>(page, "label3").Text);
+            Assert.Equal(100, Field<ProgressBar>(page, "progressBar1").Value);
+            string[] frames = VDSCore.MiddleWare.GalberaMW.GALBERAGetFrame(0).frames.Select(x => x.frame).ToArray();
+            Assert.Contains("Tx: [EMS_13000692] 3401800000000020", frames);
+            Assert.Contains("Tx: [EMS_13000692] 36000102030405060708090A0B0C0D0E0F101112131415161718191A1B1C1D1E1F", frames);
+            Assert.Contains("Tx: [EMS_11025800] 1101", frames);
+        }
+
         /// <summary>A group (FK byte 0 masked F0 equal 10) of the EMS being flashed and the BCM, whose part number should be bcmPart.</summary>
         private static Vehicle VehicleWithGroup(string bcmPart)
         {

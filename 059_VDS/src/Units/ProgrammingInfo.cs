@@ -54,7 +54,7 @@ namespace VDS.Units
         public string ECUName { get; set; }
         public string FakeFamily { get; set; }
         public string FakeECU { get; set; }
-        public string Tip { get; set; }
+        public string Tip { get; set; } = "";
         public HashSet<string> HardwareNumbers { get; set; }
         public UpdateFileFormat UpdateFileFormat { get; set; }
     }

@@ -1,5 +1,6 @@
 using System.Configuration;
 using System.IO;
+using System.Linq;
 using VDS.Dico;
 
 namespace VDS.Utils
@@ -33,10 +34,10 @@ namespace VDS.Utils
             VDSCore.ShowVDSMessageBox(VdsString.GetVdsString(177));
         }
 
-        /// <summary>ECU reset on the network of the operation family's ECU.</summary>
+        /// <summary>ECU reset on every CAN network: that of each unit of the vehicle.</summary>
         public static void HardwareResetOnCan()
         {
-            VDSCore.MiddleWare.HardwareResetOnAllCan(Vehicle.OperationFamily.ActionEcu.Name);
+            HardwareResetOnAllCan(Vehicle.Familys.Where(f => f.ActionEcu != null).Select(f => f.ActionEcu.Name).ToArray());
         }
 
         /// <summary>ECU reset on the networks of the named ECUs.</summary>
