@@ -337,57 +337,5 @@ namespace VDS.Tests
             Assert.False(Convert.ToBoolean(ReadNULLconfig.Instance().GetConfig("skip", "SKIPFlash")));
             Assert.Equal(string.Empty, ReadNULLconfig.Instance().GetConfig("NOSUCHKEY", "RTD"));
         }
-
-        private static int FreePort()
-        {
-            TcpListener probe = new TcpListener(IPAddress.Loopback, 0);
-            probe.Start();
-            int port = ((IPEndPoint)probe.LocalEndpoint).Port;
-            probe.Stop();
-            return port;
-        }
-
-        /// <summary>F3, program ECU on an MPU vehicle opens the MPU page, whose update serves its files over HTTP on this machine.</summary>
-        [Fact]
-        public void MpuServesItsUpdateFilesOverHttp()
-        {
-            VDSForm window = ProgrammingWindow.Form();
-            ProgrammingWindow.Field<Dictionary<string, string>>(window, "MPUVehicles")["EP21"] = "EP21";
-            Vehicle vehicle = ProgrammingWindow.WithBcm("BP12");
-            vehicle.ActualModel = "EP21";
-            ProgrammingWindow.Open(vehicle, f => f.myButtonProgramECU);
-            ProgrammingWindow.Field<Dictionary<string, string>>(window, "MPUVehicles").Remove("EP21");
-            Assert.Equal("_MPU", ProgrammingWindow.Field<TabControl>(window, "myTabControlProgramming").SelectedTab.Name);
-
-            MPUPPFControl.LocalHostIP = IPAddress.Loopback;
-            MPUPPFControl.HttpPort = FreePort();
-            string file = Path.Combine(Path.GetTempPath(), "mpu_update.51");
-            File.WriteAllBytes(file, new byte[] { 1, 2, 3, 4, 5 });
-            MPUFileInfo info = new MPUFileInfo { FilePath = file, Filename = "mpu_update.51", Port = MPUPPFControl.HttpPort, Process = -1 };
-            HttpServerClass server = new HttpServerClass(new List<MPUFileInfo> { info });
-            server.Start();
-            string baseUrl = "http://127.0.0.1:" + MPUPPFControl.HttpPort + "/";
-            using (WebClient client = new WebClient())
-            {
-                string packages = null;
-                for (int i = 0; i < 50 && packages == null; i++)
-                {
-                    try
-                    {
-                        // The MPU posts its task; the last two characters are the task id in hex.
-                        packages = client.UploadString(baseUrl, "task1A");
-                    }
-                    catch (WebException)
-                    {
-                        System.Threading.Thread.Sleep(100);
-                    }
-                }
-                Assert.Contains("\"ModuleID\": \"51\"", packages);
-                Assert.Contains(baseUrl + "mpu_update.51", packages);
-                Assert.Equal(26, info.TaskId);
-                Assert.Equal(new byte[] { 1, 2, 3, 4, 5 }, client.DownloadData(baseUrl + "mpu_update.51"));
-                Assert.Equal(100, info.Process);
-            }
-        }
     }
 }

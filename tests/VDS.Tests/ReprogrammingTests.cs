@@ -41,8 +41,13 @@ namespace VDS.Tests
                 foreach (Form box in Application.OpenForms.Cast<Form>().Where(b => b.Visible && b.Modal).ToList())
                 {
                     seen.Add(string.Join("|", box.Controls.Cast<Control>().Select(c => c.Text)) + (box.GetType().GetField("msgbox_text", BindingFlags.NonPublic | BindingFlags.Instance)?.GetValue(box)));
-                    FileDialog dialog = box.GetType().GetFields(BindingFlags.NonPublic | BindingFlags.Instance).Select(x => x.GetValue(box)).OfType<FileDialog>().FirstOrDefault();
-                    if (dialog != null)
+                    CommonDialog dialog = box.GetType().GetFields(BindingFlags.NonPublic | BindingFlags.Instance).Select(x => x.GetValue(box)).OfType<CommonDialog>().FirstOrDefault();
+                    if (dialog is FolderBrowserDialog)
+                    {
+                        Field<Button>(dialog, "okButton").PerformClick();
+                        typeof(FolderBrowserDialog).GetField("selectedPath", BindingFlags.NonPublic | BindingFlags.Instance).SetValue(dialog, file);
+                    }
+                    else if (dialog != null)
                     {
                         ((ComboBox)typeof(FileDialog).GetField("fileNameComboBox", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(dialog)).Text = file;
                         ((Button)typeof(FileDialog).GetField("openSaveButton", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(dialog)).PerformClick();
@@ -145,6 +150,80 @@ namespace VDS.Tests
             Assert.Contains("Tx: [EMS_13000692] 3401800000000020", frames);
             Assert.Contains("Tx: [EMS_13000692] 36000102030405060708090A0B0C0D0E0F101112131415161718191A1B1C1D1E1F", frames);
             Assert.Contains("Tx: [EMS_11025800] 1101", frames);
+        }
+
+        /// <summary>
+        /// F3, program ECU on an MPU vehicle (one that MPUConfig.xml lists) opens the MPU page: its
+        /// TBOX is chosen, the folder of the update files imported and the update started. The files
+        /// are served over HTTP on this machine (MPUHostIP, MPUHttpPort) before the MPU is told where
+        /// to fetch them; that request needs the device, which the middleware stand-in does not have
+        /// (cable not connected), so the test fetches them as the MPU would and then ends the page's
+        /// wait as a failure report from the MPU does.
+        /// </summary>
+        [Fact]
+        public void MpuUpdateServesItsFilesOverHttp()
+        {
+            VDSForm window = MainWindowStartTests.Form(typeof(DiagnosisTests), show: true);
+            Field<Dictionary<string, string>>(window, "MPUVehicles")["EP21"] = "EP21";
+            Vehicle vehicle = new Vehicle { InternalModel = "BP12", ActualModel = "EP21", DisplayModel = "BP12" };
+            Family tbox = new Family("TBOX", System.Drawing.Point.Empty, System.Drawing.Size.Empty, System.Drawing.Size.Empty);
+            tbox.ActionEcu = new VDS.Units.ECU { Name = "TBOX_11080604", Family = tbox };
+            vehicle.Pro2FamilysDic["DOIP"] = new List<Family> { tbox };
+            // The vehicle opened and scanned, as ProgrammingWindow.Open has it (this window is shown, so its pages fill).
+            VDSCenter.Vehicle = vehicle;
+            VDSCenter.OpenVehicle = true;
+            vehicle.Scaned = true;
+            Click(window.myButtonProgramAndCode);
+            Click(window.myButtonProgramECU);
+            Field<Dictionary<string, string>>(window, "MPUVehicles").Remove("EP21");
+            Assert.Equal("_MPU", Field<TabControl>(window, "myTabControlProgramming").SelectedTab.Name);
+
+            VDS.Pages.MPU.MPU page = Field<VDS.Pages.MPU.MPU>(window, "mpu1");
+            typeof(Control).GetMethod("OnMouseClick", BindingFlags.NonPublic | BindingFlags.Instance)
+                .Invoke(page.myTableECU, new object[] { new MouseEventArgs(MouseButtons.Left, 1, 5, 5, 0) });
+            Control start = Field<Control>(page, "btnStart");
+            Click(start);
+            string folder = Path.Combine(Path.GetTempPath(), "mpu");
+            Directory.CreateDirectory(folder);
+            File.WriteAllBytes(Path.Combine(folder, "mpu_update.51"), new byte[] { 1, 2, 3, 4, 5 });
+            Assert.Contains(Answering(() => Click(Field<Control>(page, "btnSearch")), folder), d => d.EndsWith("导入刷新文件成功请进行刷新"));
+            Assert.True(start.Enabled);
+
+            System.Net.Sockets.TcpListener probe = new System.Net.Sockets.TcpListener(System.Net.IPAddress.Loopback, 0);
+            probe.Start();
+            VDS.Pages.MPU.MPUPPFControl.HttpPort = ((System.Net.IPEndPoint)probe.LocalEndpoint).Port;
+            probe.Stop();
+            Click(start);
+            VDS.Pages.MPU.MPUPPFControl control = Field<VDS.Pages.MPU.MPUPPFControl>(page, "mPUPPFControl");
+            for (DateTime end = DateTime.Now.AddSeconds(10); control.HttpServerClass == null && DateTime.Now < end; System.Threading.Thread.Sleep(50))
+            {
+                Application.DoEvents();
+            }
+            VDS.Pages.MPU.MPUFileInfo info = control.MPUFileListInfo.Single();
+            string url = "http://127.0.0.1:" + VDS.Pages.MPU.MPUPPFControl.HttpPort + "/";
+            using (System.Net.WebClient client = new System.Net.WebClient())
+            {
+                // The MPU posts its task (the last two characters: its id in hex) and gets the packages.
+                string packages = client.UploadString(url, "task1A");
+                Assert.Contains("\"ModuleID\": \"51\"", packages);
+                Assert.Contains(url + "mpu_update.51", packages);
+                Assert.Equal(26, info.TaskId);
+                Assert.Equal(new byte[] { 1, 2, 3, 4, 5 }, client.DownloadData(url + "mpu_update.51"));
+                Assert.Equal(100, info.Process);
+            }
+
+            VDS.Pages.MPU.MPU.failed = true;
+            Answering(() =>
+            {
+                while (VDSCore.ListThread.Exists(t => t.IsAlive))
+                {
+                    Application.DoEvents();
+                    System.Threading.Thread.Sleep(20);
+                }
+            });
+            Assert.Equal("失败", start.Text);
+            Click(Field<Control>(page, "btnExit"));
+            Assert.False(VDS.Pages.MPU.MPU.failed);
         }
 
         /// <summary>A group (FK byte 0 masked F0 equal 10) of the EMS being flashed and the BCM, whose part number should be bcmPart.</summary>

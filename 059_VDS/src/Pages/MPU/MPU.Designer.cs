@@ -413,7 +413,7 @@ namespace VDS.Pages.MPU
                 VDS.Utils.ThreadSafetyUIHelper.ChangeControlEnable(this.btnStart, false);
                 VDS.Utils.TabLogicJumpHelper.UILogicOfProgramAndCode(true);
             }
-            else if (this.btnStart.Text.CompareTo("MCU刷新开始") == 0)
+            else if (this.btnStart.Text.CompareTo("MPU刷新开始") == 0)
             {
                 //开始刷写
                 Thread threadDoRefreshECU = new Thread(doRefreshECU);
