@@ -226,6 +226,30 @@ namespace VDS.Tests
             Assert.False(VDS.Pages.MPU.MPU.failed);
         }
 
+        /// <summary>
+        /// Behind the licence, its assembly number picks the files (GetProgramFileFromELC2): those of
+        /// the package's assembly with that number, as software, network and data files of
+        /// ../VDSCommon/ELC/bin; files of another type are left out, and another number finds none.
+        /// </summary>
+        [Fact]
+        public void TheLicencesAssemblyPicksThePackagesFiles()
+        {
+            VDSCenter.AssemblyColl.Clear();
+            VDSCenter.AssemblyColl["EMS#1025800#"] = new ECUAssembly { AssemblyNumber = "1025800102", AssemblyFiles = new[] { "n.bin:network", "d.bin:data", "x.bin:calibration", "s.hex:software" }.Select(x =>
+            {
+                VDS.Units.file file = new VDS.Units.file { filename = x.Split(':')[0] };
+                file.AssignAttribute_FileType(x.Split(':')[1]);
+                return file;
+            }).ToArray() };
+            MethodInfo pick = typeof(ReprogrammingPage).GetMethod("GetProgramFileFromELC2", BindingFlags.NonPublic | BindingFlags.Instance);
+            ReprogrammingPage page = new ReprogrammingPage();
+            object[] args = { new List<string>(), new List<string>(), new List<string>(), "1025800", "1025800102" };
+            Assert.True((bool)pick.Invoke(page, args));
+            string bin = Path.GetFullPath(Path.Combine(VDSCore.VdsExeDirectory, "..", "VDSCommon", "ELC", "bin")) + Path.DirectorySeparatorChar;
+            Assert.Equal(new[] { bin + "s.hex", bin + "n.bin", bin + "d.bin" }, args.Take(3).SelectMany(x => (List<string>)x).ToArray());
+            Assert.False((bool)pick.Invoke(page, new object[] { new List<string>(), new List<string>(), new List<string>(), "1025800", "1025800101" }));
+        }
+
         /// <summary>A group (FK byte 0 masked F0 equal 10) of the EMS being flashed and the BCM, whose part number should be bcmPart.</summary>
         private static Vehicle VehicleWithGroup(string bcmPart)
         {
