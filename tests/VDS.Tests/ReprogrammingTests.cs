@@ -250,6 +250,34 @@ namespace VDS.Tests
             Assert.False((bool)pick.Invoke(page, new object[] { new List<string>(), new List<string>(), new List<string>(), "1025800", "1025800101" }));
         }
 
+        /// <summary>
+        /// 046's flash of an engine unit that does not answer its programming session (BP12's
+        /// ECM_1085_EMS_10001000; BP12.ecu has no such unit) ends in a failed status, never reaching
+        /// the transfer, and the vehicle is opened again for the page.
+        /// </summary>
+        [Fact]
+        public void AFlashOfAnUnansweringUnitEndsInAFailedStatus()
+        {
+            typeof(BackgroundSimulator).GetField("ScriptPath", BindingFlags.NonPublic | BindingFlags.Static)
+                .SetValue(null, Path.Combine(Environment.CurrentDirectory, "..", "Diagnostic", "Simulation Script") + Path.DirectorySeparatorChar);
+            string hex = Path.Combine(Path.GetTempPath(), "ECM.hex");
+            File.WriteAllText(hex, ":0400000001020304F2\r\n:00000001FF\r\n");
+            Assert.Equal(0, VDSCore.MiddleWare.GALBERAOpenVehicle("BP12", 1).galberaResult);
+            Reprogramming.ReprogramManager manager = new Reprogramming.ReprogramManager();
+            Assert.True(manager.Initialize("BP12", new GALBERADownloadConf { strFamily = "ECM", strVariant = "1085_EMS_10001000", strFilePath = hex, strRawdataFilePath = Path.Combine(Path.GetTempPath(), "ECM.log") }));
+            manager.StartDownload();
+            for (DateTime end = DateTime.Now.AddSeconds(10); manager.AtDownloading() && DateTime.Now < end; System.Threading.Thread.Sleep(50))
+            {
+            }
+            Reprogramming.DownloadStatusOutput status = new Reprogramming.DownloadStatusOutput();
+            manager.GetDownloadStatus(ref status);
+            Assert.Equal(161, status.error_code);
+            Assert.Equal("HEXA[1085] failed", status.description);
+            Assert.Equal(0, VDSCore.MiddleWare.SAICECUBeginTransaction("EMS", "EMS_11025800").galberaResult);
+            // An unknown unit has no download class.
+            Assert.False(new Reprogramming.ReprogramManager().Initialize("BP12", new GALBERADownloadConf { strFamily = "ECM", strVariant = "NONE", strFilePath = hex }));
+        }
+
         /// <summary>A group (FK byte 0 masked F0 equal 10) of the EMS being flashed and the BCM, whose part number should be bcmPart.</summary>
         private static Vehicle VehicleWithGroup(string bcmPart)
         {
