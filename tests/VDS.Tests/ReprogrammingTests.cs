@@ -77,9 +77,9 @@ namespace VDS.Tests
         /// <summary>F3, program ECU on the identified and scanned BP12; the EMS row is clicked and its reprogramming begun.</summary>
         private static ReprogrammingPage OpenOnTheEms()
         {
-            // The shipped file, which ProgrammingWindow's vehicle data overwrites (the file system folds data and Data).
+            // The shipped file, which ProgrammingWindow's vehicle data (other test classes) overwrites.
             File.Copy(Path.Combine(Environment.CurrentDirectory, "..", "..", "..", "..", "059_VDS", "data", "Reprogramming", "BP12", "ReprogrammingFramework.xml"),
-                Path.Combine(VDSCore.VdsExeDirectory, "data", "Reprogramming", "BP12", "ReprogrammingFramework.xml"), true);
+                Path.Combine(VDSCore.VdsExeDirectory, "Data", "Reprogramming", "BP12", "ReprogrammingFramework.xml"), true);
             new DiagnosisTests().ScansTheIdentifiedVehicleFromTheMainWindow();
             VDSForm f = VDSCenter.VDSForm;
             // The scan's end gives the units back.

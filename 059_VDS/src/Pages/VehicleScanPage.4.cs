@@ -1006,7 +1006,7 @@ namespace VDS.Pages
             if (VDSCenter.Vehicle != null && familyList.Count == 0)
             {
                 this.xmlDefineFile = Path.Combine(VDSCore.VdsExeDirectory, "data\\VehicleScan\\" + VDSCenter.Vehicle.InternalModel + "\\VehicleScanFramework.xml");
-                this.xmlReProgrammingFile = Path.Combine(VDSCore.VdsExeDirectory, "data\\Reprogramming\\" + VDSCenter.Vehicle.InternalModel + "\\ReprogrammingFramework.xml");
+                this.xmlReProgrammingFile = Path.Combine(VDSCore.VdsExeDirectory, "Data\\Reprogramming\\" + VDSCenter.Vehicle.InternalModel + "\\ReprogrammingFramework.xml");
                 this.xmlVehicleSumFile = Path.Combine(VDSCore.VdsExeDirectory, "data\\VehicleIdent\\VehicleSumFramework_" + VDSCenter.Vehicle.InternalModel + ".xml");
 
                 loadVehicleSumFile();
