@@ -1,7 +1,12 @@
 using System;
 using System.Collections.Generic;
+using System.IO;
+using System.Linq;
 using System.Reflection;
+using System.Windows.Forms;
 using Simulator;
+using VDS.Forms;
+using VDS.Pages.Reprogramming;
 using VDS.Units;
 using VDS.Utils;
 using Xunit;
@@ -9,11 +14,270 @@ using Xunit;
 namespace VDS.Tests
 {
     /// <summary>
-    /// The reprogramming page's forced-flash check (Vehicle.CheckFlash) over the middleware, answered
-    /// from BP12.ecu: the BCM answers its hardware number "1000200" to 22F191.
+    /// F3, program ECU: the reprogramming page over 046's ReprogramManager, the vehicle identified
+    /// and scanned from the main window as DiagnosisTests does (BP12: its EMS is reprogrammable,
+    /// data/Reprogramming/BP12), the flash files in the ELC package (../VDSCommon/ELC/ELC.T5) and the
+    /// flash answered from BP12.ecu (EMS_13000692). Run under xvfb-run.
     /// </summary>
     public class ReprogrammingTests
     {
+        private static T Field<T>(object owner, string name)
+        {
+            return (T)owner.GetType().GetField(name, BindingFlags.NonPublic | BindingFlags.Public | BindingFlags.Instance | BindingFlags.Static).GetValue(owner);
+        }
+
+        private static void Click(Control button)
+        {
+            ((Button)button).PerformClick();
+        }
+
+        /// <summary>Answers each dialog as a user would while the action runs: the first button that answers yes, or the file dialog with file.</summary>
+        private static List<string> Answering(Action action, string file = null)
+        {
+            List<string> seen = new List<string>();
+            Timer timer = new Timer { Interval = 300 };
+            timer.Tick += (s, e) =>
+            {
+                foreach (Form box in Application.OpenForms.Cast<Form>().Where(b => b.Visible && b.Modal).ToList())
+                {
+                    seen.Add(string.Join("|", box.Controls.Cast<Control>().Select(c => c.Text)) + (box.GetType().GetField("msgbox_text", BindingFlags.NonPublic | BindingFlags.Instance)?.GetValue(box)));
+                    CommonDialog dialog = box.GetType().GetFields(BindingFlags.NonPublic | BindingFlags.Instance).Select(x => x.GetValue(box)).OfType<CommonDialog>().FirstOrDefault();
+                    if (dialog is FolderBrowserDialog)
+                    {
+                        Field<Button>(dialog, "okButton").PerformClick();
+                        typeof(FolderBrowserDialog).GetField("selectedPath", BindingFlags.NonPublic | BindingFlags.Instance).SetValue(dialog, file);
+                    }
+                    else if (dialog != null)
+                    {
+                        ((ComboBox)typeof(FileDialog).GetField("fileNameComboBox", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(dialog)).Text = file;
+                        ((Button)typeof(FileDialog).GetField("openSaveButton", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(dialog)).PerformClick();
+                    }
+                    else if (box is MyMessageBox1)
+                    {
+                        ((MyMessageBox1)box).buttonConfirm.PerformClick();
+                    }
+                    else
+                    {
+                        box.Close();
+                    }
+                }
+            };
+            timer.Start();
+            try
+            {
+                action();
+            }
+            finally
+            {
+                timer.Stop();
+            }
+            return seen;
+        }
+
+        /// <summary>F3, program ECU on the identified and scanned BP12; the EMS row is clicked and its reprogramming begun.</summary>
+        private static ReprogrammingPage OpenOnTheEms()
+        {
+            // The shipped file, which ProgrammingWindow's vehicle data (other test classes) overwrites.
+            File.Copy(Path.Combine(Environment.CurrentDirectory, "..", "..", "..", "..", "059_VDS", "data", "Reprogramming", "BP12", "ReprogrammingFramework.xml"),
+                Path.Combine(VDSCore.VdsExeDirectory, "Data", "Reprogramming", "BP12", "ReprogrammingFramework.xml"), true);
+            new DiagnosisTests().ScansTheIdentifiedVehicleFromTheMainWindow();
+            VDSForm f = VDSCenter.VDSForm;
+            // The scan's end gives the units back.
+            for (DateTime end = DateTime.Now.AddSeconds(10); !f.vdsButtonClearAllDTCs.Enabled && DateTime.Now < end; System.Threading.Thread.Sleep(50))
+            {
+                Application.DoEvents();
+            }
+            Click(f.myButtonProgramAndCode);
+            Click(f.myButtonProgramECU);
+            Assert.Equal("_programECU", Field<TabControl>(f, "myTabControlProgramming").SelectedTab.Name);
+            ReprogrammingPage page = Field<ReprogrammingPage>(f, "reprogrammingPage1");
+            Assert.Equal("EMS", page.myTableECU.getItems().Single().getText(1));
+            int header = Field<bool>(page.myTableECU, "myShowHeader") ? page.myTableECU.GetRowHeights()[0] : 0;
+            typeof(Control).GetMethod("OnMouseClick", BindingFlags.NonPublic | BindingFlags.Instance)
+                .Invoke(page.myTableECU, new object[] { new MouseEventArgs(MouseButtons.Left, 1, 5, header + 5, 0) });
+            Click(Field<Control>(page, "btnImport"));
+            return page;
+        }
+
+        /// <summary>
+        /// The import of a refresh licence (.Pro) unpacks the ELC package and then decodes the
+        /// licence (Security.RefreshLicenceDecode, in force: a file not made by the licence issuer is
+        /// refused). Behind it, as an accepted licence leaves the page: the licence's assembly picks
+        /// the package's files, Start asks for the conditions, 046 flashes the EMS through the
+        /// simulator, the unit is reset and its DTCs cleared, and the page ends on BP12's EMS finish.
+        /// </summary>
+        [Fact]
+        public void FlashesTheEmsFromTheElcPackagesFile()
+        {
+            ReprogrammingPage page = OpenOnTheEms();
+            string elc = Path.Combine(VDSCore.VdsExeDirectory, "..", "VDSCommon", "ELC", "bin", "EMS_13000692.hex");
+            File.Delete(elc);
+            string licence = Path.Combine(Path.GetTempPath(), "EMS.Pro");
+            File.WriteAllText(licence, "<Accredit><VIN>" + ProgrammingWindow.Vin + "</VIN></Accredit>");
+            Control import = Field<Control>(page, "btnImport");
+            Assert.Equal(VDS.Dico.VdsString.GetVdsString(863), import.Text);
+            // The licence's decoding refuses the file: its message, and the page stays on the import.
+            Assert.Contains(Answering(() => Click(import), licence), d => d.EndsWith("out of bounds for the array or count is greater than the number of elements from index to the end of the source collection."));
+            Assert.True(File.Exists(elc));
+            Assert.False(Field<Control>(page, "btnStart").Enabled);
+            Assert.Equal("tabPage1", Field<TabControl>(page, "myTabControl1").SelectedTab.Name);
+
+            // Behind the licence: its assembly (1025800101) and the package's file for it.
+            VDS.Units.file hex = new VDS.Units.file { filename = "EMS_13000692.hex" };
+            hex.AssignAttribute_FileType("software");
+            VDSCenter.AssemblyColl["EMS#1025800#"] = new ECUAssembly { AssemblyNumber = "1025800101", Range = "A0", AssemblyFiles = new[] { hex } };
+            object[] args = { new List<string>(), new List<string>(), new List<string>(), "1025800", "1025800101" };
+            Assert.True((bool)typeof(ReprogrammingPage).GetMethod("GetProgramFileFromELC2", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(page, args));
+            typeof(ReprogrammingPage).GetField("m_strFilePaths", BindingFlags.NonPublic | BindingFlags.Instance).SetValue(page, ((List<string>)args[0]).Single());
+            ReprogrammingPage.PartNumber = "1025800101";
+            VDSCore.MiddleWare.GALBERAEnableStorageFrame();
+            VDSCore.MiddleWare.GalberaMW.GALBERAClearFrame(0);
+
+            // Start: the conditions confirmed, the flash's end and the ignition cycle acknowledged.
+            List<string> dialogs = Answering(() =>
+            {
+                Click(Field<Control>(page, "btnStart"));
+                while (VDSCore.ListThread.Exists(t => t.IsAlive))
+                {
+                    Application.DoEvents();
+                    System.Threading.Thread.Sleep(20);
+                }
+            });
+            Assert.Equal(3, dialogs.Count);
+            Assert.Equal(VDS.Dico.VdsString.GetVdsString(2083), Field<Label>(page, "label3").Text);
+            Assert.Equal(100, Field<ProgressBar>(page, "progressBar1").Value);
+            string[] frames = VDSCore.MiddleWare.GalberaMW.GALBERAGetFrame(0).frames.Select(x => x.frame).ToArray();
+            Assert.Contains("Tx: [EMS_13000692] 3401800000000020", frames);
+            Assert.Contains("Tx: [EMS_13000692] 36000102030405060708090A0B0C0D0E0F101112131415161718191A1B1C1D1E1F", frames);
+            Assert.Contains("Tx: [EMS_11025800] 1101", frames);
+        }
+
+        /// <summary>
+        /// F3, program ECU on an MPU vehicle (one that MPUConfig.xml lists) opens the MPU page: its
+        /// TBOX is chosen, the folder of the update files imported and the update started. The files
+        /// are served over HTTP on this machine (MPUHostIP, MPUHttpPort) before the MPU is told where
+        /// to fetch them; that request needs the device, which the middleware stand-in does not have
+        /// (cable not connected), so the test fetches them as the MPU would and then ends the page's
+        /// wait as a failure report from the MPU does.
+        /// </summary>
+        [Fact]
+        public void MpuUpdateServesItsFilesOverHttp()
+        {
+            VDSForm window = MainWindowStartTests.Form(typeof(DiagnosisTests), show: true);
+            Field<Dictionary<string, string>>(window, "MPUVehicles")["EP21"] = "EP21";
+            Vehicle vehicle = new Vehicle { InternalModel = "BP12", ActualModel = "EP21", DisplayModel = "BP12" };
+            Family tbox = new Family("TBOX", System.Drawing.Point.Empty, System.Drawing.Size.Empty, System.Drawing.Size.Empty);
+            tbox.ActionEcu = new VDS.Units.ECU { Name = "TBOX_11080604", Family = tbox };
+            vehicle.Pro2FamilysDic["DOIP"] = new List<Family> { tbox };
+            // The vehicle opened and scanned, as ProgrammingWindow.Open has it (this window is shown, so its pages fill).
+            VDSCenter.Vehicle = vehicle;
+            VDSCenter.OpenVehicle = true;
+            vehicle.Scaned = true;
+            Click(window.myButtonProgramAndCode);
+            Click(window.myButtonProgramECU);
+            Field<Dictionary<string, string>>(window, "MPUVehicles").Remove("EP21");
+            Assert.Equal("_MPU", Field<TabControl>(window, "myTabControlProgramming").SelectedTab.Name);
+
+            VDS.Pages.MPU.MPU page = Field<VDS.Pages.MPU.MPU>(window, "mpu1");
+            typeof(Control).GetMethod("OnMouseClick", BindingFlags.NonPublic | BindingFlags.Instance)
+                .Invoke(page.myTableECU, new object[] { new MouseEventArgs(MouseButtons.Left, 1, 5, 5, 0) });
+            Control start = Field<Control>(page, "btnStart");
+            Click(start);
+            string folder = Path.Combine(Path.GetTempPath(), "mpu");
+            Directory.CreateDirectory(folder);
+            File.WriteAllBytes(Path.Combine(folder, "mpu_update.51"), new byte[] { 1, 2, 3, 4, 5 });
+            Assert.Contains(Answering(() => Click(Field<Control>(page, "btnSearch")), folder), d => d.EndsWith("导入刷新文件成功请进行刷新"));
+            Assert.True(start.Enabled);
+
+            System.Net.Sockets.TcpListener probe = new System.Net.Sockets.TcpListener(System.Net.IPAddress.Loopback, 0);
+            probe.Start();
+            VDS.Pages.MPU.MPUPPFControl.HttpPort = ((System.Net.IPEndPoint)probe.LocalEndpoint).Port;
+            probe.Stop();
+            Click(start);
+            VDS.Pages.MPU.MPUPPFControl control = Field<VDS.Pages.MPU.MPUPPFControl>(page, "mPUPPFControl");
+            for (DateTime end = DateTime.Now.AddSeconds(10); control.HttpServerClass == null && DateTime.Now < end; System.Threading.Thread.Sleep(50))
+            {
+                Application.DoEvents();
+            }
+            VDS.Pages.MPU.MPUFileInfo info = control.MPUFileListInfo.Single();
+            string url = "http://127.0.0.1:" + VDS.Pages.MPU.MPUPPFControl.HttpPort + "/";
+            using (System.Net.WebClient client = new System.Net.WebClient())
+            {
+                // The MPU posts its task (the last two characters: its id in hex) and gets the packages.
+                string packages = client.UploadString(url, "task1A");
+                Assert.Contains("\"ModuleID\": \"51\"", packages);
+                Assert.Contains(url + "mpu_update.51", packages);
+                Assert.Equal(26, info.TaskId);
+                Assert.Equal(new byte[] { 1, 2, 3, 4, 5 }, client.DownloadData(url + "mpu_update.51"));
+                Assert.Equal(100, info.Process);
+            }
+
+            VDS.Pages.MPU.MPU.failed = true;
+            Answering(() =>
+            {
+                while (VDSCore.ListThread.Exists(t => t.IsAlive))
+                {
+                    Application.DoEvents();
+                    System.Threading.Thread.Sleep(20);
+                }
+            });
+            Assert.Equal("失败", start.Text);
+            Click(Field<Control>(page, "btnExit"));
+            Assert.False(VDS.Pages.MPU.MPU.failed);
+        }
+
+        /// <summary>
+        /// Behind the licence, its assembly number picks the files (GetProgramFileFromELC2): those of
+        /// the package's assembly with that number, as software, network and data files of
+        /// ../VDSCommon/ELC/bin; files of another type are left out, and another number finds none.
+        /// </summary>
+        [Fact]
+        public void TheLicencesAssemblyPicksThePackagesFiles()
+        {
+            VDSCenter.AssemblyColl.Clear();
+            VDSCenter.AssemblyColl["EMS#1025800#"] = new ECUAssembly { AssemblyNumber = "1025800102", AssemblyFiles = new[] { "n.bin:network", "d.bin:data", "x.bin:calibration", "s.hex:software" }.Select(x =>
+            {
+                VDS.Units.file file = new VDS.Units.file { filename = x.Split(':')[0] };
+                file.AssignAttribute_FileType(x.Split(':')[1]);
+                return file;
+            }).ToArray() };
+            MethodInfo pick = typeof(ReprogrammingPage).GetMethod("GetProgramFileFromELC2", BindingFlags.NonPublic | BindingFlags.Instance);
+            ReprogrammingPage page = new ReprogrammingPage();
+            object[] args = { new List<string>(), new List<string>(), new List<string>(), "1025800", "1025800102" };
+            Assert.True((bool)pick.Invoke(page, args));
+            string bin = Path.GetFullPath(Path.Combine(VDSCore.VdsExeDirectory, "..", "VDSCommon", "ELC", "bin")) + Path.DirectorySeparatorChar;
+            Assert.Equal(new[] { bin + "s.hex", bin + "n.bin", bin + "d.bin" }, args.Take(3).SelectMany(x => (List<string>)x).ToArray());
+            Assert.False((bool)pick.Invoke(page, new object[] { new List<string>(), new List<string>(), new List<string>(), "1025800", "1025800101" }));
+        }
+
+        /// <summary>
+        /// 046's flash of an engine unit that does not answer its programming session (BP12's
+        /// ECM_1085_EMS_10001000; BP12.ecu has no such unit) ends in a failed status, never reaching
+        /// the transfer, and the vehicle is opened again for the page.
+        /// </summary>
+        [Fact]
+        public void AFlashOfAnUnansweringUnitEndsInAFailedStatus()
+        {
+            typeof(BackgroundSimulator).GetField("ScriptPath", BindingFlags.NonPublic | BindingFlags.Static)
+                .SetValue(null, Path.Combine(Environment.CurrentDirectory, "..", "Diagnostic", "Simulation Script") + Path.DirectorySeparatorChar);
+            string hex = Path.Combine(Path.GetTempPath(), "ECM.hex");
+            File.WriteAllText(hex, ":0400000001020304F2\r\n:00000001FF\r\n");
+            Assert.Equal(0, VDSCore.MiddleWare.GALBERAOpenVehicle("BP12", 1).galberaResult);
+            Reprogramming.ReprogramManager manager = new Reprogramming.ReprogramManager();
+            Assert.True(manager.Initialize("BP12", new GALBERADownloadConf { strFamily = "ECM", strVariant = "1085_EMS_10001000", strFilePath = hex, strRawdataFilePath = Path.Combine(Path.GetTempPath(), "ECM.log") }));
+            manager.StartDownload();
+            for (DateTime end = DateTime.Now.AddSeconds(10); manager.AtDownloading() && DateTime.Now < end; System.Threading.Thread.Sleep(50))
+            {
+            }
+            Reprogramming.DownloadStatusOutput status = new Reprogramming.DownloadStatusOutput();
+            manager.GetDownloadStatus(ref status);
+            Assert.Equal(161, status.error_code);
+            Assert.Equal("HEXA[1085] failed", status.description);
+            Assert.Equal(0, VDSCore.MiddleWare.SAICECUBeginTransaction("EMS", "EMS_11025800").galberaResult);
+            // An unknown unit has no download class.
+            Assert.False(new Reprogramming.ReprogramManager().Initialize("BP12", new GALBERADownloadConf { strFamily = "ECM", strVariant = "NONE", strFilePath = hex }));
+        }
+
         /// <summary>A group (FK byte 0 masked F0 equal 10) of the EMS being flashed and the BCM, whose part number should be bcmPart.</summary>
         private static Vehicle VehicleWithGroup(string bcmPart)
         {
