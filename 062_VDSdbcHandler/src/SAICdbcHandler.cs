@@ -389,9 +389,9 @@ namespace VDS.dbcHandler
             // Groups: 2 name, 3 mux marker, 4 start, 5 length, 6 byte order, 7 sign, 8-9 factor
             // and offset, 10-11 min and max, 12 unit, 13 receivers.
             Regex reg = new Regex(@"(SG_)\s(\w+)\s([mM]?\d?)\s*:\s(\d+)\|(\d+)@(\d+)([\+\-])\s\((-?\d+\.?\d*)\,(-?\d+\.?\d*)\)\s\[(-?\d+\.?\d*)\|(-?\d+\.?\d*)\]\s""(.*?)""\s*(\w+(,\w+)*)");
-            // After a block ends on a BO_ line, that line is reused without reading, so the next
-            // message starts there.
-            while (temp_linestring.Contains("BO_") || (temp_linestring = spr.ReadLine()) != null)
+            // After a block ends on a BO_ message line, that line is reused without reading, so the
+            // next message starts there; another line naming BO_ (CM_ BO_, BA_ "..." BO_) is passed.
+            while (regex_boMsg.IsMatch(temp_linestring.Trim()) || (temp_linestring = spr.ReadLine()) != null)
             {
                 BO_struct BO_struct = null;
                 Boolean multi_ind = false;

@@ -1,4 +1,7 @@
 using System.Collections.Generic;
+using System.IO;
+using System.Linq;
+using System.Threading.Tasks;
 using VDS.dbcHandler;
 using Xunit;
 
@@ -31,6 +34,16 @@ public class SAICdbcHandlerTests
         status.Signals[0].value = "1";
         status.Signals[1].value = "1234";
         Assert.Equal(new List<string> { "00000123010004d200000000" }, handler.packCANmessages(new List<BO_struct> { status }));
+    }
+
+    [Fact]
+    public void AMessageCommentEndsTheMessageAndTheNextIsRead()
+    {
+        File.WriteAllText("comments.dbc", "BO_ 291 BCM_Status: 8 BCM\n SG_ DoorState : 7|8@0+ (1,0) [0|255] \"\" CSM\nCM_ BO_ 291 \"Body status\";\n"
+            + "BO_ 292 BCM_Lamp: 8 BCM\n SG_ Lamp : 7|8@0+ (1,0) [0|1] \"\" CSM\n\nVAL_ 292 Lamp 0 \"Off\" 1 \"On\" ;\n");
+        Task<List<BO_struct>> load = Task.Run(() => new SAICdbcHandler().loadDBC("comments.dbc"));
+        Assert.True(load.Wait(5000));
+        Assert.Equal(new[] { "00000123", "00000124" }, load.Result.Select(m => m.message_id).ToArray());
     }
 
     [Fact]
