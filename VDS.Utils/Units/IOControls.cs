@@ -26,7 +26,7 @@ namespace VDS.Units
         public List<IOCStep> IOCSteps { get; } = new List<IOCStep>();
         /// <summary>The step that ends the control.</summary>
         public IOCStep StopStep { get; set; }
-        public List<IOControl> SubControls { get; } = new List<IOControl>();
+        public List<IOControl> SubControls { get; set; }
         public string IOCTitle { get; set; }
         public string IOCFunctionInformation { get; set; }
         public string IOCOperationalCondition { get; set; }

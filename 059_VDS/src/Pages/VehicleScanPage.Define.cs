@@ -115,6 +115,27 @@ namespace VDS.Pages
                 }
                 ecu.Screens[screen.Name] = screen;
             }
+            // Security access by function (DTC, IOC, RTD, ...), registered for the ECU when it is scanned.
+            foreach (XmlNode access in ecuNode.SelectNodes("SecurityAccess/*"))
+            {
+                bool logic = access.Attributes["logic"] != null && bool.Parse(access.Attributes["logic"].Value);
+                ecu.SecurityAccess.Properties.Add(!logic ? new SecurityProperty { Name = access.Name } : new SecurityProperty { Name = access.Name, Logic = true,
+                    SeedLength = int.Parse(access.Attributes["seedLength"].Value), ReqSeed = access.Attributes["reqSeed"].Value,
+                    SendKey = access.Attributes["sendKey"].Value, AlgorithmNum = Convert.ToInt32(access.Attributes["algrithmNum"].Value, 16) });
+            }
+            // The IO controls the IO control page lists: on/off, or in the steps given.
+            foreach (XmlElement node in ecuNode.SelectNodes("IOCs/IOC"))
+            {
+                IOControl io = new IOControl { Name = node.GetAttribute("name"), ShowLabel = VDSCore.Label2Text(node.GetAttribute("label")), Ecu = ecu,
+                    Automatic = node.GetAttribute("automatic") == "true", Min = node.GetAttribute("min"), Max = node.GetAttribute("max"),
+                    MinLabel = node.GetAttribute("minLabel"), MaxLabel = node.GetAttribute("maxLabel"), IOCFunctionInformation = node.GetAttribute("info") };
+                foreach (XmlElement step in node.SelectNodes("StepIOC"))
+                {
+                    io.IOCSteps.Add(new IOCStep { Name = step.GetAttribute("name"), Value = step.GetAttribute("value"), Label = step.GetAttribute("label") });
+                }
+                io.ParaStyle = io.IOCSteps.Count > 0 ? VDS.Ctrls.ParaStyle.STEP : VDS.Ctrls.ParaStyle.ON_OFF;
+                ecu.IoControls.Add(io);
+            }
             return ecu;
         }
     }

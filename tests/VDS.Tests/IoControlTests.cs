@@ -1,0 +1,108 @@
+using System;
+using System.IO;
+using System.Linq;
+using System.Reflection;
+using System.Threading;
+using System.Windows.Forms;
+using Simulator;
+using VDS.Pages;
+using VDS.Utils;
+using Xunit;
+
+namespace VDS.Tests
+{
+    /// <summary>
+    /// The diagnosis group's IO control, OBD and CAN tool (issue 11), driven from the main window on the BP12 that
+    /// 054's simulator answers from BP12.ecu: identified semi-automatically from F1, scanned from F2, a unit opened
+    /// from the scan map. Run under xvfb-run.
+    /// </summary>
+    [Collection("vehicle")]
+    public class IoControlTests
+    {
+        static IoControlTests()
+        {
+            typeof(BackgroundSimulator).GetField("ScriptPath", BindingFlags.NonPublic | BindingFlags.Static)
+                .SetValue(null, Path.Combine(Environment.CurrentDirectory, "..", "Diagnostic", "Simulation Script") + Path.DirectorySeparatorChar);
+            // OBDConfiguration.xml is read beside the executable: under the test host, the copy in the test's output folder.
+            typeof(GALBERA.VDS.Bussiness.OBD.OBDECU).GetField("_ConfigurationFilePath", BindingFlags.NonPublic | BindingFlags.Static)
+                .SetValue(null, Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "OBDConfiguration.xml"));
+        }
+
+        private static void Pump(Func<bool> done, int seconds = 10)
+        {
+            DateTime end = DateTime.Now.AddSeconds(seconds);
+            while (!done() && DateTime.Now < end)
+            {
+                Application.DoEvents();
+                Thread.Sleep(50);
+            }
+        }
+
+        private static void Click(Control form, string name)
+        {
+            ((Button)form.Controls.Find(name, true).Single()).PerformClick();
+        }
+
+        /// <summary>Answers each open dialog of type T with act while action runs.</summary>
+        private static void Answering<T>(Action<T> act, Action action) where T : Form
+        {
+            System.Windows.Forms.Timer timer = new System.Windows.Forms.Timer { Interval = 300 };
+            timer.Tick += (s, e) => Application.OpenForms.OfType<T>().ToList().ForEach(act);
+            timer.Start();
+            try
+            {
+                action();
+            }
+            finally
+            {
+                timer.Stop();
+            }
+        }
+
+        /// <summary>The BP12 identified from F1 and scanned from F2; the family's unit opened from its tile on the scan map.</summary>
+        private static VDSForm OpenUnit(string family)
+        {
+            VDSForm f = MainWindowStartTests.Form(typeof(IoControlTests), show: true);
+            f.VDSReset();
+            Click(f, "myButtonVehIdentify");
+            Click(f, "myButtonAutoIndentify");
+            foreach (var pick in new[] { new { Box = "cbContury", Item = "China" }, new { Box = "cbBrand", Item = "MG" }, new { Box = "cbPlat", Item = "NEW" } })
+            {
+                ComboBox box = (ComboBox)f.halfAutoIdentifyPage1.Controls.Find(pick.Box, true).Single();
+                box.SelectedIndex = box.FindStringExact(pick.Item);
+            }
+            Answering<VDS.Forms.MyMessageBox7>(box => box.Controls.Find("btnOK", true).OfType<Button>().Single().PerformClick(), () => Click(f, "vdsButtonStartAutoIdentify"));
+            Click(f, "myButtonDiag");
+            Click(f, "myButtonVehicleScan");
+            Click(f, "vdsButtonStartScan");
+            Pump(() => VDSCenter.Vehicle.Scaned && f.vdsButtonClearAllDTCs.Enabled);
+            Answering<VDS.Forms.EcuSelectForm>(box => box.Controls.OfType<FlowLayoutPanel>().Single().Controls.OfType<Button>().Single(b => b.DialogResult == DialogResult.OK).PerformClick(),
+                () => typeof(Control).GetMethod("OnClick", BindingFlags.NonPublic | BindingFlags.Instance)
+                    .Invoke(VehicleScanPage.familyList[family], new object[] { new MouseEventArgs(MouseButtons.Left, 1, 5, 5, 0) }));
+            Assert.Equal(family, VDSCenter.Vehicle.OperationFamily.Name);
+            return f;
+        }
+
+        [Fact]
+        public void RunsAndEndsAnIoControlFromTheMainWindow()
+        {
+            VDSForm f = OpenUnit("BCM");
+            Click(f, "myButtonIOC");
+            TreeView tree = (TreeView)f.ioControlPage1.Controls.Find("treeView", true).Single();
+            Assert.Equal(new[] { "Lamp" }, tree.Nodes.Cast<TreeNode>().Select(n => n.Text).ToArray());
+            tree.SelectedNode = tree.Nodes[0];
+            Click(f, "vdsButtonIOConfirm");
+            Click(f, "vdsButtonIOStart");
+            // Open runs the control (2FD0010301), Close hands the output back (2FD00100).
+            Pump(() => f.vdsButtonIOOpen.Enabled);
+            Click(f, "vdsButtonIOOpen");
+            Pump(() => f.vdsButtonIOClose.Enabled);
+            Assert.True(f.vdsButtonIOClose.Enabled && !f.vdsButtonIOOpen.Enabled);
+            Click(f, "vdsButtonIOClose");
+            Pump(() => f.vdsButtonIOOpen.Enabled);
+            Assert.True(f.vdsButtonIOOpen.Enabled && !f.vdsButtonIOClose.Enabled);
+            Click(f, "vdsButtonIOStart");
+            Pump(() => !VDSCore.StrongLogManager.DoIOcontrol);
+        }
+    }
+}
