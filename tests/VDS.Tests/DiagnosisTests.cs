@@ -226,30 +226,11 @@ namespace VDS.Tests
         }
 
         [Fact]
-        public void RunsAndEndsAnIoControlStep()
-        {
-            OpenVehicle("BCM");
-            IOCStep on = new IOCStep { Name = "2FD0010301" };
-            Assert.Equal(0, VDSCore.MiddleWare.GALBERACommand("BCM", "BCM_11000200", "http://localhost:9091", on.Name, 1000).galberaResult);
-            Assert.Equal(0, VDSCore.MiddleWare.GALBERACommandStop("BCM", "BCM_11000200", "http://localhost:9091", on.Name, 1000).galberaResult);
-            Assert.NotEqual(0, VDSCore.MiddleWare.GALBERACommand("BCM", "BCM_11000200", "http://localhost:9091", "2FD0020301", 1000).galberaResult);
-        }
-
-        [Fact]
         public void ReadsTheEcuInformationForTheScanReport()
         {
             Family bcm = OpenVehicle("BCM");
             typeof(VehicleScanPage).GetMethod("getEcuInfo2", BindingFlags.NonPublic | BindingFlags.Static).Invoke(null, new object[] { bcm });
             Assert.Equal("LSGBC53E7DS123456", VehicleScanPage.ECUInfoTable["BCM"].Rows[0]["SoftwareNo"]);
-        }
-
-        [Fact]
-        public void ReadsTheObdFreezeFrame()
-        {
-            OpenVehicle("EMS");
-            var obd = OBDInfoPage.ReadFreezeFrame("EMS", "EMS_11025800");
-            Assert.Equal("P0123", obd.DTC);
-            Assert.Contains(obd.SupportPIDParameters, p => p.Name == "Engine speed" && p.CurrentValue == "750");
         }
 
         [Fact]
@@ -276,26 +257,6 @@ namespace VDS.Tests
         private static IEnumerable<MyTable> AllTables(Control c)
         {
             return c.Controls.OfType<Control>().SelectMany(x => (x is MyTable ? new[] { (MyTable)x } : new MyTable[0]).Concat(AllTables(x)));
-        }
-
-        [Fact]
-        public void DecodesAndSendsCanSignals()
-        {
-            // The tool reads its dbc files beside the program: under the test host, the runner's folder.
-            string dbc = Path.Combine(Application.StartupPath, "Data", "NetMessage");
-            Directory.CreateDirectory(dbc);
-            foreach (string file in Directory.GetFiles(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "Data", "NetMessage")))
-            {
-                File.Copy(file, Path.Combine(dbc, Path.GetFileName(file)), true);
-            }
-            var signals = VDS.BLL.MBBCSMBll.loadDBC();
-            Assert.Equal(new[] { "csm_rtc_month", "csm_rtc_day_of_month", "csm_rtc_hour", "csm_rtc_min", "csm_rtc_sec" }, signals.Select(x => x.signal.signal_name).ToArray());
-            Assert.True(VDS.BLL.MBBCSMBll.OpenDevice());
-            // The values a user enters: sent in one CSM_RTC frame.
-            signals.ForEach(x => x.sendValue = "5");
-            Assert.True(VDS.BLL.MBBCSMBll.SendSignals(signals));
-            // Each frame is packed; the simulation puts none on the bus (sendMsg), so each signal tells of it.
-            Assert.All(signals, x => Assert.True(x.haveSended && x.sendError));
         }
     }
 }

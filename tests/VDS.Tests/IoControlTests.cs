@@ -5,6 +5,7 @@ using System.Reflection;
 using System.Threading;
 using System.Windows.Forms;
 using Simulator;
+using VDS.Ctrls;
 using VDS.Pages;
 using VDS.Utils;
 using Xunit;
@@ -59,8 +60,8 @@ namespace VDS.Tests
             }
         }
 
-        /// <summary>The BP12 identified from F1 and scanned from F2; the family's unit opened from its tile on the scan map.</summary>
-        private static VDSForm OpenUnit(string family)
+        /// <summary>The main window, the BP12 identified semi-automatically from F1.</summary>
+        private static VDSForm Identify()
         {
             VDSForm f = MainWindowStartTests.Form(typeof(IoControlTests), show: true);
             f.VDSReset();
@@ -72,6 +73,13 @@ namespace VDS.Tests
                 box.SelectedIndex = box.FindStringExact(pick.Item);
             }
             Answering<VDS.Forms.MyMessageBox7>(box => box.Controls.Find("btnOK", true).OfType<Button>().Single().PerformClick(), () => Click(f, "vdsButtonStartAutoIdentify"));
+            return f;
+        }
+
+        /// <summary>The identified BP12 scanned from F2; the family's unit opened from its tile on the scan map.</summary>
+        private static VDSForm OpenUnit(string family)
+        {
+            VDSForm f = Identify();
             Click(f, "myButtonDiag");
             Click(f, "myButtonVehicleScan");
             Click(f, "vdsButtonStartScan");
@@ -103,6 +111,81 @@ namespace VDS.Tests
             Assert.True(f.vdsButtonIOOpen.Enabled && !f.vdsButtonIOClose.Enabled);
             Click(f, "vdsButtonIOStart");
             Pump(() => !VDSCore.StrongLogManager.DoIOcontrol);
+        }
+
+        /// <summary>Clicks a button of the window whose Click the designer wires though it keeps it hidden.</summary>
+        private static void ClickHidden(Control button)
+        {
+            typeof(Control).GetMethod("OnClick", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(button, new object[] { EventArgs.Empty });
+        }
+
+        [Fact]
+        public void ReadsTheObdFreezeFrameFromTheMainWindow()
+        {
+            VDSForm f = OpenUnit("EMS");
+            // The OBD button (hidden by the designer) shows the OBD tab and reads the opened unit's freeze frame.
+            ClickHidden(f.myButtonOBD);
+            TabPage tab = (TabPage)f.Controls.Find("tpOBD", true).Single();
+            Assert.Same(tab, ((TabControl)tab.Parent).SelectedTab);
+            MyTable table = tab.Controls.OfType<OBDInfoPage>().Single().myTableOBD;
+            string[][] rows = table.getItems().Select(i => new[] { i.getText(0), i.getText(1) }).ToArray();
+            Assert.Contains(new[] { "EMS", "P0123" }, rows);
+            Assert.Contains(new[] { "Engine speed", "750" }, rows);
+        }
+
+        [Fact]
+        public void DecodesAndSendsCanSignalsFromTheMainWindow()
+        {
+            // The tool reads its dbc files and labels beside the program: under the test host, the runner's folder.
+            string data = Path.Combine(Application.StartupPath, "Data", "NetMessage");
+            Directory.CreateDirectory(data);
+            foreach (string file in Directory.GetFiles(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "Data", "NetMessage")))
+            {
+                File.Copy(file, Path.Combine(data, Path.GetFileName(file)), true);
+            }
+            VDSForm f = Identify();
+            Click(f, "myButtonDiag");
+            // The tool's button (hidden by the designer, enabled for an IP24's MBB and CSM) shows the tool's tab.
+            ClickHidden(f.myButtonMBBCSM);
+            MyTable all = (MyTable)f.Controls.Find("myTableAllParameter", true).Single(IsIn<MBBCSMNetMessage>);
+            Pump(() => all.getItems().Count == 5);
+            Assert.Equal(new[] { "092 csm_rtc_month", "092 csm_rtc_day_of_month", "092 csm_rtc_hour", "092 csm_rtc_min", "092 csm_rtc_sec" },
+                all.getItems().Select(i => i.getText(0)).ToArray());
+            // The clock's signals are shown and read (the simulation's frame 00000092 0202...); the climate-off
+            // request asked for is sent meanwhile as frame 8A.
+            all.SelectedIndexs.AddRange(new[] { 0, 1 });
+            Click(f, "vbnAddDisplay");
+            ComboBox off = (ComboBox)f.Controls.Find("cbo_CloseHCS", true).Single();
+            Assert.Equal(new[] { "No", "Yes" }, off.Items.Cast<object>().Select(off.GetItemText).ToArray());
+            off.SelectedIndex = 1;
+            MyTable display = (MyTable)f.Controls.Find("myTableDisplay", true).Single(IsIn<MBBCSMNetMessage>);
+            StringWriter sent = new StringWriter();
+            TextWriter console = Console.Out;
+            Console.SetOut(sent);
+            try
+            {
+                Answering<VDS.Forms.VDIChoose>(box => box.AcceptButton.PerformClick(), () => Click(f, "vbnReadNetSignalStart"));
+                Pump(() => display.getItems().Skip(1).All(i => i.getText(1) == "2") && sent.ToString().Contains("0000008A0000000000080000"));
+                Click(f, "vbnReadNetSignalStop");
+            }
+            finally
+            {
+                Console.SetOut(console);
+            }
+            Assert.Equal(new[] { "2", "2" }, display.getItems().Skip(1).Select(i => i.getText(1)).ToArray());
+            Assert.Contains("0000008A0000000000080000", sent.ToString());
+        }
+
+        private static bool IsIn<T>(Control c)
+        {
+            for (Control p = c.Parent; p != null; p = p.Parent)
+            {
+                if (p is T)
+                {
+                    return true;
+                }
+            }
+            return false;
         }
     }
 }
