@@ -20,7 +20,12 @@ namespace VDS.Pages
 
         public OBDInfoPage()
         {
-            myTableOBD = new MyTable { Dock = DockStyle.Fill, MyShowHeader = true };
+            myTableOBD = new MyTable { Dock = DockStyle.Fill, MyShowHeader = true, ColumnCount = 3 };
+            // name, value, unit, as the other pages' three-column tables
+            foreach (float width in new[] { 60F, 20F, 20F })
+            {
+                myTableOBD.ColumnStyles.Add(new ColumnStyle(SizeType.Percent, width));
+            }
             Controls.Add(myTableOBD);
         }
 
