@@ -6,6 +6,7 @@ using System.Threading;
 using System.Windows.Forms;
 using Simulator;
 using VDS.Ctrls;
+using VDS.Dico;
 using VDS.Pages;
 using VDS.Utils;
 using Xunit;
@@ -64,6 +65,7 @@ namespace VDS.Tests
         private static VDSForm Identify()
         {
             VDSForm f = MainWindowStartTests.Form(typeof(IoControlTests), show: true);
+            VDSCore.MainForm = f; // as Program.Main sets it: the workers' message boxes show over it
             f.VDSReset();
             Click(f, "myButtonVehIdentify");
             Click(f, "myButtonAutoIndentify");
@@ -111,6 +113,39 @@ namespace VDS.Tests
             Assert.True(f.vdsButtonIOOpen.Enabled && !f.vdsButtonIOClose.Enabled);
             Click(f, "vdsButtonIOStart");
             Pump(() => !VDSCore.StrongLogManager.DoIOcontrol);
+        }
+
+        [Fact]
+        public void AControlTheUnitRefusesIsReportedAndItsRunEnds()
+        {
+            VDSForm f = OpenUnit("BCM");
+            VDS.Units.ECU bcm = VDSCenter.Vehicle.OperationFamily.ActionEcu;
+            bcm.IoControls.Add(new VDS.Units.IOControl { Name = "2FD0020301", ShowLabel = "Horn", Ecu = bcm }); // BP12.ecu has no reply to it
+            Click(f, "myButtonIOC");
+            TreeView tree = (TreeView)f.ioControlPage1.Controls.Find("treeView", true).Single();
+            tree.SelectedNode = tree.Nodes.Cast<TreeNode>().Single(n => n.Text == "Horn");
+            Click(f, "vdsButtonIOConfirm");
+            Click(f, "vdsButtonIOStart");
+            Pump(() => f.vdsButtonIOOpen.Enabled);
+            int reported = 0;
+            Answering<VDS.Forms.MyMessageBox2>(box => { reported++; box.Close(); }, () =>
+            {
+                Click(f, "vdsButtonIOOpen");
+                Pump(() => reported > 0 && f.vdsButtonIOStart.Text == VdsString.GetVdsString(205));
+            });
+            Assert.Equal(1, reported);
+            Assert.Equal(VdsString.GetVdsString(205), f.vdsButtonIOStart.Text);
+            Assert.False(f.vdsButtonIOOpen.Enabled || f.vdsButtonIOClose.Enabled);
+        }
+
+        [Fact]
+        public void AUnitWithoutObdShowsNoFreezeFrame()
+        {
+            VDSForm f = OpenUnit("BCM");
+            ClickHidden(f.myButtonOBD);
+            MyTable table = f.Controls.Find("tpOBD", true).Single().Controls.OfType<OBDInfoPage>().Single().myTableOBD;
+            Assert.Equal(new[] { "", "BCM" }, table.getItems().Select(i => i.getText(0)).ToArray());
+            Assert.Equal("N/A", table.getItems()[1].getText(1));
         }
 
         /// <summary>Clicks a button of the window whose Click the designer wires though it keeps it hidden.</summary>
