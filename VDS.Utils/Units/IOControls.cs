@@ -26,6 +26,7 @@ namespace VDS.Units
         public List<IOCStep> IOCSteps { get; } = new List<IOCStep>();
         /// <summary>The step that ends the control.</summary>
         public IOCStep StopStep { get; set; }
+        /// <summary>The controls grouped under this one; null where it is a control of its own.</summary>
         public List<IOControl> SubControls { get; set; }
         public string IOCTitle { get; set; }
         public string IOCFunctionInformation { get; set; }

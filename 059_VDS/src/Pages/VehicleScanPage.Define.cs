@@ -128,7 +128,7 @@ namespace VDS.Pages
             {
                 IOControl io = new IOControl { Name = node.GetAttribute("name"), ShowLabel = VDSCore.Label2Text(node.GetAttribute("label")), Ecu = ecu,
                     Automatic = node.GetAttribute("automatic") == "true", Min = node.GetAttribute("min"), Max = node.GetAttribute("max"),
-                    MinLabel = node.GetAttribute("minLabel"), MaxLabel = node.GetAttribute("maxLabel"), IOCFunctionInformation = node.GetAttribute("info") };
+                    MinLabel = node.GetAttribute("minLabel"), MaxLabel = node.GetAttribute("maxLabel") };
                 foreach (XmlElement step in node.SelectNodes("StepIOC"))
                 {
                     io.IOCSteps.Add(new IOCStep { Name = step.GetAttribute("name"), Value = step.GetAttribute("value"), Label = step.GetAttribute("label") });
