@@ -2,6 +2,7 @@ using System;
 using System.IO;
 using System.Linq;
 using System.Reflection;
+using System.Text.RegularExpressions;
 using System.Threading;
 using System.Windows.Forms;
 using Simulator;
@@ -74,7 +75,13 @@ namespace VDS.Tests
                 ComboBox box = (ComboBox)f.halfAutoIdentifyPage1.Controls.Find(pick.Box, true).Single();
                 box.SelectedIndex = box.FindStringExact(pick.Item);
             }
-            Answering<VDS.Forms.MyMessageBox7>(box => box.Controls.Find("btnOK", true).OfType<Button>().Single().PerformClick(), () => Click(f, "vdsButtonStartAutoIdentify"));
+            // The result (VIN and model read), which the identification's worker shows over the window, is confirmed.
+            int confirmed = 0;
+            Answering<VDS.Forms.MyMessageBox7>(box => { confirmed++; box.Controls.Find("btnOK", true).OfType<Button>().Single().PerformClick(); }, () =>
+            {
+                Click(f, "vdsButtonStartAutoIdentify");
+                Pump(() => confirmed > 0 && f.myButtonDiag.Enabled);
+            });
             return f;
         }
 
@@ -200,7 +207,8 @@ namespace VDS.Tests
             try
             {
                 Answering<VDS.Forms.VDIChoose>(box => box.AcceptButton.PerformClick(), () => Click(f, "vbnReadNetSignalStart"));
-                Pump(() => display.getItems().Skip(1).All(i => i.getText(1) == "2") && sent.ToString().Contains("0000008A0000000000080000"));
+                // The request goes out at each send interval while the tool runs.
+                Pump(() => display.getItems().Skip(1).All(i => i.getText(1) == "2") && Regex.Matches(sent.ToString(), "0000008A0000000000080000").Count > 1);
                 Click(f, "vbnReadNetSignalStop");
             }
             finally
@@ -208,7 +216,7 @@ namespace VDS.Tests
                 Console.SetOut(console);
             }
             Assert.Equal(new[] { "2", "2" }, display.getItems().Skip(1).Select(i => i.getText(1)).ToArray());
-            Assert.Contains("0000008A0000000000080000", sent.ToString());
+            Assert.True(Regex.Matches(sent.ToString(), "0000008A0000000000080000").Count > 1);
         }
 
         private static bool IsIn<T>(Control c)

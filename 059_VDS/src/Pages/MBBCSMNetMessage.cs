@@ -510,6 +510,11 @@ namespace VDS.Pages
 
                 VDSCore.Log.Append(ex.ToString());
             }
+            finally
+            {
+                // as the read timer: the next interval counts from the end of this send
+                timSend.Start();
+            }
         }
 
         /// <summary>
