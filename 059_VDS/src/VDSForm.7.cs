@@ -336,6 +336,7 @@ namespace VDS
                         // back on.
                         vdsButtonRealtimeDisplaySS.Enabled = false;
                         VDSCenter.VDSForm.realTimeDisplayPage_Total1.realTimeDisplayPage1.StartRtdOperation();
+                        new System.Threading.Thread(StartTimeCount) { IsBackground = true }.Start();
 
                         //增加对窗体可用的控制
                         VDSCenter.VDSForm.Enabled = true;

@@ -204,28 +204,6 @@ namespace VDS.Tests
         }
 
         [Fact]
-        public void ShowsAndRecordsLiveData()
-        {
-            MainWindow(); // the page enables the main window's start button
-            OpenVehicle("EMS");
-            using (Form form = new Form())
-            {
-                RealTimeDisplayPage page = new RealTimeDisplayPage { Dock = DockStyle.Fill };
-                form.Controls.Add(page);
-                form.Show();
-                page.InitRtdNewPage();
-                TableItem row = page.myTableAllParameter.getItems().Single();
-                page.Temp_LstTableitem.Add("F40C", row);
-                page.StartRtdOperation();
-                Pump(() => false);
-                page.StopRtdOperation(true);
-            }
-            string file = Directory.GetFiles(VDSCenter.RealtimeDisplayDirectory, "LSGBC53E7DS123456_*.xml").Last();
-            XElement parameter = XDocument.Load(file).Root.Elements("Parameter").Single(p => (string)p.Attribute("Name") == "F40C");
-            Assert.Equal("3000", (string)parameter.Elements("DataItem").First().Attribute("Value"));
-        }
-
-        [Fact]
         public void RunsAndEndsAnIoControlStep()
         {
             OpenVehicle("BCM");
@@ -250,32 +228,6 @@ namespace VDS.Tests
             var obd = OBDInfoPage.ReadFreezeFrame("EMS", "EMS_11025800");
             Assert.Equal("P0123", obd.DTC);
             Assert.Contains(obd.SupportPIDParameters, p => p.Name == "Engine speed" && p.CurrentValue == "750");
-        }
-
-        [Fact]
-        public void ReplaysARecordedLiveDataFile()
-        {
-            string file = Path.Combine(Path.GetTempPath(), "V1_2024-01-02_10-20-30.xml");
-            long t = DateTime.Now.Ticks;
-            new XElement("RTDRecorder", new XElement("Header", new XAttribute("Description", "d")),
-                new XElement("Parameter", new XAttribute("Name", "F40C"), new XAttribute("ShowName", "Engine speed"), new XAttribute("Unit", "rpm"),
-                    new XElement("DataItem", new XAttribute("Time", t), new XAttribute("Value", "800"), new XAttribute("DispValue", "800")),
-                    new XElement("DataItem", new XAttribute("Time", t + 1000000), new XAttribute("Value", "990"), new XAttribute("DispValue", "990")))).Save(file);
-            using (Form form = new Form())
-            {
-                RTDDataReplayPage page = new RTDDataReplayPage(new FileInfo(file)) { Dock = DockStyle.Fill };
-                form.Controls.Add(page);
-                form.Show();
-                Func<string> shown = () => page.Controls.OfType<Control>().SelectMany(c => new[] { c }.Concat(c.Controls.OfType<Control>()))
-                    .OfType<RTDControl>().SelectMany(r => AllTables(r)).SelectMany(m => m.getItems()).Select(i => i.getText(1)).FirstOrDefault(v => v == "990");
-                Pump(() => shown() != null);
-                Assert.Equal("990", shown());
-            }
-        }
-
-        private static IEnumerable<MyTable> AllTables(Control c)
-        {
-            return c.Controls.OfType<Control>().SelectMany(x => (x is MyTable ? new[] { (MyTable)x } : new MyTable[0]).Concat(AllTables(x)));
         }
 
         [Fact]

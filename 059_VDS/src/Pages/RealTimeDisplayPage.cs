@@ -130,11 +130,12 @@ namespace VDS.Pages
             ThreadSafetyUIHelper.ChangeControlEnable(VDSCenter.VDSForm.vdsButtonRealtimeDisplaySS, true);
         }
 
-        /// <summary>Stops the reads; the recording is kept (with its description) only when isRecorder.</summary>
+        /// <summary>Stops the reads, the start button back to its start text; the recording is kept (with its description) only when isRecorder.</summary>
         public void StopRtdOperation(bool isRecorder)
         {
             RealtimeDisplay = false;
             rtdControl.Stop();
+            ThreadSafetyUIHelper.ChangeControlText(VDSCenter.VDSForm.vdsButtonRealtimeDisplaySS, VdsString.GetVdsString(205));
             if (recorder == null)
             {
                 return;
@@ -185,13 +186,14 @@ namespace VDS.Pages
                             {
                                 var value = read.vecArrayParamId[0].vecArrayParamIdInner[0];
                                 double number;
-                                if (!double.TryParse(value.typeConvert, out number))
+                                bool raw = value.typeConvert == value.typeRaw;
+                                if (raw || !double.TryParse(value.typeConvert, out number))
                                 {
-                                    // Not a number as text: the raw value, scaled by the parameter.
+                                    // No text for the value (the raw hex again) or not a number: the raw value, scaled by the parameter, shown as that number.
                                     number = value.typeRaw.Length > 0 && value.typeRaw.Length <= 8 ? Convert.ToInt64(value.typeRaw, 16) : 0;
                                     number = number * (parameter.Factor == 0 ? 1 : parameter.Factor) + parameter.Offset;
                                 }
-                                data.AddDataItem(parameter.Name, Factory.CreateDataItem(DateTime.Now.Ticks, number, value.typeConvert));
+                                data.AddDataItem(parameter.Name, Factory.CreateDataItem(DateTime.Now.Ticks, number, raw ? number.ToString() : value.typeConvert));
                             }
                         }
                         Thread.Sleep(200);

@@ -188,8 +188,9 @@ namespace VDS.Pages
                 {
                     TableItem item = this.myTable1.getItem(this.myTable1.SelectedIndex);
                     // RefObject is the FileInfo stored when the row was built in LoadFiles or
-                    // searchFiles.
-                    FileInfo file = item.RefObject as FileInfo;
+                    // searchFiles; the sorted rows shown carry only their texts, and the file is
+                    // named from them as the delete does.
+                    FileInfo file = item.RefObject as FileInfo ?? new FileInfo(VDSCenter.RealtimeDisplayDirectory + (item.getText(0) + " " + item.getText(1).Replace(":", "-")).Replace(" ", "_") + ".xml");
                     rtdDataReplayPage = new RTDDataReplayPage(file);
                     SuspendLayout();
                     // Hides the list and lays the replay page over this control.
@@ -246,7 +247,7 @@ namespace VDS.Pages
                             // DTDs are parsed, but with no resolver nothing external is fetched.
                             settings.ProhibitDtd = false;
                             settings.XmlResolver = null;
-                            reader = XmlReader.Create(path + NextFile, settings);
+                            reader = XmlReader.Create(path + NextFile.Name, settings);
                             bool exit = false;
                             // Stops at the first Header element that has a Description attribute.
                             // Any read error leaves the description empty, and the file is still
@@ -357,7 +358,7 @@ namespace VDS.Pages
                             string timeTemp = vs[1] + " " + vs[2].Replace('-', ':');
                             // The description is read again from every file on each keystroke,
                             // because each text box calls this on TextChanged.
-                            string descTemp = RtdDataTools.Instance().ReadHeaderXml(path + NextFile, "Description");
+                            string descTemp = RtdDataTools.Instance().ReadHeaderXml(path + NextFile.Name, "Description");
                             // Only the VIN filter is upper-cased. The VIN in the file name, the
                             // time text ("date HH:MM:SS") and the description are matched as
                             // case-sensitive substrings.

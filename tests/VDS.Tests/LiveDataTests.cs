@@ -1,0 +1,164 @@
+using System;
+using System.Collections.Generic;
+using System.IO;
+using System.Linq;
+using System.Reflection;
+using System.Threading;
+using System.Windows.Forms;
+using System.Xml.Linq;
+using Simulator;
+using VDS.Ctrls;
+using VDS.Pages;
+using VDS.RTDComponent;
+using VDS.Utils;
+using Xunit;
+
+namespace VDS.Tests
+{
+    /// <summary>
+    /// Live data and the data management (issue 11) from the main window: the vehicle identified
+    /// semi-automatically from F1, its EMS (EMS_11025800, engine speed F40C = 3000 in BP12.ecu)
+    /// opened on F2's scan map; F2's live data read and recorded; F5's replay of a recording, its
+    /// animation replay and log export pages. Run under xvfb-run.
+    /// </summary>
+    [Collection("vehicle")]
+    public class LiveDataTests
+    {
+        static LiveDataTests()
+        {
+            typeof(BackgroundSimulator).GetField("ScriptPath", BindingFlags.NonPublic | BindingFlags.Static)
+                .SetValue(null, Path.Combine(Environment.CurrentDirectory, "..", "Diagnostic", "Simulation Script") + Path.DirectorySeparatorChar);
+        }
+
+        private static void Pump(Func<bool> done, int seconds = 10)
+        {
+            DateTime end = DateTime.Now.AddSeconds(seconds);
+            while (!done() && DateTime.Now < end)
+            {
+                Application.DoEvents();
+                Thread.Sleep(50);
+            }
+        }
+
+        private static void Click(Control form, string name)
+        {
+            ((Button)form.Controls.Find(name, true).Single()).PerformClick();
+        }
+
+        /// <summary>Clicks the control as a user would (its protected OnClick / OnMouseClick).</summary>
+        private static void UserClick(Control control, string method, int y)
+        {
+            typeof(Control).GetMethod(method, BindingFlags.NonPublic | BindingFlags.Instance)
+                .Invoke(control, new object[] { new MouseEventArgs(MouseButtons.Left, 1, 5, y, 0) });
+        }
+
+        private static void ClickRow(MyTable table, int row)
+        {
+            UserClick(table, "OnMouseClick", table.DisplayRectangle.Y + row * table.MyRowHeight + 5);
+        }
+
+        /// <summary>Answers each dialog of type T that opens while the action runs.</summary>
+        private static void Answering<T>(Action<T> answer, Action action) where T : Form
+        {
+            System.Windows.Forms.Timer timer = new System.Windows.Forms.Timer { Interval = 300 };
+            timer.Tick += (s, e) => Application.OpenForms.OfType<T>().Where(d => d.Visible).ToList().ForEach(answer);
+            timer.Start();
+            action();
+            timer.Stop();
+        }
+
+        private static IEnumerable<string> Shown(Control c)
+        {
+            return c.Controls.OfType<Control>().SelectMany(x => new[] { x.Text }.Concat(x is MyTable ? ((MyTable)x).getItems().Select(i => i.getText(1)) : new string[0]).Concat(Shown(x)));
+        }
+
+        /// <summary>The main window, the vehicle identified from F1 and scanned from F2, the EMS opened from its tile.</summary>
+        private static VDSForm OpenTheEms()
+        {
+            VDSForm f = MainWindowStartTests.Form(typeof(LiveDataTests), show: true);
+            f.VDSReset();
+            Click(f, "myButtonVehIdentify");
+            Click(f, "myButtonAutoIndentify");
+            foreach (var pick in new[] { new { Box = "cbContury", Item = "China" }, new { Box = "cbBrand", Item = "MG" }, new { Box = "cbPlat", Item = "NEW" } })
+            {
+                ComboBox box = (ComboBox)f.halfAutoIdentifyPage1.Controls.Find(pick.Box, true).Single();
+                box.SelectedIndex = box.FindStringExact(pick.Item);
+            }
+            Answering<VDS.Forms.MyMessageBox7>(b => b.Controls.Find("btnOK", true).OfType<Button>().Single().PerformClick(), () => Click(f, "vdsButtonStartAutoIdentify"));
+            Click(f, "myButtonDiag");
+            Click(f, "myButtonVehicleScan");
+            Click(f, "vdsButtonStartScan");
+            Pump(() => VDSCenter.Vehicle.Scaned && f.vdsButtonClearAllDTCs.Enabled);
+            UserClick(VehicleScanPage.familyList["EMS"], "OnClick", 5);
+            Assert.Equal("EMS_11025800", VDSCenter.Vehicle.OperationFamily.ActionEcu.Name);
+            return f;
+        }
+
+        /// <summary>F2's live data: engine speed picked, read, recorded with a description, stopped.</summary>
+        private static string RecordLiveData(VDSForm f)
+        {
+            Click(f, "myButtonRealtimeDisplay");
+            RealTimeDisplayPage page = f.realTimeDisplayPage_Total1.realTimeDisplayPage1;
+            Assert.Equal(new[] { "Engine speed", "Vehicle speed" }, page.myTableAllParameter.getItems().Select(i => i.getText(1)).ToArray());
+            ClickRow(page.myTableAllParameter, 0);
+            Assert.Equal(new[] { "F40C" }, page.Temp_LstTableitem.Keys.ToArray());
+            Click(f, "vdsButtonRealtimeDisplaySS");
+            // The curve's scale shows the value read (0x0BB8 rpm).
+            Pump(() => Shown(page.rtdControl).Contains("3000"));
+            Assert.Contains("3000", Shown(page.rtdControl));
+            Click(f, "myButton27");
+            Pump(() => false, 1);
+            Answering<VDS.Forms.DescriptionForm>(d => { d.Controls.OfType<TextBox>().Single().Text = "idle"; d.AcceptButton.PerformClick(); }, () => Click(f, "vdsButtonRealtimeDisplaySS"));
+            Assert.False(page.RealtimeDisplay);
+            return Directory.GetFiles(VDSCenter.RealtimeDisplayDirectory, "LSGBC53E7DS123456_*.xml").OrderBy(n => n).Last();
+        }
+
+        [Fact]
+        public void ReadsAndRecordsLiveDataFromTheMainWindow()
+        {
+            string file = RecordLiveData(OpenTheEms());
+            XElement recorded = XDocument.Load(file).Root;
+            Assert.Equal("idle", (string)recorded.Element("Header").Attribute("Description"));
+            XElement item = recorded.Element("Parameter").Elements("DataItem").First();
+            Assert.Equal(new[] { "F40C", "3000", "3000" }, new[] { (string)recorded.Element("Parameter").Attribute("Name"), (string)item.Attribute("Value"), (string)item.Attribute("DispValue") });
+        }
+    
+        [Fact]
+        public void ReplaysARecordingFromTheDataManager()
+        {
+            VDSForm f = MainWindowStartTests.Form(typeof(LiveDataTests), show: true);
+            f.VDSReset();
+            Directory.CreateDirectory(VDSCenter.RealtimeDisplayDirectory);
+            long t = DateTime.Now.Ticks;
+            new XElement("RTDRecorder", new XElement("Header", new XAttribute("Description", "idle")),
+                new XElement("Parameter", new XAttribute("Name", "F40C"), new XAttribute("ShowName", "Engine speed"), new XAttribute("Unit", "rpm"),
+                    new XElement("DataItem", new XAttribute("Time", t), new XAttribute("Value", "800"), new XAttribute("DispValue", "800")),
+                    new XElement("DataItem", new XAttribute("Time", t + 1000000), new XAttribute("Value", "990"), new XAttribute("DispValue", "990"))))
+                .Save(VDSCenter.RealtimeDisplayDirectory + "REPLAY1_2024-01-02_10-20-30.xml");
+            Click(f, "myButtonDataManager");
+            Click(f, "myButtonRealtimeDataReplay");
+            RealtimeReplayPage list = f.realtimeReplayPage1;
+            list.Controls.Find("txtVin", true).Single().Text = "replay1";
+            Assert.Equal(new[] { "REPLAY1", "2024-01-02 10:20:30", "idle" }, list.myTable1.getItem(0).getText());
+            ClickRow(list.myTable1, 0);
+            Click(list, "btnReplay");
+            RTDDataReplayPage replay = list.RtdDataReplayPage;
+            Pump(() => Shown(replay).Contains("990"));
+            Assert.Contains("990", Shown(replay));
+            Assert.False(list.tableLayoutPanel3.Visible);
+        }
+
+        [Fact]
+        public void OpensTheAnimationReplayAndLogExportPages()
+        {
+            VDSForm f = MainWindowStartTests.Form(typeof(LiveDataTests), show: true);
+            f.VDSReset();
+            Click(f, "myButtonDataManager");
+            TabControl pages = (TabControl)f.Controls.Find("myTabControlDataManagement", true).Single();
+            Click(f, "myButtonVedioReplay");
+            Assert.IsType<CartoonReplayPage>(pages.SelectedTab.Controls[0].Controls[0]);
+            Click(f, "myButtonLogfileOutput");
+            Assert.IsType<LogFileExportPage>(pages.SelectedTab.Controls[0].Controls[0]);
+        }
+    }
+}
