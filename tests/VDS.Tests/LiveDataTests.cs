@@ -76,6 +76,10 @@ namespace VDS.Tests
         private static VDSForm OpenTheEms()
         {
             VDSForm f = MainWindowStartTests.Form(typeof(LiveDataTests), show: true);
+            if (VDSCenter.OpenVehicle && VDSCenter.Vehicle.OperationFamily != null && VDSCenter.Vehicle.OperationFamily.Name == "EMS")
+            {
+                return f;
+            }
             f.VDSReset();
             Click(f, "myButtonVehIdentify");
             Click(f, "myButtonAutoIndentify");
@@ -97,6 +101,7 @@ namespace VDS.Tests
         /// <summary>F2's live data: engine speed picked, read, recorded with a description, stopped.</summary>
         private static string RecordLiveData(VDSForm f)
         {
+            Click(f, "myButtonDiag");
             Click(f, "myButtonRealtimeDisplay");
             RealTimeDisplayPage page = f.realTimeDisplayPage_Total1.realTimeDisplayPage1;
             Assert.Equal(new[] { "Engine speed", "Vehicle speed" }, page.myTableAllParameter.getItems().Select(i => i.getText(1)).ToArray());
@@ -123,22 +128,33 @@ namespace VDS.Tests
             Assert.Equal(new[] { "F40C", "3000", "3000" }, new[] { (string)recorded.Element("Parameter").Attribute("Name"), (string)item.Attribute("Value"), (string)item.Attribute("DispValue") });
         }
     
-        [Fact]
-        public void ReplaysARecordingFromTheDataManager()
+        /// <summary>A recording of engine speed (800, then 990 rpm) in the recordings' folder, as RTDRecorder writes it.</summary>
+        private static void Recording(string name, string description)
         {
-            VDSForm f = MainWindowStartTests.Form(typeof(LiveDataTests), show: true);
-            f.VDSReset();
             Directory.CreateDirectory(VDSCenter.RealtimeDisplayDirectory);
             long t = DateTime.Now.Ticks;
-            new XElement("RTDRecorder", new XElement("Header", new XAttribute("Description", "idle")),
+            new XElement("RTDRecorder", new XElement("Header", new XAttribute("Description", description)),
                 new XElement("Parameter", new XAttribute("Name", "F40C"), new XAttribute("ShowName", "Engine speed"), new XAttribute("Unit", "rpm"),
                     new XElement("DataItem", new XAttribute("Time", t), new XAttribute("Value", "800"), new XAttribute("DispValue", "800")),
                     new XElement("DataItem", new XAttribute("Time", t + 1000000), new XAttribute("Value", "990"), new XAttribute("DispValue", "990"))))
-                .Save(VDSCenter.RealtimeDisplayDirectory + "REPLAY1_2024-01-02_10-20-30.xml");
+                .Save(VDSCenter.RealtimeDisplayDirectory + name + ".xml");
+        }
+
+        /// <summary>F5's live-data replay list, searched for the VIN.</summary>
+        private static RealtimeReplayPage ReplayList(string vin)
+        {
+            VDSForm f = MainWindowStartTests.Form(typeof(LiveDataTests), show: true);
             Click(f, "myButtonDataManager");
             Click(f, "myButtonRealtimeDataReplay");
-            RealtimeReplayPage list = f.realtimeReplayPage1;
-            list.Controls.Find("txtVin", true).Single().Text = "replay1";
+            f.realtimeReplayPage1.Controls.Find("txtVin", true).Single().Text = vin;
+            return f.realtimeReplayPage1;
+        }
+
+        [Fact]
+        public void ReplaysARecordingFromTheDataManager()
+        {
+            Recording("REPLAY1_2024-01-02_10-20-30", "idle");
+            RealtimeReplayPage list = ReplayList("replay1");
             Assert.Equal(new[] { "REPLAY1", "2024-01-02 10:20:30", "idle" }, list.myTable1.getItem(0).getText());
             ClickRow(list.myTable1, 0);
             Click(list, "btnReplay");
@@ -146,6 +162,9 @@ namespace VDS.Tests
             Pump(() => Shown(replay).Contains("990"));
             Assert.Contains("990", Shown(replay));
             Assert.False(list.tableLayoutPanel3.Visible);
+            // Back to the list.
+            replay.Controls.OfType<Button>().Single(b => b.Text == "<<").PerformClick();
+            Assert.True(list.tableLayoutPanel3.Visible);
         }
 
         [Fact]
@@ -159,6 +178,40 @@ namespace VDS.Tests
             Assert.IsType<CartoonReplayPage>(pages.SelectedTab.Controls[0].Controls[0]);
             Click(f, "myButtonLogfileOutput");
             Assert.IsType<LogFileExportPage>(pages.SelectedTab.Controls[0].Controls[0]);
+        }
+    
+        [Fact]
+        public void ADroppedPickDisablesTheStartAndAReadNotRecordedLeavesNoFile()
+        {
+            VDSForm f = OpenTheEms();
+            Click(f, "myButtonDiag");
+            Click(f, "myButtonRealtimeDisplay");
+            RealTimeDisplayPage page = f.realTimeDisplayPage_Total1.realTimeDisplayPage1;
+            ClickRow(page.myTableAllParameter, 0);
+            ClickRow(page.myTableAllParameter, 0);
+            Assert.Empty(page.Temp_LstTableitem);
+            Assert.False(f.vdsButtonRealtimeDisplaySS.Enabled);
+            ClickRow(page.myTableAllParameter, 0);
+            int files = Directory.GetFiles(VDSCenter.RealtimeDisplayDirectory).Length;
+            Click(f, "vdsButtonRealtimeDisplaySS");
+            Pump(() => Shown(page.rtdControl).Contains("3000"));
+            Click(f, "vdsButtonRealtimeDisplaySS");
+            Assert.Equal(files, Directory.GetFiles(VDSCenter.RealtimeDisplayDirectory).Length);
+            // Stopped: the button starts again.
+            Assert.Equal("Start", f.vdsButtonRealtimeDisplaySS.Text);
+        }
+
+        [Fact]
+        public void TheReplayListTakesOnlyVinDateTimeNamesAndDeletesTheChosenRecording()
+        {
+            Recording("REPLAY2_2024-01-03_08-00-00", "cold");
+            Recording("REPLAY2_2024-01-03", "no time");
+            RealtimeReplayPage list = ReplayList("replay2");
+            Assert.Equal(new[] { "REPLAY2" }, list.myTable1.getItems().Select(i => i.getText(0)).ToArray());
+            ClickRow(list.myTable1, 0);
+            Answering<VDS.Forms.MyMessageBox1>(b => b.buttonConfirm.PerformClick(), () => Click(list, "btnDelete"));
+            Assert.False(File.Exists(VDSCenter.RealtimeDisplayDirectory + "REPLAY2_2024-01-03_08-00-00.xml"));
+            Assert.Empty(list.myTable1.getItems());
         }
     }
 }
