@@ -105,6 +105,7 @@ namespace VDS.Tests
             Click(f, "myButtonRealtimeDisplay");
             RealTimeDisplayPage page = f.realTimeDisplayPage_Total1.realTimeDisplayPage1;
             Assert.Equal(new[] { "Engine speed", "Vehicle speed" }, page.myTableAllParameter.getItems().Select(i => i.getText(1)).ToArray());
+            Assert.NotEqual(0, page.myTableAllParameter.Width);
             ClickRow(page.myTableAllParameter, 0);
             Assert.Equal(new[] { "F40C" }, page.Temp_LstTableitem.Keys.ToArray());
             Click(f, "vdsButtonRealtimeDisplaySS");
@@ -155,6 +156,8 @@ namespace VDS.Tests
         {
             Recording("REPLAY1_2024-01-02_10-20-30", "idle");
             RealtimeReplayPage list = ReplayList("replay1");
+            Control header = list.Controls.Find("myTableLayoutPanel2", true).Single();
+            Assert.Equal(new[] { "VIN", "Date and Time", "Description" }, header.Controls.Cast<Control>().OrderBy(l => l.Left).Select(l => l.Text).ToArray());
             Assert.Equal(new[] { "REPLAY1", "2024-01-02 10:20:30", "idle" }, list.myTable1.getItem(0).getText());
             ClickRow(list.myTable1, 0);
             Click(list, "btnReplay");

@@ -41,7 +41,12 @@ namespace VDS.Pages
         {
             rtdControl = (RTDControl)Factory.CreateController();
             rtdControl.Dock = DockStyle.Fill;
-            myTableAllParameter = new MyTable { Dock = DockStyle.Left, Width = 320, SelectEnable = true };
+            myTableAllParameter = new MyTable { Dock = DockStyle.Left, Width = 320, AutoSize = false, SelectEnable = true };
+            // Three columns: the pick mark, the name, the unit.
+            myTableAllParameter.ColumnCount = 3;
+            myTableAllParameter.ColumnStyles.Add(new ColumnStyle(SizeType.Absolute, 30F));
+            myTableAllParameter.ColumnStyles.Add(new ColumnStyle(SizeType.Percent, 100F));
+            myTableAllParameter.ColumnStyles.Add(new ColumnStyle(SizeType.Absolute, 70F));
             myTableAllParameter.RowSelectedRaiser += PickRow;
             vdsTitleBarWithSearch1 = new VDSTitleBarWithSearch(this) { Dock = DockStyle.Top, Title = VdsString.GetVdsString(322u) };
             Controls.Add(rtdControl);

@@ -668,8 +668,8 @@ namespace VDS.Pages
             this.myTableLayoutPanel2.ColumnStyles.Add(new System.Windows.Forms.ColumnStyle(System.Windows.Forms.SizeType.Percent, 30F));
             this.myTableLayoutPanel2.ColumnStyles.Add(new System.Windows.Forms.ColumnStyle(System.Windows.Forms.SizeType.Percent, 20F));
             this.myTableLayoutPanel2.ColumnStyles.Add(new System.Windows.Forms.ColumnStyle(System.Windows.Forms.SizeType.Percent, 50F));
-            this.myTableLayoutPanel2.Controls.Add(this.label4, 0, 0);
-            this.myTableLayoutPanel2.Controls.Add(this.label2, 0, 0);
+            this.myTableLayoutPanel2.Controls.Add(this.label4, 2, 0);
+            this.myTableLayoutPanel2.Controls.Add(this.label2, 1, 0);
             this.myTableLayoutPanel2.Controls.Add(this.label3, 0, 0);
             this.myTableLayoutPanel2.Dock = System.Windows.Forms.DockStyle.Fill;
             this.myTableLayoutPanel2.Location = new System.Drawing.Point(0, 0);
