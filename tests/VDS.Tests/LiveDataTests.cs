@@ -184,12 +184,16 @@ namespace VDS.Tests
         }
     
         [Fact]
-        public void ADroppedPickDisablesTheStartAndAReadNotRecordedLeavesNoFile()
+        public void SearchesAndDropsPicksAndAReadNotRecordedLeavesNoFile()
         {
             VDSForm f = OpenTheEms();
             Click(f, "myButtonDiag");
             Click(f, "myButtonRealtimeDisplay");
             RealTimeDisplayPage page = f.realTimeDisplayPage_Total1.realTimeDisplayPage1;
+            TextBox search = page.vdsTitleBarWithSearch1.Controls.Find("textBox1", true).OfType<TextBox>().Single();
+            search.Text = "VEHICLE";
+            Assert.Equal(new[] { "Vehicle speed" }, page.myTableAllParameter.getItems().Select(i => i.getText(1)).ToArray());
+            search.Text = "";
             ClickRow(page.myTableAllParameter, 0);
             ClickRow(page.myTableAllParameter, 0);
             Assert.Empty(page.Temp_LstTableitem);
