@@ -41,7 +41,12 @@ namespace VDS.Pages
         {
             rtdControl = (RTDControl)Factory.CreateController();
             rtdControl.Dock = DockStyle.Fill;
-            myTableAllParameter = new MyTable { Dock = DockStyle.Left, Width = 320, SelectEnable = true };
+            myTableAllParameter = new MyTable { Dock = DockStyle.Left, Width = 320, AutoSize = false, SelectEnable = true };
+            // Three columns: the pick mark, the name, the unit.
+            myTableAllParameter.ColumnCount = 3;
+            myTableAllParameter.ColumnStyles.Add(new ColumnStyle(SizeType.Absolute, 30F));
+            myTableAllParameter.ColumnStyles.Add(new ColumnStyle(SizeType.Percent, 100F));
+            myTableAllParameter.ColumnStyles.Add(new ColumnStyle(SizeType.Absolute, 70F));
             myTableAllParameter.RowSelectedRaiser += PickRow;
             vdsTitleBarWithSearch1 = new VDSTitleBarWithSearch(this) { Dock = DockStyle.Top, Title = VdsString.GetVdsString(322u) };
             Controls.Add(rtdControl);
@@ -130,11 +135,12 @@ namespace VDS.Pages
             ThreadSafetyUIHelper.ChangeControlEnable(VDSCenter.VDSForm.vdsButtonRealtimeDisplaySS, true);
         }
 
-        /// <summary>Stops the reads; the recording is kept (with its description) only when isRecorder.</summary>
+        /// <summary>Stops the reads, the start button back to its start text; the recording is kept (with its description) only when isRecorder.</summary>
         public void StopRtdOperation(bool isRecorder)
         {
             RealtimeDisplay = false;
             rtdControl.Stop();
+            ThreadSafetyUIHelper.ChangeControlText(VDSCenter.VDSForm.vdsButtonRealtimeDisplaySS, VdsString.GetVdsString(205));
             if (recorder == null)
             {
                 return;
@@ -185,13 +191,14 @@ namespace VDS.Pages
                             {
                                 var value = read.vecArrayParamId[0].vecArrayParamIdInner[0];
                                 double number;
-                                if (!double.TryParse(value.typeConvert, out number))
+                                bool raw = value.typeConvert == value.typeRaw;
+                                if (raw || !double.TryParse(value.typeConvert, out number))
                                 {
-                                    // Not a number as text: the raw value, scaled by the parameter.
+                                    // No text for the value (the raw hex again) or not a number: the raw value, scaled by the parameter, shown as that number.
                                     number = value.typeRaw.Length > 0 && value.typeRaw.Length <= 8 ? Convert.ToInt64(value.typeRaw, 16) : 0;
                                     number = number * (parameter.Factor == 0 ? 1 : parameter.Factor) + parameter.Offset;
                                 }
-                                data.AddDataItem(parameter.Name, Factory.CreateDataItem(DateTime.Now.Ticks, number, value.typeConvert));
+                                data.AddDataItem(parameter.Name, Factory.CreateDataItem(DateTime.Now.Ticks, number, raw ? number.ToString() : value.typeConvert));
                             }
                         }
                         Thread.Sleep(200);
