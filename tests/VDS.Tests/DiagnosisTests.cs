@@ -297,6 +297,5 @@ namespace VDS.Tests
             table.RefreshDTCCount();
             Assert.EndsWith("2", table.vdsTable1.labelDTCCount.Text);
         }
-
     }
 }
