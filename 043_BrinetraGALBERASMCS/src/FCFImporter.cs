@@ -45,8 +45,9 @@ namespace Brinetra.GALBERA.SMCS
                     {
                     });
             }
-            // Throws if the file is missing; the stream stays open until Dispose.
-            _fileStream = File.Open(fcfFilePath, FileMode.Open);
+            // Throws if the file is missing; the stream stays open until Dispose, read-only and shared
+            // (an importer a failed conversion left undisposed no longer locks the file for the next).
+            _fileStream = File.Open(fcfFilePath, FileMode.Open, FileAccess.Read, FileShare.Read);
             _parser = new FCFParser(_fileStream, schema);
         }
 

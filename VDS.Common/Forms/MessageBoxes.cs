@@ -188,7 +188,8 @@ namespace VDS.Forms
                 }
                 finally
                 {
-                    BeginInvoke(new MethodInvoker(Close));
+                    // A dialog the work showed leaves this box disabled under Mono, and a disabled form ignores Close.
+                    BeginInvoke(new MethodInvoker(() => { Enabled = true; Close(); }));
                 }
             }) { IsBackground = true }.Start();
         }

@@ -34,6 +34,8 @@ namespace VDS.Tests
         {
             typeof(Simulator.BackgroundSimulator).GetField("ScriptPath", BindingFlags.NonPublic | BindingFlags.Static)
                 .SetValue(null, Environment.CurrentDirectory + "\\..\\Diagnostic\\Simulation Script\\");
+            // The program's folder as the program sees it, ending with a separator (the test host's has none).
+            ((AppDomainSetup)typeof(AppDomain).GetProperty("SetupInformationNoCopy", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(AppDomain.CurrentDomain)).ApplicationBase = VDSCore.VdsExeDirectory;
             string sa = "<SecurityAccess><{0} logic=\"true\" seedLength=\"4\" reqSeed=\"2701\" sendKey=\"2702\" algrithmNum=\"0\" /></SecurityAccess>";
             Write("Data/Reprogramming/BP12/ReprogrammingFramework.xml", "<Reprogramming><Vehicle name=\"BP12\">"
                 + "<ECUConfiguration><ECUMatch><Item Family=\"BCM\" DispECU=\"BCM\" InternalECU=\"BCM_11000200\">" + string.Format(sa, "CONF") + "</Item></ECUMatch></ECUConfiguration>"
@@ -41,15 +43,19 @@ namespace VDS.Tests
                 + "<ECUReplace><Family name=\"BCM\"><ECU name=\"BCM_11000200\">" + string.Format(sa, "ECUR") + "</ECU></Family>"
                 + "<Family name=\"EMS\"><ECU name=\"EMS_11025800\">" + string.Format(sa, "ECUR") + "</ECU></Family></ECUReplace></Vehicle></Reprogramming>");
             // FITFile: the program's fitment file; SMCSFITFile, FCFFile and the unit's ECD: the configuration library's (043's 750 sample).
-            Write("Dataset/BP12/dataset.config", "<configuration><appSettings><add key=\"FITFile\" value=\"BP12.fit\" /><add key=\"SMCSFITFile\" value=\"750.fit\" />"
-                + "<add key=\"FITSchema\" value=\"Schemas/FIT.xsd\" /><add key=\"FCFFile\" value=\"750.fcf\" /><add key=\"FCFSchema\" value=\"Schemas/FCF.xsd\" /></appSettings></configuration>");
-            foreach (string file in new[] { "750.fit", "750.fcf", "BCM_LHD.ecd" })
+            // BP12 as a vehicle is named here, MG BP12 as the identification names it.
+            foreach (string model in new[] { "BP12", "MG BP12" })
             {
-                File.Copy(Path.Combine(Environment.CurrentDirectory, "..", "..", "..", "Brinetra.GALBERA.SMCS.Tests", "Data", "750", file), Path.Combine(VDSCore.VdsExeDirectory, "Dataset", "BP12", file), true);
+                Write("Dataset/" + model + "/dataset.config", "<configuration><appSettings><add key=\"FITFile\" value=\"BP12.fit\" /><add key=\"SMCSFITFile\" value=\"750.fit\" />"
+                    + "<add key=\"FITSchema\" value=\"Schemas/FIT.xsd\" /><add key=\"FCFFile\" value=\"750.fcf\" /><add key=\"FCFSchema\" value=\"Schemas/FCF.xsd\" /></appSettings></configuration>");
+                foreach (string file in new[] { "750.fit", "750.fcf", "BCM_LHD.ecd" })
+                {
+                    File.Copy(Path.Combine(Environment.CurrentDirectory, "..", "..", "..", "Brinetra.GALBERA.SMCS.Tests", "Data", "750", file), Path.Combine(VDSCore.VdsExeDirectory, "Dataset", model, file), true);
+                }
+                Write("Dataset/" + model + "/BP12.fit", "<ECUFitmentLogic><VehicleData><ECU name=\"BCM\"><Fitment>"
+                    + "<FeatureKey logic=\"true\" readProtocolService=\"22\" blockNo=\"DE00\" startByte=\"00\" endByte=\"13\" />"
+                    + "<VIN logic=\"true\" readProtocolService=\"22\" writeProtocolService=\"2E\" blockNo=\"F190\" startByte=\"00\" endByte=\"10\" /><Configure logic=\"true\" /></Fitment></ECU></VehicleData></ECUFitmentLogic>");
             }
-            Write("Dataset/BP12/BP12.fit", "<ECUFitmentLogic><VehicleData><ECU name=\"BCM\"><Fitment>"
-                + "<FeatureKey logic=\"true\" readProtocolService=\"22\" blockNo=\"DE00\" startByte=\"00\" endByte=\"13\" />"
-                + "<VIN logic=\"true\" readProtocolService=\"22\" writeProtocolService=\"2E\" blockNo=\"F190\" startByte=\"00\" endByte=\"10\" /><Configure logic=\"true\" /></Fitment></ECU></VehicleData></ECUFitmentLogic>");
         }
 
         private static void Write(string name, string text)
@@ -74,6 +80,77 @@ namespace VDS.Tests
             return MainWindowStartTests.Form(typeof(ProgrammingWindow), fresh);
         }
 
+        /// <summary>
+        /// The vehicle as a user opens it on the shown window (as Program.Main shows it): F1, semi-automatic
+        /// identification (BP12 answered by the simulator), F2, the vehicle scan, then F3.
+        /// </summary>
+        public static VDSForm Identify()
+        {
+            VDSForm f = MainWindowStartTests.Form(typeof(ProgrammingWindow), show: true);
+            VDSCore.MainForm = f;
+            VDSCenter.Read_type = string.Empty; // as at the program's start (another test's read stays in it)
+            f.VDSReset();
+            Press(f, "myButtonVehIdentify");
+            Press(f, "myButtonAutoIndentify");
+            foreach (var pick in new[] { new { Box = "cbContury", Item = "China" }, new { Box = "cbBrand", Item = "MG" }, new { Box = "cbPlat", Item = "NEW" } })
+            {
+                ComboBox box = (ComboBox)f.halfAutoIdentifyPage1.Controls.Find(pick.Box, true).Single();
+                box.SelectedIndex = box.FindStringExact(pick.Item);
+            }
+            Answer(f, "vdsButtonStartAutoIdentify", open => open is VDS.Forms.MyMessageBox7 ? open.Controls.Find("btnOK", true).OfType<Button>().Single() : null);
+            Press(f, "myButtonDiag");
+            Press(f, "myButtonVehicleScan");
+            Press(f, "vdsButtonStartScan");
+            for (DateTime end = DateTime.Now.AddSeconds(15); !(VDSCenter.Vehicle.Scaned && f.myButtonProgramAndCode.Enabled) && DateTime.Now < end; System.Threading.Thread.Sleep(50))
+            {
+                Application.DoEvents();
+            }
+            Press(f, "myButtonProgramAndCode");
+            return f;
+        }
+
+        /// <summary>Presses the window's button as a user would (nothing happens when it is off).</summary>
+        public static void Press(Control form, string name)
+        {
+            ((Button)form.Controls.Find(name, true).Single()).PerformClick();
+        }
+
+        /// <summary>Presses the button; each dialog it opens meanwhile is answered by the button answer gives, or closed. Returns the dialogs' types.</summary>
+        public static List<string> Answer(Control form, string name, Func<Form, Button> answer)
+        {
+            List<string> shown = new List<string>();
+            DateTime answered = DateTime.Now;
+            Timer timer = new Timer { Interval = 300 };
+            timer.Tick += (s, e) =>
+            {
+                // A progress box left off after its work's dialogs closed can never close: it is noted and closed.
+                foreach (Form stuck in Application.OpenForms.OfType<VDS.Forms.MyMessageBox3>().Where(o => !o.Enabled && DateTime.Now > answered.AddSeconds(3)).ToList())
+                {
+                    shown.Add("stuck " + stuck.GetType().Name);
+                    stuck.Enabled = true;
+                    stuck.Close();
+                }
+                foreach (Form open in Application.OpenForms.Cast<Form>().Where(o => o.Modal && o.Visible && !(o is VDS.Forms.MyMessageBox3) && o.GetType().Name != "AutomaticIdentifyForm").ToList())
+                {
+                    answered = DateTime.Now;
+                    shown.Add(open.GetType().Name);
+                    Button button = answer(open);
+                    if (button != null)
+                    {
+                        button.PerformClick();
+                    }
+                    else
+                    {
+                        open.Close();
+                    }
+                }
+            };
+            timer.Start();
+            Press(form, name);
+            timer.Stop();
+            return shown;
+        }
+
         /// <summary>A click as the user's: the control's own Click handlers (the window is not shown in the test host).</summary>
         public static void Click(Control button)
         {
@@ -89,6 +166,7 @@ namespace VDS.Tests
         public static VDSForm Open(Vehicle vehicle, Func<VDSForm, Control> groupButton)
         {
             VDSForm form = Form();
+            VDSCore.MainForm = null; // the window is not the program's: dialogs show on the thread that opens them
             VDSCenter.Vehicle = vehicle;
             VDSCore.VehicleBase = vehicle;
             new Dataset(vehicle.DisplayModel, vehicle.InternalModel);
@@ -189,28 +267,53 @@ namespace VDS.Tests
         }
 
         /// <summary>
-        /// F3, configuration, Read: the units' VIN and feature key are read and judged ("a1": all
-        /// agree; the feature key of BP12.ecu's BCM is 050002 and zeros). The page then stops at the key-list check (VDSCenter._keyList, which nothing
-        /// fills) with its message, which the test closes; update and save stay off.
+        /// F1, F2, F3, configuration, Read: the units' VIN and feature key are read and judged ("a1": all
+        /// agree). The page then stops at the key-list check (VDSCenter._keyList, which nothing fills) with
+        /// its message: update and save stay off; the progress box closes, so the window is free again.
+        /// Personalization stays off for every vehicle.
         /// </summary>
         [Fact]
         public void ReadsTheVehiclesConfigurationFromItsUnits()
         {
-            VDSForm form = ProgrammingWindow.Open(ProgrammingWindow.WithBcm("BP12"), f => f.myButtonConfiguration);
-            Timer close = new Timer { Interval = 300 };
-            close.Tick += (s, e) =>
-            {
-                foreach (Form open in Application.OpenForms.OfType<VDS.Forms.MyMessageBox7>().ToList())
-                {
-                    open.Close();
-                }
-            };
-            close.Start();
-            ProgrammingWindow.Click(form.btnConfigureRead);
-            close.Stop();
+            VDSForm form = ProgrammingWindow.Identify();
+            Assert.False(form.myButtonPersionalization.Enabled);
+            ProgrammingWindow.Press(form, "myButtonConfiguration");
+            List<string> shown = ProgrammingWindow.Answer(form, "btnConfigureRead", open => null);
+            Assert.Equal(new[] { "MyMessageBox7" }, shown);
             Assert.Equal("a1", VDSCenter.Read_type);
-            Assert.Contains(ProgrammingWindow.Vin, VDSCenter.Temp_Vin_List.Values);
+            Assert.Equal(ProgrammingWindow.Vin, VDSCenter.Temp_Vin_List["BCM"]);
             Assert.False(ProgrammingWindow.Field<Control>(form, "btnConfigureUpdate").Enabled);
+            Assert.False(ProgrammingWindow.Field<Control>(form, "btnConfigureSave").Enabled);
+            Assert.True(form.btnConfigureRead.Enabled && form.Enabled);
+        }
+
+        /// <summary>
+        /// F3, configuration, Import: the file chosen is decoded by the authorisation (in force), which
+        /// refuses one it did not issue: the program says so and the table is left. What runs behind it
+        /// fills the table from the file's key and VIN.
+        /// </summary>
+        [Fact]
+        public void ImportsAConfigurationOnlyThroughItsAuthorisation()
+        {
+            VDSForm form = ProgrammingWindow.Identify();
+            ProgrammingWindow.Press(form, "myButtonConfiguration");
+            string file = Path.Combine(Path.GetTempPath(), ProgrammingWindow.Vin + "_1_R.con");
+            File.WriteAllText(file, "<Accredit><Decrypt>2</Decrypt><FeatureKey>050002</FeatureKey><VIN>" + ProgrammingWindow.Vin + "</VIN></Accredit>");
+            List<string> shown = ProgrammingWindow.Answer(form, "btnConfigureImport", open =>
+            {
+                (open as VDS.Forms.ImportMessageBox)?.Choose(file);
+                return null;
+            });
+            Assert.Equal(new[] { "ImportMessageBox", "MyMessageBox2" }, shown);
+            TextBox key = form.configurationPage1.myTableTable.Controls.OfType<TextBox>().Single(t => t.Name == "txtFK");
+            Assert.Equal(string.Empty, key.Text);
+            Assert.False(ProgrammingWindow.Field<Control>(form, "btnConfigureSave").Enabled);
+
+            VDS.ProgramAndCode2.ConfigurationPublic.FillConfigurationTableByFKNew(form.configurationPage1.myTableTable, VDSCenter.Vehicle.DisplayModel, "050002", ProgrammingWindow.Vin);
+            TextBox vin = form.configurationPage1.myTableTable.Controls.OfType<TextBox>().Single(t => t.Name == "txtVin");
+            Assert.Equal(new[] { "050002", ProgrammingWindow.Vin }, new[] { key.Text, vin.Text });
+            key.Text = vin.Text = string.Empty; // the window shared with the other tests as it was
+
         }
 
         /// <summary>
@@ -232,7 +335,7 @@ namespace VDS.Tests
             Timer close = new Timer { Interval = 300 };
             close.Tick += (s, e) =>
             {
-                foreach (Form open in Application.OpenForms.Cast<Form>().Where(f => f != form && !(f is LicenseForm)).ToList())
+                foreach (Form open in Application.OpenForms.Cast<Form>().Where(f => f != form && !(f is LicenseForm) && !(f is VDS.Forms.MyMessageBox3) && f.GetType() != typeof(Form)).ToList())
                 {
                     shown.Add(open.GetType().Name);
                     open.Close();
@@ -247,7 +350,13 @@ namespace VDS.Tests
             }
             ProgrammingWindow.Click(form.btnConfigureRead);
             Assert.Equal("a1", VDSCenter.Read_type);
-            form.configurationPage1.myTableTable.Controls.Add(new TextBox { Name = "txtFK", Text = "050002" });
+            // The key typed into the table's key box (which the page lays out when it is shown).
+            TextBox key = form.configurationPage1.myTableTable.Controls.OfType<TextBox>().FirstOrDefault(t => t.Name == "txtFK");
+            if (key == null)
+            {
+                form.configurationPage1.myTableTable.Controls.Add(key = new TextBox { Name = "txtFK" });
+            }
+            key.Text = "050002";
             ProgrammingWindow.Click(ProgrammingWindow.Field<Control>(form, "btnConfigureSave"));
             ProgrammingWindow.WaitForFlows();
             close.Stop();
