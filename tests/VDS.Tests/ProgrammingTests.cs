@@ -119,20 +119,11 @@ namespace VDS.Tests
         public static List<string> Answer(Control form, string name, Func<Form, Button> answer)
         {
             List<string> shown = new List<string>();
-            DateTime answered = DateTime.Now;
             Timer timer = new Timer { Interval = 300 };
             timer.Tick += (s, e) =>
             {
-                // A progress box left off after its work's dialogs closed can never close: it is noted and closed.
-                foreach (Form stuck in Application.OpenForms.OfType<VDS.Forms.MyMessageBox3>().Where(o => !o.Enabled && DateTime.Now > answered.AddSeconds(3)).ToList())
-                {
-                    shown.Add("stuck " + stuck.GetType().Name);
-                    stuck.Enabled = true;
-                    stuck.Close();
-                }
                 foreach (Form open in Application.OpenForms.Cast<Form>().Where(o => o.Modal && o.Visible && !(o is VDS.Forms.MyMessageBox3) && o.GetType().Name != "AutomaticIdentifyForm").ToList())
                 {
-                    answered = DateTime.Now;
                     shown.Add(open.GetType().Name);
                     Button button = answer(open);
                     if (button != null)
@@ -269,8 +260,8 @@ namespace VDS.Tests
         /// <summary>
         /// F1, F2, F3, configuration, Read: the units' VIN and feature key are read and judged ("a1": all
         /// agree). The page then stops at the key-list check (VDSCenter._keyList, which nothing fills) with
-        /// its message: update and save stay off; the progress box closes, so the window is free again.
-        /// Personalization stays off for every vehicle.
+        /// its message: update and save stay off, the window is free again. Personalization stays off for
+        /// every vehicle (F3 turns it off).
         /// </summary>
         [Fact]
         public void ReadsTheVehiclesConfigurationFromItsUnits()
