@@ -1,5 +1,10 @@
+using System;
+using System.Drawing;
+using System.IO;
+using System.Linq;
 using System.Reflection;
 using System.Windows.Forms;
+using VDS.Forms;
 using VDS.Pages_New;
 using VDS.Units;
 using VDS.Utils;
@@ -8,35 +13,203 @@ using Xunit;
 namespace VDS.Tests
 {
     /// <summary>
+    /// The main window shown as Program.Main shows it, its vehicle identified from F1 (semi-automatic,
+    /// as DiagnosisTests does: BP12, answered by 054's BP12.ecu) and scanned from F2, which loads its
+    /// programming data; then F3 and the group's button. BP12's dataset is installed under the display
+    /// model's name, as the vehicle data installs it, with a feature key type of the 20 bytes its BCM holds.
+    /// </summary>
+    internal static class IdentifiedVehicle
+    {
+        /// <summary>The programming side's window, shown; BP12's programming data as the program ships it (Data and data are one folder on Windows).</summary>
+        public static VDSForm Window()
+        {
+            ProgrammingWindow.Form();
+            string shipped = File.ReadAllText(Path.Combine(Environment.CurrentDirectory, "..", "..", "..", "..", "059_VDS", "data", "Reprogramming", "BP12", "ReprogrammingFramework.xml"));
+            foreach (string data in new[] { "data", "Data" })
+            {
+                File.WriteAllText(Path.Combine(VDSCore.VdsExeDirectory, data, "Reprogramming", "BP12", "ReprogrammingFramework.xml"), shipped);
+            }
+            return MainWindowStartTests.Form(typeof(ProgrammingWindow), show: true);
+        }
+
+        public static VDSForm Open(Func<VDSForm, Control> groupButton)
+        {
+            VDSForm f = Window();
+            string dataset = Path.Combine(VDSCore.VdsExeDirectory, "Dataset");
+            Directory.CreateDirectory(Path.Combine(dataset, "MG BP12"));
+            foreach (string file in Directory.GetFiles(Path.Combine(dataset, "BP12")))
+            {
+                File.WriteAllText(Path.Combine(dataset, "MG BP12", Path.GetFileName(file)), File.ReadAllText(file).Replace("byteSize=\"3\"", "byteSize=\"20\""));
+            }
+            if (VDSCenter.Vehicle == null || VDSCenter.Vehicle.IdentifyType != IdentifyType.Auto || !VDSCenter.Vehicle.Scaned)
+            {
+                f.VDSReset();
+                Click(f, "myButtonVehIdentify");
+                Click(f, "myButtonAutoIndentify");
+                foreach (string[] pick in new[] { new[] { "cbContury", "China" }, new[] { "cbBrand", "MG" }, new[] { "cbPlat", "NEW" } })
+                {
+                    ComboBox box = (ComboBox)f.halfAutoIdentifyPage1.Controls.Find(pick[0], true).Single();
+                    box.SelectedIndex = box.FindStringExact(pick[1]);
+                }
+                Answering<MyMessageBox7>(() => Click(f, "vdsButtonStartAutoIdentify"), box => box.Controls.Find("btnOK", true).OfType<Button>().Single());
+                Click(f, "myButtonDiag");
+                Click(f, "myButtonVehicleScan");
+                Click(f, "vdsButtonStartScan");
+                DateTime end = DateTime.Now.AddSeconds(10);
+                while (!(VDSCenter.Vehicle.Scaned && f.myButtonVehIdentify.Enabled) && DateTime.Now < end)
+                {
+                    Application.DoEvents();
+                    System.Threading.Thread.Sleep(50);
+                }
+            }
+            f.myButtonProgramAndCode.PerformClick();
+            ((Button)groupButton(f)).PerformClick();
+            return f;
+        }
+
+        public static void Click(Control owner, string name)
+        {
+            ((Button)owner.Controls.Find(name, true).Single()).PerformClick();
+        }
+
+        /// <summary>Runs the action, each dialog of the type that it opens answered with the button the answer picks.</summary>
+        public static void Answering<T>(Action action, Func<T, Button> answer) where T : Form
+        {
+            Timer timer = new Timer { Interval = 200 };
+            timer.Tick += (s, e) =>
+            {
+                foreach (T box in Application.OpenForms.OfType<T>().Where(o => o.Visible).ToList())
+                {
+                    answer(box).PerformClick();
+                }
+            };
+            timer.Start();
+            try
+            {
+                action();
+            }
+            finally
+            {
+                timer.Stop();
+            }
+        }
+    }
+
+    /// <summary>
     /// The ECU replacement page as the main window opens it (F3, then its replace button), on the
     /// BCM and EMS of 054's script BP12.ecu (a new BCM, the fitted EMS).
     /// </summary>
     public class ReplaceECUTests
     {
-        /// <summary>
-        /// BCM and EMS chosen, Next: both units' hardware numbers and, behind their security
-        /// access, their immobiliser state bytes are read; the page offers the new-BCM flow.
-        /// </summary>
-        [Fact]
-        public void ReadsBothUnitsStatesAndOffersTheNewUnitsFlow()
+        private static T Call<T>(ReplaceECU page, string method, object[] args)
         {
-            VDSForm form = ProgrammingWindow.Open(ProgrammingWindow.WithBcm("BP12"), f => f.myButtonReplaceECU);
+            return (T)typeof(ReplaceECU).GetMethods(BindingFlags.NonPublic | BindingFlags.Instance).Single(m => m.Name == method && m.GetParameters().Length == args.Length).Invoke(page, args);
+        }
+
+        /// <summary>The flows ended, and what they handed to the window done.</summary>
+        private static void Settle()
+        {
+            ProgrammingWindow.WaitForFlows();
+            for (int i = 0; i < 10; i++)
+            {
+                Application.DoEvents();
+                System.Threading.Thread.Sleep(20);
+            }
+        }
+
+        private static ReplaceECU ChooseTheBcm(VDSForm form)
+        {
             ReplaceECU page = ProgrammingWindow.Field<ReplaceECU>(form, "replaceECU1");
-            // What showing the page does: the list of the units that can be replaced.
-            typeof(ReplaceECU).GetMethod("myTableECU_VisibleChanged", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(page, new object[] { page, System.EventArgs.Empty });
             VDS.Ctrls.MyTable units = ProgrammingWindow.Field<VDS.Ctrls.MyTable>(page, "myTableECU");
             Assert.Equal("BCM", ((Family)units.getItem(0).RefObject).Name);
+            // The user's click on the unit's row.
             units.SelectedIndex = 0;
-            typeof(ReplaceECU).GetMethod("myTableECU_RowSelectedRaiser", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(page, new object[] { 0 });
+            Call<object>(page, "myTableECU_RowSelectedRaiser", new object[] { 0 });
             ProgrammingWindow.Click(ProgrammingWindow.Field<Control>(page, "vdsButtonReplaceECU"));
             Assert.Equal("tabPageBCMandEMS", ProgrammingWindow.Field<TabControl>(page, "myTabControlMain").SelectedTab.Name);
-
             ProgrammingWindow.Click(ProgrammingWindow.Field<Control>(page, "vdsButtonEBNext"));
-            ProgrammingWindow.WaitForFlows();
+            Settle();
+            return page;
+        }
+
+        /// <summary>
+        /// From the identified vehicle: BCM chosen, Next: both units' states read, the new-BCM flow
+        /// offered; Next: the configuration read and written to the new BCM, the ignition cycled, and
+        /// the flow stops at the authorisation with the VIN and the apply code. Behind it, with the PIN
+        /// the authorisation hands on: the immobiliser sync (BCM new, EMS fitted) and the key teaching.
+        /// </summary>
+        [Fact]
+        public void ReplacesTheBcmFromTheMainWindow()
+        {
+            ReplaceECU page = ChooseTheBcm(IdentifiedVehicle.Open(f => f.myButtonReplaceECU));
             Assert.True(ProgrammingWindow.Field<bool>(page, "bcmNew"));
             Assert.False(ProgrammingWindow.Field<bool>(page, "emsNew"));
             Assert.Equal("tabPageEBOne", ProgrammingWindow.Field<TabControl>(page, "myTabControlMain").SelectedTab.Name);
-            ProgrammingWindow.Click(ProgrammingWindow.Field<Control>(page, "vdsButtonEBExit"));
+            IdentifiedVehicle.Answering<MyMessageBox2>(() =>
+            {
+                ProgrammingWindow.Click(ProgrammingWindow.Field<Control>(page, "vdsButtonEorBNext"));
+                Settle();
+            }, box => box.buttonConfirm);
+            Assert.Equal("tabPageAuthorize", ProgrammingWindow.Field<TabControl>(page, "myTabControlEorB").SelectedTab.Name);
+            Assert.Equal(ProgrammingWindow.Vin, ProgrammingWindow.Field<Control>(page, "lblVin").Text);
+            Assert.Equal(40, ProgrammingWindow.Field<Control>(page, "txtApplyCodes").Text.Length);
+            // The feature key's gearbox block, merged into what the BCM held, was written.
+            Assert.Equal("6EDE00", ProgrammingWindow.Field<System.Xml.XmlDocument>(page, "doc").SelectSingleNode("//DataBlock[@blockNo='DE00']/WriteStatus/@writeRes").Value);
+
+            object[] sync = { ProgrammingWindow.Field<Family>(page, "emsFamily"), ProgrammingWindow.Field<Family>(page, "bcmFamily"), ProgrammingWindow.Field<ECU>(page, "emsECU"), ProgrammingWindow.Field<ECU>(page, "bcmECU"), "1234", ImmoType.BcmNewEmsOld, false, -1 };
+            Assert.True(Call<bool>(page, "ImmoStep", sync));
+            Assert.Equal(0, sync[7]);
+            object[] keys = { sync[1], sync[3], "1234", -1 };
+            // One key taught; asked for another, the user has none.
+            IdentifiedVehicle.Answering<MyMessageBox1>(() => Assert.True(Call<bool>(page, "AddKeyLoop", keys)), box => box.buttonCancel);
+            Assert.Equal(0, keys[3]);
+            ProgrammingWindow.Click(ProgrammingWindow.Field<Control>(page, "vdsButtonEorBExit"));
+        }
+
+        /// <summary>
+        /// Which units are new: a BCM whose learnt bit is not set; an EMS by the same rule when its
+        /// state says "new when set", else reversed. Both new: the flow for two new units is offered;
+        /// neither: the user is told and the page goes back to the list.
+        /// </summary>
+        [Theory]
+        [InlineData(1, false, true, "tabPageEBOne")]
+        [InlineData(0, true, false, "tabPageMain")]
+        public void ChoosesTheFlowFromBothUnitsStates(int bcmMask, bool emsNewWhenSet, bool bothNew, string shown)
+        {
+            Vehicle vehicle = ProgrammingWindow.WithBcm("BP12");
+            vehicle["BCM"].ProgrammingInfo.ECUReplaceInfos[0].ECUCheckState.Mask = bcmMask;
+            vehicle["EMS"].ProgrammingInfo.ECUReplaceInfos[0].ECUCheckState.New = emsNewWhenSet;
+            ReplaceECU page = null;
+            IdentifiedVehicle.Window();
+            IdentifiedVehicle.Answering<MyMessageBox2>(() => page = ChooseTheBcm(ProgrammingWindow.Open(vehicle, f => f.myButtonReplaceECU)), box => box.buttonConfirm);
+            Assert.Equal(bothNew, ProgrammingWindow.Field<bool>(page, "bcmNew"));
+            Assert.Equal(bothNew, ProgrammingWindow.Field<bool>(page, "emsNew"));
+            Assert.Equal(shown, ProgrammingWindow.Field<TabControl>(page, "myTabControlMain").SelectedTab.Name);
+            ProgrammingWindow.Click(ProgrammingWindow.Field<Control>(page, "vdsButtonEorBExit"));
+        }
+
+        /// <summary>
+        /// A key-add routine that ends with a status other than 00 (BP12.ecu's BCM_11000203: 02): the
+        /// teaching stops, the status's text shown (GetErrorMsg), and the caller told to go back.
+        /// </summary>
+        [Fact]
+        public void StopsTeachingKeysOnTheRoutinesStatus()
+        {
+            IdentifiedVehicle.Window();
+            ReplaceECU page = ProgrammingWindow.Field<ReplaceECU>(ProgrammingWindow.Open(ProgrammingWindow.WithBcm("BP12"), f => f.myButtonReplaceECU), "replaceECU1");
+            Family bcm = new Family("BCM", Point.Empty, Size.Empty, Size.Empty);
+            bcm.ActionEcu = new ECU { Name = "BCM_11000203", Family = bcm };
+            object[] keys = { bcm, bcm.ActionEcu, "1234", -1 };
+            string shown = null;
+            IdentifiedVehicle.Answering<MyMessageBox2>(() => Assert.False(Call<bool>(page, "AddKeyLoop", keys)), box =>
+            {
+                shown = box.Controls.OfType<Label>().First().Text;
+                return ((MyMessageBox2)box).buttonConfirm;
+            });
+            Assert.Equal(3, keys[3]);
+            MethodInfo text = typeof(ReplaceECU).GetMethod("GetErrorMsg", BindingFlags.NonPublic | BindingFlags.Static);
+            Assert.Equal(text.Invoke(null, new object[] { "02" }), shown);
+            Assert.NotEqual(text.Invoke(null, new object[] { "01" }), shown);
         }
 
         private class NamedFamily : FamilyBase
