@@ -12,13 +12,23 @@ namespace VDS.Tests
     /// <summary>
     /// The key match page as the main window opens it (F3, then its key match button), on a BCM
     /// answered by 054's script BP12.ecu (BCM_11000200: keys 1, 2 and 5 paired, key 2 in use and
-    /// activated).
+    /// activated): BP12's jobs on the vehicle identified from F1, the other models' reads on a vehicle set.
     /// </summary>
     public class KeyMatchTests
     {
         private static KeyMatch Page(string internalModel, string processFlow = "")
         {
-            VDSForm form = ProgrammingWindow.Open(ProgrammingWindow.WithBcm(internalModel, processFlow), f => f.myButtonKeyMatch);
+            return Shown(ProgrammingWindow.Open(ProgrammingWindow.WithBcm(internalModel, processFlow), f => f.myButtonKeyMatch));
+        }
+
+        /// <summary>The page of the BP12 identified and scanned from the main window (F1, F2), opened from F3.</summary>
+        private static KeyMatch Identified()
+        {
+            return Shown(IdentifiedVehicle.Open(f => f.myButtonKeyMatch));
+        }
+
+        private static KeyMatch Shown(VDSForm form)
+        {
             Assert.Equal("_keyMatch", ProgrammingWindow.Field<TabControl>(form, "myTabControlProgramming").SelectedTab.Name);
             return ProgrammingWindow.Field<KeyMatch>(form, "keyMatch1");
         }
@@ -32,7 +42,7 @@ namespace VDS.Tests
         [Fact]
         public void ReadsThePairedKeysAndTheKeyInUse()
         {
-            KeyMatch page = Page("BP12");
+            KeyMatch page = Identified();
             ProgrammingWindow.Click(ProgrammingWindow.Field<Control>(page, "btnKeyRead"));
             List<string> states = ProgrammingWindow.Field<List<string>>(page, "_stateListForBP12");
             Assert.Equal(8, states.Count);
@@ -66,10 +76,10 @@ namespace VDS.Tests
         [Fact]
         public void AddsAKeyUpToTheAuthorisation()
         {
-            KeyMatch page = Page("BP12");
+            KeyMatch page = Identified();
             ProgrammingWindow.Click(ProgrammingWindow.Field<Control>(page, "btnKeyAdd"));
             ProgrammingWindow.Click(ProgrammingWindow.Field<Control>(page, "vdsButtonAddKeyNext"));
-            ProgrammingWindow.WaitForFlows();
+            IdentifiedVehicle.Settle();
             Assert.Equal("tabPageAddKey3", ProgrammingWindow.Field<TabControl>(page, "myTabControl3").SelectedTab.Name);
             Assert.Equal(ProgrammingWindow.Vin, ProgrammingWindow.Field<Control>(page, "lblVin").Text);
             Assert.Equal(40, ProgrammingWindow.Field<Control>(page, "txtApplyCodes").Text.Length);
@@ -96,7 +106,7 @@ namespace VDS.Tests
         [Fact]
         public void DeletesThePairedKeysThatAreNotPresented()
         {
-            KeyMatch page = Page("BP12");
+            KeyMatch page = Identified();
             int boxes = 0;
             Timer answer = new Timer { Interval = 100 };
             answer.Tick += (s, e) =>
@@ -114,10 +124,10 @@ namespace VDS.Tests
             answer.Start();
             ProgrammingWindow.Click(ProgrammingWindow.Field<Control>(page, "btnKeyDisable"));
             ProgrammingWindow.Click(ProgrammingWindow.Field<Control>(page, "vdsButtonDeleteNext"));
-            ProgrammingWindow.WaitForFlows();
+            IdentifiedVehicle.Settle();
             Assert.Equal("tabPageDelete3", ProgrammingWindow.Field<TabControl>(page, "myTabControl2").SelectedTab.Name);
             ProgrammingWindow.Click(ProgrammingWindow.Field<Control>(page, "vdsButtonDeleteNext"));
-            ProgrammingWindow.WaitForFlows();
+            IdentifiedVehicle.Settle();
             answer.Stop();
             Assert.Equal("tabPageDeleteSuccess", ProgrammingWindow.Field<TabControl>(page, "myTabControl2").SelectedTab.Name);
             Assert.Equal(new List<string> { "1", "5" }, ProgrammingWindow.Field<List<string>>(page, "toDeleteKeysForBP12"));

@@ -1,5 +1,4 @@
 using System.Collections.Generic;
-using System.Reflection;
 using System.Windows.Forms;
 using VDS.Ctrls;
 using VDS.Pages;
@@ -14,16 +13,17 @@ namespace VDS.Tests
     public class RemoteTests
     {
         /// <summary>
-        /// F3, remote match on a BP11: Read unlocks the BCM (0E seed, 64 key) and reads the five
-        /// slots of BP12.ecu's BCM into the table: slot 1 in use, slot 2 disabled, the rest free.
+        /// F3, remote match on a BP11 (the model F1 identifies here, BP12, has no remote match: its
+        /// button stays off), in the shown window, whose page takes the BCM and turns the buttons for
+        /// BP11 on; then Read.
         /// </summary>
-        /// <summary>F3, remote match on a BP11, and the page shown (the BCM is taken and the buttons for BP11 come on), then Read.</summary>
         private static RemotePage OpenAndRead()
         {
+            IdentifiedVehicle.Window();
             VDSForm form = ProgrammingWindow.Open(ProgrammingWindow.WithBcm("BP11"), f => f.myButtonTelecontrollerMatch);
             Assert.Equal("_telecontrolMatch", ProgrammingWindow.Field<TabControl>(form, "myTabControlProgramming").SelectedTab.Name);
             RemotePage page = ProgrammingWindow.Field<RemotePage>(form, "remotePage");
-            typeof(RemotePage).GetMethod("mtc_Remote_VisibleChanged", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(page, new object[] { page, System.EventArgs.Empty });
+            Assert.True(ProgrammingWindow.Field<Control>(page, "VdsBtn_Read_Read").Enabled);
             ProgrammingWindow.Click(ProgrammingWindow.Field<Control>(page, "VdsBtn_Read_Read"));
             return page;
         }
@@ -38,6 +38,10 @@ namespace VDS.Tests
             return ProgrammingWindow.Field<TabControl>(page, "mtc_Remote").SelectedTab.Name;
         }
 
+        /// <summary>
+        /// Read unlocks the BCM (0E seed, 64 key) and reads the five slots of BP12.ecu's BCM into the
+        /// table: slot 1 in use, slot 2 disabled, the rest free.
+        /// </summary>
         [Fact]
         public void ReadsTheRemoteKeysOfEachSlot()
         {

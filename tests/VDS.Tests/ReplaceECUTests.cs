@@ -67,6 +67,17 @@ namespace VDS.Tests
             return f;
         }
 
+        /// <summary>The flows ended, and what they handed to the shown window (BeginInvoke) done.</summary>
+        public static void Settle()
+        {
+            ProgrammingWindow.WaitForFlows();
+            for (int i = 0; i < 10; i++)
+            {
+                Application.DoEvents();
+                System.Threading.Thread.Sleep(20);
+            }
+        }
+
         public static void Click(Control owner, string name)
         {
             ((Button)owner.Controls.Find(name, true).Single()).PerformClick();
@@ -106,17 +117,6 @@ namespace VDS.Tests
             return (T)typeof(ReplaceECU).GetMethods(BindingFlags.NonPublic | BindingFlags.Instance).Single(m => m.Name == method && m.GetParameters().Length == args.Length).Invoke(page, args);
         }
 
-        /// <summary>The flows ended, and what they handed to the window done.</summary>
-        private static void Settle()
-        {
-            ProgrammingWindow.WaitForFlows();
-            for (int i = 0; i < 10; i++)
-            {
-                Application.DoEvents();
-                System.Threading.Thread.Sleep(20);
-            }
-        }
-
         private static ReplaceECU ChooseTheBcm(VDSForm form)
         {
             ReplaceECU page = ProgrammingWindow.Field<ReplaceECU>(form, "replaceECU1");
@@ -128,7 +128,7 @@ namespace VDS.Tests
             ProgrammingWindow.Click(ProgrammingWindow.Field<Control>(page, "vdsButtonReplaceECU"));
             Assert.Equal("tabPageBCMandEMS", ProgrammingWindow.Field<TabControl>(page, "myTabControlMain").SelectedTab.Name);
             ProgrammingWindow.Click(ProgrammingWindow.Field<Control>(page, "vdsButtonEBNext"));
-            Settle();
+            IdentifiedVehicle.Settle();
             return page;
         }
 
@@ -148,7 +148,7 @@ namespace VDS.Tests
             IdentifiedVehicle.Answering<MyMessageBox2>(() =>
             {
                 ProgrammingWindow.Click(ProgrammingWindow.Field<Control>(page, "vdsButtonEorBNext"));
-                Settle();
+                IdentifiedVehicle.Settle();
             }, box => box.buttonConfirm);
             Assert.Equal("tabPageAuthorize", ProgrammingWindow.Field<TabControl>(page, "myTabControlEorB").SelectedTab.Name);
             Assert.Equal(ProgrammingWindow.Vin, ProgrammingWindow.Field<Control>(page, "lblVin").Text);
