@@ -27,8 +27,8 @@ namespace VDS.Tests
 
         /// <summary>
         /// The simulator's script, and the vehicle data of BP12 as a dataset installs it: the unit
-        /// that answers the dataset's BCM, the key-match and replaceable units with their security
-        /// access (Data/Reprogramming), and where the BCM keeps its feature key and VIN (Dataset).
+        /// that answers the dataset's BCM and where the BCM keeps its feature key and VIN (Dataset);
+        /// the key-match and replaceable units are the shipped Data/Reprogramming/BP12's.
         /// </summary>
         static ProgrammingWindow()
         {
@@ -36,12 +36,6 @@ namespace VDS.Tests
                 .SetValue(null, Environment.CurrentDirectory + "\\..\\Diagnostic\\Simulation Script\\");
             // The program's folder as the program sees it, ending with a separator (the test host's has none).
             ((AppDomainSetup)typeof(AppDomain).GetProperty("SetupInformationNoCopy", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(AppDomain.CurrentDomain)).ApplicationBase = VDSCore.VdsExeDirectory;
-            string sa = "<SecurityAccess><{0} logic=\"true\" seedLength=\"4\" reqSeed=\"2701\" sendKey=\"2702\" algrithmNum=\"0\" /></SecurityAccess>";
-            Write("Data/Reprogramming/BP12/ReprogrammingFramework.xml", "<Reprogramming><Vehicle name=\"BP12\">"
-                + "<ECUConfiguration><ECUMatch><Item Family=\"BCM\" DispECU=\"BCM\" InternalECU=\"BCM_11000200\">" + string.Format(sa, "CONF") + "</Item></ECUMatch></ECUConfiguration>"
-                + "<ECUKeyMatch><Family name=\"BCM\"><ECU name=\"BCM_11000200\">" + string.Format(sa, "EKM") + "</ECU></Family></ECUKeyMatch>"
-                + "<ECUReplace><Family name=\"BCM\"><ECU name=\"BCM_11000200\">" + string.Format(sa, "ECUR") + "</ECU></Family>"
-                + "<Family name=\"EMS\"><ECU name=\"EMS_11025800\">" + string.Format(sa, "ECUR") + "</ECU></Family></ECUReplace></Vehicle></Reprogramming>");
             // FITFile: the program's fitment file; SMCSFITFile, FCFFile and the unit's ECD: the configuration library's (043's 750 sample).
             // BP12 as a vehicle is named here, MG BP12 as the identification names it.
             foreach (string model in new[] { "BP12", "MG BP12" })
