@@ -62,37 +62,19 @@ namespace VDS.Tests
             }
         }
 
-        /// <summary>The main window, the BP12 identified semi-automatically from F1.</summary>
-        private static VDSForm Identify()
+        /// <summary>The main window, the BP12 identified semi-automatically from F1 (and scanned from F2: scan).</summary>
+        private static VDSForm Identify(bool scan = false)
         {
             VDSForm f = MainWindowStartTests.Form(typeof(IoControlTests), show: true);
             VDSCore.MainForm = f; // as Program.Main sets it: the workers' message boxes show over it
-            f.VDSReset();
-            Click(f, "myButtonVehIdentify");
-            Click(f, "myButtonAutoIndentify");
-            foreach (var pick in new[] { new { Box = "cbContury", Item = "China" }, new { Box = "cbBrand", Item = "MG" }, new { Box = "cbPlat", Item = "NEW" } })
-            {
-                ComboBox box = (ComboBox)f.halfAutoIdentifyPage1.Controls.Find(pick.Box, true).Single();
-                box.SelectedIndex = box.FindStringExact(pick.Item);
-            }
-            // The result (VIN and model read), which the identification's worker shows over the window, is confirmed.
-            int confirmed = 0;
-            Answering<VDS.Forms.MyMessageBox7>(box => { confirmed++; box.Controls.Find("btnOK", true).OfType<Button>().Single().PerformClick(); }, () =>
-            {
-                Click(f, "vdsButtonStartAutoIdentify");
-                Pump(() => confirmed > 0 && f.myButtonDiag.Enabled);
-            });
+            MainWindowStartTests.IdentifyTheVehicle(f, scan);
             return f;
         }
 
         /// <summary>The identified BP12 scanned from F2; the family's unit opened from its tile on the scan map.</summary>
         private static VDSForm OpenUnit(string family)
         {
-            VDSForm f = Identify();
-            Click(f, "myButtonDiag");
-            Click(f, "myButtonVehicleScan");
-            Click(f, "vdsButtonStartScan");
-            Pump(() => VDSCenter.Vehicle.Scaned && f.vdsButtonClearAllDTCs.Enabled);
+            VDSForm f = Identify(true);
             Answering<VDS.Forms.EcuSelectForm>(box => box.Controls.OfType<FlowLayoutPanel>().Single().Controls.OfType<Button>().Single(b => b.DialogResult == DialogResult.OK).PerformClick(),
                 () => typeof(Control).GetMethod("OnClick", BindingFlags.NonPublic | BindingFlags.Instance)
                     .Invoke(VehicleScanPage.familyList[family], new object[] { new MouseEventArgs(MouseButtons.Left, 1, 5, 5, 0) }));

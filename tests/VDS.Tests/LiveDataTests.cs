@@ -80,19 +80,7 @@ namespace VDS.Tests
             {
                 return f;
             }
-            f.VDSReset();
-            Click(f, "myButtonVehIdentify");
-            Click(f, "myButtonAutoIndentify");
-            foreach (var pick in new[] { new { Box = "cbContury", Item = "China" }, new { Box = "cbBrand", Item = "MG" }, new { Box = "cbPlat", Item = "NEW" } })
-            {
-                ComboBox box = (ComboBox)f.halfAutoIdentifyPage1.Controls.Find(pick.Box, true).Single();
-                box.SelectedIndex = box.FindStringExact(pick.Item);
-            }
-            Answering<VDS.Forms.MyMessageBox7>(b => b.Controls.Find("btnOK", true).OfType<Button>().Single().PerformClick(), () => Click(f, "vdsButtonStartAutoIdentify"));
-            Click(f, "myButtonDiag");
-            Click(f, "myButtonVehicleScan");
-            Click(f, "vdsButtonStartScan");
-            Pump(() => VDSCenter.Vehicle.Scaned && f.vdsButtonClearAllDTCs.Enabled);
+            MainWindowStartTests.IdentifyTheVehicle(f, true);
             UserClick(VehicleScanPage.familyList["EMS"], "OnClick", 5);
             Assert.Equal("EMS_11025800", VDSCenter.Vehicle.OperationFamily.ActionEcu.Name);
             return f;

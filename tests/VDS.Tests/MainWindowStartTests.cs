@@ -67,6 +67,48 @@ namespace VDS.Tests
             return form;
         }
 
+        /// <summary>
+        /// On the shown window f, as a user does: F1's semi-automatic identification of the simulated BP12 (China, MG, NEW),
+        /// the result it shows confirmed; then, when scan, F2's vehicle scan, waited for to its end.
+        /// </summary>
+        internal static void IdentifyTheVehicle(VDSForm f, bool scan)
+        {
+            Action<string> click = name => ((Button)f.Controls.Find(name, true).Single()).PerformClick();
+            f.VDSReset();
+            click("myButtonVehIdentify");
+            click("myButtonAutoIndentify");
+            foreach (var pick in new[] { new { Box = "cbContury", Item = "China" }, new { Box = "cbBrand", Item = "MG" }, new { Box = "cbPlat", Item = "NEW" } })
+            {
+                ComboBox box = (ComboBox)f.halfAutoIdentifyPage1.Controls.Find(pick.Box, true).Single();
+                box.SelectedIndex = box.FindStringExact(pick.Item);
+            }
+            // The result may be shown by the identification's worker over the window, after the click returns.
+            bool confirmed = false;
+            Timer confirm = new Timer { Interval = 300 };
+            confirm.Tick += (s, e) => Application.OpenForms.OfType<MyMessageBox7>().Where(b => b.Visible).ToList()
+                .ForEach(b => { confirmed = true; b.Controls.Find("btnOK", true).OfType<Button>().Single().PerformClick(); });
+            confirm.Start();
+            click("vdsButtonStartAutoIdentify");
+            Pump(() => confirmed && f.myButtonDiag.Enabled);
+            confirm.Stop();
+            if (scan)
+            {
+                click("myButtonDiag");
+                click("myButtonVehicleScan");
+                click("vdsButtonStartScan");
+                // The scan's end gives the units and the main buttons back.
+                Pump(() => VDSCenter.Vehicle.Scaned && f.vdsButtonClearAllDTCs.Enabled && f.myButtonProgramAndCode.Enabled);
+            }
+        }
+
+        private static void Pump(Func<bool> done)
+        {
+            for (DateTime end = DateTime.Now.AddSeconds(15); !done() && DateTime.Now < end; System.Threading.Thread.Sleep(50))
+            {
+                Application.DoEvents();
+            }
+        }
+
         [Fact]
         public void StartsWithTheVehicleIdentificationSelected()
         {

@@ -83,22 +83,7 @@ namespace VDS.Tests
             VDSForm f = MainWindowStartTests.Form(typeof(ProgrammingWindow), show: true);
             VDSCore.MainForm = f;
             VDSCenter.Read_type = string.Empty; // as at the program's start (another test's read stays in it)
-            f.VDSReset();
-            Press(f, "myButtonVehIdentify");
-            Press(f, "myButtonAutoIndentify");
-            foreach (var pick in new[] { new { Box = "cbContury", Item = "China" }, new { Box = "cbBrand", Item = "MG" }, new { Box = "cbPlat", Item = "NEW" } })
-            {
-                ComboBox box = (ComboBox)f.halfAutoIdentifyPage1.Controls.Find(pick.Box, true).Single();
-                box.SelectedIndex = box.FindStringExact(pick.Item);
-            }
-            Answer(f, "vdsButtonStartAutoIdentify", open => open is VDS.Forms.MyMessageBox7 ? open.Controls.Find("btnOK", true).OfType<Button>().Single() : null);
-            Press(f, "myButtonDiag");
-            Press(f, "myButtonVehicleScan");
-            Press(f, "vdsButtonStartScan");
-            for (DateTime end = DateTime.Now.AddSeconds(15); !(VDSCenter.Vehicle.Scaned && f.myButtonProgramAndCode.Enabled) && DateTime.Now < end; System.Threading.Thread.Sleep(50))
-            {
-                Application.DoEvents();
-            }
+            MainWindowStartTests.IdentifyTheVehicle(f, true);
             Press(f, "myButtonProgramAndCode");
             return f;
         }

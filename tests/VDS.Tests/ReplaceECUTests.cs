@@ -38,24 +38,7 @@ namespace VDS.Tests
             }
             if (VDSCenter.Vehicle == null || VDSCenter.Vehicle.IdentifyType != IdentifyType.Auto || !VDSCenter.Vehicle.Scaned)
             {
-                f.VDSReset();
-                Click(f, "myButtonVehIdentify");
-                Click(f, "myButtonAutoIndentify");
-                foreach (string[] pick in new[] { new[] { "cbContury", "China" }, new[] { "cbBrand", "MG" }, new[] { "cbPlat", "NEW" } })
-                {
-                    ComboBox box = (ComboBox)f.halfAutoIdentifyPage1.Controls.Find(pick[0], true).Single();
-                    box.SelectedIndex = box.FindStringExact(pick[1]);
-                }
-                Answering<MyMessageBox7>(() => Click(f, "vdsButtonStartAutoIdentify"), box => box.Controls.Find("btnOK", true).OfType<Button>().Single());
-                Click(f, "myButtonDiag");
-                Click(f, "myButtonVehicleScan");
-                Click(f, "vdsButtonStartScan");
-                DateTime end = DateTime.Now.AddSeconds(10);
-                while (!(VDSCenter.Vehicle.Scaned && f.myButtonVehIdentify.Enabled) && DateTime.Now < end)
-                {
-                    Application.DoEvents();
-                    System.Threading.Thread.Sleep(50);
-                }
+                MainWindowStartTests.IdentifyTheVehicle(f, true);
             }
             f.myButtonProgramAndCode.PerformClick();
             ((Button)groupButton(f)).PerformClick();
