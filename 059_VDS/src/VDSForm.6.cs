@@ -126,9 +126,7 @@ namespace VDS
                     VDSCenter.OpenVehicle = false;
                 }
                 manualIdentifyPage.identifyVehicle();
-                // This reads Vehicle.InternalModel before the null check further down. A null
-                // Vehicle would throw here and not reach the failure branch.
-                MiddleWare.vehicleModel = VDSCenter.Vehicle.InternalModel;
+                MiddleWare.vehicleModel = VDSCenter.Vehicle?.InternalModel;
                 VDSCenter.VDSForm.GoOpenVehicle();
                 // Identification counts as successful only when both the internal and actual model
                 // are non-blank. Otherwise the session log is closed as failed, and no result box

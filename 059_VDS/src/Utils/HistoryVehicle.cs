@@ -217,7 +217,7 @@ namespace VDS.Utils
 
         /// <summary>
         /// MethodInvoker takes no arguments, so the values are passed to ReadHistoryInfo through
-        /// static fields. The return value is always true; the outcome is in LocalVINKnown.
+        /// static fields. True when the VIN read from the car (LocalVINKnown) is the chosen one.
         /// </summary>
         public static bool CheckSelectHistoryVehicle(string LocalVIN, string LocalFK, string LocalVehicleModel, out string LocalVINKnown)
         {
@@ -231,7 +231,7 @@ namespace VDS.Utils
             // Read only after the message box is disposed, so it holds the value left by
             // ReadHistoryInfo.
             LocalVINKnown = HistoryVehicle.VINKnown;
-            return true;
+            return LocalVINKnown == LocalVIN;
         }
 
         /// <summary>
