@@ -195,7 +195,7 @@ namespace VDS.Tests
             probe.Stop();
             Click(start);
             VDS.Pages.MPU.MPUPPFControl control = Field<VDS.Pages.MPU.MPUPPFControl>(page, "mPUPPFControl");
-            for (DateTime end = DateTime.Now.AddSeconds(30); control.HttpServerClass == null && DateTime.Now < end; System.Threading.Thread.Sleep(50))
+            for (DateTime end = DateTime.Now.AddSeconds(10); control.HttpServerClass == null && DateTime.Now < end; System.Threading.Thread.Sleep(50))
             {
                 Application.DoEvents();
             }
