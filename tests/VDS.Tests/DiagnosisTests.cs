@@ -93,26 +93,8 @@ namespace VDS.Tests
         public void IdentifiesTheVehicleSemiAutomaticallyFromTheMainWindow()
         {
             VDSForm f = MainWindow();
-            f.VDSReset(); // a vehicle another test opened is closed as the window's close-vehicle menu does
-            Click(f, "myButtonVehIdentify");
-            Click(f, "myButtonAutoIndentify");
-            foreach (var pick in new[] { new { Box = "cbContury", Item = "China" }, new { Box = "cbBrand", Item = "MG" }, new { Box = "cbPlat", Item = "NEW" } })
-            {
-                ComboBox box = (ComboBox)f.halfAutoIdentifyPage1.Controls.Find(pick.Box, true).Single();
-                box.SelectedIndex = box.FindStringExact(pick.Item);
-            }
-            // The result (VIN and model read) is confirmed as a user would.
-            System.Windows.Forms.Timer confirm = new System.Windows.Forms.Timer { Interval = 300 };
-            confirm.Tick += (s, e) =>
-            {
-                foreach (Form box in Application.OpenForms.OfType<VDS.Forms.MyMessageBox7>().ToList())
-                {
-                    box.Controls.Find("btnOK", true).OfType<Button>().Single().PerformClick();
-                }
-            };
-            confirm.Start();
-            Click(f, "vdsButtonStartAutoIdentify");
-            confirm.Stop();
+            // A vehicle another test opened is closed first, as the window's close-vehicle menu does; the result is confirmed.
+            MainWindowStartTests.IdentifyTheVehicle(f, false);
 
             Assert.Equal("LSGBC53E7DS123456", VDSCenter.Vehicle.VIN);
             Assert.Equal("BP12", VDSCenter.Vehicle.InternalModel);
