@@ -30,6 +30,12 @@ namespace VDS.Tests
     {
         static DiagnosisTests()
         {
+            UseTheSimulatedVehicle();
+        }
+
+        /// <summary>The simulator's script and the OBD configuration as the program finds them beside it (static: the classes that drive the window share it).</summary>
+        internal static void UseTheSimulatedVehicle()
+        {
             typeof(BackgroundSimulator).GetField("ScriptPath", BindingFlags.NonPublic | BindingFlags.Static)
                 .SetValue(null, Path.Combine(Environment.CurrentDirectory, "..", "Diagnostic", "Simulation Script") + Path.DirectorySeparatorChar);
             // OBDConfiguration.xml is read beside the executable: under the test host, the copy in the test's output folder.

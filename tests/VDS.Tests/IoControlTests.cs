@@ -24,11 +24,7 @@ namespace VDS.Tests
     {
         static IoControlTests()
         {
-            typeof(BackgroundSimulator).GetField("ScriptPath", BindingFlags.NonPublic | BindingFlags.Static)
-                .SetValue(null, Path.Combine(Environment.CurrentDirectory, "..", "Diagnostic", "Simulation Script") + Path.DirectorySeparatorChar);
-            // OBDConfiguration.xml is read beside the executable: under the test host, the copy in the test's output folder.
-            typeof(GALBERA.VDS.Bussiness.OBD.OBDECU).GetField("_ConfigurationFilePath", BindingFlags.NonPublic | BindingFlags.Static)
-                .SetValue(null, Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "OBDConfiguration.xml"));
+            DiagnosisTests.UseTheSimulatedVehicle();
         }
 
         private static void Pump(Func<bool> done, int seconds = 10)

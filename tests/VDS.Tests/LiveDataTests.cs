@@ -26,8 +26,7 @@ namespace VDS.Tests
     {
         static LiveDataTests()
         {
-            typeof(BackgroundSimulator).GetField("ScriptPath", BindingFlags.NonPublic | BindingFlags.Static)
-                .SetValue(null, Path.Combine(Environment.CurrentDirectory, "..", "Diagnostic", "Simulation Script") + Path.DirectorySeparatorChar);
+            DiagnosisTests.UseTheSimulatedVehicle();
         }
 
         private static void Pump(Func<bool> done, int seconds = 10)
