@@ -106,7 +106,7 @@ namespace VDS.Tests
         /// the package's files, Start asks for the conditions, 046 flashes the EMS through the
         /// simulator, the unit is reset and its DTCs cleared, and the page ends on BP12's EMS finish.
         /// </summary>
-        [Fact(Skip = "Hangs in a freshly built tree under CI (passes in a tree built before); left for the next session")]
+        [Fact]
         public void FlashesTheEmsFromTheElcPackagesFile()
         {
             ReprogrammingPage page = OpenOnTheEms();
@@ -114,6 +114,9 @@ namespace VDS.Tests
             File.Delete(elc);
             string licence = Path.Combine(Path.GetTempPath(), "EMS.Pro");
             File.WriteAllText(licence, "<Accredit><VIN>" + ProgrammingWindow.Vin + "</VIN></Accredit>");
+            // Mono's file dialog opens on the last folder it used, else the Desktop, and answers Open with a
+            // message box when that folder is missing (as on a fresh machine), which the dialog's Open then waits on.
+            Directory.CreateDirectory(Environment.GetFolderPath(Environment.SpecialFolder.Desktop));
             Control import = Field<Control>(page, "btnImport");
             Assert.Equal(VDS.Dico.VdsString.GetVdsString(863), import.Text);
             // The licence's decoding refuses the file: its message, and the page stays on the import.
