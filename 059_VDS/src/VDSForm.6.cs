@@ -675,6 +675,7 @@ namespace VDS
                 // Read_type selects the branch below. "a1", "a2" and "b" fill the table from the
                 // feature key, and "B", "C" and "D" hide the feature-key list.
                 VDSCenter.Read_type = VDS.ProgramAndCode.ReadConfig.Instance().Readconfig(modelname, out vin, out fk, out _featureKeyDictionary, out _vinDictionary);
+                VDS.Utils.Dataset.FK = fk; // the units' feature key, which the personalization page rebuilds
                 Dictionary<string, string> tvin = VDS.ProgramAndCode.ConfigAndCode.Instance().GetVinForConfigure(_vinDictionary);
                 Dictionary<string, string> tfk = VDS.ProgramAndCode.ConfigAndCode.Instance().GetFKForConfigure(_featureKeyDictionary);
                 VDSCenter.Temp_Vin_List = tvin;

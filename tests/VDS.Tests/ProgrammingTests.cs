@@ -41,7 +41,7 @@ namespace VDS.Tests
             foreach (string model in new[] { "BP12", "MG BP12" })
             {
                 Write("Dataset/" + model + "/dataset.config", "<configuration><appSettings><add key=\"FITFile\" value=\"BP12.fit\" /><add key=\"SMCSFITFile\" value=\"750.fit\" />"
-                    + "<add key=\"FITSchema\" value=\"Schemas/FIT.xsd\" /><add key=\"FCFFile\" value=\"750.fcf\" /><add key=\"FCFSchema\" value=\"Schemas/FCF.xsd\" /></appSettings></configuration>");
+                    + "<add key=\"FITSchema\" value=\"Schemas/FIT.xsd\" /><add key=\"FCFFile\" value=\"750.fcf\" /><add key=\"Personalisation\" value=\"Personalisation.xml\" /><add key=\"FCFSchema\" value=\"Schemas/FCF.xsd\" /></appSettings></configuration>");
                 foreach (string file in new[] { "750.fit", "750.fcf", "BCM_LHD.ecd" })
                 {
                     File.Copy(Path.Combine(Environment.CurrentDirectory, "..", "..", "..", "Brinetra.GALBERA.SMCS.Tests", "Data", "750", file), Path.Combine(VDSCore.VdsExeDirectory, "Dataset", model, file), true);

@@ -460,11 +460,11 @@ namespace VDS.Forms
                 // 1 ECU, 2 command, 3 OK, 4 error. The paths are relative to the current working
                 // directory.
                 ImageList imageList = new ImageList();
-                imageList.Images.Add(Image.FromFile(@"Data\Resources\Summary.JPG"));
-                imageList.Images.Add(Image.FromFile(@"Data\Resources\ECU.JPG"));
-                imageList.Images.Add(Image.FromFile(@"Data\Resources\Command.JPG"));
-                imageList.Images.Add(Image.FromFile(@"Data\Resources\OK.gif"));
-                imageList.Images.Add(Image.FromFile(@"Data\Resources\Error.gif"));
+                imageList.Images.Add(Image.FromFile(System.IO.Path.Combine("Data", "Resources", "Summary.JPG")));
+                imageList.Images.Add(Image.FromFile(System.IO.Path.Combine("Data", "Resources", "ECU.JPG")));
+                imageList.Images.Add(Image.FromFile(System.IO.Path.Combine("Data", "Resources", "Command.JPG")));
+                imageList.Images.Add(Image.FromFile(System.IO.Path.Combine("Data", "Resources", "OK.gif")));
+                imageList.Images.Add(Image.FromFile(System.IO.Path.Combine("Data", "Resources", "Error.gif")));
 
                 treeView1.ImageList = imageList;
                 treeView1.Nodes.Clear();

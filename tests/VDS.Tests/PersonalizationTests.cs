@@ -1,0 +1,66 @@
+using System;
+using System.IO;
+using System.Linq;
+using System.Reflection;
+using System.Windows.Forms;
+using System.Xml;
+using VDS.Utils;
+using Xunit;
+
+namespace VDS.Tests
+{
+    /// <summary>
+    /// F3's personalization, which the program turns off for every vehicle (F3's handler): the test
+    /// begins behind that switch, at the button's handler, on the window that identified the vehicle.
+    /// </summary>
+    public class PersonalizationTests
+    {
+        /// <summary>
+        /// After F3's configuration read (the units' key: LHD, sunroof, automatic), the page lists the
+        /// dataset's personalisation groups; Update, the rain sensor chosen, Save: the key rebuilt
+        /// with it is coded into the BCM's blocks, the roof block written clear, the result shown.
+        /// </summary>
+        [Fact]
+        public void SavesAChangedChoiceToTheVehiclesUnits()
+        {
+            VDSForm form = ProgrammingWindow.Identify();
+            Assert.False(form.myButtonPersionalization.Enabled);
+            string model = VDSCenter.Vehicle.DisplayModel;
+            File.WriteAllText(Path.Combine(VDSCore.VdsExeDirectory, "Dataset", model, "Personalisation.xml"), "<Personalisation><Group id=\"OPTIONS\" type=\"keyword\" logic=\"true\">"
+                + "<Option name=\"SUNROOF\" value=\"SUNROOF\" /><Option name=\"RAINSENSOR\" value=\"RAINSENSOR\" /></Group></Personalisation>");
+            // The units hold a 20-byte key: the conversion files sized for it (043's, and the one ParseFKtoConfig reads, indexed from 1).
+            string key = Path.Combine(VDSCore.VdsExeDirectory, "Dataset", model, "750.fcf");
+            File.WriteAllText(key, File.ReadAllText(key).Replace("byteSize=\"3\"", "byteSize=\"20\""));
+            string fcf = Path.Combine(VDSCore.VdsExeDirectory, "..", "VDSCommon", "Dataset", model);
+            Directory.CreateDirectory(fcf);
+            File.WriteAllText(Path.Combine(fcf, "BP12_FCF.xml"), "<FeatureConversionFile><FeatureKey>"
+                + "<FeatureGroup id=\"STEERING\" mask=\"03\" index=\"1\" featureType=\"value\" groupSize=\"Byte\"><Feature code=\"001\" keyword=\"LHD\" mask=\"01\" config=\"true\" /></FeatureGroup>"
+                + "<FeatureGroup id=\"OPTIONS\" mask=\"0C\" index=\"1\" featureType=\"bitwise\" groupSize=\"Byte\"><Feature code=\"010\" keyword=\"SUNROOF\" mask=\"04\" config=\"true\" /><Feature code=\"011\" keyword=\"RAINSENSOR\" mask=\"08\" config=\"true\" /></FeatureGroup>"
+                + "<FeatureGroup id=\"TRANSMISSION\" mask=\"03\" index=\"3\" featureType=\"value\" groupSize=\"Byte\"><Feature code=\"021\" keyword=\"AUTOMATIC\" mask=\"02\" config=\"true\" /></FeatureGroup>"
+                + "</FeatureKey></FeatureConversionFile>");
+            ProgrammingWindow.Press(form, "myButtonConfiguration");
+            ProgrammingWindow.Answer(form, "btnConfigureRead", open => null);
+            Assert.Equal("0500020000000000000000000000000000000000", Dataset.FK);
+
+            typeof(VDSForm).GetMethod("myButtonPersonalization_Click", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(form, new object[] { null, EventArgs.Empty });
+            VDS.Pages.IndividualPage page = ProgrammingWindow.Field<VDS.Pages.IndividualPage>(form, "individualPage2");
+            ComboBox options = page.myTableTable.Controls.OfType<ComboBox>().Single();
+            Assert.False(options.Enabled);
+            ProgrammingWindow.Press(form, "btnIndividualUpdate");
+            options.SelectedIndex = options.FindStringExact("RAINSENSOR");
+            string shown = null;
+            ProgrammingWindow.Answer(form, "btnIndividualSave", open =>
+            {
+                shown = shown ?? string.Join("|", open.Controls.Find("treeView1", true).OfType<TreeView>().Single().Nodes.Cast<TreeNode>().Select(n => n.Text + "/" + n.Nodes.Count));
+                return null;
+            });
+            Assert.StartsWith("/0|BCM - ", shown);
+            Assert.True(ProgrammingWindow.Field<bool>(form, "isWriteOK2"));
+            XmlDocument result = ProgrammingWindow.Field<XmlDocument>(form, "xmlResult2");
+            Assert.Equal("2EDE0100", result.SelectSingleNode("/Vehicle/ECU[@name='BCM']/Configure/DataBlock[@blockNo='DE01']/WriteStatus").Attributes["writeReq"].Value);
+            Assert.Equal("2EDE000600", result.SelectSingleNode("/Vehicle/ECU[@name='BCM']/Configure/DataBlock[@blockNo='DE00']/WriteStatus").Attributes["writeReq"].Value);
+            // Written: the page is read again (its choices cleared and off).
+            Assert.True(options.SelectedIndex == -1 && !options.Enabled);
+        }
+    }
+}
