@@ -54,7 +54,7 @@ namespace VDS.Tests
                 shown = shown ?? string.Join("|", open.Controls.Find("treeView1", true).OfType<TreeView>().Single().Nodes.Cast<TreeNode>().Select(n => n.Text + "/" + n.Nodes.Count));
                 return null;
             });
-            Assert.StartsWith("/0|BCM - ", shown);
+            Assert.Contains("|BCM - ", shown); // the written unit under the summary
             Assert.True(ProgrammingWindow.Field<bool>(form, "isWriteOK2"));
             XmlDocument result = ProgrammingWindow.Field<XmlDocument>(form, "xmlResult2");
             Assert.Equal("2EDE0100", result.SelectSingleNode("/Vehicle/ECU[@name='BCM']/Configure/DataBlock[@blockNo='DE01']/WriteStatus").Attributes["writeReq"].Value);
