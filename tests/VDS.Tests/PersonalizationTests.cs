@@ -25,19 +25,6 @@ namespace VDS.Tests
         {
             VDSForm form = ProgrammingWindow.Identify();
             Assert.False(form.myButtonPersionalization.Enabled);
-            string model = VDSCenter.Vehicle.DisplayModel;
-            File.WriteAllText(Path.Combine(VDSCore.VdsExeDirectory, "Dataset", model, "Personalisation.xml"), "<Personalisation><Group id=\"OPTIONS\" type=\"keyword\" logic=\"true\">"
-                + "<Option name=\"SUNROOF\" value=\"SUNROOF\" /><Option name=\"RAINSENSOR\" value=\"RAINSENSOR\" /></Group></Personalisation>");
-            // The units hold a 20-byte key: the conversion files sized for it (043's, and the one ParseFKtoConfig reads, indexed from 1).
-            string key = Path.Combine(VDSCore.VdsExeDirectory, "Dataset", model, "750.fcf");
-            File.WriteAllText(key, File.ReadAllText(key).Replace("byteSize=\"3\"", "byteSize=\"20\""));
-            string fcf = Path.Combine(VDSCore.VdsExeDirectory, "..", "VDSCommon", "Dataset", model);
-            Directory.CreateDirectory(fcf);
-            File.WriteAllText(Path.Combine(fcf, "BP12_FCF.xml"), "<FeatureConversionFile><FeatureKey>"
-                + "<FeatureGroup id=\"STEERING\" mask=\"03\" index=\"1\" featureType=\"value\" groupSize=\"Byte\"><Feature code=\"001\" keyword=\"LHD\" mask=\"01\" config=\"true\" /></FeatureGroup>"
-                + "<FeatureGroup id=\"OPTIONS\" mask=\"0C\" index=\"1\" featureType=\"bitwise\" groupSize=\"Byte\"><Feature code=\"010\" keyword=\"SUNROOF\" mask=\"04\" config=\"true\" /><Feature code=\"011\" keyword=\"RAINSENSOR\" mask=\"08\" config=\"true\" /></FeatureGroup>"
-                + "<FeatureGroup id=\"TRANSMISSION\" mask=\"03\" index=\"3\" featureType=\"value\" groupSize=\"Byte\"><Feature code=\"021\" keyword=\"AUTOMATIC\" mask=\"02\" config=\"true\" /></FeatureGroup>"
-                + "</FeatureKey></FeatureConversionFile>");
             ProgrammingWindow.Press(form, "myButtonConfiguration");
             ProgrammingWindow.Answer(form, "btnConfigureRead", open => null);
             Assert.Equal("0500020000000000000000000000000000000000", Dataset.FK);

@@ -26,9 +26,8 @@ namespace VDS.Tests
         public const string Vin = "LSGBC53E7DS123456";
 
         /// <summary>
-        /// The simulator's script, and the vehicle data of BP12 as a dataset installs it: the unit
-        /// that answers the dataset's BCM and where the BCM keeps its feature key and VIN (Dataset);
-        /// the key-match and replaceable units are the shipped Data/Reprogramming/BP12's.
+        /// The simulator's script; the vehicle data of BP12 is the program's own (Dataset/MG BP12, as the
+        /// identification names it); the key-match and replaceable units are the shipped Data/Reprogramming/BP12's.
         /// </summary>
         static ProgrammingWindow()
         {
@@ -36,27 +35,6 @@ namespace VDS.Tests
                 .SetValue(null, Environment.CurrentDirectory + "\\..\\Diagnostic\\Simulation Script\\");
             // The program's folder as the program sees it, ending with a separator (the test host's has none).
             ((AppDomainSetup)typeof(AppDomain).GetProperty("SetupInformationNoCopy", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(AppDomain.CurrentDomain)).ApplicationBase = VDSCore.VdsExeDirectory;
-            // FITFile: the program's fitment file; SMCSFITFile, FCFFile and the unit's ECD: the configuration library's (043's 750 sample).
-            // BP12 as a vehicle is named here, MG BP12 as the identification names it.
-            foreach (string model in new[] { "BP12", "MG BP12" })
-            {
-                Write("Dataset/" + model + "/dataset.config", "<configuration><appSettings><add key=\"FITFile\" value=\"BP12.fit\" /><add key=\"SMCSFITFile\" value=\"750.fit\" />"
-                    + "<add key=\"FITSchema\" value=\"Schemas/FIT.xsd\" /><add key=\"FCFFile\" value=\"750.fcf\" /><add key=\"Personalisation\" value=\"Personalisation.xml\" /><add key=\"FCFSchema\" value=\"Schemas/FCF.xsd\" /></appSettings></configuration>");
-                foreach (string file in new[] { "750.fit", "750.fcf", "BCM_LHD.ecd" })
-                {
-                    File.Copy(Path.Combine(Environment.CurrentDirectory, "..", "..", "..", "Brinetra.GALBERA.SMCS.Tests", "Data", "750", file), Path.Combine(VDSCore.VdsExeDirectory, "Dataset", model, file), true);
-                }
-                Write("Dataset/" + model + "/BP12.fit", "<ECUFitmentLogic><VehicleData><ECU name=\"BCM\"><Fitment>"
-                    + "<FeatureKey logic=\"true\" readProtocolService=\"22\" blockNo=\"DE00\" startByte=\"00\" endByte=\"13\" />"
-                    + "<VIN logic=\"true\" readProtocolService=\"22\" writeProtocolService=\"2E\" blockNo=\"F190\" startByte=\"00\" endByte=\"10\" /><Configure logic=\"true\" /></Fitment></ECU></VehicleData></ECUFitmentLogic>");
-            }
-        }
-
-        private static void Write(string name, string text)
-        {
-            string path = Path.Combine(VDSCore.VdsExeDirectory, name);
-            Directory.CreateDirectory(Path.GetDirectoryName(path));
-            File.WriteAllText(path, text);
         }
 
         /// <summary>Lets the flows the page started on their threads end, handling what they hand to the window meanwhile.</summary>
@@ -149,10 +127,10 @@ namespace VDS.Tests
             return form;
         }
 
-        /// <summary>A vehicle whose BCM (BCM_11000200) holds the key-match data.</summary>
+        /// <summary>A vehicle whose BCM (BCM_11000200) holds the key-match data, named as the identification names it.</summary>
         public static Vehicle WithBcm(string internalModel, string processFlow = "")
         {
-            Vehicle vehicle = new Vehicle { InternalModel = internalModel, ActualModel = internalModel, DisplayModel = internalModel };
+            Vehicle vehicle = new Vehicle { InternalModel = internalModel, ActualModel = internalModel, DisplayModel = "MG " + internalModel };
             Family bcm = new Family("BCM", Point.Empty, Size.Empty, Size.Empty);
             bcm.ActionEcu = new ECU { Name = "BCM_11000200", Family = bcm };
             bcm.ProgrammingInfo.ECUKeyMatchInfo = new ECUKeyMatchInfo
@@ -195,9 +173,6 @@ namespace VDS.Tests
         /// <summary>043's sample dataset (750), where Data/PathConfig.xml names the dataset folder.</summary>
         private static void UseSampleDataset()
         {
-            Directory.CreateDirectory(Path.Combine(VDSCore.VdsExeDirectory, "Data"));
-            File.WriteAllText(Path.Combine(VDSCore.VdsExeDirectory, "Data", "PathConfig.xml"),
-                "<Root><Dataset directory=\"Dataset/\" /><SMCS directory=\"Dataset/\" /></Root>");
             string source = Path.Combine(Environment.CurrentDirectory, "..", "..", "..", "Brinetra.GALBERA.SMCS.Tests", "Data", "750");
             string target = Path.Combine(VDSCore.VdsExeDirectory, "Dataset", "750");
             Directory.CreateDirectory(target);
@@ -326,7 +301,7 @@ namespace VDS.Tests
             {
                 form.configurationPage1.myTableTable.Controls.Add(key = new TextBox { Name = "txtFK" });
             }
-            key.Text = "050002";
+            key.Text = "050002".PadRight(40, '0'); // the dataset's 20-byte key
             ProgrammingWindow.Click(ProgrammingWindow.Field<Control>(form, "btnConfigureSave"));
             ProgrammingWindow.WaitForFlows();
             close.Stop();
@@ -393,7 +368,7 @@ namespace VDS.Tests
         {
             ProgrammingWindow.Open(ProgrammingWindow.WithBcm("BP12"), f => f.myButtonReplaceECU);
             System.Xml.XmlDocument result;
-            Assert.True(ConfigurationManage.GetWriteFeatureKeyAndVIN("BP12", "BCM", "050002", string.Empty, out result));
+            Assert.True(ConfigurationManage.GetWriteFeatureKeyAndVIN("MG BP12", "BCM", "050002".PadRight(40, '0'), string.Empty, out result));
             Assert.Equal("2EDE000600", result.SelectSingleNode("/Vehicle/ECU[@name='BCM']/Configure/DataBlock[@blockNo='DE00']/WriteStatus").Attributes["writeReq"].Value);
             Assert.Null(result.SelectSingleNode("/Vehicle/ECU[@name='BCM']/Configure/DataBlock[@blockNo='DE01']/WriteStatus"));
         }

@@ -30,12 +30,6 @@ namespace VDS.Tests
         public static VDSForm Open(Func<VDSForm, Control> groupButton)
         {
             VDSForm f = Window();
-            string dataset = Path.Combine(VDSCore.VdsExeDirectory, "Dataset");
-            Directory.CreateDirectory(Path.Combine(dataset, "MG BP12"));
-            foreach (string file in Directory.GetFiles(Path.Combine(dataset, "BP12")))
-            {
-                File.WriteAllText(Path.Combine(dataset, "MG BP12", Path.GetFileName(file)), File.ReadAllText(file).Replace("byteSize=\"3\"", "byteSize=\"20\""));
-            }
             if (VDSCenter.Vehicle == null || VDSCenter.Vehicle.IdentifyType != IdentifyType.Auto || !VDSCenter.Vehicle.Scaned)
             {
                 MainWindowStartTests.IdentifyTheVehicle(f, true);
