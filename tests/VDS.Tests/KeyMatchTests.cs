@@ -50,6 +50,8 @@ namespace VDS.Tests
             Assert.StartsWith(Paired(2, true), states[1]);
             Assert.Equal("3#" + VdsString.GetVdsString(269) + ",--/--/--", states[2]);
             Assert.Equal(Paired(5, false), states[4]);
+            // Each row shows the key and its state side by side.
+            Assert.Equal(2, ProgrammingWindow.Field<TableLayoutPanel>(page, "myTableTable").GetColumnWidths().Count(w => w > 0));
         }
 
         /// <summary>The reads of the models whose flows run another model's over their own fields.</summary>

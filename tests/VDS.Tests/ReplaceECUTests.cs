@@ -94,9 +94,10 @@ namespace VDS.Tests
             ReplaceECU page = ProgrammingWindow.Field<ReplaceECU>(form, "replaceECU1");
             VDS.Ctrls.MyTable units = ProgrammingWindow.Field<VDS.Ctrls.MyTable>(page, "myTableECU");
             Assert.Equal("BCM", ((Family)units.getItem(0).RefObject).Name);
-            // The user's click on the unit's row.
-            units.SelectedIndex = 0;
-            Call<object>(page, "myTableECU_RowSelectedRaiser", new object[] { 0 });
+            // The user's click on the unit's row picks it and enables the replace button.
+            typeof(Control).GetMethod("OnMouseClick", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(units, new object[] { new MouseEventArgs(MouseButtons.Left, 1, 10, 10, 0) });
+            Assert.Equal(0, units.SelectedIndex);
+            Assert.True(ProgrammingWindow.Field<Control>(page, "vdsButtonReplaceECU").Enabled);
             ProgrammingWindow.Click(ProgrammingWindow.Field<Control>(page, "vdsButtonReplaceECU"));
             Assert.Equal("tabPageBCMandEMS", ProgrammingWindow.Field<TabControl>(page, "myTabControlMain").SelectedTab.Name);
             ProgrammingWindow.Click(ProgrammingWindow.Field<Control>(page, "vdsButtonEBNext"));

@@ -143,6 +143,14 @@ namespace VDS.Pages_New
             this.myTable4.Name = "myTable4";
             this.myTableECU.Name = "myTableECU";
             this.myTableECU.VisibleChanged += new System.EventHandler(this.myTableECU_VisibleChanged);
+            // the unit's icon and name (TableItem(2)), one row picked by a click, as the program's other unit tables
+            this.myTableECU.ColumnCount = 2;
+            this.myTableECU.ColumnStyles.Add(new ColumnStyle(SizeType.Percent, 45F));
+            this.myTableECU.ColumnStyles.Add(new ColumnStyle(SizeType.Percent, 55F));
+            this.myTableECU.MyRowHeight = 35;
+            this.myTableECU.MyShowSeperator = false;
+            this.myTableECU.SelectEnable = true;
+            this.myTableECU.RowSelectedRaiser += new VDS.Ctrls.MyTable.OnClickEventHandler(this.myTableECU_RowSelectedRaiser);
             this.myTableLayoutPanel8.Name = "myTableLayoutPanel8";
             Rows(this.myTableLayoutPanel8, this.myTable4, this.myTableECU);
             this.vdsButtonReplaceECU.Name = "vdsButtonReplaceECU";

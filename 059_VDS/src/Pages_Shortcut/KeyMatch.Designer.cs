@@ -124,6 +124,10 @@ namespace VDS.Pages_Shortcut
             this.lblHead2.Dock = DockStyle.Fill;
             this.lblHead2.TextAlign = System.Drawing.ContentAlignment.MiddleLeft;
             this.myTableTable.Dock = DockStyle.Fill;
+            // the key and its state (FillReadResult's two columns), under the header's two labels
+            this.myTableTable.ColumnCount = 2;
+            this.myTableTable.ColumnStyles.Add(new ColumnStyle(SizeType.Absolute, 300F));
+            this.myTableTable.ColumnStyles.Add(new ColumnStyle(SizeType.Percent, 100F));
             this.myTableTable.VisibleChanged += new System.EventHandler(this.myTableTable_VisibleChanged);
             this.flowLayoutPanel24.Dock = DockStyle.Fill;
             this.flowLayoutPanel24.FlowDirection = FlowDirection.RightToLeft;
