@@ -66,7 +66,7 @@ namespace ResetVdsStartEnv
                     ProcessStartInfo pi = new ProcessStartInfo(rootFolder + root["UI"].Attributes["path"].Value);
 
                     // The UI's working directory comes from the XML too; both path values must
-                    // start with a backslash because they are appended directly to the root.
+                    // start with a separator because they are appended directly to the root.
                     pi.WorkingDirectory = rootFolder + root["UI"].Attributes["directory"].Value;
                     Process startUi = Process.Start(pi);
                 }
