@@ -1,4 +1,5 @@
 using System;
+using System.CodeDom.Compiler;
 using System.Diagnostics;
 using System.IO;
 using System.Linq;
@@ -79,5 +80,48 @@ public class ResetVdsStartEnvTests : IDisposable
 
         Assert.Contains("012.005", offered);
         Assert.Contains("012.007", offered);
+    }
+
+    [Fact]
+    public void UpdateExtractsThePackageCopiesTheNewStepOverTheRootAndRunsItsUpdateExe()
+    {
+        // The package: steps 012_001 to 012_006, each an Update.exe (which notes the folder it was started from and
+        // the one it runs in) and an ACTI_DIAG_WORKSHOP folder holding that step's VersionInfo.xml.
+        string src = Path.Combine(root, "src");
+        string log = Path.Combine(root, "update-ran.txt");
+        for (int i = 1; i <= 6; i++)
+        {
+            string step = Path.Combine(src, "012_00" + i);
+            Directory.CreateDirectory(Path.Combine(step, "ACTI_DIAG_WORKSHOP/VDSMMI"));
+            File.WriteAllText(Path.Combine(step, "ACTI_DIAG_WORKSHOP/VDSMMI/VersionInfo.xml"), "<VersionInfo release=\"012\" sp=\"00" + i + "\" />");
+            var options = new CompilerParameters { GenerateExecutable = true, OutputAssembly = Path.Combine(step, "Update.exe") };
+            Assert.Empty(CodeDomProvider.CreateProvider("CSharp").CompileAssemblyFromSource(options,
+                "class U { static void Main() { System.IO.File.AppendAllText(\"" + log + "\", System.AppDomain.CurrentDomain.BaseDirectory + \"|\" + System.Environment.CurrentDirectory + \"\\n\"); } }").Errors);
+        }
+        var files = Directory.GetFiles(src, "*", SearchOption.AllDirectories).Select(f => f.Substring(src.Length + 1));
+        var gcab = Process.Start(new ProcessStartInfo("gcab", "-c -z \"" + Path.Combine(root, "VDSCenter/012_006.cab") + "\" " + string.Join(" ", files))
+            { WorkingDirectory = src, UseShellExecute = false });
+        gcab.WaitForExit();
+        // Update is accepted; a message box (an invalid package, a failed step) is noted and closed.
+        string message = null;
+        var timer = new System.Windows.Forms.Timer { Interval = 200 };
+        timer.Tick += delegate
+        {
+            foreach (Form form in Application.OpenForms.Cast<Form>().ToList())
+            {
+                if (form is DetectUpdate) form.AcceptButton.PerformClick();
+                else if (!(form is Updating)) { message = form.GetType().Name; form.Close(); }
+            }
+        };
+        timer.Start();
+
+        new UpdateSection(root).DoUpdate();
+        timer.Stop();
+
+        Assert.Null(message);
+
+        Assert.Equal("<VersionInfo release=\"012\" sp=\"006\" />", File.ReadAllText(Path.Combine(root, "VDSMMI/VersionInfo.xml")));
+        string extracted = Path.Combine(Environment.GetFolderPath(Environment.SpecialFolder.ApplicationData), "TalririxAnkor/GalberaVDS/012_006/");
+        Assert.Equal(new[] { extracted + "|" + root }, File.ReadAllLines(log));
     }
 }

@@ -83,6 +83,9 @@ namespace Talririx.Update
                 Directory.Delete(extractPath, true);
             }
             Directory.CreateDirectory(extractPath);
+            CabLib.Extract cab = new CabLib.Extract();
+            cab.SetDecryptionKey("");
+            cab.ExtractFile(updateFile, extractPath);
 
             if (!CheckUpdateFoldersAndFiles(updateFile, extractPath))
             {

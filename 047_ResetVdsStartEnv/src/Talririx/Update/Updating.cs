@@ -49,7 +49,8 @@ namespace Talririx.Update
                 try
                 {
                     DirFileOperation.CopyFiles(folder + @"\ACTI_DIAG_WORKSHOP", _rootFolder);
-                    ProcessStartInfo pi = new ProcessStartInfo(folder + @"\Update.exe");
+                    // Under Mono the started program's own folder is read from this path's separators.
+                    ProcessStartInfo pi = new ProcessStartInfo((folder + @"\Update.exe").Replace('\\', Path.DirectorySeparatorChar));
                     pi.WorkingDirectory = _rootFolder;
                     using (Process p = Process.Start(pi))
                     {
