@@ -120,9 +120,10 @@ namespace obsania.Tests
         }
 
         /// <summary>
-        /// A log record as VDS leaves it in tobe\&lt;user&gt;: the logs in log\, the record in xml\.
+        /// A log record as VDS leaves it in tobe\&lt;user&gt;: the logs in log\, the record in xml\ (without a feature
+        /// code it keeps the empty one, which can't be read back).
         /// </summary>
-        public static string WriteRecord(string user, string name, byte[] log)
+        public static string WriteRecord(string user, string name, byte[] log, bool withFeatureCode = true)
         {
             string tobe = Path.Combine(UploadLog, "tobe", user);
             Directory.CreateDirectory(Path.Combine(tobe, "log"));
@@ -131,7 +132,7 @@ namespace obsania.Tests
             File.WriteAllText(Path.Combine(tobe, "log", name + "_ds.log"), "data service\n");
             SyrinexLogJson record = new SyrinexLogJson();
             record.VehicleInfo = new CommonEvent.Vehicle { Vin = "LTEST000000000001", Odo = 1234, Plat = "P1", Name = "EP21" };
-            record.VehicleIdentify.FeatureCode = "<Features><Feature FeatureCode=\"2019\" FamilyCode=\"\"/></Features>";
+            if (withFeatureCode) record.VehicleIdentify.FeatureCode = "<Features><Feature FeatureCode=\"2019\" FamilyCode=\"\"/></Features>";
             record.BaseInfo.UserName = user;
             record.BaseInfo.LogFileOriginal = name + ".log";
             record.BaseInfo.DataServiceLogFileOriginal = name + "_ds.log";

@@ -146,6 +146,19 @@ namespace obsania.Tests
             Assert.Equal("<Report><Vin>LTEST000000000001</Vin></Report>", File.ReadAllText(stored));
         }
 
+        [Fact]
+        public void UnreadableRecord_IsSentToTheLogServiceAndMovedToFinish()
+        {
+            string record = UploadEnvironment.WriteRecord("tech6", "bad", Encoding.ASCII.GetBytes("one\n"), false);
+
+            // As any file that is not a record, it ends in the finish folder of "all".
+            Assert.True(UploadEnvironment.Run(() => File.Exists(Finished("all", "bad"))));
+
+            string stored = Path.Combine(env.ServerData, "oss", VdsWebServer.Server.Bucket, "cdc", "vds_xml_log", "PENDING", "bad.xml");
+            Assert.Equal(File.ReadAllText(Finished("all", "bad")), File.ReadAllText(stored));
+            Assert.False(File.Exists(record));
+        }
+
         /// <summary>What the uploaders have written to their debug log since it was <paramref name="from"/> bytes long.</summary>
         private static string Logged(string log, long from)
         {

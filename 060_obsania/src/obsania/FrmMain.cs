@@ -628,7 +628,8 @@ namespace obsania
                             {
                             }
                             // A log record (SyrinexLogJson) goes through split, zip and upload from the step its
-                            // status has reached; any other file (a scan report) is sent to the log service.
+                            // status has reached; any other file (a scan report, or one that can't be read as a record) is
+                            // sent to the log service.
                             SyrinexLogJson syrinexLogJson = null;
                             try
                             {
@@ -637,7 +638,7 @@ namespace obsania
                                     syrinexLogJson = new DataContractJsonSerializer(typeof(SyrinexLogJson)).ReadObject(fs) as SyrinexLogJson;
                                 }
                             }
-                            catch (System.Runtime.Serialization.SerializationException) { }
+                            catch (Exception) { }
                             if (syrinexLogJson != null && !String.IsNullOrEmpty(syrinexLogJson.BaseInfo.LogfileShortName))
                             {
                                 if (syrinexLogJson.BaseInfo.status < 10) SplitFile(syrinexLogJson);
