@@ -27,15 +27,20 @@ public class ResetVdsStartEnvTests : IDisposable
         Directory.Delete(root, true);
     }
 
+    /// <summary>A program whose Main runs the given statements.</summary>
+    private static void Compile(string exe, string main)
+    {
+        var options = new CompilerParameters { GenerateExecutable = true, OutputAssembly = exe };
+        Assert.Empty(CodeDomProvider.CreateProvider("CSharp").CompileAssemblyFromSource(options, "class P { static void Main() { " + main + " } }").Errors);
+    }
+
     [Fact]
     public void StartWritesEtasSettingsAndStartsTheUi()
     {
         string bin = Path.GetFullPath(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "../../../../047_ResetVdsStartEnv/bin/Debug"));
         File.Copy(Path.Combine(bin, "PathSetting.xml"), Path.Combine(root, "Launcher/PathSetting.xml"));
-        string ui = Path.Combine(root, "VDSMMI/VDS.exe");
-        // The file appears only once it holds the folder (written, then renamed).
-        File.WriteAllText(ui, "#!/bin/sh\npwd > ui-started.tmp && mv ui-started.tmp ui-started.txt\n");
-        Process.Start("chmod", "+x " + ui).WaitForExit();
+        // The UI notes its own folder and the one it runs in; the file appears only once it holds them (written, then renamed).
+        Compile(Path.Combine(root, "VDSMMI/VDS.exe"), "System.IO.File.WriteAllText(\"ui-started.tmp\", System.AppDomain.CurrentDomain.BaseDirectory + \"|\" + System.Environment.CurrentDirectory); System.IO.File.Move(\"ui-started.tmp\", \"ui-started.txt\");");
         // Mono keeps LocalMachine under MONO_REGISTRY_PATH: this test and the program share a fresh one.
         Environment.SetEnvironmentVariable("MONO_REGISTRY_PATH", Path.Combine(root, "registry"));
         using (var key = Registry.LocalMachine.CreateSubKey(@"SOFTWARE\Bosch\VTX-VCI\GALBERA"))
@@ -49,7 +54,7 @@ public class ResetVdsStartEnvTests : IDisposable
 
         string started = Path.Combine(root, "VDSMMI/ui-started.txt");
         for (int i = 0; i < 600 && !File.Exists(started); i++) Thread.Sleep(100);
-        Assert.Equal(Path.Combine(root, "VDSMMI"), File.ReadAllText(started).Trim());
+        Assert.Equal(Path.Combine(root, "VDSMMI/") + "|" + Path.Combine(root, "VDSMMI"), File.ReadAllText(started));
         string ini = File.ReadAllText(Path.Combine(root, "Middleware/vdsstart.ini"));
         Assert.Contains("[ETAS]\r\nPDUDll=ETAS-VCI.dll\r\nPassThruDll=ETAR0432.dll\r\n", ini);
         Assert.Contains("PDUValueName=FunctionLibrary\r\n", ini);
@@ -94,9 +99,7 @@ public class ResetVdsStartEnvTests : IDisposable
             string step = Path.Combine(src, "012_00" + i);
             Directory.CreateDirectory(Path.Combine(step, "ACTI_DIAG_WORKSHOP/VDSMMI"));
             File.WriteAllText(Path.Combine(step, "ACTI_DIAG_WORKSHOP/VDSMMI/VersionInfo.xml"), "<VersionInfo release=\"012\" sp=\"00" + i + "\" />");
-            var options = new CompilerParameters { GenerateExecutable = true, OutputAssembly = Path.Combine(step, "Update.exe") };
-            Assert.Empty(CodeDomProvider.CreateProvider("CSharp").CompileAssemblyFromSource(options,
-                "class U { static void Main() { System.IO.File.AppendAllText(\"" + log + "\", System.AppDomain.CurrentDomain.BaseDirectory + \"|\" + System.Environment.CurrentDirectory + \"\\n\"); } }").Errors);
+            Compile(Path.Combine(step, "Update.exe"), "System.IO.File.AppendAllText(\"" + log + "\", System.AppDomain.CurrentDomain.BaseDirectory + \"|\" + System.Environment.CurrentDirectory + \"\\n\");");
         }
         var files = Directory.GetFiles(src, "*", SearchOption.AllDirectories).Select(f => f.Substring(src.Length + 1));
         var gcab = Process.Start(new ProcessStartInfo("gcab", "-c -z \"" + Path.Combine(root, "VDSCenter/012_006.cab") + "\" " + string.Join(" ", files))
