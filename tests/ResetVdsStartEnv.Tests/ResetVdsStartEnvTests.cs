@@ -1,4 +1,5 @@
 using System;
+using System.CodeDom.Compiler;
 using System.Diagnostics;
 using System.IO;
 using System.Linq;
@@ -26,15 +27,20 @@ public class ResetVdsStartEnvTests : IDisposable
         Directory.Delete(root, true);
     }
 
+    /// <summary>A program whose Main runs the given statements.</summary>
+    private static void Compile(string exe, string main)
+    {
+        var options = new CompilerParameters { GenerateExecutable = true, OutputAssembly = exe };
+        Assert.Empty(CodeDomProvider.CreateProvider("CSharp").CompileAssemblyFromSource(options, "class P { static void Main() { " + main + " } }").Errors);
+    }
+
     [Fact]
     public void StartWritesEtasSettingsAndStartsTheUi()
     {
         string bin = Path.GetFullPath(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "../../../../047_ResetVdsStartEnv/bin/Debug"));
         File.Copy(Path.Combine(bin, "PathSetting.xml"), Path.Combine(root, "Launcher/PathSetting.xml"));
-        string ui = Path.Combine(root, "VDSMMI/VDS.exe");
-        // The file appears only once it holds the folder (written, then renamed).
-        File.WriteAllText(ui, "#!/bin/sh\npwd > ui-started.tmp && mv ui-started.tmp ui-started.txt\n");
-        Process.Start("chmod", "+x " + ui).WaitForExit();
+        // The UI notes its own folder and the one it runs in; the file appears only once it holds them (written, then renamed).
+        Compile(Path.Combine(root, "VDSMMI/VDS.exe"), "System.IO.File.WriteAllText(\"ui-started.tmp\", System.AppDomain.CurrentDomain.BaseDirectory + \"|\" + System.Environment.CurrentDirectory); System.IO.File.Move(\"ui-started.tmp\", \"ui-started.txt\");");
         // Mono keeps LocalMachine under MONO_REGISTRY_PATH: this test and the program share a fresh one.
         Environment.SetEnvironmentVariable("MONO_REGISTRY_PATH", Path.Combine(root, "registry"));
         using (var key = Registry.LocalMachine.CreateSubKey(@"SOFTWARE\Bosch\VTX-VCI\GALBERA"))
@@ -48,7 +54,7 @@ public class ResetVdsStartEnvTests : IDisposable
 
         string started = Path.Combine(root, "VDSMMI/ui-started.txt");
         for (int i = 0; i < 600 && !File.Exists(started); i++) Thread.Sleep(100);
-        Assert.Equal(Path.Combine(root, "VDSMMI"), File.ReadAllText(started).Trim());
+        Assert.Equal(Path.Combine(root, "VDSMMI/") + "|" + Path.Combine(root, "VDSMMI"), File.ReadAllText(started));
         string ini = File.ReadAllText(Path.Combine(root, "Middleware/vdsstart.ini"));
         Assert.Contains("[ETAS]\r\nPDUDll=ETAS-VCI.dll\r\nPassThruDll=ETAR0432.dll\r\n", ini);
         Assert.Contains("PDUValueName=FunctionLibrary\r\n", ini);
@@ -79,5 +85,46 @@ public class ResetVdsStartEnvTests : IDisposable
 
         Assert.Contains("012.005", offered);
         Assert.Contains("012.007", offered);
+    }
+
+    [Fact]
+    public void UpdateExtractsThePackageCopiesTheNewStepOverTheRootAndRunsItsUpdateExe()
+    {
+        // The package: steps 012_001 to 012_006, each an Update.exe (which notes the folder it was started from and
+        // the one it runs in) and an ACTI_DIAG_WORKSHOP folder holding that step's VersionInfo.xml.
+        string src = Path.Combine(root, "src");
+        string log = Path.Combine(root, "update-ran.txt");
+        for (int i = 1; i <= 6; i++)
+        {
+            string step = Path.Combine(src, "012_00" + i);
+            Directory.CreateDirectory(Path.Combine(step, "ACTI_DIAG_WORKSHOP/VDSMMI"));
+            File.WriteAllText(Path.Combine(step, "ACTI_DIAG_WORKSHOP/VDSMMI/VersionInfo.xml"), "<VersionInfo release=\"012\" sp=\"00" + i + "\" />");
+            Compile(Path.Combine(step, "Update.exe"), "System.IO.File.AppendAllText(\"" + log + "\", System.AppDomain.CurrentDomain.BaseDirectory + \"|\" + System.Environment.CurrentDirectory + \"\\n\");");
+        }
+        var files = Directory.GetFiles(src, "*", SearchOption.AllDirectories).Select(f => f.Substring(src.Length + 1));
+        var gcab = Process.Start(new ProcessStartInfo("gcab", "-c -z \"" + Path.Combine(root, "VDSCenter/012_006.cab") + "\" " + string.Join(" ", files))
+            { WorkingDirectory = src, UseShellExecute = false });
+        gcab.WaitForExit();
+        // Update is accepted; a message box (an invalid package, a failed step) is noted and closed.
+        string message = null;
+        var timer = new System.Windows.Forms.Timer { Interval = 200 };
+        timer.Tick += delegate
+        {
+            foreach (Form form in Application.OpenForms.Cast<Form>().ToList())
+            {
+                if (form is DetectUpdate) form.AcceptButton.PerformClick();
+                else if (!(form is Updating)) { message = form.GetType().Name; form.Close(); }
+            }
+        };
+        timer.Start();
+
+        new UpdateSection(root).DoUpdate();
+        timer.Stop();
+
+        Assert.Null(message);
+
+        Assert.Equal("<VersionInfo release=\"012\" sp=\"006\" />", File.ReadAllText(Path.Combine(root, "VDSMMI/VersionInfo.xml")));
+        string extracted = Path.Combine(Environment.GetFolderPath(Environment.SpecialFolder.ApplicationData), "TalririxAnkor/GalberaVDS/012_006/");
+        Assert.Equal(new[] { extracted + "|" + root }, File.ReadAllLines(log));
     }
 }
