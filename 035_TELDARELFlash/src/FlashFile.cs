@@ -95,10 +95,13 @@ namespace TELDAREL.Flash
             {
                 FlashBlock block;
                 result = _extractor.NextDataBlock(out block);
-                // A null block marks the end of input. The extractor's result for that call is
-                // what Read returns.
+                // A null block marks the end of input: after blocks were read, Read succeeds;
+                // with none, the extractor's error for that call is what Read returns.
                 if (block == null)
+                {
+                    if (_dataBlocks.Count != 0) result = new TeldarelResult();
                     break;
+                }
 
                 // Zero-size blocks are dropped, so BlockCount and DataBlocks hold only blocks that
                 // carry data.

@@ -22,16 +22,26 @@ namespace TELDAREL.Flash.Tests
         }
 
         [Fact]
-        public void IntelHexFileGivesOneBlockPerExtendedAddress()
+        public void IntelHexFileStartsABlockAtEachExtendedAddressAndAtAGap()
         {
             using (IntelHexFile file = new IntelHexFile(Data("two_blocks.hex"), new HexRecordExtractor()))
             {
-                file.Read();
-                Assert.Equal(2, file.BlockCount);
+                Assert.False(file.Read().ErrorOccurred);
+                Assert.Equal(3, file.BlockCount);
                 Assert.Equal(0x00010000u, file.DataBlocks[0].Address);
                 Assert.Equal(new byte[] { 0xDE, 0xAD, 0xBE, 0xEF, 1, 2, 3, 4 }, file.DataBlocks[0].Data);
-                Assert.Equal(0x00020010u, file.DataBlocks[1].Address);
-                Assert.Equal(new byte[] { 0x11, 0x22 }, file.DataBlocks[1].Data);
+                Assert.Equal(0x00010100u, file.DataBlocks[1].Address);
+                Assert.Equal(new byte[] { 0x55, 0x66 }, file.DataBlocks[1].Data);
+                Assert.Equal(0x00020010u, file.DataBlocks[2].Address);
+                Assert.Equal(new byte[] { 0x11, 0x22 }, file.DataBlocks[2].Data);
+            }
+            using (IntelHexFile file = new IntelHexFile(Data("two_blocks.hex"), null))
+            {
+                HexRecord record;
+                List<bool> valid = new List<bool>();
+                while (!file.NextRecord(out record).ErrorOccurred)
+                    valid.Add(record.IsChecksumValid());
+                Assert.Equal(new[] { true, true, true, false, true, true, true }, valid);
             }
         }
 
@@ -46,10 +56,12 @@ namespace TELDAREL.Flash.Tests
                 Assert.Equal(0x1000u, data.Address);
                 Assert.Equal(new byte[] { 0xAA, 0xBB }, data.Data);
                 Assert.True(data.IsChecksumValid());
+                file.NextRecord();
+                Assert.False(file.NextRecord().IsChecksumValid());
             }
             using (SRecordFile file = new SRecordFile(Data("two_blocks.s19"), new SRecordExtractor()))
             {
-                file.Read();
+                Assert.False(file.Read().ErrorOccurred);
                 Assert.Equal(2, file.BlockCount);
                 Assert.Equal(0x1000u, file.DataBlocks[0].Address);
                 Assert.Equal(new byte[] { 0xAA, 0xBB, 0xCC, 0xDD }, file.DataBlocks[0].Data);
@@ -61,8 +73,6 @@ namespace TELDAREL.Flash.Tests
         [Fact]
         public void CorruptRecordsAreFlaggedAndAnEmptyFileGivesNoBlocks()
         {
-            Assert.False(SRecord.Create("S1051000AABB86").IsChecksumValid());
-            Assert.True(SRecord.Create("S1051000AABB85").IsChecksumValid());
             Assert.Null(HexRecord.Create(":0000000AF6"));
 
             string empty = Path.GetTempFileName();

@@ -15,6 +15,7 @@ namespace TELDAREL.Flash.FlashExtractors
         protected HexRecord _record;
 
         private bool _addOffset = false;
+        private uint _base = 0;
 		private readonly Regex RECORD_REGEX = new Regex(":[a-fA-F0-9]+");
 
         public HexRecordExtractor()
@@ -24,7 +25,7 @@ namespace TELDAREL.Flash.FlashExtractors
 
         /// <summary>
         /// A block opens at an extended address record and collects the data records that follow
-        /// it. The next extended address record, or end of file, closes the block.
+        /// it. The next extended address record, a gap in addresses, or end of file closes the block.
         /// </summary>
         public override TeldarelResult NextDataBlock(out FlashBlock dataBlock)
         {
@@ -50,6 +51,20 @@ namespace TELDAREL.Flash.FlashExtractors
 						{
 							case HexRecordType.DataRecord:
 								{
+									// A gap in addresses ends the block, as in the S19 extractor. The
+									// record after the gap stays in _record and starts the next block.
+									if (block != null && block.HasData() && block.Address + block.DataSize != _base + _record.Offset)
+									{
+										foundEnd = true;
+										break;
+									}
+									if (block == null)
+									{
+										block = new FlashBlock();
+										block.Address = _base;
+										foundLinearAddress = _addOffset = true;
+									}
+
 									// The first data record after an address record marks the
 									// block as started, and its offset is added to the base
 									// address once.
@@ -104,7 +119,7 @@ namespace TELDAREL.Flash.FlashExtractors
 
 										if (!result.ErrorOccurred)
 										{
-											block.Address = address;
+											block.Address = _base = address;
 										}
 										else
 										{
@@ -140,7 +155,7 @@ namespace TELDAREL.Flash.FlashExtractors
 
 										if (!result.ErrorOccurred)
 										{
-											block.Address = address;
+											block.Address = _base = address;
 										}
 										else
 										{

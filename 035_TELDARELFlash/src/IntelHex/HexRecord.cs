@@ -185,8 +185,12 @@ namespace TELDAREL.Flash.IntelHex
         /// <returns></returns>
         protected byte CalculateChecksum(byte[] charBytes)
         {
-       	    // the checksum is the value of the final byte.
-       	    return (byte) charBytes[charBytes.Length - 1];
+       	    // The two's complement of the sum of all bytes before the checksum (count, offset,
+       	    // type, data). For "00000001FF" the bytes 00 00 00 01 sum to 1, giving 0xFF.
+       	    byte[] bytes = ConvertASCIICharsToBytes(charBytes);
+       	    uint sum = 0;
+       	    for (int i = 0; i < bytes.Length - 1; i++) { sum += bytes[i]; }
+       	    return (byte)(0x100 - sum);
         }
         
 
