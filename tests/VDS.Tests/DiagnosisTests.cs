@@ -208,28 +208,40 @@ namespace VDS.Tests
         }
 
         [Fact]
-        public void MakesTheScanReportFromTheMainWindow()
+        public void PrintsTheScanReportFromTheMainWindow()
         {
             ScansTheIdentifiedVehicleFromTheMainWindow();
             VDSForm f = VDSCenter.VDSForm;
             Pump(() => f.vdsButtonScanReport.Enabled);
-            // The preview opens on the report made; it is closed without printing (Mono's preview,
-            // with no printer installed here, says so in a message box, closed too).
+            // The preview opens on the report made; its Print button, on top where it lies, prints
+            // it to the default printer (cups-pdf, which writes the job to ~/PDF).
+            string folder = Path.Combine(Environment.GetEnvironmentVariable("HOME"), "PDF");
+            DateTime start = DateTime.Now.AddSeconds(-1);
             int sections = -1;
-            System.Windows.Forms.Timer close = new System.Windows.Forms.Timer { Interval = 300 };
-            close.Tick += (s, e) =>
+            bool onTop = false;
+            System.Windows.Forms.Timer print = new System.Windows.Forms.Timer { Interval = 300 };
+            print.Tick += (s, e) =>
             {
-                foreach (Form open in Application.OpenForms.Cast<Form>().Where(o => o is MyPrintPreviewDialog || o.GetType().Name == "MessageBoxForm").ToList())
+                foreach (MyPrintPreviewDialog preview in Application.OpenForms.OfType<MyPrintPreviewDialog>().ToList())
                 {
-                    PrintPreviewDialog preview = open as PrintPreviewDialog;
-                    sections = preview == null ? sections : ((System.Collections.ICollection)preview.Document.GetType().GetField("Sections", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(preview.Document)).Count;
-                    open.Close();
+                    sections = ((System.Collections.ICollection)preview.Document.GetType().GetField("Sections", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(preview.Document)).Count;
+                    Button button = preview.Controls.OfType<Button>().Single(b => b.DialogResult == DialogResult.OK);
+                    onTop = preview.GetChildAtPoint(new Point(button.Left + button.Width / 2, button.Top + button.Height / 2)) == button;
+                    button.PerformClick();
                 }
             };
-            close.Start();
+            print.Start();
             Click(f, "vdsButtonScanReport");
-            close.Stop();
+            print.Stop();
             Assert.True(sections > 0);
+            Assert.True(onTop);
+            string printed = null;
+            for (int i = 0; i < 100 && printed == null; i++)
+            {
+                Thread.Sleep(200);
+                printed = Directory.Exists(folder) ? Directory.GetFiles(folder, "*.pdf").FirstOrDefault(p => File.GetLastWriteTime(p) >= start) : null;
+            }
+            Assert.NotNull(printed);
             var report = (VDS.PDIReports.VDSScanReport)typeof(VehicleScanPage).GetField("MG3rpt", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(f.vehicleScanPage_Total1.vehicleScanPage1);
             Assert.Equal("LSGBC53E7DS123456", report.ReportData.Vin);
             Assert.Equal(new[] { "BCM", "EMS" }, report.ReportData.ECUDatas.Select(e => e.Name).ToArray());

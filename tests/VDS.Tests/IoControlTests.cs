@@ -90,6 +90,7 @@ namespace VDS.Tests
             Click(f, "vdsButtonIOStart");
             // Open runs the control (2FD0010301), Close hands the output back (2FD00100).
             Pump(() => f.vdsButtonIOOpen.Enabled);
+            Assert.Equal(new[] { "On", "Off" }, new[] { f.vdsButtonIOOpen.Text, f.vdsButtonIOClose.Text }); // the buttons a user finds
             Click(f, "vdsButtonIOOpen");
             Pump(() => f.vdsButtonIOClose.Enabled);
             Assert.True(f.vdsButtonIOClose.Enabled && !f.vdsButtonIOOpen.Enabled);
