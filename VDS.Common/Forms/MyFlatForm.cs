@@ -55,11 +55,15 @@ namespace VDS
             }
         }
 
+        /// <summary>
+        /// The program's main window (VDSCore.MainForm, the one BaseFormDev) while it is shown: under Mono a
+        /// form of another thread (the start-up form, whose thread is aborted) stays in the open forms.
+        /// </summary>
         private static Form MainWindow(Form form)
         {
             foreach (Form open in Application.OpenForms)
             {
-                if (open != form && open.Visible)
+                if (open != form && open.Visible && open is Common.Forms.BaseFormDev)
                 {
                     return open;
                 }
