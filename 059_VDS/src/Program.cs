@@ -16,6 +16,9 @@ namespace VDS
         {
             Application.EnableVisualStyles();
             Application.SetCompatibleTextRenderingDefault(false);
+            // Mono posts every thread's callbacks (a BackgroundWorker's progress and completion) to one control, made by the
+            // first thread that asks: made here, not on the start-up form's thread, which VDSForm_Shown aborts.
+            SynchronizationContext.SetSynchronizationContext(new WindowsFormsSynchronizationContext());
             threadStartForm = new Thread(() => Application.Run(new Form
             {
                 Text = "VDS",
