@@ -33,6 +33,14 @@ namespace VDS
             threadStartForm.Start();
             VDSForm form = new VDSForm();
             VDSCore.MainForm = form;
+            // An exception that leaves a UI event handler is shown as .NET shows it: Continue goes on, Quit ends the program.
+            Application.ThreadException += (sender, e) =>
+            {
+                if (new ThreadExceptionDialog(e.Exception).ShowDialog() == DialogResult.Abort)
+                {
+                    Environment.Exit(0);
+                }
+            };
             Application.Run(form);
         }
     }

@@ -146,6 +146,23 @@ namespace VDS.Tests
             return f;
         }
 
+        /// <summary>A left click sent to the button's window as the mouse gives it; the exception it reports to Application.ThreadException.</summary>
+        private static Exception ClickWithTheMouse(Button button)
+        {
+            Exception reported = null;
+            ThreadExceptionEventHandler report = (sender, e) => reported = e.Exception;
+            Type xplatUI = typeof(Control).Assembly.GetType("System.Windows.Forms.XplatUI");
+            Type msg = typeof(Control).Assembly.GetType("System.Windows.Forms.Msg");
+            MethodInfo send = xplatUI.GetMethod("SendMessage", BindingFlags.NonPublic | BindingFlags.Static, null, new[] { typeof(IntPtr), msg, typeof(IntPtr), typeof(IntPtr) }, null);
+            Application.ThreadException += report;
+            foreach (int message in new[] { 0x201, 0x202 }) // WM_LBUTTONDOWN, WM_LBUTTONUP at (5, 5)
+            {
+                send.Invoke(null, new object[] { button.Handle, Enum.ToObject(msg, message), (IntPtr)1, (IntPtr)(5 | 5 << 16) });
+            }
+            Application.ThreadException -= report;
+            return reported;
+        }
+
         /// <summary>A left click at (5, y) on the control, as its handler (OnClick or OnMouseClick) gets it.</summary>
         private static void MouseClick(Control control, int y, string handler = "OnClick")
         {
@@ -159,9 +176,12 @@ namespace VDS.Tests
             VDSForm f = OpenTheBcmOnTheScanMap();
             DTCPage page = (DTCPage)f.Controls.Find("dtcPage1", true).Single();
             Click(f, "myButtonDTC");
-            // After the read, the handler builds the HDR request from the signed-in account: with
-            // sign-in refused here there is none, and that step throws.
-            Assert.IsType<NullReferenceException>(Record.Exception(() => Click(f, "vdsButtonReadDTC")));
+            // Clicked with the mouse: after the read, the handler builds the HDR request from the signed-in account; with
+            // sign-in refused here there is none, and that step throws. The exception is reported to Application.ThreadException
+            // (where Program.Main shows it in the standard dialog) and the window goes on.
+            Exception reported = ClickWithTheMouse((Button)f.Controls.Find("vdsButtonReadDTC", true).Single());
+            Assert.IsType<NullReferenceException>(reported);
+            Assert.Contains("InitGardetraInfomation", reported.StackTrace);
             Pump(() => page.myTableDTC.getItems().Count > 2);
             Assert.Equal(new[] { "P0123", "U0100" }, page.myTableDTC.getItems().Select(i => i.getText(0)).Where(c => c != "").ToArray());
             Assert.False(f.vdsButtonReadFreezeFrame.Enabled);
