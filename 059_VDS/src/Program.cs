@@ -16,6 +16,9 @@ namespace VDS
         {
             Application.EnableVisualStyles();
             Application.SetCompatibleTextRenderingDefault(false);
+            // Mono posts every thread's callbacks (a BackgroundWorker's progress and completion) to one control, made by the
+            // first thread that asks: made here, not on the start-up form's thread, which VDSForm_Shown aborts.
+            SynchronizationContext.SetSynchronizationContext(new WindowsFormsSynchronizationContext());
             threadStartForm = new Thread(() => Application.Run(new Form
             {
                 Text = "VDS",
@@ -30,6 +33,14 @@ namespace VDS
             threadStartForm.Start();
             VDSForm form = new VDSForm();
             VDSCore.MainForm = form;
+            // An exception that leaves a UI event handler is shown as .NET shows it: Continue goes on, Quit ends the program.
+            Application.ThreadException += (sender, e) =>
+            {
+                if (new ThreadExceptionDialog(e.Exception).ShowDialog() == DialogResult.Abort)
+                {
+                    Environment.Exit(0);
+                }
+            };
             Application.Run(form);
         }
     }
