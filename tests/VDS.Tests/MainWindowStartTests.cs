@@ -98,6 +98,8 @@ namespace VDS.Tests
                 click("vdsButtonStartScan");
                 // The scan's end gives the units and the main buttons back.
                 Pump(() => VDSCenter.Vehicle.Scaned && f.vdsButtonClearAllDTCs.Enabled && f.myButtonProgramAndCode.Enabled);
+                // BP12 has a reprogramming file: Shortcuts (F4) opens too.
+                Assert.True(f.myButtonShortCut.Enabled);
             }
         }
 

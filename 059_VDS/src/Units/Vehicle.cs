@@ -655,7 +655,7 @@ namespace VDS.Units
                 }
                 // Per-model shortcut-programming file. If it does not exist, the shortcut menu
                 // stays disabled.
-                string strjson = System.IO.Path.Combine(VDSCore.VdsExeDirectory, @"data\Reprogramming\" + VDSCenter.Vehicle.InternalModel + @"\ReprogrammingFramework.xml");
+                string strjson = System.IO.Path.Combine(VDSCore.VdsExeDirectory, @"Data\Reprogramming\" + VDSCenter.Vehicle.InternalModel + @"\ReprogrammingFramework.xml");
                 scaned = value;
                 if (scaned)
                 {
