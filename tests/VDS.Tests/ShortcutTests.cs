@@ -212,6 +212,27 @@ namespace VDS.Tests
         }
 
         [Fact]
+        public void LearningKeepsItsConfiguredButtonInItsRowWhenShownAgain()
+        {
+            // ZP11EU's page adds its configured SAS zero (Shortcut/ZP11EU/Panels.xml) after its
+            // own rows each time it is shown; shown again, the button stays in its row.
+            VDSForm f = Open("BCM_11000202", model: "ZP11EU");
+            Click(f.myButtonStudyvalueAdjust);
+            object study = Field<object>(f, "studyAdjust1");
+            TableLayoutPanel panel = Field<TableLayoutPanel>(study, "myTableLayoutPanel3");
+            int row = panel.GetRow((Control)Field<IDictionary>(Field<object>(study, "invoker"), "dButtonGroup")[0]);
+            Click(f.myButtonElse);
+            Click(f.myButtonStudyvalueAdjust);
+            Control sasZero = (Control)Field<IDictionary>(Field<object>(study, "invoker"), "dButtonGroup")[0];
+            Assert.Equal(row, panel.GetRow(sasZero));
+            Click(sasZero);
+            Click(Field<Control>(study, "vdsButtonNextMain"));
+            Confirm();
+            Click(Field<Control>(study, "btnBPPZeroLearnNext"));
+            Assert.Equal("tabPageBPPZeroLearnSuccess", Tab(study, "myTCBPPZeroLearn"));
+        }
+
+        [Fact]
         public void OthersRunsTheClusterSelfCheck()
         {
             VDSForm f = Open("BCM_11000200");

@@ -25,13 +25,21 @@ namespace VDS.Shortcut
     {
         public Dictionary<int, LongButton> dButtonGroup = new Dictionary<int, LongButton>();
 
+        /// <summary>The panel's row count after the last AddComponent.</summary>
+        private int lastRowCount = -1;
+
         public void AddComponent(TableLayoutPanel panel, LongButtonGroup buttonGroup, EventHandler click, string catalog)
         {
-            // The pages call this each time they are shown: the last call's buttons make way, and
-            // the rows the page added to the panel since then get their styles.
+            // The pages call this each time they are shown: the last call's buttons make way (with
+            // their rows, where the page has not set its row count since), and the rows the page
+            // added to the panel since then get their styles.
             foreach (LongButton old in dButtonGroup.Values)
             {
                 panel.Controls.Remove(old);
+            }
+            if (panel.RowCount == lastRowCount)
+            {
+                panel.RowCount -= dButtonGroup.Count;
             }
             dButtonGroup.Clear();
             while (panel.RowStyles.Count < panel.RowCount)
@@ -68,6 +76,7 @@ namespace VDS.Shortcut
                 panel.Controls.Add(button, 0, panel.RowCount - 1);
                 dButtonGroup.Add(dButtonGroup.Count, button);
             }
+            lastRowCount = panel.RowCount;
         }
 
         public void ResizeButtons(Size size)
