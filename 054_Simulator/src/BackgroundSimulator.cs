@@ -151,5 +151,15 @@ namespace Simulator
         {
             return simulator.GetResponse(family, ecu, cmd);
         }
+
+        /// <summary>
+        /// The request of the script's entry named nom for this family and ecu; null when the
+        /// script has none, or is not a VDS script (whose entries have no names).
+        /// </summary>
+        public string GetQuestion(string family, string ecu, string nom)
+        {
+            BackgroundSimulatorVds vds = simulator as BackgroundSimulatorVds;
+            return vds == null ? null : vds.GetQuestion(family, ecu, nom);
+        }
     }
 }

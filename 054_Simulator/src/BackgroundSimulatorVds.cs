@@ -203,6 +203,33 @@ namespace Simulator
             return GetResponse("", "", cmd);
         }
 
+        /// <summary>
+        /// The request (Question) of the entry named nom, among the entries of this family and ecu
+        /// (without any, those that lack either attribute); null when none has that name.
+        /// </summary>
+        public string GetQuestion(String family, String ecu, String nom)
+        {
+            if (String.IsNullOrEmpty(m_scriptPath) && !SetScriptPath())
+            {
+                m_ScriptStatus = CheckScriptResult.SCRIPT_ERR;
+            }
+            m_scriptLock.AcquireReaderLock(-1);
+            try
+            {
+                List<SimulateNode> nodes;
+                if (!simulateNodes.TryGetValue(family + ecu, out nodes) && !simulateNodes.TryGetValue(String.Empty, out nodes))
+                {
+                    return null;
+                }
+                SimulateNode node = nodes.Find(n => n.Nom == nom);
+                return node == null ? null : node.Question;
+            }
+            finally
+            {
+                m_scriptLock.ReleaseReaderLock();
+            }
+        }
+
         private bool SetScriptPath()
         {
             DirectoryInfo dir = new DirectoryInfo(ScriptPath);

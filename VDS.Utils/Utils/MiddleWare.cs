@@ -483,33 +483,41 @@ namespace VDS.Utils
         }
 
         /// <summary>
-        /// Reads a data identifier (UDS 22), given as four hex digits; the value is given as
-        /// text (typeConvert) when all its bytes are printable, else as hex.
+        /// Reads a parameter: a data identifier given as four hex digits (UDS 22), or in simulation
+        /// a name, read with the request (Question) of the script's entry of that name for the ECU.
+        /// The value is what the positive reply holds after the echo of the request, given as text
+        /// (typeConvert) when all its bytes are printable, else as hex.
         /// </summary>
         public GALBERAReadParameterResult GALBERAReadParameter(string family, string ecu, string para)
         {
             GALBERAReadParameterResult result = new GALBERAReadParameterResult();
             string did = (para ?? "").Trim().ToUpper();
-            if (did.Length != 4 || !IsHex(did))
+            string request = did.Length == 4 && IsHex(did) ? "22" + did : null;
+            if (request == null && Simulation && BackgroundSimulator.Instance.CheckScriptFile() == CheckScriptResult.SCRIPT_SUCCESS)
+            {
+                request = (BackgroundSimulator.Instance.GetQuestion(family, ecu, para) ?? "").Replace(" ", "").ToUpper();
+            }
+            if (request == null || request.Length < 2 || request.Length % 2 != 0 || !IsHex(request))
             {
                 result.galberaResult = (int)MiddleWareErrorCode.GALBERA_ERRORCODE__GALBERA_RESULT_parameterNotDefined;
                 result.message = "parameter " + para + " not defined";
                 return result;
             }
-            GALBERAHexaResult r = GALBERAHexa(family, ecu, "22" + did, true);
+            GALBERAHexaResult r = GALBERAHexa(family, ecu, request, true);
             result.galberaResult = r.galberaResult;
             result.message = r.message;
             if (r.galberaResult != 0)
             {
                 return result;
             }
-            if (!r.hexaString.StartsWith("62" + did))
+            string positive = (Convert.ToByte(request.Substring(0, 2), 16) + 0x40).ToString("X2") + request.Substring(2);
+            if (!r.hexaString.StartsWith(positive))
             {
                 result.galberaResult = (int)MiddleWareErrorCode.GALBERA_ERRORCODE__GALBERA_RESULT_negativeResponse;
                 result.message = r.hexaString;
                 return result;
             }
-            string raw = r.hexaString.Substring(6);
+            string raw = r.hexaString.Substring(positive.Length);
             result.vecArrayParamId = new ParamId[]
             {
                 new ParamId

@@ -31,6 +31,15 @@ namespace VDS.Tests
             ((Button)button).PerformClick();
         }
 
+        /// <summary>Lets the window handle what the page's threads hand it, until done (at most 10 seconds).</summary>
+        private static void Pump(Func<bool> done)
+        {
+            for (DateTime end = DateTime.Now.AddSeconds(10); !done() && DateTime.Now < end; System.Threading.Thread.Sleep(50))
+            {
+                Application.DoEvents();
+            }
+        }
+
         /// <summary>Answers each dialog as a user would while the action runs: the first button that answers yes, or the file dialog with file.</summary>
         private static List<string> Answering(Action action, string file = null)
         {
@@ -136,7 +145,17 @@ namespace VDS.Tests
             VDSCore.MiddleWare.GALBERAEnableStorageFrame();
             VDSCore.MiddleWare.GalberaMW.GALBERAClearFrame(0);
 
-            // Start: the conditions confirmed, the flash's end and the ignition cycle acknowledged.
+            string[] frames = StartsTheFlash(page);
+            Assert.Contains("Tx: [EMS_13000692] 36000102030405060708090A0B0C0D0E0F101112131415161718191A1B1C1D1E1F", frames);
+            Assert.Contains("Tx: [EMS_11025800] 1101", frames);
+        }
+
+        /// <summary>
+        /// Start: the conditions confirmed, the flash's end and the ignition cycle acknowledged; the
+        /// page ends on BP12's EMS finish, which Continue leaves. The frames sent since the store was cleared.
+        /// </summary>
+        private static string[] StartsTheFlash(ReprogrammingPage page)
+        {
             List<string> dialogs = Answering(() =>
             {
                 Click(Field<Control>(page, "btnStart"));
@@ -151,8 +170,41 @@ namespace VDS.Tests
             Assert.Equal(100, Field<ProgressBar>(page, "progressBar1").Value);
             string[] frames = VDSCore.MiddleWare.GalberaMW.GALBERAGetFrame(0).frames.Select(x => x.frame).ToArray();
             Assert.Contains("Tx: [EMS_13000692] 3401800000000020", frames);
-            Assert.Contains("Tx: [EMS_13000692] 36000102030405060708090A0B0C0D0E0F101112131415161718191A1B1C1D1E1F", frames);
-            Assert.Contains("Tx: [EMS_11025800] 1101", frames);
+            // Continue (enabled once the flash's thread has ended) goes back to the page's start and gives the main buttons back.
+            Control next = Field<Control>(page, "btnImport");
+            Pump(() => next.Enabled);
+            Click(next);
+            Pump(() => VDSCenter.VDSForm.myButtonVehIdentify.Enabled);
+            Assert.True(VDSCenter.VDSForm.myButtonVehIdentify.Enabled);
+            return frames;
+        }
+
+        /// <summary>
+        /// Search: the EMS's hardware and network numbers are read by name (HardwareVersionNumber,
+        /// VolcanoNumber: the middleware stand-in reads them with BP12.ecu's entries of those names),
+        /// and Data/Reprogramming/VehicleReportFile.xml's assembly for BP12's VIN, the EMS, its
+        /// hardware number and its features (LHD) picks the ELC package's file; the info page shows
+        /// the numbers, and Start flashes the EMS through 046 and the simulator.
+        /// </summary>
+        [Fact]
+        public void SearchFindsTheEmsFileWhichStartFlashes()
+        {
+            ReprogrammingPage page = OpenOnTheEms();
+            // The search reads the report file beside the program: under the test host, the runner's folder.
+            string data = Path.Combine(Application.StartupPath, "Data", "Reprogramming");
+            Directory.CreateDirectory(data);
+            File.Copy(Path.Combine(VDSCore.VdsExeDirectory, "Data", "Reprogramming", "VehicleReportFile.xml"), Path.Combine(data, "VehicleReportFile.xml"), true);
+            VDSCore.MiddleWare.GALBERAEnableStorageFrame();
+            VDSCore.MiddleWare.GalberaMW.GALBERAClearFrame(0);
+            Assert.Empty(Answering(() => Click(Field<Control>(page, "btnSearch"))));
+            // The search's thread hands the info page to the window.
+            TabControl tabs = Field<TabControl>(page, "myTabControl1");
+            Pump(() => tabs.SelectedTab.Name == "tabPageInfo");
+            Assert.Equal("tabPageInfo", tabs.SelectedTab.Name);
+            Assert.Equal(new[] { "1025800", "1025803" }, new[] { "m_strHardwareNumber", "m_strNetworkNumber" }.Select(n => Field<string>(page, n)).ToArray());
+            Assert.Equal(Path.GetFullPath(Path.Combine(VDSCore.VdsExeDirectory, "..", "VDSCommon", "ELC", "bin", "EMS_13000692.hex")), Field<string>(page, "m_strFilePaths"));
+            Assert.True(Field<Control>(page, "btnStart").Enabled);
+            Assert.Contains("Tx: [EMS_11025800] 22F191", StartsTheFlash(page));
         }
 
         /// <summary>

@@ -264,11 +264,11 @@ namespace VDS.Tests
         }
 
         [Fact]
-        public void FluidFillingStopsWhenTheAbsHardwareVersionIsNotRead()
+        public void FluidFillingChecksTheAbsHardwareVersion()
         {
             // BP12's bleeding starts on its ABS/DSC unit; the unit's stored hardware version
-            // (parameter HardwareVersionNumber) must match its hardware number (22F191), and an
-            // unread one never matches.
+            // (parameter HardwareVersionNumber, read by name) must match its hardware number
+            // (22F191), then its pump wear is read and its security access made.
             VDSForm f = Open("BCM_11000200", abs: "ABS_11000100");
             Click(f.myButtonElse);
             object others = Field<object>(f, "others1");
@@ -277,8 +277,7 @@ namespace VDS.Tests
             Click(Field<Control>(others, "vdsButtonABSNext"));
             Assert.Equal("tabPageABS2", Tab(others, "myTabControl4"));
             Click(Field<Control>(others, "vdsButtonABSNext"));
-            Assert.Equal("tabPageABSError", Tab(others, "myTabControl4"));
-            Assert.Equal(VDS.Dico.VdsString.GetVdsString(424) + "。" + VDS.Dico.VdsString.GetVdsString(199), Field<Control>(others, "lblABSError").Text);
+            Assert.Equal("tabPageABS3", Tab(others, "myTabControl4"));
         }
     }
 

@@ -73,9 +73,13 @@ namespace VDS.Utils.Tests
             GALBERAReadParameterResult vin = mw.GALBERAReadParameter("BCM", "BCM_11000200", "F190");
             Assert.Equal(0, vin.galberaResult);
             Assert.Equal("LSGBC53E7DS123456", vin.vecArrayParamId[0].vecArrayParamIdInner[0].typeConvert);
-            // A DID the ECU refuses, and a name that no definition resolves here.
+            // A DID the ECU refuses.
             Assert.Equal((int)MiddleWareErrorCode.GALBERA_ERRORCODE__GALBERA_RESULT_negativeResponse, mw.GALBERAReadParameter("BCM", "BCM_11000200", "F18C").galberaResult);
-            Assert.NotEqual(0, mw.GALBERAReadParameter("BCM", "BCM_11000200", "HardwareVersionNumber").galberaResult);
+            // A name is read with the request of the unit's script entry of that name (the EMS's
+            // HardwareVersionNumber: 22F191); a name that none of the unit's entries has is not defined.
+            Assert.Equal(0, mw.SAICECUBeginTransaction("EMS", "EMS_11025800").galberaResult);
+            Assert.Equal("1025800", mw.GALBERAReadParameter("EMS", "EMS_11025800", "HardwareVersionNumber").vecArrayParamId[0].vecArrayParamIdInner[0].typeConvert);
+            Assert.Equal((int)MiddleWareErrorCode.GALBERA_ERRORCODE__GALBERA_RESULT_parameterNotDefined, mw.GALBERAReadParameter("BCM", "BCM_11000200", "HardwareVersionNumber").galberaResult);
         }
 
         [Fact]
