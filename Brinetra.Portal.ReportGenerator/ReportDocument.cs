@@ -55,9 +55,12 @@ namespace Brinetra.Portal.ReportGenerator
         {
             base.OnPrintPage(e);
             Graphics g = e.Graphics;
-            // Drawn in 1/100 inch scaled to DocumentUnit, which every runtime's printing graphics honours.
-            g.PageUnit = GraphicsUnit.Display;
-            g.ScaleTransform(100 / GetScale(), 100 / GetScale());
+            // Drawn in 1/100 inch (the preview's page image) or points (the printer) scaled to DocumentUnit: on
+            // Mono's printer graphics Display units are 1/100 inch for lines and fills but points for text and
+            // images, while points are points for all of them.
+            bool points = !PrintController.IsPreview;
+            g.PageUnit = points ? GraphicsUnit.Point : GraphicsUnit.Display;
+            g.ScaleTransform((points ? 72 : 100) / GetScale(), (points ? 72 : 100) / GetScale());
             Band.Scale = GetScale();
             float scale = GetScale() / 100;
             RectangleF area = new RectangleF(e.MarginBounds.X * scale, e.MarginBounds.Y * scale, e.MarginBounds.Width * scale, e.MarginBounds.Height * scale);
