@@ -645,10 +645,10 @@ namespace VDS.Ctrls
             {
                 RowStyles.Add(style);
             }
-            this.ResumeLayout();
-
-            // Set after the styles so the row count matches the new style list.
+            // Set after the styles so the row count matches the new style list, and before the
+            // layout resumes: Mono paints the table within that layout (its scroll bars update it).
             RowCount = RowStyles.Count;
+            this.ResumeLayout();
 
             //若当前选中行无效（即行数小于当前选中），则取消选中
             if (multiSelectEnable)

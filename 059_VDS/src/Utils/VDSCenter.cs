@@ -71,12 +71,20 @@ namespace VDS.Utils
             }
         }
 
-        /// <summary>Asks for the VIN when it could not be read; vin is empty when none was given.</summary>
+        /// <summary>
+        /// Asks for the VIN when it could not be read; vin is empty when none was given. Shown on the calling
+        /// thread: identification's worker asks while the main window's thread waits for that worker.
+        /// </summary>
         public static void MyMessageBox7_VinInput(string info, string reason, out string vin)
         {
-            VDS.Forms.MyMessageBox7_VinInput box = null;
-            VDSCore.ShowOnMainThread(() => box = new VDS.Forms.MyMessageBox7_VinInput(info, reason));
-            vin = box.vin;
+            using (VDS.Forms.MyMessageBox7_VinInput box = new VDS.Forms.MyMessageBox7_VinInput(info, reason))
+            {
+                box.StartPosition = FormStartPosition.CenterScreen;
+                box.ShowDialog();
+                vin = box.vin;
+            }
+            Form main = VDSCore.MainForm;
+            main.BeginInvoke(new MethodInvoker(() => main.Enabled = true));
         }
 
         public static void ShowVDSInfoBox(string message)
