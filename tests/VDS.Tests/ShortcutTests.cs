@@ -249,7 +249,8 @@ namespace VDS.Tests
         public void PdiPrintsItsReportToTheDefaultPrinter()
         {
             // ZP11EU's PDI page adds its configured report button (Shortcut/ZP11EU/Panels.xml);
-            // the default printer (cups-pdf) writes the job to ~/PDF.
+            // the default printer (cups-pdf) writes the job to ~/PDF. The report reads ZP11EU's
+            // cluster IPK_11015200: odometer 12345 (Odo_D_Value) in kilometres (22C1CD).
             string folder = System.IO.Path.Combine(Environment.GetEnvironmentVariable("HOME"), "PDF");
             DateTime start = DateTime.Now.AddSeconds(-1);
             object pdi = PrintReport("BCM_11000202");
@@ -261,6 +262,9 @@ namespace VDS.Tests
                 report = System.IO.Directory.Exists(folder) ? System.IO.Directory.GetFiles(folder, "*.pdf").FirstOrDefault(p => System.IO.File.GetLastWriteTime(p) >= start) : null;
             }
             Assert.NotNull(report);
+            System.Threading.Thread.Sleep(1000);
+            var text = System.Diagnostics.Process.Start(new System.Diagnostics.ProcessStartInfo("pdftotext", "\"" + report + "\" -") { UseShellExecute = false, RedirectStandardOutput = true });
+            Assert.Contains("12345 KM", text.StandardOutput.ReadToEnd());
         }
 
         [Fact]
