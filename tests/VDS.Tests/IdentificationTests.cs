@@ -189,5 +189,52 @@ namespace VDS.Tests
             Assert.False(VDSCenter.OpenVehicle);
             Assert.False(f.myButtonDiag.Enabled);
         }
+
+        [Fact]
+        public void AVinNoUnitAnswersIsAskedForAndCancellingItEnablesManualIdentification()
+        {
+            // EP11.ecu's units answer no VIN: the identification's worker asks for it (a box on the worker's thread, which
+            // is cancelled from another thread as a user's click would be) and fails; VDSForm.GoAutoIdentify then offers
+            // manual identification, which ManualPage enables by hand.
+            BackgroundSimulatorVds simulator = BackgroundSimulatorVds.Instance;
+            simulator.GetQuestion("", "", "");
+            FieldInfo script = typeof(BackgroundSimulatorVds).GetField("m_scriptPath", BindingFlags.NonPublic | BindingFlags.Instance);
+            MethodInfo load = typeof(BackgroundSimulatorVds).GetMethod("LoadScriptFile", BindingFlags.NonPublic | BindingFlags.Instance);
+            string bp12 = (string)script.GetValue(simulator);
+            script.SetValue(simulator, Path.Combine(Environment.CurrentDirectory, "..", "..", "..", "..", "054_Simulator", "Simulation Script", "EP11.ecu"));
+            load.Invoke(simulator, null);
+            bool asked = false;
+            VDSCore.MainForm = MainWindowStartTests.Form(typeof(IdentificationTests), show: true); // as Program.Main sets it
+            Thread cancel = new Thread(() =>
+            {
+                while (!asked)
+                {
+                    Form box = Application.OpenForms.Cast<Form>().FirstOrDefault(b => b is VDS.Forms.MyMessageBox7_VinInput && b.Visible);
+                    if (box != null)
+                    {
+                        asked = true;
+                        box.BeginInvoke(new MethodInvoker(() => Find<Button>(box, "btnPrint").PerformClick()));
+                    }
+                    Thread.Sleep(200);
+                }
+            }) { IsBackground = true };
+            cancel.Start();
+            try
+            {
+                IdentifySemiAutomatically("NEW");
+            }
+            finally
+            {
+                asked = true;
+                VDSCore.MainForm = null;
+                script.SetValue(simulator, bp12);
+                load.Invoke(simulator, null);
+            }
+            Application.DoEvents();
+            VDSForm f = MainWindowStartTests.Form(typeof(IdentificationTests), show: true);
+            Assert.False(VDSCenter.OpenVehicle);
+            Assert.True(f.Enabled, "window");
+            Assert.True(f.myButtonManualIdentify.Enabled, "manual");
+        }
     }
 }
