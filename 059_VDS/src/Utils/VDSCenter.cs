@@ -83,8 +83,12 @@ namespace VDS.Utils
                 box.ShowDialog();
                 vin = box.vin;
             }
+            // Mono's dialog on this thread leaves the main window disabled.
             Form main = VDSCore.MainForm;
-            main.BeginInvoke(new MethodInvoker(() => main.Enabled = true));
+            if (main != null)
+            {
+                main.BeginInvoke(new MethodInvoker(() => main.Enabled = true));
+            }
         }
 
         public static void ShowVDSInfoBox(string message)
