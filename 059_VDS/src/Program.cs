@@ -34,9 +34,10 @@ namespace VDS
             VDSForm form = new VDSForm();
             VDSCore.MainForm = form;
             // An exception that leaves a UI event handler is shown as .NET shows it: Continue goes on, Quit ends the program.
+            // The start-up form's thread, which VDSForm_Shown aborts, reaches this handler with its abort, which is no fault.
             Application.ThreadException += (sender, e) =>
             {
-                if (new ThreadExceptionDialog(e.Exception).ShowDialog() == DialogResult.Abort)
+                if (!(e.Exception is ThreadAbortException) && new ThreadExceptionDialog(e.Exception).ShowDialog() == DialogResult.Abort)
                 {
                     Environment.Exit(0);
                 }
