@@ -43,6 +43,23 @@ namespace VDS.Tests
                 .SetValue(null, Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "OBDConfiguration.xml"));
         }
 
+        /// <summary>The simulator answers from another of 054's scripts; the action returned puts the one it had back.</summary>
+        internal static Action UseTheScript(string name)
+        {
+            BackgroundSimulatorVds simulator = BackgroundSimulatorVds.Instance;
+            simulator.GetQuestion("", "", "");
+            FieldInfo script = typeof(BackgroundSimulatorVds).GetField("m_scriptPath", BindingFlags.NonPublic | BindingFlags.Instance);
+            MethodInfo load = typeof(BackgroundSimulatorVds).GetMethod("LoadScriptFile", BindingFlags.NonPublic | BindingFlags.Instance);
+            string before = (string)script.GetValue(simulator);
+            script.SetValue(simulator, Path.Combine(Environment.CurrentDirectory, "..", "..", "..", "..", "054_Simulator", "Simulation Script", name));
+            load.Invoke(simulator, null);
+            return () =>
+            {
+                script.SetValue(simulator, before);
+                load.Invoke(simulator, null);
+            };
+        }
+
         /// <summary>A BP12 with the BCM and EMS families, the one named in operation; the vehicle opened.</summary>
         private static Family OpenVehicle(string operation)
         {

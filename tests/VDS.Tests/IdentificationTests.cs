@@ -196,13 +196,7 @@ namespace VDS.Tests
             // EP11.ecu's units answer no VIN: the identification's worker asks for it (a box on the worker's thread, which
             // is cancelled from another thread as a user's click would be) and fails; VDSForm.GoAutoIdentify then offers
             // manual identification, which ManualPage enables by hand.
-            BackgroundSimulatorVds simulator = BackgroundSimulatorVds.Instance;
-            simulator.GetQuestion("", "", "");
-            FieldInfo script = typeof(BackgroundSimulatorVds).GetField("m_scriptPath", BindingFlags.NonPublic | BindingFlags.Instance);
-            MethodInfo load = typeof(BackgroundSimulatorVds).GetMethod("LoadScriptFile", BindingFlags.NonPublic | BindingFlags.Instance);
-            string bp12 = (string)script.GetValue(simulator);
-            script.SetValue(simulator, Path.Combine(Environment.CurrentDirectory, "..", "..", "..", "..", "054_Simulator", "Simulation Script", "EP11.ecu"));
-            load.Invoke(simulator, null);
+            Action useBp12 = DiagnosisTests.UseTheScript("EP11.ecu");
             bool asked = false;
             VDSCore.MainForm = MainWindowStartTests.Form(typeof(IdentificationTests), show: true); // as Program.Main sets it
             Thread cancel = new Thread(() =>
@@ -227,8 +221,7 @@ namespace VDS.Tests
             {
                 asked = true;
                 VDSCore.MainForm = null;
-                script.SetValue(simulator, bp12);
-                load.Invoke(simulator, null);
+                useBp12();
             }
             Application.DoEvents();
             VDSForm f = MainWindowStartTests.Form(typeof(IdentificationTests), show: true);

@@ -250,10 +250,19 @@ namespace VDS.Tests
         {
             // ZP11EU's PDI page adds its configured report button (Shortcut/ZP11EU/Panels.xml);
             // the default printer (cups-pdf) writes the job to ~/PDF. The report reads ZP11EU's
-            // cluster IPK_11015200: odometer 12345 (Odo_D_Value) in kilometres (22C1CD).
+            // cluster IPK_11015200 (ZP11EU.ecu): odometer 12345 (Odo_D_Value) in kilometres (22C1CD).
             string folder = System.IO.Path.Combine(Environment.GetEnvironmentVariable("HOME"), "PDF");
             DateTime start = DateTime.Now.AddSeconds(-1);
-            object pdi = PrintReport("BCM_11000202");
+            Action useBp12 = DiagnosisTests.UseTheScript("ZP11EU.ecu");
+            object pdi;
+            try
+            {
+                pdi = PrintReport("BCM_11000202");
+            }
+            finally
+            {
+                useBp12();
+            }
             Assert.Equal("tabPageMaintain2", Tab(pdi, "tabControlMaintain"));
             string report = null;
             for (int i = 0; i < 100 && report == null; i++)
