@@ -43,7 +43,7 @@ namespace VDS.Tests
             {
                 form = MainWindowStartTests.Form(typeof(TClass), show: true);
             }
-            Vehicle vehicle = new Vehicle { VIN = "LSGBC53E7DS123456", InternalModel = model };
+            Vehicle vehicle = new Vehicle { VIN = "LSGBC53E7DS123456", InternalModel = model, DisplayModel = "MG " + model };
             foreach (string[] unit in new[] { new[] { "BCM", bcm }, new[] { "EMS", "EMS_11025800" }, new[] { "IPK", "IPK_11010300" }, new[] { "SAS", "SAS_11000100" }, new[] { "ABS/DSC", abs } })
             {
                 if (unit[1] == null)
@@ -56,6 +56,7 @@ namespace VDS.Tests
                 vehicle.Pro2FamilysDic.GetOrAdd("UDS", p => new System.Collections.Generic.List<Family>()).Add(family);
             }
             VDSCenter.Vehicle = vehicle;
+            new Dataset(vehicle.DisplayModel, model);
             // The identification opens the vehicle's log (here in a folder without dots: the log's
             // block file is named from the path up to its first dot).
             Header header = HeaderFactory.CreateHeader();
@@ -250,7 +251,8 @@ namespace VDS.Tests
         {
             // ZP11EU's PDI page adds its configured report button (Shortcut/ZP11EU/Panels.xml);
             // the default printer (cups-pdf) writes the job to ~/PDF. The report reads ZP11EU's
-            // cluster IPK_11015200 (ZP11EU.ecu): odometer 12345 (Odo_D_Value) in kilometres (22C1CD).
+            // cluster IPK_11015200 (ZP11EU.ecu): odometer 12345 (Odo_D_Value) in kilometres (22C1CD); and the
+            // VIN and feature key that its EMS answers (F190, F1A8), read as its dataset (Dataset/MG ZP11EU) says.
             string folder = System.IO.Path.Combine(Environment.GetEnvironmentVariable("HOME"), "PDF");
             DateTime start = DateTime.Now.AddSeconds(-1);
             Action useBp12 = DiagnosisTests.UseTheScript("ZP11EU.ecu");
@@ -273,7 +275,10 @@ namespace VDS.Tests
             Assert.NotNull(report);
             System.Threading.Thread.Sleep(1000);
             var text = System.Diagnostics.Process.Start(new System.Diagnostics.ProcessStartInfo("pdftotext", "\"" + report + "\" -") { UseShellExecute = false, RedirectStandardOutput = true });
-            Assert.Contains("12345 KM", text.StandardOutput.ReadToEnd());
+            string printed = text.StandardOutput.ReadToEnd();
+            Assert.Contains("12345 KM", printed);
+            Assert.Contains(": LSGZC53E7DS123456", printed);
+            Assert.Contains(": 0102030405060708090A0B0C0D0E0F1011121314", printed);
         }
 
         [Fact]
