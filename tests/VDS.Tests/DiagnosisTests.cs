@@ -201,6 +201,7 @@ namespace VDS.Tests
             Assert.Contains("InitGardetraInfomation", reported.StackTrace);
             Pump(() => page.myTableDTC.getItems().Count > 2);
             Assert.Equal(new[] { "P0123", "U0100" }, page.myTableDTC.getItems().Select(i => i.getText(0)).Where(c => c != "").ToArray());
+            Assert.Equal(3, page.myTableDTC.GetColumnWidths().Count(w => w > 0)); // code, status, description side by side
             Assert.False(f.vdsButtonReadFreezeFrame.Enabled);
 
             // P0123's row, under the header row, is clicked: its freeze frame can be read.
@@ -208,7 +209,11 @@ namespace VDS.Tests
             MouseClick(page.myTableDTC, page.myTableDTC.DisplayRectangle.Y + rows[0] + rows[1] / 2, "OnMouseClick");
             Assert.True(f.vdsButtonReadFreezeFrame.Enabled);
             Click(f, "vdsButtonReadFreezeFrame");
-            Assert.Equal(new[] { "F40D" }, page.myTableFF.getItems().Select(i => i.getText(0)).ToArray());
+            // Under its header row, the parameter with its value; the read is logged as a success.
+            Assert.Equal(new[] { VDS.Dico.VdsString.GetVdsString(93), "F40D" }, page.myTableFF.getItems().Select(i => i.getText(0)).ToArray());
+            Assert.Equal("32", page.myTableFF.getItem(1).getText(1));
+            Assert.Equal(3, page.myTableFF.GetColumnWidths().Count(w => w > 0));
+            Assert.True(VDSCore.StrongLogManager.Log_Read);
 
             // The unit confirms the clear; the DTCs are read again (the script answers as before),
             // which drops the freeze frame shown and the pick.
@@ -279,6 +284,10 @@ namespace VDS.Tests
                 printed = Directory.Exists(folder) ? Directory.GetFiles(folder, "*.pdf").FirstOrDefault(p => File.GetLastWriteTime(p) >= start) : null;
             }
             Assert.NotNull(printed);
+            Thread.Sleep(1000);
+            // The units the scan reached, with their ECU information (the BCM's hardware number), DTCs and freeze frames.
+            string text = System.Diagnostics.Process.Start(new System.Diagnostics.ProcessStartInfo("pdftotext", "\"" + printed + "\" -") { UseShellExecute = false, RedirectStandardOutput = true }).StandardOutput.ReadToEnd();
+            Assert.Matches(@"1000200[\s\S]*P0123[\s\S]*U0100[\s\S]*F40D\s+32", text);
             var report = (VDS.PDIReports.VDSScanReport)typeof(VehicleScanPage).GetField("MG3rpt", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(f.vehicleScanPage_Total1.vehicleScanPage1);
             Assert.Equal("LSGBC53E7DS123456", report.ReportData.Vin);
             Assert.Equal(new[] { "BCM", "EMS" }, report.ReportData.ECUDatas.Select(e => e.Name).ToArray());

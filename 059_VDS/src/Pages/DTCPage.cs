@@ -24,6 +24,15 @@ namespace VDS.Pages
         {
             myTableDTC = new MyTable { Dock = DockStyle.Fill, MyShowHeader = true, SelectEnable = true };
             myTableFF = new MyTable { Dock = DockStyle.Bottom, Height = 160, MyShowHeader = true };
+            // a DTC's code, status and description; a freeze frame parameter's name, value and unit
+            myTableDTC.ColumnCount = 3;
+            myTableDTC.ColumnStyles.Add(new ColumnStyle(SizeType.Percent, 20F));
+            myTableDTC.ColumnStyles.Add(new ColumnStyle(SizeType.Percent, 30F));
+            myTableDTC.ColumnStyles.Add(new ColumnStyle(SizeType.Percent, 50F));
+            myTableFF.ColumnCount = 3;
+            myTableFF.ColumnStyles.Add(new ColumnStyle(SizeType.Percent, 50F));
+            myTableFF.ColumnStyles.Add(new ColumnStyle(SizeType.Percent, 30F));
+            myTableFF.ColumnStyles.Add(new ColumnStyle(SizeType.Percent, 20F));
             Controls.Add(myTableDTC);
             Controls.Add(myTableFF);
             myTableDTC.RowSelectedRaiser += row => VDSCenter.VDSForm.vdsButtonReadFreezeFrame.Enabled = row >= 0;
@@ -87,6 +96,7 @@ namespace VDS.Pages
         /// <summary>Reads the freeze frame of the DTC picked in the table and lists its parameters.</summary>
         public void readFF()
         {
+            VDSCore.StrongLogManager.Log_Read = false;
             if (myTableDTC.SelectedIndex < 0)
             {
                 return;
@@ -98,7 +108,13 @@ namespace VDS.Pages
                 return;
             }
             dtc.snapshotResult = VDSCore.MiddleWare.GALBERAReadSnapshot(FamilyName, ActionEcu.Name, dtc.dtcRange, dtc.dtcCode.raw);
+            // the window's freeze frame log ends as this read did
+            VDSCore.StrongLogManager.Log_Read = dtc.snapshotResult.galberaResult == 0;
             List<TableItem> items = new List<TableItem>();
+            TableItem header = new TableItem(3);
+            header.setText(new[] { VdsString.GetVdsString(93), VdsString.GetVdsString(91), VdsString.GetVdsString(92) });
+            header.SelectAble = false;
+            items.Add(header);
             if (dtc.snapshotResult.galberaResult == 0 && dtc.snapshotResult.vecArraySnapshotParam != null)
             {
                 foreach (SnapshotParam param in dtc.snapshotResult.vecArraySnapshotParam)

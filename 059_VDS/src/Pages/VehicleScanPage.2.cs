@@ -538,8 +538,11 @@ namespace VDS.Pages
                     }
                 }
                 Core.RoutineFactory.LoadConfig(VDSCenter.Vehicle.InternalModel);
+                LastScanDTCTable = DTCTable.ToDictionary(p => p.Key, p => p.Value);
+                LastScanECUInfoTable = ECUInfoTable.ToDictionary(p => p.Key, p => p.Value);
                 if (Convert.ToBoolean(ProgramAndCode.ReadNULLconfig.Instance().GetConfig("AutoOpen", "VDSScanReport")))
                 {
+                    _autoEvent.Reset();
                     System.Threading.Tasks.Task.Run(delegate
                     {
                         DoScanReport();

@@ -54,7 +54,7 @@ namespace VDS.Pages
 
         /// <summary>
         /// Builds the scan report of the vehicle (its families' ECU information and DTC tables of the
-        /// last scan) and the preview that offers to print it.
+        /// last scan that ended) and the preview that offers to print it; sets _autoEvent when made.
         /// </summary>
         private void DoScanReport()
         {
@@ -72,12 +72,12 @@ namespace VDS.Pages
                 row.hasHardware = family.ActionEcu != null;
                 row.Hardware = family.ActionEcu == null ? "" : family.ActionEcu.ReadHardwareNumber ?? family.ActionEcu.HardwareNumber ?? "";
                 DataTable table;
-                row.hasConnect = DTCTable.TryGetValue(family.Name, out table);
+                row.hasConnect = LastScanDTCTable.TryGetValue(family.Name, out table);
                 if (row.hasConnect)
                 {
                     row.ECUDTCs = new DataView(table);
                 }
-                if (ECUInfoTable.TryGetValue(family.Name, out table))
+                if (LastScanECUInfoTable.TryGetValue(family.Name, out table))
                 {
                     row.ECUInfo = new DataView(table);
                 }
@@ -88,6 +88,7 @@ namespace VDS.Pages
             MG3rpt.MakeDocument(rpt); // what the preview shows; made again to print
             ppd = new MyPrintPreviewDialog();
             ppd.Document = rpt;
+            _autoEvent.Set();
         }
     }
 }

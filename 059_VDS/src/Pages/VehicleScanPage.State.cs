@@ -21,7 +21,7 @@ namespace VDS.Pages
         private static readonly Lazy<VehicleScanPage> lazy = new Lazy<VehicleScanPage>(() => new VehicleScanPage());
         /// <summary>The family labels of the ECU map, by family name.</summary>
         private static Dictionary<string, Label> labelList = new Dictionary<string, Label>();
-        /// <summary>Pulsed (set, then reset) when the report service answers about the scan report.</summary>
+        /// <summary>Set when DoScanReport has made the scan report (reset before the scan's AutoOpen makes it); pulsed (set, then reset) when the report service answers about the scan report.</summary>
         private static readonly ManualResetEvent _autoEvent = new ManualResetEvent(false);
         /// <summary>The Version of the VehicleScanFramework.xml last loaded ("" where it has none).</summary>
         public static string VehicleScanFrameworkVersion = "";
@@ -30,6 +30,9 @@ namespace VDS.Pages
         /// <summary>The scan's DTC table per family, and its ECU information table per family (for the report).</summary>
         public static ConcurrentDictionary<string, DataTable> DTCTable = new ConcurrentDictionary<string, DataTable>();
         public static ConcurrentDictionary<string, DataTable> ECUInfoTable = new ConcurrentDictionary<string, DataTable>();
+        /// <summary>The same two of the last scan that ended, which the scan empties at its end: the scan report's.</summary>
+        public static Dictionary<string, DataTable> LastScanDTCTable = new Dictionary<string, DataTable>();
+        public static Dictionary<string, DataTable> LastScanECUInfoTable = new Dictionary<string, DataTable>();
         /// <summary>ECUs whose hardware number is not the expected one, and families whose ECU matched.</summary>
         public static List<VDS.Units.ECU> hdMismatchEcus = new List<VDS.Units.ECU>();
         public static List<Family> HDMatchEcus = new List<Family>();
