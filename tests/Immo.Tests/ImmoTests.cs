@@ -26,7 +26,7 @@ namespace Immo.Tests
         {
             return new GALBERAImmoECUConf
             {
-                FamilyTar = family, NameTar = name, PINTar = "1234", VINTar = "LSGBC53E7DS123456", FKTar = "FK",
+                FamilyTar = family, NameTar = name, PINTar = "1234", VINTar = "LSGW153E7DS123456", FKTar = "FK",
                 SAConf = new ECUSAConf { strSeedCommand = "2701", strKeyCommand = "2702", iSeedLength = 4, iAlgrithmNumber = 3 }
             };
         }

@@ -40,11 +40,11 @@ namespace VDS.Core.Tests
             Assert.True(bcm.Connect());
             string response;
             Assert.True(bcm.HexaExp("22F190", out response));
-            Assert.Equal("62F1904C53474243353345374453313233343536", response);
+            Assert.Equal("62F1904C53475731353345374453313233343536", response);
             Assert.True(bcm.SecurityAccess(false));
             Assert.Equal(new[] { "P0123", "U0100" }, Array.ConvertAll(bcm.ReadDTC(false).vecArrayDTCInfo, d => d.dtcCode.code));
             Assert.Equal(0, bcm.ClearDTC());
-            Assert.Equal("LSGBC53E7DS123456", bcm.GALBERAReadParameter("F190").vecArrayParamId[0].vecArrayParamIdInner[0].typeConvert);
+            Assert.Equal("LSGW153E7DS123456", bcm.GALBERAReadParameter("F190").vecArrayParamId[0].vecArrayParamIdInner[0].typeConvert);
             Assert.True(bcm.Disconnect());
             Assert.Equal(0, bcm.GALBERACloseVehicle().galberaResult);
         }

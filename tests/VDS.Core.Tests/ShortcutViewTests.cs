@@ -33,7 +33,7 @@ namespace VDS.Core.Tests
 
         public ShortcutViewTests()
         {
-            VDSCore.VehicleBase = new VehicleBase { VIN = "LSGBC53E7DS123456", InternalModel = "BP12" };
+            VDSCore.VehicleBase = new VehicleBase { VIN = "LSGW153E7DS123456", InternalModel = "BP12" };
             VDSCore.MiddleWare.GALBERAOpenVehicle("BP12", 1);
             RoutineFactory.LoadConfig(VDSCore.VehicleBase.InternalModel);
             main.Controls.Add(view);

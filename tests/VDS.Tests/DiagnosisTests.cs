@@ -64,7 +64,7 @@ namespace VDS.Tests
         private static Family OpenVehicle(string operation)
         {
             MainWindow();
-            Vehicle vehicle = new Vehicle { VIN = "LSGBC53E7DS123456", InternalModel = "BP12" };
+            Vehicle vehicle = new Vehicle { VIN = "LSGW153E7DS123456", InternalModel = "BP12" };
             Family result = null;
             foreach (var f in new[] { new { Name = "BCM", Ecu = "BCM_11000200" }, new { Name = "EMS", Ecu = "EMS_11025800" } })
             {
@@ -119,7 +119,7 @@ namespace VDS.Tests
             // A vehicle another test opened is closed first, as the window's close-vehicle menu does; the result is confirmed.
             MainWindowStartTests.IdentifyTheVehicle(f, false);
 
-            Assert.Equal("LSGBC53E7DS123456", VDSCenter.Vehicle.VIN);
+            Assert.Equal("LSGW153E7DS123456", VDSCenter.Vehicle.VIN);
             Assert.Equal("BP12", VDSCenter.Vehicle.InternalModel);
             Assert.Equal(IdentifyType.Auto, VDSCenter.Vehicle.IdentifyType);
             Assert.Equal(123, VDSCenter.Vehicle.Mileage);
@@ -225,7 +225,7 @@ namespace VDS.Tests
             Click(f, "myButtonECUInfo");
             Click(f, "myButton6");
             // Behind the unit's security access (ECUINF) the screen's parameters are read.
-            Assert.Equal(new[] { "  VIN=  LSGBC53E7DS123456", "  Hardware number=  1000200" },
+            Assert.Equal(new[] { "  VIN=  LSGW153E7DS123456", "  Hardware number=  1000200" },
                 f.ecuInfoPage1.vdsTable1.Table.getItems().Select(i => i.getText(0) + "=" + i.getText(1)).ToArray());
         }
 
@@ -280,7 +280,7 @@ namespace VDS.Tests
             }
             Assert.NotNull(printed);
             var report = (VDS.PDIReports.VDSScanReport)typeof(VehicleScanPage).GetField("MG3rpt", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(f.vehicleScanPage_Total1.vehicleScanPage1);
-            Assert.Equal("LSGBC53E7DS123456", report.ReportData.Vin);
+            Assert.Equal("LSGW153E7DS123456", report.ReportData.Vin);
             Assert.Equal(new[] { "BCM", "EMS" }, report.ReportData.ECUDatas.Select(e => e.Name).ToArray());
         }
 
@@ -308,7 +308,7 @@ namespace VDS.Tests
         {
             Family bcm = OpenVehicle("BCM");
             typeof(VehicleScanPage).GetMethod("getEcuInfo2", BindingFlags.NonPublic | BindingFlags.Static).Invoke(null, new object[] { bcm });
-            Assert.Equal("LSGBC53E7DS123456", VehicleScanPage.ECUInfoTable["BCM"].Rows[0]["SoftwareNo"]);
+            Assert.Equal("LSGW153E7DS123456", VehicleScanPage.ECUInfoTable["BCM"].Rows[0]["SoftwareNo"]);
         }
 
         [Fact]
@@ -317,10 +317,10 @@ namespace VDS.Tests
             Assert.Equal(0, VDSCore.MiddleWare.GALBERAOpenVehicle("AutoIdent_Veh", 1).galberaResult);
             HexPlatInfo.HexBPVin();
             HexPlatInfo.HexBPFK();
-            Assert.Equal("LSGBC53E7DS123456", HexPlatInfo.VinList.Single(v => v.Key == "EMS").Value);
+            Assert.Equal("LSGW153E7DS123456", HexPlatInfo.VinList.Single(v => v.Key == "EMS").Value);
             Assert.Equal("0102030405060708090A0B0C0D0E0F1011121314", HexPlatInfo.FKList.Single(v => v.Key == "EMS").Value);
-            Assert.True(VDS.Units.Vehicle.checkVIN("LSGBC53E7DS123456"));
-            Assert.False(VDS.Units.Vehicle.checkVIN("LSGBC53E7DS12345*"));
+            Assert.True(VDS.Units.Vehicle.checkVIN("LSGW153E7DS123456"));
+            Assert.False(VDS.Units.Vehicle.checkVIN("LSGW153E7DS12345*"));
         }
 
         [Fact]

@@ -19,7 +19,7 @@ namespace VDS.Tests
     [Collection("vehicle")]
     public class IdentificationTests
     {
-        private const string Vin = "LSGBC53E7DS123456";
+        private const string Vin = "LSGW153E7DS123456";
 
         static IdentificationTests()
         {
@@ -143,12 +143,13 @@ namespace VDS.Tests
             Assert.Single(Rows(table), r => r.EndsWith(Vin)); // one entry a VIN
             table.SelectedIndex = 0;
             List<string> texts = Answering(() => Click(f, "btnSure_HistoryVehicle"));
-            // The VIN is read again from the car by the reader of the platform its letters 4-5 name; "BC" names
-            // none (IdentifyPlat.JudgePlat), so nothing is read, the user is told, and no vehicle is opened.
-            Assert.Single(texts);
-            Assert.Equal("historyVehicle", Find<TabControl>(f, "myTabControlVehIdentify").SelectedTab.Name);
-            Assert.Null(VDSCenter.Vehicle);
-            Assert.False(VDSCenter.OpenVehicle);
+            // The VIN is read again from the car by the reader of the platform its letters 4-5 name (IdentifyPlat.JudgePlat:
+            // "W1", BP); it is the picked one, so the vehicle of the entry is loaded and shown on the result page.
+            Assert.Empty(texts);
+            Assert.Equal("identifyResult", Find<TabControl>(f, "myTabControlVehIdentify").SelectedTab.Name);
+            Assert.Equal(new[] { Vin, "BP12" }, new[] { VDSCenter.Vehicle.VIN, VDSCenter.Vehicle.InternalModel });
+            Assert.Equal(IdentifyType.History, VDSCenter.Vehicle.IdentifyType);
+            Assert.Contains(Find<Control>(Find<Control>(f, "identifyResultPage"), "tableLayoutPanel18").Controls.OfType<Label>(), l => l.Text.EndsWith(Vin));
         }
 
         [Fact]
@@ -159,7 +160,7 @@ namespace VDS.Tests
             string file = Path.Combine(VDSCore.VdsExeDirectory, "data", "VehicleIdent", "HistoryVehicle.xml");
             Func<string, int, string> entry = (vin, hours) => "<Vechile><VehicleModel>BP12</VehicleModel><VIN>" + vin + "</VIN><FK/><AddDate>"
                 + DateTime.Now.AddHours(-hours).ToString("yyyy-MM-dd HH:mm:ss") + "</AddDate></Vechile>";
-            File.WriteAllText(file, "<History SpanHours=\"24\">" + entry("LSGBC53E7DS000001", 25) + entry(Vin, 23) + "</History>");
+            File.WriteAllText(file, "<History SpanHours=\"24\">" + entry("LSGW153E7DS000001", 25) + entry(Vin, 23) + "</History>");
             Assert.Equal(new[] { "VIN1: " + Vin }, Rows(HistoryPage(f)));
             Assert.DoesNotContain("000001", File.ReadAllText(file));
         }
@@ -181,7 +182,7 @@ namespace VDS.Tests
         public void ManualIdentificationWithAWrongVinOpensNoVehicle()
         {
             VDSForm f = ManualPage();
-            Find<TextBox>(Find<Control>(f, "manualIdentifyPage"), "textBoxVIN").Text = "LSGBC53E7DS12345"; // 16 characters
+            Find<TextBox>(Find<Control>(f, "manualIdentifyPage"), "textBoxVIN").Text = "LSGW153E7DS12345"; // 16 characters
             Pick(f, "China", "MG", "BP12", "1.5T", "AT");
             List<string> texts = Answering(() => Click(f, "vdsButtonStartManualIdentifyConfirm"));
             Assert.NotEmpty(texts);

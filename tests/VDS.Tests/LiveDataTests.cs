@@ -103,7 +103,7 @@ namespace VDS.Tests
             Pump(() => false, 1);
             Answering<VDS.Forms.DescriptionForm>(d => { d.Controls.OfType<TextBox>().Single().Text = "idle"; d.AcceptButton.PerformClick(); }, () => Click(f, "vdsButtonRealtimeDisplaySS"));
             Assert.False(page.RealtimeDisplay);
-            return Directory.GetFiles(VDSCenter.RealtimeDisplayDirectory, "LSGBC53E7DS123456_*.xml").OrderBy(n => n).Last();
+            return Directory.GetFiles(VDSCenter.RealtimeDisplayDirectory, "LSGW153E7DS123456_*.xml").OrderBy(n => n).Last();
         }
 
         [Fact]

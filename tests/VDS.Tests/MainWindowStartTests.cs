@@ -274,9 +274,9 @@ namespace VDS.Tests
             // Behind the activation check the upload thread has made the upload folder.
             Directory.CreateDirectory(LogProcessing.TemplogFilePath);
             Directory.CreateDirectory(LogProcessing.LogFilePath);
-            string zip = Path.Combine(LogProcessing.TemplogFilePath, "LSGBC53E7DS123456_20261215040000_txt.zip");
+            string zip = Path.Combine(LogProcessing.TemplogFilePath, "LSGW153E7DS123456_20261215040000_txt.zip");
             File.Delete(zip);
-            LogProcessing.LogFileFullName = "LSGBC53E7DS123456_20261215040000.txt";
+            LogProcessing.LogFileFullName = "LSGW153E7DS123456_20261215040000.txt";
             File.WriteAllText(Path.Combine(LogProcessing.LogFilePath, LogProcessing.LogFileFullName), "{\"ActionName\":\"test\"}");
             f.myButtonRealtimeDisplay.Backworking = true;
             try
@@ -295,7 +295,7 @@ namespace VDS.Tests
                 f.myButtonRealtimeDisplay.Backworking = false;
             }
             Assert.Equal(string.Empty, LogProcessing.LogFileFullName);
-            Assert.False(File.Exists(Path.Combine(LogProcessing.LogFilePath, "LSGBC53E7DS123456_20261215040000.txt")));
+            Assert.False(File.Exists(Path.Combine(LogProcessing.LogFilePath, "LSGW153E7DS123456_20261215040000.txt")));
             Assert.True(File.Exists(zip) || File.Exists(Path.Combine(LogProcessing.uploadedLogFilePath, Path.GetFileName(zip))));
         }
         [Fact]

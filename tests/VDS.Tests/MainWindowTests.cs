@@ -34,7 +34,7 @@ namespace VDS.Tests
             Assert.Equal(0, mw.SAICECUBeginTransaction("BCM", "BCM_11000200").galberaResult);
             HexPlatInfo.VinList.Clear();
             Assert.True(HexPlatInfo.getVin("BCM", "BCM_11000200", "22F190"));
-            Assert.Equal("LSGBC53E7DS123456", HexPlatInfo.VinList["BCM"]);
+            Assert.Equal("LSGW153E7DS123456", HexPlatInfo.VinList["BCM"]);
             // A negative answer (7F) reads nothing.
             Assert.False(HexPlatInfo.getVin("BCM", "BCM_11000200", "22F1A0"));
             Assert.Single(HexPlatInfo.VinList);
@@ -62,7 +62,7 @@ namespace VDS.Tests
         public void AnObdProtectionCodeIsHandedBackAsRefused()
         {
             ValueBox values = new ValueBox();
-            using (EUOBDProtectAuthorizeForm form = new EUOBDProtectAuthorizeForm(values, "LSGBC53E7DS123456", "BP12", "BCM", "BCM_11000200"))
+            using (EUOBDProtectAuthorizeForm form = new EUOBDProtectAuthorizeForm(values, "LSGW153E7DS123456", "BP12", "BCM", "BCM_11000200"))
             {
                 form.Show();
                 form.Controls.OfType<TextBox>().Single().Text = "123456";

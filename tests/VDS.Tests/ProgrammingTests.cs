@@ -23,7 +23,7 @@ namespace VDS.Tests
     /// </summary>
     internal static class ProgrammingWindow
     {
-        public const string Vin = "LSGBC53E7DS123456";
+        public const string Vin = "LSGW153E7DS123456";
 
         /// <summary>
         /// The simulator's script; the vehicle data of BP12 is the program's own (Dataset/MG BP12, as the

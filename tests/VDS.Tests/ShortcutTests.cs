@@ -43,7 +43,7 @@ namespace VDS.Tests
             {
                 form = MainWindowStartTests.Form(typeof(TClass), show: true);
             }
-            Vehicle vehicle = new Vehicle { VIN = "LSGBC53E7DS123456", InternalModel = model };
+            Vehicle vehicle = new Vehicle { VIN = "LSGW153E7DS123456", InternalModel = model };
             foreach (string[] unit in new[] { new[] { "BCM", bcm }, new[] { "EMS", "EMS_11025800" }, new[] { "IPK", "IPK_11010300" }, new[] { "SAS", "SAS_11000100" }, new[] { "ABS/DSC", abs } })
             {
                 if (unit[1] == null)

@@ -72,7 +72,7 @@ namespace VDS.Utils.Tests
             MiddleWare mw = OpenBcm();
             GALBERAReadParameterResult vin = mw.GALBERAReadParameter("BCM", "BCM_11000200", "F190");
             Assert.Equal(0, vin.galberaResult);
-            Assert.Equal("LSGBC53E7DS123456", vin.vecArrayParamId[0].vecArrayParamIdInner[0].typeConvert);
+            Assert.Equal("LSGW153E7DS123456", vin.vecArrayParamId[0].vecArrayParamIdInner[0].typeConvert);
             // A DID the ECU refuses.
             Assert.Equal((int)MiddleWareErrorCode.GALBERA_ERRORCODE__GALBERA_RESULT_negativeResponse, mw.GALBERAReadParameter("BCM", "BCM_11000200", "F18C").galberaResult);
             // A name is read with the request of the unit's script entry of that name (the EMS's

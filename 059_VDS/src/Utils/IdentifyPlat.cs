@@ -1516,9 +1516,10 @@ namespace VDS.Utils
                 ems = vinList["SDM"].ToString();
                 vin = ems;
             }
-            // VCU is only considered when the current vehicle is already set to EP. On other
-            // platforms a VCU entry still counts in vinList.Count but fills no slot.
-            if (VDSCenter.Vehicle.Platform == "EP")
+            // VCU is only considered when the current vehicle is already set to EP (the history
+            // reads the VIN before it sets one). On other platforms a VCU entry still counts in
+            // vinList.Count but fills no slot.
+            if (VDSCenter.Vehicle?.Platform == "EP")
                 if (vinList.Keys.Contains("VCU"))
                 {
                     ems = vinList["VCU"].ToString();
