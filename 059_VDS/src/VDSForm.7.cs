@@ -792,6 +792,14 @@ namespace VDS
             {
                 this.myTabControlVehIdentify.SelectTab("identifyResult");
                 this.identifyResult_BelongTo = myButtonHisVehicle;
+                // opened as an identified vehicle is, with its units from its scan framework
+                GoOpenVehicle();
+                if (VDSCenter.Vehicle.Pro2FamilysDic.Count == 0)
+                {
+                    VehicleScanPage.Instance.xmlDefineFile = Path.Combine(VDSCore.VdsExeDirectory, @"data\VehicleScan\" + VDSCenter.Vehicle.InternalModel + "\\VehicleScanFramework.xml");
+                    VehicleScanPage.Instance.loadVehicleDefineFile();
+                    VehicleScanPage.Instance.InitializeUrlQueue();
+                }
             }
             else
             {

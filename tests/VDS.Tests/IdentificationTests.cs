@@ -144,11 +144,12 @@ namespace VDS.Tests
             table.SelectedIndex = 0;
             List<string> texts = Answering(() => Click(f, "btnSure_HistoryVehicle"));
             // The VIN is read again from the car by the reader of the platform its letters 4-5 name (IdentifyPlat.JudgePlat:
-            // "W1", BP); it is the picked one, so the vehicle of the entry is loaded and shown on the result page.
+            // "W1", BP); it is the picked one, so the vehicle of the entry is loaded, shown on the result page and opened.
             Assert.Empty(texts);
             Assert.Equal("identifyResult", Find<TabControl>(f, "myTabControlVehIdentify").SelectedTab.Name);
             Assert.Equal(new[] { Vin, "BP12" }, new[] { VDSCenter.Vehicle.VIN, VDSCenter.Vehicle.InternalModel });
             Assert.Equal(IdentifyType.History, VDSCenter.Vehicle.IdentifyType);
+            Assert.True(VDSCenter.OpenVehicle && f.myButtonDiag.Enabled && VDSCenter.Vehicle.Familys.Count > 0);
             Assert.Contains(Find<Control>(Find<Control>(f, "identifyResultPage"), "tableLayoutPanel18").Controls.OfType<Label>(), l => l.Text.EndsWith(Vin));
         }
 
