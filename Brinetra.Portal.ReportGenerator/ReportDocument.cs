@@ -1,5 +1,6 @@
 using System.Collections.Generic;
 using System.Drawing;
+using System.Drawing.Drawing2D;
 using System.Drawing.Printing;
 
 namespace Brinetra.Portal.ReportGenerator
@@ -55,6 +56,8 @@ namespace Brinetra.Portal.ReportGenerator
         {
             base.OnPrintPage(e);
             Graphics g = e.Graphics;
+            // Mono's printer hands every page the same graphics: the unit and scale set here end with the page.
+            GraphicsState state = g.Save();
             // Drawn in 1/100 inch (the preview's page image) or points (the printer) scaled to DocumentUnit: on
             // Mono's printer graphics Display units are 1/100 inch for lines and fills but points for text and
             // images, while points are points for all of them.
@@ -94,6 +97,7 @@ namespace Brinetra.Portal.ReportGenerator
                     g.DrawString(Footer, font, Brushes.Black, area.Left + Section.Offset(FooterAlignment, area.Width, size.Width), area.Bottom);
                 }
             }
+            g.Restore(state);
             e.HasMorePages = _next < _bands.Count;
         }
     }

@@ -4,6 +4,7 @@ using System.Drawing;
 using System.IO;
 using System.Linq;
 using System.Reflection;
+using System.Text.RegularExpressions;
 using System.Threading;
 using System.Windows.Forms;
 using System.Xml.Linq;
@@ -286,8 +287,12 @@ namespace VDS.Tests
             Assert.NotNull(printed);
             Thread.Sleep(1000);
             // The units the scan reached, with their ECU information (the BCM's hardware number), DTCs and freeze frames.
-            string text = System.Diagnostics.Process.Start(new System.Diagnostics.ProcessStartInfo("pdftotext", "\"" + printed + "\" -") { UseShellExecute = false, RedirectStandardOutput = true }).StandardOutput.ReadToEnd();
-            Assert.Matches(@"1000200[\s\S]*P0123[\s\S]*U0100[\s\S]*F40D\s+32", text);
+            Func<string, string> pdftotext = options => System.Diagnostics.Process.Start(new System.Diagnostics.ProcessStartInfo("pdftotext", options + " \"" + printed + "\" -") { UseShellExecute = false, RedirectStandardOutput = true }).StandardOutput.ReadToEnd();
+            Assert.Matches(@"1000200[\s\S]*P0123[\s\S]*U0100[\s\S]*F40D\s+32", pdftotext(""));
+            // Each page ends on the footer, in the same place and size on the second (the freeze frames) as on the first.
+            string[] footers = Regex.Split(pdftotext("-bbox"), "<page ").Skip(1).Select(page => Regex.Matches(page, "<word (.*?)>").Cast<Match>().Last().Groups[1].Value).ToArray();
+            Assert.True(footers.Length > 1);
+            Assert.All(footers, footer => Assert.Equal(footers[0], footer));
             var report = (VDS.PDIReports.VDSScanReport)typeof(VehicleScanPage).GetField("MG3rpt", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(f.vehicleScanPage_Total1.vehicleScanPage1);
             Assert.Equal("LSGBC53E7DS123456", report.ReportData.Vin);
             Assert.Equal(new[] { "BCM", "EMS" }, report.ReportData.ECUDatas.Select(e => e.Name).ToArray());
