@@ -20,6 +20,12 @@ namespace VDS.Forms
             Width = 640;
             Height = 320;
             myTable1 = new MyTable { Dock = DockStyle.Fill, MyShowHeader = true };
+            // the family, the ECU, the hardware numbers expected and the one read
+            myTable1.ColumnCount = 4;
+            myTable1.ColumnStyles.Add(new ColumnStyle(SizeType.Percent, 15F));
+            myTable1.ColumnStyles.Add(new ColumnStyle(SizeType.Percent, 30F));
+            myTable1.ColumnStyles.Add(new ColumnStyle(SizeType.Percent, 30F));
+            myTable1.ColumnStyles.Add(new ColumnStyle(SizeType.Percent, 25F));
             List<TableItem> items = new List<TableItem>();
             TableItem header = new TableItem(4);
             header.setText(VdsString.GetVdsString(243), VdsString.GetVdsString(93), VdsString.GetVdsString(1340), VdsString.GetVdsString(91));
