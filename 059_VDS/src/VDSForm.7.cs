@@ -796,7 +796,6 @@ namespace VDS
                 GoOpenVehicle();
                 if (VDSCenter.Vehicle.Pro2FamilysDic.Count == 0)
                 {
-                    VehicleScanPage.Instance.xmlDefineFile = Path.Combine(VDSCore.VdsExeDirectory, @"data\VehicleScan\" + VDSCenter.Vehicle.InternalModel + "\\VehicleScanFramework.xml");
                     VehicleScanPage.Instance.loadVehicleDefineFile();
                     VehicleScanPage.Instance.InitializeUrlQueue();
                 }
