@@ -282,7 +282,7 @@ namespace SYMELOR.Support.Tools
                 long len = fileLen;
 
                 long index = 0;
-                if (byByte[fileLen - 1] < 8)
+                if (byByte[fileLen - 1] <= 8)
                 {
                     index = 8 - byByte[fileLen - 1];
                     for (; index < 7; index++)
