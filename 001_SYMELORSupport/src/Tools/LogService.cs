@@ -1,3 +1,4 @@
+using System;
 using System.Collections.Generic;
 using System.Linq;
 using System.IO;
@@ -44,6 +45,7 @@ namespace SYMELOR.Support.Tools
         public LogService()
         {
             m_LogThread = new Thread(WriteLog2File);
+            m_LogThread.IsBackground = true;
             m_LogThread.Start();
         }
 
@@ -105,12 +107,28 @@ namespace SYMELOR.Support.Tools
 
                     m_LogList.ReleaseMutex();
 
-                    FileStream fso = new FileStream(fileLog.strPath, FileMode.Append);
-                    StreamWriter sw = new StreamWriter(fso);
-                    sw.BaseStream.Seek(0, SeekOrigin.End);
-                    sw.WriteLine(fileLog.strLog);
-                    sw.Flush();
-                    fso.Close();
+                    FileStream fso = null;
+                    try
+                    {
+                        fso = new FileStream(fileLog.strPath, FileMode.Append);
+                        StreamWriter sw = new StreamWriter(fso);
+                        sw.BaseStream.Seek(0, SeekOrigin.End);
+                        sw.WriteLine(fileLog.strLog);
+                        sw.Flush();
+                    }
+                    catch (IOException)
+                    {
+                    }
+                    catch (UnauthorizedAccessException)
+                    {
+                    }
+                    finally
+                    {
+                        if (fso != null)
+                        {
+                            fso.Close();
+                        }
+                    }
                 }
                 Thread.Sleep(5);
             }
