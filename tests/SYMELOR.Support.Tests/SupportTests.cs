@@ -73,4 +73,12 @@ public class SupportTests
         Xml.CopyObjectToXmlNode(order, doc.DocumentElement);
         Assert.Equal("<Order Code=\"7\"><Name>n</Name><Items><Item Id=\"1\" /></Items></Order>", doc.OuterXml);
     }
+
+    [Fact]
+    public void ObjectToTextWritesDatesBoolsAndFloats()
+    {
+        Assert.Equal("2024-01-02", DataTypes.objectToText(new DateTime(2024, 1, 2), "", "", "yyyy-MM-dd"));
+        Assert.Equal("True", DataTypes.objectToText(true));
+        Assert.Equal("12", DataTypes.objectToText(12f, "", "0", ""));
+    }
 }

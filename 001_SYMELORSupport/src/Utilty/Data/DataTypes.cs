@@ -574,7 +574,7 @@ namespace SYMELOR.Support.Utilty.Data
                     stype = stype.GetGenericArguments()[0];
                 }
 
-                // Types not listed, such as bool, float or DateTime, fall through and give "".
+                // Types not listed fall through and give "".
                 if (stype == typeof(decimal))
                 {
                     if (format == "")
@@ -671,6 +671,32 @@ namespace SYMELOR.Support.Utilty.Data
                     {
                         sValue = ConvertToUInt64(oValue).ToString(format);
                     }
+                }
+                else if (stype == typeof(DateTime))
+                {
+                    if (dateFormat == "")
+                    {
+                        sValue = ((DateTime)oValue).ToString();
+                    }
+                    else
+                    {
+                        sValue = ((DateTime)oValue).ToString(dateFormat);
+                    }
+                }
+                else if (stype == typeof(float))
+                {
+                    if (format == "")
+                    {
+                        sValue = ((float)oValue).ToString();
+                    }
+                    else
+                    {
+                        sValue = ((float)oValue).ToString(format);
+                    }
+                }
+                else if (stype == typeof(bool))
+                {
+                    sValue = oValue.ToString();
                 }
             }
             return sValue;
