@@ -1,5 +1,6 @@
 using System;
 using System.Collections.Generic;
+using System.Data;
 using System.IO;
 using System.Xml;
 using SYMELOR.Support.Tools;
@@ -80,5 +81,14 @@ public class SupportTests
         Assert.Equal("2024-01-02", DataTypes.objectToText(new DateTime(2024, 1, 2), "", "", "yyyy-MM-dd"));
         Assert.Equal("True", DataTypes.objectToText(true));
         Assert.Equal("12", DataTypes.objectToText(12f, "", "0", ""));
+    }
+
+    [Fact]
+    public void AddCellValueTakesANullFirstValue()
+    {
+        DataTable table = Table.NewTable(2);
+        Table.AddCellValue(table, 0, "Value", null);
+        Table.AddCellValue(table, 1, "Value", 5);
+        Assert.Equal(5, table.Rows[1]["Value"]);
     }
 }

@@ -24,8 +24,8 @@ namespace SYMELOR.Support.Utilty.Data
             if (!tbIput.Columns.Contains(ColumnName))
             {
                 // The new column takes the runtime type of the first value written to it, so later
-                // values must convert to that type; a null CellValue throws here.
-                tbIput.Columns.Add(ColumnName, CellValue.GetType());
+                // values must convert to that type; a null or DBNull CellValue gives an object column.
+                tbIput.Columns.Add(ColumnName, (CellValue == null || CellValue is DBNull) ? typeof(object) : CellValue.GetType());
             }
 
             //第i行，且第j个的列名为ColumnName的元素赋值为CellValue
@@ -653,10 +653,10 @@ namespace SYMELOR.Support.Utilty.Data
                     // "0012" keep their leading zeros.
                     if (dgv[j, i].ValueType == typeof(string))//处理DataGridView数据
                     {
-                        // A null cell Value throws here.
-                        objExcel.Cells[i + 2, j + 1] = "'" + dgv[j, i].Value.ToString();
+                        // A null cell Value is written as empty text.
+                        objExcel.Cells[i + 2, j + 1] = "'" + Convert.ToString(dgv[j, i].Value);
                     }
-                    else objExcel.Cells[i + 2, j + 1] = dgv[j, i].Value.ToString();
+                    else objExcel.Cells[i + 2, j + 1] = Convert.ToString(dgv[j, i].Value);
                 }
                 // The shown count is zero-based and never reaches the total; the success text
                 // follows after the loop.
