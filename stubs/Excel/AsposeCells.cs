@@ -58,6 +58,7 @@ namespace Aspose.Cells
             }
         }
         public Rows Rows { get { return new Rows(this); } }
+        public void Clear() { Items.Clear(); }
         public Range CreateRange(int firstRow, int firstColumn, int totalRows, int totalColumns) { return new Range(this, firstRow, firstColumn, totalRows, totalColumns); }
     }
 

@@ -5,6 +5,7 @@ using System.IO;
 using System.Xml;
 using SYMELOR.Support.Tools;
 using SYMELOR.Support.Utilty.Data;
+using SYMELOR.Support.Utilty.Windows;
 using SYMELOR.Support.Utilty.Xml;
 using Xunit;
 
@@ -90,5 +91,35 @@ public class SupportTests
         Table.AddCellValue(table, 0, "Value", null);
         Table.AddCellValue(table, 1, "Value", 5);
         Assert.Equal(5, table.Rows[1]["Value"]);
+    }
+
+    [Fact]
+    public void CopyDirectoryRefusesOnlyChildFolders()
+    {
+        string root = Path.Combine(Path.GetTempPath(), Guid.NewGuid().ToString("N"));
+        string src = Path.Combine(root, "Paras");
+        Directory.CreateDirectory(src);
+        File.WriteAllText(Path.Combine(src, "a.txt"), "a");
+        ThisComputer.CopyDirectory(src, src + "Backup");
+        Assert.True(File.Exists(Path.Combine(src + "Backup", "a.txt")));
+        Assert.Throws<Exception>(() => ThisComputer.CopyDirectory(src, Path.Combine(src, "Sub")));
+        Directory.Delete(root, true);
+    }
+
+    [Fact]
+    public void SaveDataSetExcelReplacesAnOlderLongerSheet()
+    {
+        string file = Path.Combine(Path.GetTempPath(), Guid.NewGuid().ToString("N") + ".xls");
+        foreach (int rows in new[] { 3, 1 })
+        {
+            var table = new DataTable("Paras");
+            table.Columns.Add("Name");
+            for (int i = 0; i < rows; i++) table.Rows.Add("p" + i);
+            var set = new DataSet();
+            set.Tables.Add(table);
+            ThisComputer.SaveDataSetExcel(file, set);
+        }
+        Assert.Equal(2, new Aspose.Cells.Workbook(file).Worksheets["Paras"].Cells.Rows.Count);
+        File.Delete(file);
     }
 }

@@ -57,7 +57,7 @@ namespace SYMELOR.Support.Utilty.Windows
 
             // Runs before the existence check, so a destination inside the source throws even when
             // the source is missing. The match is a case-insensitive prefix test on full paths.
-            if (srcdest.FullName.StartsWith(srcdir.FullName, StringComparison.CurrentCultureIgnoreCase))
+            if ((srcdest.FullName.TrimEnd(Path.DirectorySeparatorChar) + Path.DirectorySeparatorChar).StartsWith(srcdir.FullName.TrimEnd(Path.DirectorySeparatorChar) + Path.DirectorySeparatorChar, StringComparison.CurrentCultureIgnoreCase))
             {
                 throw new System.Exception("cannot copy parent to child directory.");
             }
@@ -414,7 +414,7 @@ namespace SYMELOR.Support.Utilty.Windows
             foreach (System.Data.DataTable myTable in ECUParasDataSet.Tables)
             {
 
-                // A sheet is matched by table name. An existing one is written over cell by cell,
+                // A sheet is matched by table name. An existing one is cleared and written over cell by cell,
                 // and a missing one is added.
                 Aspose.Cells.Worksheet sheet = temBook.Worksheets[myTable.TableName];
                 if (sheet == null)
@@ -424,6 +424,7 @@ namespace SYMELOR.Support.Utilty.Windows
                 }
 
                 Aspose.Cells.Cells cells = sheet.Cells;
+                cells.Clear();
 
                 int Col = myTable.Columns.Count;
                 int Row = myTable.Rows.Count;
