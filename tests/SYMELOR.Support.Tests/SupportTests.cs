@@ -122,4 +122,14 @@ public class SupportTests
         Assert.Equal(2, new Aspose.Cells.Workbook(file).Worksheets["Paras"].Cells.Rows.Count);
         File.Delete(file);
     }
+
+    [Fact]
+    public void XmlLookupsStayUnderTheGivenNode()
+    {
+        var doc = new XmlDocument();
+        doc.LoadXml("<Root><Name>root</Name><Ecu Id=\"7\"><Name>ecu</Name><Part><Name>part</Name></Part></Ecu></Root>");
+        XmlNode ecu = doc.DocumentElement["Ecu"];
+        Assert.Equal("ecu", Xml.FindXmlNodeValue(ecu, "Name"));
+        Assert.Equal("part", Xml.FindXmlNodeValue(ecu, "Part", "Name"));
+    }
 }

@@ -319,9 +319,9 @@ namespace SYMELOR.Support.Utilty.Xml
                 }
                 catch (XmlException error)
                 {
-                    // A malformed document records its message, but isValidated is left as it was.
-                    // A parse error with no earlier validation event therefore still returns true.
+                    // A malformed document records its message and is reported as not valid.
                     m_ErrString = error.Message;
+                    isValidated = false;
                 }
             }
 
@@ -350,10 +350,10 @@ namespace SYMELOR.Support.Utilty.Xml
         /// <returns></returns>
         public static XmlDocument GetXmlDocument(XmlNode xmlNode)
         {
-            XmlDocument xmlDocument = null;
-            // Walks up through the parents until it reaches the document. A node with no parent,
-            // such as a detached node or the document itself, returns null.
-            // GetXmlDocument(parentNode) callers below then throw on that null.
+            XmlDocument xmlDocument = xmlNode.OwnerDocument;
+            // Starts from the node's owner document, so a detached node still finds it, then walks
+            // up through the parents until it reaches the document. The document itself has no
+            // owner and returns null.
             for (; xmlNode.ParentNode != null; xmlNode = xmlNode.ParentNode)
             {
                 if (xmlNode.ParentNode is XmlDocument)
@@ -390,9 +390,9 @@ namespace SYMELOR.Support.Utilty.Xml
         /// <returns>结点的值</returns>
         public static string FindXmlNodeValue(XmlNode parentXmlNode, string nodeName)
         {
-            XmlNode node = parentXmlNode.SelectSingleNode("/*/" + nodeName);
+            XmlNode node = parentXmlNode.SelectSingleNode(nodeName);
             if (node == null)
-                node = parentXmlNode.SelectSingleNode("/*/" + nodeName.FirstLowCase());
+                node = parentXmlNode.SelectSingleNode(nodeName.FirstLowCase());
             return GetXmlNodeTextValue(node);
         }
 
@@ -420,11 +420,11 @@ namespace SYMELOR.Support.Utilty.Xml
         /// <returns>结点属性的值</returns>
         public static string FindXmlNodeValue(XmlNode parentXmlNode, string nodeName, string attributeName)
         {
-            // Uses the same root-relative lookup as the two-argument overload. If neither name
+            // Uses the same parent-relative lookup as the two-argument overload. If neither name
             // matches, node is null and GetXmlValue throws.
-            XmlNode node = parentXmlNode.SelectSingleNode("/*/" + nodeName);
+            XmlNode node = parentXmlNode.SelectSingleNode(nodeName);
             if (node == null)
-                node = parentXmlNode.SelectSingleNode("/*/" + nodeName.FirstLowCase());
+                node = parentXmlNode.SelectSingleNode(nodeName.FirstLowCase());
 
             return GetXmlValue(node, attributeName);
         }
@@ -471,14 +471,13 @@ namespace SYMELOR.Support.Utilty.Xml
                             object sourceItemValue = sourceProp.GetValue(source, null);
 
                             // Throws when the source list is null. ToArray is found by name, and
-                            // any array it returns must be castable to object[], so this works for
-                            // lists of reference types.
+                            // its items are read as objects, so lists of value types work too.
                             MethodInfo[] methodInfos = sourceItemValue.GetType().GetMethods();
                             foreach (MethodInfo methodInfo in methodInfos)
                             {
                                 if (methodInfo.Name == "ToArray")
                                 {
-                                    object[] itemArray = (object[])methodInfo.Invoke(sourceItemValue, null);
+                                    object[] itemArray = ToObjectArray(methodInfo.Invoke(sourceItemValue, null));
                                     if (itemArray == null)
                                         continue;
                                     if (itemArray.Length == 0)
@@ -486,11 +485,14 @@ namespace SYMELOR.Support.Utilty.Xml
 
                                     foreach (object o in itemArray)
                                     {
-                                        // Each item is built as a new element-type instance and
+                                        // A value-type item is converted to the element type. Any
+                                        // other item is built as a new element-type instance and
                                         // filled property by property. Items are copied member by
                                         // member, not shared with the source list.
-                                        object targetValue = Data.DataTypes.GetObject(targetProp.PropertyType.GetGenericArguments()[0]);
-                                        CopyObject(o, targetValue);
+                                        bool isValueItem = o.GetType().IsValueType;
+                                        object targetValue = isValueItem ? Data.DataTypes.ObjectToValue(targetProp.PropertyType.GetGenericArguments()[0], o) : Data.DataTypes.GetObject(targetProp.PropertyType.GetGenericArguments()[0]);
+                                        if (!isValueItem)
+                                            CopyObject(o, targetValue);
 
                                         MethodInfo miAdd = targetProp.PropertyType.GetMethod("Add", new[] { targetProp.PropertyType.GetGenericArguments()[0] });
                                         miAdd.Invoke(expertCollection, new[] { targetValue });
@@ -528,6 +530,12 @@ namespace SYMELOR.Support.Utilty.Xml
             }
         }
 
+        private static object[] ToObjectArray(object value)
+        {
+            System.Collections.IEnumerable items = value as System.Collections.IEnumerable;
+            return items == null ? null : items.Cast<object>().ToArray();
+        }
+
         /// <summary>
         /// 拷贝XML
         /// </summary>
@@ -535,7 +543,7 @@ namespace SYMELOR.Support.Utilty.Xml
         /// <param name="targetNode">拷贝的目标</param>
         public static void CopyXmlNode(XmlNode sourceNode, XmlNode targetNode)
         {
-            if (targetNode is XmlElement)
+            if (targetNode is XmlElement && sourceNode.Attributes != null)
             {
                 // Attributes are copied only when the target is an element, and they are set by
                 // name, so an existing attribute on the target is overwritten.
@@ -920,7 +928,7 @@ namespace SYMELOR.Support.Utilty.Xml
 
         public static string GetXmlNodeChildTextValue(XmlNode parentNode, string NodeName)
         {
-            XmlNode childNode = parentNode.SelectSingleNode("/*/" + NodeName);
+            XmlNode childNode = parentNode.SelectSingleNode(NodeName);
             return GetXmlNodeTextValue(childNode);
         }
 
@@ -1005,13 +1013,11 @@ namespace SYMELOR.Support.Utilty.Xml
                     {
                         if (methodInfo.Name == "ToArray")
                         {
-                            object[] itemArray = (object[])methodInfo.Invoke(sourceItemValue, null);
+                            object[] itemArray = ToObjectArray(methodInfo.Invoke(sourceItemValue, null));
 
                             if (itemArray == null)
                             {
-                                // A null array removes the element that was just added. This also
-                                // applies when ToArray returns an array that is not object[] and
-                                // the cast fails.
+                                // A null array removes the element that was just added.
                                 parentNode.RemoveChild(xmlElement);
                                 continue;
                             }
@@ -1047,7 +1053,10 @@ namespace SYMELOR.Support.Utilty.Xml
                                 XmlElement itemElement = GetXmlDocument(parentNode).CreateElement(XmlConvert.EncodeName(typeName));
                                 xmlElement.AppendChild(itemElement);
 
-                                CopyObjectToXmlNode(o, itemElement);
+                                if (o.GetType().IsValueType)
+                                    itemElement.AppendChild(GetXmlDocument(parentNode).CreateTextNode(DataTypes.objectToText(o)));
+                                else
+                                    CopyObjectToXmlNode(o, itemElement);
                             }
                         }
                     }
