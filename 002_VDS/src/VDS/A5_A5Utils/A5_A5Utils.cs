@@ -1121,6 +1121,7 @@ namespace VDS.A5_A5Utils
             bool ret = false;
             a5 = null;
             a6 = null;
+            lock (LockOpenA5)
             try
             {
                 // The cache holds entries for one vehicle database at a time. The first entry
@@ -1175,7 +1176,7 @@ namespace VDS.A5_A5Utils
                     //打开A5成功才更新A5对象，否则返回冻结帧读取失败
                     A5FileInfo tmpfile = new A5FileInfo();
                     // Only complete entries enter the cache. Otherwise the objects are still
-                    // handed back for this call and are reopened next time.
+                    // handed back for this call, which fails if either is null, and are reopened next time.
                     if (!string.IsNullOrEmpty(dbName) && !string.IsNullOrEmpty(ecuname)
                         && tmpa5 != null && tmpa6 != null)
                     {
@@ -1187,7 +1188,7 @@ namespace VDS.A5_A5Utils
                     }
                     a5 = tmpa5;
                     a6 = tmpa6;
-                    ret = true;
+                    ret = tmpa5 != null && tmpa6 != null;
                 }
             }
             catch (Exception ex)
