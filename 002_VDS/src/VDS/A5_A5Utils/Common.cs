@@ -38,9 +38,9 @@ namespace VDS.A5_A5Utils
             {
                 hardware = A5_A5Utils.GetHardwareByEcuName(ecuName);
             }
-            // A cached family is used without reading the XML again, so a pair cached for that
-            // family stays in use even if the configuration changes.
-            if (A5_A5Utils.a5a6FileNames.ContainsKey(family))
+            // A cached family and hardware is used without reading the XML again, so a pair cached
+            // for them stays in use even if the configuration changes.
+            if (A5_A5Utils.a5a6FileNames.ContainsKey(family) && (string.IsNullOrEmpty(hardware) || A5_A5Utils.a5a6FileNames[family].ContainsKey(hardware)))
             {
                 // When no entry matches the hardware, each pass overwrites the names, so the pair
                 // from the last entry enumerated is the one kept.
@@ -99,6 +99,7 @@ namespace VDS.A5_A5Utils
                 // family entry if another thread added one first.
                 a5A6FileNames.TryAdd(hardware,fileNames);
                 A5_A5Utils.a5a6FileNames.TryAdd(family, a5A6FileNames);
+                A5_A5Utils.a5a6FileNames[family].TryAdd(hardware, fileNames);
             }
 
             FileInfo fileInfoA5 = new FileInfo(fileNameA5);
