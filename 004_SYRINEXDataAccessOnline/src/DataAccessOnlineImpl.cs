@@ -148,7 +148,8 @@ namespace SYRINEX.DataAccessOnline
             catch
             {
                 //没有连接到系统,登陆失败！
-                xmlStringOut = "<WebServiceOut><ResponseCode>" + int.Parse(msg).ToString() + "</ResponseCode>" +
+                int code;
+                xmlStringOut = "<WebServiceOut><ResponseCode>" + (int.TryParse(msg, out code) ? code : 50).ToString() + "</ResponseCode>" +
                                 "<Session></Session></WebServiceOut>";
                 return 0;
             }
