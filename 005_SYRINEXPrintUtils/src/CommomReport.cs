@@ -434,14 +434,18 @@ namespace SYRINEX.PrintUtils
         {
             try
             {
-                // Picks the first installed printer whose registry driver value matches. Any
-                // failure, such as a missing key, ends the whole search and returns an empty
-                // string.
+                // Picks the first installed printer whose registry driver value matches. Printers
+                // without a registry key or driver value are skipped. Any other failure ends the
+                // whole search and returns an empty string.
                 for (int i = 0; i < System.Drawing.Printing.PrinterSettings.InstalledPrinters.Count; i++)
                 {
                     string printerName = System.Drawing.Printing.PrinterSettings.InstalledPrinters[i];
                     Microsoft.Win32.RegistryKey registryKey =
                         Microsoft.Win32.Registry.LocalMachine.OpenSubKey(@"SOFTWARE\Microsoft\Windows NT\CurrentVersion\Print\Printers\" + printerName, false);
+                    if (registryKey == null || registryKey.GetValue("Printer Driver") == null)
+                    {
+                        continue;
+                    }
                     string printerDriver = registryKey.GetValue("Printer Driver").ToString();
                     if (printerDriver == "Bullzip PDF Printer")
                     {
