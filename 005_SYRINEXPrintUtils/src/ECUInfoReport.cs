@@ -54,9 +54,9 @@ namespace SYRINEX.PrintUtils
                 string msg = CommonEvent.GetCommunicationString(ecu.Communication_Statu);
 
                 AddHead5(ecu.Name + "(" + CommonEvent.GetString(ecu.RefName) + ")");
-                // Only units whose communication status is not normal get a signal table. Normal
+                // Only units whose communication status is normal get a signal table. Other
                 // units print just their status text.
-                if (ecu.Communication_Statu != CommonEvent.CommunicationStatu.CommunicationStatu_Normal)
+                if (ecu.Communication_Statu == CommonEvent.CommunicationStatu.CommunicationStatu_Normal)
                 {
                     PrintControl(ecu.Name);
                 }

@@ -70,23 +70,23 @@ public class ReportTests
     }
 
     [Fact]
-    public void EcuInfoReportTablesOnlyEcusNotCommunicatingNormally()
+    public void EcuInfoReportTablesOnlyEcusCommunicatingNormally()
     {
         Vehicle = new CommonEvent.Vehicle { Vin = "LSVAB1234" };
-        var quiet = new CommonEvent.Ecu { Name = "BCM", Communication_Statu = CommonEvent.CommunicationStatu.CommunicationStatu_Error };
+        var normal = new CommonEvent.Ecu { Name = "BCM" };
         for (int i = 0; i < 120; i++)
-            quiet.Logistics.Add(new CommonEvent.Signal { Name = "S" + i, RefName = "S" + i, Value = "1", DBValue = "1", SignalStatu = CommonEvent.MatchStatu.MatchStatu_IsMath });
-        var normal = new CommonEvent.Ecu { Name = "EMS" };
+            normal.Logistics.Add(new CommonEvent.Signal { Name = "S" + i, RefName = "S" + i, Value = "1", DBValue = "1", SignalStatu = CommonEvent.MatchStatu.MatchStatu_IsMath });
+        var quiet = new CommonEvent.Ecu { Name = "EMS", Communication_Statu = CommonEvent.CommunicationStatu.CommunicationStatu_Error };
         for (int i = 0; i < 120; i++)
-            normal.Logistics.Add(new CommonEvent.Signal { Name = "S" + i });
-        Vehicle.EcuList.Add(normal);
+            quiet.Logistics.Add(new CommonEvent.Signal { Name = "S" + i });
+        Vehicle.EcuList.Add(quiet);
         var report = new EcuInfoReport("Vehicle") { DtVehicleBaseInfo = new DataTable() };
         foreach (string column in new[] { "VIN", "ODOmeter", "Platform", "Style" })
             report.DtVehicleBaseInfo.Columns.Add(column);
         report.DtVehicleBaseInfo.Rows.Add("LSVAB1234", "100", "P1", "S1");
         Preview(report);
         int onePage = Pages(report.ReportDocument);
-        Vehicle.EcuList.Add(quiet);
+        Vehicle.EcuList.Add(normal);
         Preview(report);
         Assert.Equal(1, onePage);
         Assert.True(Pages(report.ReportDocument) >= 3);
