@@ -257,7 +257,7 @@ namespace SYRINEX.ProcessEcuConfiguration
             }
             //default write scope
             m_WriteScope = WriteScopeType.All;
-            if (this.SetWriteScope(WriteScopeType.EngineeringOnly))
+            if (!this.SetWriteScope(WriteScopeType.EngineeringOnly))
             {
                 this.CloseHandle();
                 return false;
@@ -328,7 +328,7 @@ namespace SYRINEX.ProcessEcuConfiguration
                     m_InputDids.Add(Did);
                 }
             }
-            return false;
+            return true;
         }
 
         /// <summary>
@@ -477,7 +477,10 @@ namespace SYRINEX.ProcessEcuConfiguration
         public bool Start()
         {
             StopFlag = false;
-            SetCondition();
+            if (!SetCondition())
+            {
+                return false;
+            }
             // The index check runs before anything is read or written, so a unit that does not
             // match gets no writes at all.
             if (!CompareECUIndex())
@@ -557,7 +560,10 @@ namespace SYRINEX.ProcessEcuConfiguration
             // file with nothing to compare, so check GetLastError.
             List<DidCompare> dValidateRes = new List<DidCompare>();
             StopFlag = false;
-            SetCondition();
+            if (!SetCondition())
+            {
+                return dValidateRes;
+            }
             // The validation set is the read DIDs plus any write DIDs not already among them. Each
             // is read back from the unit below.
             List<DataIdentifierClass> validateDids = GetValidateDids();
