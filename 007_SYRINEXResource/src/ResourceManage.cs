@@ -421,6 +421,7 @@ namespace SYRINEX.Resource
                 string strKey = childNode.Attributes["key"].Value;
 
                 ResourceString resourceString = new ResourceString();
+                resourceString.Key = strKey;
                 // With DefaultInformation present, the text attribute becomes the starting value
                 // and must exist. A current-language child replaces it, but an English child does
                 // not.
