@@ -118,9 +118,9 @@ namespace AXUtils
 		        hardware = VDS.A5_A5Utils.A5_A5Utils.GetHardwareByEcuName.Invoke(ecuName);
 	        }
 	        VDS.A5_A5Utils.A5_A5Utils.a5a6FileNames.TryGetValue(familyName, out family_a5a6FileNames);
-	        // The cache lookup mirrors the single-file overload: an exact hardware match stops the
-	        // loop, otherwise the last entry wins.
-	        if(VDS.A5_A5Utils.A5_A5Utils.a5a6FileNames.ContainsKey(familyName))
+	        // The cache is used when the hardware is empty or already cached for the family; an
+	        // exact hardware match stops the loop.
+	        if(family_a5a6FileNames != null && (string.IsNullOrEmpty(hardware) || family_a5a6FileNames.ContainsKey(hardware)))
 	        {
 		        foreach (var family_a5a6FileNamesItem in VDS.A5_A5Utils.A5_A5Utils.a5a6FileNames[familyName])
 		        {
@@ -174,9 +174,11 @@ namespace AXUtils
 		        tempStrings.TryAdd("A6File",fileNameA6);
 		        tempA5A6FilePath.TryAdd(hardware,tempStrings);
 		        // TryAdd keeps the first entry written for a family. When the family is already
-		        // cached, another hardware value from the same family is not added here, because
-		        // the cached branch above is taken instead.
-		        VDS.A5_A5Utils.A5_A5Utils.a5a6FileNames.TryAdd(familyName,tempA5A6FilePath);
+		        // cached, this hardware value is added to the family's entries instead.
+		        if (!VDS.A5_A5Utils.A5_A5Utils.a5a6FileNames.TryAdd(familyName,tempA5A6FilePath))
+		        {
+			        VDS.A5_A5Utils.A5_A5Utils.a5a6FileNames[familyName].TryAdd(hardware,tempStrings);
+		        }
 			}   
             // This always returns true; callers must check that the files exist themselves.
             return true;
