@@ -762,13 +762,14 @@ namespace VDS.A5Utils
                 foreach (XmlNode ParaItem in Parametersnode.ChildNodes)
                 {
                     A5Util.RTDALLParDID tmpAllDID = new A5Util.RTDALLParDID();
-                    tmpAllDID.ParameterID = ParaItem.Attributes["Parameter"].Value;
+                    tmpAllDID.ParameterID = ParaItem.Attributes["ParameterID"].Value;
                     tmpAllDID.DIDName_Eng = ParaItem.Attributes["ParaName_Eng"].Value;
 
-                    // IndexOf greater than zero requires the name to appear after the first
-                    // character, which in practice means it is found in the name part after the
-                    // DID and bar.
-                    string fullDIDName_Eng = lstDID_Eng.Where(a => a.IndexOf(tmpAllDID.DIDName_Eng) > 0).FirstOrDefault().ToString();
+                    // An exact match on the name part after the bar is preferred. Otherwise IndexOf
+                    // greater than zero requires the name to appear after the first character, and
+                    // no match at all gives an empty DID.
+                    string fullDIDName_Eng = lstDID_Eng.FirstOrDefault(a => a.Substring(a.IndexOf('|') + 1) == tmpAllDID.DIDName_Eng)
+                        ?? lstDID_Eng.FirstOrDefault(a => a.IndexOf(tmpAllDID.DIDName_Eng) > 0) ?? "";
                     // The text before the first bar is the DID.
                     tmpAllDID.DID = fullDIDName_Eng.Split('|')[0].ToString();
                     lstRTDParDID.Add(tmpAllDID);
