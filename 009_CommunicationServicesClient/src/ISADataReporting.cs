@@ -67,10 +67,16 @@ namespace CommunicationServicesClient
             string url = strISAURL;
             while (true)
             {
+                string message = null;
+                this.mutexReceivedMessage.WaitOne();
                 if(this.ReceivedMessages.Count > 0)
                 {
-                    var message = this.ReceivedMessages.First();
+                    message = this.ReceivedMessages.First();
                     this.ReceivedMessages.RemoveAt(0);
+                }
+                this.mutexReceivedMessage.ReleaseMutex();
+                if(message != null)
+                {
                     // The match is exact and case-sensitive. "END" itself is not posted, and any
                     // messages still queued are discarded.
                     if (message == "END")
@@ -84,7 +90,9 @@ namespace CommunicationServicesClient
                         {
                             Console.WriteLine("Task was canceled.");
                         }
+                        this.mutexReceivedMessage.WaitOne();
                         this.ReceivedMessages.Clear();
+                        this.mutexReceivedMessage.ReleaseMutex();
                         break;
                     }
                     string strm = string.Empty;
@@ -110,7 +118,7 @@ namespace CommunicationServicesClient
                             string strLogResponse = DateTime.Now.ToString("yyyy-MM-dd HH:mm:ss") + " response:" + response.ToString();
                             _logger.Log(LogLevel.Info, strLogResponse);
                         }
-                        catch (HttpRequestException e)
+                        catch (Exception e)
                         {
                             string strLogResponse = DateTime.Now.ToString("yyyy-MM-dd HH:mm:ss") + " response:" + e.Message;
                             _logger.Log(LogLevel.Info, strLogResponse);
