@@ -195,8 +195,6 @@ namespace DBInstancenamespace
                     _logger.Log(LogLevel.Info, "数据库连接分配成功");
                     return 0;
                 }
-                FbConnectionCollection[Countnumber].DSDConn.Disposed();
-                FbConnectionCollection[Countnumber].GPCConn.Disposed();
                 string GPCPath = VehicleDSDorGPCname(Vehicle, "GPC");
                 if (GPCPath == null)
                 {
@@ -225,6 +223,8 @@ namespace DBInstancenamespace
                     DBConnection1.DSDPath = DSDPath;
                     DBConnection1.GPCPath = GPCPath;
                     DBConnection1.DBConnection = DBConnection;
+                    FbConnectionCollection[Countnumber].DSDConn.Disposed();
+                    FbConnectionCollection[Countnumber].GPCConn.Disposed();
                     FbConnectionCollection[Countnumber] = DBConnection1;
                     _logger.Log(LogLevel.Info, "数据库连接分配成功");
                     return 0;
@@ -498,7 +498,7 @@ namespace DBInstancenamespace
         /// </summary>
         public static void ReleaseDBCollectionInstance()
         {
-            lock (lockReleaseDB)
+            lock (lockobj)
             {
                 // A copy of the keys is iterated so that entries can be removed from the
                 // dictionary inside the loop. A failure while disposing one entry does not stop
