@@ -21,7 +21,7 @@ namespace DBInstancenamespace.VDS3
         /// </summary>
         public Conn GetConn()
         {
-            String FIREBIRD_DB_PATH = "C:\\Users\\jdoe\\Desktop\\LOCAL_FILE_UPDATE.FDB";
+            String FIREBIRD_DB_PATH = Path.Combine(Environment.GetFolderPath(Environment.SpecialFolder.Desktop), "LOCAL_FILE_UPDATE.FDB");
             try
             {
                 Conn conn = new Conn();
