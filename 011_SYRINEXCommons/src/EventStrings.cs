@@ -218,7 +218,7 @@ namespace SYRINEX.Commons
         /// </summary>
         public static string ECUFunction_Button_Next_String = "ECUFunction/NextButton/String";
         public static string SYRINEX_ECUFunction_ControlList = "SYRINEX_ECUFunction/ControlList";
-        public static string SYRINEX_ECUFunction_ControlSignalList = "SYRINEX_ECUFunction/ControlList";
+        public static string SYRINEX_ECUFunction_ControlSignalList = "SYRINEX_ECUFunction/ControlSignalList";
         /// <summary>
         /// Paired with SYRINEX_ECUFunction_EndBigFlow. StartFlow and EndFlow form a second, separate
         /// pair.
