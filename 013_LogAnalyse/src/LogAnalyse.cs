@@ -97,6 +97,10 @@ namespace LogAnalyse
                 {
                     DispLog();
                 }
+                else
+                {
+                    dgvLog.Rows.Clear();
+                }
             }
         }
 
