@@ -104,7 +104,7 @@ namespace HttpSend
             string param = postBody;
             // ContentLength below is taken from this byte array, so the header and the bytes
             // written always agree in length.
-            byte[] bs = ASCIIEncoding.ASCII.GetBytes(param);
+            byte[] bs = encoding.GetBytes(param);
             string responseContent = string.Empty;
             request.Method = "POST";
             request.ContentType = "application/x-www-form-urlencoded";
@@ -238,6 +238,7 @@ namespace HttpSend
                 request.ContentType = "text/html;charset=UTF-8";
                 request.Accept = "application/json;charset=ISO-8859-1";
                 request.Headers.Add("Accept-Encoding", "gzip");
+                request.AutomaticDecompression = DecompressionMethods.GZip;
                 request.Headers.Add("Content-Encoding", "UTF-8");
                 request.KeepAlive = true;
                 HttpWebResponse myResponse = (HttpWebResponse)request.GetResponse();
@@ -292,7 +293,7 @@ namespace HttpSend
             myRequest.ContentType = "application/x-www-form-urlencoded";
             myRequest.ContentLength = Encoding.UTF8.GetByteCount(postDataStr);
             myRequest.CookieContainer = cookie;
-            StreamWriter requestWriter = new StreamWriter(myRequest.GetRequestStream(), Encoding.Default);
+            StreamWriter requestWriter = new StreamWriter(myRequest.GetRequestStream(), new UTF8Encoding(false));
             requestWriter.Write(postDataStr);
             requestWriter.Close();
 

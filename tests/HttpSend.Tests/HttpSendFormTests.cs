@@ -38,4 +38,40 @@ public class HttpSendFormTests
             listener.Close();
         }
     }
+
+    [Fact]
+    public void PostSendsTypedChineseBodyAsUtf8()
+    {
+        var listener = new HttpListener();
+        listener.Prefixes.Add("http://127.0.0.1:18215/post/");
+        listener.Start();
+        try
+        {
+            var received = Task.Run(() =>
+            {
+                var ctx = listener.GetContext();
+                string body = new StreamReader(ctx.Request.InputStream, System.Text.Encoding.UTF8).ReadToEnd();
+                ctx.Response.Close(new byte[] { (byte)'o', (byte)'k' }, false);
+                return body;
+            });
+            using (var form = new HttpSend.HttpSend())
+            {
+                Field(form, "txtPostUrl").Text = "http://127.0.0.1:18215/post/";
+                Field(form, "txtPostPar").Text = "name=测试";
+                typeof(HttpSend.HttpSend).GetMethod("btnPost_Click", BindingFlags.NonPublic | BindingFlags.Instance)
+                    .Invoke(form, new object[] { null, EventArgs.Empty });
+            }
+            Assert.True(received.Wait(10000));
+            Assert.Equal("name=测试", received.Result);
+        }
+        finally
+        {
+            listener.Close();
+        }
+    }
+
+    static System.Windows.Forms.TextBox Field(HttpSend.HttpSend form, string name)
+    {
+        return (System.Windows.Forms.TextBox)typeof(HttpSend.HttpSend).GetField(name, BindingFlags.NonPublic | BindingFlags.Instance).GetValue(form);
+    }
 }
