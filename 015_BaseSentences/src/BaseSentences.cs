@@ -493,7 +493,7 @@ namespace BaseSentences
             return datastring;
         }
         /// <summary>
-        /// Publishes the DOP name and value for Out and InOut entries only. It returns true in
+        /// Publishes the external key and DOP value for Out and InOut entries only. It returns true in
         /// every case, including for In entries, where nothing is published.
         /// </summary>
         public bool SetExternalData(ExchangeData data)
@@ -505,7 +505,7 @@ namespace BaseSentences
                 inputdatas.Add(data.IsVehicle);
                 inputdatas.Add(data.IsLocal);
                 inputdatas.Add(data.EcuName );
-                inputdatas.Add(dop.Name);
+                inputdatas.Add(data.ExternalKey);
                 inputdatas.Add(dop.Value ); 
                 Mediator.Publish(EventStrings.SYRINEX_DataDefine_SetExternalData, inputdatas);
             }
