@@ -231,7 +231,10 @@ namespace BaseSentences
                 {
                     try
                     {
-                        uint.Parse(OpValue.ToString());
+                        if (!string.IsNullOrEmpty(OpValue))
+                        {
+                            uint.Parse(OpValue.ToString());
+                        }
 
                     }
                     catch
