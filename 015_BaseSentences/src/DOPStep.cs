@@ -477,13 +477,13 @@ namespace BaseSentences
 
                     if (format == "")
                     {
-                        // uint, UInt16 and UInt64 all go through ConvertToInt16, so only values
-                        // that fit a signed 16-bit range come through.
-                        returnStr = ConvertToInt16(oValue).ToString("0");
+                        // uint, UInt16 and UInt64 each go through their matching unsigned
+                        // conversion.
+                        returnStr = ConvertToUInt32(oValue).ToString("0");
                     }
                     else
                     {
-                        returnStr = ConvertToInt16(oValue).ToString(format);
+                        returnStr = ConvertToUInt32(oValue).ToString(format);
                     }
                 }
 
@@ -491,22 +491,22 @@ namespace BaseSentences
                 {
                     if (format == "")
                     {
-                        returnStr = ConvertToInt16(oValue).ToString("0");
+                        returnStr = ConvertToUInt16(oValue).ToString("0");
                     }
                     else
                     {
-                        returnStr = ConvertToInt16(oValue).ToString(format);
+                        returnStr = ConvertToUInt16(oValue).ToString(format);
                     }
                 }
                 else if (type == typeof(UInt64))
                 {
                     if (format == "")
                     {
-                        returnStr = ConvertToInt16(oValue).ToString("0");
+                        returnStr = ConvertToUInt64(oValue).ToString("0");
                     }
                     else
                     {
-                        returnStr = ConvertToInt16(oValue).ToString(format);
+                        returnStr = ConvertToUInt64(oValue).ToString(format);
                     }
                 }
                 else if (oValue != null && type.IsEnum)
@@ -530,7 +530,7 @@ namespace BaseSentences
 
 
         /// <summary>
-        /// Encodes Value big-endian with no leading zeros. Zero gives an empty list, and 258 gives
+        /// Encodes Value big-endian with no leading zeros beyond a negative INT's sign byte. Zero gives an empty list, and 258 gives
         /// {0x01, 0x02}. Types without a case here, such as FLOAT, DOUBLE and LIST, also give an
         /// empty list.
         /// </summary>
@@ -603,14 +603,17 @@ namespace BaseSentences
                     {
                         int num = 0;
                         int.TryParse(Value.ToString(), out num);
-                        // For negative numbers, % and / truncate toward zero, so the bytes do not
-                        // form two's complement, and the result does not round-trip through
-                        // SetResponse.
-                        while (num != 0)
+                        // Negative numbers form two's complement with a sign byte added when
+                        // needed; positive numbers keep their bytes without a leading zero.
+                        while (num != 0 && num != -1)
                         {
-                            byte tmp = (byte)(num % 0x100);
+                            byte tmp = (byte)(num & 0xFF);
                             returnList.Insert(0, tmp);
-                            num = num / 0x100;
+                            num = num >> 8;
+                        }
+                        if (num == -1 && (returnList.Count == 0 || (returnList[0] & 0x80) == 0))
+                        {
+                            returnList.Insert(0, 0xff);
                         }
 
                         break;
@@ -716,15 +719,22 @@ namespace BaseSentences
                         {
                             stb.Append((char)b);
                         }
-                        (Value as List<string>).Add(stb.ToString());
+                        List<string> list = Value as List<string>;
+                        if (list == null)
+                        {
+                            list = new List<string>();
+                            Value = list;
+                        }
+                        list.Add(stb.ToString());
                         break;
                     }
             }
         }
         internal void Reset()
         {
-            // Runs the stored default through SetValue again. Value itself is not changed here.
+            // Runs the stored default through SetValue again and copies it into Value.
             SetValue(ref this._DefaultValue, this.DefaultValue);
+            Value = this._DefaultValue;
         }
 
     }
