@@ -156,8 +156,8 @@ namespace BaseSentences
             {
                 //调用暂停等待方法
                 Wait();
-                // A stop restores the saved parameters before returning; a step that fails returns
-                // without restoring them.
+                // A stop restores the saved parameters before returning; a step that fails also
+                // restores them before returning.
                 if (ExecuteStatus == ProcessStatus.End)
                 {
                     SetParameters(true);
@@ -169,6 +169,7 @@ namespace BaseSentences
                 //执行子步骤
                 if (false == CurrentStep.Excute(this, ref nextStep))
                 {
+                    SetParameters(true);
                     return false;
                 }
 

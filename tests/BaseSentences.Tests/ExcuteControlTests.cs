@@ -49,6 +49,19 @@ public class ExcuteControlTests
     }
 
     [Fact]
+    public void FailedRunPutsTheSavedEcuParametersBack()
+    {
+        Bus.Answers["BCM:22F190"] = "62F190";
+        ExcuteControl control = Bus.Load("ReadVin.A4");
+
+        Assert.False(control.StartExcute("BCM"));
+
+        Assert.Equal(2, Bus.ModifiedParameters.Count);
+        var after = (Dictionary<string, Dictionary<string, string>>)Bus.ModifiedParameters[1];
+        Assert.Equal("50", after["BCM"]["P2Client"]);
+    }
+
+    [Fact]
     public void NegativeResponseEndsProcessWithStatusAndCode()
     {
         Bus.Answers["BCM:22F190"] = "7F2231";
