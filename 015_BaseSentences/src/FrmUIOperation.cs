@@ -571,9 +571,10 @@ namespace BaseSentences
                         {
                             if (_UIInputData.DOPStepRef.Type == VariableType.LIST)
                             {
-                                // The LIST value is reset to an empty list here. It is filled
+                                // An unset LIST value gets an empty list here. It is filled
                                 // again from the checked boxes on Next.
-                                _UIInputData.DOPStepRef.Value = new List<string>();
+                                if (_UIInputData.DOPStepRef.Value == null)
+                                    _UIInputData.DOPStepRef.Value = new List<string>();
                                 foreach (object obj1 in flpinput.Controls)
                                 {
                                     Control c1 = (Control)obj1;
