@@ -187,6 +187,7 @@ namespace BaseSentences
             while (Bgw_Wait.IsBusy)
             {
                 Thread.Sleep(5);
+                Application.DoEvents();
             }
             Para = new Prarmers(this.IgnitionOffTime, this.IgnitionOffTipResource, false, false);
             Bgw_Wait.RunWorkerAsync();
@@ -195,6 +196,7 @@ namespace BaseSentences
             while (Bgw_Wait.IsBusy)
             {
                 Thread.Sleep(5);
+                Application.DoEvents();
             }
             Para = new Prarmers(this.IgnitionOnTime, this.IgnitionOnTipResource, true, true);
             Bgw_Wait.RunWorkerAsync();
@@ -203,6 +205,7 @@ namespace BaseSentences
             while (Bgw_Wait.IsBusy)
             {
                 Thread.Sleep(5);
+                Application.DoEvents();
             }
             Para = new Prarmers(this.IgnitionOnTime, this.IgnitionOnTipResource, false, false);
             Bgw_Wait.RunWorkerAsync();
@@ -211,6 +214,7 @@ namespace BaseSentences
             while (Bgw_Wait.IsBusy)
             {
                 Thread.Sleep(5);
+                Application.DoEvents();
             }
 
             NextStep = FindNextStep();
