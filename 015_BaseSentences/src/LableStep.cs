@@ -294,6 +294,11 @@ namespace BaseSentences
                     ErrorMessage = "<If> LeftParam cant't find:" + item.LeftParam.Name;
                     return false;
                 }
+                if (item.RightParam == null)
+                {
+                    ErrorMessage = "<If> RightParam cant't find, LeftParam:" + item.LeftParam.Name;
+                    return false;
+                }
                 if (item.RightParam.Type != item.LeftParam.Type)
                 {
                     ErrorMessage = "<If> LeftParam:" + item.LeftParam.Name + "!=RightParam" + item.RightParam.Name;
