@@ -41,6 +41,10 @@ namespace BaseSentences
         private void ToolStripMenuItem_Click(object sender, EventArgs e)
         {
             // SetText throws when the text is empty.
+            if (string.IsNullOrEmpty(this.Text))
+            {
+                return;
+            }
             Clipboard.SetText(this.Text);
         }
     }
