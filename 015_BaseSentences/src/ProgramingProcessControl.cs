@@ -215,6 +215,7 @@ namespace BaseSentences
                 if (m_PPCHandle != IntPtr.Zero)
                 {
                     CloseProgramingHandle(m_PPCHandle);
+                    m_PPCHandle = IntPtr.Zero;
                 }
             }
             catch (Exception ex)
@@ -249,12 +250,14 @@ namespace BaseSentences
                 if (IsError(ErrorCode))
                 {
                     CloseProgramingHandle(m_PPCHandle);
+                    m_PPCHandle = IntPtr.Zero;
                     return false;
                 }
             }
             catch (Exception)
             {
                 CloseProgramingHandle(m_PPCHandle);
+                m_PPCHandle = IntPtr.Zero;
                 return false;
             }
 
@@ -269,12 +272,14 @@ namespace BaseSentences
                 if (IsError(ErrorCode))
                 {
                     CloseProgramingHandle(m_PPCHandle);
+                    m_PPCHandle = IntPtr.Zero;
                     return false;
                 }
             }
             catch (Exception)
             {
                 CloseProgramingHandle(m_PPCHandle);
+                m_PPCHandle = IntPtr.Zero;
                 return false;
             }
 
@@ -293,12 +298,14 @@ namespace BaseSentences
                 if (IsError(ErrorCode))
                 {
                     CloseProgramingHandle(m_PPCHandle);
+                    m_PPCHandle = IntPtr.Zero;
                     return false;
                 }
             }
             catch (Exception)
             {
                 CloseProgramingHandle(m_PPCHandle);
+                m_PPCHandle = IntPtr.Zero;
                 return false;
             }
 
@@ -314,6 +321,7 @@ namespace BaseSentences
             if (!SetCallback())
             {
                 CloseProgramingHandle(m_PPCHandle);
+                m_PPCHandle = IntPtr.Zero;
                 return false;
             }
             return true;
@@ -327,6 +335,7 @@ namespace BaseSentences
             try
             {
                 CloseProgramingHandle(m_PPCHandle);
+                m_PPCHandle = IntPtr.Zero;
             }
             catch (Exception ex)
             {
