@@ -191,6 +191,12 @@ namespace BaseSentences
             {
                 if ((Startbyte + i) >= InData.Length)
                 {
+                    pdatabuffer--;
+                    BitLengthForCalculator = BitLengthForCalculator - 8;
+                    if (pdatabuffer < 0)
+                    {
+                        break;
+                    }
                     continue;
                 }
 
@@ -241,8 +247,8 @@ namespace BaseSentences
             int shiftBit = (int)(BitStart);
             int bitofcarry = 8 - shiftBit;
 
-            int bitlengthfor = (int)BitLength;
-            int BytelengthNeed = (int)(BitLength - BitStart + 7) / 8;
+            int bitlengthfor = BitLength != 0 ? (int)BitLength : InArray.Length * 8;
+            int BytelengthNeed = (int)(bitlengthfor - BitStart + 7) / 8;
             while (OutData.Count < ByteStart + BytelengthNeed - 1)
             {
                 OutData.Add(0x00);

@@ -62,6 +62,19 @@ public class ExcuteControlTests
     }
 
     [Fact]
+    public void WritesVinParameterWithoutBitLengthAndReadsItIntoList()
+    {
+        Bus.Answers["BCM:2EF190" + Bus.Ascii("LSVAB1234")] = "6EF190";
+        Bus.Answers["BCM:22F190"] = "62F190" + Bus.Ascii("LSVAB1234");
+        ExcuteControl control = Bus.Load("WriteVin.A4");
+
+        Assert.True(control.StartExcute("BCM"));
+
+        Assert.Equal(new[] { "BCM:2EF190" + Bus.Ascii("LSVAB1234"), "BCM:22F190" }, Bus.Sent);
+        Assert.Equal(new[] { "LSVAB1234" }, (List<string>)control.RootStep.FindDop("Read").Value);
+    }
+
+    [Fact]
     public void NegativeResponseEndsProcessWithStatusAndCode()
     {
         Bus.Answers["BCM:22F190"] = "7F2231";
