@@ -47,9 +47,10 @@ namespace BaseSentences
             {
                 this._Value = CommonBaseSentences.LoadAttributeValue(node, "ResourceIdentifier");
             }
-            // A missing or invalid InternalFlag makes TryParse write false, so such a resource is
-            // treated as external, not the default of true.
-            bool.TryParse(CommonBaseSentences.LoadAttributeValue(node, "InternalFlag"), out _IsInternal);
+            // A missing or invalid InternalFlag keeps the default of true, so such a resource is
+            // treated as internal.
+            bool internalFlag;
+            _IsInternal = !bool.TryParse(CommonBaseSentences.LoadAttributeValue(node, "InternalFlag"), out internalFlag) || internalFlag;
         }
 
         internal string GetString(ProcessStep step)
