@@ -187,10 +187,12 @@ namespace BaseSentences
                     {
                         foreach (XmlNode childInput in child.ChildNodes)
                         {
-                            // Children of every value group are collected into one list; each must
-                            // have a Resource attribute.
+                            // Children of every value group are collected into one list; comment
+                            // nodes are skipped and every other one must have a Resource attribute.
                             foreach (XmlNode grandchild in childInput.ChildNodes)
                             {
+                                if (grandchild.Name == "#comment")
+                                    continue;
                                 data.Values.Add(grandchild.Attributes["Resource"].Value);
                             }
                         }
