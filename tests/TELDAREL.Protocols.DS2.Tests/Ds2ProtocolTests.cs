@@ -62,5 +62,19 @@ namespace TELDAREL.Protocols.DS2.Tests
             Assert.Equal("NotAcknowledged", protocol.NegativeResponseReason(new CommsMessage(new byte[] { 0xFF }, 1)));
             ecu.Close();
         }
+
+        [Fact]
+        public void ShortFramesAndEmptyResponsesGiveNoData()
+        {
+            IControlModule ecu = OpenEcu();
+            DS2Protocol protocol = (DS2Protocol)ecu.Services.Channel.Protocol;
+
+            protocol.IsCommsRawMod = true;
+            // the length byte counts more bytes than came in, or fewer than address, length and checksum
+            Assert.Equal(0, protocol.UnwrapMessage(new CommsMessage(new byte[] { 0x12, 0x09, 0xA0, 0xBB }, 4)).Length);
+            Assert.Equal(0, protocol.UnwrapMessage(new CommsMessage(new byte[] { 0x12, 0x02, 0x10 }, 3)).Length);
+            Assert.False(protocol.ResponseMatchesRequest(new CommsMessage(new byte[] { 0x00 }, 1), protocol.UnwrapMessage(new CommsMessage(new byte[] { 0x12, 0x03, 0x11 }, 3))));
+            ecu.Close();
+        }
     }
 }

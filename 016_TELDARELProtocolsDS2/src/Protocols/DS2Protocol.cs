@@ -220,12 +220,17 @@ namespace TELDAREL.Protocols.DS2.Protocols
                 // The result holds only the data bytes, and the trailing checksum is not verified.
                 byte[] clippedMsgData = new byte[bytesInService];
                 // Array.Copy reports a short source with ArgumentException, not
-                // IndexOutOfRangeException, so that case is not handled by the catch below.
+                // IndexOutOfRangeException, so that case has its own catch below.
                 Array.Copy(message.Data, serviceByteCounter, clippedMsgData, 0, bytesInService);             
                 //We create a new CommsMessage from the full message.  Start at byte 2 (after address and length).
                 clippedMessage = new CommsMessage(clippedMsgData, clippedMsgData.Length);
             }
             catch (IndexOutOfRangeException)
+            {
+                ok = false;
+                clippedMessage = CommsMessage.Empty;
+            }
+            catch (ArgumentException)
             {
                 ok = false;
                 clippedMessage = CommsMessage.Empty;
@@ -309,14 +314,13 @@ namespace TELDAREL.Protocols.DS2.Protocols
             bool foundMatch = true;
             int value = 0;
             
-            if (requestPayload == null || response == null)
+            if (requestPayload == null || response == null || response.Length == 0)
             {
                 foundMatch = false;
             } 
             else
             {
-                // An empty but non-null response makes the indexer fail here; only the address
-                // byte is compared, never the request contents.
+                // Only the address byte is compared, never the request contents.
                 value = response[0];
                 if (value == _ds2EcuAddress)
                 {
