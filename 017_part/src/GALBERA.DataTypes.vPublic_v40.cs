@@ -197,21 +197,21 @@ public class DTCInfoComparer : System.Collections.IComparer
         DTCInfo DTCInfoX = (DTCInfo)x;
         DTCInfo DTCInfoY = (DTCInfo)y;
 
-        // A null entry, a null dtcCode or a null code on either side makes the result -1,
-        // whichever argument it is. These entries never compare as equal to anything.
+        // A null entry sorts first, then a null dtcCode, then a null code, before entries with
+        // a code. Two entries missing the same part compare as equal.
         if ((null == DTCInfoX) || (null == DTCInfoY))
         {
-            return -1;
+            return (DTCInfoX == DTCInfoY) ? 0 : ((null == DTCInfoX) ? -1 : 1);
         }
 
         if ((null == DTCInfoX.dtcCode) || (null == DTCInfoY.dtcCode))
         {
-            return -1;
+            return (DTCInfoX.dtcCode == DTCInfoY.dtcCode) ? 0 : ((null == DTCInfoX.dtcCode) ? -1 : 1);
         }
 
         if ((null == DTCInfoX.dtcCode.code ) || (null == DTCInfoY.dtcCode.code))
         {
-            return -1;
+            return ((object)DTCInfoX.dtcCode.code == (object)DTCInfoY.dtcCode.code) ? 0 : ((null == DTCInfoX.dtcCode.code) ? -1 : 1);
         }
 
         // String.CompareTo uses the current culture, so the order of codes can change with the
