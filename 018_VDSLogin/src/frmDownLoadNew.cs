@@ -350,9 +350,9 @@ namespace VDS.Login
                 entity.Countries = comboBoxCountries.Text.ToString();
                 entity.Brands = comboBoxBrands.Text.ToString();
                 entity.Models = comboBoxModels.Text.ToString();
-                // Takes the text after the full-width colon, e.g. "AP：Model X" gives "Model X".
+                // Takes the text before the full-width colon, e.g. "AP：Model X" gives "AP".
                 // With no colon, IndexOf returns -1 and the whole text is used.
-                entity.Platform = comboBoxModels.Text.Substring(comboBoxModels.Text.IndexOf("：") + 1); //获取实际车型
+                entity.Platform = comboBoxModels.Text.IndexOf("：") < 0 ? comboBoxModels.Text : comboBoxModels.Text.Substring(0, comboBoxModels.Text.IndexOf("：")); //获取实际车型
                 string filename = Path.Combine(dir, "Data", "OfflineInfo", entity.VIN);
                 entity.LocalPath = filename;
 
@@ -1249,6 +1249,10 @@ namespace VDS.Login
                 {
                     backgroundWorker1.CancelAsync();
                     System.Diagnostics.Process.GetCurrentProcess().Kill();
+                }
+                else
+                {
+                    e.Cancel = true;
                 }
             }
         }
