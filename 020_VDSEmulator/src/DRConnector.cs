@@ -286,13 +286,13 @@ namespace VDSEmulator
         }
 
         /// <summary>
-        /// Builds the result link. The values are inserted as they are, without URL encoding, so a
-        /// token, VIN or centre name containing '&amp;', '#' or spaces changes the query.
+        /// Builds the result link. The values are URL-encoded, so a token, VIN or centre name
+        /// containing '&amp;', '#' or spaces cannot change the query.
         /// </summary>
         private string ConstructDRUrl(string drBaseUrl, string refreshToken, int assetId, string vin, string serviceCenter)
         {
             var url = string.Format("{0}?rt={1}&asset={2}&vin={3}&sc={4}",
-                drBaseUrl, refreshToken, assetId, vin, serviceCenter);
+                drBaseUrl, HttpUtility.UrlEncode(refreshToken), assetId, HttpUtility.UrlEncode(vin), HttpUtility.UrlEncode(serviceCenter));
 
             return url;
         }
