@@ -1269,7 +1269,7 @@ namespace SYMELOR.Application.Interface
                     // catch below.
                     if (pid.ServiceID.Equals("09"))
                     {
-                        rx = RxData.Where(p => p.Substring(2, 2) == pid.PID).FirstOrDefault();
+                        rx = RxData.Where(p => p.StartsWith("49") && p.Substring(2, 2) == pid.PID).FirstOrDefault();
                         if (rx != null)
                         {
                             // For service 09 PID 1C, a 52-character reply drops only the
@@ -1287,7 +1287,7 @@ namespace SYMELOR.Application.Interface
                     }
                     else if (pid.ServiceID.Equals("01"))
                     {
-                        rx = RxData.Where(p => p.Substring(2, 2) == pid.PID).FirstOrDefault();
+                        rx = RxData.Where(p => p.StartsWith("41") && p.Substring(2, 2) == pid.PID).FirstOrDefault();
                         if (rx != null)
                         {
                             // Service 01 replies drop the response service byte and the 1-byte
