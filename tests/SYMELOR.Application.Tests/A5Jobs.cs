@@ -201,4 +201,13 @@ public class A5Jobs
         Assert.False(io.Msg_Rx_IOControl(a5, "6F020003").ErrorOccurred);
         Assert.Equal(ErrorNumberType.NuLL2FSL, io.Msg_Tx_IOControl(a5, "P_SPEED", "03", "10", null, out _, out _).ReturnCode);
     }
+
+    [Fact]
+    public void IOControlReturnsControlToEcuWithoutValue()
+    {
+        A5Item a5 = OpenA5(out _);
+        var io = new IOControlFunc();
+        Assert.False(io.Msg_Tx_IOControl(a5, "P_LAMP", "00", null, null, out _, out Collection<string> tx).ErrorOccurred);
+        Assert.Equal("2F020000", tx.Single());
+    }
 }

@@ -99,7 +99,7 @@ namespace SYMELOR.Application.Interface
         /// </summary>
         protected ErrorContain Diag_Tx_IOControl(string DiagProtocol, string IOControlMsgType,string IOControlParameter,string DID,string EnableMask,string ControlState, out Collection<string> TxMsg)
 		{
-            if (DiagProtocol == null || IOControlMsgType == null || DID == null || ControlState == null)
+            if (DiagProtocol == null || IOControlMsgType == null || DID == null || (ControlState == null && IOControlParameter != "00"))
             {
                 TxMsg = null;
                 return new ErrorContain(true, ErrorNumberType.NullParameter);
@@ -292,9 +292,18 @@ namespace SYMELOR.Application.Interface
                             ValueTable = null;
                             // Max is the largest raw value of ByteLenth bytes, scaled. Example: 1
                             // byte, factor 0.5, offset -40 gives 255*0.5-40 = 87.5. Min is the
-                            // offset taken as text.
-                            valuerange.MaxValue_Num = ((Math.Pow(2, (Convert.ToInt16(p1.ByteLenth) * 8)) - 1) * (Convert.ToSingle(p1.Factor)) + (Convert.ToSingle(p1.Offset))).ToString();
-                            valuerange.MinValue_Num = p1.Offset;
+                            // offset taken as text. Signed parameters use the two's complement
+                            // range instead.
+                            if (p1.ConvertType == "SNM")
+                            {
+                                valuerange.MaxValue_Num = ((Math.Pow(2, (Convert.ToInt16(p1.ByteLenth) * 8) - 1) - 1) * (Convert.ToSingle(p1.Factor)) + (Convert.ToSingle(p1.Offset))).ToString();
+                                valuerange.MinValue_Num = ((-Math.Pow(2, (Convert.ToInt16(p1.ByteLenth) * 8) - 1)) * (Convert.ToSingle(p1.Factor)) + (Convert.ToSingle(p1.Offset))).ToString();
+                            }
+                            else
+                            {
+                                valuerange.MaxValue_Num = ((Math.Pow(2, (Convert.ToInt16(p1.ByteLenth) * 8)) - 1) * (Convert.ToSingle(p1.Factor)) + (Convert.ToSingle(p1.Offset))).ToString();
+                                valuerange.MinValue_Num = p1.Offset;
+                            }
                         }
                         else
                         {
@@ -394,9 +403,8 @@ namespace SYMELOR.Application.Interface
                             {
                                 // BitMask is parsed as hex and shifted to ByteStartPosition within
                                 // 4 bytes. Example: mask "FF" at position 2 gives 0xFF*256^2 =
-                                // "00FF0000". Positions 1 to 4 only; position 1 with a mask of
-                                // 0x80 or more overflows int.
-                                EnableMask = ((Convert.ToInt16(iopara.BitMask, 16) * ((int)Math.Pow(256, 4 - Convert.ToInt16(iopara.ByteStartPosition)))).ToString("X2")).PadLeft(8, '0');
+                                // "00FF0000". Positions 1 to 4 only.
+                                EnableMask = ((Convert.ToInt64(iopara.BitMask, 16) * ((long)Math.Pow(256, 4 - Convert.ToInt16(iopara.ByteStartPosition)))).ToString("X2")).PadLeft(8, '0');
                             }
                             else
                             {
@@ -432,8 +440,8 @@ namespace SYMELOR.Application.Interface
                     DiscretValue ds = iopara.DiscretValuesobj.DiscretValueDictionary.AsEnumerable().Where(p => p.ValueName_Kw == Value_Kw).FirstOrDefault();
                     if (ds != null)
                     {
-                        // Values above 0xFFFF are formatted as Int32, and smaller ones as Int16,
-                        // which throws at 32768 and above. Each is padded to ByteLenth*2 hex
+                        // Values above 0xFFFF are formatted as Int32, and smaller ones as 16-bit
+                        // two's complement. Each is padded to ByteLenth*2 hex
                         // digits.
                         if (Convert.ToInt32(ds.Value) > 0xFFFF)
                         {
@@ -441,7 +449,7 @@ namespace SYMELOR.Application.Interface
                         }
                         else
                         {
-                            DataString = (Convert.ToInt16(ds.Value).ToString("X2")).PadLeft(Convert.ToInt16(iopara.ByteLenth) * 2, '0');
+                            DataString = (unchecked((short)Convert.ToInt32(ds.Value)).ToString("X2")).PadLeft(Convert.ToInt16(iopara.ByteLenth) * 2, '0');
                         }
 
                         string ctrvalue = DataTypes.GetCmdMaskData(DataString, iopara.BitMask);
@@ -456,7 +464,7 @@ namespace SYMELOR.Application.Interface
                         // The physical value is converted to raw as (value - offset) / factor,
                         // truncated toward zero. Example: 20 with offset -40 and factor 0.5 gives
                         // 120 = "78". A negative result formats as 8 hex digits of two's
-                        // complement.
+                        // complement, which signed parameters cut to ByteLenth bytes.
                         int TempData = (int)((Convert.ToDouble(Value_Num) - Convert.ToDouble(iopara.Offset)) / Convert.ToDouble(iopara.Factor));
                         if (iopara.ConvertType == "UNM")
                         {
@@ -467,6 +475,10 @@ namespace SYMELOR.Application.Interface
                         else if (iopara.ConvertType == "SNM")
                         {
                             string ctrvalue = (TempData.ToString("X2")).PadLeft(Convert.ToInt16(iopara.ByteLenth) * 2, '0');
+                            if (TempData < 0 && Convert.ToInt16(iopara.ByteLenth) < 4)
+                            {
+                                ctrvalue = ctrvalue.Substring(ctrvalue.Length - Convert.ToInt16(iopara.ByteLenth) * 2);
+                            }
 
                             ControlState = CalControlStateValue(ctrvalue, iopara.ByteStartPosition, iopara.IOControlMsgType, A5FileItem.didinfo.DIDDictionary.AsEnumerable().Where(p => p.DID == iopara.DID).FirstOrDefault().DataLength);
                         }
