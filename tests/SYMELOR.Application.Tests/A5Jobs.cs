@@ -53,6 +53,19 @@ public class A5Jobs
     }
 
     [Fact]
+    public void OpenHandleFailsOnFileMissingMandatorySection()
+    {
+        // A5 without its DTCs section: the builder's check fails and OpenHandle reports it.
+        File.WriteAllText(DataPath("NoDtc.A5.xml"), File.ReadAllText(DataPath("T.A5.xml")).Replace("<DTCs>", "<DTCx>").Replace("</DTCs>", "</DTCx>"));
+        foreach (string name in new[] { "NoDtc.A5.xml", "T.A6.xml" })
+            Assert.Equal(1, Encrypt.EncryptFile(DataPath(name), DataPath(name + ".enc")));
+        ErrorContain err = new Utility().OpenHandle(DataPath("NoDtc.A5.xml.enc"), DataPath("T.A6.xml.enc"), out A5Item a5, out _, out string a5err, out _);
+        Assert.Equal(ErrorNumberType.ResolveDataError, err.ReturnCode);
+        Assert.Null(a5);
+        Assert.Equal(":DTCs错误", a5err);
+    }
+
+    [Fact]
     public void OpenHandleA2BuildsEachEcuFamilyOnce()
     {
         ErrorContain err = new Utility().OpenHandlewithoutEncode(DataPath("T.A2.xml"), out A2Item a2);

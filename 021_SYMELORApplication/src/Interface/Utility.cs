@@ -1654,17 +1654,16 @@ namespace SYMELOR.Application.Interface
                 switch (type)
                 {
                     case "A5":
-                        // Only an exception thrown while decrypting, parsing or building becomes
-                        // ResolveDataError here. The builder's bool result is not consulted, so
-                        // the outcome of its checks is visible only through the A5error and
-                        // A6error fields.
-                        BuildA5Item(_doc);
+                        // An exception thrown while decrypting, parsing or building, or a builder
+                        // returning false, becomes ResolveDataError here. The detail of a failed
+                        // check is kept in the A5error and A6error fields.
+                        if (!BuildA5Item(_doc)) return new ErrorContain(true, ErrorNumberType.ResolveDataError);
                         break;
                     case "A6":
-                        BuildA6Item(_doc);
+                        if (!BuildA6Item(_doc)) return new ErrorContain(true, ErrorNumberType.ResolveDataError);
                         break;
                     case "A2":
-                        BuildA2Item(_doc);
+                        if (!BuildA2Item(_doc)) return new ErrorContain(true, ErrorNumberType.ResolveDataError);
                         break;
                 }
             }
