@@ -118,14 +118,14 @@ namespace GALBERA.VDS.Web
                             else
                             {
                                 // Any other retCode retries the same call, up to 3 times in total
-                                // counting through count. The retries' results are discarded, and
-                                // the throw after the loop is caught below, so this branch always
-                                // ends with an empty result.
+                                // counting through count. The first non-empty retry result is
+                                // returned; otherwise the throw after the loop is caught below, so
+                                // this branch ends with an empty result.
                                 while (count < 3)
                                 {
-                                    if (GetResponse(action, count: ++count).Length > 0)
+                                    if ((result = GetResponse(action, count: ++count)).Length > 0)
                                     {
-                                        break;
+                                        return result;
                                     }
                                 }
                                 throw new WebException("服务器出错", WebExceptionStatus.UnknownError);
@@ -271,11 +271,10 @@ namespace GALBERA.VDS.Web
                                 return result;
                             }
                             // Any other code retries up to 5 calls in total, sharing count. The
-                            // retry results are discarded, so the caller still gets an empty
-                            // result here.
+                            // first non-empty retry result is returned to the caller.
                             while (count < 5)
                             {
-                                if (GetResponse(action, parameter, count: ++count).Length > 0)
+                                if ((result = GetResponse(action, parameter, count: ++count)).Length > 0)
                                 {
                                     break;
                                 }
@@ -477,7 +476,7 @@ namespace GALBERA.VDS.Web
                                 while (count < 3)
                                 {
                                     System.Threading.Thread.Sleep(1000);
-                                    if (GetResponse(action, parameter, null, count: ++count).Length > 0)
+                                    if ((result = GetResponse(action, parameter, null, count: ++count)).Length > 0)
                                     {
                                         break;
                                     }
