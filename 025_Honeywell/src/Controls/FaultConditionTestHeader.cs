@@ -88,9 +88,9 @@ namespace Honeywell.Controls {
       this.tlpItem.ColumnStyles.Add(new ColumnStyle(SizeType.Absolute, 140f));
       this.tlpItem.Controls.Add((Control) this.lBenefit2, 4, 0);
       this.tlpItem.Controls.Add((Control) this.lResult, 3, 0);
-      this.tlpItem.Controls.Add((Control) this.lTest, 0, 0);
+      this.tlpItem.Controls.Add((Control) this.lTest, 1, 0);
       this.tlpItem.Controls.Add((Control) this.lBenefit1, 0, 0);
-      this.tlpItem.Controls.Add((Control) this.lText, 1, 0);
+      this.tlpItem.Controls.Add((Control) this.lText, 2, 0);
       this.tlpItem.Dock = DockStyle.Fill;
       this.tlpItem.Location = new Point(0, 0);
       this.tlpItem.Name = "tlpItem";
