@@ -117,6 +117,10 @@ namespace Honeywell.Controls
         private void _bw_RunWorkerCompleted(object sender, RunWorkerCompletedEventArgs e)
         {
             var page = (FaultConditionActionPage)Parent.Parent.Parent.Parent.Parent;
+            if (e.Error != null)
+            {
+                MessageBox.Show(e.Error.Message);
+            }
             page.ListItemRefresh = true;
             page.LoadFaultConditionDetail();
         }
