@@ -416,7 +416,6 @@ namespace VDS.Ctrls
 
         private void drawCell(object sender, TableLayoutCellPaintEventArgs e)
         {
-            RowStyles[e.Row].Height = myRowHeight;
             if (e.Row < tableItems.Count && e.Row >= 0)
             {
                 //match the number of rows
@@ -961,9 +960,9 @@ namespace VDS.Ctrls
                                     int count = 0;
                                     if (columnWidths[i] == 0)
                                     {
-                                        // With a zero-width column the count becomes the text
-                                        // width in pixels, and that becomes the item's line count.
-                                        count = (int)stringsize.Width;
+                                        // A zero-width column can't be measured, so it counts as
+                                        // a single line.
+                                        count = 1;
                                     }
                                     else
                                     {
