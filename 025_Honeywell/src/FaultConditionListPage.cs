@@ -420,6 +420,8 @@ namespace Honeywell
             btnPreviousPage.Enabled = false;
             cbCurrentPage.Enabled = false;
             bFilters.Enabled = false;
+            this.filterControl.btnApply.Enabled = false;
+            this.filterControl.btnReset.Enabled = false;
         }
 
         private void UnblockActions()
@@ -428,6 +430,8 @@ namespace Honeywell
             btnPreviousPage.Enabled = true;
             cbCurrentPage.Enabled = true;
             bFilters.Enabled = true;
+            this.filterControl.btnApply.Enabled = true;
+            this.filterControl.btnReset.Enabled = true;
         }
 
         public void SetLocale(string locale)
