@@ -21,12 +21,13 @@ namespace Honeywell
                 Configuration customConfig =
                     System.Configuration.ConfigurationManager.OpenMappedExeConfiguration(map, ConfigurationUserLevel.None);
                 KeyValueConfigurationCollection customConfigSection = customConfig.AppSettings.Settings;
-                // If the vehicle type is unknown or the file cannot be read, the previous group is
-                // kept. It is null before the first success.
+                // If the vehicle type is unknown or the file cannot be read, the group is cleared,
+                // so getConfig returns empty values. It is null before the first success.
                 configGroup = customConfigSection[vehicleType].Value;
             }
             catch
             {
+                configGroup = null;
             }
           
         }
