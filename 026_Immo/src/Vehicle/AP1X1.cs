@@ -580,6 +580,8 @@ namespace Immo.Vehicle
                             // failed routine. This also skips the status lookup below.
                             if (!hexaResult.hexaString.Contains("71037007"))
                             {
+                                result.galberaResult = (int)GALBERAErrorCode.GALBERA_CAN_CAN_GET_CRITERION;
+                                result.message = "BCM: teach cipher key routine failed";
                                 Fail = true;
                             }
                         }
