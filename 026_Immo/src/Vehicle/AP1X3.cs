@@ -193,7 +193,7 @@ namespace Immo.Vehicle
                         VDSCore.MiddleWare.GALBERAHexa(immoConf.EMS.FamilyTar, immoConf.EMS.NameTar, "2EF1A7" + immoConf.EMS.PINTar, false);
 
                         //EMS学习密钥
-                        if (!ImmoHelper.SendCmd(immoConf.EMS.FamilyTar, immoConf.EMS.NameTar, "3101AE06" + immoConf.BCM.PINTar, result, 40, "EMS:ECM learn Cipher failed"))
+                        if (!ImmoHelper.SendCmd(immoConf.EMS.FamilyTar, immoConf.EMS.NameTar, "3101AE06" + immoConf.EMS.PINTar, result, 40, "EMS:ECM learn Cipher failed"))
                         {
                             return result.galberaResult;
                         }
@@ -513,7 +513,7 @@ namespace Immo.Vehicle
                         VDSCore.MiddleWare.GALBERAHexa(immoConf.EMS.FamilyTar, immoConf.EMS.NameTar, "2EF1A7" + immoConf.EMS.PINTar, false);
 
                         //EMS学习密钥
-                        if (!ImmoHelper.SendCmd(immoConf.EMS.FamilyTar, immoConf.EMS.NameTar, "3101AE06" + immoConf.BCM.PINTar, result, 40, "EMS:ECM learn Cipher failed"))
+                        if (!ImmoHelper.SendCmd(immoConf.EMS.FamilyTar, immoConf.EMS.NameTar, "3101AE06" + immoConf.EMS.PINTar, result, 40, "EMS:ECM learn Cipher failed"))
                         {
                             return result.galberaResult;
                         }
