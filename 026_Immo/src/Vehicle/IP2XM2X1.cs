@@ -232,7 +232,7 @@ namespace Immo.Vehicle
 														}
 														else
 														{
-															result = MiddleWare.GALBERASetSKVConf(immoConf.BCM.FamilyTar, immoConf.EMS.NameTar, SkvUser, SkvKey, Convert.ToInt32(immoConf.BCM.SAConf.iSeedLength), immoConf.BCM.SAConf.strSeedCommand, immoConf.BCM.SAConf.strKeyCommand, Convert.ToInt32(immoConf.BCM.SAConf.iAlgrithmNumber));
+															result = MiddleWare.GALBERASetSKVConf(immoConf.BCM.FamilyTar, immoConf.BCM.NameTar, SkvUser, SkvKey, Convert.ToInt32(immoConf.BCM.SAConf.iSeedLength), immoConf.BCM.SAConf.strSeedCommand, immoConf.BCM.SAConf.strKeyCommand, Convert.ToInt32(immoConf.BCM.SAConf.iAlgrithmNumber));
 															if (result.galberaResult != 0)
 															{
 																result.message = "EMS: seed-key failed";
@@ -402,18 +402,18 @@ namespace Immo.Vehicle
 												galbeRaHexaResult = MiddleWare.GALBERAHexa(immoConf.BCM.FamilyTar, immoConf.BCM.NameTar, text, bTester: false);
 												ecuError = galbeRaHexaResult.galberaResult;
 												CheckResponse.CheckResponseCompletely(ref ecuError, out iRecvErrorCode, 37, text, galbeRaHexaResult.hexaString);
-												// On a transport or negative reply, the error is set
-												// at once in the else branch below, and the routine
-												// code lookup is skipped.
+												// On a transport or negative reply, or a reply
+												// without the expected echo, the error is set below,
+												// and the routine code lookup is skipped.
 												bool flag = ecuError != 0;
 												string strRecvError = "";
 												if (!flag)
 												{
 													flag = !galbeRaHexaResult.hexaString.Contains("71037006");
 												}
-												else
+												if (flag)
 												{
-													result.galberaResult = iRecvErrorCode;
+													result.galberaResult = 37;
 													result.message = "BCM: request routine results to BCM failed";
 												}
 												if (!flag)
