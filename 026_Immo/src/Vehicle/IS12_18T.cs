@@ -442,6 +442,12 @@ namespace Immo.Vehicle
                 }
                 if (flag)
                 {
+                    if (!flags)
+                    {
+                        result.galberaResult = 37;
+                        result.message = "BCM: request routine results to BCM failed";
+                    }
+
                     return result.galberaResult;
                 }
 
