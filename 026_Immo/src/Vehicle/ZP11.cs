@@ -600,15 +600,20 @@ namespace Immo.Vehicle
                 iResult = rsa3.galberaResult;
                 CheckResponse.CheckResponseCompletely(ref iResult, out outVal, 4, strSetCommand,
                     rsa3.hexaString);
-                // errorFlag stays true from the first failed check onward. Only the transport
-                // check sets the "teach cipher key routine failed" message, while a missing
-                // "71037007" marker returns with the code and message left as they were.
+                // errorFlag stays true from the first failed check onward. Both the transport
+                // check and a missing "71037007" marker set the "teach cipher key routine failed"
+                // message.
                 bool errorFlag = iResult != 0;
 
                 string strError = string.Empty;
                 if (!errorFlag)
                 {
                     errorFlag = !rsa3.hexaString.Contains("71037007");
+                    if (errorFlag)
+                    {
+                        result.galberaResult = 4;
+                        result.message = "BCM: teach cipher key routine failed";
+                    }
                 }
                 else
                 {
@@ -775,12 +780,17 @@ namespace Immo.Vehicle
                 }
                 else
                 {
-                    // If the reply lacks "71037007", the status is not decoded, and result keeps
-                    // the 0 from the preceding BCM seed-key step.
+                    // If the reply lacks "71037007", the status is not decoded, and the step is
+                    // reported as failed.
                     if (rsa3.hexaString.Contains("71037007"))
                     {
                         result.galberaResult = GetRoutineError(strSetCommand, rsa3.hexaString, out strError, EcuType.BCM);
                         result.message = strError;
+                    }
+                    else
+                    {
+                        result.galberaResult = 8;
+                        result.message = "BCM: teach cipher key routine failed";
                     }
 
                 }
