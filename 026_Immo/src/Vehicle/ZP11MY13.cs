@@ -561,9 +561,9 @@ namespace Immo.Vehicle
                             // echo may appear anywhere in the reply.
                             retValue = !hexaResult.hexaString.Contains(@"71037007");
                         }
-                        else
+                        if (retValue)
                         {
-                            result.galberaResult = checkSum;
+                            result.galberaResult = 4;
                             result.message = "BCM: teach cipher key routine failed";
                         }
                         if (!retValue)
@@ -703,8 +703,8 @@ namespace Immo.Vehicle
                         hexaResult = MiddleWare.GALBERAHexa(immoConf.BCM.FamilyTar, immoConf.BCM.NameTar, strRead);
                         retCodeTime = hexaResult.galberaResult;
                         CheckResponse.CheckResponseCompletely(ref retCodeTime, out checkSum, 08, strRead, hexaResult.hexaString);
-                        // When the reply lacks 71037007 without a transport error, result keeps
-                        // the zero from the seed-key step and the flow reports success.
+                        // When the reply lacks 71037007 without a transport error, the step code
+                        // is reported as a failure.
                         if (retCodeTime != 0)
                         {
                             result.message = "BCM: teach cipher key routine failed";
@@ -714,6 +714,11 @@ namespace Immo.Vehicle
                         {
                             result.galberaResult = GetRoutineError(strRead, hexaResult.hexaString, out routineMsg, ImmoBase.EcuType.BCM);
                             result.message = routineMsg;
+                        }
+                        else
+                        {
+                            result.message = "BCM: teach cipher key routine failed";
+                            result.galberaResult = 8;
                         }
 
                         if (result.galberaResult != 0)
