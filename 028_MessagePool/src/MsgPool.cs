@@ -115,6 +115,14 @@ namespace MessagePool
                         return socketPool[i];
                     }
                 }
+                for (int i = 0; i < socketPool.Count; i++)
+                {
+                    if (socketPool[i].getCurrentState() == ClientState.Free)
+                    {
+                        hbConIdx = i;
+                        return socketPool[i];
+                    }
+                }
             }
 
             return null;
