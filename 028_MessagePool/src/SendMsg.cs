@@ -78,15 +78,15 @@ namespace MessagePool
                     if (client != null)
                     {
                         string msg = MsgQueue.getMsg();
-                        if (client.sendDate(msg))
-                        {
-                            MsgQueue.removeMsg(msg);
-                        }
-                        else
+                        while (!string.IsNullOrEmpty(msg) && (client == null || !client.sendDate(msg)))
                         {
                             // After a failure the old connection is Dead, so getFreeConnect cannot
                             // hand it back again.
                             client = pool.getFreeConnect();
+                            if (client == null)
+                            {
+                                Thread.Sleep(1000);
+                            }
                         }
                     }
                 }
