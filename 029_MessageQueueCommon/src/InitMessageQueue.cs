@@ -34,12 +34,11 @@ namespace MessageQueueCommon
             }
         }
         /// <summary>
-        /// Returns a new MessageQueue that is not bound to any path, not the inner implementation's
-        /// queue.
+        /// Returns the inner implementation's queue.
         /// </summary>
         public MessageQueue getMessageQueue()
         {
-            return new MessageQueue();
+            return imq.getMessageQueue();
         }
         public void ClearMsgQueue()
         {

@@ -16,6 +16,7 @@ namespace FileMessageQueue
     {
         private static int counter;
         private string folder;
+        private readonly MessageQueue queue = new MessageQueue();
 
         /// <summary>
         /// Opens the queue at an MSMQ path such as ".\Private$\scanmq" (names are case-insensitive),
@@ -37,11 +38,12 @@ namespace FileMessageQueue
         }
 
         /// <summary>
-        /// There is no MSMQ queue behind this one.
+        /// There is no MSMQ queue behind this one: an unbound MessageQueue stands for it, the object
+        /// that callers lock on while they send.
         /// </summary>
         public MessageQueue getMessageQueue()
         {
-            return null;
+            return queue;
         }
 
         public void ClearMsgQueue()
