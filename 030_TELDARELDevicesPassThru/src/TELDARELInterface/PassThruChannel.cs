@@ -245,11 +245,12 @@ namespace TELDAREL.Devices.PassThru.TELDARELInterface
             var nr = new TeldarelResult();
             lock (sendReceiveLock)
             {
-                // Only the result of the last packaged message is returned. Earlier errors are
-                // overwritten.
+                // Sending stops at the first packaged message that fails, and that result is
+                // returned.
                 foreach (var item in _packagedMessages)
                 {
                     nr = Device.Send(this, item);
+                    if (nr.ErrorOccurred) { break; }
                 }
             }
 
