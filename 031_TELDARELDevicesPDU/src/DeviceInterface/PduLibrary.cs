@@ -1587,8 +1587,8 @@ namespace TELDAREL.Devices.PDU.DeviceInterface
             IntPtr pPDUEventItem = IntPtr.Zero;
             try
             {
-                // The event item pointer is not passed to PDUDestroyItem in this method. Releasing
-                // it is left to the caller through DestroyItem.
+                // The event item belongs to the library and is passed to PDUDestroyItem in this
+                // method once it has been copied into the EventItem.
                 pduStatus = PDUGetEventItem(hMod, hCLL, ref pPDUEventItem);
                 if (pduStatus == T_PDU_ERROR.PDU_STATUS_NOERROR)
                 {
@@ -1602,6 +1602,13 @@ namespace TELDAREL.Devices.PDU.DeviceInterface
             {
                 pduStatus = T_PDU_ERROR.PDU_ERR_UNKNOWN;
                 _logger.Error("StartComPrimitive failed with exception [{0}]", ex.Message);
+            }
+            finally
+            {
+                if (pPDUEventItem != IntPtr.Zero)
+                {
+                    PDUDestroyItem(pPDUEventItem);
+                }
             }
             return pduStatus;
         }
