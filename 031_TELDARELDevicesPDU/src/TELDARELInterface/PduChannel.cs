@@ -492,7 +492,7 @@ namespace TELDAREL.Devices.PDU.TELDARELInterface
             // temporary change made from Send skips the pause.
             if (!TempParamUpdateFlag)
             {
-                if (_keepAliveEnabled)
+                if (_keepAliveEnabled && _commsKeepAlive != null)
                 {
                     _commsKeepAlive.StopKeepAlive();
                 }
@@ -507,7 +507,7 @@ namespace TELDAREL.Devices.PDU.TELDARELInterface
 
             if (!TempParamUpdateFlag)
             {
-                if (_keepAliveEnabled)
+                if (_keepAliveEnabled && _commsKeepAlive != null && _isCommsRunning)
                 {
                     _commsKeepAlive.StartKeepAlive();
                 }
