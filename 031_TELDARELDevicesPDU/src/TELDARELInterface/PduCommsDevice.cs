@@ -454,9 +454,8 @@ namespace TELDAREL.Devices.PDU.TELDARELInterface
             if (this.DeviceInError || this._mvciModule == null)
             {
                 MatchDevice(deviceName);
-                // _moduleData is read here without a null check, so a failed match throws before
-                // the checks below run.
-                _logger.Trace("MatchDevice.DeviceModuleName: " + _moduleData.VendorModuleName);
+                // An empty name is logged when no module has been matched.
+                _logger.Trace("MatchDevice.DeviceModuleName: " + (_moduleData != null ? _moduleData.VendorModuleName : string.Empty));
                 //reset DeviceInError flag.
                 if (this._mvciModule != null || this._moduleData != null)
                 {
@@ -2442,14 +2441,14 @@ namespace TELDAREL.Devices.PDU.TELDARELInterface
                             break;
                     }
                 }
-                // Permanent updates are sent only when comms are already running. A SENDRECV
-                // primitive with no data and the broadcast flag applies the new values, and
-                // Receive waits for it to complete.
+                // Permanent updates are sent only when comms are already running. A
+                // PDU_COPT_UPDATEPARAM primitive applies the new values, and Receive waits for
+                // it to complete.
                 if (!TempParamUpdateFlag && channel.IsCommsRunning)//Permanent Update
                 {
                     uint copHandle = 0x00;
-                    CopCtrlData pCopCtrlData = new CopCtrlData(0x00, 0x01, 0x01, null, true, null);
-                    error = _mvciModule.PduLibraryFunctions.StartComPrimitive(_moduleData.ModuleHandle, (uint)channel.LinkLayerId.Value, T_PDU_COPT.PDU_COPT_SENDRECV, null, pCopCtrlData, ref copHandle);
+                    CopCtrlData pCopCtrlData = new CopCtrlData(0x00, 0x00, 0x00, null, false, null);
+                    error = _mvciModule.PduLibraryFunctions.StartComPrimitive(_moduleData.ModuleHandle, (uint)channel.LinkLayerId.Value, T_PDU_COPT.PDU_COPT_UPDATEPARAM, null, pCopCtrlData, ref copHandle);
                     if (error != T_PDU_ERROR.PDU_STATUS_NOERROR)
                     {
                         retVal = new TeldarelResult(new Exception("Failed to update ComPram!"), ExceptionClassification.HardwareFault,
@@ -2846,9 +2845,11 @@ namespace TELDAREL.Devices.PDU.TELDARELInterface
                 CommsMessage retVal = new CommsMessage(message, message.Length);
                 LogCommsMessage(retVal, CommsLogger.CommsDirection.Sent, channel.Protocol.EcuName);
 
-                // Receive runs even if the start failed. In that case it waits on the previous cop
-                // handle, and its result replaces resResult.
-                resResult = Receive(channel, out resp);
+                // Receive runs only if the start succeeded, and its result replaces resResult.
+                if (!resResult.ErrorOccurred)
+                {
+                    resResult = Receive(channel, out resp);
+                }
 
                 // res is assigned again below on every path, so this branch changes nothing.
                 if(resp != null)
