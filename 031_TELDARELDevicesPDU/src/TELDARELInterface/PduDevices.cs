@@ -104,9 +104,10 @@ namespace TELDAREL.Devices.PDU.TELDARELInterface
             {
                 return _defaultRootFilePath + @"\" + _rootFilePath;
             }
-            // GetValueKind throws if the value is missing. That exception is not caught here, so
-            // it escapes through the constructor and the Instance getter.
-            if (!regKey.GetValueKind(_rootFileRegisterKeyItem).Equals(RegistryValueKind.String))
+            // GetValueKind throws if the value is missing, so a missing value is checked for first
+            // and also falls back to the default path.
+            if (regKey.GetValue(_rootFileRegisterKeyItem) == null ||
+                !regKey.GetValueKind(_rootFileRegisterKeyItem).Equals(RegistryValueKind.String))
             {
                 return _defaultRootFilePath + @"\" + _rootFilePath;
             }
@@ -153,11 +154,13 @@ namespace TELDAREL.Devices.PDU.TELDARELInterface
                             {
                                 string nodeName = pduChild.Name;
 
-                                // Element names are matched case-insensitively. An unknown name
-                                // throws, which stops parsing of every remaining entry and keeps
-                                // only the entries already added.
-                                var nodeType = (RDFElements)Enum.Parse(typeof(RDFElements),
-                                                                                    nodeName, true);
+                                // Element names are matched case-insensitively. Nodes with an
+                                // unknown name, such as comments, are skipped.
+                                RDFElements nodeType;
+                                if (!Enum.TryParse(nodeName, true, out nodeType))
+                                {
+                                    continue;
+                                }
                                 switch (nodeType)
                                 {
                                     case RDFElements.SHORT_NAME:
