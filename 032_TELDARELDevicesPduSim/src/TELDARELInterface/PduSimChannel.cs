@@ -368,7 +368,7 @@ namespace TELDAREL.Devices.PduSim.TELDARELInterface
                     if (!transaction.ErrorOccurred)
                     {
                         // reset the keep keep alive online
-                        if (_keepAliveEnabled && !_forcedKeepAwake)
+                        if (_keepAliveEnabled && !_forcedKeepAwake && _commsKeepAlive != null)
                         {
                             _commsKeepAlive.ResetKeepAliveTimer(); // got response, reset keep alive timer
                         }
@@ -417,7 +417,7 @@ namespace TELDAREL.Devices.PduSim.TELDARELInterface
             lock (sendReceiveLock)
             {
                 // reset the keep keep alive online
-                if (_keepAliveEnabled && !_forcedKeepAwake)
+                if (_keepAliveEnabled && !_forcedKeepAwake && _commsKeepAlive != null)
                 {
                     _commsKeepAlive.ResetKeepAliveTimer(); // got response, reset keep alive timer
                 }
@@ -428,7 +428,7 @@ namespace TELDAREL.Devices.PduSim.TELDARELInterface
                 result = Device.Send(this, requestPayload);
 
                 //// reset the keep keep alive online
-                if (_keepAliveEnabled && !_forcedKeepAwake)
+                if (_keepAliveEnabled && !_forcedKeepAwake && _commsKeepAlive != null)
                 {
                     _commsKeepAlive.ResetKeepAliveTimer(); // got response, reset keep alive timer
                 }
@@ -452,7 +452,7 @@ namespace TELDAREL.Devices.PduSim.TELDARELInterface
 
 
             // reset the keep keep alive online
-            if (_keepAliveEnabled && !_forcedKeepAwake)
+            if (_keepAliveEnabled && !_forcedKeepAwake && _commsKeepAlive != null)
             {
                 _commsKeepAlive.ResetKeepAliveTimer(); // got response, reset keep alive timer
             }
@@ -463,14 +463,18 @@ namespace TELDAREL.Devices.PduSim.TELDARELInterface
                 // send the request and retrieve the response
                 foreach (CommsMessage message in messages)
                 {
-                    // Each send overwrites the last result, so only the last frame's result is
-                    // returned. An earlier failure does not stop the loop.
+                    // The loop stops at the first failed frame, and that frame's result is
+                    // returned.
                     result = Device.Send(this, message);
+                    if (result.ErrorOccurred)
+                    {
+                        break;
+                    }
                 }
             }
 
             // reset the keep keep alive online
-            if (_keepAliveEnabled && !_forcedKeepAwake)
+            if (_keepAliveEnabled && !_forcedKeepAwake && _commsKeepAlive != null)
             {
                 _commsKeepAlive.ResetKeepAliveTimer(); // got response, reset keep alive timer
             }
