@@ -106,6 +106,7 @@ namespace TELDAREL.Devices.Sim.DeviceInterface
                             respDictionary[key].MsgIndex = 0;
                         responses = new List<SimTimedMessage>();
                         responses.Add(respDictionary[key][index]);
+                        return new SimResponses(respDictionary[key].Type, responses[0].Response, responses[0].Delay);
                     }
                 }
                 else
@@ -115,8 +116,7 @@ namespace TELDAREL.Devices.Sim.DeviceInterface
                     return new SimResponses(new SimRespDictionary());
                 }
 
-                // The whole entry is returned for both types; the single-message list built above
-                // for cyclic entries is not what the caller receives.
+                // Sequential entries are returned whole; cyclic entries return the selected message above.
                 return respDictionary[key];
             }
         }
@@ -278,9 +278,9 @@ namespace TELDAREL.Devices.Sim.DeviceInterface
         }
         private static string testForHex(string testValue)
         {
-            // One of the two IndexOf tests is always non-zero, so this branch always runs; leading
-            // zeros are stripped too, so "0x0A" becomes "A" and "00" becomes an empty string.
-            if (testValue.IndexOf('x') != 0 || testValue.IndexOf('X') != 0)
+            // Only a value holding a hex prefix is trimmed; leading zeros are stripped too, so
+            // "0x0A" becomes "A", while "00" is kept as it is.
+            if (testValue.IndexOf('x') != -1 || testValue.IndexOf('X') != -1)
             {
                 testValue = testValue.TrimStart(new char[] { '0', 'x', 'X' });
             }
