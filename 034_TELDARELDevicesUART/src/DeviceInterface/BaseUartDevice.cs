@@ -220,6 +220,7 @@ namespace TELDAREL.Devices.UART.DeviceInterface {
                 if (disposing) {
                     //free managed objects.
                     if (Port != null) {
+                        Port.DataReceived -= ComPortDataReceived;
                         Port.Close();
                         // The port is always closed but only disposed when this device was told it
                         // owns it.
