@@ -23,6 +23,7 @@ namespace TELDAREL.Devices.UART.DeviceInterface {
         private Thread _eventThread;
         private int _inputLength;
         private IntPtr _hPort = IntPtr.Zero;
+        private Exception _threadError;
         private bool _rts;
         private bool _stopComms;
 
@@ -87,11 +88,15 @@ namespace TELDAREL.Devices.UART.DeviceInterface {
                         ConfigureUsbParameters();
                     }
                     _stopComms = false;
+                    _threadError = null;
                     _eventThread = new Thread(CommEventThread) {Priority = ThreadPriority.Highest};
                     _eventThread.Start();
                     // Waits until the event thread has registered for driver notifications, so
                     // bytes arriving after Open returns raise DataReceived.
                     _threadStarted.WaitOne();
+                    if (_threadError != null) {
+                        throw _threadError;
+                    }
                     return true;
                 }
                 catch (Exception) {
@@ -261,9 +266,16 @@ namespace TELDAREL.Devices.UART.DeviceInterface {
             var eventStatus = UartEventNotificationFlags.FtEventRxchar;
             var eventHandle = new AutoResetEvent(false);
             try {
-                HandleApiError("SetEventNotification",
-                               Ftd2XxNativeMethods.FT_SetEventNotification(_hPort, UartEventNotificationFlags.FtEventRxchar | UartEventNotificationFlags.FtEventModemStatus,
-                                                                           eventHandle.SafeWaitHandle));
+                try {
+                    HandleApiError("SetEventNotification",
+                                   Ftd2XxNativeMethods.FT_SetEventNotification(_hPort, UartEventNotificationFlags.FtEventRxchar | UartEventNotificationFlags.FtEventModemStatus,
+                                                                               eventHandle.SafeWaitHandle));
+                }
+                catch (Exception ex) {
+                    _threadError = ex;
+                    _threadStarted.Set();
+                    return;
+                }
                 _threadStarted.Set();
 
                 // _stopComms is checked only after a wake, so the thread exits after its next
@@ -344,7 +356,9 @@ namespace TELDAREL.Devices.UART.DeviceInterface {
                     }
 
                     if (_hPort != IntPtr.Zero) {
-                        HandleApiError("Close", Ftd2XxNativeMethods.FT_Close(_hPort));
+                        var handle = _hPort;
+                        _hPort = IntPtr.Zero;
+                        HandleApiError("Close", Ftd2XxNativeMethods.FT_Close(handle));
                     }
 
                     if (_threadStarted != null) {
