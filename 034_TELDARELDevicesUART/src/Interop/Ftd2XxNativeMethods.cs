@@ -59,7 +59,8 @@ namespace TELDAREL.Devices.UART.Interop
         /// 16-bit divisor argument.
         /// </summary>
         [DllImport("FTD2XX.dll")]
-        public static extern UartStatus FT_SetDivisor(IntPtr ftHandle, char usDivisor);
+        public static extern UartStatus FT_SetDivisor(IntPtr ftHandle,
+            [MarshalAs(UnmanagedType.U2)] char usDivisor);
 
         /// <summary>
         /// These bytes are sent to the device exactly as given, so word length, stop bits and
@@ -160,11 +161,11 @@ namespace TELDAREL.Devices.UART.Interop
         public static extern UartStatus FT_CreateDeviceInfoList(ref uint lpdwNumDevs);
 
         /// <summary>
-        /// This overload shares its name with the per-handle FT_GetDeviceInfo above and differs
-        /// from it only by its parameters; it fills pDest for the list built by
+        /// This overload shares its name with the per-handle FT_GetDeviceInfo above but binds to
+        /// the native list entry point; it fills pDest for the list built by
         /// FT_CreateDeviceInfoList.
         /// </summary>
-        [DllImport("FTD2XX.dll")]
+        [DllImport("FTD2XX.dll", EntryPoint = "FT_GetDeviceInfoList")]
         public static extern UartStatus FT_GetDeviceInfo(ref UartDeviceListInfoNode pDest,
             ref uint lpdwNumDevs);
 
