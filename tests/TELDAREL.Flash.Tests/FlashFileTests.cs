@@ -52,6 +52,7 @@ namespace TELDAREL.Flash.Tests
             {
                 SRecord header = file.NextRecord();
                 Assert.True(header.IsHeaderRecord());
+                Assert.Equal("HDR", ((HeaderRecord)header).HDR);
                 S19.DataRecord data = (S19.DataRecord)file.NextRecord();
                 Assert.Equal(0x1000u, data.Address);
                 Assert.Equal(new byte[] { 0xAA, 0xBB }, data.Data);
@@ -59,6 +60,9 @@ namespace TELDAREL.Flash.Tests
                 file.NextRecord();
                 Assert.False(file.NextRecord().IsChecksumValid());
             }
+            HeaderRecord longHeader = (HeaderRecord)SRecord.Create("S00900004844522D563263");
+            Assert.Equal("HDR-V2", longHeader.HDR);
+            Assert.True(longHeader.IsChecksumValid());
             using (SRecordFile file = new SRecordFile(Data("two_blocks.s19"), new SRecordExtractor()))
             {
                 Assert.False(file.Read().ErrorOccurred);

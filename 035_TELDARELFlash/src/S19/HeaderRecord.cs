@@ -98,9 +98,9 @@ namespace TELDAREL.Flash.S19
 
             try
             {
-                // Six characters give three bytes of header text; any longer header is left in the
-                // stream, where its next two characters are then read as the checksum.
-                byte[] hexAscii = (byte[])ConvertASCIICharsToBytes(reader.ReadBytes(6));
+                // The byte count covers two address bytes, the header text and one checksum byte;
+                // the header text takes the remaining bytes, two characters each.
+                byte[] hexAscii = (byte[])ConvertASCIICharsToBytes(reader.ReadBytes((_length - 3) * 2));
                 // The decoded bytes are treated as UTF-8 text.
                 _hdr = System.Text.Encoding.UTF8.GetString(hexAscii, 0, hexAscii.Length);
             } 
