@@ -172,7 +172,8 @@ namespace TELDAREL.Flash.S19
             try
             {
                 // S0, S1 etc...
-                _type = (SRecordType)reader.ReadByte();
+                reader.ReadByte();
+                _type = (SRecordType)(int)ConvertASCIICharsToInt(new byte[] { reader.ReadByte() });
             }
 
             catch (Exception ex)
