@@ -72,9 +72,9 @@ namespace TELDAREL.Kernel.Configuration
             IList<string> names = _type.Names(parameter);
 
             // Uses the first matching name only. A bitwise code with several flags set yields a
-            // single friendly name. Indexing fails if no name matches, for example when the value
-            // is zero.
-            string parameterFriendlyName = _type.GetParameterFriendlyName(names[0]);
+            // single friendly name. If no name matches, for example when the value is zero, the
+            // parameter string is used.
+            string parameterFriendlyName = names.ToArray().Length > 0 ? _type.GetParameterFriendlyName(names[0]) : null;
 
             if (string.IsNullOrEmpty(parameterFriendlyName))
             {
