@@ -64,12 +64,12 @@ namespace TELDAREL.Kernel.Configuration
         public void CreateParameter(string name, uint value)
         {
             // A duplicate name is silently ignored. A second name with an already used value
-            // causes the value map Add to throw after the name has been stored, leaving the two
-            // maps out of step.
+            // is stored in the name map, and the value map keeps the first name for that value.
             if (!_namesToValues.Contains(name))
             {
                 _namesToValues.Add(name, value);
-                _valuesToNames.Add(value, name);
+                if (!_valuesToNames.Contains(value))
+                    _valuesToNames.Add(value, name);
             }
         }
 
@@ -86,7 +86,8 @@ namespace TELDAREL.Kernel.Configuration
             if (!_namesToValues.Contains(name))
             {
                 _namesToValues.Add(name, value);
-                _valuesToNames.Add(value, name);
+                if (!_valuesToNames.Contains(value))
+                    _valuesToNames.Add(value, name);
                 // This overload also records a friendly name. The two-argument overload leaves the
                 // name without one, and lookup then falls back to the raw name.
                 _namesToFriendlyNames.Add(name, parameterFriendlyName);
