@@ -546,7 +546,12 @@ namespace TELDAREL.Kernel.Configuration
             }
             // Spaces, "0x" prefixes and commas are removed first. For example, "0x01, 0x02"
             // becomes "0102" before the hex conversion.
-            return ConvertUtil.ToByteArray(GetConfigurationItem(item).Replace(" ", "").Replace("0x", "").Replace(",", ""));
+            string value = GetConfigurationItem(item);
+            if (value == null)
+            {
+                return defaultValue;
+            }
+            return ConvertUtil.ToByteArray(value.Replace(" ", "").Replace("0x", "").Replace(",", ""));
         }
 
         /// <summary>
