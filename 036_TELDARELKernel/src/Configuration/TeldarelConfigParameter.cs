@@ -30,7 +30,8 @@ namespace TELDAREL.Kernel.Configuration
         /// </summary>
         public string ParameterName
         {
-            get { return _parameterName; }
+            // if friendlyName is not set, then we use the enum member name (case-sensitive).
+            get { return string.IsNullOrEmpty(_parameterName) ? ToString() : _parameterName; }
         }
 
         /// <summary>
@@ -129,7 +130,7 @@ namespace TELDAREL.Kernel.Configuration
                     {
                         if (format == "fn")
                         {
-                            return item._parameterName;
+                            return item.ParameterName;
                         }
                         else
                         {
@@ -217,9 +218,9 @@ namespace TELDAREL.Kernel.Configuration
         {
             foreach (var field in type.GetFields(BindingFlags.Public | BindingFlags.Static | BindingFlags.FlattenHierarchy))
             {
-                object item = field.GetValue(null);
+                TeldarelConfigParameter item = field.GetValue(null) as TeldarelConfigParameter;
                 if (item != null)
-                    if (typeof(TeldarelConfigParameter).IsAssignableFrom(type) && ((TeldarelConfigParameter)item)._value == value)
+                    if (typeof(TeldarelConfigParameter).IsAssignableFrom(type) && item._value == value)
                         return true;
             }
             return false;
@@ -318,9 +319,7 @@ namespace TELDAREL.Kernel.Configuration
             this._protocolType = protocolType;
             this._deviceType = deviceType;
 
-            // if friendlyName is not set, then we use the enum member name (case-sensitive).
-            if (string.IsNullOrEmpty(friendlyName))
-                this._parameterName = ToString();
+            // if friendlyName is not set, the enum member name is resolved later by ParameterName.
         }
         #endregion
 
