@@ -97,7 +97,7 @@ namespace TELDAREL.Kernel.ControlModules
             // its link layer id reports the system as closed even when Open succeeded.
             get
             {
-                if (_services.Channel == null)
+                if (_services == null || _services.Channel == null)
                 {
                     _systemIsOpen = false;
                 }
