@@ -407,8 +407,11 @@ namespace TELDAREL.Kernel.ControlModules
 
                 // create the composite using use the first architecture from the list of architectures given for 
                 // the specific plug-in service, subsequent architectures are ignored.
-                CompositeService service = InstantiateClass<CompositeService>(ServicesNameSpace, new object[] { services, defaultEcuInstance }, serviceClassLists[keys[0]], out result);
-                ecuSystem = new CompositeControlModule(ecuSystems, service);
+                if (!result.ErrorOccurred)
+                {
+                    CompositeService service = InstantiateClass<CompositeService>(ServicesNameSpace, new object[] { services, defaultEcuInstance }, serviceClassLists[keys[0]], out result);
+                    ecuSystem = new CompositeControlModule(ecuSystems, service);
+                }
             }
 
             return result;
