@@ -424,7 +424,11 @@ namespace TELDAREL.Kernel.LogicalLink
                         _protocolFilters.Add(protocolType, newFilter);
                     }
                 }
-                _logger.Debug("Filter Count of protocol [{0}] = [{1}]", protocolType.ToString(), _protocolFilters[protocolType].Count);            }
+                if (_protocolFilters.ContainsKey(protocolType))
+                {
+                    _logger.Debug("Filter Count of protocol [{0}] = [{1}]", protocolType.ToString(), _protocolFilters[protocolType].Count);
+                }
+            }
             catch(Exception e)
             {
                 // Any exception, including a bad protocol name, is reported as fatal with the
