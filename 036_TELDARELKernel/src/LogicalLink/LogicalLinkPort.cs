@@ -951,6 +951,8 @@ namespace TELDAREL.Kernel.LogicalLink
                                     // pending reply then ends the wait as Timeout.
                                     if (_respPendLimitReached)
                                     {
+                                        _respPendTimerEnabled = true;
+                                        _respPendLimitReached = false;
                                         transaction.Status = CommsDataStreamStatus.Timeout;
                                         _logger.Error("Pending completion time-out...");
                                         break;
@@ -965,7 +967,7 @@ namespace TELDAREL.Kernel.LogicalLink
                                     // A non-pending reply ends the pending run. The timer is
                                     // stopped and re-enabled so the next run gets the full limit
                                     // again.
-                                    if (_respPendingTimer != null && _respPendTimerStarted)
+                                    if (_respPendingTimer != null && (_respPendTimerStarted || _respPendLimitReached))
                                     {
                                         _respPendTimerEnabled = true;
                                         _respPendLimitReached = false;
@@ -1048,6 +1050,7 @@ namespace TELDAREL.Kernel.LogicalLink
                 {
                     if (transaction.Protocol == null) { transaction.Protocol = Protocol; }
                     int retryCnt = _commsRetries;
+                    int busyRetryCnt = _busyRetries;
                     bool retryFailure = false;
                     do
                     {
@@ -1112,10 +1115,9 @@ namespace TELDAREL.Kernel.LogicalLink
                         if (transaction.Status == CommsDataStreamStatus.Busy)
                         {
                             retryFailure = true;
-                            // Post-decrement of the field: retryCnt gets the value before the
-                            // decrement, and the lowered count persists into later calls and into
-                            // Dispatch.
-                            retryCnt = _busyRetries--;
+                            // Post-decrement of a per-call copy: retryCnt gets the value before
+                            // the decrement, and the configured count is not consumed.
+                            retryCnt = busyRetryCnt--;
                         }
                         else
                         {
