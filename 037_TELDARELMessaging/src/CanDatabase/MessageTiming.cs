@@ -40,10 +40,12 @@ namespace TELDAREL.Messaging.CanDatabase
                         // The send type number is cast without checking it is a defined
                         // MessageSendType value.
                         this.SendType = (MessageSendType)System.Convert.ToInt32(parts[4].Trim());
+                        this.ArbitrationId = System.Convert.ToInt32(parts[3].Trim());
                     }
                     if (parts[1].Trim() == "GenMsgCycleTime")
                     {
                         this.CycleTime = System.Convert.ToInt32(parts[4].Trim());
+                        this.ArbitrationId = System.Convert.ToInt32(parts[3].Trim());
                     }
                     break;
                 //BA_ "GenSigStartValue" SG_ 1880711424 TCM1_Failsafe_B 0;
