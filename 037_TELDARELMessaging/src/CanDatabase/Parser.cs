@@ -93,27 +93,26 @@ namespace TELDAREL.Messaging.CanDatabase
                     {
                         x++;
                         MessageFrame mf = new MessageFrame(line);
-                        // ReadLine returns null at end of file, so a frame as the last line makes
-                        // Trim throw.
-                        string next = sr.ReadLine();
+                        // ReadLine returns null at end of file, which is read as an empty line.
+                        string next = sr.ReadLine() ?? string.Empty;
                         next = next.Trim();
                         // Signal lines must follow their frame line directly; the first non-signal
-                        // line ends the frame and is discarded.
+                        // line ends the frame and is examined next.
                         while (next.StartsWith("SG_"))
                         {
                             SignalDefinition sg = new SignalDefinition(mf.ArbitrationId, next);
                             mf.AddSignal(sg);
-                            next = sr.ReadLine();
+                            next = sr.ReadLine() ?? string.Empty;
                             next = next.Trim();
                         }
                         
                         //This line should now be empty.
-                        line = sr.ReadLine();
-                        // Skips blank lines between frames; reaching end of file here makes
-                        // TrimStart throw on null.
-                        while (string.IsNullOrEmpty(line))
+                        line = next;
+                        // Skips blank lines between frames; reaching end of file here ends the
+                        // loop.
+                        while (string.IsNullOrEmpty(line) && !sr.EndOfStream)
                         {
-                            line = sr.ReadLine();
+                            line = sr.ReadLine() ?? string.Empty;
                             line = line.TrimStart();
                         }
                         //Match this message to the correct node
