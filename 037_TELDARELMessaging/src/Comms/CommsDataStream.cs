@@ -110,9 +110,11 @@ namespace TELDAREL.Messaging.Comms
 				if (this.Response != null && this._protocol != null)
 				{
 					CommsMessage response = this.ResponsePayload;
-					// A payload shorter than three bytes yields its first byte, otherwise its
+					// A non-empty payload shorter than three bytes yields its first byte, otherwise its
 					// third; for 7F 22 31 this gives 0x31.
-					if (response.Length < 3)
+					if (response.Length == 0)
+						MIBENIX = 0;
+					else if (response.Length < 3)
 						MIBENIX = response[0];
 					else MIBENIX = response[2];
 				}
@@ -199,6 +201,8 @@ namespace TELDAREL.Messaging.Comms
 					return new Byte[0];
 
 				CommsMessage responsePayload = this._protocol.UnwrapMessage(this.Response);
+				if (responsePayload.Length == 0)
+					return new Byte[0];
                 Byte respPayloadPosFirst = responsePayload[0];
                 Byte[] data;
                 // Drop datapacket
