@@ -130,9 +130,14 @@ namespace TELDAREL.Messaging.Comms
 
         public override int GetHashCode()
         {
-            // List<byte>.GetHashCode is reference based, so equal messages with separate lists can
-            // hash differently.
-            return _data.GetHashCode() ^ dt.GetHashCode();
+            // Hash the byte contents and the timestamp, matching what Equals compares.
+            unchecked
+            {
+                int hash = dt.GetHashCode();
+                for (int i = 0; i < Length; i++)
+                    hash = hash * 31 + this[i].GetHashCode();
+                return hash;
+            }
         }
        
         #endregion Public Instance Methods
