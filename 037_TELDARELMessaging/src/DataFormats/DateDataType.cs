@@ -239,15 +239,14 @@ namespace TELDAREL.Messaging.DataFormats
         /// </returns>
         private byte GetCentury()
         {
-            // Only the low byte of the offset is used: 1990 is 0x07C6, giving 198, then 197 after
-            // the decrement. A _year of 11 gives century 0, and since 11 < 197 it returns 1. A
-            // _year of 2024 (0x07E8) gives 7 and returns 7.
-            var yearOffset = (int)(this._yearOffset & 0xff);
-            var century = (byte)((this._year & 0xFF00) >> 8);
+            // A two-digit _year below the last two digits of the offset falls in the next century:
+            // with 1990, 11 gives 20 and 95 gives 19. A full _year such as 2024 gives 20.
+            var yearOffset = (int)(this._yearOffset % 100);
+            var century = (byte)(this._year >= 100 ? this._year / 100 : (int)(this._yearOffset / 100));
 
             yearOffset--;
 
-            if (this._year < yearOffset)
+            if (this._year < 100 && this._year <= yearOffset)
             {
                 return (byte)++century;
             }
@@ -263,7 +262,7 @@ namespace TELDAREL.Messaging.DataFormats
         /// </returns>
         public System.DateTime GetSystemFormattedValue()
         {
-            return new System.DateTime(this._year, this._month, this._day);
+            return new System.DateTime(this._year < 100 ? (this.GetCentury() * 100) + this._year : this._year, this._month, this._day);
         }
 
         /// <summary>
@@ -297,15 +296,14 @@ namespace TELDAREL.Messaging.DataFormats
         public byte[] GetControllerFormattedValue()
         {
             var century = this.GetCentury();
-            // _year, _month and _day must each be 0 to 255 for Convert.ToByte. A full year such as
-            // 2024 throws OverflowException.
-            var year = Convert.ToByte(this._year);
+            // _month and _day must each be 0 to 255 for Convert.ToByte. Only the last two digits of
+            // the year are used, so 2024 gives 24.
+            var year = Convert.ToByte(this._year % 100);
             var month = Convert.ToByte(this._month);
             var day = Convert.ToByte(this._day);
 
-            // The output has the same length as the stored raw data. It must be at least 3 bytes,
-            // or 4 when fourDigitYear is true, or the writes below go out of range.
-            var returnVal = new byte[this._rawData.Length];
+            // The output is 4 bytes when fourDigitYear is true and 3 bytes otherwise.
+            var returnVal = new byte[this._fourDigitYear ? 4 : 3];
 
             // This is 0 for a two-digit year and 1 for four digits.
             var yearOffset = Convert.ToInt32(this._fourDigitYear);
@@ -375,7 +373,7 @@ namespace TELDAREL.Messaging.DataFormats
             {
                 // A new DateTime is built on each read. Month 0 or a day past the month's end
                 // throws ArgumentOutOfRangeException.
-                return new System.DateTime(this._year, this._month, this._day);
+                return this.GetSystemFormattedValue();
             }
         }
 
@@ -407,8 +405,8 @@ namespace TELDAREL.Messaging.DataFormats
         /// </param>
         public void SetYearOffset(int newBaseYear)
         {
-            // The bounds are inclusive, so 1000 and 2900 are accepted. GetCentury uses only the
-            // low byte, so 2000 (0x07D0) becomes 208.
+            // The bounds are inclusive, so 1000 and 2900 are accepted. GetCentury splits the base
+            // year into its century and last two digits, so 2000 gives 20 and 00.
             if (newBaseYear < 1000 || newBaseYear > 2900)
             {
                 throw new System.FormatException("Invalid year");
