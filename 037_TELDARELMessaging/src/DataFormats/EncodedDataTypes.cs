@@ -216,8 +216,8 @@ namespace TELDAREL.Messaging.DataFormats
                 }
             }
 
-            // The dictionary is stored by reference, and DecodeMixed reads it by keys 0 to
-            // Count-1.
+            // The dictionary is stored by reference, and DecodeMixed reads it by keys 1 to
+            // Count.
             _dataEncoding = encodings;
         }
 
@@ -307,7 +307,7 @@ namespace TELDAREL.Messaging.DataFormats
             StringBuilder sb = new StringBuilder();
 
             ////////// Iterate the Dictionary Encoding Descriptions//////////
-            for (int byteBlock = 0; byteBlock < _dataEncoding.Count; byteBlock++)
+            for (int byteBlock = 1; byteBlock <= _dataEncoding.Count; byteBlock++)
             {
                 string tempStr;
 
