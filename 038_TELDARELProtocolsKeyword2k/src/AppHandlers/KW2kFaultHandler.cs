@@ -80,7 +80,15 @@ namespace TELDAREL.Protocols.Keyword2k.AppHandlers
 
             int count = GetFaultCount(transaction);
 
-            // No length check here, so a count larger than the payload can read past the end.
+            // A count larger than the payload returns an error before any record is read.
+            int recordLength = DtcPacketLength != 0 ? DtcPacketLength : bytesPerFault;
+            if (count > 0 && transaction.ResponsePayload.Length < (count * recordLength) + firstFaultPostion)
+            {
+                return new TeldarelResult(new Exception("KW200FaultCodes DecodeStatusTransaction"),
+                    ExceptionClassification.ErrProgram, ExceptionNumber.E_PROTOCOL_KW2K,
+                    string.Format("Response is less than {0} bytes", count * recordLength + firstFaultPostion),
+                    transaction.ResponsePayload.ToString());
+            }
             for (int i = 0; i < count; i++)
             {
                 StoreFaultDetails(ExtractFaultCode(FaultResponseSegment(transaction, i).Data), GetDtcStatus(transaction, i), GetDtcType(transaction, i));
@@ -100,6 +108,14 @@ namespace TELDAREL.Protocols.Keyword2k.AppHandlers
 
             int count = GetFaultCount(transaction);
 
+            int recordLength = DtcPacketLength != 0 ? DtcPacketLength : bytesPerFault;
+            if (count > 0 && transaction.ResponsePayload.Length < (count * recordLength) + firstFaultPostion)
+            {
+                return new TeldarelResult(new Exception("KW200FaultCodes DecodeFaultWithAssignedStatus"),
+                    ExceptionClassification.ErrProgram, ExceptionNumber.E_PROTOCOL_KW2K,
+                    string.Format("Response is less than {0} bytes", count * recordLength + firstFaultPostion),
+                    transaction.ResponsePayload.ToString());
+            }
             for (int i = 0; i < count; i++)
             {
                 int fault = ExtractFaultCode(FaultResponseSegment(transaction, i).Data);
