@@ -360,6 +360,11 @@ namespace TELDAREL.Protocols.Keyword2k.Protocols
         ok = false;
         result = CommsMessage.Empty;
       }
+      catch (ArgumentException)
+      {
+        ok = false;
+        result = CommsMessage.Empty;
+      }
 
       return result;
     }
