@@ -57,6 +57,15 @@ namespace TELDAREL.Protocols.UDSonCAN.Services
 
             // BuildLinMessage returns null if the data does not fit in its five data bytes.
             byte[] txMessageBytesAsByteArray = BuildLinMessage(destNodeAddrAsByte, serviceId, parameterData);
+            if (txMessageBytesAsByteArray == null)
+            {
+                commsDataStream.SetErrorDetail(new TeldarelResult(null,
+                                                                  ExceptionClassification.PROTOCOL_ERROR,
+                                                                  ExceptionNumber.InvalidFrame,
+                                                                  "Gateway request data does not fit in a LIN frame",
+                                                                  destinationNodeAddress.ToString()));
+                return commsDataStream;
+            }
 
             CommsMessage txMessage = new CommsMessage(txMessageBytesAsByteArray, txMessageBytesAsByteArray.Length);
 
@@ -71,12 +80,13 @@ namespace TELDAREL.Protocols.UDSonCAN.Services
             }
 
             bool negativeResponseHandled = false;
+            byte errorResponseCode = 0;
             int handleWaitPendingResponseMaxLoop = 10;
             CommsMessage txPDU = new CommsMessage();
 
 
-            // Frames are read until IsLinNegativeResponse flags one or ten reads have been made.
-            // The last frame read is the one parsed below.
+            // Frames are read while IsLinNegativeResponse reports a response-pending reply, up to
+            // ten reads. The last frame read is the one parsed below.
             do
             {
                 txPDU = new CommsMessage();
@@ -87,11 +97,21 @@ namespace TELDAREL.Protocols.UDSonCAN.Services
                     return commsDataStream;
                 }
                 // Check MIBENIX
-                byte errorResponseCode;
                 negativeResponseHandled = IsLinNegativeResponse((byte)serviceId, txPDU.Data, out errorResponseCode);
                 handleWaitPendingResponseMaxLoop--;
-            } while ((negativeResponseHandled == false) &&
+            } while (negativeResponseHandled &&
+                        (errorResponseCode == (byte)NegativeResponseCode.ResponsePending) &&
                         (handleWaitPendingResponseMaxLoop > 0));
+
+            if (negativeResponseHandled)
+            {
+                commsDataStream.SetErrorDetail(new TeldarelResult(null,
+                                                                  ExceptionClassification.PROTOCOL_ERROR,
+                                                                  ExceptionNumber.InvalidFrame,
+                                                                  "Gateway negative response code " + errorResponseCode.ToString(),
+                                                                  destinationNodeAddress.ToString()));
+                return commsDataStream;
+            }
 
             // Handle the response
             byte txLen = (byte)(txMessage[1] & 0x0f);
@@ -148,7 +168,7 @@ namespace TELDAREL.Protocols.UDSonCAN.Services
 
                 // The length counts the service byte, so two data bytes give 0x03. Data longer
                 // than five bytes makes the copy throw, and the method then returns null.
-                txBuffer[1] |= (byte)(1 + data.Length);
+                txBuffer[1] |= (byte)(1 + (data == null ? 0 : data.Length));
 
                 txBuffer[2] = (byte)service;
                 txBuffer[3] = 0xFF;
