@@ -341,7 +341,7 @@ namespace NewFirewall
         {
             string FilePath = Environment.CurrentDirectory + "\\CertM.ini"; // 配置文件   
             IntPtr intPtr1 = GetProcAddress(hLib2, "InitEnv");
-            if ((int)intPtr1 == 0)
+            if (intPtr1 == IntPtr.Zero)
             {
                 return new Result(false, "Load magcert.dll Failed");
             }
