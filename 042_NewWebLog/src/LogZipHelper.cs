@@ -163,9 +163,8 @@ namespace NewWebLog
             }
             catch (Exception)
             {
-                // On any failure the 4096-byte work buffer is returned. It may hold part of the
-                // data or zeros.
-                return writeData;
+                // On any failure the exception is passed on to the caller.
+                throw;
             }
         }
 
@@ -184,7 +183,9 @@ namespace NewWebLog
                 case CompressionType.GZip:
                     return new GZipOutputStream(inputStream);
                 case CompressionType.Zip:
-                    return new ZipOutputStream(inputStream);
+                    ZipOutputStream zipOut = new ZipOutputStream(inputStream);
+                    zipOut.PutNextEntry(new ZipEntry("data"));
+                    return zipOut;
                 default:
                     return new GZipOutputStream(inputStream);
             }
@@ -204,7 +205,9 @@ namespace NewWebLog
                 case CompressionType.GZip:
                     return new GZipInputStream(inputStream);
                 case CompressionType.Zip:
-                    return new ZipInputStream(inputStream);
+                    ZipInputStream zipIn = new ZipInputStream(inputStream);
+                    zipIn.GetNextEntry();
+                    return zipIn;
                 default:
                     return new GZipInputStream(inputStream);
             }
@@ -238,7 +241,7 @@ namespace NewWebLog
                     fileFlow.Read(ArrayFile, 0, ArrayFile.Length);
                 }
 
-                using (ZipFile = new FileStream(zipedFile, FileMode.OpenOrCreate))
+                using (ZipFile = new FileStream(zipedFile, FileMode.Create))
                 {
                     using (s = new ZipOutputStream(ZipFile))
                     {
