@@ -213,6 +213,7 @@ namespace Brinetra.GALBERA.SMCS
 						MemoryStream stream = new MemoryStream(ret);
 						EndianBinaryWriter writer = new EndianBinaryWriter(EndianBitConverter.Little, stream);
 						writer.Write(temp);
+						Array.Reverse(ret);
 						return ret;
 				}
 
