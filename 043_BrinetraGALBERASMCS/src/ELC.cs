@@ -543,10 +543,13 @@ namespace Brinetra.GALBERA.SMCS
                         {
                             if (ecuHardwareNum == volFile.ecuPartNumber)
                             {
-                                // Hashtable.Add throws on a duplicate key. Two matches that share
-                                // a DateAdded, including two files in the same assembly, raise
-                                // ArgumentException. A null DateAdded also throws.
-                                foundNetConfNum.Add(volAssies2.DateAdded, volFile.volcanoFileName); // we have found a match so report on it
+                                // Two matches that share a DateAdded, including two files in the
+                                // same assembly, are joined under one key with a comma. A null
+                                // DateAdded throws.
+                                if (foundNetConfNum.ContainsKey(volAssies2.DateAdded))
+                                    foundNetConfNum[volAssies2.DateAdded] = foundNetConfNum[volAssies2.DateAdded] + "," + volFile.volcanoFileName;
+                                else
+                                    foundNetConfNum.Add(volAssies2.DateAdded, volFile.volcanoFileName); // we have found a match so report on it
                                 outputString = outputString + volFile.ecuPartNumber + "\n" + volFile.volcanoFileName + "\n"
                                     + volFile.volcanoPartNumber + "\n";
                             }
