@@ -46,6 +46,10 @@ namespace Brinetra.GALBERA.SMCS
                     foreach (XmlNode languageNode in languageNodes)
                     {
                         XmlAttributeCollection languageAttributes = languageNode.Attributes;
+                        if (languageAttributes == null)
+                        {
+                            continue;
+                        }
 
                         foreach (XmlAttribute attribute in languageAttributes)
                         {
