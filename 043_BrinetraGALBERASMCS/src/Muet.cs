@@ -169,7 +169,7 @@ namespace Brinetra.GALBERA.SMCS
 
         /// <summary>
         /// Builds the block list by repeated selection: each pass adds the block with the smallest
-        /// BlockNoFlat above the last one added. For blocks numbered 3, 0 and 7 the result is 0, 3,
+        /// BlockNoFlat among those not yet added. For blocks numbered 3, 0 and 7 the result is 0, 3,
         /// 7. It makes one pass per block.
         /// </summary>
         public ArrayList<DataBlock> OrderCodingBlocks()
@@ -182,18 +182,13 @@ namespace Brinetra.GALBERA.SMCS
             for (int i = 0; i < _dataBlocks.Count; i++)
             {
                 minOrder = 65535L;
+                theBlock = null;
                 foreach (DataBlock block in _dataBlocks)
                 {
-                    // Block 0 needs its own test because the strict comparison below, with order
-                    // starting at 0, would never select it. It can only be picked on the first
-                    // pass.
-                    if (block.BlockNoFlat == 0L && OrderedBlocks.Count==0)
-                    {
-                        theBlock = block;
-                        minOrder = theBlock.BlockNoFlat;
-
-                    }
-                    else if (block.BlockNoFlat < minOrder && block.BlockNoFlat > order)
+                    // Blocks already added are skipped, so equal numbers are each taken once.
+                    if (OrderedBlocks.Contains(block))
+                        continue;
+                    if (theBlock == null || block.BlockNoFlat < minOrder)
                     {
                         theBlock = block;
                         minOrder = theBlock.BlockNoFlat;
@@ -202,7 +197,7 @@ namespace Brinetra.GALBERA.SMCS
 
                 OrderedBlocks.Add(theBlock);
 
-                // The next pass only considers numbers above this one.
+                // The next pass only considers blocks not yet added.
                 order = minOrder;
             }
 
