@@ -149,12 +149,14 @@ namespace Brinetra.GALBERA.SMCS {
 		
 		public static bool operator ==(Range arg1, Range arg2) 
 		{
+			if (object.ReferenceEquals(arg1, arg2)) return true;
+			if (object.ReferenceEquals(arg1, null) || object.ReferenceEquals(arg2, null)) return false;
 			return arg1.Equals(arg2);
 		}
 
 		public static bool operator !=(Range arg1, Range arg2) 
 		{
-			return !(arg1.Equals(arg2));
+			return !(arg1 == arg2);
 		}
 
 		public static bool operator <(Range arg1, Range arg2) 
