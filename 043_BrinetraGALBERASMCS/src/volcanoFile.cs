@@ -60,9 +60,9 @@ namespace Brinetra.GALBERA.SMCS
         
         public XmlSchema GetSchema()
         {
-            // Path.GetDirectoryName returns the folder, not the file. GetSchemaFileName must be
+            // The schema is read from the file named by GetSchemaFileName. GetSchemaFileName must be
             // set before this is called, because a null value makes it throw.
-            StreamReader SchemaReader = new StreamReader(Path.GetDirectoryName(_getSchemaFileName)); // This is your schema to validate the document above against
+            StreamReader SchemaReader = new StreamReader(_getSchemaFileName); // This is your schema to validate the document above against
             XmlSchema Schema = new XmlSchema();
             Schema = XmlSchema.Read(SchemaReader, new ValidationEventHandler(ReaderSettings_ValidationEventHandler));
             XmlReaderSettings ReaderSettings = new XmlReaderSettings();
