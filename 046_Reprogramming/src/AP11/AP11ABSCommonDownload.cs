@@ -21,10 +21,11 @@ namespace Reprogramming.AP11
             bool _bRes = true;
             int _nElapsedFrs = 0;
             int _nFileIndex = 0;
+            int _nEraseRes = 0;
             // Files are erased by their list index, starting at 0.
             foreach (FlashHexFile file in m_lstFlashFiles)
             {
-                if (Erase(_nFileIndex++) != 0)
+                if ((_nEraseRes = Erase(_nFileIndex++)) != 0)
                 {
                     _bRes = false;
                     break;
@@ -93,6 +94,8 @@ namespace Reprogramming.AP11
                 if (!_bRes)
                     break;
             }
+            if (!_bRes)
+                return _nEraseRes;
 
             // Integrity and then dependency are checked only after all files are sent; each has
             // its own error code.
