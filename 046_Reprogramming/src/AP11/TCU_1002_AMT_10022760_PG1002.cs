@@ -183,7 +183,7 @@ namespace Reprogramming.AP11
                 {
                     foreach (int key in flash.getBlocks().Keys)
                     {
-                        int maxSgdtBlockSzForEachFRs = SendDownloadRequest(flash.getBlocks()[key].Address.Substring(0, 8), flash.getBlocks()[key].Length.Substring(0, 8));
+                        int maxSgdtBlockSzForEachFRs = SendDownloadRequest(flash.getBlocks()[key].Address.Substring(2, 6), flash.getBlocks()[key].Length.Substring(2, 6));
                         // A zero return means SendDownloadRequest has already reported the error,
                         // so the process just stops here.
                         if (maxSgdtBlockSzForEachFRs == 0)
@@ -191,7 +191,7 @@ namespace Reprogramming.AP11
 
                         // Blocks are capped at 256 bytes even when the unit announces a larger
                         // maximum.
-                        maxSgdtBlockSzForEachFRs = Math.Min(maxSgdtBlockSzForEachFRs, 256);
+                        maxSgdtBlockSzForEachFRs = Math.Min(maxSgdtBlockSzForEachFRs - 2, 256);
                         int blockOffset = 0;
                         string dataTransfer;
                         int blockSequenceCounter = 0;
