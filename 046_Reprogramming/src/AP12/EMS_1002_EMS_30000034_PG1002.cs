@@ -17,8 +17,8 @@ namespace Reprogramming.AP12
             m_maxTransferSize = 240;
         }
         /// <summary>
-        /// Returns 0 when done, or a ProgKeyCode value from the first block whose request, transfer
-        /// or exit fails.
+        /// Returns 0 when done, or an error code from a failed begin or erase, or a ProgKeyCode value
+        /// from the first block whose request, transfer or exit fails.
         /// </summary>
         public override int DownloadStart()
         {
@@ -35,8 +35,6 @@ namespace Reprogramming.AP12
                 // Only the first three files get a routine; any later file sends an empty request,
                 // and the Substring below then throws.
                 string _beginCmd = "";
-                // The post-increment leaves _nFileIndex at the file count, so the erase loop below
-                // starts from that index, not from 0.
                 switch (_nFileIndex++)
                 {
                     case 0:
@@ -70,30 +68,31 @@ namespace Reprogramming.AP12
                 else
                     _bTemp = false;
 
-                // A failed begin only reports status and goes on to the next file; a match sets
-                // _bRes false and ends the loop.
+                // A failed begin reports status, sets _bRes false and stops the download; a match
+                // goes on to the next file.
                 if (!_bTemp)
                 {
                     _ChangeStatus(_nErrCode, (int)(100.0f * (_nElapsedFrs + 1) / TotalFirmwareLength),
                         "Hex file begin failed", "");
-                }
-                else
                     _bRes = false;
+                }
 
                 if (!_bRes)
-                    break;
+                    return _nErrCode != 0 ? _nErrCode : (int)ProgKeyCode.eXO_ProgCode_ErrDataTransfer;
             }
 
             // Reset so that whatever the begin loop left does not stop the erase and transfer
-            // loop.
+            // loop, which erases each file by its own index from 0.
             _bRes = true;
+            _nFileIndex = 0;
             int nFirstRoutineStartFlag = 0;
             foreach (FlashHexFile file in m_lstFlashFiles)
             {
-                if (Erase(_nFileIndex++) != 0)
+                int nEraseRes = Erase(_nFileIndex++);
+                if (nEraseRes != 0)
                 {
                     _bRes = false;
-                    break;
+                    return nEraseRes;
                 }
 
                 foreach (int addr in file.getBlocks().Keys)
