@@ -286,10 +286,11 @@ namespace Reprogramming.BP11
             foreach (FlashHexFile flashFile in m_lstFlashFiles)
             {
                 // Each file is erased just before its blocks are written.
-                if (Erase(i++) != 0)
+                int eraseRes = Erase(i++);
+                if (eraseRes != 0)
                 {
                     bFlag = false;
-                    break;
+                    return eraseRes;
                 }
                 foreach (int iBlockIndex in flashFile.getBlocks().Keys)
                 {
@@ -483,7 +484,11 @@ namespace Reprogramming.BP11
 
                     return;
                 }
-                _PostWriteReprData();
+                if (!_PostWriteReprData())
+                {
+                    ResetECU();
+                    return;
+                }
 
                 DownloadFinished();
                 return;
