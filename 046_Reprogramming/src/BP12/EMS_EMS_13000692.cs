@@ -387,6 +387,7 @@ namespace Reprogramming.BP12
             {
                 m_strSoftwareNumber = hexaRet.hexaString.Substring(4);
                 m_strSoftwareNumber = m_strSoftwareNumber.Substring(0, 10);
+                m_strNCFRef = m_strSoftwareNumber;
                 return true;
             }
             else
