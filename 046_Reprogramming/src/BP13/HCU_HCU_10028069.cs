@@ -117,9 +117,9 @@ namespace Reprogramming.BP13
             GALBERAHexaResult resultInfo = MiddleWare.GALBERAHexa(Conf.strFamily, Conf.strVariant, request, false);
             nGalberaResult = resultInfo.galberaResult;
             CheckResponse.CheckResponseCompletely(ref nGalberaResult, out nRprResCode, 2, request, resultInfo.hexaString);
-            // This fails only when the middleware reports an error and the reply also differs from
-            // the expected echo. A matching echo still counts as success.
-            if (resultInfo.galberaResult != 0 && resultInfo.hexaString != retResult)
+            // This fails whenever the reply differs from the expected echo, whatever the
+            // middleware status. A matching echo still counts as success.
+            if (resultInfo.hexaString != retResult)
             {
                 if (resultInfo.hexaString.Length == 0)
                 {
