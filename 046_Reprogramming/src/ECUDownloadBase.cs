@@ -523,8 +523,8 @@ namespace Reprogramming
 			}
 
 			// Takes the two digits right after the positive reply code. A reply of exactly "77"
-			// throws here.
-			string nServiceId = galberaHexaResult.hexaString.Substring(2, 2);
+			// carries no status and is taken as "00", as NewDownload.SendTransExit takes it.
+			string nServiceId = galberaHexaResult.hexaString.PadRight(4, '0').Substring(2, 2);
 
 			if (!nServiceId.StartsWith("00"))
 			{
