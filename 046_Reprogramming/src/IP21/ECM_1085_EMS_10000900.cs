@@ -485,10 +485,9 @@ namespace Reprogramming.IP21
             CheckResponse.CheckResponseCompletely(ref errdes, out errsrc, errdes != 0 ? errdes : -1, reqStr, rc.hexaString);
             if (errdes == 0 && rc.hexaString.Length > 4)
             {
-                // The value goes into m_strSoftwareNumber, while m_strNCFRef stays "FFFFFFFFFF"
-                // and that is what the record writes.
-                m_strSoftwareNumber = rc.hexaString.Substring(4);
-                m_strSoftwareNumber = m_strSoftwareNumber.Substring(0, 10);
+                // The value goes into m_strNCFRef, which is what the record writes.
+                m_strNCFRef = rc.hexaString.Substring(4);
+                m_strNCFRef = m_strNCFRef.Substring(0, 10);
                 return true;
             }
             else
