@@ -36,7 +36,7 @@ class TCU_1002_TCU_11001500 : ECUDownloadBase
             if (MiddleWare.SAICECUBeginTransaction("IPK", "IPK_11001700").galberaResult == 0)//start communication
             {
                 GALBERAHexaResult rc = MiddleWare.GALBERAHexa("IPK", "IPK_11001700", psRQ, false);
-                if (rc.galberaResult == 0 && rc.hexaString.Length > 6)
+                if (rc.galberaResult == 0 && rc.hexaString.Length >= 12)
                 {
                     ret = true;
                     m_strODOValue = rc.hexaString.Substring(6);
@@ -134,10 +134,9 @@ class TCU_1002_TCU_11001500 : ECUDownloadBase
                         }
 
                         long checkSum = 999;
-                        // Chunks are capped at 0x100 bytes. The limit parsed from the reply may
-                        // include the 36 header bytes, so a modest limit can still produce
-                        // oversize frames.
-                        nMaxBlocklen = Math.Min(nMaxBlocklen, 0x100);
+                        // Chunks are capped at 0x100 bytes and leave room for the two 36 header
+                        // bytes within the limit parsed from the reply.
+                        nMaxBlocklen = Math.Min(nMaxBlocklen - 2, 0x100);
 
                         int i = 0;
                         string transdata;
@@ -203,9 +202,9 @@ class TCU_1002_TCU_11001500 : ECUDownloadBase
                 strmemad = memad.Substring(memad.Length - 6);
             }
 
-            for (int i = 0; i < (6 - memad.Length) / 2; i++)
+            if (strmemad.Length < 6)
             {
-                strmemad = "00" + strmemad;
+                strmemad = strmemad.PadLeft(6, '0');
             }
 
             string addAndSize = memsz;
@@ -213,9 +212,9 @@ class TCU_1002_TCU_11001500 : ECUDownloadBase
             {
                 addAndSize = memsz.Substring(memsz.Length - 6);
             }
-            for (int i = 0; i < (6 - memsz.Length) / 2; i++)
+            if (addAndSize.Length < 6)
             {
-                addAndSize = "00" + addAndSize;
+                addAndSize = addAndSize.PadLeft(6, '0');
             }
 
             // Format byte 00 and length-format byte 33 (3-byte size, 3-byte address), then the
@@ -342,7 +341,7 @@ class TCU_1002_TCU_11001500 : ECUDownloadBase
             
             // As in the ECM, the value lands in m_strSoftwareNumber, and m_strNCFRef stays
             // "FFFFFFFFFF".
-            if (errdes == 0 && rc.hexaString.Length > 6)
+            if (errdes == 0 && rc.hexaString.Length >= 16)
             {
                 m_strSoftwareNumber = rc.hexaString.Substring(6);
                 m_strSoftwareNumber = m_strSoftwareNumber.Substring(0, 10);
