@@ -24,11 +24,11 @@ namespace Reprogramming.IP21MCE
 
             int nPreOrCur;
             int galberaRes = result.galberaResult;
-            // The response check runs on a copy of the result code, but the branch below tests the
-            // raw result, so any rewrite done by the check is ignored.
+            // The response check runs on a copy of the result code, and the branch below tests
+            // that copy, so any rewrite done by the check is honoured.
             CheckResponse.CheckResponseCompletely(ref galberaRes, out nPreOrCur, 2, strCmd,
                                                  result.hexaString);
-            if (result.galberaResult != (int)ExecResult.GALBERA_SUCCESS)
+            if (galberaRes != (int)ExecResult.GALBERA_SUCCESS)
             {
                 // An empty reply means nothing came back, so a transport error is reported rather
                 // than a decoded negative response.
@@ -121,10 +121,10 @@ namespace Reprogramming.IP21MCE
             // filled and longer ones keep their tail; for example, "12345" becomes "FFFFF12345".
             string strReprogTimes = "FFFFFFFFFFFF" + m_strCaliPartNumber;
             strReprogTimes = strReprogTimes.Substring(strReprogTimes.Length - 10);
-            // This padded value is the one sent in the 2EF121 record; the trimmed field on the
-            // next line is not used in this method.
+            // This padded value, trimmed to its last ten characters, is the one sent in the
+            // 2EF121 record.
             string strPartNumberNCF = "FFFFFFFFFFFF" + m_strNCFRef;
-            m_strNCFRef = m_strNCFRef.Substring(m_strNCFRef.Length - 10);
+            strPartNumberNCF = strPartNumberNCF.Substring(strPartNumberNCF.Length - 10);
             // The flash counter is formatted as uppercase hex, padded with F to twelve characters;
             // for example, 26 gives "FFFFFFFFFF1A".
             string strReprogDate = string.Format("FFFFFFFFFFFF{0:X}", m_nVCISerialNumber);
@@ -146,7 +146,7 @@ namespace Reprogramming.IP21MCE
                 _ChangeStatus(err, 0, "2EF110 failed", "");
                 return false;
             }
-            // Uses the same counter and odometer fields as the first record, with the untrimmed
+            // Uses the same counter and odometer fields as the first record, with the trimmed
             // padded reference number.
             cmd = string.Format("2EF121{0}{1}{2}FFFF", strPartNumberNCF, strReprogDate, odo);
             result = VDSCore.MiddleWare.GALBERAHexa(Conf.strFamily, Conf.strVariant, cmd, false);
