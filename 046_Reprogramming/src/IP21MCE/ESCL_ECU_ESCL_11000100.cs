@@ -28,6 +28,7 @@ namespace Reprogramming.IP21MCE
             // 0.0.5.6 Erase flash memory
             if (i == 0)
             {
+                bool firstBlock = true;
                 foreach (FlashHexFile file in m_lstFlashFiles)
                 {
                     foreach (int addr in file.getBlocks().Keys)
@@ -36,11 +37,11 @@ namespace Reprogramming.IP21MCE
                         // negative.
                         long longStartAddress = Convert.ToInt32(file.getBlocks()[addr].Address, 16);
                         long longLength = Convert.ToInt32(file.getBlocks()[addr].Length, 16);
-                        // Assumes that a start of 0 means unset, so a first block at address 0 is
-                        // replaced by the next block's start.
-                        if (forCheckStart == 0)
+                        // The first block iterated sets the start of the range.
+                        if (firstBlock)
                         {
                             forCheckStart = longStartAddress;
+                            firstBlock = false;
                         }
                         // The span runs from the first start to the end of the last block
                         // iterated; for example, blocks at 0x1000 and 0x3000 of length 0x800 give
