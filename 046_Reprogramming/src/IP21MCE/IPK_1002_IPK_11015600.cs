@@ -66,7 +66,7 @@ namespace Reprogramming.IP21MCE
             #region
             //01  :Apres air pressure has been transferred
             //other :Apres air pressure has not been transferred
-            string strAxlePressureResponse = result.hexaString.Substring(2, 2);
+            string strAxlePressureResponse = result.hexaString.Length >= 4 ? result.hexaString.Substring(2, 2) : string.Empty;
             if (!strAxlePressureResponse.StartsWith("01"))
             {
                 BeginChangeStatus();
