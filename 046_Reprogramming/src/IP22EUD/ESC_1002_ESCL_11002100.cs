@@ -29,12 +29,14 @@ namespace Reprogramming.IP22EUD
 
             long start = 0;
             long len = 0;
+            long checkStart = 0;
             int KeyIndex = 0;
             string str3 = "";
             GALBERAHexaResult ret;
             foreach (FlashHexFile flashHexFile in m_lstFlashFiles)
             {
                 string request = "";
+                start = 0;
 
                 // First cycle get min/max block values.
                 foreach (int index in flashHexFile.getBlocks().Keys)
@@ -47,6 +49,8 @@ namespace Reprogramming.IP22EUD
                     len = (blockStart + blockLen) - start;
                 }
 
+                if (checkStart == 0)
+                    checkStart = start;
                 request = $"3101FF0044{start:X8}{len:X8}";
                 ret = VDSCore.MiddleWare.GALBERAHexa(Conf.strFamily, Conf.strVariant, request);
                 if (ret.galberaResult != 0 || !ret.hexaString.StartsWith("71"))
@@ -89,7 +93,7 @@ namespace Reprogramming.IP22EUD
                 if (isOk == false) { break; }
             }
 
-            str3 = $"3101FF0144{start:X8}{len:X8}";
+            str3 = $"3101FF0144{checkStart:X8}{start + len - checkStart:X8}";
             ret = VDSCore.MiddleWare.GALBERAHexa(Conf.strFamily, Conf.strVariant, str3);
             if (ret.galberaResult != 0 || !ret.hexaString.StartsWith("71"))
             {
