@@ -154,7 +154,7 @@ namespace Reprogramming.IP24
             GALBERAHexaResult hexaRes = MiddleWare.GALBERAHexa(this.Conf.strFamily, this.Conf.strVariant, requestStr, false);
             galberaResult = hexaRes.galberaResult;
             CheckResponse.CheckResponseCompletely(ref galberaResult, out error_code, 2, requestStr, hexaRes.hexaString);
-            if (hexaRes.galberaResult != (int)GALBERAErrors.GALBERA_RES_OK)
+            if (galberaResult != (int)GALBERAErrors.GALBERA_RES_OK)
             {
                 if (hexaRes.hexaString.Length > 5)
                 {
