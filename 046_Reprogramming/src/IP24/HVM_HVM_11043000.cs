@@ -132,10 +132,10 @@ namespace Reprogramming.IP24
                         {
                             break;
                         }
-                        // Frames shorter than the cap go out two bytes short, and a later, smaller
-                        // frame gets the two bytes back. E.g. cap 256 and 300 bytes send 256, 42
-                        // and then 2.
-                        if (singleTransferLength < m_maxTransferSize)
+                        // Frames shorter than the cap and longer than two bytes go out two bytes short,
+                        // and a later, smaller frame gets the two bytes back. E.g. cap 256 and 300 bytes
+                        // send 256, 42 and then 2.
+                        if (singleTransferLength < m_maxTransferSize && singleTransferLength > 2)
                         {
                             singleTransferLength = singleTransferLength - 2;
                             if (lastBlockCounter == 0)
@@ -166,6 +166,10 @@ namespace Reprogramming.IP24
                 {
                     break;
                 }
+            }
+            if (!isReady)
+            {
+                return -3;
             }
             if (!Checka_Programming_Integrity())
             {
