@@ -133,7 +133,7 @@ namespace Reprogramming.IP24
                     this.m_Status.propotion = 0;
                     this.m_Status.cause = "Network problem or SAICMW not started or ECU not exists.";
                     this.EndChangeStatus();
-                    return galberaResult;
+                    return 0;
                 }
                 else
                 {
@@ -142,7 +142,7 @@ namespace Reprogramming.IP24
                     this.m_Status.propotion = 0;
                     this.EndChangeStatus();
                     FormatDownloadErrorCode(hexaResult.hexaString);
-                    return galberaResult;
+                    return 0;
                 }
             }
             if (!hexaResult.hexaString.StartsWith("74"))
