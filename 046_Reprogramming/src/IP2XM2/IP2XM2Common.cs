@@ -39,9 +39,9 @@ namespace Reprogramming.IP2XM2
             CheckResponse.CheckResponseCompletely(ref galberaResult, out error, 0x02, requestString, hexaRes.hexaString);
             if (hexaRes.galberaResult != 0)
             {
-                // Here a response longer than 5 characters is reported as a transmission failure.
-                // Shorter ones are decoded as an ECU error.
-                if ((hexaRes.hexaString.Length > 5))
+                // Here an empty response is reported as a transmission failure.
+                // Other ones are decoded as an ECU error.
+                if ((hexaRes.hexaString.Length == 0))
                 {
                     BeginChangeStatus();
                     m_Status.error_code = (int)ResponseErrorCode.TRANSMISSIONFAILED;
@@ -126,8 +126,8 @@ namespace Reprogramming.IP2XM2
             GetVCISerialNumber();
 
             string strNCFRef = "FFFFFFFFFFFF" + this.m_strNCFRef;
-            // Needs m_strNCFRef to be at least 10 characters long. strNCFRef keeps the F-prefixed
-            // value.
+            strNCFRef = strNCFRef.Substring(strNCFRef.Length - 10);
+            // Needs m_strNCFRef to be at least 10 characters long.
             m_strNCFRef = this.m_strNCFRef.Substring(m_strNCFRef.Length - 10);
 
             // The date keeps its last 12 hex characters after F padding.
