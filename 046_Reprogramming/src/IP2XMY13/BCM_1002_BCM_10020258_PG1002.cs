@@ -247,9 +247,9 @@ namespace Reprogramming.IP2XMY13
             strNCFRef = strNCFRef.Substring(strNCFRef.Length - 10);
 
             strNCFRef = "FFFFFFFFFFFF" + this.m_strNCFRef;
-            // Only m_strNCFRef is trimmed to its last 18 characters, which needs it to be at least
-            // 18 long. strNCFRef keeps the F-prefixed value.
-            m_strNCFRef = this.m_strNCFRef.Substring(m_strNCFRef.Length - 18);
+            // strNCFRef is trimmed to its last 18 characters, which needs m_strNCFRef to be at
+            // least 6 long. Missing leading characters become F.
+            strNCFRef = strNCFRef.Substring(strNCFRef.Length - 18);
 
             // The programming date is formatted as uppercase hex and keeps its last 12 characters.
             string strProgDate = string.Format("FFFFFFFFFFFF{0:X}", m_nVCISerialNumber);
