@@ -48,19 +48,25 @@ namespace Reprogramming.IP2XMY13
                 if (strHex.Length > 18)
                     strHex = strHex.Substring(0, 18);
             }
+            else
+                return false;
 
             string strTempPartNumber = "FFFFFFFFFF" + Conf.strPartNumber;
             strTempPartNumber = strTempPartNumber.Substring(strTempPartNumber.Length - 10);
 
             strType = "2EF187" + strTempPartNumber;
-            VDSCore.MiddleWare.GALBERAHexa(Conf.strFamily, Conf.strVariant, strType);
+            hexaRes = VDSCore.MiddleWare.GALBERAHexa(Conf.strFamily, Conf.strVariant, strType);
+            if (hexaRes.galberaResult != 0)
+                return false;
             strType = "2EF110" + Conf.strPartNumber.PadLeft(10, '0') + "FFFFFFFFFFFFFFFFFFFFFFFFFFFFFFFFFFFFFFFFFFFFFFFFFFFFFFFFFFFFFFFFFFFFFFFFFFFFFFFFFFFFFF";
             hexaRes = VDSCore.MiddleWare.GALBERAHexa(Conf.strFamily, Conf.strVariant, strType);
+            if (hexaRes.galberaResult != 0)
+                return false;
 
             strType = "2EF121" + strHex + "FFFFFFFFFFFFFF";
             hexaRes = VDSCore.MiddleWare.GALBERAHexa(Conf.strFamily, Conf.strVariant, strType);
 
-            return true;
+            return hexaRes.galberaResult == 0;
         }
     }
 }
