@@ -752,10 +752,11 @@ namespace Reprogramming.IS12_18T
             foreach (FlashHexFile file in m_lstFlashFiles)
             {
                 // Each file is erased by its index in the list before its blocks are downloaded.
-                if (0 != Erase(j++))
+                int eraseRet = Erase(j++);
+                if (0 != eraseRet)
                 {
                     result = false;
-                    break;
+                    return eraseRet;
                 }
                 foreach (int addr in file.getBlocks().Keys)
                 {
