@@ -28,10 +28,10 @@ namespace Reprogramming.Tests
         }
 
         /// <summary>Starts the download and polls its status until it ends (error or above 100).</summary>
-        private static DownloadStatusOutput Download(string family, string variant, string file = "flash.s19")
+        private static DownloadStatusOutput Download(string family, string variant, string file = "flash.s19", string vehicle = "EP11")
         {
             ReprogramManager manager = new ReprogramManager();
-            Assert.True(manager.Initialize("EP11", Conf(family, variant, Path.GetFullPath(file) + "@#$@#$PN:1234")));
+            Assert.True(manager.Initialize(vehicle, Conf(family, variant, Path.GetFullPath(file) + "@#$@#$PN:1234")));
             Assert.Equal(1, manager.StartDownload());
             DownloadStatusOutput status = default(DownloadStatusOutput);
             for (int i = 0; i < 300 && status.error_code == 0 && status.propotion <= 100; i++)
@@ -69,6 +69,14 @@ namespace Reprogramming.Tests
             Assert.Equal(6, status.error_code);
             Assert.Equal("Unknown download service request error", status.description);
             Assert.Equal(0, status.propotion);
+        }
+
+        [Fact]
+        public void RefusedEraseEndsTheDownload()
+        {
+            DownloadStatusOutput status = Download("EMS", "EMS_11025800", vehicle: "MG3SW");
+            Assert.Equal(-1, status.error_code);
+            Assert.Equal("clear memory failed", status.description);
         }
 
         [Fact]
