@@ -275,7 +275,8 @@ namespace Reprogramming.ZP11
                     }
                     if (!bContinue) break;
                 }
-                this._PostWriteReprData();
+                if (!this._PostWriteReprData())
+                    return ;
                 this._ChangeStatus( 0, 101, "Congratulations! All transferring succeed" );
                 return ;
             }
