@@ -114,12 +114,12 @@ namespace Reprogramming.ZP11
                 int error_code = hexa.galberaResult;
                 int cause;
                 CheckResponse.CheckResponseCompletely(ref error_code, out cause, 5, request, hexa.hexaString);
-                // A failed record write is reported, but the flow still continues to the
-                // post-write step and the final success status. That success status overwrites the
-                // failure.
+                // A failed record write is reported and ends the download before the post-write
+                // step and the final success status.
                 if (error_code != 0 )
                 {
                     this._ChangeStatus( cause, 0, "HEX OF 2EF110151515151500204A9FECC2000000FFFF failed" );
+                    return ;
                 }
                 this._PostWriteReprData();
 
