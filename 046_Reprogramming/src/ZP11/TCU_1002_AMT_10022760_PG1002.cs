@@ -145,8 +145,8 @@ namespace Reprogramming.ZP11
                             return ;
                         }
                         // FF01 is started and its result fetched after each block. A failure stops
-                        // all remaining blocks and files. The method then still runs the
-                        // post-write step and reports success.
+                        // all remaining blocks and files. The method then reports the failure and
+                        // skips the post-write step.
                         request = "3101FF0144" + file.getBlocks()[blockid].Address.Substring(2, 6).PadLeft(8, '0')
                             + file.getBlocks()[blockid].Length.Substring(2, 6).PadLeft(8, '0');
                         hexa = MiddleWare.GALBERAHexa(Conf.strFamily, Conf.strVariant, request, false);
@@ -154,6 +154,7 @@ namespace Reprogramming.ZP11
                         CheckResponse.CheckResponseCompletely(ref error_code, out cause, -3, request, hexa.hexaString);
                         if (error_code != 0)
                         {
+                            this._ChangeStatus( cause, (int)(100f * (elapsedFrs + 1) / TotalFirmwareLength), "PostRequest_1 failed");
                             bContinue = false;
                             break;
                         }
@@ -164,6 +165,7 @@ namespace Reprogramming.ZP11
                         CheckResponse.CheckResponseCompletely(ref error_code, out cause, -3, request, hexa.hexaString);
                         if (error_code != 0)
                         {
+                            this._ChangeStatus( cause, (int)(100f * (elapsedFrs + 1) / TotalFirmwareLength), "PostRequest_2 failed");
                             bContinue = false;
                             break;
                         }
@@ -171,6 +173,8 @@ namespace Reprogramming.ZP11
                     }
                     if (!bContinue) break;
                 }
+                if (!bContinue)
+                    return ;
                 this._PostWriteReprData();
                 this._ChangeStatus( 0, 101, "Congratulations! All transferring succeed" );
                 return ;
