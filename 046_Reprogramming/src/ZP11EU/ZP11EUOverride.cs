@@ -69,7 +69,7 @@ namespace Reprogramming.ZP11EU
 				}
 				else
 				{
-					string strCode = shr.hexaString.Substring(2, 2);
+					string strCode = shr.hexaString.Length >= 4 ? shr.hexaString.Substring(2, 2) : "00";
 					if (!strCode.StartsWith("00"))
 					{
 						BeginChangeStatus();
