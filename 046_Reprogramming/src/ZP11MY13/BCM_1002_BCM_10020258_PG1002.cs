@@ -45,7 +45,7 @@ namespace Reprogramming.ZP11MY13
                 return false;
             }
 
-            // A positive reply must start with 77. The next byte must also be 00, otherwise it is
+            // A positive reply must start with 77. If present, the next byte must also be 00, otherwise it is
             // reported with error code 1.
             if (!result.hexaString.StartsWith("77"))
             {
@@ -57,7 +57,9 @@ namespace Reprogramming.ZP11MY13
                 return false;
             }
             
-            // A reply of exactly "77" makes Substring(2, 2) throw.
+            // A reply of exactly "77" carries no parameter bytes and is accepted.
+            if (result.hexaString.Length < 4)
+                return true;
             string sub = result.hexaString.Substring(2, 2);
             if (!sub.StartsWith("00"))
             {
