@@ -195,6 +195,7 @@ namespace GALBERA.VDS.Bussiness.OBD
                 tempBuilder.Append((char)item);
             }
             _CurrentValue = tempBuilder.ToString();
+            _CurrentValueDesResourceID = string.Empty;
             foreach (ValueTable item in ValueEnums)
             {
                 if (item.Value == _CurrentValue)
@@ -209,6 +210,7 @@ namespace GALBERA.VDS.Bussiness.OBD
 
             // The value is "1" if any extracted byte is non-zero, and "0" otherwise.
             _CurrentValue = "0";
+            _CurrentValueDesResourceID = string.Empty;
             foreach (byte item in valueArray)
             {
                 if (item != 0x00)
@@ -234,6 +236,7 @@ namespace GALBERA.VDS.Bussiness.OBD
                 tempBuilder.Append(item.ToString("X2"));
             }
             _CurrentValue = tempBuilder.ToString();
+            _CurrentValueDesResourceID = string.Empty;
             foreach (ValueTable item in ValueEnums)
             {
                 if (item.Value == _CurrentValue)
@@ -263,6 +266,7 @@ namespace GALBERA.VDS.Bussiness.OBD
             if (Utility.ConvertHexStrToFloat(tempValue, ref hexValue))
             {
                 hexValue = hexValue * Scale + Offset;
+                _CurrentValueDesResourceID = string.Empty;
                 _CurrentValue = hexValue.ToString();
                 foreach (ValueTable item in ValueEnums)
                 {
@@ -286,8 +290,9 @@ namespace GALBERA.VDS.Bussiness.OBD
                 return;
             }
             bool isMinus = false;
-            // The most significant bit of the first byte is the two's complement sign bit.
-            if ((valueArray[0] & 0x80) != 0)
+            // The top bit of the field, held in the first byte, is the two's complement sign bit.
+            int signBit = (int)((_BitLength - 1) % 8);
+            if ((valueArray[0] & (1 << signBit)) != 0)
             {
                 isMinus = true;
             }
@@ -296,9 +301,10 @@ namespace GALBERA.VDS.Bussiness.OBD
             // inverts to 0x00, adds 1 to get 1, and becomes -1.
             if (isMinus)//1.翻转成反码 2.末位加1 3.前面加-号
             {
-                foreach (byte item in valueArray)
+                for (int i = 0; i < valueArray.Count; i++)
                 {
-                    byte tempByte = (byte)(item ^ 0xFF);
+                    byte mask = (i == 0) ? (byte)((1 << (signBit + 1)) - 1) : (byte)0xFF;
+                    byte tempByte = (byte)(valueArray[i] ^ mask);
                     tempSignedArray.Add(tempByte);
                 }
             }
@@ -321,6 +327,7 @@ namespace GALBERA.VDS.Bussiness.OBD
                     hexValue = hexValue * -1;
                 }
                 hexValue = hexValue * Scale + Offset;
+                _CurrentValueDesResourceID = string.Empty;
                 _CurrentValue = hexValue.ToString();
                 foreach (ValueTable item in ValueEnums)
                 {
@@ -372,7 +379,7 @@ namespace GALBERA.VDS.Bussiness.OBD
                         if (dBitOffset_HighestByte >= nBitsInNextByte)
                         {
                             //last high byte reached
-                            int temp_l = InData[(int)(byte_ofs + (uint)(n) - 1)];
+                            int temp_l = (byte_ofs + (uint)(n)) > 0 ? InData[(int)(byte_ofs + (uint)(n) - 1)] : 0;
                             temp_l = (temp_l & ((1 << nBitsInNextByte) - 1));
 
                             temp += (byte)(temp_l << (int)dBitsInLowerByte);
@@ -384,7 +391,7 @@ namespace GALBERA.VDS.Bussiness.OBD
                         else
                         {
 
-                            if (dBitOffset_HighestByte != 0)
+                            if (dBitOffset_HighestByte != 0 && (byte_ofs + (uint)(n)) > 0)
                             {
                                 int temp_l = InData[(int)(byte_ofs + (uint)(n) - 1)];
 

@@ -3,6 +3,7 @@ using System.Collections.Generic;
 using System.IO;
 using System.Reflection;
 using System.Linq;
+using System.Xml;
 using GALBERA.VDS.Bussiness.OBD;
 using Xunit;
 
@@ -41,6 +42,40 @@ public class OBDECUTests
         ecu.Mode02_SetPIDValue(L(0x42, 0x05, 0x00, 0x5A));
         Assert.Equal("50", ecu.SupportPIDParameters[0].CurrentValue);
         Assert.Equal("1726", ecu.SupportPIDParameters[1].CurrentValue);
+    }
+
+    private static PIDParameter Parameter(string attributes, string valueTables = "")
+    {
+        XmlDocument doc = new XmlDocument();
+        doc.LoadXml("<PID PID=\"01\" NameResourseID=\"X\" Scale=\"1\" Offset=\"0\" ByteStart=\"1\" " + attributes + ">" + valueTables + "</PID>");
+        PIDParameter parameter = new PIDParameter();
+        Assert.True((bool)typeof(PIDParameter).GetMethod("LoadXml", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(parameter, new object[] { doc.DocumentElement }));
+        return parameter;
+    }
+
+    private static string Decode(PIDParameter parameter, params byte[] bytes)
+    {
+        typeof(PIDParameter).GetMethod("SetValue", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(parameter, new object[] { L(bytes) });
+        return parameter.CurrentValue;
+    }
+
+    [Fact]
+    public void DecodesSignedBitFieldsShortRepliesAndValueDescriptions()
+    {
+        // A 12-bit signed field carries its sign in bit 3 of the first byte.
+        PIDParameter signed = Parameter("BitStart=\"0\" BitLength=\"12\" ValueType=\"Signed\"");
+        Assert.Equal("-1", Decode(signed, 0x0F, 0xFF));
+        Assert.Equal("-2048", Decode(signed, 0x08, 0x00));
+        Assert.Equal("2047", Decode(signed, 0x07, 0xFF));
+        // A reply that ends inside a field starting at bit 4 of the first byte is decoded, not thrown on.
+        Decode(Parameter("BitStart=\"4\" BitLength=\"8\""), 0xAB);
+        Decode(Parameter("BitStart=\"4\" BitLength=\"12\""), 0xAB);
+        // A value that matches no table entry drops the description of the one before.
+        PIDParameter flag = Parameter("BitStart=\"0\" BitLength=\"8\" ValueType=\"Bool\"", "<ValueTable Value=\"1\" ResourseID=\"On\" />");
+        Decode(flag, 0x01);
+        Assert.Equal("On", flag.CurrentValueDesResourceID);
+        Decode(flag, 0x00);
+        Assert.Equal("", flag.CurrentValueDesResourceID);
     }
 
     [Fact]
