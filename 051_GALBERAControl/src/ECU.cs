@@ -21,6 +21,7 @@ namespace GALBERA.Control
         public ECU(Size Size)
         {
             InitializeComponent();
+            this.Size = Size;
             this.Change_ContentSize();
             this.ECUSize = Size;
         }
