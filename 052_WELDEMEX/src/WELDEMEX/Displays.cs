@@ -716,7 +716,7 @@ namespace WELDEMEX
             //ECU Paras Created
             List<DiscreteDisplay> pds = null;
 
-            if (ParameterDisplays != null)
+            if (ECUDiscreteRTDDisplays != null)
             {
                 try
                 {
