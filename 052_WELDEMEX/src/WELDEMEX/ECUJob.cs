@@ -125,6 +125,7 @@ namespace WELDEMEX
 
             /* Create an ECU Job Map*/
             m_ECUJobMap = new ECUJobMap(VehicleName, ECUName);
+            m_ECUName = ECUName;
 
             return m_ECUJobMap;
         }
