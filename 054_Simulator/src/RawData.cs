@@ -38,15 +38,15 @@ namespace Simulator
                     char[] ch = m_strRawData.ToCharArray(2 * i, 2);
                     byte b;
 
-                    if (ch[0] >= 'A')
-                        b = (byte)(ch[0] - 'A');
+                    if (char.ToUpper(ch[0]) >= 'A')
+                        b = (byte)(char.ToUpper(ch[0]) - 'A' + 10);
                     else
                         b = (byte)(ch[0] - '0');
 
                     b <<= 4;
 
-                    if (ch[1] >= 'A')
-                        b += (byte)(ch[1] - 'A');
+                    if (char.ToUpper(ch[1]) >= 'A')
+                        b += (byte)(char.ToUpper(ch[1]) - 'A' + 10);
                     else
                         b += (byte)(ch[1] - '0');
 
