@@ -141,9 +141,10 @@ namespace Syrinex.UserControl
             // Selected is set before the group update, so the group's deselect of the previous
             // button does not clear this one unless it is the same button.
             Selected = true;
-            // A button that was never added to a group throws here, because buttonGroup is still
-            // null.
-            this.buttonGroup.SelectButton = this;
+            // A button that was never added to a group skips the group update, because buttonGroup
+            // is still null.
+            if (this.buttonGroup != null)
+                this.buttonGroup.SelectButton = this;
             this.Image = this.clickImage;
             this.ForeColor = Color.White;
 		}
