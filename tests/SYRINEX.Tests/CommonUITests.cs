@@ -108,4 +108,18 @@ public class CommonUITests
         Assert.True(second.Selected);
         Assert.Same(click, second.Image);
     }
+
+    [Fact]
+    public void PressingTheSelectedLongButtonAgainKeepsItSelected()
+    {
+        var group = new LongButtonGroup();
+        var button = new Long { normalImage = new Bitmap(4, 4), clickImage = new Bitmap(4, 4) };
+        group.AddButton(button);
+
+        button.Press();
+        button.Press();
+
+        Assert.Same(button, group.SelectButton);
+        Assert.True(button.Selected);
+    }
 }

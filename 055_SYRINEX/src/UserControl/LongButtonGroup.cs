@@ -27,9 +27,9 @@ namespace Syrinex.UserControl
             get { return selectButton; }
             set
             {
-                // The previous button is deselected before the new one is stored, so setting the
-                // same button again deselects it and leaves it as the stored one.
-                if (selectButton != null)
+                // The previous button is deselected before the new one is stored; setting the
+                // same button again leaves it selected and stored.
+                if (selectButton != null && selectButton != value)
                     selectButton.Selected = false;
                 selectButton = value;
             }
