@@ -128,10 +128,10 @@ namespace VDS.Dico
 
                 string filepath = Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "../Common/translation/" + strFileNameDictionary);
                 filepath = Path.GetFullPath(filepath);
-                // The language is put in by replacing every "EN" in the full path, including any
-                // "EN" in folder names. For example, with language "FR", ".../THESAUEN.DU8"
+                // The language is put in by replacing every "EN" in the file name; folder names
+                // are left as they are. For example, with language "FR", ".../THESAUEN.DU8"
                 // becomes ".../THESAUFR.DU8".
-                filepath = filepath.Replace(EN, currang);
+                filepath = Path.Combine(Path.GetDirectoryName(filepath), Path.GetFileName(filepath).Replace(EN, currang));
                 if (!File.Exists(filepath))
                 {
                     // When the dictionary file for the language is missing, the keys are returned
@@ -186,7 +186,7 @@ namespace VDS.Dico
                 string currang = GetLanguage();
                 string filepath = Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "../Common/translation/THESAUEN.DU8");
                 filepath = Path.GetFullPath(filepath);
-                filepath = filepath.Replace(EN, currang);
+                filepath = Path.Combine(Path.GetDirectoryName(filepath), Path.GetFileName(filepath).Replace(EN, currang));
 
                 OpenDico("THESAU", filepath, currang);
 
@@ -280,7 +280,7 @@ namespace VDS.Dico
                     string currang = GetLanguage();
                     string filepath = Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "../Common/translation/VDSUIEN.DU8");
                     filepath = Path.GetFullPath(filepath);
-                    filepath = filepath.Replace(EN, currang);
+                    filepath = Path.Combine(Path.GetDirectoryName(filepath), Path.GetFileName(filepath).Replace(EN, currang));
 
                     OpenDico("VDSUI", filepath, currang);
 
@@ -342,7 +342,7 @@ namespace VDS.Dico
                     string currang = GetLanguage();
                     string filepath = Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "../Common/translation/NEGETIVEFEEDBACKEN.DU8");
                     filepath = Path.GetFullPath(filepath);
-                    filepath = filepath.Replace(EN, currang);
+                    filepath = Path.Combine(Path.GetDirectoryName(filepath), Path.GetFileName(filepath).Replace(EN, currang));
 
                     OpenDico("NEGETIVEFEEDBACK", filepath, currang);
 
