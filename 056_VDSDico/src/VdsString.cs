@@ -60,9 +60,10 @@ namespace VDS.Dico
                     return SM32Wrapper.GetLocalizationValue(string.Format("@P{0}-VDSUI", line));
                 }
 
-                // After loading a file, this overload returns an empty string. The caller then
-                // finds the text in the cache that was filled above.
-                return "";
+                // After loading a file, this overload returns the text for the requested id from
+                // the cache that was filled above.
+                UInt32 id;
+                return UInt32.TryParse(line, out id) ? m_VdsDicCache.Get(id) : "";
             }
             catch (Exception e)
             {

@@ -22,6 +22,8 @@ public class VdsStringTests
             Assert.Equal("ZH", VdsString.GetLanguage());
             Assert.Equal("开始", VdsString.GetVdsString(7u));
             Assert.Equal("下一步;继续", VdsString.GetVdsString(24u));
+            // An id given as text gets its text from the file too.
+            Assert.Equal("开始", VdsString.GetVdsString("7"));
         }
         finally
         {
