@@ -417,8 +417,11 @@ namespace ToolBox.DataTypes
                 }
 
                 // The exact PropertyType is compared here, so nullable numerics are skipped. For
-                // double, float, long, the unsigned types and short, the boxed int 0 does not
-                // match the property type, and SetValue throws for them.
+                // double, float and long, SetValue widens the boxed int 0 to the property type.
+                if (!property.CanWrite)
+                {
+                    continue;
+                }
                 if (property.PropertyType == typeof(decimal))
                 {
                     property.SetValue(o, decimal.Zero, null);
@@ -441,19 +444,19 @@ namespace ToolBox.DataTypes
                 }
                 else if (property.PropertyType == typeof(short))
                 {
-                    property.SetValue(o, 0, null);
+                    property.SetValue(o, (short)0, null);
                 }
                 else if (property.PropertyType == typeof(uint))
                 {
-                    property.SetValue(o, 0, null);
+                    property.SetValue(o, 0u, null);
                 }
                 else if (property.PropertyType == typeof(ulong))
                 {
-                    property.SetValue(o, 0, null);
+                    property.SetValue(o, 0ul, null);
                 }
                 else if (property.PropertyType == typeof(ushort))
                 {
-                    property.SetValue(o, 0, null);
+                    property.SetValue(o, (ushort)0, null);
                 }
                 else if (property.PropertyType == typeof(string))
                 {
