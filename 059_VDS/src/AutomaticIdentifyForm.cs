@@ -402,11 +402,13 @@ namespace VDS
                     catch (InvalidityVINException ex)
                     {
                         // VIN不合法
+                        isSucess = false;
                         VDSCenter.Vehicle.IdentifyType = IdentifyType.None;
                         VDSCore.ShowVDSMessageBox(ex.Message);
                     }
                     catch (InvalidityFKException ex)
                     {
+                        isSucess = false;
                         VDSCenter.Vehicle.IdentifyType = IdentifyType.None;
                         VDSCore.ShowVDSMessageBox(ex.Message);
                     }
@@ -415,6 +417,7 @@ namespace VDS
                         // Any other failure is only written to the console; IdentifyType is reset
                         // so the vehicle counts as unidentified.
                         Console.WriteLine(ex.ToString());
+                        isSucess = false;
                         VDSCenter.Vehicle.IdentifyType = IdentifyType.None;
                     }
                     finally
@@ -561,8 +564,7 @@ namespace VDS
         /// <summary>
         /// Runs on its own background thread. It builds the ECU to hardware-number map, loads the
         /// scan definitions and queues A5/A6 files, either from the local offline XML or from the
-        /// online service. Any exception is rethrown unchanged, and nothing on this thread catches
-        /// it.
+        /// online service. Any exception is caught and logged here, and the thread then ends.
         /// </summary>
         private void VehicleInfoRequest(VehicleInfo vehicleInfo, string language)
         {
@@ -636,9 +638,9 @@ namespace VDS
                     VehicleScanPage.Instance.A5A6Download(ecus_Hd);
                 }
             }
-            catch (Exception)
+            catch (Exception ex)
             {
-                throw;
+                _logger.Error(ex);
             }
         }
     }
