@@ -31,9 +31,10 @@ namespace AXUtils
                 hardware = VDS.A5_A5Utils.A5_A5Utils.GetHardwareByEcuName.Invoke(ecuName);
             }
 
-            // When the family is cached, a hardware match wins; otherwise the last entry seen is
-            // kept. If the family has no entries, fileName keeps its incoming value.
-            if(VDS.A5_A5Utils.A5_A5Utils.a5a6FileNames.ContainsKey(familyName))
+            // When the family is cached with this hardware, or the hardware is empty, a hardware
+            // match wins; otherwise the last entry seen is kept. If the family has no entries,
+            // fileName keeps its incoming value.
+            if(VDS.A5_A5Utils.A5_A5Utils.a5a6FileNames.ContainsKey(familyName) && (string.IsNullOrEmpty(hardware) || VDS.A5_A5Utils.A5_A5Utils.a5a6FileNames[familyName].ContainsKey(hardware)))
             {
 				foreach (var family_a5a6FileNamesItem in VDS.A5_A5Utils.A5_A5Utils.a5a6FileNames[familyName])
 				{
