@@ -208,6 +208,11 @@ namespace BaseSentences
                     ErrorMessage = string.Format("<LoopStep> Cant Find Dop:{0}", item.LeftParam.Name);
                     return false;
                 }
+                if (item.RightParam == null)
+                {
+                    ErrorMessage = string.Format("<LoopStep> Cant Find RightParam, LeftParam:{0}", item.LeftParam.Name);
+                    return false;
+                }
                 if (item.LeftParam.Type != item.RightParam.Type)
                 {
                     ErrorMessage = string.Format("<LoopStep> LeftParam:{0}Type not equal" +
