@@ -1133,6 +1133,10 @@ namespace BaseSentences
 
                                         foreach (XmlNode resourseName in InputValuesNode.ChildNodes)
                                         {
+                                            if (resourseName.Name == "#comment")
+                                            {
+                                                continue;
+                                            }
                                             messageInputData.Values.Add(resourseName.Attributes["Resource"].Value);
                                         }
 
