@@ -531,9 +531,13 @@ namespace BaseSentences
 
                                             foreach (XmlNode grandchild in child.ChildNodes)
                                             {
-                                                // Each grandchild must carry a Resource attribute; a
-                                                // comment or a node without one throws and rejects
-                                                // the whole step.
+                                                // Comments are skipped; every other grandchild must
+                                                // carry a Resource attribute, or it throws and
+                                                // rejects the whole step.
+                                                if (grandchild.Name == "#comment")
+                                                {
+                                                    continue;
+                                                }
                                                 input.Values.Add(grandchild.Attributes["Resource"].Value);
                                             }
                                         }
