@@ -182,7 +182,7 @@ namespace SYMELOR.Application.Interface
 
             try
             {
-                // Plain-text read. Success here still means only that no exception occurred.
+                // Plain-text read; a builder that fails a check is a failure here too.
                 ErrorContain err = ReadResFileToObject(a5path, "A5");
                 if (err.ErrorOccurred)
                 {
@@ -1693,13 +1693,13 @@ namespace SYMELOR.Application.Interface
                 switch (type)
                 {
                     case "A5":
-                        BuildA5Item(_doc);
+                        if (!BuildA5Item(_doc)) return new ErrorContain(true, ErrorNumberType.ResolveDataError);
                         break;
                     case "A6":
-                        BuildA6Item(_doc);
+                        if (!BuildA6Item(_doc)) return new ErrorContain(true, ErrorNumberType.ResolveDataError);
                         break;
                     case "A2":
-                        BuildA2Item(_doc);
+                        if (!BuildA2Item(_doc)) return new ErrorContain(true, ErrorNumberType.ResolveDataError);
                         break;
                 }
             }
