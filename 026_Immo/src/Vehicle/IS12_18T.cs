@@ -130,7 +130,7 @@ namespace Immo.Vehicle
                 {
                     if (!flags)
                     {
-                        result.galberaResult = errCode;
+                        result.galberaResult = 39;
                         result.message = "BCM: request routine result failed";
                     }
 
@@ -570,7 +570,7 @@ namespace Immo.Vehicle
                 {
                     if (!flags)
                     {
-                        result.galberaResult = errCode;
+                        result.galberaResult = 49;
                         result.message = "BCM: request routine result failed";
                     }
 
