@@ -660,7 +660,11 @@ namespace TELDAREL.Devices.PDU.TELDARELInterface
             lock (sendReceiveLock)
             {
                 foreach(CommsMessage comms in requests)
+                {
                     nr = Device.Send(this, comms);
+                    if (nr.ErrorOccurred)
+                        break;
+                }
             }
 
             if (_keepAliveEnabled && !_forcedKeepAwake)
