@@ -570,7 +570,7 @@ namespace TELDAREL.Devices.PDU.TELDARELInterface
                         // Any dispatched traffic counts as activity, so the keep-alive timer is
                         // restarted unless forced sending is on, in which case tester-present
                         // messages go out on a fixed period whatever the traffic.
-                        if (_keepAliveEnabled && !_forcedKeepAwake)
+                        if (_keepAliveEnabled && !_forcedKeepAwake && _commsKeepAlive != null)
                             _commsKeepAlive.ResetKeepAliveTimer();
 
                         CommsMessage response;
@@ -607,7 +607,7 @@ namespace TELDAREL.Devices.PDU.TELDARELInterface
             {
                 // The timer is reset both before and after the device send, so a slow send cannot
                 // let the keep-alive period run out halfway through.
-                if (_keepAliveEnabled && !_forcedKeepAwake)
+                if (_keepAliveEnabled && !_forcedKeepAwake && _commsKeepAlive != null)
                     _commsKeepAlive.ResetKeepAliveTimer();
 
                 TeldarelResult nr = new TeldarelResult();
@@ -628,7 +628,7 @@ namespace TELDAREL.Devices.PDU.TELDARELInterface
                 if (!nr.ErrorOccurred)
                     nr = Device.Send(this, requestPayload);
 
-                if (_keepAliveEnabled && !_forcedKeepAwake)
+                if (_keepAliveEnabled && !_forcedKeepAwake && _commsKeepAlive != null)
                     _commsKeepAlive.ResetKeepAliveTimer();
                 
                 return nr;
@@ -652,7 +652,7 @@ namespace TELDAREL.Devices.PDU.TELDARELInterface
             // The protocol splits the payload into the frames to be sent in turn.
             List<CommsMessage> requests = _protocol.WrapMessages(requestPayload);
 
-            if (_keepAliveEnabled && !_forcedKeepAwake)
+            if (_keepAliveEnabled && !_forcedKeepAwake && _commsKeepAlive != null)
                 _commsKeepAlive.ResetKeepAliveTimer();
 
             TeldarelResult nr = new TeldarelResult();
@@ -667,7 +667,7 @@ namespace TELDAREL.Devices.PDU.TELDARELInterface
                 }
             }
 
-            if (_keepAliveEnabled && !_forcedKeepAwake)
+            if (_keepAliveEnabled && !_forcedKeepAwake && _commsKeepAlive != null)
                 _commsKeepAlive.ResetKeepAliveTimer();
 
             return nr;
