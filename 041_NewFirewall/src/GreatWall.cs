@@ -203,7 +203,7 @@ namespace NewFirewall
                 //初始化环境
                 IntPtr intPtr1 = GetProcAddress(hLib2, "InitEnv");
                 // A missing InitEnv export gives an empty ID rather than an exception.
-                if ((int)intPtr1 == 0)
+                if (intPtr1 == IntPtr.Zero)
                 {
                     return temp;
                 }
