@@ -111,8 +111,8 @@ namespace Reprogramming.BP13
             GALBERAHexaResult resultInfo = MiddleWare.GALBERAHexa(Conf.strFamily, Conf.strVariant, request, false);
             nGalberaResult = resultInfo.galberaResult;
             CheckResponse.CheckResponseCompletely(ref nGalberaResult, out nRprResCode, 2, request, resultInfo.hexaString);
-            // A reply that matches the echo is accepted even when the middleware reports an error.
-            if (resultInfo.galberaResult != 0 && resultInfo.hexaString != retResult)
+            // Any reply other than the echo fails, whatever the middleware status.
+            if (resultInfo.hexaString != retResult)
             {
                 if (resultInfo.hexaString.Length == 0)
                 {
