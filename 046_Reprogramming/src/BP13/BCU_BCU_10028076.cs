@@ -80,8 +80,8 @@ namespace Reprogramming.BP13
             GALBERAHexaResult hexaRes = VDSCore.MiddleWare.GALBERAHexa(Conf.strFamily, Conf.strVariant, str);
             result = hexaRes.galberaResult;
             CheckResponse.CheckResponseCompletely(ref result, out innerErrorCode, 2, str, hexaRes.hexaString);
-            // A nonzero result is still accepted when the reply matches the expected echo exactly.
-            if (hexaRes.galberaResult != 0 && hexaRes.hexaString != exptData)
+            // Any reply other than the expected echo fails, whatever the middleware status.
+            if (hexaRes.hexaString != exptData)
             {
                 if (hexaRes.hexaString.Length == 0) //timeout
                 {
