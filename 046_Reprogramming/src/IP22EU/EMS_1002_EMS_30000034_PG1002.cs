@@ -28,7 +28,7 @@ namespace Reprogramming.IP22EU
                 if (Erase(key++) != 0)
                 {
                     isOk = false;
-                    break;
+                    return -1;
                 }
 
                 foreach (int dataIndex in flashHexFile.getBlocks().Keys)
