@@ -37,12 +37,13 @@ namespace Reprogramming.IP22EU
                 string request = "";
 
                 // First cycle get min/max block values.
+                start = -1;
                 foreach (int index in flashHexFile.getBlocks().Keys)
                 {
                     long blockStart = Convert.ToInt64(flashHexFile.getBlocks()[index].Address.Substring(0, 8), 16);
                     long blockLen = Convert.ToInt64(flashHexFile.getBlocks()[index].Length.Substring(0, 8), 16);
 
-                    if (start == 0)
+                    if (start < 0)
                         start = blockStart;
                     len = (blockStart + blockLen) - start;
                 }
