@@ -41,8 +41,8 @@ namespace Reprogramming.IP22EUD
                 // First cycle get min/max block values.
                 foreach (int index in flashHexFile.getBlocks().Keys)
                 {
-                    long blockStart = Convert.ToInt32(flashHexFile.getBlocks()[index].Address, 16);
-                    long blockLen = Convert.ToInt32(flashHexFile.getBlocks()[index].Length, 16);
+                    long blockStart = Convert.ToInt64(flashHexFile.getBlocks()[index].Address.Substring(0, 8), 16);
+                    long blockLen = Convert.ToInt64(flashHexFile.getBlocks()[index].Length.Substring(0, 8), 16);
 
                     if (start == 0)
                         start = blockStart;
