@@ -156,7 +156,7 @@ namespace Reprogramming.IP24
             CheckResponse.CheckResponseCompletely(ref galberaResult, out error_code, 2, requestStr, hexaRes.hexaString);
             if (galberaResult != (int)GALBERAErrors.GALBERA_RES_OK)
             {
-                if (hexaRes.hexaString.Length > 5)
+                if (hexaRes.hexaString.Length == 0)
                 {
                     BeginChangeStatus();
                     m_Status.error_code = 1;
