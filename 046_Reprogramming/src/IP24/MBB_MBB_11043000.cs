@@ -294,7 +294,7 @@ namespace Reprogramming.IP24
             GALBERAHexaResult hexaResult = MiddleWare.GALBERAHexa(Conf.strFamily, Conf.strVariant, request, false);
             galberaResult = hexaResult.galberaResult;
             CheckResponse.CheckResponseCompletely(ref galberaResult, out errorCode, 2, request, hexaResult.hexaString);
-            if (hexaResult.galberaResult != 0)
+            if (galberaResult != 0)
             {
                 // Replies longer than five characters are reported as a network fault. Shorter
                 // ones go through the error-code formatter.
