@@ -296,9 +296,9 @@ namespace Reprogramming.IP24
             CheckResponse.CheckResponseCompletely(ref galberaResult, out errorCode, 2, request, hexaResult.hexaString);
             if (galberaResult != 0)
             {
-                // Replies longer than five characters are reported as a network fault. Shorter
-                // ones go through the error-code formatter.
-                if (hexaResult.hexaString.Length > 5)
+                // An empty reply is reported as a network fault. Other ones go through the
+                // error-code formatter.
+                if (hexaResult.hexaString.Length == 0)
                 {
                     //Network and ECU's problem, should be handled differently in production.
                     this.BeginChangeStatus();
