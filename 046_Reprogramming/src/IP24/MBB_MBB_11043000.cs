@@ -469,6 +469,10 @@ namespace Reprogramming.IP24
                     break;
                 }
             }
+            if (!isReady)
+            {
+                return -3;
+            }
             if (!Checka_Programming_Integrity())
             {
                 return -8;
