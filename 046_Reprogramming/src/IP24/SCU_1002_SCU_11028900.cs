@@ -82,10 +82,9 @@ namespace Reprogramming.IP24
             GetNCRRefNumber();
             GetVCISerialNumber();
 
-            // Record 1 keeps the full NCF reference behind FF padding. The reference is then cut
-            // to its last ten characters, which throws if it is shorter.
+            // Record 1 is the NCF reference padded with F and cut to its last ten characters.
             string colspanRecord1 = "FFFFFFFFFFFF" + m_strNCFRef;
-            m_strNCFRef = m_strNCFRef.Substring(m_strNCFRef.Length - 10);
+            colspanRecord1 = colspanRecord1.Substring(colspanRecord1.Length - 10);
 
             // Pads the hex value of d with F and keeps the last 12 characters.
             string colspanRecord2 = string.Format("FFFFFFFFFFFF{0:X}", m_nVCISerialNumber);
