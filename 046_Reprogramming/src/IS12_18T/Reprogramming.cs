@@ -238,10 +238,7 @@ namespace Reprogramming.IS12_18T
             GetNCRRefNumber();
             GetVCISerialNumber();
             string strTraceabilityFormat = "FFFFFFFFFFFF" + m_strNCFRef;
-            // strTraceabilityFormat was already built from the full reference, so this truncation
-            // affects only m_strNCFRef. The reference must be at least 10 characters long, or
-            // Substring throws.
-            m_strNCFRef = m_strNCFRef.Substring(m_strNCFRef.Length - 10);
+            strTraceabilityFormat = strTraceabilityFormat.Substring(strTraceabilityFormat.Length - 10);
             string strFormattedOdometer = string.Format("{0:X}", this.m_nVCISerialNumber);
             strFormattedOdometer = "FFFFFFFFFFFF" + strFormattedOdometer;
             // The value is left-padded with F and the rightmost 12 characters are kept. For
@@ -940,7 +937,7 @@ namespace Reprogramming.IS12_18T
             GetNCRRefNumber();
             GetVCISerialNumber();
             string strTraceabilityFormat = "FFFFFFFFFFFF" + m_strNCFRef;
-            m_strNCFRef = m_strNCFRef.Substring(m_strNCFRef.Length - 10);
+            strTraceabilityFormat = strTraceabilityFormat.Substring(strTraceabilityFormat.Length - 10);
             string strFormattedOdometer = string.Format("{0:X}", this.m_nVCISerialNumber);
             strFormattedOdometer = "FFFFFFFFFFFF" + strFormattedOdometer;
             strFormattedOdometer = strFormattedOdometer.Substring(strFormattedOdometer.Length - 12);
