@@ -157,9 +157,8 @@ namespace Reprogramming.IP24
             GetVCISerialNumber();
 
             string strNCFRef = "FFFFFFFFFFFFFFFFFFFFFFFF" + this.m_strNCFRef;
-            // Only m_strNCFRef is trimmed to its last 18 characters. strNCFRef keeps the
-            // F-prefixed value for F121.
-            m_strNCFRef = this.m_strNCFRef.Substring(m_strNCFRef.Length - 18);
+            // strNCFRef is trimmed to its last 18 characters for F121.
+            strNCFRef = strNCFRef.Substring(strNCFRef.Length - 18);
 
             string strProgDate = string.Format("FFFFFFFFFFFF{0:X}", m_nVCISerialNumber);
             strProgDate = strProgDate.Substring(strProgDate.Length - 12);
