@@ -161,15 +161,12 @@ namespace Reprogramming.IP24
         {
             Thread.Sleep(500);
 
-            // These calls fill m_strNCFRef, which must hold at least 18 characters, or the
-            // Substring below throws.
             GetNCRRefNumber();
             GetVCISerialNumber();
 
-            // The serial string is built from the untrimmed reference, before m_strNCFRef is cut
-            // to its last 18 characters.
+            // The serial string is the reference padded with F and cut to its last 18 characters.
             string serial_number = "FFFFFFFFFFFFFFFFFFFFFFFF" + m_strNCFRef;
-            m_strNCFRef = m_strNCFRef.Substring(m_strNCFRef.Length - 18);
+            serial_number = serial_number.Substring(serial_number.Length - 18);
 
             // The part number is left-padded with F to exactly 10 characters. For example, "12345"
             // becomes "FFFFF12345". Inputs longer than 10 characters keep only their last 10.
