@@ -96,8 +96,7 @@ namespace Reprogramming.IP24
         }
 
         /// <summary>
-        /// This is the same identification write as BCM_BCM_11003100, and it needs an NCR reference
-        /// of at least 18 characters.
+        /// This is the same identification write as BCM_BCM_11003100.
         /// </summary>
         protected override bool _PostWriteReprData()
         {
@@ -107,7 +106,7 @@ namespace Reprogramming.IP24
             GetVCISerialNumber();
 
             string serial_number = "FFFFFFFFFFFFFFFFFFFFFFFF" + m_strNCFRef;
-            m_strNCFRef = m_strNCFRef.Substring(m_strNCFRef.Length - 18);
+            serial_number = serial_number.Substring(serial_number.Length - 18);
 
             string part_number = "FFFFFFFFFF" + this.Conf.strPartNumber;
             part_number = part_number.Substring(part_number.Length - 10);
