@@ -56,7 +56,7 @@ namespace Reprogramming
                 return false;
             }
 
-            string nServiceId = galberaHexaResult.hexaString.Substring(2, 2);
+            string nServiceId = galberaHexaResult.hexaString.Length >= 4 ? galberaHexaResult.hexaString.Substring(2, 2) : "00";
 
             if (!nServiceId.StartsWith("00"))
             {
