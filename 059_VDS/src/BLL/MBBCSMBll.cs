@@ -346,7 +346,7 @@ namespace VDS.BLL
                                             // 0.5 and offset -40 gives 100, and 10.3 gives 100.6,
                                             // which becomes 100.
                                             v = (v - sg_signal.offset) / sg_signal.factor;
-                                            int i = (int)v;
+                                            int i = (int)Math.Round(v, 9);
                                             sg_signal.value = i.ToString();
                                         }
                                     }
@@ -356,19 +356,23 @@ namespace VDS.BLL
                                         // minimum, converted to raw the same way.
                                         double v = sg_signal.minimum;
                                         v = (v - sg_signal.offset) / sg_signal.factor;
-                                        int i = (int)v;
+                                        int i = (int)Math.Round(v, 9);
                                         sg_signal.value = i.ToString();
                                     }
                                 }
                                 List<string> Msgs = packCANmessages(bo_structs);
                                 // A frame is sent only when packing yields exactly one string;
-                                // otherwise haveError stays false.
+                                // otherwise haveError is set.
                                 if (Msgs != null && Msgs.Count == 1)
                                 {
                                     string message = Msgs[0];
                                     // sendMsg returns false in simulation, so every signal reports
                                     // a send error there.
                                     haveError = !sendMsg(bo_Struct.transmitter, bo_Struct.message_id, message);
+                                }
+                                else
+                                {
+                                    haveError = true;
                                 }
                             }
                         }
