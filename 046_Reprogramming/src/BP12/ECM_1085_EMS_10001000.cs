@@ -463,9 +463,9 @@ namespace Reprogramming.BP12
             if (_ret == 0 && hexaRet.hexaString.Length > 4)
             {
                 // Skips the four-character reply header and keeps the next ten characters in
-                // m_strSoftwareNumber.
-                m_strSoftwareNumber = hexaRet.hexaString.Substring(4);
-                m_strSoftwareNumber = m_strSoftwareNumber.Substring(0, 10);
+                // m_strNCFRef.
+                m_strNCFRef = hexaRet.hexaString.Substring(4);
+                m_strNCFRef = m_strNCFRef.Substring(0, 10);
                 return true;
             }
             else
