@@ -425,10 +425,9 @@ namespace Reprogramming.BP13
             CheckResponse.CheckResponseCompletely(ref result, out innerResult, result != 0 ? result : -1, str2Send, respone.hexaString);
             if (result == 0 && respone.hexaString.Length > 4)
             {
-                // The result is stored in m_strSoftwareNumber, not m_strNCFRef, and the
-                // 4-character header is skipped.
-                m_strSoftwareNumber = respone.hexaString.Substring("61A0".Length);
-                m_strSoftwareNumber = m_strSoftwareNumber.Substring(0, 10);
+                // The result is stored in m_strNCFRef, and the 4-character header is skipped.
+                m_strNCFRef = respone.hexaString.Substring("61A0".Length);
+                m_strNCFRef = m_strNCFRef.Substring(0, 10);
                 return true;
             }
             _ChangeStatus(innerResult, 0, "GetNCRRefNumber failed", "");
