@@ -339,12 +339,10 @@ class TCU_1002_TCU_11001500 : ECUDownloadBase
             errdes = rc.galberaResult;
             CheckResponse.CheckResponseCompletely(ref errdes, out errsrc, errdes != 0 ? errdes : -1, reqStr, rc.hexaString);
             
-            // As in the ECM, the value lands in m_strSoftwareNumber, and m_strNCFRef stays
-            // "FFFFFFFFFF".
             if (errdes == 0 && rc.hexaString.Length >= 16)
             {
-                m_strSoftwareNumber = rc.hexaString.Substring(6);
-                m_strSoftwareNumber = m_strSoftwareNumber.Substring(0, 10);
+                m_strNCFRef = rc.hexaString.Substring(6);
+                m_strNCFRef = m_strNCFRef.Substring(0, 10);
                 return true;
             }
             else
