@@ -105,8 +105,8 @@ namespace Reprogramming.ZP11EU
 		}
 
 		/// <summary>
-		/// m_strNCFRef is always left as ten F's. The value read is stored in m_strSoftwareNumber,
-		/// and it needs at least 10 digits after 62F1A2 or Substring throws.
+		/// The value read is stored in m_strNCFRef, and it needs at least 10 digits after 62F1A2 or
+		/// Substring throws.
 		/// </summary>
 		protected override bool GetNCRRefNumber()
 		{
@@ -115,8 +115,8 @@ namespace Reprogramming.ZP11EU
 			GALBERAHexaResult shr = VDS.Utils.VDSCore.MiddleWare.GALBERAHexa(Conf.strFamily, Conf.strVariant, Request, false);
 			if (shr.galberaResult == 0 && shr.hexaString.StartsWith("62F1A2"))
 			{
-				m_strSoftwareNumber = shr.hexaString.Substring(6);
-				m_strSoftwareNumber = m_strSoftwareNumber.Substring(0, 10);
+				m_strNCFRef = shr.hexaString.Substring(6);
+				m_strNCFRef = m_strNCFRef.Substring(0, 10);
 				return true;
 			}
 			return false;
