@@ -50,7 +50,7 @@ namespace Reprogramming.AP12
                 return false;
             }
             //Routine failure reason
-            string strReason = ret.hexaString.Substring(2, 2);
+            string strReason = ret.hexaString.PadRight(4, '0').Substring(2, 2);
             // Any status other than 00 fails with error code 1 and only that status is passed on
             // for formatting.
             if (!strReason.StartsWith("00"))
