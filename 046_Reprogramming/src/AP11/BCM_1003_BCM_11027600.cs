@@ -48,7 +48,7 @@ namespace Reprogramming.AP11
                 return false;
             }
             //check the result of the programming routine
-            string strStatus = ret.hexaString.Substring(2, 2);
+            string strStatus = ret.hexaString.PadRight(4, '0').Substring(2, 2);
             if (!strStatus.StartsWith("00"))
             {
                 BeginChangeStatus();
