@@ -186,8 +186,8 @@ namespace Reprogramming.BP13
                 return false;
             }
 
-            // Needs at least four characters after 77. Only 00 is accepted.
-            string subRetMsg = resultInfo.hexaString.Substring(2, 2);
+            // A reply of exactly "77" is taken as 00. Only 00 is accepted.
+            string subRetMsg = resultInfo.hexaString.PadRight(4, '0').Substring(2, 2);
             if (!subRetMsg.StartsWith("00"))
             {
                 BeginChangeStatus();
