@@ -194,9 +194,8 @@ namespace Reprogramming.BP13
                 return false;
             }
 
-            // Only a 00 byte after 77 is accepted. A reply of exactly "77" would throw here,
-            // because Substring needs four characters.
-            string subRetMsg = resultInfo.hexaString.Substring(2, 2);
+            // Only a 00 byte after 77 is accepted. A reply of exactly "77" is taken as 00.
+            string subRetMsg = resultInfo.hexaString.PadRight(4, '0').Substring(2, 2);
             if (!subRetMsg.StartsWith("00"))
             {
                 BeginChangeStatus();
