@@ -150,7 +150,7 @@ namespace Reprogramming.BP13
                 FormatTransExitErrorCode(hexaRes.hexaString);
                 return false;
             }
-            var tempStr = hexaRes.hexaString.Substring(2, 2);
+            var tempStr = hexaRes.hexaString.PadRight(4, '0').Substring(2, 2);
             // The byte after "77" must be "00". Any other value is reported as a transfer failure
             // using only that byte.
             if (!tempStr.StartsWith("00")) //数据传输失败
