@@ -46,19 +46,9 @@ public class ExcuteControlTests
         Assert.Equal(typeof(FrmShowMessage).FullName, dialog[1]);
         ShowMessageStep message = (ShowMessageStep)dialog[2];
         Assert.Equal("No VIN in BCM", message.GetResourceString(message.ListMessage[0].Resource));
-    }
-
-    [Fact]
-    public void FailedRunPutsTheSavedEcuParametersBack()
-    {
-        Bus.Answers["BCM:22F190"] = "62F190";
-        ExcuteControl control = Bus.Load("ReadVin.A4");
-
-        Assert.False(control.StartExcute("BCM"));
-
+        // the failed run puts the saved parameters back too
         Assert.Equal(2, Bus.ModifiedParameters.Count);
-        var after = (Dictionary<string, Dictionary<string, string>>)Bus.ModifiedParameters[1];
-        Assert.Equal("50", after["BCM"]["P2Client"]);
+        Assert.Equal("50", ((Dictionary<string, Dictionary<string, string>>)Bus.ModifiedParameters[1])["BCM"]["P2Client"]);
     }
 
     [Fact]
