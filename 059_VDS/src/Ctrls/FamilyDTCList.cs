@@ -82,7 +82,7 @@ namespace VDS.Ctrls
                             item.setText(2, subCode);
 
                             // Only the label of the first status entry is shown.
-                            if (info.vecArrayDTCStatus != null && info.vecArrayDTCStatus.Length > 0 && info.vecArrayDTCStatus[0] != null && info.vecArrayDTCStatus[0].label != null)
+                            if (info != null && info.vecArrayDTCStatus != null && info.vecArrayDTCStatus.Length > 0 && info.vecArrayDTCStatus[0] != null && info.vecArrayDTCStatus[0].label != null)
                             {
                                 item.setText(4, info.vecArrayDTCStatus[0].label);
                             }
@@ -189,7 +189,7 @@ namespace VDS.Ctrls
                             item.setText(2, subCode);
 
 
-                            if (info.vecArrayDTCStatus != null && info.vecArrayDTCStatus.Length > 0 && info.vecArrayDTCStatus[0] != null && info.vecArrayDTCStatus[0].label != null)
+                            if (info != null && info.vecArrayDTCStatus != null && info.vecArrayDTCStatus.Length > 0 && info.vecArrayDTCStatus[0] != null && info.vecArrayDTCStatus[0].label != null)
                             {
                                 item.setText(4, info.vecArrayDTCStatus[0].label);
                             }
