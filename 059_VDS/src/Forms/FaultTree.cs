@@ -65,7 +65,7 @@ namespace VDS.Forms
                 }
                 else 
                 { 
-                    if(node.Attributes.Count > 0)
+                    if(node.Attributes != null && node.Attributes.Count > 0)
                     {
                         if (isRoot)
                         {
@@ -90,10 +90,10 @@ namespace VDS.Forms
                         }
                         else 
                         {
-                            // Below the root, a repeated name merges its children into the last
-                            // child of treeNode. tmpNodeL2Str is shared across all levels below
-                            // the root.
-                            if (node.Attributes["name"].Value == tmpNodeL2Str)
+                            // Below the root, a name repeating the last child of treeNode merges
+                            // its children into that child. tmpNodeL2Str is shared across all
+                            // levels below the root.
+                            if (node.Attributes["name"].Value == tmpNodeL2Str && treeNode.Nodes.Count > 0 && treeNode.Nodes[treeNode.Nodes.Count - 1].Text == tmpNodeL2Str)
                             {
                                 if (node.ChildNodes.Count > 0)
                                 {
@@ -180,6 +180,7 @@ namespace VDS.Forms
         {
             try
             {
+                selectFault.Clear();
                 GetCheckedNode(treeView1.Nodes);
                 if (selectFault.Count > 0)
                 {
