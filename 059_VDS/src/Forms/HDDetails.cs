@@ -397,6 +397,7 @@ namespace VDS.Forms
                 // If any check fails, OK does nothing and the dialog stays open.
                 if (this.cbECUList.SelectedItem != null
                     && !string.IsNullOrEmpty(this.cbECUList.Text.ToString())
+                    && this.cbECUList.SelectedValue != null
                     && !string.IsNullOrEmpty(this.cbECUList.SelectedValue.ToString()))
                 {
                     // Text is the chosen hardware number, and SelectedValue is its ECU name.
