@@ -166,6 +166,23 @@ namespace VDS.Tests
             Assert.DoesNotContain("000001", File.ReadAllText(file));
         }
 
+        /// <summary>
+        /// The VIN comparison shown when two units answered, neither of them the engine's nor the body's (the
+        /// airbag's VIN and the cluster's last 8 characters of it): the cluster's is shown.
+        /// </summary>
+        [Fact]
+        public void ComparesTheVinsOfTwoUnitsWithoutTheBodysOne()
+        {
+            MainWindowStartTests.Form(typeof(IdentificationTests), show: true);
+            VDSCenter.Vehicle = new Vehicle { InternalModel = "BP12", Platform = "BP" };
+            Dictionary<string, string> vins = new Dictionary<string, string> { ["SDM"] = Vin, ["IPK"] = Vin.Substring(9) };
+            using (VDS.Forms.MyMessageBox7 box = new VDS.Forms.MyMessageBox7("", "", vins, new Dictionary<string, string>(), "", 2))
+            {
+                Assert.EndsWith(Vin.Substring(9), Find<Label>(box, "lblIPKvin").Text);
+            }
+            VDSCenter.Vehicle = null;
+        }
+
         [Fact]
         public void ManualChoicesBelowAChangedOneAreClearedAndConfirmTurnsOff()
         {

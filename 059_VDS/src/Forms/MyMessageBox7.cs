@@ -348,49 +348,49 @@ namespace VDS.Forms
                         // Two VINs count as matching when they are equal, or when the IPK value
                         // has 8 characters and ends the BCM VIN. Example: a 17-character VIN whose
                         // last 8 characters equal the IPK value matches.
-                        if (vinBCM == vinIPK || (vinBCM.EndsWith(vinIPK) && vinIPK.Length == 8))
+                        if (vinBCM == vinIPK || (vinBCM != null && vinIPK != null && vinBCM.EndsWith(vinIPK) && vinIPK.Length == 8))
                         {
                             showVinLabelInfo(lblEMSVin, string.Empty, isOldEMSVin);
-                            showVinLabelInfo(lblBCMVin, vinList[GIMKey].ToString(), isOldBCMVin);
-                            showVinLabelInfo(lblIPKvin, vinList["IPK"].ToString(), isOldIPKVin);
+                            showVinLabelInfo(lblBCMVin, vinBCM, isOldBCMVin);
+                            showVinLabelInfo(lblIPKvin, vinIPK, isOldIPKVin);
                         }
                         else
                         {
                             if ((isOldBCMVin && !isOldIPKVin) || (!isOldBCMVin && isOldIPKVin))
                             {
                                 showVinLabelInfo(lblEMSVin, string.Empty, isOldEMSVin);
-                                showVinLabelInfo(lblBCMVin, vinList[GIMKey].ToString(), isOldBCMVin);
-                                showVinLabelInfo(lblIPKvin, vinList["IPK"].ToString(), isOldIPKVin);
+                                showVinLabelInfo(lblBCMVin, vinBCM, isOldBCMVin);
+                                showVinLabelInfo(lblIPKvin, vinIPK, isOldIPKVin);
                             }
                             else
                             {
                                 showVinLabelInfo(lblEMSVin, string.Empty, isOldEMSVin);
-                                showVinLabelInfo(lblBCMVin, vinList[GIMKey].ToString(), false);
-                                showVinLabelInfo(lblIPKvin, vinList["IPK"].ToString(), false);
+                                showVinLabelInfo(lblBCMVin, vinBCM, false);
+                                showVinLabelInfo(lblIPKvin, vinIPK, false);
                             }
                         }
                     }
                     else if (vinBCM == null)
                     {
-                        if (vinEMS == vinIPK || (vinEMS.EndsWith(vinIPK) && vinIPK.Length == 8))
+                        if (vinEMS == vinIPK || (vinEMS != null && vinIPK != null && vinEMS.EndsWith(vinIPK) && vinIPK.Length == 8))
                         {
-                            showVinLabelInfo(lblEMSVin, vinList[UIChangeEMS2ECM("EMS")].ToString(), isOldEMSVin);
+                            showVinLabelInfo(lblEMSVin, vinEMS, isOldEMSVin);
                             showVinLabelInfo(lblBCMVin, string.Empty, isOldBCMVin);
-                            showVinLabelInfo(lblIPKvin, vinList["IPK"].ToString(), isOldIPKVin);
+                            showVinLabelInfo(lblIPKvin, vinIPK, isOldIPKVin);
                         }
                         else
                         {
                             if ((isOldEMSVin && !isOldIPKVin) || (!isOldEMSVin && isOldIPKVin))
                             {
-                                showVinLabelInfo(lblEMSVin, vinList[UIChangeEMS2ECM("EMS")].ToString(), isOldEMSVin);
+                                showVinLabelInfo(lblEMSVin, vinEMS, isOldEMSVin);
                                 showVinLabelInfo(lblBCMVin, string.Empty, isOldBCMVin);
-                                showVinLabelInfo(lblIPKvin, vinList["IPK"].ToString(), isOldIPKVin);
+                                showVinLabelInfo(lblIPKvin, vinIPK, isOldIPKVin);
                             }
                             else
                             {
-                                showVinLabelInfo(lblEMSVin, vinList[UIChangeEMS2ECM("EMS")].ToString(), false);
+                                showVinLabelInfo(lblEMSVin, vinEMS, false);
                                 showVinLabelInfo(lblBCMVin, string.Empty, isOldBCMVin);
-                                showVinLabelInfo(lblIPKvin, vinList["IPK"].ToString(), false);
+                                showVinLabelInfo(lblIPKvin, vinIPK, false);
                             }
                         }
                     }
@@ -574,22 +574,22 @@ namespace VDS.Forms
                         if (fkBCM.Equals(fkIPK))
                         {
                             showFKLabelInfo(lblEMSFK, string.Empty, isOldEMSFK);
-                            showFKLabelInfo(lblBCMFK,fkList[GIMKey].ToString(), isOldBCMFK);
-                            showFKLabelInfo(lblIPKFK, fkList["IPK"].ToString(), isOldIPKFK);
+                            showFKLabelInfo(lblBCMFK,fkBCM, isOldBCMFK);
+                            showFKLabelInfo(lblIPKFK, fkIPK, isOldIPKFK);
                         }
                         else
                         {
                             if ((isOldBCMFK && !isOldIPKFK) || (!isOldBCMFK && isOldIPKFK))
                             {
                                 showFKLabelInfo(lblEMSFK, string.Empty, isOldEMSFK);
-                                showFKLabelInfo(lblBCMFK, fkList[GIMKey].ToString(), isOldBCMFK);
-                                showFKLabelInfo(lblIPKFK, fkList["IPK"].ToString(), isOldIPKFK);
+                                showFKLabelInfo(lblBCMFK, fkBCM, isOldBCMFK);
+                                showFKLabelInfo(lblIPKFK, fkIPK, isOldIPKFK);
                             }
                             else
                             {
                                 showFKLabelInfo(lblEMSFK, string.Empty, isOldEMSFK);
-                                showFKLabelInfo(lblBCMFK, fkList[GIMKey].ToString(), false);
-                                showFKLabelInfo(lblIPKFK, fkList["IPK"].ToString(), false);
+                                showFKLabelInfo(lblBCMFK, fkBCM, false);
+                                showFKLabelInfo(lblIPKFK, fkIPK, false);
                             }
                         }
                     }
@@ -651,13 +651,13 @@ namespace VDS.Forms
                     // agreeing pair is valid. Otherwise it is coloured by its own check.
                     if (fkEMS.Equals(fkBCM) && fkEMS == fkIPK)
                     {
-                        showFKLabelInfo(lblEMSFK, fkList[UIChangeEMS2ECM("EMS")].ToString(), isOldEMSFK);
+                        showFKLabelInfo(lblEMSFK, fkEMS, isOldEMSFK);
                         showFKLabelInfo(lblBCMFK, fkList[GIMKey].ToString(), isOldBCMFK);
                         showFKLabelInfo(lblIPKFK, fkList["IPK"].ToString(), isOldIPKFK);
                     }
                     else if(fkEMS.Equals(fkBCM) && !fkEMS.Equals(fkIPK))
                     {
-                        showFKLabelInfo(lblEMSFK, fkList[UIChangeEMS2ECM("EMS")].ToString(), isOldEMSFK);
+                        showFKLabelInfo(lblEMSFK, fkEMS, isOldEMSFK);
                         showFKLabelInfo(lblBCMFK, fkList[GIMKey].ToString(), isOldBCMFK);
                         if (isOldEMSFK)
                         {
@@ -670,7 +670,7 @@ namespace VDS.Forms
                     }
                     else if (fkEMS.Equals(fkIPK) && !fkEMS.Equals(fkBCM))
                     {
-                        showFKLabelInfo(lblEMSFK, fkList[UIChangeEMS2ECM("EMS")].ToString(), isOldEMSFK);
+                        showFKLabelInfo(lblEMSFK, fkEMS, isOldEMSFK);
                         if (isOldEMSFK)
                         {
                             showFKLabelInfo(lblBCMFK, fkList[GIMKey].ToString(), false);
@@ -685,24 +685,24 @@ namespace VDS.Forms
                     {
                         if (isOldBCMFK)
                         {
-                            showFKLabelInfo(lblEMSFK, fkList[UIChangeEMS2ECM("EMS")].ToString(), false);
+                            showFKLabelInfo(lblEMSFK, fkEMS, false);
                         }
                         else
                         {
-                            showFKLabelInfo(lblEMSFK, fkList[UIChangeEMS2ECM("EMS")].ToString(), isOldEMSFK);
+                            showFKLabelInfo(lblEMSFK, fkEMS, isOldEMSFK);
                         }
                         showFKLabelInfo(lblBCMFK, fkList[GIMKey].ToString(), isOldBCMFK);
                         showFKLabelInfo(lblIPKFK, fkList["IPK"].ToString(), isOldIPKFK);
                     }
                     else if ((!isOldEMSFK && !isOldBCMFK && isOldIPKFK) || (!isOldEMSFK && isOldBCMFK && !isOldIPKFK) || (isOldEMSFK && !isOldBCMFK && !isOldIPKFK))
                     {
-                        showFKLabelInfo(lblEMSFK, fkList[UIChangeEMS2ECM("EMS")].ToString(), isOldEMSFK);
+                        showFKLabelInfo(lblEMSFK, fkEMS, isOldEMSFK);
                         showFKLabelInfo(lblBCMFK, fkList[GIMKey].ToString(), isOldBCMFK);
                         showFKLabelInfo(lblIPKFK, fkList["IPK"].ToString(), isOldIPKFK);
                     }
                     else
                     {
-                        showFKLabelInfo(lblEMSFK, fkList[UIChangeEMS2ECM("EMS")].ToString(), false);
+                        showFKLabelInfo(lblEMSFK, fkEMS, false);
                         showFKLabelInfo(lblBCMFK, fkList[GIMKey].ToString(), false);
                         showFKLabelInfo(lblIPKFK, fkList["IPK"].ToString(), false);
                     }
