@@ -110,12 +110,16 @@ namespace VDS.Forms
         {
             // Setting Text here raises TextChanged again, which stops once the text is already
             // trimmed and uppercase. This makes the match check effectively case-insensitive.
+            int caret1 = this.vinTextBox1.SelectionStart;
             this.vinTextBox1.Text = this.vinTextBox1.Text.ToString().Trim().ToUpper();
+            this.vinTextBox1.SelectionStart = Math.Min(caret1, this.vinTextBox1.Text.Length);
         }
 
         private void vinTextBox2_TextChanged(object sender, EventArgs e)
         {
+            int caret2 = this.vinTextBox2.SelectionStart;
             this.vinTextBox2.Text = this.vinTextBox2.Text.ToString().Trim().ToUpper();
+            this.vinTextBox2.SelectionStart = Math.Min(caret2, this.vinTextBox2.Text.Length);
         }
     }
 }
