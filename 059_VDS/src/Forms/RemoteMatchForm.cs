@@ -67,7 +67,7 @@ namespace VDS.Forms
                     && !resultName.Any(p => p.Value.BaseCode.Equals(pBaseCode)))
                 {
                     lblExplain.Text = GetExplainText(Dico.VdsString.GetVdsString(Dico.VdsStringIndex.RemoteMatchAlready));
-                    var remdl = _rdRmtMdlDic.Values.First(p => p.BaseCode.Equals(pBaseCode));
+                    var remdl = _rdRmtMdlDic.Values.First(p => p.BaseCode.Equals(pBaseCode) && p.Enable && !p.IsNotUsed);
                     // Results are keyed by the model's query code.
                     resultName.Add(remdl.QueryCode, remdl);
                     lblRmtMatchAlready.Text = ShowSuccessfullyText();
