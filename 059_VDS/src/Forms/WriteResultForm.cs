@@ -233,7 +233,7 @@ namespace VDS.Forms
                 result = string.Format("{0} {1}", this._reportName, isUnpass ? VdsString.GetVdsString(163) : VdsString.GetVdsString(162));
             }
             this.lblTitle.Text = result;
-            if (result == VdsString.GetVdsString(162))
+            if (!isUnpass)
             {
                 SaveConfig.writeOK = true;
                 return;
@@ -503,9 +503,8 @@ namespace VDS.Forms
                         ecuTreeNode.Nodes.Add(cmdRecordTreeNode);
 
                         // The field is replaced for every ECU before SetHexNode runs, and
-                        // SetHexNode sets its icon on each call. The result node therefore ends up
-                        // with the icon of the last command processed: FeatureKey, then VIN, then
-                        // data blocks in document order.
+                        // SetHexNode sets its icon on each call. Once any command of the ECU shows
+                        // Error, the result node keeps the Error icon.
                         resultTreeNode = new TreeNode(VdsString.GetVdsString(1285));
                         resultTreeNode.ImageIndex = 0;
                         resultTreeNode.SelectedImageIndex = 0;
@@ -554,6 +553,8 @@ namespace VDS.Forms
             {
                 Console.WriteLine(ex.ToString());
                 VDSCore.Log.Append(ex.ToString());
+                this.lblTitle.Text = VdsString.GetVdsString(163);
+                SaveConfig.writeOK = false;
             }
         }
 
@@ -663,8 +664,11 @@ namespace VDS.Forms
             {
                 treeNode.ImageIndex = 3;
                 treeNode.SelectedImageIndex = 3;
-                resultTreeNode.ImageIndex = 3;
-                resultTreeNode.SelectedImageIndex = 3;
+                if (resultTreeNode.ImageIndex != 4)
+                {
+                    resultTreeNode.ImageIndex = 3;
+                    resultTreeNode.SelectedImageIndex = 3;
+                }
             }
             else
             {
@@ -685,8 +689,11 @@ namespace VDS.Forms
                     {
                         treeNode.ImageIndex = 3;
                         treeNode.SelectedImageIndex = 3;
-                        resultTreeNode.ImageIndex = 3;
-                        resultTreeNode.SelectedImageIndex = 3;
+                        if (resultTreeNode.ImageIndex != 4)
+                        {
+                            resultTreeNode.ImageIndex = 3;
+                            resultTreeNode.SelectedImageIndex = 3;
+                        }
                     }
                     else
                     {
