@@ -610,12 +610,12 @@ namespace VDS.PDIReports
             var fkOn = _reportData.FK;
 
             reportData.Append("<VehicleInfo>");
-            // Vehicle values are concatenated without escaping. A VIN, odometer, description or FK
-            // that contains markup characters would make LoadXml below throw.
-            reportData.Append("<VIN>" + (vinOn ?? String.Empty) + "</VIN>");
-            reportData.Append("<Odometer>" + (odometerOn ?? String.Empty) + "</Odometer>");
-            reportData.Append("<Description>" + (descriptionOn ?? String.Empty) + "</Description>");
-            reportData.Append("<FK>" + (fkOn ?? String.Empty) + "</FK>");
+            // Vehicle values are escaped before they are concatenated, so markup characters in a
+            // VIN, odometer, description or FK stay plain text.
+            reportData.Append("<VIN>" + System.Security.SecurityElement.Escape(vinOn ?? String.Empty) + "</VIN>");
+            reportData.Append("<Odometer>" + System.Security.SecurityElement.Escape(odometerOn ?? String.Empty) + "</Odometer>");
+            reportData.Append("<Description>" + System.Security.SecurityElement.Escape(descriptionOn ?? String.Empty) + "</Description>");
+            reportData.Append("<FK>" + System.Security.SecurityElement.Escape(fkOn ?? String.Empty) + "</FK>");
             reportData.Append("</VehicleInfo>");
 
             reportData.Append("<EcuInfo>");
