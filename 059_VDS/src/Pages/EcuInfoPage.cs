@@ -62,7 +62,7 @@ namespace VDS.Pages
 			this.vdsTable1.Table.Clear();
 			// For ZP11MY13 ABS the path shows "SCS/ABS"; for every other unit each "EMS" in the
 			// path becomes "ECM". The same rule is repeated in EcuInfoPage_VisibleChanged.
-			if (VDSCenter.Vehicle == null || !(VDSCenter.Vehicle.InternalModel == "ZP11MY13") || !(VDSCenter.Vehicle.OperationFamily.Name == "ABS"))
+			if (VDSCenter.Vehicle == null || !(VDSCenter.Vehicle.InternalModel == "ZP11MY13") || VDSCenter.Vehicle.OperationFamily == null || !(VDSCenter.Vehicle.OperationFamily.Name == "ABS"))
 			{
 				this.labelPath.Text = this.labelPath.Text.Replace("EMS", "ECM");
 			}
@@ -196,6 +196,8 @@ namespace VDS.Pages
 			});
 			LogProcessing logProcessing = new LogProcessing();
 			logProcessing.LogWrite(value);
+			string openFamilyName = null;
+			string openEcuName = null;
 			try
 			{
 				// Stays registered in ListUserControl only for this read; the finally block
@@ -234,6 +236,8 @@ namespace VDS.Pages
 						VDSCore.MiddleWare.SAICECUEndTransaction(name, VDSCenter.Vehicle.OperationFamily.ActionEcu.Name);
 						return;
 					}
+					openFamilyName = name;
+					openEcuName = VDSCenter.Vehicle.OperationFamily.ActionEcu.Name;
 					if (!VDSCenter.Vehicle.OperationFamily.ActionEcu.SetSeedKey("ECUINF"))
 					{
 						VDSCore.MiddleWare.SAICECUEndTransaction(name, VDSCenter.Vehicle.OperationFamily.ActionEcu.Name);
@@ -252,16 +256,16 @@ namespace VDS.Pages
 					// Both the security level and the session ID must be non-empty before the
 					// session switch and seed-key setup; otherwise parameters are read in whatever
 					// session is already active.
-					A5_A5Utils.A5_A5Utils.GetRTDSecurityLevel(VDSCore.VehicleBase.InternalModel, tempFamily.ActionEcu.Name, list3, out text2, out a5Item);
+					A5_A5Utils.A5_A5Utils.GetRTDSecurityLevel(VDSCore.VehicleBase.InternalModel, VDSCenter.Vehicle.OperationFamily.ActionEcu.Name, list3, out text2, out a5Item);
 					A5_A5Utils.A5_A5Utils.GetECUDiagSession(a5Item, text2, out var SID);
 					string SKF_Fpath = "";
 					string Memname = "";
 					int MemAddrLen = 0;
 					if (!string.IsNullOrEmpty(text2) && !string.IsNullOrEmpty(SID))
 					{
-						VDSCore.MiddleWare.GALBERAHexa(VDSCenter.Vehicle.OperationFamily.Name, tempFamily.ActionEcu.Name, SID, true, false);
+						VDSCore.MiddleWare.GALBERAHexa(VDSCenter.Vehicle.OperationFamily.Name, VDSCenter.Vehicle.OperationFamily.ActionEcu.Name, SID, true, false);
 						A5_A5Utils.A5_A5Utils.GALBERASetSKVConf(a5Item, text2, out SKF_Fpath, out Memname, out MemAddrLen);
-						VDSCore.MiddleWare.GALBERASetSKVConf(VDSCenter.Vehicle.OperationFamily.Name, tempFamily.ActionEcu.Name, "zhb", 785233285u, 4, SKF_Fpath, Memname, MemAddrLen);
+						VDSCore.MiddleWare.GALBERASetSKVConf(VDSCenter.Vehicle.OperationFamily.Name, VDSCenter.Vehicle.OperationFamily.ActionEcu.Name, "zhb", 785233285u, 4, SKF_Fpath, Memname, MemAddrLen);
 					}
 					foreach (IParameter value3 in screenP.DataParameters.Values)
 					{
@@ -327,6 +331,7 @@ namespace VDS.Pages
 					// Only tempFamily is updated here, not preECU, so the next VisibleChanged
 					// compares the new family against the old ECU.
 					tempFamily = VDSCenter.Vehicle.OperationFamily;
+					openFamilyName = null;
 					VDSCore.MiddleWare.SAICECUEndTransaction(name, VDSCenter.Vehicle.OperationFamily.ActionEcu.Name);
 					ThreadSafetyUIHelper.SetTableItems(this.vdsTable1.Table, list);
 				}
@@ -335,6 +340,10 @@ namespace VDS.Pages
 			{
 				System.Console.WriteLine(ex2.ToString());
 				VDSCore.Log.Append(ex2.ToString());
+				if (openFamilyName != null)
+				{
+					VDSCore.MiddleWare.SAICECUEndTransaction(openFamilyName, openEcuName);
+				}
 			}
 			finally
 			{
