@@ -289,7 +289,12 @@ namespace VDS.Pages
         private void showDetailsForGroup(string label)
         {
             // This looks up the top-level groups by label and descends into subgroups through
-            // showGroupInfo. It requires ActionEcu.Group to be non-null.
+            // showGroupInfo. Without a group structure the details are left empty.
+            if (VDSCenter.Vehicle.OperationFamily.ActionEcu.Group == null)
+            {
+                clearDetailsForIOControl();
+                return;
+            }
             foreach (VDS.Units.Group item in VDSCenter.Vehicle.OperationFamily.ActionEcu.Group.Groups)
             {
                 if (item.GLabel == label)
@@ -628,6 +633,7 @@ namespace VDS.Pages
 
                                         ThreadSafetyUIHelper.ChangeIOAdjustValueLabel(ioAdjust1, ioAdjust1.MinLabel);
                                         needStop = true;
+                                        suspendOperation = false;
                                         return;
                                     }
                                     needStop = true;
@@ -723,6 +729,7 @@ namespace VDS.Pages
                                     ThreadSafetyUIHelper.ChangeIOAdjustValueLabel(ioAdjust1, ioAdjust1.MinLabel);
                                     TabLogicJumpHelper.UILogicOfRealtimeDisplayAndIOC(true);
 
+                                    suspendOperation = false;
                                     return;
                                 }
 
