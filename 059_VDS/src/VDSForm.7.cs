@@ -175,7 +175,8 @@ namespace VDS
             newFK = featureKeyBuilder.ToString();
 
             //根据页面新选中的值，替换新的选装码串的相应部分  
-            foreach (Control item in this.individualPage2.myTableTable.Controls)
+            // A bool group's radios sit in the group's own panel, in option order.
+            foreach (Control item in this.individualPage2.myTableTable.Controls.Cast<Control>().SelectMany(c => c is FlowLayoutPanel ? c.Controls.Cast<Control>() : new[] { c }))
             {
                 string oldChoiceCodeValue = string.Empty;
                 string newChoiceCodeValue = string.Empty;

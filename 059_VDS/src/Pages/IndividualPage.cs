@@ -84,6 +84,20 @@ namespace VDS.Pages
                                     combo.DropDownStyle = ComboBoxStyle.DropDownList;
                                     combo.Margin = new Padding(0);
                                 }
+                                // Each bool group gets its own panel so its radios form a separate
+                                // group and share one cell.
+                                FlowLayoutPanel boolPanel = null;
+                                if (groupType == "bool")
+                                {
+                                    boolPanel = new FlowLayoutPanel();
+                                    boolPanel.Name = $"pnl{name}";
+                                    boolPanel.AutoSize = true;
+                                    boolPanel.AutoSizeMode = AutoSizeMode.GrowAndShrink;
+                                    boolPanel.WrapContents = false;
+                                    boolPanel.BackColor = Color.Transparent;
+                                    boolPanel.Margin = new Padding(0);
+                                    boolPanel.Anchor = AnchorStyles.Top;
+                                }
                                 foreach (NewGroupOption option in group.Options)
                                 {
                                     string optionName = option.Name;
@@ -98,7 +112,7 @@ namespace VDS.Pages
                                         radio.BackColor = Color.Transparent;
                                         radio.Margin = new Padding(0);
                                         radio.Anchor = AnchorStyles.Top;
-                                        myTableTable.Controls.Add(radio, 1, rowIndex);
+                                        boolPanel.Controls.Add(radio);
                                     }
                                     else if (groupType == "keyword")
                                     {
@@ -112,6 +126,10 @@ namespace VDS.Pages
                                     // No item is selected until a value is read from the vehicle.
                                     combo.SelectedIndex = -1;
                                     myTableTable.Controls.Add(combo, 1, rowIndex);
+                                }
+                                if (groupType == "bool")
+                                {
+                                    myTableTable.Controls.Add(boolPanel, 1, rowIndex);
                                 }
                                 rowIndex++;
                             }
@@ -135,6 +153,16 @@ namespace VDS.Pages
                         else if (item is RadioButton)
                         {
                             (item as RadioButton).Checked = false;
+                        }
+                        else if (item is FlowLayoutPanel)
+                        {
+                            foreach (Control child in item.Controls)
+                            {
+                                if (child is RadioButton)
+                                {
+                                    (child as RadioButton).Checked = false;
+                                }
+                            }
                         }
                         item.Enabled = false;
                     }
