@@ -46,7 +46,16 @@ namespace VDS.Pages
             plugin.Dock = System.Windows.Forms.DockStyle.Fill;
             // Existing children are removed first, so each call replaces the previous browser with
             // the new one.
+            var oldControls = new Control[this.Controls.Count];
+            this.Controls.CopyTo(oldControls, 0);
             this.Controls.Clear();
+            foreach (var oldControl in oldControls)
+            {
+                if (oldControl is GALBERAUserControl)
+                {
+                    oldControl.Dispose();
+                }
+            }
             this.Controls.Add(plugin);
             this.ResumeLayout(false);
         }
