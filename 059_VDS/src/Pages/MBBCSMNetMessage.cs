@@ -144,6 +144,7 @@ namespace VDS.Pages
             cboItem.Dock = System.Windows.Forms.DockStyle.Fill;
 
             myTableInput.Controls.Add(cboItem, 1, myTableInput.getItems().Count - 1);
+            cboItem.SelectedIndexChanged += cbo_CloseHCS_SelectedIndexChanged;
             myTableInput.ResumeLayout();
             myTableInput.initRows();
             myTableInput.Invalidate();
@@ -204,12 +205,12 @@ namespace VDS.Pages
                         // "0.xx", so subtracting 2 drops the "0." prefix. Example: Maximum 12.25
                         // gives 0.25, then "0.25", so 2 places. Places only ever grow, so the
                         // finer of Minimum and Maximum wins.
-                        decimal intelm = Math.Abs(nud.Maximum) - (int)Math.Abs(nud.Maximum);
+                        decimal intelm = Math.Abs(nud.Maximum) - Math.Truncate(Math.Abs(nud.Maximum));
                         if (intelm > 0 && nud.DecimalPlaces < intelm.ToString().Length - 2)
                         {
                             nud.DecimalPlaces = intelm.ToString().Length - 2;
                         }
-                        intelm = Math.Abs(nud.Minimum) - (int)Math.Abs(nud.Minimum);
+                        intelm = Math.Abs(nud.Minimum) - Math.Truncate(Math.Abs(nud.Minimum));
                         if (intelm > 0 && nud.DecimalPlaces < intelm.ToString().Length - 2)
                         {
                             nud.DecimalPlaces = intelm.ToString().Length - 2;
@@ -545,6 +546,10 @@ namespace VDS.Pages
             {
                 timSend.Enabled = true;
                 timRead.Enabled = true;
+            }
+            else
+            {
+                return false;
             }
            
             return true;
