@@ -182,10 +182,10 @@ namespace VDS.Pages.MPU
             {
                 list5.Add(list4[i]);
             }
-            byte num7 = 0;
+            byte num7 = (byte) StartRoutineStatus.OtherReason;
             // Finds the routine-control positive reply 71 01; the start status is the byte five
-            // positions after 0x71. If no such reply is found the status stays 0 and the start
-            // counts as accepted.
+            // positions after 0x71. If no such reply is found the status stays OtherReason and the
+            // start counts as failed.
             for (int j = 0; j < list5.Count; j++)
             {
                 if ((list5[j] == 0x71) && (list5[j + 1] == 1))
@@ -267,9 +267,9 @@ namespace VDS.Pages.MPU
                 {
                     list3.Add(list2[i]);
                 }
-                byte num5 = 0;
+                byte num5 = (byte) StopRoutineStatus.OtherReason;
                 // The status is the byte six positions after 0x71 in the 71 02 reply. With no such
-                // reply it stays 0 and the stop is treated as successful.
+                // reply it stays OtherReason and the stop is treated as failed.
                 for (int j = 0; j < list3.Count; j++)
                 {
                     if ((list3[j] == 0x71) && (list3[j + 1] == 2))
