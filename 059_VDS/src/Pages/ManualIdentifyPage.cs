@@ -148,17 +148,22 @@ namespace VDS.Pages
                 return;
             }
 
-            // The model is looked up by name across every country and brand, not only the selected
-            // ones. A later match in document order overwrites dispModel.
+            // The model is looked up by name within the selected country and brand only. A later
+            // match in document order overwrites dispModel.
             foreach (XElement child1 in root.Elements("country"))
             {
+                if (child1.Attribute("name").Value != defines[0])
+                    continue;
                 foreach (XElement child2 in child1.Elements("brand"))
                 {
+                    if (child2.Attribute("name").Value != defines[1])
+                        continue;
                     foreach (XElement child3 in child2.Elements("model"))
                     {
                         if (child3.Attribute("name").Value == defines[2])
                         {
                             dispModel = child3.Attribute("modelName").Value;
+                            actualModel = null;
                             if (child3.Attribute("ActualModel") != null)
                                 actualModel = child3.Attribute("ActualModel").Value;
                         }
