@@ -656,7 +656,8 @@ namespace VDS.Pages
             }
             finally
             {
-                VDSCore.MiddleWare.SAICECUEndTransaction(emsFamily.Name, emsFamily.ActionEcu.Name);
+                if (null != emsFamily && null != emsFamily.ActionEcu)
+                    VDSCore.MiddleWare.SAICECUEndTransaction(emsFamily.Name, emsFamily.ActionEcu.Name);
             }
         }
 
