@@ -79,7 +79,7 @@ namespace VDS.Pages.PDI
             }
             // When galberaResult is non-zero, no bits are tested. The result stays true and no
             // message is shown.
-            if (resultBcmDTC.galberaResult == 0)
+            if (resultBcmDTC.galberaResult == 0 && resultBcmDTC.hexaString.Length >= 8)
             {
               int newError = Convert.ToInt32(resultBcmDTC.hexaString.Substring(6, 2), 16);
               if ((newError & 0x03) != 0x03)
@@ -100,7 +100,7 @@ namespace VDS.Pages.PDI
             // failed read only skips the bit test, and the method still returns true.
             global::GALBERAHexaResult resultBcmDTC = VDS.Utils.VDSCore.MiddleWare.GALBERAHexa(
               family.Name, family.ActionEcu.Name, "22D003", false);
-            if (resultBcmDTC.galberaResult == 0)
+            if (resultBcmDTC.galberaResult == 0 && resultBcmDTC.hexaString != null && resultBcmDTC.hexaString.Length >= 8)
             {
               int newError = Convert.ToInt32(resultBcmDTC.hexaString.Substring(6, 2), 16);
               if (( newError & 0x02 ) != 0x02)
@@ -119,7 +119,7 @@ namespace VDS.Pages.PDI
           {
             global::GALBERAHexaResult resultBcmDTC = VDS.Utils.VDSCore.MiddleWare.GALBERAHexa(
             family.Name, family.ActionEcu.Name, "22D003", false);
-            if (resultBcmDTC.galberaResult == 0)
+            if (resultBcmDTC.galberaResult == 0 && resultBcmDTC.hexaString != null && resultBcmDTC.hexaString.Length >= 8)
             {
               int newError = Convert.ToInt32(resultBcmDTC.hexaString.Substring(6, 2), 16);
               if ((newError & 0x02) != 0x02)
@@ -149,7 +149,7 @@ namespace VDS.Pages.PDI
             return result;
           }
 
-          if (resultDTC.galberaResult == 0)
+          if (resultDTC.galberaResult == 0 && resultDTC.hexaString.Length >= 8)
           {
             int newError = Convert.ToInt32(resultDTC.hexaString.Substring(6, 2), 16);
             if ((newError & 0xF0) != 0x30)
@@ -292,6 +292,8 @@ namespace VDS.Pages.PDI
       }
     }
 
+    private int m_iPdiRowCount = -1;
+
     /// <summary>
     /// Adds the dynamic PDI buttons to tableLayoutPanel2 and gives them the same click handler as
     /// btnMaintain. Two extra rows are reserved. Rows before the last original row are set to 65
@@ -299,6 +301,12 @@ namespace VDS.Pages.PDI
     /// </summary>
     private void DynamicCreateUI_Pdi()
     {
+      // Each call starts again from the panel's own rows, so the two rows are reserved once.
+      if (m_iPdiRowCount < 0)
+      {
+        m_iPdiRowCount = tableLayoutPanel2.RowCount;
+      }
+      tableLayoutPanel2.RowCount = m_iPdiRowCount;
       invoker.AddComponent(tableLayoutPanel2, longButtonGroup1, new EventHandler(btnMaintain_Click), "PDI");
       int count = tableLayoutPanel2.RowCount;
       tableLayoutPanel2.RowCount = count + 2;
@@ -443,11 +451,13 @@ namespace VDS.Pages.PDI
       global::GALBERAHexaResult sessionresult = VDS.Utils.VDSCore.MiddleWare.GALBERAHexa(family.Name, family.ActionEcu.Name, "1003", iscom: false);
       if (sessionresult.galberaResult != (int)EResult.Success)
       {
+        VDS.Utils.VDSCore.MiddleWare.SAICECUEndTransaction(family.Name, family.ActionEcu.Name);
         return (int)CommandResults.Connect_Failed;
       }
       // A reply starting with "7F" is a negative response to the session request.
       if (sessionresult.hexaString.StartsWith("7F"))
       {
+        VDS.Utils.VDSCore.MiddleWare.SAICECUEndTransaction(family.Name, family.ActionEcu.Name);
         return (int)CommandResults.Session_NegativeResponse;
       }
 
