@@ -399,9 +399,8 @@ namespace VDS.Pages.PDI
             try
             {
                 StringBuilder pdilog = new StringBuilder();
-                // The main form is disabled while the confirmation box and back process run; if an
-                // exception is thrown, the re-enable below is skipped, because the finally block
-                // only restores the click handlers.
+                // The main form is disabled while the confirmation box and back process run; the
+                // finally block re-enables it on every exit and restores the click handlers.
                 VDSCenter.VDSForm.Enabled = false;
                 ValueBox isConfirmed = new ValueBox();
                 string strMess = panelMeassage.ConfirmMessage;
@@ -473,6 +472,7 @@ namespace VDS.Pages.PDI
                 // btnMaintainNext_Click.
                 btnMaintainNext.Click -= this.BtnNextClick;
                 btnMaintainNext.Click += this.btnMaintainNext_Click;
+                VDSCenter.VDSForm.Enabled = true;
             }
         }
 
