@@ -304,8 +304,8 @@ namespace VDS.Pages
                 // Restores the previous row index, which can point to a different file if the list
                 // changed.
                 this.myTable1.SelectedIndex = index;
-                // Buttons stay enabled only when the restored index is greater than 1.
-                if (this.myTable1.SelectedIndex <= 1)
+                // Buttons stay enabled only when a row is selected after the restore.
+                if (this.myTable1.SelectedIndex < 0)
                 {
                     btnDelete.Enabled = false;
                     btnReplay.Enabled = false;
