@@ -84,12 +84,15 @@ namespace VDS.Pages
           if (!result.hexaString.StartsWith(keyMsgCode1))
           {
             pWrtRmtTran = WrtRmtTran.Wrt09End;
-            dicRmtTyp.Add(rmtWrtIdx, false);
+            dicRmtTyp[rmtWrtIdx] = false;
             continue;
           }
           else
           {
-            dicRmtTyp.Add(rmtWrtIdx, true);
+            if (!dicRmtTyp.ContainsKey(rmtWrtIdx))
+            {
+              dicRmtTyp.Add(rmtWrtIdx, true);
+            }
           }
         }
 
