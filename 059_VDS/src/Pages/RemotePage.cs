@@ -1058,6 +1058,11 @@ namespace VDS.Pages
                                             // Matched by the six-character code against _remotes
                                             // as refreshed in selectRadioBtnAndTab.
                                             Remote remote = _remotes.Find(r => r.BaseCode == baseCode);
+                                            if (remote == null)
+                                            {
+                                                tabToGenericEnd(false, VdsString.GetVdsString(2586), VdsString.GetVdsString(2582), VdsString.GetVdsString(836), VdsString.GetVdsString(2576));
+                                                return;
+                                            }
                                             // Same layout as activation but ending in 00. Success
                                             // needs the read-back state Diabled.
                                             string name = "09" + remote.SlotNO + remote.ClipherKey + remote.WindowsCode + remote.BaseCode + "00";
@@ -1139,6 +1144,11 @@ namespace VDS.Pages
                                                 {
                                                     string baseCode = hexaResult.hexaString.Substring(6, 6); // 共计6个字符为编号
                                                     Remote remote = _remotes.Find(r => r.BaseCode == baseCode);
+                                                    if (remote == null)
+                                                    {
+                                                        tabToGenericEnd(false, VdsString.GetVdsString(2586), VdsString.GetVdsString(2582), VdsString.GetVdsString(836), VdsString.GetVdsString(2575));
+                                                        return;
+                                                    }
                                                     // Presenting the same key twice counts it once.
                                                     if (!names.Exists(s => s == remote.Name))
                                                     {
