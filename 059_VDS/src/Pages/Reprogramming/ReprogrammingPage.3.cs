@@ -44,7 +44,7 @@ namespace VDS.Pages.Reprogramming
             // path after the loop.
             bool b = false;
             // The main form stays disabled until the end of this method. The early return when the
-            // device drops out skips the re-enable at the end.
+            // device drops out re-enables it before returning.
             ThreadSafetyUIHelper.ChangeControlEnable(VDSCenter.VDSForm, false);
             ECU ecu = this.GetCurrentECU();
 
@@ -466,15 +466,17 @@ namespace VDS.Pages.Reprogramming
                                         if (!VDSCore.DeviceStatus)
                                         {
                                             TabLogicJumpHelper.UILogicOfProgramAndCode(true);
+                                            ThreadSafetyUIHelper.ChangeControlEnable(VDSCenter.VDSForm, true);
                                             return;
                                         }
                                     }
                                 }
                                 catch (Exception exception)
                                 {
-                                    // Exceptions in the follow-up are only shown. b keeps its
-                                    // current value, and the loop still exits through the break.
+                                    // Exceptions in the follow-up are shown and mark the run
+                                    // failed, and the loop still exits through the break.
                                     MessageBox.Show(exception.Message);
+                                    b = true;
                                 }
 
                                 break;
@@ -520,6 +522,7 @@ namespace VDS.Pages.Reprogramming
                     if (i != 0)
                     {
                         GotoStartup();
+                        ThreadSafetyUIHelper.ChangeControlEnable(VDSCenter.VDSForm, true);
                         return;
                     }
                 }
@@ -573,7 +576,7 @@ namespace VDS.Pages.Reprogramming
         /// <summary>
         /// Runs the HCU follow-up after a download: a fire cycle, then begin transaction, security
         /// access, an identification write built from the download status, then read, clear and
-        /// read fault codes. failed is set only on failed checks. Some nonzero middleware results
+        /// read fault codes. failed is set on failed checks and exceptions. Some nonzero middleware results
         /// show a message and return with failed left false.
         /// </summary>
         private void doWriterHcuData(global::GALBERADownloadStatus sta, Family family, out bool failed)
@@ -688,10 +691,11 @@ namespace VDS.Pages.Reprogramming
             }
             catch (Exception ex)
             {
-                // Exceptions are only logged. failed keeps its value, and the transaction is still
+                // Exceptions are logged and set failed, and the transaction is still
                 // ended below.
                 Console.WriteLine(ex.ToString());
                 VDSCore.Log.Append(ex.ToString());
+                failed = true;
             }
 
             // Ends the transaction on the normal path and after any caught exception, so the ECU
@@ -795,6 +799,7 @@ namespace VDS.Pages.Reprogramming
             {
                 Console.WriteLine(ex.ToString());
                 VDSCore.Log.Append(ex.ToString());
+                failed = true;
             }
 
             VDSCore.MiddleWare.SAICECUEndTransaction(family.Name, family.ActionEcu.Name);
