@@ -769,13 +769,12 @@ namespace VDS.Pages.Reprogramming
                 }
                 VDSCore.StrongLogManager.StartLog(LogComponent.FunctionType.importfile, btnImport.Text);
                 StartLog = 1;
-                // EXTractFile runs on a background thread and again right here on the UI thread,
-                // so both writes of Extract("ELC.T5") and extnum can overlap.
+                // EXTractFile runs once, on a background thread.
                 Thread thread2 = new Thread(EXTractFile);
                 thread2.IsBackground = true;
                 thread2.Start();
-                // ImportFile1 starts only after this synchronous EXTractFile call has returned.
-                EXTractFile();
+                // ImportFile1 starts only after the EXTractFile thread has finished.
+                thread2.Join();
                 ImportFile1();
             }
         }
