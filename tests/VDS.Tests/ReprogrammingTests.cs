@@ -306,6 +306,21 @@ namespace VDS.Tests
         }
 
         /// <summary>
+        /// The feature condition a flash file is matched by (matchTheFeature_And): "LHD/RHD" holds
+        /// only where the feature key sets one of them (byte 1 masked F0: 10 LHD, 20 RHD).
+        /// </summary>
+        [Fact]
+        public void AFeatureAlternativeHoldsOnlyWhereTheKeySetsOneOfIt()
+        {
+            System.Xml.XmlDocument fcf = new System.Xml.XmlDocument();
+            fcf.LoadXml("<FeatureConversionFile><FeatureKey><FeatureGroup index='1' mask='F0' featureType='value'><Feature keyword='LHD' mask='10' /><Feature keyword='RHD' mask='20' /></FeatureGroup></FeatureKey></FeatureConversionFile>");
+            MethodInfo match = typeof(ReprogrammingPage).GetMethod("matchTheFeature_And", BindingFlags.NonPublic | BindingFlags.Instance);
+            ReprogrammingPage page = new ReprogrammingPage();
+            Assert.True((bool)match.Invoke(page, new object[] { fcf, "LHD/RHD", "2000" }));
+            Assert.False((bool)match.Invoke(page, new object[] { fcf, "LHD/RHD", "3000" }));
+        }
+
+        /// <summary>
         /// 046's flash of an engine unit that does not answer its programming session (BP12's
         /// ECM_1085_EMS_10001000; BP12.ecu has no such unit) ends in a failed status, never reaching
         /// the transfer, and the vehicle is opened again for the page.

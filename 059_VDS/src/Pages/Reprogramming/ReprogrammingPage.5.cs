@@ -644,12 +644,12 @@ namespace VDS.Pages.Reprogramming
 						if (groupSymbol[indexSymbol].Contains("/"))
 						{
 							string[] onelastgroupSpliter = groupSymbol[indexSymbol].Split('/');
-							bool temp = true;
+							bool temp = false;
 							for (int i = 0; i < onelastgroupSpliter.Length; i++)
 							{
 								if (!string.IsNullOrEmpty(onelastgroupSpliter[i]))
 								{
-									result = matchFeatrue_non_new(fcfdoc, groupSymbol[indexSymbol], fkrefresh);
+									temp = matchFeatrue_non_new(fcfdoc, onelastgroupSpliter[i], fkrefresh);
 									if (temp)
 									{
 										break;
