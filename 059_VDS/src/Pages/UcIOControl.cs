@@ -1041,7 +1041,7 @@ namespace VDS.Pages
             if (e.KeyCode == Keys.Return)
             {
                 decimal value = 0;
-                if (decimal.TryParse(txtValue.Text, out value))
+                decimal.TryParse(txtValue.Text, out value);
                 {
                     if (value < selectedIOControlModel.MinValue_Num)
                     {
