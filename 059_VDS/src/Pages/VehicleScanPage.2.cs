@@ -46,15 +46,11 @@ namespace VDS.Pages
                         System.Drawing.Size pBmpSize = new System.Drawing.Size(bmpWidth, bmpHeight);
                         System.Drawing.Size pRectangleSize = new System.Drawing.Size(ecuWidth, ecuHeight);
                         Units.Family family = new Units.Family(name, pLocation, pBmpSize, pRectangleSize);
-                        // The family is added once for each Pro2FamilysDic list that lacks it, so
-                        // the same family may appear several times in SumFamilys, and not at all
-                        // when the dictionary is empty.
-                        foreach (System.Collections.Generic.List<Units.Family> value in VDSCenter.Vehicle.Pro2FamilysDic.Values)
+                        // The family is added once when any Pro2FamilysDic list lacks it, or when
+                        // the dictionary is empty.
+                        if (!VDSCenter.Vehicle.Pro2FamilysDic.Values.Any() || VDSCenter.Vehicle.Pro2FamilysDic.Values.Any(value => !value.Contains(family)))
                         {
-                            if (!value.Contains(family))
-                            {
-                                VDSCenter.Vehicle.SumFamilys.Add(family);
-                            }
+                            VDSCenter.Vehicle.SumFamilys.Add(family);
                         }
                     }
                 }
@@ -550,7 +546,7 @@ namespace VDS.Pages
                     // Waits at most 60000 ms (one minute) for DoScanReport to signal _autoEvent;
                     // after a timeout the dialog is still shown if ppd has been set.
                     _autoEvent.WaitOne(60000);
-                    if (ppd != null && ppd.ShowDialog(FindForm()) == DialogResult.OK)
+                    if (ppd != null && (DialogResult)Invoke((Func<DialogResult>)(() => ppd.ShowDialog(FindForm()))) == DialogResult.OK)
                     {
                         MG3rpt.MakeDocument(rpt);
                         rpt.Print();
