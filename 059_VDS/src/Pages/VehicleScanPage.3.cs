@@ -779,6 +779,7 @@ namespace VDS.Pages
                                             {
                                                 Console.WriteLine(ex2.ToString());
                                                 VDSCore.Log.Append(ex2.ToString());
+                                                family.ActionEcu = null;
                                                 // An exception moves on to the next ECU. The finally
                                                 // block ends the transaction in every case.
                                                 continue;
