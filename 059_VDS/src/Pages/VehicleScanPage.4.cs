@@ -894,9 +894,9 @@ namespace VDS.Pages
                     CClearAllDTC batchObj = new CClearAllDTC(fam);
                     batchObj.ClearAllDTC();
 
-                    // familyList is indexed here without the ContainsKey check used above, so a
-                    // family with no tile throws here.
-                    ThreadSafetyUIHelper.ChangeControlBorderStyle(familyList[fam.Name], BorderStyle.None);
+                    // familyList is indexed only for families that have a tile, as above.
+                    if (familyList.ContainsKey(fam.Name))
+                        ThreadSafetyUIHelper.ChangeControlBorderStyle(familyList[fam.Name], BorderStyle.None);
 
                     if (fam.ActionEcu != null)
                     {
@@ -919,7 +919,8 @@ namespace VDS.Pages
                         if (fam.DtcCount > 0)
                         {
                             fam.Status = 2;//有故障码
-                            ThreadSafetyUIHelper.ChangeControlStatus(familyList[fam.Name], fam.DtcCount.ToString());
+                            if (familyList.ContainsKey(fam.Name))
+                                ThreadSafetyUIHelper.ChangeControlStatus(familyList[fam.Name], fam.DtcCount.ToString());
 
                             TableItem item = VDSCenter.VDSForm.vehicleScanPage_Total1.vehicleScanPage11.searchItem(fam.Name);
                             if (item != null)
@@ -927,12 +928,14 @@ namespace VDS.Pages
                                 item.setText(3, fam.DtcCount.ToString());
                             }
 
-                            ThreadSafetyUIHelper.ChangeControlBackColor(familyList[fam.Name], Color.FromArgb(221, 27, 24));
+                            if (familyList.ContainsKey(fam.Name))
+                                ThreadSafetyUIHelper.ChangeControlBackColor(familyList[fam.Name], Color.FromArgb(221, 27, 24));
                         }
                         else
                         {
                             fam.Status = 3;//无故障码
-                            ThreadSafetyUIHelper.ChangeControlStatus(familyList[fam.Name], fam.DtcCount.ToString());
+                            if (familyList.ContainsKey(fam.Name))
+                                ThreadSafetyUIHelper.ChangeControlStatus(familyList[fam.Name], fam.DtcCount.ToString());
 
                             TableItem item = VDSCenter.VDSForm.vehicleScanPage_Total1.vehicleScanPage11.searchItem(fam.Name);
                             if (item != null)
@@ -940,7 +943,8 @@ namespace VDS.Pages
                                 item.setText(3, fam.DtcCount.ToString());
                             }
 
-                            ThreadSafetyUIHelper.ChangeControlBackColor(familyList[fam.Name], Color.FromArgb(152, 222, 54));
+                            if (familyList.ContainsKey(fam.Name))
+                                ThreadSafetyUIHelper.ChangeControlBackColor(familyList[fam.Name], Color.FromArgb(152, 222, 54));
                         }
                     }
                     else
@@ -948,7 +952,8 @@ namespace VDS.Pages
                         //没有action  ECU：NC 灰色
                         fam.Status = 1; //未成功扫描
                         fam.DtcCount = -1;
-                        ThreadSafetyUIHelper.ChangeControlStatus(familyList[fam.Name], "X");
+                        if (familyList.ContainsKey(fam.Name))
+                            ThreadSafetyUIHelper.ChangeControlStatus(familyList[fam.Name], "X");
 
                         TableItem item = VDSCenter.VDSForm.vehicleScanPage_Total1.vehicleScanPage11.searchItem(fam.Name);
                         if (item != null)
@@ -956,7 +961,8 @@ namespace VDS.Pages
                             item.setText(3, "X");
                         }
 
-                        ThreadSafetyUIHelper.ChangeControlBackColor(familyList[fam.Name], Color.FromArgb(196, 196, 192));
+                        if (familyList.ContainsKey(fam.Name))
+                            ThreadSafetyUIHelper.ChangeControlBackColor(familyList[fam.Name], Color.FromArgb(196, 196, 192));
                     }
 
                     fam.updateScanResult();
