@@ -396,16 +396,18 @@ namespace VDS.Pages
             {
                 Point start = createNpoint(item.StartPoint, newBMPWidth, newBMPHeight);
                 Point end = createNpoint(item.EndPoint, newBMPWidth, newBMPHeight);
-                tmg.DrawLine(new Pen(item.Color_Can, 3), start, end);
+                using (Pen canPen = new Pen(item.Color_Can, 3)) tmg.DrawLine(canPen, start, end);
                 foreach (var item1 in item.LineforEcuAndCans)
                 {
 
                     Point start1 = createNpoint(item1.Key, newBMPWidth, newBMPHeight);
                     Point end1 = createNpoint(item1.Value, newBMPWidth, newBMPHeight);
-                    tmg.DrawLine(new Pen(Color.Red, 3), start1, end1);
+                    using (Pen linkPen = new Pen(Color.Red, 3)) tmg.DrawLine(linkPen, start1, end1);
                 }
             }
-            e.Graphics.DrawImage(bmp, this.ecuTreePanel.Location);
+            e.Graphics.DrawImage(bmp, Point.Empty);
+            tmg.Dispose();
+            bmp.Dispose();
         }
         /// <summary>
         /// 先确定缩放比例，然后用缩放比例与原来的点相乘得到一个新的点
