@@ -697,13 +697,17 @@ namespace VDS.Pages_New
 
                     //匹配VME密钥
                     int nTestCode = 0;//用于返回失败情况下，用于标记是否记录DTC
-                    // A key pairing failure with nTestCode 0 returns with no message. A nonzero
+                    // A key pairing failure with nTestCode 0 shows the key pairing error. A nonzero
                     // value goes back to the authorization info.
                     if (!AddKeyLoop(bcmFamily, bcmECU, anthorCodes, out nTestCode))
                     {
                         if (nTestCode != 0)
                         {
                             GotoBackAuthoInfo();
+                        }
+                        else
+                        {
+                            GotoAuthoErrorInfo(VdsString.GetVdsString(1088));
                         }
                         return;
                     }
