@@ -314,7 +314,7 @@ namespace VDS.Pages_New
                 return;
             }
             // Only EP11 and IP24 have a TBOX flow. Other models get a plain message box, and the
-            // form stays disabled because nothing re-enables it on this path.
+            // form is enabled again on this path.
             switch (VDSCenter.Vehicle.InternalModel)
             {
                 case (EP11Name):
@@ -324,6 +324,7 @@ namespace VDS.Pages_New
                     replaceTBOX_IP24();
                     break;
                 default: System.Windows.Forms.MessageBox.Show(VdsString.GetVdsString(714));
+                    ThreadSafetyUIHelper.ChangeControlEnable(VDSCenter.VDSForm, true);
                     break;
             }
             return;
@@ -403,7 +404,8 @@ namespace VDS.Pages_New
                 Thread.Sleep(3000);
 
                 string msg = "";
-                // The delegate runs under MyWaitForm, and its only result is msg, read after the
+                bool pollFailed = false;
+                // The delegate runs under MyWaitForm, and its results are msg and pollFailed, read after the
                 // form closes. The pending and unknown branches show their message but leave msg
                 // empty, so lblTip4 is blank in those cases.
                 System.Windows.Forms.MethodInvoker methodInvoker = delegate
@@ -419,6 +421,7 @@ namespace VDS.Pages_New
                         // polling at once with message 2008.
                         if (result1.galberaResult != 0 || result1.hexaString.Length < 8 || result1.hexaString.Substring(0, 8).CompareTo("7103AF12") != 0)
                         {
+                            pollFailed = true;
                             GotoMessageInfo(VdsString.GetVdsString(2008));
                             return;
                         }
@@ -499,8 +502,12 @@ namespace VDS.Pages_New
                 {
                     return;
                 }
-                // The last poll's text is shown on the result page. Every outcome that leaves the
-                // loop, error or success, lands here and reaches the result tab.
+                // The last poll's text is shown on the result page. A failed poll keeps its error
+                // page and does not reach the result tab.
+                if (pollFailed)
+                {
+                    return;
+                }
                 ThreadSafetyUIHelper.ChangeControlText(lblTip4, msg);
                 ThreadSafetyUIHelper.SelectTabPageByName(myTabControlIPK, "tabPage4");
                 ThreadSafetyUIHelper.ChangeControlText(vdsButtonNext, VdsString.GetVdsString(836));
