@@ -118,7 +118,7 @@ namespace VDS.Pages_New
                     }
                 }
 
-                if (VDS.Utils.VDSCenter.Vehicle.InternalModel == "AS21")
+                if (VDS.Utils.VDSCenter.Vehicle != null && VDS.Utils.VDSCenter.Vehicle.InternalModel == "AS21")
                 {
                     var t = new Thread(ReplaceECUForAS21);
                     t.IsBackground = false;
