@@ -102,8 +102,8 @@ namespace VDS.Pages_New
             iHex[0] = Convert.ToInt32(strOdometer.Substring(0, 2), 16);
             iHex[1] = Convert.ToInt32(strOdometer.Substring(2, 2), 16);
             // The two bytes read from the body module are combined as high byte times 256 plus low
-            // byte times 100. For "0102" that gives 1*256 + 2*100 = 456.
-            int iOdometer = iHex[0] * 256 + iHex[1] * 100;
+            // byte. For "0102" that gives 1*256 + 2 = 258.
+            int iOdometer = iHex[0] * 256 + iHex[1];
 
             // This folds the value back into byte-sized parts. For 456: 456/65535 = 0,
             // (456%65535)/256 = 1 and 456%256 = 200, so the result is 201. If the body module read
