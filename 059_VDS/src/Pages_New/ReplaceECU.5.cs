@@ -133,8 +133,9 @@ namespace VDS.Pages_New
                 }
 
                 //检查是否有故障码存在
-                if (readDTCResult.vecArrayDTCInfo != null)
+                if (readDTCResult.vecArrayDTCInfo != null && readDTCResult.vecArrayDTCInfo.Length > 0)
                 {
+                    VDSCore.MiddleWare.SAICECUEndTransaction(family.Name, family.ActionEcu.Name);
                     GotoMessageInfo(VdsString.GetVdsString(2125));
                     return;
                 }
@@ -181,8 +182,13 @@ namespace VDS.Pages_New
                 string str = "";
                 // The calibration status byte is the fifth byte of the reply: hex characters 8-9
                 // after "7103E2" plus the one-byte routine suffix, so "7103E20101" yields "01".
-                // Replies shorter than 10 characters throw here, unlike the EP11 flow which checks
-                // the length first.
+                // Replies shorter than 10 characters end the flow here, as in the EP11 flow.
+                if (hexaResult.hexaString.Length < 10)
+                {
+                    VDSCore.MiddleWare.SAICECUEndTransaction(family.Name, family.ActionEcu.Name);
+                    GotoMessageInfo(VdsString.GetVdsString(1053) + VdsString.GetVdsString(1062));
+                    return;
+                }
                 string zcqk = hexaResult.hexaString.Substring(8, 2);
                 switch (zcqk)
                 {
@@ -474,8 +480,13 @@ namespace VDS.Pages_New
                 GotoMessageInfo(ex.Message);
                 return;
             }
-            catch (Exception)
+            catch (Exception ex)
             {
+                if (family != null && family.ActionEcu != null)
+                {
+                    VDSCore.MiddleWare.SAICECUEndTransaction(family.Name, family.ActionEcu.Name);
+                }
+                GotoMessageInfo(ex.Message);
                 return;
             }
             finally
