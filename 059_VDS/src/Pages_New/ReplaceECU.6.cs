@@ -644,9 +644,8 @@ namespace VDS.Pages_New
                 }
 
                 emsFamily = VDSCenter.Vehicle["EMS"];
-                // emsFamily is dereferenced before its null check on the next line, so a missing
-                // EMS family throws here.
-                emsECU = emsFamily.ActionEcu;
+                // A missing EMS family leaves emsECU and emsInfo null, which is reported below.
+                emsECU = emsFamily != null ? emsFamily.ActionEcu : null;
                 if (emsFamily != null && emsECU != null)
                 {
                     VDSCore.StrongLogManager.AppendData(new ECUInfo(emsECU.Name, emsFamily.Name));
@@ -654,7 +653,7 @@ namespace VDS.Pages_New
                 int IErrorFlag = 0;
                 // A nonzero IErrorFlag returns here, so the IErrorFlag branches below never see a
                 // nonzero value.
-                emsInfo = GetReplaceInfoWithValidate(emsFamily, out TitForMessag, out IErrorFlag);
+                emsInfo = emsFamily != null ? GetReplaceInfoWithValidate(emsFamily, out TitForMessag, out IErrorFlag) : null;
                 if (IErrorFlag != 0)
                 {
                     GoToMainFrom();
