@@ -81,6 +81,7 @@ namespace VDS.Pages_New
                             // Every validation failure goes back to the authorization page rather
                             // than the main form, so the user can retry without re-entering the
                             // flow.
+                            VDSCore.MiddleWare.SAICECUEndTransaction(emsFamily.Name, emsECU.Name);
                             GotoBackAuthoInfo();
                             return;
                         }
