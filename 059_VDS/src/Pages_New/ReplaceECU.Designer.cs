@@ -743,6 +743,7 @@ namespace VDS.Pages_New
                 }
                 else
                 {
+                    ThreadSafetyUIHelper.ChangeControlEnable(VDSCenter.VDSForm, true);
                     MessageBox.Show(VdsString.GetVdsString(714));//Only applies to Z00
                 }
             }
