@@ -200,6 +200,13 @@ namespace VDS.Pages_Shortcut
                     }
                     _ShowKeyInfo();
 
+                    if (g_SaveListForEP11.Contains(""))
+                    {
+                        g_SaveListForEP11.Clear();
+                        GotoErrorDeletePage(VdsString.GetVdsString(710));
+                        return;
+                    }
+
                     toDeleteKeysForEP11.Clear();
                     // ToArray copies the whole list on every pass. It is only read here, so the
                     // order of _oldKeysForEP11 is kept.
@@ -208,8 +215,8 @@ namespace VDS.Pages_Shortcut
                        
                         // Every key slot read from the BCM is deleted unless it is in
                         // g_SaveListForEP11. That list holds the slot of the key in use, added by
-                        // addToSaveListForEP11. If that read failed, the list holds "" and no slot
-                        // is spared.
+                        // addToSaveListForEP11. If that read failed, the flow has already stopped
+                        // above.
                         if (!g_SaveListForEP11.Contains(_oldKeysForEP11.ToArray()[i]))
                         {
                             toDeleteKeysForEP11.Add(_oldKeysForEP11.ToArray()[i]);
