@@ -126,6 +126,10 @@ namespace VDS.Pages_Shortcut
             // A result of -1 also counts as an error here and returns early, so a key ID of "15"
             // or one out of range is never put on the save list.
             readKeyIDForZP11(out needToMainFrom);
+            if (needToMainFrom == 0 && string.IsNullOrEmpty(g_KeyIDForZP11))
+            {
+                needToMainFrom = 1;
+            }
             if (needToMainFrom != 0)
             {
                 return true;
@@ -523,12 +527,12 @@ namespace VDS.Pages_Shortcut
                             needToMainFrom = 1;
                             return;
                         }
-                        // A communication failure here returns with needToMainFrom still 0 and
-                        // _oldKeysForZP11 left empty. The caller then sees an empty key list, not
-                        // an error.
+                        // A communication failure here returns with needToMainFrom set to 1 and
+                        // _oldKeysForZP11 left empty, so the caller goes to the main page.
                         if (galbeRaHexaResult.galberaResult != 0)
                         {
                             causeForZP11 = VdsString.GetVdsString((uint)712) + "！";
+                            needToMainFrom = 1;
                             VDSCore.MiddleWare.SAICECUEndTransaction(_bcmFamily.Name, _bcmFamily.ActionEcu.Name);
                             return;
                         }
