@@ -657,6 +657,10 @@ namespace VDS.Pages_Shortcut
                             {
                                 MyFlatForm.showTransparentForm(frm);
                             }
+                            ThreadSafetyUIHelper.ChangeControlText(vdsButtonDeleteNext, VdsString.GetVdsString(24));
+                            ThreadSafetyUIHelper.ChangeControlVisible(vdsButtonDeleteNext, true);
+                            ThreadSafetyUIHelper.ChangeControlText(lblTip6, VdsString.GetVdsString(710));
+                            ThreadSafetyUIHelper.SelectTabPageByName(myTabControl2, "tabPageDeleteError");
                             return false;
                         }
                         else
