@@ -37,6 +37,8 @@ namespace VDS.Pages_Shortcut
     {
         #region EU KEY MANAGEMENT Method
 
+        private bool _oldKeysReadFailedForIP22EU;
+
         /// <summary>
         /// EU Key Management-读取已安装的密钥
         /// </summary>
@@ -45,6 +47,7 @@ namespace VDS.Pages_Shortcut
             // Cleared first so that any failure below leaves an empty list, and the caller then
             // finds no installed keys to delete.
             _oldKeysForIP22EU.Clear();
+            _oldKeysReadFailedForIP22EU = true;
             try
             {
                 // Every key operation in this region follows the same order: open a transaction on
@@ -130,6 +133,7 @@ namespace VDS.Pages_Shortcut
                             {
                                 _oldKeysForIP22EU.Add("8");
                             }
+                            _oldKeysReadFailedForIP22EU = false;
                             VDSCore.MiddleWare.SAICECUEndTransaction(_bcmFamily.Name, _bcmFamily.ActionEcu.Name);
                         }
                     }
@@ -350,12 +354,12 @@ namespace VDS.Pages_Shortcut
                         _vin = vin;
                         setCommonInfo1();
 
-                        lblVin.Text = vin;
+                        ThreadSafetyUIHelper.ChangeControlText(lblVin, vin);
 
 
-                        txtAuthorizeCodes.Text = "";
+                        ThreadSafetyUIHelper.ChangeControlText(txtAuthorizeCodes, "");
 
-                        txtApplyCodes.Text = "";
+                        ThreadSafetyUIHelper.ChangeControlText(txtApplyCodes, "");
 
                         // This 14-digit timestamp is embedded in the request code. Authorize1
                         // requires the authorisation's type field to equal it, so an authorisation
@@ -367,7 +371,7 @@ namespace VDS.Pages_Shortcut
                         // authorisation.
                         var rePIN = SYMELOR.Support.Tools.Security.PINRequestEncode(vin, random, "2");
 
-                        txtApplyCodes.Text = rePIN;
+                        ThreadSafetyUIHelper.ChangeControlText(txtApplyCodes, rePIN);
 
                         ThreadSafetyUIHelper.SelectTabPageByName(myTabControl3, "tabPageAddKey3");
                     }
@@ -677,10 +681,15 @@ namespace VDS.Pages_Shortcut
                     ThreadSafetyUIHelper.SelectTabPageByName(myTabControl2, "tabPageDelete4");
                     ThreadSafetyUIHelper.ChangeControlText(lblTip4, VdsString.GetVdsString(837));
                     getOldKeysForIP22EU();               
+                    if (_oldKeysReadFailedForIP22EU)
+                    {
+                        GotoErrorDeletePage(VdsString.GetVdsString(712));
+                        return;
+                    }
                     toDeleteKeysForIP22EU.Clear();
                     // Every installed key that the user did not choose to keep in
-                    // g_SaveListForIP22EU is queued for deletion. If the read failed, the list is
-                    // empty and nothing is deleted.
+                    // g_SaveListForIP22EU is queued for deletion. If the read failed, the error
+                    // page is shown and nothing is deleted.
                     for (int i = 0; i < _oldKeysForIP22EU.Count; i++)
                     {
                         if (!g_SaveListForIP22EU.Contains(_oldKeysForIP22EU.ToArray()[i]))
