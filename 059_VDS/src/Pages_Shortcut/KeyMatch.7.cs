@@ -93,11 +93,11 @@ namespace VDS.Pages_Shortcut
 
     private void btnKeyAdd_Click(object sender, EventArgs e)
     {
+      this.addact = false;
       if (VDSCenter.Vehicle.InternalModel == "BP11")
       {
-        // For BP11, add mode clears addact and swaps in its own step texts. btnKeyActive_Click
+        // Add mode always clears addact; for BP11 it also swaps in its own step texts. btnKeyActive_Click
         // sets addact to true and replaces the same labels with the activation texts.
-        this.addact = false;
         this.lblAddTip1.Text = VdsString.GetVdsString(296U) + Environment.NewLine + VdsString.GetVdsString(1224U) + Environment.NewLine + VdsString.GetVdsString(1225U) + Environment.NewLine + VdsString.GetVdsString(1226U);
         this.label1.Text = VdsString.GetVdsString(1235U);
         this.lblTipAddTip4.Text = VdsString.GetVdsString(1229U);
@@ -546,7 +546,7 @@ namespace VDS.Pages_Shortcut
           {
             if (this._bcmFamily.ProgrammingInfo.ECUKeyMatchInfo.ProcessFlow == "FlowA")
             {
-              this.KeyDisableForFlowA();
+              this.GotoKeyDisableForFlowA();
               break;
             }
             MessageBox.Show("与配置相对应的方法未定义");
