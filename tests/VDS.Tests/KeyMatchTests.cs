@@ -4,6 +4,7 @@ using System.Reflection;
 using System.Windows.Forms;
 using VDS.Dico;
 using VDS.Pages_Shortcut;
+using VDS.Units;
 using VDS.Utils;
 using Xunit;
 
@@ -18,7 +19,12 @@ namespace VDS.Tests
     {
         private static KeyMatch Page(string internalModel, string processFlow = "")
         {
-            return Shown(ProgrammingWindow.Open(ProgrammingWindow.WithBcm(internalModel, processFlow), f => f.myButtonKeyMatch));
+            return Page(ProgrammingWindow.WithBcm(internalModel, processFlow));
+        }
+
+        private static KeyMatch Page(Vehicle vehicle)
+        {
+            return Shown(ProgrammingWindow.Open(vehicle, f => f.myButtonKeyMatch));
         }
 
         /// <summary>The page of the BP12 identified and scanned from the main window (F1, F2), opened from F3.</summary>
@@ -135,6 +141,38 @@ namespace VDS.Tests
             Assert.Equal(new List<string> { "1", "5" }, ProgrammingWindow.Field<List<string>>(page, "toDeleteKeysForBP12"));
             Assert.True(ProgrammingWindow.Field<bool>(page, "g_delSuccessForBP12"));
             ProgrammingWindow.Click(ProgrammingWindow.Field<Control>(page, "vdsButtonDeleteNext"));
+        }
+
+        /// <summary>
+        /// Delete on a BCM whose key-in-use read names no key (BP12.ecu's BCM_11000204): no key is
+        /// kept, so the delete stops there and deletes none of the paired keys.
+        /// </summary>
+        [Fact]
+        public void DeletesNoKeyWhenTheKeyInUseIsNotRead()
+        {
+            Vehicle vehicle = ProgrammingWindow.WithBcm("BP12");
+            vehicle["BCM"].ActionEcu.Name = "BCM_11000204";
+            KeyMatch page = Page(vehicle);
+            foreach (string list in new[] { "toDeleteKeysForBP12", "g_SaveListForBP12" })
+            {
+                typeof(KeyMatch).GetField(list, BindingFlags.NonPublic | BindingFlags.Instance).SetValue(page, new List<string>());
+            }
+            Timer answer = new Timer { Interval = 100 };
+            answer.Tick += (s, e) =>
+            {
+                // Asked for another key, the user has none; a message is acknowledged.
+                foreach (Form box in Application.OpenForms.OfType<Form>().Where(f => f is VDS.Forms.MyMessageBox1 || f is VDS.Forms.MyMessageBox2).ToList())
+                {
+                    if (box is VDS.Forms.MyMessageBox1) ((VDS.Forms.MyMessageBox1)box).buttonCancel.PerformClick(); else box.Close();
+                }
+            };
+            answer.Start();
+            ProgrammingWindow.Click(ProgrammingWindow.Field<Control>(page, "btnKeyDisable"));
+            ProgrammingWindow.Click(ProgrammingWindow.Field<Control>(page, "vdsButtonDeleteNext"));
+            IdentifiedVehicle.Settle();
+            answer.Stop();
+            Assert.Empty(ProgrammingWindow.Field<List<string>>(page, "toDeleteKeysForBP12"));
+            Assert.DoesNotContain("", ProgrammingWindow.Field<List<string>>(page, "g_SaveListForBP12"));
         }
 
         /// <summary>BP13's delete (IP21 MCE's over BP12's fields) sends the key's routine and reads its result: key 5 deleted.</summary>

@@ -394,7 +394,12 @@ namespace VDS.Pages_Shortcut
 
             hasPressOk = false;
 
+            CURRENTKEYID = "";
             readKeyIDForBP12(out needToMainFrom);
+            if (needToMainFrom == 0 && string.IsNullOrEmpty(KeyMatchFamily == "GIM" ? CURRENTKEYID : g_KeyIDForBP12))
+            {
+                needToMainFrom = 1;
+            }
             if (needToMainFrom != 0)
             {
                 return true;//退出，回到主界面
@@ -550,9 +555,9 @@ namespace VDS.Pages_Shortcut
                             else
                             {
                                 // In the GIM reply ("6153..."), the single hex character at
-                                // position 8 is taken as the current key ID. For "61530005" the
+                                // position 6 is taken as the current key ID. For "61530005" the
                                 // character is '0'.
-                                int _keyIDInt = Convert.ToInt32(hexaResult.hexaString.Substring(8, 1), 16);
+                                int _keyIDInt = Convert.ToInt32(hexaResult.hexaString.Substring(6, 1), 16);
                                 CURRENTKEYID = _keyIDInt.ToString();
                             }
                             // The transaction is ended on every path, including the success path,
