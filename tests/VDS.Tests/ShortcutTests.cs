@@ -196,6 +196,19 @@ namespace VDS.Tests
         }
 
         [Fact]
+        public void MaintenanceOffersTheResetAgainAfterAVehicleWithoutIt()
+        {
+            // IS12_18T's page has no reset; the next vehicle's page offers it again.
+            VDSForm f = Open("BCM_11000200", model: "IS12_18T");
+            Click(f.myButtonMaintain);
+            object maintain = Field<object>(f, "maintain1");
+            Assert.False(Field<Control>(maintain, "longButton1").Visible);
+            f = Open("BCM_11000200");
+            Click(f.myButtonMaintain);
+            Assert.True(Field<Control>(maintain, "longButton1").Visible);
+        }
+
+        [Fact]
         public void LearningZeroesTheSteeringAngleSensor()
         {
             VDSForm f = Open("BCM_11000200");

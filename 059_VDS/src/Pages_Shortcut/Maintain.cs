@@ -251,9 +251,9 @@ namespace VDS.Pages_Shortcut
             myTabControl1.SelectTab(0);
             myTabControl2.SelectTab(0);
             // Hiding this button leaves Next disabled, because only its click enables Next.
-            if (Visible == true && VDSCenter.Vehicle!=null && VDSCenter.Vehicle.InternalModel == "IS12_18T")
+            if (Visible == true)
             {
-                longButton1.Visible = false;
+                longButton1.Visible = !(VDSCenter.Vehicle != null && VDSCenter.Vehicle.InternalModel == "IS12_18T");
             }
             if (Visible == true&&VDSCenter.Vehicle != null && VDSCenter.Vehicle.InternalModel == "EP11")
             {
