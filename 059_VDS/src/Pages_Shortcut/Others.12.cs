@@ -603,7 +603,7 @@ namespace VDS.Pages_Shortcut
             this.label50.Size = new System.Drawing.Size(721, 436);
             this.label50.TabIndex = 8;
             this.label50.Text = "“如排气螺栓已扭紧且空气已排净请直接点击“确定”后进入下一阶段。\r\n如空气未排净请将制动" +
-    "踏板踩到底并保持直至扭紧左后轮排气螺栓，\r\n然后先点击“确定”后进入下一阶段；并在流程结束后等待5分钟重新执行排气流程直至空" +
+    "踏板踩到底并保持直至扭紧左前轮排气螺栓，\r\n然后先点击“确定”后进入下一阶段；并在流程结束后等待5分钟重新执行排气流程直至空" +
     "气排净。\r\n";
             this.label50.TextAlign = System.Drawing.ContentAlignment.MiddleCenter;
             // 
@@ -708,7 +708,7 @@ namespace VDS.Pages_Shortcut
             this.label54.Size = new System.Drawing.Size(721, 436);
             this.label54.TabIndex = 8;
             this.label54.Text = "“如排气螺栓已扭紧且空气已排净请直接点击“确定”后进入下一阶段。\r\n如空气未排净请将制动" +
-    "踏板踩到底并保持直至扭紧左后轮排气螺栓，\r\n然后先点击“确定”后进入下一阶段；并在流程结束后等待5分钟重新执行排气流程直至空" +
+    "踏板踩到底并保持直至扭紧右后轮排气螺栓，\r\n然后先点击“确定”后进入下一阶段；并在流程结束后等待5分钟重新执行排气流程直至空" +
     "气排净。\r\n";
             this.label54.TextAlign = System.Drawing.ContentAlignment.MiddleCenter;
             // 
@@ -813,7 +813,7 @@ namespace VDS.Pages_Shortcut
             this.label58.Size = new System.Drawing.Size(721, 436);
             this.label58.TabIndex = 8;
             this.label58.Text = "“如排气螺栓已扭紧且空气已排净请直接点击“确定”后进入下一阶段。\r\n如空气未排净请将制动" +
-    "踏板踩到底并保持直至扭紧左后轮排气螺栓，\r\n然后先点击“确定”后进入下一阶段；并在流程结束后等待5分钟重新执行排气流程直至空" +
+    "踏板踩到底并保持直至扭紧右前轮排气螺栓，\r\n然后先点击“确定”后进入下一阶段；并在流程结束后等待5分钟重新执行排气流程直至空" +
     "气排净。\r\n";
             this.label58.TextAlign = System.Drawing.ContentAlignment.MiddleCenter;
             // 
