@@ -32,6 +32,7 @@ namespace VDS.Pages_Shortcut
             // carry over into the captions reset here.
             radioButton2.Text = VdsString.GetVdsString(592u); radioButton3.Text = VdsString.GetVdsString(593u); radioButton4.Text = VdsString.GetVdsString(594u);
             radioButton5.Text = VdsString.GetVdsString(595u);radioButton6.Text = VdsString.GetVdsString(596u);radioButton7.Text = VdsString.GetVdsString(1330u);
+            this.radioButton7.Visible = true;
 
             if (longButtonGroup1.SelectButton == btnSelfCheck)
             {
@@ -433,6 +434,7 @@ namespace VDS.Pages_Shortcut
             myTCOnboardChargerCircuit.SelectTab("tabPageOnboardChargerCircuitStart");
             this.myTabControl1.SelectTab("tabPageMain");
             this.vdsBtnOnboardChargerCircuitNext.Text = VdsString.GetVdsString(268u);
+            TabLogicJumpHelper.UILogicOfShortcut(true);
         }
 
 
