@@ -212,7 +212,7 @@ namespace VDS.Pages_Shortcut
 			this.label110.Size = new System.Drawing.Size(721, 378);
 			this.label110.TabIndex = 8;
 			this.label110.Text = "“如排气螺栓已扭紧且空气已排净请直接点击“确定”后进入下一阶段。\r\n如空气未排净请" +
-    "将制动踏板踩到底并保持直至扭紧左后轮排气螺栓，\r\n然后先点击“确定”后进入下一阶段；并在流程结束" +
+    "将制动踏板踩到底并保持直至扭紧左前轮排气螺栓，\r\n然后先点击“确定”后进入下一阶段；并在流程结束" +
     "后等待5分钟重新执行排气流程直至空气排净。\r\n";
 			this.label110.TextAlign = System.Drawing.ContentAlignment.MiddleCenter;
 			this.tabPage50.BackColor = System.Drawing.Color.FromArgb(240, 240, 212);
@@ -294,7 +294,7 @@ namespace VDS.Pages_Shortcut
 			this.label173.Size = new System.Drawing.Size(721, 378);
 			this.label173.TabIndex = 8;
 			this.label173.Text = "“如排气螺栓已扭紧且空气已排净请直接点击“确定”后进入下一阶段。\r\n如空气未排净请" +
-    "将制动踏板踩到底并保持直至扭紧左后轮排气螺栓，\r\n然后先点击“确定”后进入下一阶段；并在流程结束" +
+    "将制动踏板踩到底并保持直至扭紧右后轮排气螺栓，\r\n然后先点击“确定”后进入下一阶段；并在流程结束" +
     "后等待5分钟重新执行排气流程直至空气排净。\r\n";
 			this.label173.TextAlign = System.Drawing.ContentAlignment.MiddleCenter;
 			this.tabPage53.BackColor = System.Drawing.Color.FromArgb(240, 240, 212);
@@ -376,7 +376,7 @@ namespace VDS.Pages_Shortcut
 			this.label177.Size = new System.Drawing.Size(721, 378);
 			this.label177.TabIndex = 8;
 			this.label177.Text = "“如排气螺栓已扭紧且空气已排净请直接点击“确定”后进入下一阶段。\r\n如空气未排净请" +
-    "将制动踏板踩到底并保持直至扭紧左后轮排气螺栓，\r\n然后先点击“确定”后进入下一阶段；并在流程结束" +
+    "将制动踏板踩到底并保持直至扭紧右前轮排气螺栓，\r\n然后先点击“确定”后进入下一阶段；并在流程结束" +
     "后等待5分钟重新执行排气流程直至空气排净。\r\n";
 			this.label177.TextAlign = System.Drawing.ContentAlignment.MiddleCenter;
 			this.tabPage56.BackColor = System.Drawing.Color.FromArgb(240, 240, 212);
