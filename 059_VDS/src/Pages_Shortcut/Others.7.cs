@@ -171,6 +171,9 @@ namespace VDS.Pages_Shortcut
 					btnTCUSensorTest.Visible = false;
 					btnBrakeLiningInspection.Visible = false;
 					btnReadSubRom.Visible = false;
+					btnMainCircuitCheck.Visible = false;
+					btnOffboardChargerCircuit.Visible = false;
+					btnOnboardChargerCircuit.Visible = false;
 					myTableLayoutPanel9.Controls.Add(label2, 0, 0);
 					myTableLayoutPanel9.Controls.Add(btnSelfCheck, 0, 1);
 					myTableLayoutPanel9.Controls.Add(btnLiquidAndGas, 0, 2);
