@@ -243,6 +243,7 @@ namespace VDS.Pages_Shortcut
             if (CheckFamilyIsNotNull(pFamily, strError).Equals(false))
             {
                 MyTBAtStdyExcuteFailed(strError);
+                btnAtStdyWelcomeExit.Enabled = btnAtStdyWelcomeNext.Enabled = true;
                 return;
             }
             tcmDisplay = InitTCMDisplayModel();
