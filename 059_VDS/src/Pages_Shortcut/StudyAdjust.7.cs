@@ -144,6 +144,7 @@ namespace VDS.Pages_Shortcut
             {
                 Console.WriteLine(ex.ToString());
                 VDSCore.Log.Append(ex.ToString());
+                VDSCenter.VDSForm.Enabled = true;
             }
         }
 
@@ -269,6 +270,7 @@ namespace VDS.Pages_Shortcut
             {
                 Console.WriteLine(ex.ToString());
                 VDSCore.Log.Append(ex.ToString());
+                VDSCenter.VDSForm.Enabled = true;
             }
         }
 
