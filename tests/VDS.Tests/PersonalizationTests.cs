@@ -19,6 +19,8 @@ namespace VDS.Tests
         /// After F3's configuration read (the units' key: LHD, sunroof, automatic), the page lists the
         /// dataset's personalisation groups; Update, the rain sensor chosen, Save: the key rebuilt
         /// with it is coded into the BCM's blocks, the roof block written clear, the result shown.
+        /// The simulated BCM keeps its block (22DE00 answers 0500), so the check read after the write
+        /// disagrees: the write is reported failed and the page keeps the choice.
         /// </summary>
         [Fact]
         public void SavesAChangedChoiceToTheVehiclesUnits()
@@ -42,12 +44,12 @@ namespace VDS.Tests
                 return null;
             });
             Assert.Contains("|BCM - ", shown); // the written unit under the summary
-            Assert.True(ProgrammingWindow.Field<bool>(form, "isWriteOK2"));
+            Assert.False(ProgrammingWindow.Field<bool>(form, "isWriteOK2"));
             XmlDocument result = ProgrammingWindow.Field<XmlDocument>(form, "xmlResult2");
             Assert.Equal("2EDE0100", result.SelectSingleNode("/Vehicle/ECU[@name='BCM']/Configure/DataBlock[@blockNo='DE01']/WriteStatus").Attributes["writeReq"].Value);
             Assert.Equal("2EDE000600", result.SelectSingleNode("/Vehicle/ECU[@name='BCM']/Configure/DataBlock[@blockNo='DE00']/WriteStatus").Attributes["writeReq"].Value);
-            // Written: the page is read again (its choices cleared and off).
-            Assert.True(options.SelectedIndex == -1 && !options.Enabled);
+            // Not written: the page is not read again (the choice stays).
+            Assert.Equal("RAINSENSOR", options.Text);
         }
     }
 }

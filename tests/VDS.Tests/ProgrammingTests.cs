@@ -362,13 +362,15 @@ namespace VDS.Tests
         /// <summary>
         /// The ECU replacement's configuration write, which runs behind its authorisation: the
         /// named family's unit (the BCM taken, no rescan) gets the key's blocks where they differ.
+        /// The simulated unit keeps its block (22DE00 answers 0500), so the check read after the
+        /// write disagrees and the write is reported failed.
         /// </summary>
         [Fact]
         public void ReplacementWritesTheConfigurationToTheNamedUnit()
         {
             ProgrammingWindow.Open(ProgrammingWindow.WithBcm("BP12"), f => f.myButtonReplaceECU);
             System.Xml.XmlDocument result;
-            Assert.True(ConfigurationManage.GetWriteFeatureKeyAndVIN("MG BP12", "BCM", "050002".PadRight(40, '0'), string.Empty, out result));
+            Assert.False(ConfigurationManage.GetWriteFeatureKeyAndVIN("MG BP12", "BCM", "050002".PadRight(40, '0'), string.Empty, out result));
             Assert.Equal("2EDE000600", result.SelectSingleNode("/Vehicle/ECU[@name='BCM']/Configure/DataBlock[@blockNo='DE00']/WriteStatus").Attributes["writeReq"].Value);
             Assert.Null(result.SelectSingleNode("/Vehicle/ECU[@name='BCM']/Configure/DataBlock[@blockNo='DE01']/WriteStatus"));
         }

@@ -107,8 +107,9 @@ namespace VDS.Tests
 
         /// <summary>
         /// From the identified vehicle: BCM chosen, Next: both units' states read, the new-BCM flow
-        /// offered; Next: the configuration read and written to the new BCM, the ignition cycled, and
-        /// the flow stops at the authorisation with the VIN and the apply code. Behind it, with the PIN
+        /// offered; Next: the configuration read and written to the new BCM; the simulated unit keeps
+        /// its block (22DE00 answers 0500), so the check read disagrees and the flow stops with the
+        /// write's failure before the authorisation. Behind it, with the PIN
         /// the authorisation hands on: the immobiliser sync (BCM new, EMS fitted) and the key teaching.
         /// </summary>
         [Fact]
@@ -123,9 +124,8 @@ namespace VDS.Tests
                 ProgrammingWindow.Click(ProgrammingWindow.Field<Control>(page, "vdsButtonEorBNext"));
                 IdentifiedVehicle.Settle();
             }, box => box.buttonConfirm);
-            Assert.Equal("tabPageAuthorize", ProgrammingWindow.Field<TabControl>(page, "myTabControlEorB").SelectedTab.Name);
-            Assert.Equal(ProgrammingWindow.Vin, ProgrammingWindow.Field<Control>(page, "lblVin").Text);
-            Assert.Equal(40, ProgrammingWindow.Field<Control>(page, "txtApplyCodes").Text.Length);
+            Assert.Equal("tabPageEorB5", ProgrammingWindow.Field<TabControl>(page, "myTabControlEorB").SelectedTab.Name);
+            Assert.Equal(VDS.Dico.VdsString.GetVdsString(1323) + VDS.Dico.VdsString.GetVdsString(1052), ProgrammingWindow.Field<Control>(page, "lblEorBTip5").Text);
             // The feature key's gearbox block, merged into what the BCM held, was written.
             Assert.Equal("6EDE00", ProgrammingWindow.Field<System.Xml.XmlDocument>(page, "doc").SelectSingleNode("//DataBlock[@blockNo='DE00']/WriteStatus/@writeRes").Value);
 

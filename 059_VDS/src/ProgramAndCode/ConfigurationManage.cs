@@ -415,6 +415,7 @@ namespace VDS.ProgramAndCode
                 else if (status == 4)
                 {
                     statusElement.InnerText =  Dico.VdsString.GetVdsString((uint)158);
+                    result = false;
                 }
             }
             else
@@ -681,6 +682,10 @@ namespace VDS.ProgramAndCode
                                     if (tempHexaResult.galberaResult == 0 && tempHexaResult.hexaString.Length > writeTempReq.Length)
                                     {
                                         currentValue = tempHexaResult.hexaString.Substring(writeTempReq.Length);
+                                        if (currentValue.Length > numberOfBytes * 2)
+                                        {
+                                            currentValue = currentValue.Substring(0, numberOfBytes * 2);
+                                        }
                                     }
                                     else
                                     {
@@ -867,6 +872,10 @@ namespace VDS.ProgramAndCode
                                     if (tempHexaResult.galberaResult == 0 && tempHexaResult.hexaString.Length > writeTempReq.Length)
                                     {
                                         currentValue = tempHexaResult.hexaString.Substring(writeTempReq.Length);
+                                        if (currentValue.Length > numberOfBytes * 2)
+                                        {
+                                            currentValue = currentValue.Substring(0, numberOfBytes * 2);
+                                        }
                                     }
                                     if (currentValue == dataBytes)
                                     {
