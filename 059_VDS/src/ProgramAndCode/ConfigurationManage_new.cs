@@ -641,10 +641,21 @@ namespace VDS.ProgramAndCode
                     {
                         tempHexaString = "";
                     }
-                    // The re-read is compared with the plain hex VIN only. The mixed forms built
-                    // above for LSM, IPK and BCM are not taken into account here, so those
-                    // families are judged by the whole payload.
-                    if (vin.ToUpper() == tempHexaString.ToUpper())
+                    // The re-read is compared with the plain hex VIN. For LSM, IPK and BCM on
+                    // these models the mixed forms built above are matched as in the first read.
+                    var vinFlagAgain = tempHexaString.ToUpper() == vin.ToUpper();
+                    if (!vinFlagAgain && (VDSCenter.Vehicle.InternalModel == "BP11" || VDSCenter.Vehicle.InternalModel == "MG7L" || VDSCenter.Vehicle.InternalModel == "MG708"))
+                    {
+                        if ((family == "LSM" || family == "IPK") && tempHexaString.Length >= 10)
+                        {
+                            vinFlagAgain = VDSCenter.HexSext2ASCII(vin).ToUpper().EndsWith((VDSCenter.HexSext2ASCII(tempHexaString.Substring(0, 4)) + tempHexaString.Substring(4)).ToUpper());
+                        }
+                        else if (family == "BCM" && tempHexaString.Length > 22)
+                        {
+                            vinFlagAgain = VDSCenter.HexSext2ASCII(vin).ToUpper().EndsWith((VDSCenter.HexSext2ASCII(tempHexaString.Substring(0, 22)) + tempHexaString.Substring(22)).ToUpper());
+                        }
+                    }
+                    if (vinFlagAgain)
                     {
                         GetWriteResultFile(vinElement, tempReqType, hexaResult, 3);
                     }
@@ -908,13 +919,26 @@ namespace VDS.ProgramAndCode
                                         SendSeedKeySuccess();/* 需求文档中 EMS：Bp12也是直接使用中间件读取*/
                                     }
 
-                                    // The verifying re-read strips the full request echo, even for
-                                    // BCM and IPK on the three models. The first read used a
-                                    // two-character cut for those families instead.
+                                    // The verifying re-read strips the full request echo, except for
+                                    // BCM and IPK on the three models, which use the same
+                                    // two-character cut as the first read; both are truncated to
+                                    // the block size as in the first read.
                                     hexaResult = VDSCore.MiddleWare.GALBERAHexa(family, ecuName, readReqType, false);
-                                    if (hexaResult.galberaResult == 0 && hexaResult.hexaString.Length > readReqType.Length)
+                                    if (hexaResult.galberaResult == 0 && (VDSCenter.Vehicle.InternalModel == "BP11" || VDSCenter.Vehicle.InternalModel == "MG7L" || VDSCenter.Vehicle.InternalModel == "MG708") && (family == "BCM" || family == "IPK") && hexaResult.hexaString.Length > 2)
+                                    {
+                                        tempRealValue = hexaResult.hexaString.Substring(2);
+                                        if (tempRealValue.Length > numberOfBytes * 2)
+                                        {
+                                            tempRealValue = tempRealValue.Substring(0, numberOfBytes * 2);
+                                        }
+                                    }
+                                    else if (hexaResult.galberaResult == 0 && hexaResult.hexaString.Length > readReqType.Length)
                                     {
                                         tempRealValue = hexaResult.hexaString.Substring(readReqType.Length);
+                                        if (tempRealValue.Length > numberOfBytes * 2)
+                                        {
+                                            tempRealValue = tempRealValue.Substring(0, numberOfBytes * 2);
+                                        }
                                     }
                                     else
                                     {
@@ -1176,9 +1200,21 @@ namespace VDS.ProgramAndCode
                                     // first read. A block whose first read equalled dataBytes
                                     // never reaches here, so this verdict is 4 unless the value
                                     // happens to match.
-                                    if (hexaResult.galberaResult == 0 && hexaResult.hexaString.Length > readReqType.Length)
+                                    if (hexaResult.galberaResult == 0 && (VDSCenter.Vehicle.InternalModel == "BP11" || VDSCenter.Vehicle.InternalModel == "MG7L" || VDSCenter.Vehicle.InternalModel == "MG708") && (family == "BCM" || family == "IPK") && hexaResult.hexaString.Length > 2)
+                                    {
+                                        tempRealValue = hexaResult.hexaString.Substring(2);
+                                        if (tempRealValue.Length > numberOfBytes * 2)
+                                        {
+                                            tempRealValue = tempRealValue.Substring(0, numberOfBytes * 2);
+                                        }
+                                    }
+                                    else if (hexaResult.galberaResult == 0 && hexaResult.hexaString.Length > readReqType.Length)
                                     {
                                         tempRealValue = hexaResult.hexaString.Substring(readReqType.Length);
+                                        if (tempRealValue.Length > numberOfBytes * 2)
+                                        {
+                                            tempRealValue = tempRealValue.Substring(0, numberOfBytes * 2);
+                                        }
                                     }
 
                                     if (tempRealValue == dataBytes)
@@ -1292,9 +1328,9 @@ namespace VDS.ProgramAndCode
             {
                 string typeP_C = hexaResult.hexaString.Substring(2, 2);
 
-                // The checksum is formatted in hex without padding, so a value below 0x10 is sent
-                // as a single character. Example: 0x0C becomes "C".
-                hexaResult = VDSCore.MiddleWare.GALBERAHexa(family, ecuName, "070300002C01" + typeP_C + Convert.ToString(chksm, 16).ToUpper(), false);
+                // The checksum is formatted as two hex digits, so a value below 0x10 is padded.
+                // Example: 0x0C becomes "0C".
+                hexaResult = VDSCore.MiddleWare.GALBERAHexa(family, ecuName, "070300002C01" + typeP_C + Convert.ToString(chksm, 16).PadLeft(2, '0').ToUpper(), false);
 
                 // The request 12 is sent only after the checksum write is acknowledged with A0.
                 if (hexaResult.hexaString.StartsWith("A0"))
@@ -1811,10 +1847,9 @@ namespace VDS.ProgramAndCode
                             if (VDSCenter.Vehicle.DisplayModel.Equals("BP13") && family.Equals("EMS"))
                             {
                                 WriteVINToEMS_BP13(family, ecuName, vin);
-                                // This one sends 1101 with the familyName argument, while the
-                                // branches below use the family field. When familyName is empty,
-                                // the two differ.
-                                VDSCore.MiddleWare.GALBERAHexa(familyName, ecuName, "1101", false);
+                                // This one sends 1101 with the family field, like the branches
+                                // below.
+                                VDSCore.MiddleWare.GALBERAHexa(family, ecuName, "1101", false);
                             }
                             else if (VDSCenter.Vehicle.InternalModel.Equals("IS12_18T") && family.Equals("ECM") && ecuName.Equals("EMS_10002000"))
                             {
