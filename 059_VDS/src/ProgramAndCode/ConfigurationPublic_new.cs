@@ -47,18 +47,18 @@ namespace VDS.ProgramAndCode
                             ((TextBox)con).Text = "";
                         }
                     }
+                    myTableTable.Controls.Clear();
                 }
                 _vehicleModel = vehicleModel;
 
                 int tableTableControlsCount = 4;
                 // The table is only rebuilt while it holds at most the four FK/VIN controls. Once
-                // group controls exist, a later call leaves them as they are, even for another
-                // model.
+                // group controls exist, a later call for the same model leaves them as they are.
                 if (myTableTable.Controls.Count <= tableTableControlsCount)
                 {
                     myTableTable.Controls.Clear();
-                    int row = 0;
-                    int idx = 1;
+                    int row = 1;
+                    int idx = 0;
                     #region FK,Vin
                     {
                         Label lbl = new Label();
@@ -102,8 +102,8 @@ namespace VDS.ProgramAndCode
                         txt11.Margin = new Padding(1, 1, 0, 1);
                         myTableTable.Controls.Add(txt11, 4, 0);
 
-                        // When iRet is 2 the FK/VIN row is hidden and idx starts at 0, so the
-                        // first group goes into row 0, column 0. Otherwise idx is 1.
+                        // When iRet is 2 the FK/VIN row is hidden, so the first group goes into
+                        // row 0, column 0. Otherwise groups start at row 1, column 0.
                         if (iRet == 2)
                         {
                             lbl.Visible = false;
@@ -111,6 +111,7 @@ namespace VDS.ProgramAndCode
                             txt1.Visible = false;
                             txt11.Visible = false;
                             idx = 0;
+                            row = 0;
                         }
                     }
                     #endregion
@@ -149,8 +150,8 @@ namespace VDS.ProgramAndCode
                             if (groupID.Contains(" "))
                             {
                                 // Spaces in a group ID become '0' so the ID can be part of a
-                                // control name. Readers of the name turn every '0' back into a
-                                // space, so only an ID with no real '0' gets back its exact text.
+                                // control name. Readers of the name look up the group whose ID
+                                // maps to it, so real zeros are kept.
                                 groupID = groupID.Replace(" ", "0");
 
                             }
@@ -514,9 +515,9 @@ namespace VDS.ProgramAndCode
                     if (groupId.Contains("0"))
                     {
                         // This reverses the space-to-'0' step used when the control was named.
-                        // Every '0' becomes a space, so the lookup only matches an ID whose zeros
-                        // came from spaces.
-                        groupId = groupId.Replace("0", " ");
+                        // The group whose ID maps to this name is looked up, so real zeros are
+                        // kept.
+                        groupId = GetGroupIdFromName(groupId, newFeatureGroupList);
                     }
                     foreach (NewFeatureGroup grp in newFeatureGroupList)
                     {
@@ -623,7 +624,7 @@ namespace VDS.ProgramAndCode
                     string groupId = ((TextBox)con).Name.Substring(3);
                     if (groupId.Contains("0"))
                     {
-                        groupId = groupId.Replace("0", " ");
+                        groupId = GetGroupIdFromName(groupId, newFeatureGroupList);
                     }
                     foreach (NewFeatureGroup grp in newFeatureGroupList)
                     {
@@ -743,6 +744,18 @@ namespace VDS.ProgramAndCode
             return result;
         }
 
+        private static string GetGroupIdFromName(string nameId, List<NewFeatureGroup> groups)
+        {
+            foreach (NewFeatureGroup grp in groups)
+            {
+                if (grp.ID != null && grp.ID.Replace(" ", "0") == nameId)
+                {
+                    return grp.ID;
+                }
+            }
+            return nameId.Replace("0", " ");
+        }
+
         private static void cbb_SelectedIndexChanged(object sender, EventArgs e)
         {
             try
@@ -820,7 +833,7 @@ namespace VDS.ProgramAndCode
                             // The '0' to space swap undoes the naming step in the table builders.
                             if (id.Contains("0"))
                             {
-                                groupID = id.Replace("0", " ");
+                                groupID = GetGroupIdFromName(id, newFeatureGroupList);
                             }
                             //类型判断
                             foreach (NewFeatureGroup grp in newFeatureGroupList)
@@ -918,7 +931,7 @@ namespace VDS.ProgramAndCode
                         string groupId = id;
                         if (id.Contains("0"))
                         {
-                            groupId = id.Replace("0", " ");
+                            groupId = GetGroupIdFromName(id, GetNewFeatureGroupList(vehicleModel));
                         }
 
                         //获取当前代码对应的Keyword
