@@ -614,14 +614,14 @@ namespace VDS.ProgramAndCode
                     int n = 0;
                     foreach (var v in _temp.Values)
                     {
-                        ints[n] = v.Count;
+                        ints[n] = CheckVINVisable(v[0].ToString()) ? v.Count : 0;
                         n++;
                     }
                     SortArrayData(ints);
                     int len1 = ints[ints.Length - 1];
                     foreach (var i in _temp.Values)
                     {
-                        if (i.Count == len1)
+                        if (i.Count == len1 && CheckVINVisable(i[0].ToString()))
                         {
                             vinorfklist = i;
                             break;
@@ -650,14 +650,14 @@ namespace VDS.ProgramAndCode
                     int n1 = 0;
                     foreach (var i in _temp.Values)
                     {
-                        a[n1] = i.Count;
+                        a[n1] = CheckFKVisable(i[0].ToString()) ? i.Count : 0;
                         n1++;
                     }
                     SortArrayData(a);
                     int len1 = a[a.Length - 1];
                     foreach (var i in _temp.Values)
                     {
-                        if (i.Count == len1)
+                        if (i.Count == len1 && CheckFKVisable(i[0].ToString()))
                         {
                             vinorfklist = i;
                             break;
