@@ -95,7 +95,6 @@ namespace VDS.ProgramAndCode
                         return;
                     }
                 }
-                else
                 {
                     using (MyMessageBox3 myMessageBox3 = new MyMessageBox3(VdsString.GetVdsString
                         (196u), SaveConfiguration))
