@@ -40,8 +40,8 @@ namespace VDS.ProgramAndCode2
                 myTableTable.Tag = "Config";
             
                 // When the vehicle model changes, the existing text boxes are cleared and disabled
-                // before the stored model is overwritten. This is the only path that clears a
-                // table that is already built.
+                // before the stored model is overwritten, and the table is rebuilt below.
+                bool bModelChanged = ConfigurationPublic._vehicleModel != vehicleModel;
                 if (ConfigurationPublic._vehicleModel != vehicleModel)
                 {
                     foreach (Control myControl in myTableTable.Controls)
@@ -59,10 +59,10 @@ namespace VDS.ProgramAndCode2
 
                 // 初始化表格
                 int count = 4;
-                // The table is rebuilt only while it holds four controls or fewer, which is the
-                // header row alone or an empty table. A filled table keeps its layout, and later
-                // calls with a new model only clear it.
-                if (myTableTable.Controls.Count <= count)
+                // The table is rebuilt while it holds four controls or fewer, which is the
+                // header row alone or an empty table, or when the vehicle model has changed.
+                // A filled table for the same model keeps its layout.
+                if (myTableTable.Controls.Count <= count || bModelChanged)
                 {
                     myTableTable.Controls.Clear();
                     
@@ -265,6 +265,7 @@ namespace VDS.ProgramAndCode2
             try {
                 myTableTable.Tag = "Config";
 
+                bool bModelChanged = ConfigurationPublic._vehicleModel != vehicleModel;
                 if (ConfigurationPublic._vehicleModel != vehicleModel) { 
                     foreach (Control myControl in myTableTable.Controls) { 
                         if (myControl is TextBox) { 
@@ -279,7 +280,7 @@ namespace VDS.ProgramAndCode2
 
                 // 初始化表格
                 int count = 4;
-                if (myTableTable.Controls.Count <= count) { 
+                if (myTableTable.Controls.Count <= count || bModelChanged) { 
                     myTableTable.Controls.Clear();
 
                     //Feature Key
@@ -459,6 +460,7 @@ namespace VDS.ProgramAndCode2
             {
                 myTableTable.Tag = "Config";
 
+                bool bModelChanged = ConfigurationPublic._vehicleModel != vehicleModel;
                 if (ConfigurationPublic._vehicleModel != vehicleModel)
                 {
                     foreach (Control myControl in myTableTable.Controls)
@@ -476,7 +478,7 @@ namespace VDS.ProgramAndCode2
 
                 // 初始化表格
                 int count = 4;
-                if (myTableTable.Controls.Count <= count)
+                if (myTableTable.Controls.Count <= count || bModelChanged)
                 {
                     myTableTable.Controls.Clear();
 
@@ -1091,15 +1093,15 @@ namespace VDS.ProgramAndCode2
                         // assumes every other TextBox in the table was named with a three-letter
                         // prefix.
                         string name = ((TextBox)myControl).Name.Substring(3);
-                        // Reverses the space-to-"0" substitution made when the control was named.
-                        // IDs that genuinely contain "0" are altered as well.
+                        // Reverses the space-to-"0" substitution made when the control was named;
+                        // the group is matched with its own spaces turned to "0", so real zeros match.
                         if (name.Contains("0"))
                             name = name.Replace("0", " ");
 
                         //将显示Parameter
                         foreach (NewFeatureGroup myNewFeatureGroup in newFeatureGroupList)
                         {
-                            if (myNewFeatureGroup.ID == name)
+                            if (myNewFeatureGroup.ID.Replace(" ", "0") == name.Replace(" ", "0"))
                             {
                                 foreach (NewFeature Features in myNewFeatureGroup.Features)
                                 {
@@ -1176,7 +1178,7 @@ namespace VDS.ProgramAndCode2
                         //将显示Parameter
                         foreach (NewFeatureGroup myNewFeatureGroup in newFeatureGroupList)
                         {
-                            if (myNewFeatureGroup.ID == name)
+                            if (myNewFeatureGroup.ID.Replace(" ", "0") == name.Replace(" ", "0"))
                             {
                                 foreach (NewFeature Features in myNewFeatureGroup.Features)
                                 {
@@ -1254,7 +1256,7 @@ namespace VDS.ProgramAndCode2
                         //将显示Parameter
                         foreach (NewFeatureGroup myNewFeatureGroup in newFeatureGroupList)
                         {
-                            if (myNewFeatureGroup.ID == name)
+                            if (myNewFeatureGroup.ID.Replace(" ", "0") == name.Replace(" ", "0"))
                             {
                                 foreach (NewFeature Features in myNewFeatureGroup.Features)
                                 {
@@ -1639,7 +1641,7 @@ namespace VDS.ProgramAndCode2
                         //将显示Parameter
                         foreach (NewFeatureGroup myNewFeatureGroup in newFeatureGroupList)
                         {
-                            if (myNewFeatureGroup.ID == __name)
+                            if (myNewFeatureGroup.ID.Replace(" ", "0") == __name.Replace(" ", "0"))
                             {
                                 foreach (NewFeature Features in myNewFeatureGroup.Features)
                                 {
@@ -1654,16 +1656,15 @@ namespace VDS.ProgramAndCode2
                                             for (int i = 0; i < ((ComboBox)myControl).Items.Count; i++)
                                             {
                                                 string comboText = ((ComboBox)myControl).Items[i].ToString();
-                                                //如果有“*”，才进行匹配查找
-                                                if (comboText.Contains('*'))
+                                                //有“*”或已去除“*”的项，进行匹配查找
+                                                if (comboText.Contains('*') || comboText == displayText)
                                                 {
                                                     // A "*"-prefixed item whose text equals the decoded
                                                     // option is replaced by a copy without the star that
                                                     // carries the key as its value, and the combo shows
-                                                    // that text. Only items still carrying "*" can
-                                                    // match, so a second decode of the same option finds
-                                                    // nothing.
-                                                    string szItemChar = comboText.Substring(1, comboText.Length - 1);
+                                                    // that text. Items already stripped by an earlier
+                                                    // decode match on their plain text.
+                                                    string szItemChar = comboText.StartsWith("*") ? comboText.Substring(1, comboText.Length - 1) : comboText;
                                                     if (szItemChar == displayText)
                                                     {
                                                         //移除Item，并构建Itme
@@ -1730,8 +1731,8 @@ namespace VDS.ProgramAndCode2
                         string name = ((ComboBox)myControl).Name.Substring(3);
                         string __name = name;
                         // Control names replaced spaces in the group ID with "0", so this reverses
-                        // that. Any real "0" in an ID is also turned into a space, and the lookup
-                        // then misses that group.
+                        // that. GetKeywordByDispText matches the group with its spaces turned to
+                        // "0", so an ID with a real "0" is found too.
                         if (name.Contains("0"))
                             __name = name.Replace("0", " ");
 
@@ -2242,7 +2243,7 @@ namespace VDS.ProgramAndCode2
                     foreach (XmlNode myNode in xmlNodeList)
                     {
                         if ((myNode.Attributes["id"] != null)
-                            && (myNode.Attributes["id"].Value == featureGroupID))
+                            && (myNode.Attributes["id"].Value.Replace(" ", "0") == featureGroupID.Replace(" ", "0")))
                         {
                             XmlNodeList xmlNodeList2 = myNode.SelectNodes("Feature");
                             if (xmlNodeList2 == null)
