@@ -384,6 +384,12 @@ namespace VDS.Shortcut
                 // Hex characters 6 and 7 are the status byte after the three-byte header, parsed
                 // as base 16. For example, "62630406" gives 6, which sets bits 0x02 and 0x04 and
                 // leaves bit 0x01 clear.
+                if (sh.hexaString == null || sh.hexaString.Length < 8)
+                {
+                    outMessage = VdsString.GetVdsString(707);
+                    this.SAICECUEndTransaction(this.family.Name, this.family.ActionEcu.Name);
+                    return false;
+                }
                 int value = Convert.ToInt32(sh.hexaString.Substring(6, 2), 16);
                 // Each status bit adds its own message, with '#' as the separator. Every message
                 // ends with '#', so Split leaves an empty last element that the loop below skips.
@@ -585,14 +591,13 @@ namespace VDS.Shortcut
                         break;
                     }
                 }
-                // When the fourth reply still does not match, the session is ended and the loop is
-                // left. The message is set, but execution carries on to the clearing requests
-                // below.
+                // When the fourth reply still does not match, the message is set, the session is
+                // ended and false is returned without sending the clearing requests below.
                 if (k == 3)
                 {
                     outMessage = VdsString.GetVdsString(707);
                     this.SAICECUEndTransaction(Family.Name, Family.ActionEcu.Name);
-                    break;
+                    return false;
                 }
                 Thread.Sleep(60);
                 k++;
@@ -1743,7 +1748,10 @@ namespace VDS.Shortcut
         public Boolean LiquidAndGas_AP11_Step(Family Family, out string outMessage)
         {
             //====1====
-            this.RepairCycle1(Family, out outMessage);
+            if (!this.RepairCycle1(Family, out outMessage))
+            {
+                return false;
+            }
             //====2====
             return this.RepairCycle2(Family, out outMessage);
         }
@@ -1808,10 +1816,12 @@ namespace VDS.Shortcut
 
 
             sh = VDSCore.MiddleWare.GALBERAHexa(family.Name, family.ActionEcu.Name, "226304", true, true);
-            // An empty reply is treated the same as a failed request.
-            if (sh.galberaResult != 0 || sh.hexaString == "")
+            // An empty reply, or one too short to hold the status byte, is treated the same as a
+            // failed request.
+            if (sh.galberaResult != 0 || sh.hexaString == "" || sh.hexaString.Length < 8)
             {
                 outMessage.AppendLine(VdsString.GetVdsString(711));//与ECU通信未成功！
+                this.SAICECUEndTransaction(family.Name, family.ActionEcu.Name);
                 return false;
             }
             else
@@ -1820,8 +1830,7 @@ namespace VDS.Shortcut
                 // by bit from its fourth byte and makes the start fail.
                 if (sh.hexaString != "62630401")
                 {
-                    // This assumes the reply holds at least 8 hex characters. A shorter non-empty
-                    // reply makes Substring throw.
+                    // The check above guarantees the reply holds at least 8 hex characters.
                     int value = Convert.ToInt32(sh.hexaString.Substring(6, 2), 16);
                     if ((value & 0x01) == 0x00)
                     {
@@ -1842,6 +1851,7 @@ namespace VDS.Shortcut
                     {
                         outMessage.AppendLine(VdsString.GetVdsString(1624)/*"气泵寿命未知"*/);
                     }
+                    this.SAICECUEndTransaction(family.Name, family.ActionEcu.Name);
                     return false;
                 }
             }
