@@ -314,7 +314,8 @@ namespace VDS.Shortcut
                     SecurityProperty sp = new SecurityProperty { Name = "ElseSelfCheckSP", Logic = true, SeedLength = 4, SendKey = "2702", ReqSeed = "2701", AlgorithmNum = algNum };
                     ipk.ActionEcu.SetSecurityProperty(sp);
 
-                    if (ipk.ActionEcu.SetSeedKey(sp) == false)
+                    bool unlocked = ipk.ActionEcu.SetSeedKey(sp);
+                    if (unlocked == false)
                     {
                         // EP11 gets one retry of security access. It first requests session 1003;
                         // a reply starting 5003 is its positive response, which must arrive before
@@ -332,13 +333,16 @@ namespace VDS.Shortcut
                             }
                             if (res.hexaString.StartsWith("5003"))
                             {
-                               // If this retry succeeds, result stays false and no routine is
-                               // started. Only the first SetSeedKey succeeding leads to the start
-                               // request.
+                               // If this retry succeeds, the start request below is sent just as
+                               // after a first successful SetSeedKey.
                                if (ipk.ActionEcu.SetSeedKey(sp) == false)
                                {
                                     resultMess = VdsString.GetVdsString(1946);
                                     result = false;
+                               }
+                               else
+                               {
+                                    unlocked = true;
                                }
 
                             }
@@ -357,7 +361,7 @@ namespace VDS.Shortcut
                         }
 
                     }
-                    else
+                    if (unlocked)
                     {
                         string rID = "7010";
                         // EP11 starts routine AF03; the other models that reach here use 7010. The
@@ -643,7 +647,7 @@ namespace VDS.Shortcut
                 {
                     resultMess = VdsString.GetVdsString(1946);
                     VDSCore.MiddleWare.SAICECUEndTransaction(ipk.Name, ipk.ActionEcu.Name);
-                    result = false;
+                    return false;
                 }
 
                 GALBERAHexaResult exitsRes = VDSCore.MiddleWare.GALBERAHexa(ipk.Name, ipk.ActionEcu.Name,
@@ -708,7 +712,7 @@ namespace VDS.Shortcut
                 {
                     resultMess = VdsString.GetVdsString(1946);
                     VDSCore.MiddleWare.SAICECUEndTransaction(ipk.Name, ipk.ActionEcu.Name);
-                    result = false;
+                    return false;
                 }
                 GALBERAHexaResult exitsRes = VDSCore.MiddleWare.GALBERAHexa(ipk.Name, ipk.ActionEcu.Name,
                                                                             string.Format("31017010{0}", strUserSel), true, false);
