@@ -46,6 +46,7 @@ namespace VDS.Shortcut
             if (result.galberaResult != 0)
             {
                 resultMess = Dico.VdsString.GetVdsString(711);
+                SAICECUEndTransaction(family.Name, family.ActionEcu.Name);
                 return false;
             }
              
@@ -154,6 +155,7 @@ namespace VDS.Shortcut
             }
             catch(Exception e)
             {
+                SAICECUEndTransaction(family.Name, family.ActionEcu.Name);
                 resultMess = Dico.VdsString.GetVdsString(577);
                 Console.WriteLine(e.ToString());
                 VDS.Utils.VDSCore.Log.Append(e.ToString());
@@ -226,6 +228,7 @@ namespace VDS.Shortcut
             }
             catch (Exception e)
             {
+                SAICECUEndTransaction(family.Name, family.ActionEcu.Name);
                 resultMess = Dico.VdsString.GetVdsString(577);
                 Console.WriteLine(e.ToString());
                 VDS.Utils.VDSCore.Log.Append(e.ToString());
@@ -296,6 +299,7 @@ namespace VDS.Shortcut
             }
             catch (Exception e)
             {
+                SAICECUEndTransaction(family.Name, family.ActionEcu.Name);
                 resultMess = Dico.VdsString.GetVdsString(577);
                 Console.WriteLine(e.ToString());
                 VDS.Utils.VDSCore.Log.Append(e.ToString());
@@ -367,6 +371,7 @@ namespace VDS.Shortcut
             }
             catch (Exception e)
             {
+                SAICECUEndTransaction(family.Name, family.ActionEcu.Name);
                 resultMess = Dico.VdsString.GetVdsString(577);
                 Console.WriteLine(e.ToString());
                 VDS.Utils.VDSCore.Log.Append(e.ToString());
@@ -520,6 +525,7 @@ namespace VDS.Shortcut
             catch (VDS.Ctrls.NegativeResponseException e)
             {
                 resultMsg = e.Message;
+                SAICECUEndTransaction(family.Name, family.ActionEcu.Name);
                 using (VDS.Forms.MyMessageBox2 msgBox = new Forms.MyMessageBox2(e.Message))
                 {
                     MyFlatForm.showTransparentForm(msgBox);
