@@ -194,12 +194,22 @@ namespace VDS.Shortcut
                 return false;
             }
 
-            // Repeats the result request while the status byte reads C3 and exits on any other
-            // value; each pass overwrites the reply, so the status read below comes from the last
-            // reply received.
+            // Repeats the result request while the status byte reads C3, for at most 10 seconds,
+            // and exits on any other value; each pass overwrites the reply, so the status read
+            // below comes from the last reply received.
+            DateTime startDt = DateTime.Now;
             while ( galberaHexaResult.hexaString.Substring(8, 2).Equals("C3"))
             {
+                if (DateTime.Now.Subtract(startDt).TotalSeconds > 10)
+                    break;
+
                 galberaHexaResult = VDSCore.MiddleWare.GALBERAHexa(family.Name, family.ActionEcu.Name, "3103F006", false);
+                if (galberaHexaResult.galberaResult != 0 || galberaHexaResult.hexaString == null || galberaHexaResult.hexaString.Length < 10)
+                {
+                    vb.Value = VdsString.GetVdsString(896);//"传感器阀校准状态获取失败";
+                    VDSCore.MiddleWare.SAICECUEndTransaction(family.Name, family.ActionEcu.Name);
+                    return false;
+                }
             }
 
             VDSCore.MiddleWare.SAICECUEndTransaction(family.Name, family.ActionEcu.Name);
@@ -303,9 +313,19 @@ namespace VDS.Shortcut
 
             // Stopping uses C4 as its in-progress value, where starting uses C3; the loop exits on
             // any other status.
+            DateTime startDt = DateTime.Now;
             while (galberaHexaResult.hexaString.Substring(8, 2).Equals("C4"))
             {
+                if (DateTime.Now.Subtract(startDt).TotalSeconds > 10)
+                    break;
+
                 galberaHexaResult = VDSCore.MiddleWare.GALBERAHexa(family.Name, family.ActionEcu.Name, "3103F006", false);
+                if (galberaHexaResult.galberaResult != 0 || galberaHexaResult.hexaString.Length < 10)
+                {
+                    vb.Value = VdsString.GetVdsString(896);//"传感器阀校准状态获取失败";
+                    VDSCore.MiddleWare.SAICECUEndTransaction(family.Name, family.ActionEcu.Name);
+                    return false;
+                }
             }
 
             VDSCore.MiddleWare.SAICECUEndTransaction(family.Name, family.ActionEcu.Name);
@@ -426,6 +446,12 @@ namespace VDS.Shortcut
                     break;
                 
                 galberaHexaResult = VDSCore.MiddleWare.GALBERAHexa(family.Name, family.ActionEcu.Name, "3103F008", false);
+                if (galberaHexaResult.galberaResult != 0 || galberaHexaResult.hexaString.Length < 10)
+                {
+                    vb.Value = VdsString.GetVdsString(894); //"胎压自学习状态获取失败";
+                    VDSCore.MiddleWare.SAICECUEndTransaction(family.Name, family.ActionEcu.Name);
+                    return false;
+                }
             }
 
             VDSCore.MiddleWare.SAICECUEndTransaction(family.Name, family.ActionEcu.Name);
@@ -795,11 +821,24 @@ namespace VDS.Shortcut
             }
 
             // Repeats the result request (3103F004) while the status byte is "01". Only the first
-            // reply is checked with CheckHexaResult and the length test; later replies go straight
-            // to Substring.
+            // reply is checked with CheckHexaResult; every reply gets the length test.
+            DateTime startDt = DateTime.Now;
             while (galberaHexaResult.hexaString.Substring(8, 2).Equals("01"))
             {
+                if (DateTime.Now.Subtract(startDt).TotalSeconds > 10)
+                {
+                    vb.Value = "发送指令" + sedkey + "失败";
+                    VDSCore.MiddleWare.SAICECUEndTransaction(family.Name, family.ActionEcu.Name);
+                    return false;
+                }
+
                 galberaHexaResult = VDSCore.MiddleWare.GALBERAHexa(family.Name, family.ActionEcu.Name, "3103F004", false);
+                if (galberaHexaResult.hexaString.Length < 10)
+                {
+                    vb.Value = "发送指令" + sedkey + "时，回复的不正确";
+                    VDSCore.MiddleWare.SAICECUEndTransaction(family.Name, family.ActionEcu.Name);
+                    return false;
+                }
             }
 
             return true;
