@@ -96,12 +96,21 @@ namespace VDS.Shortcut
                         SAICECUEndTransaction(family.Name, family.ActionEcu.Name);
                         return false;
                     }
-                    // The result of routine CF02 is never checked, and this path returns false
-                    // even when the routine is accepted. The caller cannot tell success from
-                    // failure by the return value.
+                    // A positive echo of routine CF02 counts as success.
                     var result = VDSCore.MiddleWare.GALBERAHexa(family.Name, family.ActionEcu.Name, "3101CF02", false);
+                    r = MiddleWareHelper.CommonCheckHexaResult(result, family.ActionEcu.Name);
                     SAICECUEndTransaction(family.Name, family.ActionEcu.Name);
-                    return false;
+                    if (r != null)
+                    {
+                        resultMess = r;
+                        return false;
+                    }
+                    if (!result.hexaString.StartsWith("7101CF02"))
+                    {
+                        resultMess = VdsString.GetVdsString(892);
+                        return false;
+                    }
+                    return true;
                 }
             }
         }
