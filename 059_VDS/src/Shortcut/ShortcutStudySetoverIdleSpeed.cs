@@ -362,8 +362,8 @@ namespace VDS.Shortcut
                 return false;
             }
 
-            // Only EMS_11018100 scales the byte by 10. Other units return the raw byte. For a byte
-            // of 0x32, that unit returns "500" and the others return "50".
+            // Every unit scales the byte by 10, the inverse of the write's divide. For a byte of
+            // 0x32, each unit returns "500".
             int value = Convert.ToInt32(galberaHexaResult.hexaString.Substring(6, 2), 16);
             if (family.ActionEcu.Name == "EMS_11018100")
             {
@@ -371,7 +371,7 @@ namespace VDS.Shortcut
             }
             else
             {
-                stepIdleValue = value.ToString();
+                stepIdleValue = (value * 10).ToString();
             }
 
             return true;
@@ -890,8 +890,8 @@ namespace VDS.Shortcut
         }
 
         /// <summary>
-        /// AP12 returns the raw byte without scaling, although its write divides by 10. For
-        /// example, writing 800 and reading back gives "80".
+        /// AP12 scales the raw byte by 10, the inverse of its write's divide by 10. For
+        /// example, writing 800 and reading back gives "800".
         /// </summary>
         private bool ReadSteoverIdleSpeed_AP12(Family family, out string msg, out string stepIdleValue)
         {
@@ -909,7 +909,7 @@ namespace VDS.Shortcut
                 return false;
             }
 
-            int value = Convert.ToInt32(galberaHexaResult.hexaString.Substring(6, 2), 16);
+            int value = Convert.ToInt32(galberaHexaResult.hexaString.Substring(6, 2), 16) * 10;
             stepIdleValue = value.ToString();
             return true;
         }
@@ -1039,7 +1039,7 @@ namespace VDS.Shortcut
                 return false;
             }
 
-            int value = Convert.ToInt32(galberaHexaResult.hexaString.Substring(6, 2), 16);
+            int value = Convert.ToInt32(galberaHexaResult.hexaString.Substring(6, 2), 16) * 10;
             stepIdleValue = value.ToString();
             return true;
         }
