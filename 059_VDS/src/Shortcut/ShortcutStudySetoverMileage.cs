@@ -39,7 +39,7 @@ namespace VDS.Shortcut
         }
 
         /// <summary>
-        /// Unlocks the instrument cluster with algorithm 22 and writes inputValue through 2EE102.
+        /// Unlocks the instrument cluster with algorithm 22 and writes inputValue through 2EE103.
         /// It also serves BP13, IP21MCE and IP2XMY13.
         /// </summary>
         private bool SetoverMileage_BP12(int inputValue, out string resultMess)
@@ -68,6 +68,7 @@ namespace VDS.Shortcut
             if (checkAdjustIPKStr1 != null)
             {
                 resultMess = checkAdjustIPKStr1;
+                VDS.Utils.VDSCore.MiddleWare.SAICECUEndTransaction(ipk.Name, ipk.ActionEcu.Name);
                 return false;
             }
 
@@ -85,14 +86,15 @@ namespace VDS.Shortcut
                 VDS.Utils.VDSCore.MiddleWare.SAICECUEndTransaction(ipk.Name, ipk.ActionEcu.Name);
                 return false;
             }
-            // The value is sent as lowercase hex with no zero padding. For example, 300 becomes
-            // "12c", giving "2EE10212c".
-            GALBERAHexaResult hexaResult = VDS.Utils.VDSCore.MiddleWare.GALBERAHexa(ipk.Name, ipk.ActionEcu.Name, "2EE102" + Convert.ToString(inputValue, 16), false);
+            // The offset is the one-byte value that 22E103 reads, sent as lowercase hex padded to
+            // two digits. For example, 10 becomes "0a", giving "2EE1030a".
+            GALBERAHexaResult hexaResult = VDS.Utils.VDSCore.MiddleWare.GALBERAHexa(ipk.Name, ipk.ActionEcu.Name, "2EE103" + Convert.ToString(inputValue, 16).PadLeft(2, '0'), false);
             checkAdjustIPKStr1 = VDS.Utils.MiddleWareHelper.CommonCheckHexaResult(hexaResult, ipk.ActionEcu.Name);
 
             if (checkAdjustIPKStr1 != null)
             {
                 resultMess = checkAdjustIPKStr1;
+                VDS.Utils.VDSCore.MiddleWare.SAICECUEndTransaction(ipk.Name, ipk.ActionEcu.Name);
                 return false;
             }
             if (hexaResult.galberaResult == 0 && hexaResult.hexaString.StartsWith("6EE103"))
