@@ -231,6 +231,11 @@ namespace VDS.Shortcut
                 var FF4_res = VDSCore.MiddleWare.GALBERAHexa(family.Name, family.ActionEcu.Name, "3101FFF4");
                 var FF5_res = VDSCore.MiddleWare.GALBERAHexa(family.Name, family.ActionEcu.Name, "3101FFF5");
                 var FF6_res = VDSCore.MiddleWare.GALBERAHexa(family.Name, family.ActionEcu.Name, "3101FFF6");
+                if (FF4_res.hexaString.Length < 8 || FF5_res.hexaString.Length < 8 || FF6_res.hexaString.Length < 8)
+                {
+                    resultMess = VdsString.GetVdsString((int)RES.executeFailed);
+                    return false;
+                }
 
                 string battery1 = FF5_res.hexaString.Substring(8);
                 string battery2 = FF6_res.hexaString.Substring(8);
