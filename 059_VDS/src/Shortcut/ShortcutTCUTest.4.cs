@@ -89,7 +89,7 @@ namespace VDS.Shortcut
                     // Substring(6, 2) gives "5A", which is 90. There is no length check here, so a
                     // reply of exactly "62B034" throws from Substring.
                     int commandNegotiationVersion = Convert.ToInt32(readingAPPZeroLearnResult.hexaString.Substring(6, 2), 16);
-                    if (commandNegotiationVersion < 0x5A && commandNegotiationVersion >= 0xA0)
+                    if (commandNegotiationVersion < 0x5A || commandNegotiationVersion >= 0xA0)
                     {
                         resultMess = VdsString.GetVdsString("l_i18n_CommandNegotiationVersionTip");
                         return false;
@@ -319,7 +319,7 @@ namespace VDS.Shortcut
                 else if (readingBppZeroLearnResult.hexaString.StartsWith("62B034") && readingBppZeroLearnResult.hexaString.Length >= "62B034".Length + 2)
                 {
                     int commandNegotiationVersion = Convert.ToInt32(readingBppZeroLearnResult.hexaString.Substring(6, 2), 16);
-                    if (commandNegotiationVersion < 0x5A && commandNegotiationVersion >= 0xA0)
+                    if (commandNegotiationVersion < 0x5A || commandNegotiationVersion >= 0xA0)
                     {
                         resultMess = VdsString.GetVdsString("l_i18n_CommandNegotiationVersionTip");
                         return false;
