@@ -591,9 +591,15 @@ namespace VDS.Shortcut
                 if (VDSCore.MiddleWare.GALBERAHexa(family.Name, family.ActionEcu.Name, "307100001060", true, false).hexaString.StartsWith("7071"))
                 {
                     GALBERAHexaResult ret;
+                    int idxTimeOut = 0;
                     do
                     {
                         ret = VDSCore.MiddleWare.GALBERAHexa(family.Name, family.ActionEcu.Name, "307110", true, false);
+                        if (ret.hexaString.StartsWith("7071FF") && ++idxTimeOut > 5000)
+                        {
+                            resultMess.Append(VdsString.GetVdsString(1975));
+                            return false;
+                        }
                     } while (ret.hexaString.StartsWith("7071FF"));
                         if (ret.hexaString.StartsWith("707100"))
                         {
@@ -657,8 +663,8 @@ namespace VDS.Shortcut
                 if (ret.hexaString.StartsWith("71"))
                 {
                     // The loop ends only through a return, or after 1000 replies of 7103302001, in
-                    // which case control falls out of the try and the method returns true without
-                    // appending a message.
+                    // which case control falls out of the try and the method reports a timeout
+                    // and returns false.
                     for (int i = 0; i < 1000; i++)
                     {
                         ret = VDSCore.MiddleWare.GALBERAHexa(family.Name, family.ActionEcu.Name, "31033020", true, false);
@@ -702,7 +708,8 @@ namespace VDS.Shortcut
                 VDSCore.MiddleWare.SAICECUEndTransaction(family.Name, family.ActionEcu.Name);
             }
             // Reached only when all 1000 polls returned 7103302001.
-            return true;
+            resultMess.Append(VdsString.GetVdsString(1975));
+            return false;
         }
 
 
