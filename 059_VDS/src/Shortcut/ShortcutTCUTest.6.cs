@@ -1028,7 +1028,8 @@ namespace VDS.Shortcut
                 }
                 else
                 {
-                    return true;
+                    resultMess.Append(VdsString.GetVdsString(2129));//自学习失败
+                    return false;
                 }
             }
             catch (NegativeResponseException rp)
