@@ -933,8 +933,12 @@ namespace VDS.Shortcut
                             GALBERAHexaResult hexaResut2 = VDSCore.MiddleWare.GALBERAHexa(fam.Name, fam.ActionEcu.Name, "3103AC00", true, false);
                             // Characters 10-11 are the routine state and 12-13 the detail code
                             // after the 71 03 AC00 echo plus one byte. A reply shorter than 14
-                            // characters makes Substring throw, and that exception is not caught
-                            // here.
+                            // characters is reported as missing response data.
+                            if (hexaResut2.hexaString.Length < 14)
+                            {
+                                resultMess.Append(VdsString.GetVdsString(1458));//延续响应码信息丢失
+                                return false;
+                            }
                             state1 = hexaResut2.hexaString.Substring(10, 2);
                             state2 = hexaResut2.hexaString.Substring(12, 2);
                             i++;
