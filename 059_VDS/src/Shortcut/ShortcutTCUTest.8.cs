@@ -848,6 +848,11 @@ namespace VDS.Shortcut
                 GALBERAHexaResult GALBERAHexaResult1 = VDSCore.MiddleWare.GALBERAHexa(family.Name, family.ActionEcu.Name, "3101AEF4", true);
                 GALBERAHexaResult GALBERAHexaResult2 = VDSCore.MiddleWare.GALBERAHexa(family.Name, family.ActionEcu.Name, "3101AEF5", true);
                 GALBERAHexaResult GALBERAHexaResult3 = VDSCore.MiddleWare.GALBERAHexa(family.Name, family.ActionEcu.Name, "3101AEF6", true);
+                if (GALBERAHexaResult1.hexaString.Length <= 8 || GALBERAHexaResult1.hexaString.Length > 12 || GALBERAHexaResult2.hexaString.Length < 8 || GALBERAHexaResult3.hexaString.Length < 8)
+                {
+                    resultMess.Append(VdsString.GetVdsString(711));
+                    return false;
+                }
                 
                     // Data begins after the 8-character echo "7101AEF5" (service, sub-function and
                     // 2-byte identifier). The rest is hex text converted to characters.
@@ -856,7 +861,7 @@ namespace VDS.Shortcut
 
                     // The voltage is the hex text after the echo, read as a signed 16-bit value.
                     // For example, "7101AEF40190" gives 0x0190, which is 400. A value of 8000 or
-                    // more reads as negative, and more than four hex digits overflow and throw.
+                    // more reads as negative.
                     short moduleVoltage = Convert.ToInt16(GALBERAHexaResult1.hexaString.Substring(8), 16);
 
                     // The dialog is modal, so the following AEF7 and AEF4 requests are sent only
