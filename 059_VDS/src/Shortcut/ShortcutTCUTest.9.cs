@@ -424,6 +424,11 @@ namespace VDS.Shortcut
                     do
                     {
                         GALBERAHexaResult galberaHexaResult = VDSCore.MiddleWare.GALBERAHexa(fml.Name, fml.ActionEcu.Name, "31033021");
+                        if (galberaHexaResult.hexaString.Length < 14)
+                        {
+                            resultMess.Append(VdsString.GetVdsString(1354));
+                            return false;
+                        }
                         // The result reply carries the step at characters 10–11 and the state at
                         // characters 12–13, after the 8-character header and one further byte.
                         step = galberaHexaResult.hexaString.Substring(10, 2);
