@@ -251,7 +251,7 @@ namespace VDS.Shortcut
                         else if (order == "02")
                             resultMsg = VdsString.GetVdsString(VdsStringCode._2156);
                         else if (order == "03")
-                            builder.AppendLine(VdsString.GetVdsString(VdsStringCode._3681));
+                            resultMsg = VdsString.GetVdsString(VdsStringCode._3681);
                         return false;
                     }
                     else
