@@ -1,5 +1,6 @@
 using System;
 using System.Collections.Generic;
+using System.Linq;
 using System.Xml;
 using System.IO;
 using System.Windows.Forms;
@@ -44,7 +45,7 @@ namespace VDS.Utils
                 XmlNodeList listHistory = root.SelectNodes("Vechile");
                 List<TableItem> listItems = new List<TableItem>();
                 int i = 0;
-                foreach (XmlNode node in listHistory)
+                foreach (XmlNode node in listHistory.Cast<XmlNode>().ToList())
                 {
                     XmlNode addDateNode = node.SelectSingleNode("AddDate");
                     DateTime addDate = new DateTime();
@@ -243,12 +244,12 @@ namespace VDS.Utils
         {
             VINKnown = "";
             string k = "";
+            if (VDSCenter.OpenVehicle)
+            {
+                return;
+            }
             try
             {
-                if (VDSCenter.OpenVehicle)
-                {
-                    return;
-                }
                 string text = "AutoIdent_Veh";
                 int num = VDSCore.MiddleWare.GALBERAOpenVehicle(text, 1).galberaResult;
                 if (num != 0)
@@ -264,7 +265,7 @@ namespace VDS.Utils
             }
             finally
             {
-                // This runs on every exit from the try, including the early returns, so the link
+                // This runs on every exit from the try, including the early return, so the link
                 // is closed before the comparison below.
                 VDSCore.MiddleWare.GALBERACloseVehicle();
             }
