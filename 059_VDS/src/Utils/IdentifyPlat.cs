@@ -117,6 +117,8 @@ namespace VDS.Utils
                     identifyEPVin(out vin);
                     break;
                 //AS平台
+                case "A2":
+                case "AA":
                 case "AS":
                     identifyASVin(out vin);
                     break;
@@ -282,7 +284,7 @@ namespace VDS.Utils
             {
                 if (vin.Length >= 5)
                 {
-                    if (vin.Substring(3, 2).ToString() != "E1")
+                    if (vin.Substring(3, 2).ToString() != "E1" && vin.Substring(3, 2).ToString() != "EP")
                     {
                         hideForm();
                         string platform1 = GetPlatFromVin(vin);
@@ -1639,9 +1641,9 @@ namespace VDS.Utils
                     }
                     if (vinList.First().Value == vinList.Last().Value)
                     {
-                        // The tail-match alternative reads ipk and bcm directly. It needs both the
-                        // IPK and a BCM/GIM key to be among the three, otherwise the slot is null.
-                        if (vinList.First().Value == vinTemp || (ipk.Length == 8 && bcm.EndsWith(ipk)))
+                        // The tail-match alternative reads ipk and bcm directly. It applies only
+                        // when both the IPK and a BCM/GIM key are among the three.
+                        if (vinList.First().Value == vinTemp || (ipk != null && bcm != null && ipk.Length == 8 && bcm.EndsWith(ipk)))
                         {
                             isOK = true;
                             int iRet = TipInfo1(out vin, vinTemp);
@@ -1994,6 +1996,9 @@ namespace VDS.Utils
                     {
                         mm = VDSCenter.Enviroment.Match(vin, fk);
                     }
+                }
+                if (mm == null || mm.InternalModel == "")
+                {
                     if (identifyNumber == 5)
                     {
                         return 5;
@@ -2692,9 +2697,8 @@ namespace VDS.Utils
                 if (i_mFK == 0)
                 {
                     log.result = "Success";
-                    // The logged VIN is the first entry of vinList, not the VIN chosen by
-                    // parseVinForIden. vinList must not be empty here.
-                    log.vin = vinList.First().Value;
+                    // The logged VIN is the one the identified vehicle was matched with.
+                    log.vin = VDSCenter.Vehicle.VIN;
                     LogProcessing.LogFileFullName = log.vin + "_" + string.Format("{0:yyyyMMddHHmmss}", DateTime.Now) + ".txt";
                     LogProcessing lp = new LogProcessing();
                     // Both log timestamps are shifted one hour earlier than local time.
