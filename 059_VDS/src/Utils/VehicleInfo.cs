@@ -329,9 +329,9 @@ namespace VDS.Utils
                 }
             }
             
-            // Both paths empty means no file location was found, which is the only case that
+            // Both paths set means both file locations were found, which is the only case that
             // returns true.
-            if (string.IsNullOrEmpty(A1LocalPath) && string.IsNullOrEmpty(A2LocalPath))
+            if (!string.IsNullOrEmpty(A1LocalPath) && !string.IsNullOrEmpty(A2LocalPath))
             {
                 fileIsDowLoadSucess = true;
             }
@@ -476,7 +476,7 @@ namespace VDS.Utils
                 FileInfo[] fileArr = TheFolder.GetFiles("*.A2");                
                 if (fileArr.Length == 1)
                 {
-                    A2LocalPath = fileArr[0].ToString();
+                    A2LocalPath = fileArr[0].FullName;
                 }
             }
             mainEcuname = string.Empty;
