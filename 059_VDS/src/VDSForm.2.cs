@@ -461,22 +461,25 @@ namespace VDS
 						{
 							Thread.Sleep(10);
 						}
-						TabLogicJumpHelper.UILogicOfProgramAndCode(true);
-						BackFirstPage();
-						VDSCenter.VDSForm.ioControlPage1.RealtimeDisplay = false;
-						VDSCore.StrongLogManager.IOControlProcesser.Running = false;
-						ioControlPage1.RealtimeDisplay = false;
-						halfAutoIdentifyPage1.Enabled = false;
-						// Re-enables the form and every ancestor of the close label so the user
-						// can always close the window after a reset, even if a page disabled a
-						// parent.
-						Enabled = true;
-						labelCloseWindow.Enabled = true;
-						Control control = labelCloseWindow.Parent;
-						for (; control != null; control = control.Parent)
+						Invoke((MethodInvoker)delegate
 						{
-							control.Enabled = true;
-						}
+							TabLogicJumpHelper.UILogicOfProgramAndCode(true);
+							BackFirstPage();
+							VDSCenter.VDSForm.ioControlPage1.RealtimeDisplay = false;
+							VDSCore.StrongLogManager.IOControlProcesser.Running = false;
+							ioControlPage1.RealtimeDisplay = false;
+							halfAutoIdentifyPage1.Enabled = false;
+							// Re-enables the form and every ancestor of the close label so the user
+							// can always close the window after a reset, even if a page disabled a
+							// parent.
+							Enabled = true;
+							labelCloseWindow.Enabled = true;
+							Control control = labelCloseWindow.Parent;
+							for (; control != null; control = control.Parent)
+							{
+								control.Enabled = true;
+							}
+						});
 						// The full reset runs only when the current account check passes; the
 						// screen reset above happens regardless.
 						if (VDSCenter.CheckCurrentAccountVaild())
