@@ -182,6 +182,12 @@ namespace VDS
                 VDSCore.StrongLogManager.Save();
             }
 
+            //检查是否可关闭工程
+            if (!checkCloseVehicle())
+            {
+                return;
+            }
+
             if (!string.IsNullOrEmpty(NewWebLog.LogProcessing.LogFileFullName))
             {
                 string logPath = System.IO.Path.Combine(NewWebLog.LogProcessing.LogFilePath, NewWebLog.LogProcessing.LogFileFullName);
@@ -205,11 +211,6 @@ namespace VDS
                 ossUpload.updateUploadOssInfo(true);
             }
 
-            //检查是否可关闭工程
-            if (!checkCloseVehicle())
-            {
-                return;
-            }
             VDSCenter.OpenVehicle = false;
             StopVDSLogUoload();
             LocalDataPersistenceHelper helper = new LocalDataPersistenceHelper();
@@ -803,8 +804,8 @@ namespace VDS
         private void myButtonProgramECU_Click(object sender, EventArgs e)
         {
             // MPU vehicles get the MPU programming page. All others, and any case where the MPU
-            // table or the actual model is null, get the standard programming page.
-            if (MPUVehicles != null && VDSCenter.Vehicle.ActualModel != null)
+            // table, the vehicle or the actual model is null, get the standard programming page.
+            if (MPUVehicles != null && VDSCenter.Vehicle != null && VDSCenter.Vehicle.ActualModel != null)
             {
                 if (MPUVehicles.ContainsKey(VDSCenter.Vehicle.ActualModel))
                 {

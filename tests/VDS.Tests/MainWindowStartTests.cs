@@ -268,7 +268,7 @@ namespace VDS.Tests
         }
 
         [Fact]
-        public void CloseZipsTheLogButKeepsTheWindowWhileLiveDataRuns()
+        public void CloseKeepsTheLogAndTheWindowWhileLiveDataRuns()
         {
             VDSForm f = Form();
             // Behind the activation check the upload thread has made the upload folder.
@@ -294,9 +294,11 @@ namespace VDS.Tests
             {
                 f.myButtonRealtimeDisplay.Backworking = false;
             }
-            Assert.Equal(string.Empty, LogProcessing.LogFileFullName);
-            Assert.False(File.Exists(Path.Combine(LogProcessing.LogFilePath, "LSGW153E7DS123456_20261215040000.txt")));
-            Assert.True(File.Exists(zip) || File.Exists(Path.Combine(LogProcessing.uploadedLogFilePath, Path.GetFileName(zip))));
+            // The window stays, so its log goes on being written where it was.
+            Assert.Equal("LSGW153E7DS123456_20261215040000.txt", LogProcessing.LogFileFullName);
+            Assert.True(File.Exists(Path.Combine(LogProcessing.LogFilePath, "LSGW153E7DS123456_20261215040000.txt")));
+            Assert.False(File.Exists(zip));
+            LogProcessing.LogFileFullName = string.Empty;
         }
         [Fact]
         public void TheFaultGuideOpensOnTheHoneywellPage()
