@@ -173,6 +173,7 @@ namespace VDS
                 featureKeyBuilder.AppendFormat("{0},", item);
             }
             newFK = featureKeyBuilder.ToString();
+            string pendingChoiceCodeValue = string.Empty;
 
             //根据页面新选中的值，替换新的选装码串的相应部分  
             // A bool group's radios sit in the group's own panel, in option order.
@@ -210,6 +211,16 @@ namespace VDS
                 // in newFK, so Replace does nothing for that control.
                 oldChoiceCodeValue = string.Format(",{0},", oldChoiceCodeValue);
                 newChoiceCodeValue = string.Format(",{0},", newChoiceCodeValue);
+                // A checked radio met before the code it replaces waits until that code is removed.
+                if (item is RadioButton && ((RadioButton)item).Checked && !newFK.Contains(oldChoiceCodeValue))
+                {
+                    pendingChoiceCodeValue = newChoiceCodeValue;
+                }
+                else if (item is RadioButton && !((RadioButton)item).Checked && oldChoiceCodeValue != ",," && pendingChoiceCodeValue.Length > 0)
+                {
+                    newChoiceCodeValue = pendingChoiceCodeValue;
+                    pendingChoiceCodeValue = string.Empty;
+                }
                 // Each control swaps its one old code for the selected one, e.g. ",A1,B2,C3," with
                 // old B2 and new B5 gives ",A1,B5,C3,".
                 newFK = newFK.Replace(oldChoiceCodeValue, newChoiceCodeValue);
@@ -368,11 +379,18 @@ namespace VDS
                                 save.FileName = "EngineeringParameterDataResult_" + System.DateTime.Now.ToString("yyyyMMddHHmmss") + "-";
                                 if (save.ShowDialog() == DialogResult.OK)
                                 {
-                                    SavaEngineeringParameterData(save.FileName);
-                                    MessageBox.Show(this, ResourcesUI.GetString("Soft_Engineer_Saved"), ResourcesUI.GetString("Soft_Engineer_InfoTips"));
-                                    // The buffer is cleared only after a successful save, so a
-                                    // cancelled dialog keeps the data.
-                                    MWStub.GalberaMW.xmlFormatData.Clear();
+                                    try
+                                    {
+                                        SavaEngineeringParameterData(save.FileName);
+                                        MessageBox.Show(this, ResourcesUI.GetString("Soft_Engineer_Saved"), ResourcesUI.GetString("Soft_Engineer_InfoTips"));
+                                        // The buffer is cleared only after a successful save, so a
+                                        // cancelled dialog keeps the data.
+                                        MWStub.GalberaMW.xmlFormatData.Clear();
+                                    }
+                                    catch (Exception err)
+                                    {
+                                        _logger.Log(LogLevel.Error, "Save engineering parameter data error:" + err.Message);
+                                    }
                                 }
                             }
                         }
