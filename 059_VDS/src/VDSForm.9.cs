@@ -410,7 +410,7 @@ public partial class VDSForm : BaseFormDev
                 string hardwareNumber2 = VDSCenter.Vehicle.OperationFamily.ActionEcu.HardwareNumber;
                 string url = "http://www.dtc-service.example/service/";
                 string r_p_v_b = "ObserveWithRemove";
-                hardwareNumber2 = "12345678790";
+                hardwareNumber2 = hardwareNumber;
                 if (VDSCore.GetLanguage().Equals("EN"))
                 {
                     language = "en";
