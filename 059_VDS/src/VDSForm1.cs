@@ -126,7 +126,7 @@ namespace VDS
             }
             int index = 0;
             // If the index has fewer entries than this button's position, the click does nothing.
-            if (InfoIntergrationHelper.ManualIndex.manuals.Count() > index)
+            if (InfoIntergrationHelper.ManualIndex.manuals != null && InfoIntergrationHelper.ManualIndex.manuals.Count() > index)
             {
                 InfoIntergrationHelper.Manual html = InfoIntergrationHelper.ManualIndex.manuals[index];
 
@@ -160,7 +160,7 @@ namespace VDS
                 return;
             }
             int index = 1;
-            if (InfoIntergrationHelper.ManualIndex.manuals.Count() > index)
+            if (InfoIntergrationHelper.ManualIndex.manuals != null && InfoIntergrationHelper.ManualIndex.manuals.Count() > index)
             {
                 InfoIntergrationHelper.Manual html = InfoIntergrationHelper.ManualIndex.manuals[index];
                 InfoIntergrationHelper infoIntergrationHelper = new InfoIntergrationHelper();
@@ -191,7 +191,7 @@ namespace VDS
                 return;
             }
             int index = 2;
-            if (InfoIntergrationHelper.ManualIndex.manuals.Count() > index)
+            if (InfoIntergrationHelper.ManualIndex.manuals != null && InfoIntergrationHelper.ManualIndex.manuals.Count() > index)
             {
                 InfoIntergrationHelper.Manual html = InfoIntergrationHelper.ManualIndex.manuals[index];
                 InfoIntergrationHelper infoIntergrationHelper = new InfoIntergrationHelper();
