@@ -147,6 +147,28 @@ namespace obsania.Tests
         }
 
         [Fact]
+        public void ScanReport_WhoseUploadFails_StaysAndIsSentAgain()
+        {
+            string xml = Path.Combine(UploadEnvironment.UploadLog, "tobe", "all", "xml");
+            Directory.CreateDirectory(xml);
+            string report = Path.Combine(xml, "ScanReport_3.xml");
+            File.WriteAllText(report, "<Report/>");
+            // A folder where the object store would keep the report makes the store fail it.
+            string stored = Path.Combine(env.ServerData, "oss", VdsWebServer.Server.Bucket, "cdc", "vds_xml_log", "PENDING", "ScanReport_3.xml");
+            Directory.CreateDirectory(stored);
+            string log = Path.Combine(UploadEnvironment.Dir, "jsonlogs", "jsonlog.txt");
+            long logged = File.Exists(log) ? new FileInfo(log).Length : 0;
+
+            Assert.True(UploadEnvironment.Run(() => File.Exists(Finished("all", "ScanReport_3")) || Logged(log, logged).Contains("ScanReport_3.xml 失败")));
+            Assert.False(File.Exists(Finished("all", "ScanReport_3")));
+            Assert.True(File.Exists(report));
+
+            Directory.Delete(stored);
+            Assert.True(UploadEnvironment.Run(() => File.Exists(Finished("all", "ScanReport_3"))));
+            Assert.Equal("<Report/>", File.ReadAllText(stored));
+        }
+
+        [Fact]
         public void UnreadableRecord_IsSentToTheLogServiceAndMovedToFinish()
         {
             string record = UploadEnvironment.WriteRecord("tech6", "bad", Encoding.ASCII.GetBytes("one\n"), false);

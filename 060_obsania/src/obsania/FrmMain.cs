@@ -1060,7 +1060,7 @@ namespace obsania
                 switch (result)
                 {
                     case 500:
-                         break;
+                         throw new Exception("上传 " + uploadFileFullName + " 失败:" + result.ToString());
                     case 0:
                     {
                   
@@ -1070,11 +1070,11 @@ namespace obsania
                     }
                     case 100:
                     {
-                        return;
+                        throw new Exception("上传 " + uploadFileFullName + " 失败:" + result.ToString());
                     }
                     default:
                     {
-                        return;
+                        throw new Exception("上传 " + uploadFileFullName + " 失败:" + result.ToString());
                     }
                 }
             }
