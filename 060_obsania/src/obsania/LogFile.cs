@@ -155,7 +155,10 @@ namespace obsania
                     }
                     finally
                     {
-                        fileLen[i].Close();
+                        if (fileLen[i] != null)
+                        {
+                            fileLen[i].Close();
+                        }
                     }
                 }
                 outfilepath.Close();
