@@ -323,8 +323,11 @@ namespace VDS.Pages.PDI
 
             AsyncCallback cb = ar =>
             {
-                this.Enabled = true;
-                this.Cursor = Cursors.Default;
+                this.BeginInvoke((Action)(() =>
+                {
+                    this.Enabled = true;
+                    this.Cursor = Cursors.Default;
+                }));
             };
 
             // Execute runs on a thread-pool thread so the UI keeps painting while a step runs. The
