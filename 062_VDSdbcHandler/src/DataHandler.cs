@@ -35,9 +35,9 @@ namespace VDS.dbcHandler
         public static string getSG_DataFromCANmessageDataIntel(int start, int length, string CANdata_binary)
         {
 
-            // Bit counted from the right end; for start 0 and length 4 on 64 bits, Substring(59,4)
-            // is taken, ending one place left of the last bit.
-            return CANdata_binary.Substring(CANdata_binary.Length - length - start - 1, length);
+            // Bit counted from the right end; for start 0 and length 4 on 64 bits, Substring(60,4)
+            // is taken, ending at the last bit.
+            return CANdata_binary.Substring(CANdata_binary.Length - length - start, length);
         }
 
 
