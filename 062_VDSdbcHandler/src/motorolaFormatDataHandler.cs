@@ -32,13 +32,15 @@ namespace VDS.dbcHandler
         /// <returns></returns>
         public static string getSG_DataFromCANmessageData(int start, int length, string CANdata_binary)
         {
-            // The start bit is the signal's MSB; the same index mapping as Intel gives bit 7 to
-            // index 0 and bit 0 to index 7.
-            int CANdata_binary_start = 7 - start % 8 + 8 * (start / 8);
-
-            // Takes length bits ending at the mapped index; for start 7, length 8 that is
-            // Substring(0,8), the first byte. Indexes before 0 throw.
-            return CANdata_binary.Substring(CANdata_binary_start - length + 1, length);
+            // The start bit is the signal's LSB; the same index mapping as Intel gives bit 7 to
+            // index 0 and bit 0 to index 7. Reads from the highest signal bit (start + length - 1)
+            // down to the start bit, each at its own index, so a signal may run on into the next byte.
+            string result = "";
+            for (int bit = start + length - 1; bit >= start; bit--)
+            {
+                result += CANdata_binary[7 - bit % 8 + 8 * (bit / 8)];
+            }
+            return result;
 
         }
         /// <summary>
@@ -51,11 +53,16 @@ namespace VDS.dbcHandler
         public static void setCANmessageDataFromSGData(int start, int length, string source_binary, ref string CANdata_binary)
         {
 
-            int CANdata_binary_start = 7 - start % 8 + 8 * (start / 8);
-
-            // Replaces the same window that decoding reads, ending at the mapped index; the source
-            // must fit in length bits or the frame grows.
-            CANdata_binary = CANdata_binary.Substring(0, CANdata_binary_start - length + 1) + source_binary.PadLeft(length, '0') + CANdata_binary.Substring(CANdata_binary_start + 1, CANdata_binary.Length - 1 - (CANdata_binary_start));
+            // Writes the bits that decoding reads: signal bit start + i at its own string index; the
+            // value string is MSB first, so its last character is the start bit.
+            string value = source_binary.PadLeft(length, '0');
+            char[] bits = CANdata_binary.ToCharArray();
+            for (int i = 0; i < length; i++)
+            {
+                int bit = start + i;
+                bits[7 - bit % 8 + 8 * (bit / 8)] = value[value.Length - 1 - i];
+            }
+            CANdata_binary = new string(bits);
 
 
         }

@@ -37,6 +37,20 @@ public class SAICdbcHandlerTests
     }
 
     [Fact]
+    public void AnIntelSignalRunsFromItsStartBitIntoTheNextByte()
+    {
+        // @1: the start bit is the LSB and the value's bytes are in little-endian order.
+        File.WriteAllText("intel.dbc", "BO_ 100 Engine: 8 ECU1\n SG_ EngineSpeed : 0|16@1+ (0.25,0) [0|16383.75] \"rpm\" TCM1\n SG_ GearPos : 16|4@1+ (1,0) [0|15] \"\" TCM1\n\nCM_ BO_ 100 \"Engine\";\n");
+        SAICdbcHandler handler = new SAICdbcHandler();
+        BO_struct engine = handler.loadDBC("intel.dbc")[0];
+
+        List<BO_struct> parsed = handler.parseCANmessages(new List<string> { "00000064D204F30000000000" });
+        Assert.Equal("1234", parsed[0].Signals[0].value);
+        Assert.Equal("3", parsed[0].Signals[1].value);
+        Assert.Equal(new List<string> { "00000064d204030000000000" }, handler.packCANmessages(new List<BO_struct> { engine }));
+    }
+
+    [Fact]
     public void AMessageCommentEndsTheMessageAndTheNextIsRead()
     {
         File.WriteAllText("comments.dbc", "BO_ 291 BCM_Status: 8 BCM\n SG_ DoorState : 7|8@0+ (1,0) [0|255] \"\" CSM\nCM_ BO_ 291 \"Body status\";\n"
