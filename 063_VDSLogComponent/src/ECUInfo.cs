@@ -83,7 +83,9 @@ namespace VDS.LogComponent
 
 		public override int GetHashCode()
 		{
-			return base.GetHashCode();
+			int nameHash = m_ECUName == null ? 0 : m_ECUName.GetHashCode();
+			int familyHash = m_FamilyName == null ? 0 : m_FamilyName.GetHashCode();
+			return unchecked(nameHash * 31 + familyHash);
 		}
 
 		public override bool Equals(object obj)
@@ -101,8 +103,13 @@ namespace VDS.LogComponent
 
 		public static new bool Equals(object a, object b)
 		{
-			// The operands are typed object, so == here compares references, not names.
-			if (a is ECUInfo && b is ECUInfo && a == b)
+			// The operands are cast to ECUInfo so that == compares name and family.
+			if (a == null && b == null)
+			{
+				return true;
+			}
+
+			if (a is ECUInfo && b is ECUInfo && (ECUInfo)a == (ECUInfo)b)
 			{
 				return true;
 			}
