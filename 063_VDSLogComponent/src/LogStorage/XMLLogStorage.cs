@@ -176,9 +176,9 @@ namespace VDS.LogComponent.LogStorage
             }              //释放之前每次连接日志文件的xml对象
 
 
-            // Only the text before the first '.' in the full path is kept. A dot anywhere in a
-            // directory name therefore cuts the path short.
-            String[] names = strCreation.Split(".".ToCharArray());                                                  //创建总日志的LogBlock子文件
+            // Only the text before the first '.' in the file name is kept. Dots in directory
+            // names are left as they are.
+            String[] names = { Path.Combine(Path.GetDirectoryName(strCreation), Path.GetFileName(strCreation).Split(".".ToCharArray())[0]) };                                                  //创建总日志的LogBlock子文件
 
             DateTime date = header.Date;
             // The block file name comes from the session time. For example, "D:\Log\VDS.log" at
@@ -189,7 +189,7 @@ namespace VDS.LogComponent.LogStorage
                                                date.Minute.ToString("D2"),
                                                date.Second.ToString("D2"));            //更改总日志路径
 
-            if (File.Exists(strCreation)) // 文件已经存在
+            if (File.Exists(strCreation) || rootNodeTotal != null) // 文件已经存在或已在缓存中
             {
                 //本次创建的日志文件连接之前创建的日志文件，则不覆盖之前的合并继续插入日志
                 if (logPathTotal != null && string.Compare(logPathTotal, strCreation, true) == 0
