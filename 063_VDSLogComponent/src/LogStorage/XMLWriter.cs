@@ -17,8 +17,8 @@ namespace VDS.LogComponent.LogStorage
         private List<ECUInfo> lstECUInfo;
         private List<Parameter> lstParameter;
         /// <summary>
-        /// This stays set after a call. A second WriteToXml on the same writer with an empty
-        /// parameter list would append this same node again.
+        /// This is cleared once attached. A second WriteToXml on the same writer with an empty
+        /// parameter list appends no ParameterList.
         /// </summary>
         private XmlNode parameterListNode;
         private ECUInfo ecuInfo;
@@ -217,6 +217,7 @@ namespace VDS.LogComponent.LogStorage
             if (parameterListNode != null)
             {
                 parentNode.AppendChild(parameterListNode);
+                parameterListNode = null;
             }
             parentNode.AppendChild(unitNode);
             // This assumes a unit was added. With no unit, this dereference throws
