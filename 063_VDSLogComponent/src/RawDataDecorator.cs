@@ -71,7 +71,8 @@ public class RawDataDecorator
     public void WriteRawData(string path)
     {
         logMutex.WaitOne();
-
+        try
+        {
         while (m_rawDataQueue.Count > 0)
         {
             ECURawData item = m_rawDataQueue.Dequeue();
@@ -79,8 +80,11 @@ public class RawDataDecorator
 
             item.rawData.Clear();
         }
-
+        }
+        finally
+        {
         logMutex.ReleaseMutex();
+        }
     }
 }
 }
