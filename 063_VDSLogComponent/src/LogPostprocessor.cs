@@ -22,7 +22,7 @@ public class LogPostprocessor
     /// <param name="waiter"></param>
     public static void MergeXMLLog(string strDirectory, EventWaitHandle waiter)
     {
-        // The handle is set when the merge ends, but only if the directory exists.
+        // The handle is set when the merge ends, or at once when the directory is missing.
         XMLLogMerger.GetInstance().Merge(strDirectory, waiter);
     }
 }

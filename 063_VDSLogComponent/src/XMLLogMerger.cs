@@ -555,13 +555,17 @@ class XMLLogMerger
     }
 
     /// <summary>
-    /// Returns at once when the directory is missing, without setting the wait handle, so a caller
-    /// waiting on it would block.
+    /// Returns at once when the directory is missing, after setting the wait handle if one is
+    /// given.
     /// </summary>
     public void Merge(string strDirectory, EventWaitHandle waiter)
     {
         if (!Directory.Exists(strDirectory))
         {
+            if (waiter != null)
+            {
+                waiter.Set();
+            }
             return;
         }
 
