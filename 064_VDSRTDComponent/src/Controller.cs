@@ -188,6 +188,11 @@ namespace VDS.RTDComponent
         /// </summary>
         public void Init()
         {
+            if (null != m_provider)
+            {
+                m_provider.Running = false;
+            }
+
             if (null != m_subject)
             {
                 m_subject.DetachAll();
