@@ -413,8 +413,9 @@ namespace VDS.RTDComponent
                     this.summaryCurve.BackColor = this.BackColor;
                     this.summaryCurve.SetCurves(this.mapCurves.Values);
                     this.summaryCurve.BaseLineStyle = this.BaseLineStyle;
-                    // The handler is added again on each entry to Summary. Removing it elsewhere
-                    // takes off only one subscription per call.
+                    // Any earlier subscription is removed first, so the handler is attached only
+                    // once however often Summary is entered.
+                    this.summaryCurve.ButtonClicked -= new EventHandler<ButtonEventArgs>(CurveContainer_ButtonClicked);
                     this.summaryCurve.ButtonClicked += new EventHandler<ButtonEventArgs>(CurveContainer_ButtonClicked);
                     if (VisibleCurveChanged != null)
                     {
@@ -524,9 +525,11 @@ namespace VDS.RTDComponent
 
             foreach (var item in this.mapCurves.Keys)
             {
-                // This assumes every mapped curve already has its Curve set. A name added without
-                // SetCurve has a null Curve here.
-                this.mapCurves[item].Curve.ShowBaseLine = this.baseLineTrackBar.Enabled;
+                // A name added without SetCurve has a null Curve here and is skipped.
+                if (this.mapCurves[item].Curve != null)
+                {
+                    this.mapCurves[item].Curve.ShowBaseLine = this.baseLineTrackBar.Enabled;
+                }
             }
 
             baseLineTrackBar_ValueChanged(null, null);
@@ -1120,9 +1123,12 @@ namespace VDS.RTDComponent
                 case ButtonEventArgs.ButtonType.CancelViewAll:
                     // This restores the window recorded by the last Move-mode update of the
                     // maximized curve, or 0 and 0 after ResetCoordinate. It assumes the maximized
-                    // curve's Coordinate is set.
-                    maximizedCurve.Coordinate.MinTime = this.restoredMinTime;
-                    maximizedCurve.Coordinate.MaxTime = this.restoredMaxTime;
+                    // curve is updated only when its Coordinate is set.
+                    if (maximizedCurve.Coordinate != null)
+                    {
+                        maximizedCurve.Coordinate.MinTime = this.restoredMinTime;
+                        maximizedCurve.Coordinate.MaxTime = this.restoredMaxTime;
+                    }
 
                     this.mapCurves[e.CurveName].Coordinate.MinTime = this.restoredMinTime;
                     this.mapCurves[e.CurveName].Coordinate.MaxTime = this.restoredMaxTime;                    
