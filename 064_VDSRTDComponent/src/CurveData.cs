@@ -70,6 +70,7 @@ namespace VDS.RTDComponent
             int pos = 0;
             bool isHasPartScavenger = true;
             int partBeginIndex = beginIndex;
+            int partBeginDataIndex = beginIndex;
             // Samples per pixel column. For example, 3000 samples across 1000 pixels gives 3.0, so
             // each column holds the minimum and maximum of about 3 samples. At 1.0 or less,
             // samples are copied as they are.
@@ -98,6 +99,7 @@ namespace VDS.RTDComponent
                     Items[pos + 0].Time = Items[pos + 1].Time = dataItem.Time;
                     isHasPartScavenger = false;
                     partBeginIndex = pos;
+                    partBeginDataIndex = i;
                     pos++;
                 }
                 else
@@ -109,7 +111,7 @@ namespace VDS.RTDComponent
                     {
                         double minTmp = double.MaxValue;
                         double maxTmp = double.MinValue;
-                        for (int j = partBeginIndex; j < iColPartEnd; ++j)
+                        for (int j = partBeginDataIndex; j <= i; ++j)
                         {
                             double value = dataItems.ElementAt(j).Value;
                             if (value != double.MinValue)
@@ -170,6 +172,11 @@ namespace VDS.RTDComponent
                     end = (time == endTime) ? i : (i - 1);
                     break;
                 }
+            }
+
+            if (end < 0)
+            {
+                end = dataItems.Count - 1;
             }
 
             // The range must hold at least two samples, and an end found at index 0 is rejected.
