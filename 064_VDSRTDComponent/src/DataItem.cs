@@ -69,7 +69,7 @@ namespace VDS.RTDComponent
                     {
                         if (IsNumeric(valueRaw))
                         {
-                            dd = Convert.ToDouble(valueRaw);
+                            dd = Convert.ToDouble(valueRaw, System.Globalization.CultureInfo.InvariantCulture);
                         }
                         else
                         {
@@ -111,7 +111,7 @@ namespace VDS.RTDComponent
                     {
                         if (IsNumeric(value))
                         {
-                            dd = Convert.ToDouble(value);
+                            dd = Convert.ToDouble(value, System.Globalization.CultureInfo.InvariantCulture);
                         }
                         else
                         {

@@ -1,5 +1,6 @@
 using System;
 using System.Collections.Generic;
+using System.Globalization;
 using System.IO;
 using System.Linq;
 using System.Reflection;
@@ -143,6 +144,21 @@ public class RTDControlTests : IDisposable
         Until(() => Row("Engine speed")[1] == "");
 
         Assert.Equal("", Row("Engine speed")[1]);
+    }
+
+    [Fact]
+    public void DecimalReadingKeepsItsValueWhereCommaIsTheDecimalSeparator()
+    {
+        CultureInfo culture = Thread.CurrentThread.CurrentCulture;
+        Thread.CurrentThread.CurrentCulture = new CultureInfo("de-DE");
+        try
+        {
+            Assert.Equal(12.5, Factory.CreateDataItem(0, "12.5", "", speed).Value);
+        }
+        finally
+        {
+            Thread.CurrentThread.CurrentCulture = culture;
+        }
     }
 
     [Fact]
