@@ -12,8 +12,6 @@ namespace VDS.RTDComponent
     {
         private Dictionary<string, List<IDataItem>> m_Name2DataItemList;
         private System.Timers.Timer m_Timer;
-        private IDataItem m_DataItemFrom;
-        private IDataItem m_DataItemTo;
         private DataItemComparer m_DataItemComparer;
         private Dictionary<string, IParameter> m_Name2Parameter;
 
@@ -22,8 +20,6 @@ namespace VDS.RTDComponent
             m_Name2DataItemList = new Dictionary<string, List<IDataItem>>();
             m_Name2Parameter = new Dictionary<string, IParameter>();
 
-            m_DataItemFrom = new DataItem();
-            m_DataItemTo = new DataItem();
             m_DataItemComparer = new DataItemComparer();
 
             m_Timer = new System.Timers.Timer();
@@ -205,10 +201,9 @@ namespace VDS.RTDComponent
                 {
                     lock (lstResource)
                     {
-                        // Asking for more samples than the list holds gives a negative start, and
-                        // GetRange throws. The stack trace is shown, then the exception is thrown
-                        // again.
-                        lstItem.AddRange(lstResource.GetRange(lstResource.Count - count, count));
+                        // Asking for more samples than the list holds returns every sample held.
+                        int available = Math.Min(count, lstResource.Count);
+                        lstItem.AddRange(lstResource.GetRange(lstResource.Count - available, available));
                     }
                 }
 
@@ -326,8 +321,9 @@ namespace VDS.RTDComponent
                                 // sample older than the span, then scans forward one sample at a
                                 // time to find the first one inside it. Samples must be in
                                 // ascending Time order for this to hold.
-                                for (int loop = lastIndex; loop >= 0; loop -= GET_DATA_STEP_LENGTH)
+                                for (int loop = lastIndex; loop > -GET_DATA_STEP_LENGTH; loop -= GET_DATA_STEP_LENGTH)
                                 {
+                                    if (loop < 0) loop = 0;
                                     // Strictly less than lastTime, so a sample exactly
                                     // iTimeSpan100Nanosecond older than the newest is kept. For
                                     // times 0,1,...,20 and a span of 7, loop 10 is the first
@@ -336,9 +332,9 @@ namespace VDS.RTDComponent
                                     {
                                         for (int step = 1; step <= GET_DATA_STEP_LENGTH; step++)
                                         {
-                                            // loop+step is never past lastIndex, because the
-                                            // sample GET_DATA_STEP_LENGTH ahead was already found
-                                            // to be inside the span.
+                                            // loop+step is never past lastIndex, because a
+                                            // sample at most GET_DATA_STEP_LENGTH ahead was
+                                            // already found to be inside the span.
                                             if ((lstResource[loop + step].Time + iTimeSpan100Nanosecond) >= lastTime)
                                             {
                                                 lstItem.AddRange(lstResource.GetRange(loop + step, lastIndex - (loop + step) + 1));
@@ -403,17 +399,18 @@ namespace VDS.RTDComponent
         {
             int iResult = 0;
             List<IDataItem> lstResource = null;
+            IDataItem dataItemFrom = new DataItem();
+            IDataItem dataItemTo = new DataItem();
 
             lock (m_Name2DataItemList)
             {
                 if (m_Name2DataItemList.ContainsKey(name))
                 {
                     lstResource = m_Name2DataItemList[name];
-                    // The shared from/to probes are set while the dictionary lock is held. They
-                    // are then read under the list lock only, so two range calls running at once
-                    // on different names can overwrite each other's bounds.
-                    m_DataItemFrom.Time = timeFrom;
-                    m_DataItemTo.Time = timeTo;
+                    // The from/to probes belong to this call, so two range calls running at once
+                    // on different names keep their own bounds.
+                    dataItemFrom.Time = timeFrom;
+                    dataItemTo.Time = timeTo;
                 }
             }
 
@@ -424,7 +421,7 @@ namespace VDS.RTDComponent
                     int index = 0;
                     int Count = 0;
 
-                    if (GetRange(lstResource, m_DataItemFrom, m_DataItemTo, m_DataItemComparer, ref index, ref Count) == 0)
+                    if (GetRange(lstResource, dataItemFrom, dataItemTo, m_DataItemComparer, ref index, ref Count) == 0)
                     {
                         lstItem.AddRange(lstResource.GetRange(index, Count));
                     }
@@ -465,14 +462,16 @@ namespace VDS.RTDComponent
         {
             List<IDataItem> lstItem = null;
             List<IDataItem> lstResource = null;
+            IDataItem dataItemFrom = new DataItem();
+            IDataItem dataItemTo = new DataItem();
 
             lock (m_Name2DataItemList)
             {
                 if (m_Name2DataItemList.ContainsKey(name))
                 {
                     lstResource = m_Name2DataItemList[name];
-                    m_DataItemFrom.Time = timeFrom;
-                    m_DataItemTo.Time = timeTo;
+                    dataItemFrom.Time = timeFrom;
+                    dataItemTo.Time = timeTo;
                 }
             }
 
@@ -483,7 +482,7 @@ namespace VDS.RTDComponent
                     int index = 0;
                     int Count = 0;
 
-                    if (GetRange(lstResource, m_DataItemFrom, m_DataItemTo, m_DataItemComparer, ref index, ref Count) == 0)
+                    if (GetRange(lstResource, dataItemFrom, dataItemTo, m_DataItemComparer, ref index, ref Count) == 0)
                     {
                         lstItem = new List<IDataItem>();
                         lstItem.AddRange(lstResource.GetRange(index, Count));
