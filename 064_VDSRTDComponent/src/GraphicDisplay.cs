@@ -126,8 +126,8 @@ namespace VDS.RTDComponent
 				}
 				else
 				{
-					// Queued work runs after the lock is released and reads displayModes without
-					// taking its lock.
+					// Queued work runs after the lock is released and reads displayModes under
+					// its own lock.
 					foreach (string name in this.visibleCurves)
 						this.AsyncDraw(name);
 				}
@@ -165,11 +165,18 @@ namespace VDS.RTDComponent
             List<IDataItem> items = new List<IDataItem>();
 
 
+            CurveDisplayMode.DisplayMode setMode;
+            bool hasMode;
+            lock (this.displayModes)
+            {
+                hasMode = this.displayModes.TryGetValue(name, out setMode);
+            }
+
             //若不包含曲线名，返回默认实时模式
-            if (this.displayModes.ContainsKey(name))
+            if (hasMode)
             {
                 //设置的显示模式
-                CurveDisplayMode.DisplayMode displayMode = this.displayModes[name];
+                CurveDisplayMode.DisplayMode displayMode = setMode;
 
                 switch (displayMode)
                 {
