@@ -313,7 +313,7 @@ namespace VDS.RTDComponent
         if (curve.Data.Count > 0)
         {
           long minTime = curve.Coordinate.MinTime;
-          long timeLen = curve.Coordinate.MaxTime - minTime;
+          long timeLen = Coordinate.MaxTime - Coordinate.MinTime;
           double minVal = curve.Coordinate.MinValue;
           double valLen = curve.Coordinate.MaxValue - minVal;
   
@@ -635,7 +635,7 @@ namespace VDS.RTDComponent
           return;
         }
         Rectangle rect = GetCurveRect();
-        g.Clear(BackColor);
+        g.Clear(BackColor.IsEmpty ? panel.BackColor : BackColor);
         // While a base point is set the shared axis is left alone so zoom and scroll ranges
         // survive repaints; otherwise it follows the live data on every paint.
         if (basePoint.Time < 0)
