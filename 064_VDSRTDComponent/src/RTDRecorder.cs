@@ -55,13 +55,16 @@ namespace VDS.RTDComponent
                 if (m_Enabled)
                 {
                     List<IDataItem> lstDataItemFilter = null;
-                    if (m_Name2DataItemList.ContainsKey(name))
-                        lstDataItemFilter = m_Name2DataItemList[name];
-                    else
+                    lock (m_Name2DataItemList)
                     {
-                        lstDataItemFilter = new List<IDataItem>();
+                        if (m_Name2DataItemList.ContainsKey(name))
+                            lstDataItemFilter = m_Name2DataItemList[name];
+                        else
+                        {
+                            lstDataItemFilter = new List<IDataItem>();
 
-                        m_Name2DataItemList.Add(name, lstDataItemFilter);
+                            m_Name2DataItemList.Add(name, lstDataItemFilter);
+                        }
                     }
                     // The per-name list is locked because the flush thread copies and clears it
                     // while the provider is still adding items.
@@ -81,13 +84,16 @@ namespace VDS.RTDComponent
                 if (m_Enabled)
                 {
                     List<IDataItem> lstDataItemFilter = null;
-                    if (m_Name2DataItemList.ContainsKey(name))
-                        lstDataItemFilter = m_Name2DataItemList[name];
-                    else
+                    lock (m_Name2DataItemList)
                     {
-                        lstDataItemFilter = new List<IDataItem>();
+                        if (m_Name2DataItemList.ContainsKey(name))
+                            lstDataItemFilter = m_Name2DataItemList[name];
+                        else
+                        {
+                            lstDataItemFilter = new List<IDataItem>();
 
-                        m_Name2DataItemList.Add(name, lstDataItemFilter);
+                            m_Name2DataItemList.Add(name, lstDataItemFilter);
+                        }
                     }
                     lock (lstDataItemFilter)
                     {
@@ -145,7 +151,8 @@ namespace VDS.RTDComponent
 
             public void ClearFilterBuffer()
             {
-                m_Name2DataItemList.Clear();
+                lock (m_Name2DataItemList)
+                    m_Name2DataItemList.Clear();
             }
 
             /// <summary>
@@ -154,9 +161,11 @@ namespace VDS.RTDComponent
             /// </summary>
             public void ClearFilterBuffer(string name, List<IDataItem> lstItem)
             {
-                if (m_Name2DataItemList.ContainsKey(name))
+                List<IDataItem> lstDataItemFilter = null;
+                lock (m_Name2DataItemList)
+                    m_Name2DataItemList.TryGetValue(name, out lstDataItemFilter);
+                if (null != lstDataItemFilter)
                 {
-                    List<IDataItem> lstDataItemFilter = m_Name2DataItemList[name];
                     lock (lstDataItemFilter)
                     {
                         lstItem.AddRange(lstDataItemFilter);
@@ -172,14 +181,17 @@ namespace VDS.RTDComponent
             /// </summary>
             public void ClearFilterBuffer(List<string> lstName, List<List<IDataItem>> lstItemList)
             {
-                Dictionary<string, List<IDataItem>>.Enumerator enumerator = m_Name2DataItemList.GetEnumerator();
-                while (enumerator.MoveNext())
+                lock (m_Name2DataItemList)
                 {
-                    lstName.Add(enumerator.Current.Key);
-                    lock (enumerator.Current.Value)
+                    Dictionary<string, List<IDataItem>>.Enumerator enumerator = m_Name2DataItemList.GetEnumerator();
+                    while (enumerator.MoveNext())
                     {
-                        lstItemList.Add(new List<IDataItem>(enumerator.Current.Value));
-                        enumerator.Current.Value.Clear();
+                        lstName.Add(enumerator.Current.Key);
+                        lock (enumerator.Current.Value)
+                        {
+                            lstItemList.Add(new List<IDataItem>(enumerator.Current.Value));
+                            enumerator.Current.Value.Clear();
+                        }
                     }
                 }
             }
@@ -395,6 +407,7 @@ namespace VDS.RTDComponent
             // Drops anything buffered before this start so the first slice holds only this
             // session's data.
             m_DataCollectionWithAddDataFilter.ClearFilterBuffer();
+            m_dicName2Parameter.Clear();
 
             m_bRecording = true;
             m_threadTimer = new Thread(TimerWorker, 1024);
@@ -427,8 +440,8 @@ namespace VDS.RTDComponent
         }
 
         /// <summary>
-        /// Checks every 3 s. Minutes is the minute part of the elapsed span (0–59), not the total
-        /// minutes. With MaxRecordTime 5, it fires after about 5 to 5 min 3 s.
+        /// Checks every 3 s. TotalMinutes is the whole elapsed span in minutes, so any
+        /// MaxRecordTime can be reached. With MaxRecordTime 5, it fires after about 5 to 5 min 3 s.
         /// </summary>
         private void TimerWorker()
         {
@@ -437,7 +450,7 @@ namespace VDS.RTDComponent
             {
                 Thread.Sleep(1000 * 3);
 
-                if ((DateTime.Now - dtStart).Minutes >= m_MaxRecordTime)
+                if ((DateTime.Now - dtStart).TotalMinutes >= m_MaxRecordTime)
                     break;
             }
 
@@ -454,7 +467,7 @@ namespace VDS.RTDComponent
         }
 
         /// <summary>
-        /// Fills the name-to-parameter map only once, from the first flush's names. Names first
+        /// Fills the name-to-parameter map only once per recording, from the first flush's names. Names first
         /// seen later get no entry.
         /// </summary>
         private void GetParameterUnit(List<string> lstName)
@@ -553,7 +566,8 @@ namespace VDS.RTDComponent
 
             GetParameterUnit(lstName);
 
-            if (lstDataFilePath.Count <= 0)
+            bool bFirst = lstDataFilePath.Count <= 0;
+            if (bFirst)
             {
                 string strDir = Path.GetDirectoryName(path);
                 for (int i = 0; i < lstName.Count; i++)
@@ -565,9 +579,9 @@ namespace VDS.RTDComponent
                 }                
             }
 
-            // A missing main file marks the first flush. Its items go into newly created slice
+            // Having no slice paths yet marks the first flush. Its items go into newly created slice
             // files, so they are not appended a second time.
-            if (!File.Exists(path))
+            if (bFirst)
             {
                 CreateRTDFile(path, lstDataFilePath, lstName, lstDataItemList);
                 return;
@@ -694,8 +708,8 @@ namespace VDS.RTDComponent
             }
             finally
             {
-                // Saving in finally writes the main file even after a failure partway through. Its
-                // existence is what switches later flushes to appending.
+                // Saving in finally writes the main file even after a failure partway through. Later
+                // flushes append once the slice paths exist.
                 string strDir = Path.GetDirectoryName(path);
                 if (!Directory.Exists(strDir))
                 {

@@ -249,4 +249,29 @@ public class RTDControlTests : IDisposable
         Assert.Equal("990", Row("Engine speed")[1]);
         Directory.Delete(dir, true);
     }
+
+    [Fact]
+    public void RecordingStartedBeforeTheFirstReadingKeepsTheRun()
+    {
+        AddParameters(false);
+        string dir = Path.Combine(Path.GetTempPath(), "rtd" + Guid.NewGuid().ToString("N"));
+        Directory.CreateDirectory(dir);
+        string path = Path.Combine(dir, "run.xml");
+        IRTDRecorder recorder = Factory.CreateRecorder(rtd, new Provider(Data(20)));
+        recorder.FlushInterval = 1;
+
+        Assert.Equal(0, recorder.StartFilter(path));
+        // The first flush comes before the device delivers anything.
+        Pump(1500);
+        rtd.Start(OperationType.Realtime, recorder);
+        Pump(1500);
+        recorder.StopFilter();
+        rtd.Stop();
+
+        Assert.Empty(Directory.GetFiles(dir, "*_RTD_Slice.xml"));
+        var doc = new XmlDocument();
+        doc.Load(path);
+        Assert.Equal(20, doc.SelectNodes("/RTDRecorder/Parameter[@Name='EngineSpeed']/DataItem").Count);
+        Directory.Delete(dir, true);
+    }
 }
