@@ -511,10 +511,10 @@ namespace VDS.RTDComponent
                 for (int i = 0; i < Data.Count; ++i)
                 {
                     float originalX = rect.Left;
-                    // X is measured from the first item's time, not from Coordinate.MinTime. With
-                    // span 1,000,000,000, width 500 and an item 200,000,000 after the first, X is
+                    // X is measured from Coordinate.MinTime, as in DrawData. With
+                    // span 1,000,000,000, width 500 and an item 200,000,000 after MinTime, X is
                     // 100 px right of rect.Left.
-                    originalX = originalX + rect.Width * (1f * (Data.Items[i].Time - Data.Items[0].Time) / coorMaxTime);
+                    originalX = originalX + rect.Width * (1f * (Data.Items[i].Time - coorMinTime) / coorMaxTime);
                     // Items are assumed to be in ascending time order, so once one falls past the
                     // right edge no later item can be hit.
                     if (originalX > rect.Right)
@@ -1661,7 +1661,7 @@ namespace VDS.RTDComponent
             RestoreGraphics();
 
             // 通知基准点改变(置灰导出按钮)
-            if (ButtonClicked != null)
+            if (ButtonClicked != null && this.Curve != null)
             {
                 ButtonClicked(this, new ButtonEventArgs(this.Curve.Parameter.Name, ButtonEventArgs.ButtonType.UnsetBasePiont));
             }
