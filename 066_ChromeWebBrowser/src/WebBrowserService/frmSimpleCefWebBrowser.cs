@@ -82,7 +82,7 @@ namespace WebBrowserService
         
 
         
-        private void timerDelPrinter_Tick(object sender, EventArgs e)
+        private async void timerDelPrinter_Tick(object sender, EventArgs e)
         {
             log = DateTime.Now.ToString("yyyy-MM-dd HH:mm:ss") + " 执行脚本 ";
 
@@ -98,16 +98,24 @@ namespace WebBrowserService
 
                 var script = "document.querySelector('.component-button.small-button.printBtn.auto-print-button')?.remove();";
 
-                var evaluateTask = browser.GetBrowser().MainFrame.EvaluateScriptAsync(script, "about:blank");
+                try
+                {
+                    var evaluateTask = browser.GetBrowser().MainFrame.EvaluateScriptAsync(script, "about:blank");
+                    var evaluateResult = await evaluateTask;
 
+                    log = DateTime.Now.ToString("yyyy-MM-dd HH:mm:ss") + " Success  = " + evaluateResult.Success.ToString();
+                    SaveLog(log);
+                    log = DateTime.Now.ToString("yyyy-MM-dd HH:mm:ss") + " Message  = " + evaluateResult.Message;
+                    SaveLog(log);
 
-                log = DateTime.Now.ToString("yyyy-MM-dd HH:mm:ss") + " Success  = " + evaluateTask.Result.Success.ToString();
-                SaveLog(log);
-                log = DateTime.Now.ToString("yyyy-MM-dd HH:mm:ss") + " Message  = " + evaluateTask.Result.Message;
-                SaveLog(log);
-
-                log = DateTime.Now.ToString("yyyy-MM-dd HH:mm:ss") + " String  = " + evaluateTask.Result.ToString();
-                SaveLog(log);
+                    log = DateTime.Now.ToString("yyyy-MM-dd HH:mm:ss") + " String  = " + evaluateResult.ToString();
+                    SaveLog(log);
+                }
+                catch (Exception ex)
+                {
+                    log = DateTime.Now.ToString("yyyy-MM-dd HH:mm:ss") + " Exception  = " + ex.Message;
+                    SaveLog(log);
+                }
             }
         }
 
