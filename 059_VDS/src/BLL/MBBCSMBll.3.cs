@@ -509,12 +509,12 @@ namespace VDS.BLL
         {
             // Opens without checking IsOpenDevice and always closes in finally, so the device is
             // closed afterwards even if reading was active.
-            if (!OpenDevice())
-            {
-                return false;
-            }
             try
             {
+                if (!OpenDevice())
+                {
+                    return false;
+                }
                 //初始化时钟
                 for (int index = 0; index < 10; index++)
                 {
