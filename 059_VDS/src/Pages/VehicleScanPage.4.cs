@@ -580,6 +580,7 @@ namespace VDS.Pages
                                     {
                                         Console.WriteLine(exc.ToString());
                                         VDSCore.Log.Append(exc.ToString());
+                                        fam.ActionEcu = null;
                                     }
                                     finally
                                     {
