@@ -686,6 +686,12 @@ namespace VDS.Pages_Shortcut
                         GotoErrorDeletePage(VdsString.GetVdsString(712));
                         return;
                     }
+                    if (g_SaveListForIP22EU.Contains(""))
+                    {
+                        g_SaveListForIP22EU.Clear();
+                        GotoErrorDeletePage(VdsString.GetVdsString(710));
+                        return;
+                    }
                     toDeleteKeysForIP22EU.Clear();
                     // Every installed key that the user did not choose to keep in
                     // g_SaveListForIP22EU is queued for deletion. If the read failed, the error
