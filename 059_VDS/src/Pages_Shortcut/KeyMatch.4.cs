@@ -602,6 +602,11 @@ namespace VDS.Pages_Shortcut
                     ThreadSafetyUIHelper.SelectTabPageByName(myTabControl2, "tabPageDelete4");
                     ThreadSafetyUIHelper.ChangeControlText(lblTip4, VdsString.GetVdsString(837));
                     getOldKeysForAP12();
+                    if (g_SaveListForAP12.Contains(""))
+                    {
+                        GotoErrorDeletePage(VdsString.GetVdsString(710));
+                        return;
+                    }
                     // toDeleteKeysForAP12 is rebuilt from the module's key list as read now, minus
                     // the keys chosen to keep.
                     toDeleteKeysForAP12.Clear();
