@@ -787,6 +787,11 @@ namespace VDS.Pages_Shortcut
                     }                                        
                     ThreadSafetyUIHelper.SelectTabPageByName(myTabControl2, "tabPageDelete4");
                     ThreadSafetyUIHelper.ChangeControlText(lblTip4, VdsString.GetVdsString(837));
+                    if (g_SaveListForAP11.Contains(""))
+                    {
+                        GotoErrorDeletePage(VdsString.GetVdsString(710));
+                        return;
+                    }
 
                     // Every slot 1 to 5 is treated as paired here, whatever was read before, so
                     // any slot not in the save list is sent a delete, even an empty one.
