@@ -492,15 +492,15 @@ namespace VDS.Pages_Shortcut
                         _vin = VINCode;
                         setCommonInfo1();
 
-                        lblVin.Text = VINCode;
-                        txtAuthorizeCodes.Text = "";
+                        ThreadSafetyUIHelper.ChangeControlText(lblVin, VINCode);
+                        ThreadSafetyUIHelper.ChangeControlText(txtAuthorizeCodes, "");
                         // The timestamp is kept in random and passed with the VIN to build the
                         // request code. The same value has to be available when the returned
                         // authorization code is checked.
                         random = DateTime.Now.ToString("yyyyMMddHHmmss");
                         string pinRequestCode = SYMELOR.Support.Tools.Security.PINRequestEncode(VINCode, random, "2");
 
-                        txtApplyCodes.Text = pinRequestCode;
+                        ThreadSafetyUIHelper.ChangeControlText(txtApplyCodes, pinRequestCode);
                         ThreadSafetyUIHelper.SelectTabPageByName(myTabControl3, "tabPageAddKey3");
                     }
                     finally
