@@ -175,15 +175,15 @@ namespace VDS.Pages_Shortcut
                         }
                         _vin = vin;
                         setCommonInfo1();
-                        lblVin.Text = vin;
-                        txtAuthorizeCodes.Text = "";
+                        ThreadSafetyUIHelper.ChangeControlText(lblVin, vin);
+                        ThreadSafetyUIHelper.ChangeControlText(txtAuthorizeCodes, "");
                         // The timestamp is stored in random because the same value has to be used
                         // later when the authorization code returned for this request is checked.
                         random = DateTime.Now.ToString("yyyyMMddHHmmss");
                         // The request code is built from the VIN read from the vehicle
                         // configuration, so it matches the connected vehicle.
                         string code = SYMELOR.Support.Tools.Security.PINRequestEncode(vin, random, "2");
-                        txtApplyCodes.Text = code;
+                        ThreadSafetyUIHelper.ChangeControlText(txtApplyCodes, code);
                         ThreadSafetyUIHelper.SelectTabPageByName(myTabControl3, "tabPageAddKey3");
                         
 
