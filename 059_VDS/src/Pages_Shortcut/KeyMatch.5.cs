@@ -323,8 +323,8 @@ namespace VDS.Pages_Shortcut
                         _vin = newVin_new;
                         setCommonInfo1();
 
-                        lblVin.Text = newVin_new;
-                        txtAuthorizeCodes.Text = "";
+                        ThreadSafetyUIHelper.ChangeControlText(lblVin, newVin_new);
+                        ThreadSafetyUIHelper.ChangeControlText(txtAuthorizeCodes, "");
 
                         // The timestamp becomes part of the request code, and it is kept in random
                         // for the later authorization step. A new request code is made on each
@@ -333,7 +333,7 @@ namespace VDS.Pages_Shortcut
                         // The third argument selects the authorization kind: "2" is general
                         // authorization and "1" is next-generation, as the inline comment says.
                         string n = SYMELOR.Support.Tools.Security.PINRequestEncode(newVin_new, random, "2"); //2是通用授权，1是次一代授权
-                        txtApplyCodes.Text = n;
+                        ThreadSafetyUIHelper.ChangeControlText(txtApplyCodes, n);
 
                         ThreadSafetyUIHelper.SelectTabPageByName(myTabControl3, "tabPageAddKey3");
 
