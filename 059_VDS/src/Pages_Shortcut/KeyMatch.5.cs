@@ -64,12 +64,15 @@ namespace VDS.Pages_Shortcut
         /// </summary>
 
         #region AP12函数
+        private bool _oldKeysReadFailedForAP12;
+
         /// <summary>
         /// 获取旧的Key的列表
         /// </summary>
         void getOldKeysForAP12()
         {
             _oldKeysForAP12.Clear();
+            _oldKeysReadFailedForAP12 = true;
             try
             {
                 if (VDSCore.MiddleWare.SAICECUBeginTransaction(_bcmFamily.Name, _bcmFamily.ActionEcu.Name, true, true).galberaResult == 0)
@@ -120,6 +123,7 @@ namespace VDS.Pages_Shortcut
                         {
                             _oldKeysForAP12.Add("5");
                         }
+                        _oldKeysReadFailedForAP12 = false;
                         VDSCore.MiddleWare.SAICECUEndTransaction(_bcmFamily.Name, _bcmFamily.ActionEcu.Name);
                     }
                     else
