@@ -602,6 +602,11 @@ namespace VDS.Pages_Shortcut
                     ThreadSafetyUIHelper.SelectTabPageByName(myTabControl2, "tabPageDelete4");
                     ThreadSafetyUIHelper.ChangeControlText(lblTip4, VdsString.GetVdsString(837));
                     getOldKeysForAP12();
+                    if (_oldKeysReadFailedForAP12)
+                    {
+                        GotoErrorDeletePage(causeForAP12);
+                        return;
+                    }
                     if (g_SaveListForAP12.Contains(""))
                     {
                         GotoErrorDeletePage(VdsString.GetVdsString(710));
