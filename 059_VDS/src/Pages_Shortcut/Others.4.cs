@@ -627,14 +627,14 @@ namespace VDS.Pages_Shortcut
         }
 
         /// <summary>
-        /// Unlike the other exit handlers, this one neither refreshes the shortcut UI logic nor
-        /// stops the log.
+        /// Unlike the other exit handlers, this one does not stop the log.
         /// </summary>
         private void vdsBtnOnboardChargerCircuitExit_Click(object sender, EventArgs e)
         {
             OnboardChargerCircuitStep = 1;
             myTCOnboardChargerCircuit.SelectTab("tabPageOnboardChargerCircuitStart");
             myTabControl1.SelectTab("tabPageMain");
+            TabLogicJumpHelper.UILogicOfShortcut(true);
         }
 
         private void vdsBtnOnboardChargerCircuitNext_Click(object sender, EventArgs e)
@@ -688,6 +688,7 @@ namespace VDS.Pages_Shortcut
                     myTCOnboardChargerCircuit.SelectTab("tabPageOnboardChargerCircuitStart");
                     myTabControl1.SelectTab("tabPageMain");
                     vdsBtnOnboardChargerCircuitNext.Text = VdsString.GetVdsString(268);
+                    TabLogicJumpHelper.UILogicOfShortcut(true);
                 }
             }
             else
@@ -696,6 +697,7 @@ namespace VDS.Pages_Shortcut
                 myTCOnboardChargerCircuit.SelectTab("tabPageOnboardChargerCircuitStart");
                 myTabControl1.SelectTab("tabPageMain");
                 vdsBtnOnboardChargerCircuitNext.Text = VdsString.GetVdsString(268);
+                TabLogicJumpHelper.UILogicOfShortcut(true);
             }
             VDSCenter.VDSForm.Enabled = true;
         }
