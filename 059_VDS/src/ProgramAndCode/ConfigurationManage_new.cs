@@ -461,6 +461,7 @@ namespace VDS.ProgramAndCode
                 else if (tempStatus == 4)
                 {
                     tempElement.InnerText = VdsString.GetVdsString(158);
+                    result = false;
                 }
             }
             else
