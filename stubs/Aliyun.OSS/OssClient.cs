@@ -1,4 +1,4 @@
-// Stand-in for the Aliyun OSS SDK (not served). Only the members 060_obsania's HttpsUploadFile
+// Stand-in for the Aliyun OSS SDK (not served). Only the members vds-log-upload's HttpsUploadFile
 // calls: ResumableUploadObject puts the file with one HTTP PUT to <endpoint>/<bucket>/<key>,
 // signed with the temporary key the log service handed out (Authorization "OSS <id>:<Base64 of
 // HMAC-SHA1 over "PUT\n/<bucket>/<key>">, plus x-oss-security-token), and reports progress.

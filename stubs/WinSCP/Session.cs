@@ -1,5 +1,5 @@
 // Stand-in for WinSCP's .NET library (not served; it drives WinSCP.exe, which is Windows-only).
-// Only the members 060_obsania's WinScpUpload calls: a Session that opens an SFTP connection
+// Only the members vds-log-upload's WinScpUpload calls: a Session that opens an SFTP connection
 // through SSH.NET, tells whether a remote file exists and puts a local file, resuming from a
 // ".filepart" left by an earlier try and reporting progress. ExecutablePath and SessionLogPath
 // are kept but unused: no WinSCP.exe runs.

@@ -23,7 +23,7 @@ public sealed class DrServer : IDisposable
     {
         string repo = Path.GetFullPath(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "..", "..", "..", ".."));
         Directory.SetCurrentDirectory(AppDomain.CurrentDomain.BaseDirectory);
-        File.WriteAllText("Honeywell.config", File.ReadAllText(Path.Combine(repo, "025_Honeywell", "Honeywell.config")).Replace("18080", "18191"));
+        File.WriteAllText("Honeywell.config", File.ReadAllText(Path.Combine(repo, "Honeywell", "Honeywell.config")).Replace("18080", "18191"));
         Server = new VdsWebServer.Server("http://127.0.0.1:18191/", Path.Combine(repo, "stubs", "VdsWebServer", "Data"));
         Server.Start();
         HoneywellConfig.setConfigGroup("EP21");

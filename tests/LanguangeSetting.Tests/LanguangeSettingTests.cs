@@ -8,7 +8,7 @@ public class LanguangeSettingTests
     [Fact]
     public void ZhWritesLanguageIniAndSystemIni()
     {
-        string exe = Path.GetFullPath(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "../../../../027_LanguangeSetting/bin/Debug/LanguangeSetting.exe"));
+        string exe = Path.GetFullPath(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "../../../../LanguangeSetting/bin/Debug/LanguangeSetting.exe"));
         string root = Path.Combine(Path.GetTempPath(), "lang-" + Guid.NewGuid().ToString("N"));
         Directory.CreateDirectory(Path.Combine(root, "bin"));
         Directory.CreateDirectory(Path.Combine(root, "Common"));

@@ -27,7 +27,7 @@ public sealed class GardetraServer : IDisposable
     public GardetraServer()
     {
         string repo = Path.GetFullPath(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "..", "..", "..", ".."));
-        File.WriteAllText(Config, File.ReadAllText(Path.Combine(repo, "053_PrisaTia", "PrisaTia.config")).Replace("18080", "18192"));
+        File.WriteAllText(Config, File.ReadAllText(Path.Combine(repo, "PrisaTia", "PrisaTia.config")).Replace("18080", "18192"));
         Server = new VdsWebServer.Server("http://127.0.0.1:18192/", Path.Combine(repo, "stubs", "VdsWebServer", "Data"));
         Server.Start();
     }

@@ -10,7 +10,7 @@ public class RegisterProductTests
     [Fact]
     public void RegistersTheProductIdInRegistryAndBothFiles()
     {
-        string exe = Path.GetFullPath(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "../../../../045_RegisterProduct/bin/Debug/RegisterProduct.exe"));
+        string exe = Path.GetFullPath(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "../../../../RegisterProduct/bin/Debug/RegisterProduct.exe"));
         string root = Path.Combine(Path.GetTempPath(), "reg-" + Guid.NewGuid().ToString("N"));
         string workshop = Path.Combine(root, "ws");
         Directory.CreateDirectory(Path.Combine(workshop, "VDSMMI"));

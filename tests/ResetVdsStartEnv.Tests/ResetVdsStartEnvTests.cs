@@ -37,7 +37,7 @@ public class ResetVdsStartEnvTests : IDisposable
     [Fact]
     public void StartWritesEtasSettingsAndStartsTheUi()
     {
-        string bin = Path.GetFullPath(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "../../../../047_ResetVdsStartEnv/bin/Debug"));
+        string bin = Path.GetFullPath(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "../../../../ResetVdsStartEnv/bin/Debug"));
         File.Copy(Path.Combine(bin, "PathSetting.xml"), Path.Combine(root, "Launcher/PathSetting.xml"));
         // The UI notes its own folder and the one it runs in; the file appears only once it holds them (written, then renamed).
         Compile(Path.Combine(root, "VDSMMI/VDS.exe"), "System.IO.File.WriteAllText(\"ui-started.tmp\", System.AppDomain.CurrentDomain.BaseDirectory + \"|\" + System.Environment.CurrentDirectory); System.IO.File.Move(\"ui-started.tmp\", \"ui-started.txt\");");

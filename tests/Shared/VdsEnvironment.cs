@@ -34,10 +34,10 @@ public sealed class VdsEnvironment : IDisposable
                 Thread.Sleep(500);
             }
         }
-        CopyFolder(Path.Combine(Repo, "010_DBInstancenamespace", "Data", "Comm"), Path.Combine(Root, "Data", "Comm"));
+        CopyFolder(Path.Combine(Repo, "DBInstancenamespace", "Data", "Comm"), Path.Combine(Root, "Data", "Comm"));
         Directory.SetCurrentDirectory(System.Windows.Forms.Application.StartupPath);
         Directory.CreateDirectory(Path.GetDirectoryName(OfflineXml));
-        File.Copy(Path.Combine(Repo, "023_GALBERAVDSWeb", "Data", "OfflineInfo", "OfflineExtendInfo.xml"), OfflineXml, true);
+        File.Copy(Path.Combine(Repo, "GALBERA.VDS.Web", "Data", "OfflineInfo", "OfflineExtendInfo.xml"), OfflineXml, true);
         File.WriteAllText(OfflineXml, File.ReadAllText(OfflineXml).Replace("<Session></Session>", "<Session>test-session</Session>"));
         GALBERA.VDS.Bussiness.Active.AutoActiveAccountV1.SeesionID = "test-session";
         string url = ConfigurationManager.AppSettings["DefaultServerURL"];

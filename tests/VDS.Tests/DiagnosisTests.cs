@@ -52,7 +52,7 @@ namespace VDS.Tests
             FieldInfo script = typeof(BackgroundSimulatorVds).GetField("m_scriptPath", BindingFlags.NonPublic | BindingFlags.Instance);
             MethodInfo load = typeof(BackgroundSimulatorVds).GetMethod("LoadScriptFile", BindingFlags.NonPublic | BindingFlags.Instance);
             string before = (string)script.GetValue(simulator);
-            script.SetValue(simulator, Path.Combine(Environment.CurrentDirectory, "..", "..", "..", "..", "054_Simulator", "Simulation Script", name));
+            script.SetValue(simulator, Path.Combine(Environment.CurrentDirectory, "..", "..", "..", "..", "Simulator", "Simulation Script", name));
             load.Invoke(simulator, null);
             return () =>
             {

@@ -87,7 +87,7 @@ namespace VDS.Tests
         private static ReprogrammingPage OpenOnTheEms()
         {
             // The shipped file, which ProgrammingWindow's vehicle data (other test classes) overwrites.
-            File.Copy(Path.Combine(Environment.CurrentDirectory, "..", "..", "..", "..", "059_VDS", "data", "Reprogramming", "BP12", "ReprogrammingFramework.xml"),
+            File.Copy(Path.Combine(Environment.CurrentDirectory, "..", "..", "..", "..", "VDS", "data", "Reprogramming", "BP12", "ReprogrammingFramework.xml"),
                 Path.Combine(VDSCore.VdsExeDirectory, "Data", "Reprogramming", "BP12", "ReprogrammingFramework.xml"), true);
             new DiagnosisTests().ScansTheIdentifiedVehicleFromTheMainWindow();
             VDSForm f = VDSCenter.VDSForm;
