@@ -414,8 +414,8 @@ namespace SYMELOR.Application.Interface
 
                 if (parameter != null)
                 {
-                    var data1 = from p in A5FileItem.didinfo.DIDDictionary where p.DID == parameter.DID select p;
-                    SYMELOR.Application.Definition.DIDItem didinfo = data1.FirstOrDefault();
+                    var didMatches = from p in A5FileItem.didinfo.DIDDictionary where p.DID == parameter.DID select p;
+                    SYMELOR.Application.Definition.DIDItem didinfo = didMatches.FirstOrDefault();
                     // tx is only set when the DID is also listed in the DID table. Otherwise the
                     // item's tx keeps whatever it held before.
                     if (didinfo != null)

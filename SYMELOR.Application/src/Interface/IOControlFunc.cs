@@ -186,17 +186,17 @@ namespace SYMELOR.Application.Interface
             {
                 if (A5FileItem.uigrp.IOControlobj.AllItemsobj.ParaNameAllItemsDictionary != null)
                 {
-                    foreach (ParameterID s1 in A5FileItem.uigrp.IOControlobj.AllItemsobj.ParaNameAllItemsDictionary)
+                    foreach (ParameterID itemId in A5FileItem.uigrp.IOControlobj.AllItemsobj.ParaNameAllItemsDictionary)
                     {
-                        foreach (Parameter s2 in A5FileItem.paras.ParameterDictionary)
+                        foreach (Parameter parameter in A5FileItem.paras.ParameterDictionary)
                         {
-                            if (s1.ParaID == s2.ParameterID)
+                            if (itemId.ParaID == parameter.ParameterID)
                             {
                                 ParameterValue DC = new ParameterValue();
-                                DC.ParameterID = s2.ParameterID;
-                                DC.Parameter_Kw = s2.ParaName_Kw;
-                                DC.Unit_Kw = s2.UnitName_Kw;
-                                DC.IOControlUIType = s2.IOControlUIType;
+                                DC.ParameterID = parameter.ParameterID;
+                                DC.Parameter_Kw = parameter.ParaName_Kw;
+                                DC.Unit_Kw = parameter.UnitName_Kw;
+                                DC.IOControlUIType = parameter.IOControlUIType;
                                 AllItems.Add(DC);
                                 break;
                             }
@@ -207,22 +207,22 @@ namespace SYMELOR.Application.Interface
                 // A group is added even when none of its IDs resolve, so empty groups can appear.
                 if (A5FileItem.uigrp.IOControlobj.ControlGroupobj.GroupIODictionary != null)
                 {
-                    foreach (Group g1 in A5FileItem.uigrp.IOControlobj.ControlGroupobj.GroupIODictionary)
+                    foreach (Group ioGroup in A5FileItem.uigrp.IOControlobj.ControlGroupobj.GroupIODictionary)
                     {
                         ParameterGroup DG = new ParameterGroup();
                         DG.parameters = new Collection<ParameterValue>();
-                        DG.GpName_Kw = g1.GpNameKw;
-                        foreach (ParameterID s1 in g1.ParaNameGrpDictionary)
+                        DG.GpName_Kw = ioGroup.GpNameKw;
+                        foreach (ParameterID itemId in ioGroup.ParaNameGrpDictionary)
                         {
-                            foreach (Parameter s2 in A5FileItem.paras.ParameterDictionary)
+                            foreach (Parameter parameter in A5FileItem.paras.ParameterDictionary)
                             {
-                                if (s1.ParaID == s2.ParameterID)
+                                if (itemId.ParaID == parameter.ParameterID)
                                 {
                                     ParameterValue DC = new ParameterValue();
-                                    DC.ParameterID = s1.ParaID;
-                                    DC.Parameter_Kw = s2.ParaName_Kw;
-                                    DC.Unit_Kw = s2.UnitName_Kw;
-                                    DC.IOControlUIType = s2.IOControlUIType;
+                                    DC.ParameterID = itemId.ParaID;
+                                    DC.Parameter_Kw = parameter.ParaName_Kw;
+                                    DC.Unit_Kw = parameter.UnitName_Kw;
+                                    DC.IOControlUIType = parameter.IOControlUIType;
                                     DG.parameters.Add(DC);
                                     break;
                                 }
@@ -270,39 +270,39 @@ namespace SYMELOR.Application.Interface
             }
             try
             {
-                foreach (Parameter p1 in A5FileItem.paras.ParameterDictionary)
+                foreach (Parameter parameter in A5FileItem.paras.ParameterDictionary)
                 {
-                    if (p1.ParameterID == ParameterID)
+                    if (parameter.ParameterID == ParameterID)
                     {
-                        if (p1.IOControlUIType == "Enum" || p1.IOControlUIType == "Trigger")
+                        if (parameter.IOControlUIType == "Enum" || parameter.IOControlUIType == "Trigger")
                         {
-                            if (p1.DiscretValuesobj != null)
+                            if (parameter.DiscretValuesobj != null)
                             {
-                                foreach (DiscretValue d1 in p1.DiscretValuesobj.DiscretValueDictionary)
+                                foreach (DiscretValue discreteValue in parameter.DiscretValuesobj.DiscretValueDictionary)
                                 {
-                                    ValueTable.Add(d1.ValueName_Kw);
+                                    ValueTable.Add(discreteValue.ValueName_Kw);
                                 }
                             }
                             else
                             { }
                             valuerange = null;
                         }
-                        else if (p1.IOControlUIType == "Continuous")
+                        else if (parameter.IOControlUIType == "Continuous")
                         {
                             ValueTable = null;
                             // Max is the largest raw value of ByteLenth bytes, scaled. Example: 1
                             // byte, factor 0.5, offset -40 gives 255*0.5-40 = 87.5. Min is the
                             // offset taken as text. Signed parameters use the two's complement
                             // range instead.
-                            if (p1.ConvertType == "SNM")
+                            if (parameter.ConvertType == "SNM")
                             {
-                                valuerange.MaxValue_Num = ((Math.Pow(2, (Convert.ToInt16(p1.ByteLenth) * 8) - 1) - 1) * (Convert.ToSingle(p1.Factor)) + (Convert.ToSingle(p1.Offset))).ToString();
-                                valuerange.MinValue_Num = ((-Math.Pow(2, (Convert.ToInt16(p1.ByteLenth) * 8) - 1)) * (Convert.ToSingle(p1.Factor)) + (Convert.ToSingle(p1.Offset))).ToString();
+                                valuerange.MaxValue_Num = ((Math.Pow(2, (Convert.ToInt16(parameter.ByteLenth) * 8) - 1) - 1) * (Convert.ToSingle(parameter.Factor)) + (Convert.ToSingle(parameter.Offset))).ToString();
+                                valuerange.MinValue_Num = ((-Math.Pow(2, (Convert.ToInt16(parameter.ByteLenth) * 8) - 1)) * (Convert.ToSingle(parameter.Factor)) + (Convert.ToSingle(parameter.Offset))).ToString();
                             }
                             else
                             {
-                                valuerange.MaxValue_Num = ((Math.Pow(2, (Convert.ToInt16(p1.ByteLenth) * 8)) - 1) * (Convert.ToSingle(p1.Factor)) + (Convert.ToSingle(p1.Offset))).ToString();
-                                valuerange.MinValue_Num = p1.Offset;
+                                valuerange.MaxValue_Num = ((Math.Pow(2, (Convert.ToInt16(parameter.ByteLenth) * 8)) - 1) * (Convert.ToSingle(parameter.Factor)) + (Convert.ToSingle(parameter.Offset))).ToString();
+                                valuerange.MinValue_Num = parameter.Offset;
                             }
                         }
                         else
@@ -311,16 +311,16 @@ namespace SYMELOR.Application.Interface
                             ValueTable = null;
                         }
                         
-                        if (p1.ControlFeedbackobj != null)
+                        if (parameter.ControlFeedbackobj != null)
                         {
-                            foreach (ParameterID pid1 in p1.ControlFeedbackobj.ParaNameCtlFBDictionary)
+                            foreach (ParameterID feedbackId in parameter.ControlFeedbackobj.ParaNameCtlFBDictionary)
                             {
-                                ControlFeedback.Add(pid1.ParaID);
+                                ControlFeedback.Add(feedbackId.ParaID);
                             }
                         }
-                        if (p1.IOCInstructionobj != null)
+                        if (parameter.IOCInstructionobj != null)
                         {
-                            foreach (String s in p1.IOCInstructionobj.IOCInstructionDictionary)
+                            foreach (String s in parameter.IOCInstructionobj.IOCInstructionDictionary)
                             {
                                 IOCInstruction.Add(s);
                             }

@@ -1278,26 +1278,26 @@ namespace SYMELOR.Application.Interface
             {
                 foreach (XmlNode childitem in ECUsNode.ChildNodes)
                 {
-                    ECUFamily temp1 = new ECUFamily();
-                    a2item.ecus._ECUFamilyobj.Add(temp1);
+                    ECUFamily family = new ECUFamily();
+                    a2item.ecus._ECUFamilyobj.Add(family);
                     // Each family needs a Name attribute, an ECU child and a ComParameters child
                     // inside it. Each ComParameter needs Name and Value. Any of these missing
                     // throws.
-                    temp1.Name = childitem.Attributes["Name"].Value;
+                    family.Name = childitem.Attributes["Name"].Value;
                     //ECU
-                    XmlNode temp2 = childitem.SelectSingleNode("ECU");
+                    XmlNode ecuNode = childitem.SelectSingleNode("ECU");
                     ECU tempecuobj = new ECU();
-                    temp1.ECUobj = tempecuobj;
+                    family.ECUobj = tempecuobj;
 
-                    XmlNode temp3 = temp2.SelectSingleNode("ComParameters");
+                    XmlNode comParametersNode = ecuNode.SelectSingleNode("ComParameters");
                     ComParameters tempcomparobj = new ComParameters();
                     tempecuobj.comparametersobj = tempcomparobj;
-                    foreach (XmlNode item2 in temp3.ChildNodes)
+                    foreach (XmlNode item2 in comParametersNode.ChildNodes)
                     {
-                        ComParameter temp4 = new ComParameter();
-                        tempcomparobj.Paras.Add(temp4);
-                        temp4.Name = item2.Attributes["Name"].Value;
-                        temp4.Value = item2.Attributes["Value"].Value;
+                        ComParameter comParameter = new ComParameter();
+                        tempcomparobj.Paras.Add(comParameter);
+                        comParameter.Name = item2.Attributes["Name"].Value;
+                        comParameter.Value = item2.Attributes["Value"].Value;
                     }
                 }
             }

@@ -1001,30 +1001,30 @@ namespace SYMELOR.Support.Utilty.Data
             if (type == 0)
             {
 
-                int length1 = Str.Length;
-                string[] str1 = new string[length1];
-                int count1 = 0;
-                for (int i = 0; i <= length1 - 1; i++)
+                int length = Str.Length;
+                string[] characters = new string[length];
+                int count = 0;
+                for (int i = 0; i <= length - 1; i++)
                 {
-                    str1[count1] = Str.Substring(i, 1);
-                    count1++;
+                    characters[count] = Str.Substring(i, 1);
+                    count++;
                 }
-                return str1;
+                return characters;
             }
             else if (type == 1)
             {
-                int length2 = Str.Length;
-                string[] str2 = new string[(length2 * length2 + length2) / 2];
-                int count2 = 0;
-                for (int i = 0; i <= length2 - 1; i++)
+                int length = Str.Length;
+                string[] substrings = new string[(length * length + length) / 2];
+                int count = 0;
+                for (int i = 0; i <= length - 1; i++)
                 {
-                    for (int j = 1; j <= length2 - i; j++)
+                    for (int j = 1; j <= length - i; j++)
                     {
-                        str2[count2] = Str.Substring(i, j);
-                        count2++;
+                        substrings[count] = Str.Substring(i, j);
+                        count++;
                     }
                 }
-                return str2;
+                return substrings;
             }
             else
 
@@ -1081,11 +1081,11 @@ namespace SYMELOR.Support.Utilty.Data
             {
                 // Both directions are counted together. Example: "ab" vs "a": from A, only "a"
                 // matches (1 of 3); from B, "a" matches (1 of 1). That is 2 / 4 = 50.
-                string[] str1 = GetSubstring(1, A);
-                string[] str2 = GetSubstring(1, B);
+                string[] substringsOfA = GetSubstring(1, A);
+                string[] substringsOfB = GetSubstring(1, B);
 
                 int sum = 0, count = 0;
-                foreach (string s in str1)
+                foreach (string s in substringsOfA)
                 {
                     if (SubstringExist(1, s, B))
                     {
@@ -1093,7 +1093,7 @@ namespace SYMELOR.Support.Utilty.Data
                     }
                     count++;
                 }
-                foreach (string s in str2)
+                foreach (string s in substringsOfB)
                 {
                     if (SubstringExist(1, s, A))
                     {

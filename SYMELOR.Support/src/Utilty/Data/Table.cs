@@ -598,13 +598,13 @@ namespace SYMELOR.Support.Utilty.Data
             for (int i = 0; i < dtInput.Rows.Count; i++)
             {
                 //取得表格里的值
-                string temp0 = dtInput.Rows[i]["DTC"].ToString();
-                string temp1 = dtInput.Rows[i]["ECU name"].ToString();
-                string temp2 = dtInput.Rows[i]["知识编号"].ToString();
+                string dtc = dtInput.Rows[i]["DTC"].ToString();
+                string ecuName = dtInput.Rows[i]["ECU name"].ToString();
+                string knowledgeNumber = dtInput.Rows[i]["知识编号"].ToString();
 
                 // Only the 知识编号 value is written, into column 2 from row 2, leaving row 1 for the
                 // header; the DTC and ECU name columns must still exist or the reads above throw.
-                myxlst.Cells[i + 2, 2] = temp2;
+                myxlst.Cells[i + 2, 2] = knowledgeNumber;
             }
 
             // 保存工作表

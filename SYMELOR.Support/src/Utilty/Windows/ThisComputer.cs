@@ -474,9 +474,9 @@ namespace SYMELOR.Support.Utilty.Windows
 
             // Only sheets in the new workbook are visited. A sheet with no same-named sheet in the
             // old workbook is skipped, and old-only sheets are never looked at.
-            for (int num = 0; num < newBook.Worksheets.Count; num++)
+            for (int sheetIndex = 0; sheetIndex < newBook.Worksheets.Count; sheetIndex++)
             {
-                Aspose.Cells.Worksheet newSheet = newBook.Worksheets[num];
+                Aspose.Cells.Worksheet newSheet = newBook.Worksheets[sheetIndex];
                 string SheetName = newSheet.Name;
 
                 Aspose.Cells.Worksheet oldSheet = oldBook.Worksheets[SheetName];
