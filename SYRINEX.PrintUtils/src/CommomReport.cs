@@ -419,12 +419,12 @@ namespace SYRINEX.PrintUtils
         {
             // Reads the private event key and the Events list by reflection, because a Click
             // handler attached elsewhere cannot be removed through public API.
-            FieldInfo f1 = typeof(ToolStripItem).GetField("EventClick",
+            FieldInfo eventClickField = typeof(ToolStripItem).GetField("EventClick",
                 BindingFlags.Static | BindingFlags.NonPublic);
-            object obj = f1.GetValue(item);
+            object eventClickKey = eventClickField.GetValue(item);
             PropertyInfo pi = item.GetType().GetProperty("Events", BindingFlags.NonPublic | BindingFlags.Instance);
             EventHandlerList list = (EventHandlerList)pi.GetValue(item, null);
-            list.RemoveHandler(obj, list[obj]);
+            list.RemoveHandler(eventClickKey, list[eventClickKey]);
         }
         /// <summary>
         /// 获取需要的pdf打印机

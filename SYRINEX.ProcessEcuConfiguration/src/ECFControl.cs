@@ -687,9 +687,9 @@ namespace SYRINEX.ProcessEcuConfiguration
                 DataIdentifierClass did = new DataIdentifierClass();
                 did.SetValue(WriteDidValues[i], m_Ecu.ECUName);
                 bool isDidExist=false;
-                foreach (DataIdentifierClass did1 in validateDids)
+                foreach (DataIdentifierClass existingDid in validateDids)
                 {
-                    if (did1.DidNo == did.DidNo)
+                    if (existingDid.DidNo == did.DidNo)
                     {
                         isDidExist = true;
                         break;

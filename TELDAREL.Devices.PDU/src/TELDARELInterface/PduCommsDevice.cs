@@ -2564,28 +2564,28 @@ namespace TELDAREL.Devices.PDU.TELDARELInterface
 
             if (commsMessage != null)
             {
-                string str = commsMessage.ToLogMessage();
+                string logMessage = commsMessage.ToLogMessage();
                 // Each message gets a new CommsLogger named after the ECU, or after the
                 // "-Broadcast" name for functional sends.
                 CommsLogger logger = new CommsLogger(loggerName, null);
 
-                logger.WriteMessage(str, commsDirection);
+                logger.WriteMessage(logMessage, commsDirection);
                 if (IsEnableStorageFrames)
                 {
                     // Only these exact strings are filtered as tester present. Any other spacing
                     // or extra bytes are stored.
-                    if (str != "3E 00" && str != "7E 00")//过滤testpresent
+                    if (logMessage != "3E 00" && logMessage != "7E 00")//过滤testpresent
                     {
-                        StringBuilder str2 = new StringBuilder();
-                        str2.Append(str);
-                        str2.Replace(" ", "");   //消除空格
+                        StringBuilder frame = new StringBuilder();
+                        frame.Append(logMessage);
+                        frame.Replace(" ", "");   //消除空格
                         // Sent frames are prefixed "Q0000" and received frames "R", with spaces
                         // removed. For example, "22 F1 90" sent becomes "Q000022F190".
                         if (commsDirection == CommsLogger.CommsDirection.Sent)
-                            str2.Insert(0, "Q0000");
+                            frame.Insert(0, "Q0000");
                         if (commsDirection == CommsLogger.CommsDirection.Received)
-                            str2.Insert(0, "R");
-                        frames.Add(str2.ToString());
+                            frame.Insert(0, "R");
+                        frames.Add(frame.ToString());
                     }
                 }
             }
