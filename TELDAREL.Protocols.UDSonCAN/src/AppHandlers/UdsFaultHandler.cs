@@ -56,10 +56,10 @@ namespace TELDAREL.Protocols.UDSonCAN.AppHandlers
                 // A decode is only attempted when the transaction holds exactly one message and
                 // the payload is long enough for every counted record.
                 if (transaction.Count != 1 || transaction.ResponsePayload.Length < faultCount * this.bytesPerFault + this.firstFaultPostion)
-                    teldarelResult = new TeldarelResult(new Exception("ISO14229FaultCodes DecodeFaultTransaction"), ExceptionClassification.Fatal, ExceptionNumber.InvalidResponseFormat, string.Format("Response is less than {0} bytes", (object)(faultCount * this.bytesPerFault + this.firstFaultPostion)), transaction.ResponsePayload.ToString());
+                    teldarelResult = new TeldarelResult(new Exception("ISO14229FaultCodes DecodeFaultTransaction"), ExceptionClassification.Fatal, ExceptionNumber.InvalidResponseFormat, string.Format("Response is less than {0} bytes", faultCount * this.bytesPerFault + this.firstFaultPostion), transaction.ResponsePayload.ToString());
                 else
                     for (int number = 0; number < faultCount; ++number)
-                        base.StoreFaultDetails(this.ExtractFaultCode(this.FaultResponseSegment(transaction, number)), new int?((int)this.GetDtcStatus(transaction, number)), new int?((int)this.GetDtcType(transaction, number)));
+                        base.StoreFaultDetails(this.ExtractFaultCode(this.FaultResponseSegment(transaction, number)), new int?(this.GetDtcStatus(transaction, number)), new int?(this.GetDtcType(transaction, number)));
             }
             // Null means the records were stored or that there were none. A non-null result
             // carries the format error.
@@ -70,8 +70,8 @@ namespace TELDAREL.Protocols.UDSonCAN.AppHandlers
         {
             // The first two bytes of a record form the code, high byte first. For example, 0x12
             // followed by 0x34 gives 0x1234.
-            int highByte = (int)responseSegment[0] << 8;
-            int lowByte = (int)responseSegment[1];
+            int highByte = responseSegment[0] << 8;
+            int lowByte = responseSegment[1];
             return (highByte += lowByte);
         }
 
@@ -82,7 +82,7 @@ namespace TELDAREL.Protocols.UDSonCAN.AppHandlers
             TeldarelResult teldarelResult = new TeldarelResult();
             int faultCount = this.GetFaultCount(transaction);
             for (int faultNo = 0; faultNo < faultCount; ++faultNo)
-                base.StoreFaultDetails(this.ExtractFaultCode(this.FaultResponseSegment(transaction, faultNo)), new int?((int)this.GetDtcStatus(transaction, faultNo)), new int?((int)this.GetDtcType(transaction, faultNo)));
+                base.StoreFaultDetails(this.ExtractFaultCode(this.FaultResponseSegment(transaction, faultNo)), new int?(this.GetDtcStatus(transaction, faultNo)), new int?(this.GetDtcType(transaction, faultNo)));
             return teldarelResult;
         }
 
@@ -90,17 +90,17 @@ namespace TELDAREL.Protocols.UDSonCAN.AppHandlers
         {
             CommsMessage commsMessage = this.FaultResponseSegment(transaction, faultNo);
             // With typeMask 0xFF the type byte is returned unchanged.
-            return (byte)(((int)commsMessage[this.typeBytePosition] & (int)byte.MaxValue));
+            return (byte)(commsMessage[this.typeBytePosition] & byte.MaxValue);
         }
 
         protected virtual byte GetDtcStatus(CommsDataStream transaction, int faultNo)
         {
             CommsMessage commsMessage = this.FaultResponseSegment(transaction, faultNo);
             // The status byte is masked with statusMask (0x2F), which keeps bits 0-3 and bit 5.
-            byte status = (byte)((int)commsMessage[this.statusBytePosition] & (int)this.statusMask);
+            byte status = (byte)(commsMessage[this.statusBytePosition] & this.statusMask);
             // If any of the low four bits are set, only those bits are kept. For example, 0x29
             // masks to 0x29 and then becomes 0x09, while 0x20 stays 0x20.
-            if (((int)status & 15) != 0)
+            if ((status & 15) != 0)
                 status = (byte)((uint)status & 15U);
             return status;
         }
