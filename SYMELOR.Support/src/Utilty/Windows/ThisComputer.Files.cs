@@ -87,9 +87,9 @@ namespace SYMELOR.Support.Utilty.Windows
         /// <returns></returns>
         public static string GetFileName(string FilePath)
         {
-            int ss = FilePath.LastIndexOf("\\");
+            int lastBackslash = FilePath.LastIndexOf("\\");
             // With no backslash the whole string is returned.
-            string FileName = FilePath.Substring(ss + 1);
+            string FileName = FilePath.Substring(lastBackslash + 1);
             return FileName;
         }
 

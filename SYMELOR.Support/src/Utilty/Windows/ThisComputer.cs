@@ -279,9 +279,9 @@ namespace SYMELOR.Support.Utilty.Windows
         public static string UpdatePath(string srcPah, string dstExtName)
         {
             // Everything after the last dot is replaced: "a.b.xls" with "xlsx" gives "a.b.xlsx".
-            // With no dot, te is -1 and the result is the new extension alone.
-            int te = srcPah.LastIndexOf(".");
-            string tae = srcPah.Substring(0, te + 1) + dstExtName;
+            // With no dot, lastDot is -1 and the result is the new extension alone.
+            int lastDot = srcPah.LastIndexOf(".");
+            string tae = srcPah.Substring(0, lastDot + 1) + dstExtName;
             return tae;
         }
         /// <summary>
