@@ -58,8 +58,7 @@ namespace SYMELOR.Support.Utilty.Data
         /// </summary>
         public static byte StrToByte(string s)
         {
-            byte x = Convert.ToByte(s, 16);
-            return x;
+            return Convert.ToByte(s, 16);
         }
 
         /// <summary>

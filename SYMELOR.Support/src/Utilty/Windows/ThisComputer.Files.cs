@@ -89,8 +89,7 @@ namespace SYMELOR.Support.Utilty.Windows
         {
             int lastBackslash = FilePath.LastIndexOf("\\");
             // With no backslash the whole string is returned.
-            string FileName = FilePath.Substring(lastBackslash + 1);
-            return FileName;
+            return FilePath.Substring(lastBackslash + 1);
         }
 
         /// <summary>

@@ -267,8 +267,7 @@ namespace SYMELOR.Support.Utilty.Windows
         /// <returns></returns>
         public static string ReadFile(string inPath)
         {
-            string fr = File.ReadAllText(inPath);
-            return fr;
+            return File.ReadAllText(inPath);
         }
         /// <summary>
         /// 更新表格的后缀路径
@@ -281,8 +280,7 @@ namespace SYMELOR.Support.Utilty.Windows
             // Everything after the last dot is replaced: "a.b.xls" with "xlsx" gives "a.b.xlsx".
             // With no dot, lastDot is -1 and the result is the new extension alone.
             int lastDot = srcPah.LastIndexOf(".");
-            string tae = srcPah.Substring(0, lastDot + 1) + dstExtName;
-            return tae;
+            return srcPah.Substring(0, lastDot + 1) + dstExtName;
         }
         /// <summary>
         /// 把DataGridView导出到Excel表格
