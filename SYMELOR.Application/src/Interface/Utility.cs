@@ -1343,7 +1343,7 @@ namespace SYMELOR.Application.Interface
             outparas = new ComParameterList();
             // The first family whose name matches exactly, case-sensitive, is used. An unknown
             // name shows a message box and returns null parameters.
-            ECUFamily _a2 = a2.ecus._ECUFamilyobj.AsEnumerable().Where(p => p.Name == ecuname).FirstOrDefault() as ECUFamily;
+            ECUFamily _a2 = a2.ecus._ECUFamilyobj.AsEnumerable().Where(p => p.Name == ecuname).FirstOrDefault();
             if (_a2 != null)
             {
                 // Each communication parameter is optional and takes the first entry with that
@@ -1764,7 +1764,7 @@ namespace SYMELOR.Application.Interface
                 {
                     Key _tempkey =
                         A6FileItem.str.KeyDictionary.AsEnumerable().Where(p => p.Description == inputstrings[i]).
-                            FirstOrDefault() as Key;
+                            FirstOrDefault();
                     if (_tempkey != null)
                     {
                         switch (Language)
@@ -1962,7 +1962,7 @@ namespace SYMELOR.Application.Interface
                         // duplicates in the A6 file are never reached.
                         Key _tempkey =
                             A6FileItem.str.KeyDictionary.AsEnumerable().Where(p => p.Description == KeyWord).
-                                FirstOrDefault() as Key;
+                                FirstOrDefault();
                         if (_tempkey != null)
                         {
                             switch (Language)
@@ -2021,7 +2021,7 @@ namespace SYMELOR.Application.Interface
                 {
                     strobj _tempkey =
                         inList.AsEnumerable().Where(p => p.Description == inputstrings[i]).
-                            FirstOrDefault() as strobj;
+                            FirstOrDefault();
                     if (_tempkey != null)
                     {
                         switch (Language)
@@ -2145,7 +2145,7 @@ namespace SYMELOR.Application.Interface
                     default:
                         strobj _tempkey =
                             inList.AsEnumerable().Where(p => p.Description == KeyWord).
-                                FirstOrDefault() as strobj;
+                                FirstOrDefault();
                         if (_tempkey != null)
                         {
                             switch (Language)
@@ -2272,7 +2272,7 @@ namespace SYMELOR.Application.Interface
                         // and the expected Value of the ECUCodes entry. Matching codes are joined
                         // with commas in ECUCodes order. For example, entries EC1 and EC3 matching
                         // gives "EC1,EC3".
-                        ParameterValue pv = outParameterValues.Where(p => p.Value.Equals(eci.Value) && p.ParameterID.Equals(eci.ParameterID)).FirstOrDefault() as ParameterValue;
+                        ParameterValue pv = outParameterValues.Where(p => p.Value.Equals(eci.Value) && p.ParameterID.Equals(eci.ParameterID)).FirstOrDefault();
 
                         if (outParameterValues.Where(p => p.Value.Equals(eci.Value) && p.ParameterID.Equals(eci.ParameterID)).FirstOrDefault() != null)
                         {

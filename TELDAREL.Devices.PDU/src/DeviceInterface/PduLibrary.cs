@@ -1311,7 +1311,7 @@ namespace TELDAREL.Devices.PDU.DeviceInterface
                                 {
                                     // Entries are written contiguously, for example entry 2 at
                                     // pStructArray + 2 * sizeof(struct).
-                                    Marshal.StructureToPtr(teldarelComParam.DataOfStructField.SessStructArray[i], new IntPtr(pTemp + (int)(i * structArraySize)), false);
+                                    Marshal.StructureToPtr(teldarelComParam.DataOfStructField.SessStructArray[i], new IntPtr(pTemp + i * structArraySize), false);
                                 }
                             }
                             else //PDU_CPST_ACCESS_TIMING
@@ -1323,7 +1323,7 @@ namespace TELDAREL.Devices.PDU.DeviceInterface
 
                                 for (int i = 0; i < paramStructfieldData.ParamActEntries; i++)
                                 {
-                                    Marshal.StructureToPtr(teldarelComParam.DataOfStructField.AccessStructArray[i], new IntPtr(pTemp + (int)(i * structArraySize)), false);
+                                    Marshal.StructureToPtr(teldarelComParam.DataOfStructField.AccessStructArray[i], new IntPtr(pTemp + i * structArraySize), false);
                                 }
                             }
                             Marshal.StructureToPtr(paramStructfieldData, paramItem.pComParamData, false);

@@ -265,7 +265,7 @@ namespace TELDAREL.Devices.PassThru.TELDARELInterface
         public override TeldarelResult Send(CommsMessage requestPayload)
         {
             // Package the message
-            CommsMessage _packagedMessage = ((ProtocolMessageWrapper)_protocol).WrapMessage(requestPayload);
+            CommsMessage _packagedMessage = _protocol.WrapMessage(requestPayload);
 
             if (_keepAliveEnabled && !_forcedKeepAwake)
             {

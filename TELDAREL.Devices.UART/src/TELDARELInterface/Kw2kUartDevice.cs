@@ -279,9 +279,9 @@ namespace TELDAREL.Devices.UART.TELDARELInterface
             }
             // Now clear out the extra bytes waiting to be check done after
             //return bytes that I dont want:
-            if (Math.Abs((Int32)echoIndex - (Int32)requestIndex) != 0)
+            if (Math.Abs(echoIndex - requestIndex) != 0)
             {
-                requestInput = WaitForBytes(Math.Abs((Int32)echoIndex - (Int32)requestIndex), ReadbackTimeout);
+                requestInput = WaitForBytes(Math.Abs(echoIndex - requestIndex), ReadbackTimeout);
                 if (requestInput == null)
                 {
                     throw new DeviceTimeoutException("Failed to clear extra bytes.", _ecuResponseTimeout);

@@ -100,7 +100,7 @@ namespace TELDAREL.Flash.S19
             {
                 // The byte count covers two address bytes, the header text and one checksum byte;
                 // the header text takes the remaining bytes, two characters each.
-                byte[] hexAscii = (byte[])ConvertASCIICharsToBytes(reader.ReadBytes((_length - 3) * 2));
+                byte[] hexAscii = ConvertASCIICharsToBytes(reader.ReadBytes((_length - 3) * 2));
                 // The decoded bytes are treated as UTF-8 text.
                 _hdr = System.Text.Encoding.UTF8.GetString(hexAscii, 0, hexAscii.Length);
             } 

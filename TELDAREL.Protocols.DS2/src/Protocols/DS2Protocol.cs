@@ -209,7 +209,7 @@ namespace TELDAREL.Protocols.DS2.Protocols
             {
                 byteValue = message[0];
 
-                bytesInService = (Byte) message[1];
+                bytesInService = message[1];
                 // Byte arithmetic wraps: a length byte below 3 gives a large count, and the copy
                 // then fails on the short array.
                 bytesInService -= 0x03; // remove the address, length and checksum bytes

@@ -472,7 +472,7 @@ namespace TELDAREL.Protocols.Keyword2k.Protocols
         if (!( response.Length < 3 ))
         {
           // Maps each response code onto its own error number by adding it to the E_NEG_RSP base.
-          result = (ExceptionNumber)(ExceptionNumber.E_NEG_RSP + response[2]);
+          result = ExceptionNumber.E_NEG_RSP + response[2];
         }
       }
       return result;

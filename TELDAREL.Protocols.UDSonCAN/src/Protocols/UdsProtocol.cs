@@ -263,7 +263,7 @@ namespace TELDAREL.Protocols.UDSonCAN.Protocols
                 uint SourceTester = 0x7FF & (((uint)_mainNetworkAddress << shift) | (uint)_canTesterAddress);
                 // Continuing the example, 0x1BC00000 | (0x1F1 << 11) | 0x210 = 0x1BCF8A10. The
                 // tester value sits in bits 11-21 and the ECU value in bits 0-10.
-                uint id = 0x1BC00000 | (uint)(SourceTester << 11) | SourceEcu;
+                uint id = 0x1BC00000 | (SourceTester << 11) | SourceEcu;
 
                 result.Add((byte)((id & 0xFF000000) >> 24));
                 result.Add((byte)((id & 0x00FF0000) >> 16));

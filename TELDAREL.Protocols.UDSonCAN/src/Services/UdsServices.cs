@@ -268,7 +268,7 @@ namespace TELDAREL.Protocols.UDSonCAN.Services
             }
             else if (pdu[0] == 0x7f)
             {
-                errorResponseCode = (byte)pdu[1];
+                errorResponseCode = pdu[1];
                 isNegativeResponse = true;
             }
             return (isNegativeResponse);

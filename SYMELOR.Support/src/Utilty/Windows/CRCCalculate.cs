@@ -68,7 +68,7 @@ namespace SYMELOR.Support.Utilty.Windows
                 {
                     if ((CRC_32_REMAINDER & 1) != 0)
 
-                        CRC_32_REMAINDER = (uint)((CRC_32_REMAINDER >> 1) ^ CRC_32_POLYNOMIAL);
+                        CRC_32_REMAINDER = (CRC_32_REMAINDER >> 1) ^ CRC_32_POLYNOMIAL;
                     else
                         CRC_32_REMAINDER = (CRC_32_REMAINDER >> 1);
 
