@@ -98,14 +98,14 @@ namespace SYMELOR.Support.Utilty.Windows
         /// <param name="FilePath"></param>
         public static void OpenFile(string FilePath)
         {
-            // Splits into folder and name. workpath gets the name and filename the folder, and a
-            // path without a backslash throws on the Substring below.
-            int ss = FilePath.LastIndexOf("\\");
-            string workpath = FilePath.Substring(ss + 1);
-            string filename = FilePath.Substring(0, ss);
+            // Splits into folder and name. A path without a backslash throws on the Substring
+            // below.
+            int lastBackslash = FilePath.LastIndexOf("\\");
+            string fileName = FilePath.Substring(lastBackslash + 1);
+            string folder = FilePath.Substring(0, lastBackslash);
             System.Diagnostics.Process process = new System.Diagnostics.Process();
-            process.StartInfo.WorkingDirectory = filename;
-            process.StartInfo.FileName = workpath;
+            process.StartInfo.WorkingDirectory = folder;
+            process.StartInfo.FileName = fileName;
             // Launched through the shell, so the file opens in its associated program.
             process.Start();
         }
@@ -131,10 +131,10 @@ namespace SYMELOR.Support.Utilty.Windows
                 foreach (string UpdateFilePath in files)
                 {
                     string name = UpdateFilePath.Substring(UpdateFilePath.LastIndexOf("\\") + 1);
-                    string ex = name.Substring(name.LastIndexOf(".") + 1);
+                    string extension = name.Substring(name.LastIndexOf(".") + 1);
                     // The extension is given without the dot and compared case-sensitively, for
                     // example "xls".
-                    if (ex == ExtName)
+                    if (extension == ExtName)
                     {
                         if (path == "")
                         {
