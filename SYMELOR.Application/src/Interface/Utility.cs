@@ -2325,36 +2325,36 @@ namespace SYMELOR.Application.Interface
             // above it.
             for (int index = A5FileItem.paras.ParameterDictionary.Count-1; index >= 0; index--)
             {
-                bool a = false, b = false;
+                bool ecuCodeMatched = false, featureCodeMatched = false;
                 // ECUCode is null only when generateECUCodes could not decode the response. In
                 // that case every parameter passes the ECU-code test, so a failed read never hides
                 // parameters. When ECUCodesRsp is null, ECUCode stays "" instead. The rule is then
                 // checked against an empty code list through IsFCMatched, not skipped.
                 if (ECUCode == null)
                 {
-                    a = true;
+                    ecuCodeMatched = true;
                 }
                 else
                 {
-                    a = IsFCMatched(ECUCode, A5FileItem.paras.ParameterDictionary[index].ECUCode);
+                    ecuCodeMatched = IsFCMatched(ECUCode, A5FileItem.paras.ParameterDictionary[index].ECUCode);
                 }
                 // An empty FeatureCodes string keeps every parameter as far as feature codes go. A
                 // null FeatureCodes is not caught here. It reaches IsFCMatched, which returns true
                 // for a null code string.
                 if (FeatureCodes == "")
                 {
-                    b = true;
+                    featureCodeMatched = true;
                 }
                 else
                 {
-                    b = IsFCMatched(FeatureCodes, A5FileItem.paras.ParameterDictionary[index].FeatureCode);
+                    featureCodeMatched = IsFCMatched(FeatureCodes, A5FileItem.paras.ParameterDictionary[index].FeatureCode);
                 }
 
                 // A parameter survives only if both its ECU-code rule and its feature-code rule
                 // match. Either one failing removes it from the A5 object passed in. The caller's
                 // A5Item is changed in place, and the removal cannot be undone without reloading
                 // the file.
-                if (!(a && b))
+                if (!(ecuCodeMatched && featureCodeMatched))
                 {
                     Logger.Debug("参数" + index + ":" + A5FileItem.paras.ParameterDictionary[index].ParameterID+"应该被删除！");
                     // Remove takes the object, not the index, so it drops the first entry equal to

@@ -49,12 +49,12 @@ namespace TELDAREL.Messaging.CanDatabase
                             try
                             {
                                 //Get the substring between two quotes
-                                int s = line.IndexOf("\"");
+                                int firstQuote = line.IndexOf("\"");
                                 // If either quote is missing, Substring throws and the catch sets
                                 // the version to "Unknown".
-                                int e = line.IndexOf("\"", s + 1);
-                                string bseg = line.Substring(s + 1, e - s - 1);
-                                _version = bseg;
+                                int secondQuote = line.IndexOf("\"", firstQuote + 1);
+                                string quotedVersion = line.Substring(firstQuote + 1, secondQuote - firstQuote - 1);
+                                _version = quotedVersion;
                             }
                             catch
                             {

@@ -171,12 +171,12 @@ namespace SYMELOR.Support.Utilty.Data
             for (int i = 0; i < mHex.Length; i++)
             {
                 char bc = mHex[i];
-                int n = Convert.ToInt32(bc.ToString(), 16);
-                int b = int.Parse(Convert.ToString(n, 2));
-                // n is written in binary digits, read back as a decimal int, then padded to 4
+                int digitValue = Convert.ToInt32(bc.ToString(), 16);
+                int binaryDigits = int.Parse(Convert.ToString(digitValue, 2));
+                // digitValue is written in binary digits, read back as a decimal int, then padded to 4
                 // digits. Example: 'A' -> 10 -> "1010"; '1' -> "1" -> 1 -> "0001". Each hex digit
                 // always yields exactly 4 characters.
-                str += string.Format("{0:d4}", b);
+                str += string.Format("{0:d4}", binaryDigits);
             }
             return str;
         }

@@ -45,15 +45,15 @@ namespace SYMELOR.Support.Utilty.Data
             // Rows are created up front because AddCellValue only writes into existing rows and
             // never appends.
             DataTable tbOutput = NewTable(tbIput.Rows.Count);
-            object a = new object();
+            object cellValue = new object();
             foreach (string s in ColumnNames)
             {
                 // Columns added here are typed string, so every copied value is stored as text.
                 tbOutput.Columns.Add(s);
                 for (int i = 0; i <= tbIput.Rows.Count - 1; i++)
                 {
-                    a = GetCellValue(tbIput, i, s);
-                    AddCellValue(tbOutput, i, s, a);
+                    cellValue = GetCellValue(tbIput, i, s);
+                    AddCellValue(tbOutput, i, s, cellValue);
                 }
 
             }
