@@ -53,8 +53,7 @@ namespace TELDAREL.Messaging.CanDatabase
                                 // If either quote is missing, Substring throws and the catch sets
                                 // the version to "Unknown".
                                 int secondQuote = line.IndexOf("\"", firstQuote + 1);
-                                string quotedVersion = line.Substring(firstQuote + 1, secondQuote - firstQuote - 1);
-                                _version = quotedVersion;
+                                _version = line.Substring(firstQuote + 1, secondQuote - firstQuote - 1);
                             }
                             catch
                             {
