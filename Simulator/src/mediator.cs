@@ -10,7 +10,7 @@ namespace Simulator
         /// </summary>
         public static Func<string, string, string, string, string, InputMessage> handler;
 
-        InputMessage fun1()
+        InputMessage RequestSampleInput()
         {
             var message = handler("1", "1", "3", "4", "5");
             return message;
