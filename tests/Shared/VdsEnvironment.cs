@@ -6,7 +6,8 @@ using System.Net.Sockets;
 using System.Threading;
 using Xunit;
 
-// Shared by the tests of issue 7's parts: lays the program's Data folder (FristOutFileDir, the
+// Shared by the tests of DBInstancenamespace, GALBERA.VDS.Bussiness.Active, GALBERA.VDS.Web, VDS.Login
+// and WELDEMEX: lays the program's Data folder (FristOutFileDir, the
 // parent of the test host's folder) and runs the VDS web service stand-in on the port of the
 // test's App.config. The session is written where a login would have stored it. The vehicle
 // databases (built by 010's setup-firebird.sh) go to Data\Comm, the folder DBInstance reads from

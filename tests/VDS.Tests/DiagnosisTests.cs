@@ -21,7 +21,7 @@ using Xunit;
 namespace VDS.Tests
 {
     /// <summary>
-    /// The diagnosis pages' jobs (issue 11) through the program's own classes, the vehicle answered
+    /// The diagnosis pages' jobs through the program's own classes, the vehicle answered
     /// by 054's simulator from BP12.ecu (BCM_11000200: 2 DTCs with a freeze frame; EMS_11025800:
     /// live data, OBD freeze frame). Run under xvfb-run. The vehicle's operation family is set on
     /// its field, as its setter also enables the main window's buttons.

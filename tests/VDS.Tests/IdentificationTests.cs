@@ -13,7 +13,7 @@ using Xunit;
 namespace VDS.Tests
 {
     /// <summary>
-    /// Identification from the main window (issue 11): by hand (F1, manual identification, the model picked from
+    /// Identification from the main window: by hand (F1, manual identification, the model picked from
     /// data\VehicleIdent\ManualIdentify_EN.xml) and from the history of identified vehicles. Run under xvfb-run.
     /// </summary>
     [Collection("vehicle")]

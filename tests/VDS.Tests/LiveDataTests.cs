@@ -16,7 +16,7 @@ using Xunit;
 namespace VDS.Tests
 {
     /// <summary>
-    /// Live data and the data management (issue 11) from the main window: the vehicle identified
+    /// Live data and the data management from the main window: the vehicle identified
     /// semi-automatically from F1, its EMS (EMS_11025800, engine speed F40C = 3000 in BP12.ecu)
     /// opened on F2's scan map; F2's live data read and recorded; F5's replay of a recording, its
     /// animation replay and log export pages. Run under xvfb-run.
