@@ -8,7 +8,7 @@ namespace MWStub
     /// <summary>
     /// Stand-in for the vehicle-side middleware (the VCI driver). There is no VCI or vehicle here:
     /// every call that would reach the bus answers "cable not connected" (VDS.Utils.MiddleWare
-    /// answers from 054's simulation script instead when the `simulation` setting is true). It holds
+    /// answers from Simulator's simulation script instead when the `simulation` setting is true). It holds
     /// the frame store that the middleware fills with the request and response frames it exchanges,
     /// one list per channel, shared by every instance in the process, and the session settings.
     /// </summary>

@@ -124,12 +124,12 @@ namespace VDS.Common.Ctrls
 
 namespace VDS.Ctrls
 {
-    /// <summary>055's long button under the name the pages use.</summary>
+    /// <summary>SYRINEX's long button under the name the pages use.</summary>
     public class LongButton : Syrinex.UserControl.LongButton
     {
     }
 
-    /// <summary>055's button group under the name the pages use.</summary>
+    /// <summary>SYRINEX's button group under the name the pages use.</summary>
     public class LongButtonGroup : Syrinex.UserControl.LongButtonGroup
     {
         public LongButtonGroup(IContainer container = null)

@@ -6,7 +6,7 @@ using VDS.Utils;
 namespace VDS.Units
 {
     /// <summary>
-    /// The identity of the vehicle under test; 059's Vehicle adds its control-unit groups.
+    /// The identity of the vehicle under test; VDS's Vehicle adds its control-unit groups.
     /// </summary>
     public class VehicleBase
     {
@@ -24,7 +24,7 @@ namespace VDS.Units
         /// <summary>True where the vehicle may not be reprogrammed.</summary>
         public bool DissableProg { get; set; }
 
-        /// <summary>The vehicle's control-unit groups; 059's Vehicle gives its Familys.</summary>
+        /// <summary>The vehicle's control-unit groups; VDS's Vehicle gives its Familys.</summary>
         public virtual IEnumerable<FamilyBase> FamilyBases
         {
             get { return new FamilyBase[0]; }
@@ -46,7 +46,7 @@ namespace VDS.Units
     }
 
     /// <summary>
-    /// A control-unit group: its name, scan result and the ECU selected for operations; 059's
+    /// A control-unit group: its name, scan result and the ECU selected for operations; VDS's
     /// Family adds the rest.
     /// </summary>
     public class FamilyBase

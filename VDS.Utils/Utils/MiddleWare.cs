@@ -9,7 +9,7 @@ namespace VDS.Utils
 {
     /// <summary>
     /// The middleware to the vehicle: opens the vehicle, holds a transaction per ECU and exchanges
-    /// UDS requests with it. With the `simulation` app setting true the ECUs answer from 054's
+    /// UDS requests with it. With the `simulation` app setting true the ECUs answer from Simulator's
     /// simulation script (BackgroundSimulator); otherwise the requests go to the VCI through
     /// GalberaMW. Once GALBERAEnableStorageFrame is called, every request and reply is kept as a
     /// frame in GalberaMW's frame store.
@@ -141,7 +141,7 @@ namespace VDS.Utils
 
         /// <summary>
         /// Hands a unit's download to the middleware: its files (strFilePath, joined by "@#$")
-        /// must exist and a vehicle must be open; 046's ReprogramManager then flashes them.
+        /// must exist and a vehicle must be open; Reprogramming's ReprogramManager then flashes them.
         /// </summary>
         public GALBERAResult SAICDSECUDownload2(GALBERADownloadConf conf)
         {
@@ -220,7 +220,7 @@ namespace VDS.Utils
             return new GALBERAHexaResult { galberaResult = code, hexaString = response, message = code == 0 ? null : "request " + command + " failed" };
         }
 
-        /// <summary>GALBERAHexa under the flag's name in 026's IP2XM2X1 (bTester: false).</summary>
+        /// <summary>GALBERAHexa under the flag's name in Immo's IP2XM2X1 (bTester: false).</summary>
         public GALBERAHexaResult GALBERAHexa(string family, string ecu, string command, bool bTester)
         {
             return GALBERAHexa(family, ecu, command, bTester, false);

@@ -5,7 +5,7 @@ using VDS.LogComponent.ComplexLogProcesser;
 namespace VDS.Utils
 {
     /// <summary>
-    /// The diagnosis log of VDSCore: 063's log manager, and the record processors of live data
+    /// The diagnosis log of VDSCore: VDS.LogComponent's log manager, and the record processors of live data
     /// (Processe) and IO control (IOControlProcesser) with their settings.
     /// </summary>
     public class StrongLogManager

@@ -1,4 +1,4 @@
-// Stand-in for the diagnostic reasoning service of the fault case wizard (025 Honeywell), served by
+// Stand-in for the diagnostic reasoning service of the fault case wizard (Honeywell), served by
 // the same server under dr/. It holds the symptoms, corrective actions, tests and closing reasons of
 // Data/dr.json and keeps the fault cases opened against it in memory: a case gets the corrective
 // actions and tests linked to its codes, and its state follows what the technician reports.

@@ -1,4 +1,4 @@
-// Stand-in for the guided repair service of 053 PrisaTia, served by the same server: POST
+// Stand-in for the guided repair service of PrisaTia, served by the same server: POST
 // gardetra/<action> with a JSON body. It holds the symptoms and the diagnoses (their symptoms, test,
 // and corrective action with its repair details) of Data/gardetra.json and keeps each task's answers
 // in memory: a test result that does not confirm a diagnosis rules it out, one that confirms it

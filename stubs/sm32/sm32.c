@@ -1,5 +1,5 @@
 /*
- * Stand-in for sm32.dll, the native dictionary library that 056's SM32Wrapper calls to turn
+ * Stand-in for sm32.dll, the native dictionary library that VDS.Dico's SM32Wrapper calls to turn
  * "@P<id>-<DICO>" keys into texts from the .DU8 dictionary files. Those files are the product's
  * own encoded text and are not decoded here: a dictionary is accepted and every key comes back
  * untranslated, as an empty text, which the wrapper's callers already handle.

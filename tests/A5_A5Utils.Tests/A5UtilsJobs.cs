@@ -61,7 +61,7 @@ public class A5UtilsJobs
     [Fact]
     public void OpenA5OpensTheFilesOfTheEcusHardwareAndA6DictionaryTranslates()
     {
-        // The family's files by hardware number, as 008's UrlMsg publishes them.
+        // The family's files by hardware number, as AXUtils's UrlMsg publishes them.
         string data = Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "Data");
         var files = new System.Collections.Concurrent.ConcurrentDictionary<string, System.Collections.Concurrent.ConcurrentDictionary<string, string>>();
         files["HW1"] = new System.Collections.Concurrent.ConcurrentDictionary<string, string> { ["A5File"] = Path.Combine(data, "T.A5.xml"), ["A6File"] = Path.Combine(data, "T.A6.xml") };

@@ -34,7 +34,7 @@ public class A5Jobs
     [Fact]
     public void OpenHandleReadsFileEncryptedBy001Encrypt()
     {
-        // 001's Encrypt writes the cipher file with the configured key; OpenHandle deciphers it.
+        // SYMELOR.Support's Encrypt writes the cipher file with the configured key; OpenHandle deciphers it.
         foreach (string name in new[] { "T.A5.xml", "T.A6.xml" })
             Assert.Equal(1, Encrypt.EncryptFile(DataPath(name), DataPath(name + ".enc")));
         ErrorContain err = new Utility().OpenHandle(DataPath("T.A5.xml.enc"), DataPath("T.A6.xml.enc"), out A5Item a5, out A6Item a6, out _, out _);

@@ -10,7 +10,7 @@ using Xunit;
 // and WELDEMEX: lays the program's Data folder (FristOutFileDir, the
 // parent of the test host's folder) and runs the VDS web service stand-in on the port of the
 // test's App.config. The session is written where a login would have stored it. The vehicle
-// databases (built by 010's setup-firebird.sh) go to Data\Comm, the folder DBInstance reads from
+// databases (built by DBInstancenamespace's setup-firebird.sh) go to Data\Comm, the folder DBInstance reads from
 // the program's folder. The test projects share that folder, so a loopback port held for the
 // fixture's life lets one project at a time use it.
 public sealed class VdsEnvironment : IDisposable

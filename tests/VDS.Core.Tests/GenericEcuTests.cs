@@ -8,7 +8,7 @@ using Xunit;
 namespace VDS.Core.Tests
 {
     /// <summary>
-    /// 061's GenericEcu over the middleware, answered by 054's simulator from the shipped script
+    /// VDS.Core's GenericEcu over the middleware, answered by the Simulator project from the shipped script
     /// BP12.ecu (`simulation` set in App.config).
     /// </summary>
     public class GenericEcuTests

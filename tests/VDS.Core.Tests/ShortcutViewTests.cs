@@ -16,9 +16,9 @@ using Xunit;
 namespace VDS.Core.Tests
 {
     /// <summary>
-    /// Run under xvfb-run: the error paths of 061's ShortcutView (the routine stepped through from
+    /// Run under xvfb-run: the error paths of VDS.Core's ShortcutView (the routine stepped through from
     /// the main window is in VDS.Tests), on the routines RoutineFactory loads from the shipped
-    /// Shortcut/BP12/Config.xml, over VDSCore.MiddleWare answered by 054's simulator from BP12.ecu.
+    /// Shortcut/BP12/Config.xml, over VDSCore.MiddleWare answered by the Simulator project from BP12.ecu.
     /// </summary>
     public class ShortcutViewTests : IDisposable
     {

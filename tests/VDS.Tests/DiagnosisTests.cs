@@ -22,7 +22,7 @@ namespace VDS.Tests
 {
     /// <summary>
     /// The diagnosis pages' jobs through the program's own classes, the vehicle answered
-    /// by 054's simulator from BP12.ecu (BCM_11000200: 2 DTCs with a freeze frame; EMS_11025800:
+    /// by the Simulator project from BP12.ecu (BCM_11000200: 2 DTCs with a freeze frame; EMS_11025800:
     /// live data, OBD freeze frame). Run under xvfb-run. The vehicle's operation family is set on
     /// its field, as its setter also enables the main window's buttons.
     /// </summary>
@@ -44,7 +44,7 @@ namespace VDS.Tests
                 .SetValue(null, Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "OBDConfiguration.xml"));
         }
 
-        /// <summary>The simulator answers from another of 054's scripts; the action returned puts the one it had back.</summary>
+        /// <summary>The simulator answers from another of Simulator's scripts; the action returned puts the one it had back.</summary>
         internal static Action UseTheScript(string name)
         {
             BackgroundSimulatorVds simulator = BackgroundSimulatorVds.Instance;

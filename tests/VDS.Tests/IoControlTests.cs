@@ -16,7 +16,7 @@ namespace VDS.Tests
 {
     /// <summary>
     /// The diagnosis group's IO control, OBD and CAN tool, driven from the main window on the BP12 that
-    /// 054's simulator answers from BP12.ecu: identified semi-automatically from F1, scanned from F2, a unit opened
+    /// the Simulator project answers from BP12.ecu: identified semi-automatically from F1, scanned from F2, a unit opened
     /// from the scan map. Run under xvfb-run.
     /// </summary>
     [Collection("vehicle")]

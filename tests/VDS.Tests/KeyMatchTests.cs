@@ -12,7 +12,7 @@ namespace VDS.Tests
 {
     /// <summary>
     /// The key match page as the main window opens it (F3, then its key match button), on a BCM
-    /// answered by 054's script BP12.ecu (BCM_11000200: keys 1, 2 and 5 paired, key 2 in use and
+    /// answered by Simulator's script BP12.ecu (BCM_11000200: keys 1, 2 and 5 paired, key 2 in use and
     /// activated): BP12's jobs on the vehicle identified from F1, the other models' reads on a vehicle set.
     /// </summary>
     public class KeyMatchTests

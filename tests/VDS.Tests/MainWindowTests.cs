@@ -14,7 +14,7 @@ using Xunit;
 namespace VDS.Tests
 {
     /// <summary>
-    /// What the main window's jobs rest on: the VIN read by raw request through the simulator (054's
+    /// What the main window's jobs rest on: the VIN read by raw request through the simulator (Simulator's
     /// BP12.ecu), and the sign-in and OBD-protection dialogs that refuse here. Forms need an X display
     /// (xvfb-run).
     /// </summary>

@@ -170,7 +170,7 @@ namespace VDS.Tests
     /// </summary>
     public class ProgrammingTests
     {
-        /// <summary>043's sample dataset (750), where Data/PathConfig.xml names the dataset folder.</summary>
+        /// <summary>Brinetra.GALBERA.SMCS's sample dataset (750), where Data/PathConfig.xml names the dataset folder.</summary>
         private static void UseSampleDataset()
         {
             string source = Path.Combine(Environment.CurrentDirectory, "..", "..", "..", "Brinetra.GALBERA.SMCS.Tests", "Data", "750");
@@ -263,7 +263,7 @@ namespace VDS.Tests
 
         /// <summary>
         /// F3, configuration, Save after a read (the save button's own handler: the read stops at the
-        /// key-list check): the key in the table is coded by the configuration library (043, its FIT
+        /// key-list check): the key in the table is coded by the configuration library (Brinetra.GALBERA.SMCS, its FIT
         /// file under SMCSFITFile) into the unit's blocks, which are written where they differ.
         /// </summary>
         [Fact]

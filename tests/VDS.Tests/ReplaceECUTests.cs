@@ -14,7 +14,7 @@ namespace VDS.Tests
 {
     /// <summary>
     /// The main window shown as Program.Main shows it, its vehicle identified from F1 (semi-automatic,
-    /// as DiagnosisTests does: BP12, answered by 054's BP12.ecu) and scanned from F2, which loads its
+    /// as DiagnosisTests does: BP12, answered by Simulator's BP12.ecu) and scanned from F2, which loads its
     /// programming data; then F3 and the group's button. BP12's dataset is installed under the display
     /// model's name, as the vehicle data installs it, with a feature key type of the 20 bytes its BCM holds.
     /// </summary>
@@ -80,7 +80,7 @@ namespace VDS.Tests
 
     /// <summary>
     /// The ECU replacement page as the main window opens it (F3, then its replace button), on the
-    /// BCM and EMS of 054's script BP12.ecu (a new BCM, the fitted EMS).
+    /// BCM and EMS of Simulator's script BP12.ecu (a new BCM, the fitted EMS).
     /// </summary>
     public class ReplaceECUTests
     {

@@ -14,7 +14,7 @@ using Xunit;
 namespace VDS.Tests
 {
     /// <summary>
-    /// F3, program ECU: the reprogramming page over 046's ReprogramManager, the vehicle identified
+    /// F3, program ECU: the reprogramming page over Reprogramming's ReprogramManager, the vehicle identified
     /// and scanned from the main window as DiagnosisTests does (BP12: its EMS is reprogrammable,
     /// data/Reprogramming/BP12), the flash files in the ELC package (../VDSCommon/ELC/ELC.T5) and the
     /// flash answered from BP12.ecu (EMS_13000692). Run under xvfb-run.
@@ -112,7 +112,7 @@ namespace VDS.Tests
         /// The import of a refresh licence (.Pro) unpacks the ELC package and then decodes the
         /// licence (Security.RefreshLicenceDecode, in force: a file not made by the licence issuer is
         /// refused). Behind it, as an accepted licence leaves the page: the licence's assembly picks
-        /// the package's files, Start asks for the conditions, 046 flashes the EMS through the
+        /// the package's files, Start asks for the conditions, Reprogramming flashes the EMS through the
         /// simulator, the unit is reset and its DTCs cleared, and the page ends on BP12's EMS finish.
         /// </summary>
         [Fact]
@@ -184,7 +184,7 @@ namespace VDS.Tests
         /// VolcanoNumber: the middleware stand-in reads them with BP12.ecu's entries of those names),
         /// and Data/Reprogramming/VehicleReportFile.xml's assembly for BP12's VIN, the EMS, its
         /// hardware number and its features (LHD) picks the ELC package's file; the info page shows
-        /// the numbers, and Start flashes the EMS through 046 and the simulator.
+        /// the numbers, and Start flashes the EMS through Reprogramming and the simulator.
         /// </summary>
         [Fact]
         public void SearchFindsTheEmsFileWhichStartFlashes()
@@ -321,7 +321,7 @@ namespace VDS.Tests
         }
 
         /// <summary>
-        /// 046's flash of an engine unit that does not answer its programming session (BP12's
+        /// Reprogramming's flash of an engine unit that does not answer its programming session (BP12's
         /// ECM_1085_EMS_10001000; BP12.ecu has no such unit) ends in a failed status, never reaching
         /// the transfer, and the vehicle is opened again for the page.
         /// </summary>

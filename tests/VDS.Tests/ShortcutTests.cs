@@ -18,7 +18,7 @@ namespace VDS.Tests
 {
     /// <summary>
     /// Run under xvfb-run. The shortcut routines (F4) as a user runs them in the main window, built
-    /// behind the licence agreement as MainWindowStartTests builds it, on a BP12 answered by 054's
+    /// behind the licence agreement as MainWindowStartTests builds it, on a BP12 answered by Simulator's
     /// script BP12.ecu. The vehicle is set, and its log opened, as the identification does; the scan page (F2) draws
     /// its units, and F4 is enabled as a scan of a vehicle with shortcut programming enables it.
     /// </summary>
@@ -334,7 +334,7 @@ namespace VDS.Tests
     }
 
     /// <summary>
-    /// The shortcut pages of a vehicle with shortcut routines (061's ShortcutView, which the main
+    /// The shortcut pages of a vehicle with shortcut routines (VDS.Core's ShortcutView, which the main
     /// window puts in place of the four pages when RoutineFactory.IsSupportShortcut): its own window,
     /// as the swap is made once.
     /// </summary>

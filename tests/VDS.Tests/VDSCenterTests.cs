@@ -11,7 +11,7 @@ namespace VDS.Tests
 {
     /// <summary>
     /// The program's centre (VDSCenter) and the ECU unit as the pages use them; the ECU through the
-    /// middleware with the `simulation` setting, answered from 054's shipped script BP12.ecu.
+    /// middleware with the `simulation` setting, answered from Simulator's shipped script BP12.ecu.
     /// </summary>
     public class VDSCenterTests
     {

@@ -7,7 +7,7 @@ using Xunit;
 namespace VDS.Utils.Tests
 {
     /// <summary>
-    /// The middleware with the `simulation` setting (App.config), answered by 054's simulator from
+    /// The middleware with the `simulation` setting (App.config), answered by the Simulator project from
     /// the shipped script BP12.ecu (BCM_11000200 and EMS_11025800).
     /// </summary>
     public class MiddleWareTests
