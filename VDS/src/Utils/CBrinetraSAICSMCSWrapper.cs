@@ -10,7 +10,7 @@ using Brinetra.GALBERA.SMCS;
 namespace VDS.Utils
 {
     /// <summary>
-    /// The configuration library (043's Brinetra.GALBERA.SMCS) as the configuration pages call it:
+    /// The configuration library (Brinetra.GALBERA.SMCS) as the configuration pages call it:
     /// SMCSSetup names a vehicle's dataset folder, GetProperty reads its dataset.config, Import
     /// loads the feature conversion file (FCF), and a feature key's hex text is turned into its
     /// features (code to keyword).

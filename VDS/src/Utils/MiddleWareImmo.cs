@@ -2,7 +2,7 @@ using Immo;
 
 namespace VDS.Utils
 {
-    /// <summary>The immobiliser synchronisation called on the middleware, run by 026's ImmoManager for the identified vehicle.</summary>
+    /// <summary>The immobiliser synchronisation called on the middleware, run by Immo's ImmoManager for the identified vehicle.</summary>
     public static class MiddleWareImmo
     {
         public static GALBERAResult GALBERAImmoSync(this MiddleWare middleWare, GALBERAImmoSyncConf conf)
