@@ -102,15 +102,15 @@ namespace VDS.Utils
 
                         // Only the first mismatching unit of each family name is recorded in
                         // noMatchHardeareIds.
-                        bool flag = false;
+                        bool familyRecorded = false;
                         foreach (var item in noMatchHardeareIds)
                         {
                             if (item.Family.Name == ecu.Family.Name)
                             {
-                                flag = true;
+                                familyRecorded = true;
                             }
                         }
-                        if (!flag)
+                        if (!familyRecorded)
                         {
                             noMatchHardeareIds.Add(ecu);
                         }

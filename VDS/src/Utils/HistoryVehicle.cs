@@ -250,9 +250,8 @@ namespace VDS.Utils
             }
             try
             {
-                string text = "AutoIdent_Veh";
-                int num = VDSCore.MiddleWare.GALBERAOpenVehicle(text, 1).galberaResult;
-                if (num != 0)
+                int openResult = VDSCore.MiddleWare.GALBERAOpenVehicle("AutoIdent_Veh", 1).galberaResult;
+                if (openResult != 0)
                 {
                     return;
                 }

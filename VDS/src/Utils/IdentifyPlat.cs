@@ -209,7 +209,7 @@ namespace VDS.Utils
             fkList.Clear();
             i_mFK = 10;
 
-            bool flag = false;
+            bool identified = false;
             vin = "";
 
             HexPlatInfo.HexBPVin();
@@ -235,13 +235,13 @@ namespace VDS.Utils
                         else
                             VDSCenter.ShowVDSMessageBox(VdsString.GetVdsString(931), VdsString.GetVdsString(932) + "（" + platform1 + "）" + VdsString.GetVdsString(933) + "（" + VDSCenter.Vehicle.Platform + "）" + VdsString.GetVdsString(934), vinList, fkList, 2);
                         VDSCenter.Vehicle.IdentifyType = IdentifyType.HalfAuto;
-                        flag = false;
+                        identified = false;
                     }
                     else
-                        flag = true;
+                        identified = true;
                 }
             }
-            return flag;
+            return identified;
         }
         /// <summary>
         /// BP平台FK
@@ -269,7 +269,7 @@ namespace VDS.Utils
             fkList.Clear();
             i_mFK = 10;
 
-            bool flag = false;
+            bool identified = false;
             vin = "";
             //EV平台
             HexPlatInfo.HexEPVin();
@@ -300,13 +300,13 @@ namespace VDS.Utils
                                 VdsString.GetVdsString(933) + "（" + VDSCenter.Vehicle.Platform + "）" +
                                 VdsString.GetVdsString(934), vinList, fkList, 2);
                         VDSCenter.Vehicle.IdentifyType = IdentifyType.HalfAuto;
-                        flag = false;
+                        identified = false;
                     }
                     else
-                        flag = true;
+                        identified = true;
                 }
             }
-            return flag;
+            return identified;
         }
         /// <summary>
         /// EV平台FK
@@ -333,7 +333,7 @@ namespace VDS.Utils
             fkList.Clear();
             i_mFK = 10;
 
-            bool flag = false;
+            bool identified = false;
             vin = "";
             //AS平台
             HexPlatInfo.HexASVin();
@@ -344,8 +344,8 @@ namespace VDS.Utils
                 VDSCenter.Vehicle.IdentifyType = IdentifyType.HalfAuto;
                 // On a failed read, AS switches to half-automatic before asking. A VIN the
                 // technician types is returned as success without the platform check below.
-                showVinInfo(iRet, vinList, out vin, out flag);
-                return flag;
+                showVinInfo(iRet, vinList, out vin, out identified);
+                return identified;
             }
             else
             {
@@ -368,13 +368,13 @@ namespace VDS.Utils
                                 VdsString.GetVdsString(933) + "（" + VDSCenter.Vehicle.Platform + "）" +
                                 VdsString.GetVdsString(934), vinList, fkList, 2);
                         VDSCenter.Vehicle.IdentifyType = IdentifyType.HalfAuto;
-                        flag = false;
+                        identified = false;
                     }
                     else
-                        flag = true;
+                        identified = true;
                 }
             }
-            return flag;
+            return identified;
         }
         /// <summary>
         /// 通用平台vin
@@ -385,7 +385,7 @@ namespace VDS.Utils
             fkList.Clear();
             i_mFK = 10;
 
-            bool flag = false;
+            bool identified = false;
             vin = "";
 
             HexPlatInfo.HexCommomVin();
@@ -395,17 +395,17 @@ namespace VDS.Utils
             {
                 // Accepts any VIN of at least 5 characters and has no platform check, so any
                 // platform passes.
-                showVinInfo(iRet, vinList, out vin, out flag);
-                return flag;
+                showVinInfo(iRet, vinList, out vin, out identified);
+                return identified;
             }
             else
             {
                 if (vin.Length >= 5)
                 {
-                    flag = true;
+                    identified = true;
                 }
             }
-            return flag;
+            return identified;
         }
 
         /// <summary>
@@ -420,7 +420,7 @@ namespace VDS.Utils
             fkList.Clear();
             i_mFK = 10;
 
-            bool flag = false;
+            bool identified = false;
             vin = "";
 
             HexPlatInfo.HexZS1Vin();
@@ -428,17 +428,17 @@ namespace VDS.Utils
             int iRet = parseVinForIden(vinList, out vin);
             if (iRet != 0)
             {
-                showVinInfo(iRet, vinList, out vin, out flag);
-                return flag;
+                showVinInfo(iRet, vinList, out vin, out identified);
+                return identified;
             }
             else
             {
                 if (vin.Length >= 5)
                 {
-                    flag = true;
+                    identified = true;
                 }
             }
-            return flag;
+            return identified;
         }
 
         /// <summary>
@@ -450,7 +450,7 @@ namespace VDS.Utils
             fkList.Clear();
             i_mFK = 10;
 
-            bool flag = false;
+            bool identified = false;
             vin = "";
 
             HexPlatInfo.HexZS1EVin();
@@ -458,17 +458,17 @@ namespace VDS.Utils
             int iRet = parseVinForIden(vinList, out vin);
             if (iRet != 0)
             {
-                showVinInfo(iRet, vinList, out vin, out flag);
-                return flag;
+                showVinInfo(iRet, vinList, out vin, out identified);
+                return identified;
             }
             else
             {
                 if (vin.Length >= 5)
                 {
-                    flag = true;
+                    identified = true;
                 }
             }
-            return flag;
+            return identified;
         }
 
         /// <summary>
@@ -480,7 +480,7 @@ namespace VDS.Utils
             fkList.Clear();
             i_mFK = 10;
 
-            bool flag = false;
+            bool identified = false;
             vin = "";
 
             HexPlatInfo.HexIP3Vin();
@@ -488,8 +488,8 @@ namespace VDS.Utils
             int iRet = parseVinForIden(vinList, out vin);
             if (iRet != 0)
             {
-                showVinInfo(iRet, vinList, out vin, out flag);
-                return flag;
+                showVinInfo(iRet, vinList, out vin, out identified);
+                return identified;
             }
             else
             {
@@ -511,13 +511,13 @@ namespace VDS.Utils
                                 VdsString.GetVdsString(933) + "（" + VDSCenter.Vehicle.Platform + "）" +
                                 VdsString.GetVdsString(934), vinList, fkList, 2);
                         VDSCenter.Vehicle.IdentifyType = IdentifyType.HalfAuto;
-                        flag = false;
+                        identified = false;
                     }
                     else
-                        flag = true;
+                        identified = true;
                 }
             }
-            return flag;
+            return identified;
         }
 
         /// <summary>
@@ -552,7 +552,7 @@ namespace VDS.Utils
             fkList.Clear();
             i_mFK = 10;
 
-            bool flag = false;
+            bool identified = false;
             vin = "";
 
             HexPlatInfo.HexAP3Vin();
@@ -560,12 +560,12 @@ namespace VDS.Utils
             int iRet = parseVinForIden(vinList, out vin);
             if (iRet != 0)
             {
-                showVinInfo(iRet, vinList, out vin, out flag);
-                return flag;
+                showVinInfo(iRet, vinList, out vin, out identified);
+                return identified;
             }
             // AP3 accepts the resolved VIN without checking its length or platform code.
-            flag = true;
-            return flag;
+            identified = true;
+            return identified;
         }
         /// <summary>
         /// EP2平台vin
@@ -576,7 +576,7 @@ namespace VDS.Utils
             fkList.Clear();
             i_mFK = 10;
 
-            bool flag = false;
+            bool identified = false;
             vin = "";
 
             HexPlatInfo.HexEP2Vin();
@@ -584,8 +584,8 @@ namespace VDS.Utils
             int iRet = parseVinForIden(vinList, out vin);
             if (iRet != 0)
             {
-                showVinInfo(iRet, vinList, out vin, out flag);
-                return flag;
+                showVinInfo(iRet, vinList, out vin, out identified);
+                return identified;
             }
             else
             {
@@ -607,13 +607,13 @@ namespace VDS.Utils
                                 VdsString.GetVdsString(933) + "（" + VDSCenter.Vehicle.Platform + "）" +
                                 VdsString.GetVdsString(934), vinList, fkList, 2);
                         VDSCenter.Vehicle.IdentifyType = IdentifyType.HalfAuto;
-                        flag = false;
+                        identified = false;
                     }
                     else
-                        flag = true;
+                        identified = true;
                 }
             }
-            return flag;
+            return identified;
         }
         /// <summary>
         /// EP2H平台vin
@@ -624,7 +624,7 @@ namespace VDS.Utils
             fkList.Clear();
             i_mFK = 10;
 
-            bool flag = false;
+            bool identified = false;
             vin = "";
 
             HexPlatInfo.HexEP2HVin();
@@ -632,8 +632,8 @@ namespace VDS.Utils
             int iRet = parseVinForIden(vinList, out vin);
             if (iRet != 0)
             {
-                showVinInfo(iRet, vinList, out vin, out flag);
-                return flag;
+                showVinInfo(iRet, vinList, out vin, out identified);
+                return identified;
             }
             else
             {
@@ -655,13 +655,13 @@ namespace VDS.Utils
                                 VdsString.GetVdsString(933) + "（" + VDSCenter.Vehicle.Platform + "）" +
                                 VdsString.GetVdsString(934), vinList, fkList, 2);
                         VDSCenter.Vehicle.IdentifyType = IdentifyType.HalfAuto;
-                        flag = false;
+                        identified = false;
                     }
                     else
-                        flag = true;
+                        identified = true;
                 }
             }
-            return flag;
+            return identified;
         }
 
         /// <summary>
@@ -673,7 +673,7 @@ namespace VDS.Utils
             fkList.Clear();
             i_mFK = 10;
 
-            bool flag = false;
+            bool identified = false;
             vin = "";
 
             HexPlatInfo.HexBP3Vin();
@@ -704,13 +704,13 @@ namespace VDS.Utils
                                 VdsString.GetVdsString(933) + "（" + VDSCenter.Vehicle.Platform + "）" +
                                 VdsString.GetVdsString(934), vinList, fkList, 2);
                         VDSCenter.Vehicle.IdentifyType = IdentifyType.HalfAuto;
-                        flag = false;
+                        identified = false;
                     }
                     else
-                        flag = true;
+                        identified = true;
                 }
             }
-            return flag;
+            return identified;
         }
 
         /// <summary>
@@ -866,7 +866,7 @@ namespace VDS.Utils
         /// </summary>
         public static bool identifyBP3FK(string vin)
         {
-            bool flag = false;
+            bool restoreReadFK = false;
             string newFK = "";
             HexPlatInfo.HexBP3FK();
             fkList = HexPlatInfo.FKList;
@@ -877,8 +877,8 @@ namespace VDS.Utils
                 fkList = new Dictionary<string, string>();
             if (fkList.Count == 0)
             {
-                // An empty read also sets flag, so after a successful match Vehicle.FK becomes "".
-                flag = true;
+                // An empty read also sets restoreReadFK, so after a successful match Vehicle.FK becomes "".
+                restoreReadFK = true;
             }
             else if (fkList.Count > 0)
             {
@@ -886,7 +886,7 @@ namespace VDS.Utils
                 {
                     if (!Vehicle.checkFK(fkList["GW"]))
                     {
-                        flag = true;
+                        restoreReadFK = true;
                         newFK = fkList["GW"];
                         fkList.Clear();
                     }
@@ -904,7 +904,7 @@ namespace VDS.Utils
                 return false;
             }
 
-            if (flag)
+            if (restoreReadFK)
             {
                 VDSCenter.Vehicle.FK = newFK;
             }
@@ -1367,7 +1367,7 @@ namespace VDS.Utils
         /// </summary>
         public static bool identifyEX2Vin(out string vin)
         {
-            bool flag = false;
+            bool identified = false;
             vin = "";
             vinList.Clear();
             fkList.Clear();
@@ -1378,8 +1378,8 @@ namespace VDS.Utils
             int iRet = parseVinForIden(vinList, out vin);
             if (iRet != 0)
             {
-                showVinInfo(iRet, vinList, out vin, out flag);
-                return flag;
+                showVinInfo(iRet, vinList, out vin, out identified);
+                return identified;
             }
             // A VIN shorter than 5 characters returns true for EX2.
             if (vin.Length >= 5)
@@ -1427,7 +1427,7 @@ namespace VDS.Utils
         /// </summary>
         public static bool identifyIM3Vin(out string vin)
         {
-            bool flag = false;
+            bool identified = false;
             vin = "";
             vinList.Clear();
             fkList.Clear();
@@ -1438,8 +1438,8 @@ namespace VDS.Utils
             int iRet = parseVinForIden(vinList, out vin);
             if (iRet != 0)
             {
-                showVinInfo(iRet, vinList, out vin, out flag);
-                return flag;
+                showVinInfo(iRet, vinList, out vin, out identified);
+                return identified;
             }
             if (vin.Length >= 5)
             {
@@ -2618,11 +2618,11 @@ namespace VDS.Utils
                     break;
             }
         }
-        static void showVinInfo(int iRet, Dictionary<string, string> vinList, out string vin, out bool flag)
+        static void showVinInfo(int iRet, Dictionary<string, string> vinList, out string vin, out bool vinEntered)
         {
 
             vin = "";
-            flag = false;
+            vinEntered = false;
             if (VDSCore.DeviceStatus)
             {
                 if (iRet != 0)
@@ -2668,7 +2668,7 @@ namespace VDS.Utils
                 }
                 if (!string.IsNullOrEmpty(vin))
                 {
-                    flag = true;
+                    vinEntered = true;
                 }
             }
         }

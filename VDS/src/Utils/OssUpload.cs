@@ -113,7 +113,7 @@ namespace VDS.Utils
         {
             //获取文件名
             string FileName = new FileInfo(localFile).Name;
-            int flag = 0;
+            int result = 0;
 
             try
             {
@@ -167,12 +167,12 @@ namespace VDS.Utils
             {
                 Console.WriteLine("Failed with error info: {0}", ex.Message);
             }
-            if (flag == 0)
+            if (result == 0)
             {
                 List<string> lis = new List<string>();
                 lis.Add(localFile);
             }
-            return flag;
+            return result;
         }
 
         /// <summary>

@@ -117,17 +117,17 @@ namespace VDS.Utils
         /// <returns></returns>
         private bool ExistsFile(string directory)
         {
-            bool flag = false;
+            bool hasFiles = false;
             if (Directory.Exists(directory))//目录存在
             {
                 DirectoryInfo directoryInfo = new System.IO.DirectoryInfo(directory);
                 System.IO.FileInfo[] files = directoryInfo.GetFiles();
                 if (files.Length > 0)
                 {
-                    flag = true;
+                    hasFiles = true;
                 }
             }
-            return flag;
+            return hasFiles;
         }
 
         /// <summary>
@@ -242,7 +242,7 @@ namespace VDS.Utils
         /// <returns>成功（1）失败（0）</returns>
         private int UploadFilebyDll(string localFile, RestReturnOssInfo restReturnOssInfo)
         {
-            int flag = 0;
+            int uploaded = 0;
 
             try
             {
@@ -276,7 +276,7 @@ namespace VDS.Utils
                 client.ResumableUploadObject(uploadFileRequest);
 
                 Console.WriteLine("Resumable upload object:{0} succeeded", key);
-                flag = 1;
+                uploaded = 1;
             }
             catch (Aliyun.OSS.Common.OssException ex)
             {
@@ -288,7 +288,7 @@ namespace VDS.Utils
                 Console.WriteLine("Failed with error info: {0}", ex.Message);
             }
 
-            return flag;
+            return uploaded;
         }
 
         private void StreamProgressCallback(object sender, Aliyun.OSS.StreamTransferProgressArgs args)
