@@ -175,16 +175,16 @@ namespace VDS
 				});
 			}
 			vdsButtonDtcSupport.Visible = false;
-			string text = ConfigurationManager.AppSettings["DtcSupport"];
-			if (!string.IsNullOrEmpty(text) && text.ToLower() == "true")
+			string dtcSupport = ConfigurationManager.AppSettings["DtcSupport"];
+			if (!string.IsNullOrEmpty(dtcSupport) && dtcSupport.ToLower() == "true")
 			{
 				vdsButtonDtcSupport.Visible = true;
 			}
 			// Any existing copy of this framework file is deleted at each start.
-			string text2 = "C:\\ACTI_DIAG_WORKSHOPVDS2\\VDSMMI\\Data\\VehicleScan\\ZS11_MCE_INDIA\\VehicleScanFramework.xml";
-			if (File.Exists(text2))
+			string zs11IndiaScanFramework = "C:\\ACTI_DIAG_WORKSHOPVDS2\\VDSMMI\\Data\\VehicleScan\\ZS11_MCE_INDIA\\VehicleScanFramework.xml";
+			if (File.Exists(zs11IndiaScanFramework))
 			{
-				File.Delete(text2);
+				File.Delete(zs11IndiaScanFramework);
 			}
 			InitLabelValue();
 			InitLabelWidth();
@@ -379,46 +379,46 @@ namespace VDS
 		{
 			try
 			{
-				string text = "";
-				string text2 = "";
-				string text3 = "";
+				string vendorId = "";
+				string productId = "";
+				string eventType = "";
 				if (e.ToString().Contains("Pid") && e.ToString().Contains("Vid"))
 				{
-					string[] array = e.ToString().Split(':');
-					if (array != null && array.Length != 0)
+					string[] pieces = e.ToString().Split(':');
+					if (pieces != null && pieces.Length != 0)
 					{
-						for (int i = 0; i < array.Length; i++)
+						for (int i = 0; i < pieces.Length; i++)
 						{
 							if (i == 2)
 							{
-								string[] array2 = array[2].Split(']');
-								if (array2 != null && array2.Length != 0)
+								string[] eventTypePieces = pieces[2].Split(']');
+								if (eventTypePieces != null && eventTypePieces.Length != 0)
 								{
-									text3 = array2[0];
+									eventType = eventTypePieces[0];
 								}
 							}
 							if (i == 4)
 							{
-								text = array[4];
-								string[] array3 = text.Split('\r');
-								if (array3 != null && array3.Length != 0)
+								vendorId = pieces[4];
+								string[] vendorIdLines = vendorId.Split('\r');
+								if (vendorIdLines != null && vendorIdLines.Length != 0)
 								{
-									for (int j = 0; j < array3.Length; j++)
+									for (int j = 0; j < vendorIdLines.Length; j++)
 									{
-										text = array3[j];
+										vendorId = vendorIdLines[j];
 										break;
 									}
 								}
 							}
 							if (i == 5)
 							{
-								text2 = array[5];
-								string[] array4 = text2.Split('\r');
-								if (array4 != null && array4.Length != 0)
+								productId = pieces[5];
+								string[] productIdLines = productId.Split('\r');
+								if (productIdLines != null && productIdLines.Length != 0)
 								{
-									for (int k = 0; k < array4.Length; k++)
+									for (int k = 0; k < productIdLines.Length; k++)
 									{
-										text2 = array4[k];
+										productId = productIdLines[k];
 										break;
 									}
 								}
@@ -428,11 +428,11 @@ namespace VDS
 				}
 				// Only the two listed vendor/product pairs trigger the reset; other USB devices
 				// are ignored.
-				if ((text == "0x0525" && text2 == "0xA4A2") || (text == "0x05A0" && text2 == "0x0100"))
+				if ((vendorId == "0x0525" && productId == "0xA4A2") || (vendorId == "0x05A0" && productId == "0x0100"))
 				{
 					// Only removal is handled; arrival events for the same device fall through
 					// with no action.
-					if (text3 == "DeviceRemoveComplete")
+					if (eventType == "DeviceRemoveComplete")
 					{
 						// DeviceStatus is false while the reset runs and set back to true at the
 						// end; an exception partway leaves it false, since the catch below

@@ -63,10 +63,10 @@ public partial class VDSForm : BaseFormDev
             splashScreenManager1.SetWaitFormDescription(VdsString.GetVdsString(5002u));
             // The dialog is sized to 45% of the work-area width and 60% of its height, for example
             // 864 x 624 on a 1920 x 1040 work area.
-            int num = Convert.ToInt32((double)Screen.PrimaryScreen.WorkingArea.Width * 0.45);
-            int height = Convert.ToInt32((double)Screen.PrimaryScreen.WorkingArea.Height * 0.6);
-            GardetraBaseTitle gardetraBaseTitle = new GardetraBaseTitle(VdsString.GetVdsString(4913u), num);
-            GardetraBaseForm gardetraBaseForm = new GardetraBaseForm(VdsString.GetVdsString(4913u), gardetraBaseTitle, num, height);
+            int width = Convert.ToInt32(Screen.PrimaryScreen.WorkingArea.Width * 0.45);
+            int height = Convert.ToInt32(Screen.PrimaryScreen.WorkingArea.Height * 0.6);
+            GardetraBaseTitle gardetraBaseTitle = new GardetraBaseTitle(VdsString.GetVdsString(4913u), width);
+            GardetraBaseForm gardetraBaseForm = new GardetraBaseForm(VdsString.GetVdsString(4913u), gardetraBaseTitle, width, height);
             FaultSelectPage faultSelectPage = new FaultSelectPage(gardetraBaseForm, splashScreenManager1);
             // When the interface reported an error, the dialog is not shown.
             if (!MainFauliListBindingData.isInterfaceErr)
@@ -123,40 +123,40 @@ public partial class VDSForm : BaseFormDev
 
     private void InitGardetraInfomation()
         {
-            VDS_INFOMATION vDS_INFOMATION = new VDS_INFOMATION();
+            VDS_INFOMATION vdsInfo = new VDS_INFOMATION();
             // Thailand is matched by its Chinese, English and Thai names. Every other country uses
             // the China SNW address.
             if (VDSCenter.Vehicle.Country.Equals("泰国") || VDSCenter.Vehicle.Country.Equals("Thailand") || VDSCenter.Vehicle.Country.Equals("ประเทศไทย"))
             {
-                vDS_INFOMATION.snwUrl = ConfigurationManager.AppSettings["TaiSNW"].ToString();
+                vdsInfo.snwUrl = ConfigurationManager.AppSettings["TaiSNW"].ToString();
             }
             else
             {
-                vDS_INFOMATION.snwUrl = ConfigurationManager.AppSettings["ChinaSNW"].ToString();
+                vdsInfo.snwUrl = ConfigurationManager.AppSettings["ChinaSNW"].ToString();
             }
 
             // "G" selects the GaitURL address. Any other HdrType uses IndependentURL.
             if (HdrType.Equals("G"))
             {
-                vDS_INFOMATION.hdrUrl = ConfigurationManager.AppSettings["GaitURL"].ToString();
+                vdsInfo.hdrUrl = ConfigurationManager.AppSettings["GaitURL"].ToString();
             }
             else
             {
-                vDS_INFOMATION.hdrUrl = ConfigurationManager.AppSettings["IndependentURL"].ToString();
+                vdsInfo.hdrUrl = ConfigurationManager.AppSettings["IndependentURL"].ToString();
             }
 
-            string vIN = VDSCenter.Vehicle.VIN;
+            string vin = VDSCenter.Vehicle.VIN;
             string internalModel = VDSCenter.Vehicle.InternalModel;
-            string name = VDSCenter.Vehicle.OperationFamily.Name;
-            string name2 = VDSCenter.Vehicle.OperationFamily.ActionEcu.Name;
+            string familyName = VDSCenter.Vehicle.OperationFamily.Name;
+            string ecuName = VDSCenter.Vehicle.OperationFamily.ActionEcu.Name;
             string hardwareNumber = VDSCenter.Vehicle.OperationFamily.ActionEcu.HardwareNumber;
             string userName = VDSCenter.CurrentActiveAccount().UserName;
-            string text = AutoActiveAccountV1.SeesionID;
+            string sessionId = AutoActiveAccountV1.SeesionID;
             // No online session ID, so the one stored by the offline login is used. The path is
             // the parent of the startup folder plus Data\OfflineInfo, and a missing node throws.
-            if (string.IsNullOrEmpty(text))
+            if (string.IsNullOrEmpty(sessionId))
             {
-                text = XMLHelper.GetXmlNodeByXpath(Application.StartupPath.Substring(0, Application.StartupPath.LastIndexOf("\\")) + "\\Data\\OfflineInfo\\OfflineExtendInfo.xml", "root/sessioninfo/Session").InnerText;
+                sessionId = XMLHelper.GetXmlNodeByXpath(Application.StartupPath.Substring(0, Application.StartupPath.LastIndexOf("\\")) + "\\Data\\OfflineInfo\\OfflineExtendInfo.xml", "root/sessioninfo/Session").InnerText;
             }
 
             string language = VDSCore.GetLanguage();
@@ -175,17 +175,17 @@ public partial class VDSForm : BaseFormDev
                 languageType = "th";
             }
 
-            vDS_INFOMATION.TaskNo = string.Empty;
-            vDS_INFOMATION.Vin = vIN;
-            vDS_INFOMATION.Model = internalModel;
-            vDS_INFOMATION.ECU = name;
-            vDS_INFOMATION.ECU_NAME = name2;
-            vDS_INFOMATION.BM = hardwareNumber;
-            vDS_INFOMATION.LanguageType = languageType;
-            vDS_INFOMATION.LogonCredentials = text;
-            vDS_INFOMATION.salerName = curSalerName;
-            vDS_INFOMATION.userName = userName;
-            VdsInfoBindingData.vdsInfomation = vDS_INFOMATION;
+            vdsInfo.TaskNo = string.Empty;
+            vdsInfo.Vin = vin;
+            vdsInfo.Model = internalModel;
+            vdsInfo.ECU = familyName;
+            vdsInfo.ECU_NAME = ecuName;
+            vdsInfo.BM = hardwareNumber;
+            vdsInfo.LanguageType = languageType;
+            vdsInfo.LogonCredentials = sessionId;
+            vdsInfo.salerName = curSalerName;
+            vdsInfo.userName = userName;
+            VdsInfoBindingData.vdsInfomation = vdsInfo;
         }
 
         /// <summary>
@@ -193,32 +193,32 @@ public partial class VDSForm : BaseFormDev
         /// </summary>
         private void InitGardetraInfomationTest()
         {
-            VDS_INFOMATION vDS_INFOMATION = new VDS_INFOMATION();
+            VDS_INFOMATION vdsInfo = new VDS_INFOMATION();
             if (VDSCenter.Vehicle.Country.Equals("泰国") || VDSCenter.Vehicle.Country.Equals("Thailand") || VDSCenter.Vehicle.Country.Equals("ประเทศไทย"))
             {
-                vDS_INFOMATION.snwUrl = ConfigurationManager.AppSettings["TaiSNW"].ToString();
+                vdsInfo.snwUrl = ConfigurationManager.AppSettings["TaiSNW"].ToString();
             }
             else
             {
-                vDS_INFOMATION.snwUrl = ConfigurationManager.AppSettings["ChinaSNW"].ToString();
+                vdsInfo.snwUrl = ConfigurationManager.AppSettings["ChinaSNW"].ToString();
             }
 
             if (HdrType.Equals("G"))
             {
-                vDS_INFOMATION.hdrUrl = ConfigurationManager.AppSettings["GaitURL"].ToString();
+                vdsInfo.hdrUrl = ConfigurationManager.AppSettings["GaitURL"].ToString();
             }
             else
             {
-                vDS_INFOMATION.hdrUrl = ConfigurationManager.AppSettings["IndependentURL"].ToString();
+                vdsInfo.hdrUrl = ConfigurationManager.AppSettings["IndependentURL"].ToString();
             }
 
-            string vIN = VDSCenter.Vehicle.VIN;
+            string vin = VDSCenter.Vehicle.VIN;
             string internalModel = VDSCenter.Vehicle.InternalModel;
             string userName = VDSCenter.CurrentActiveAccount().UserName;
-            string text = AutoActiveAccountV1.SeesionID;
-            if (string.IsNullOrEmpty(text))
+            string sessionId = AutoActiveAccountV1.SeesionID;
+            if (string.IsNullOrEmpty(sessionId))
             {
-                text = XMLHelper.GetXmlNodeByXpath(Application.StartupPath.Substring(0, Application.StartupPath.LastIndexOf("\\")) + "\\Data\\OfflineInfo\\OfflineExtendInfo.xml", "root/sessioninfo/Session").InnerText;
+                sessionId = XMLHelper.GetXmlNodeByXpath(Application.StartupPath.Substring(0, Application.StartupPath.LastIndexOf("\\")) + "\\Data\\OfflineInfo\\OfflineExtendInfo.xml", "root/sessioninfo/Session").InnerText;
             }
 
             string language = VDSCore.GetLanguage();
@@ -236,14 +236,14 @@ public partial class VDSForm : BaseFormDev
                 languageType = "th";
             }
 
-            vDS_INFOMATION.TaskNo = string.Empty;
-            vDS_INFOMATION.Vin = vIN;
-            vDS_INFOMATION.Model = internalModel;
-            vDS_INFOMATION.LanguageType = languageType;
-            vDS_INFOMATION.LogonCredentials = text;
-            vDS_INFOMATION.salerName = curSalerName;
-            vDS_INFOMATION.userName = userName;
-            VdsInfoBindingData.vdsInfomation = vDS_INFOMATION;
+            vdsInfo.TaskNo = string.Empty;
+            vdsInfo.Vin = vin;
+            vdsInfo.Model = internalModel;
+            vdsInfo.LanguageType = languageType;
+            vdsInfo.LogonCredentials = sessionId;
+            vdsInfo.salerName = curSalerName;
+            vdsInfo.userName = userName;
+            VdsInfoBindingData.vdsInfomation = vdsInfo;
         }
 
         private void vdsButtonFault_Click(object sender, EventArgs e)
@@ -353,11 +353,11 @@ public partial class VDSForm : BaseFormDev
                 reader.Close();
                 foreach (XmlNode item in xmlDocument.SelectNodes("/DTCList/DTC"))
                 {
-                    string value = item.Attributes["code"].Value;
-                    string value2 = item.Attributes["num"].Value;
+                    string code = item.Attributes["code"].Value;
+                    string dtcNumber = item.Attributes["num"].Value;
                     // Add throws on a repeated code attribute, and the catch then shows a message.
                     // Entries read before the duplicate stay in DTCList.
-                    DTCList.Add(value, value2);
+                    DTCList.Add(code, dtcNumber);
                 }
             }
             catch (Exception ex)
@@ -432,8 +432,8 @@ public partial class VDSForm : BaseFormDev
                 };
                 // Any failure here or in deserialising returns the empty TcInfo created above, so
                 // the fault tree always gets a non-null object.
-                string text = WebConn.WebGetResponse(url, "query_input", requestParmeters, 0);
-                result = JsonConvert.DeserializeObject<TcInfo>(text);
+                string response = WebConn.WebGetResponse(url, "query_input", requestParmeters, 0);
+                result = JsonConvert.DeserializeObject<TcInfo>(response);
                 return result;
             }
             catch (Exception)
@@ -510,9 +510,9 @@ public partial class VDSForm : BaseFormDev
                 vehicleType2HDRMI = xmlDocument.SelectNodes("/VehicleTypeList/VehicleType");
                 foreach (XmlNode item in vehicleType2HDRMI)
                 {
-                    string value = item.Attributes["modelName"].Value;
-                    string value2 = item.Attributes["engineCode"].Value;
-                    if (model.Equals(value) && engine.Equals(value2))
+                    string modelName = item.Attributes["modelName"].Value;
+                    string engineCode = item.Attributes["engineCode"].Value;
+                    if (model.Equals(modelName) && engine.Equals(engineCode))
                     {
                         result = item.Attributes["vehicleTypeHDR"].Value;
                         break;
@@ -542,19 +542,19 @@ public partial class VDSForm : BaseFormDev
                 {
                     foreach (XmlNode item in vehicleType2HDR)
                     {
-                        string[] array = item.Attributes["ucCode"].Value.Split(',');
+                        string[] ucCodes = item.Attributes["ucCode"].Value.Split(',');
                         // Key built from the product code plus the two digits after the first two
                         // of modelYear, so product "AB1" with modelYear "2021" gives "AB121".
                         // Substring(2, 2) throws if modelYear has fewer than four characters, and
                         // the empty catch below then leaves result empty.
-                        string b = VDSCenter.VDSForm.FeatureCodeTotal.product + VDSCenter.VDSForm.FeatureCodeTotal.modelYear.Substring(2, 2);
+                        string productYear = VDSCenter.VDSForm.FeatureCodeTotal.product + VDSCenter.VDSForm.FeatureCodeTotal.modelYear.Substring(2, 2);
                         // A five-character first ucCode entry means a product-plus-year key
                         // followed by a feature code, and both must match. Any other entry is
                         // matched only as a feature code. The first matching node wins, so node
                         // order in VehicleType2HDR.xml decides ties.
-                        if (array[0].Length == 5)
+                        if (ucCodes[0].Length == 5)
                         {
-                            if (!b.Equals(array[0]) || !RoutineFactory.ContainFeature(VDSCore.vehicleFeatures, array[1]))
+                            if (!productYear.Equals(ucCodes[0]) || !RoutineFactory.ContainFeature(VDSCore.vehicleFeatures, ucCodes[1]))
                             {
                                 continue;
                             }
@@ -566,7 +566,7 @@ public partial class VDSForm : BaseFormDev
                             break;
                         }
 
-                        if (RoutineFactory.ContainFeature(VDSCore.vehicleFeatures, array[0]))
+                        if (RoutineFactory.ContainFeature(VDSCore.vehicleFeatures, ucCodes[0]))
                         {
                             result = item.Attributes["vehicleTypeHDR"].Value;
                             dtcType = item.Attributes["symptomList"].Value;
@@ -666,10 +666,10 @@ public partial class VDSForm : BaseFormDev
         {
             try
             {
-                string text = VDSCore.VdsExeDirectory + "Pages\\MPU\\MPUConfig.xml";
+                string configPath = VDSCore.VdsExeDirectory + "Pages\\MPU\\MPUConfig.xml";
                 Dictionary<string, string> result = new Dictionary<string, string>();
                 XmlDocument xmlDocument = new XmlDocument();
-                xmlDocument.Load(text);
+                xmlDocument.Load(configPath);
                 // If MPUVehicleList is missing, xmlNode is null and the next line throws to the
                 // caller.
                 XmlNode xmlNode = xmlDocument.DocumentElement.SelectSingleNode("MPUVehicleList");
@@ -677,15 +677,15 @@ public partial class VDSForm : BaseFormDev
                 // repeated name makes Add throw, and that exception reaches the caller.
                 foreach (XmlNode item in xmlNode.SelectNodes("Vehicle"))
                 {
-                    string text2 = string.Empty;
+                    string vehicleName = string.Empty;
                     if (item.Attributes["vehicleName"] != null)
                     {
-                        text2 = item.Attributes["vehicleName"].Value.ToString();
+                        vehicleName = item.Attributes["vehicleName"].Value.ToString();
                     }
 
-                    if (!string.IsNullOrEmpty(text2))
+                    if (!string.IsNullOrEmpty(vehicleName))
                     {
-                        result.Add(text2, text2);
+                        result.Add(vehicleName, vehicleName);
                     }
                 }
 
@@ -745,8 +745,8 @@ public partial class VDSForm : BaseFormDev
                 return true;
             }
 
-            int num = 0;
-            while (IsVDSLogUoload("vds-log-upload") && num < 3)
+            int attempts = 0;
+            while (IsVDSLogUoload("vds-log-upload") && attempts < 3)
             {
                 try
                 {
@@ -779,7 +779,7 @@ public partial class VDSForm : BaseFormDev
                     Thread.Sleep(500);
                 }
 
-                num++;
+                attempts++;
             }
 
             if (!IsVDSLogUoload("vds-log-upload"))
@@ -787,8 +787,8 @@ public partial class VDSForm : BaseFormDev
                 return true;
             }
 
-            num = 0;
-            while (IsVDSLogUoload("vds-log-upload") && num < 3)
+            attempts = 0;
+            while (IsVDSLogUoload("vds-log-upload") && attempts < 3)
             {
                 try
                 {
@@ -812,11 +812,11 @@ public partial class VDSForm : BaseFormDev
                     Thread.Sleep(100);
                 }
 
-                num++;
+                attempts++;
             }
 
-            num = 0;
-            if (IsVDSLogUoload("vds-log-upload") && num < 10)
+            attempts = 0;
+            if (IsVDSLogUoload("vds-log-upload") && attempts < 10)
             {
                 try
                 {
