@@ -770,8 +770,7 @@ public partial class VDSForm : BaseFormDev
                 }
                 catch (Exception ex)
                 {
-                    string stackTrace = ex.StackTrace;
-                    _logger.Log(NLog.LogLevel.Error, stackTrace);
+                    _logger.Log(NLog.LogLevel.Error, ex.StackTrace);
                 }
 
                 if (IsVDSLogUoload("vds-log-upload"))
@@ -803,8 +802,7 @@ public partial class VDSForm : BaseFormDev
                 }
                 catch (Exception ex2)
                 {
-                    string stackTrace2 = ex2.StackTrace;
-                    _logger.Log(NLog.LogLevel.Error, stackTrace2);
+                    _logger.Log(NLog.LogLevel.Error, ex2.StackTrace);
                 }
 
                 if (IsVDSLogUoload("vds-log-upload"))
@@ -834,8 +832,7 @@ public partial class VDSForm : BaseFormDev
                 }
                 catch (Exception ex3)
                 {
-                    string stackTrace3 = ex3.StackTrace;
-                    _logger.Log(NLog.LogLevel.Error, stackTrace3);
+                    _logger.Log(NLog.LogLevel.Error, ex3.StackTrace);
                 }
             }
 
