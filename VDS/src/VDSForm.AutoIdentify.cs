@@ -734,16 +734,16 @@ namespace VDS
             for (int i = 0; i < codeCount; i++)
             {
                 char ch;
-                int num = random.Next();
-                // An even number gives a digit from num % 10 and an odd number a letter from num %
-                // 26. For example, 14 gives '4' and 27 gives 'B'.
-                if (num % 2 == 0)
+                int randomNumber = random.Next();
+                // An even number gives a digit from randomNumber % 10 and an odd number a letter from
+                // randomNumber % 26. For example, 14 gives '4' and 27 gives 'B'.
+                if (randomNumber % 2 == 0)
                 {
-                    ch = (char)('0' + (char)(num % 10));
+                    ch = (char)('0' + (char)(randomNumber % 10));
                 }
                 else
                 {
-                    ch = (char)('A' + (char)(num % 26));
+                    ch = (char)('A' + (char)(randomNumber % 26));
                 }
                 code += ch.ToString();
             }

@@ -451,7 +451,7 @@ namespace VDS
 
                 // Trailing and leading NUL characters are trimmed before formatting so the parser
                 // does not fail on them.
-                string text2 = UXMLFormat.FormatXml(xmlResult.ToString().Trim('\0'));
+                string formattedXml = UXMLFormat.FormatXml(xmlResult.ToString().Trim('\0'));
 
                 string path1 = Environment.GetFolderPath(Environment.SpecialFolder.DesktopDirectory);//读取特殊系统文件夹的路径
                 if (!Directory.Exists(path1))
@@ -463,7 +463,7 @@ namespace VDS
                 // a parse error reaches the caller.
                 XmlDocument doc = new XmlDocument();
 
-                doc.LoadXml(text2);	
+                doc.LoadXml(formattedXml);	
                 doc.Save(path);
             }
             catch (Exception)
@@ -796,18 +796,18 @@ namespace VDS
             }
             TableItem ti = historyVehiclePage1.myTable1.getItem(selectedIndex);
             if (ti == null) return;
-            string[] str = ti.getText();
-            if (str.Length == 0) return;
+            string[] cells = ti.getText();
+            if (cells.Length == 0) return;
             // The first column is expected as "label:VIN"; rows without a colon are ignored
             // silently.
-            string[] str1 = str[0].Split(':');
-            if (str1.Length < 2) return;
-            string str2 = str1[1].Trim();
-            string fk = HistoryVehicle.GetFKByVIN(str2);
-            string modeiName = HistoryVehicle.GetVehicleModelByVIN(str2);
+            string[] labelAndVin = cells[0].Split(':');
+            if (labelAndVin.Length < 2) return;
+            string vin = labelAndVin[1].Trim();
+            string fk = HistoryVehicle.GetFKByVIN(vin);
+            string modelName = HistoryVehicle.GetVehicleModelByVIN(vin);
             string maxMsg = "";
 
-            if (HistoryVehicle.CheckSelectHistoryVehicle(str2, fk, modeiName,out maxMsg))
+            if (HistoryVehicle.CheckSelectHistoryVehicle(vin, fk, modelName,out maxMsg))
             {
                 this.myTabControlVehIdentify.SelectTab("identifyResult");
                 this.identifyResult_BelongTo = myButtonHisVehicle;
@@ -821,7 +821,7 @@ namespace VDS
             }
             else
             {
-                using (MyMessageBox2 mm = new MyMessageBox2(string.Format(VdsString.GetVdsString(207), maxMsg, str2)))
+                using (MyMessageBox2 mm = new MyMessageBox2(string.Format(VdsString.GetVdsString(207), maxMsg, vin)))
                 {
                     MyFlatForm.showTransparentForm(mm);
                 }
@@ -1023,7 +1023,7 @@ namespace VDS
         private void RunProcess(string processname)
         {
             Process[] myproc = Process.GetProcesses();
-            bool flag = false;
+            bool running = false;
             foreach (Process item in myproc)
             {
                 // Mono reads a name only when asked: a process that ended since the list was taken has none.
@@ -1031,13 +1031,13 @@ namespace VDS
                 try { name = item.ProcessName; } catch (InvalidOperationException) { continue; }
                 if (name.ToLower() == processname.ToLower())
                 {
-                    flag = true;
+                    running = true;
                     break;
                 }
             }
             // Starts the exe from the startup folder only when no process of that name runs and
             // the file exists.
-            if (!flag && File.Exists(Application.StartupPath + @"\" + processname + ".exe"))
+            if (!running && File.Exists(Application.StartupPath + @"\" + processname + ".exe"))
                 Process.Start(Application.StartupPath + @"\" + processname + ".exe");
         }
 

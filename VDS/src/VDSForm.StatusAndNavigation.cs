@@ -441,7 +441,7 @@ namespace VDS
         {
             try
             {
-                int flag = 0;
+                int passParity = 0;
                 // The polling loop runs until an exception occurs, and the catch below then ends
                 // it silently. Each pass sleeps twice for 1 s, so battery and voltage are
                 // refreshed about every 2 s.
@@ -456,12 +456,12 @@ namespace VDS
                     System.Threading.Thread.Sleep(1000);
 
                     //VCI信号强度
-                    if (flag++ == 0)
+                    if (passParity++ == 0)
                     {
                         int VCISignalStrength = VdsPcInformation.getVCISignalStrength();
                         setVCISignalStrengthIcon(VCISignalStrength);
                     }
-                    flag %= 2;
+                    passParity %= 2;
                 }
             }
             catch
