@@ -51,15 +51,15 @@ namespace VDS.Ctrls
         {
             // 取得输入值
             TextBox tb = sender as TextBox;
-            string text = tb.Text;
+            string filter = tb.Text;
 
             // The grey placeholder is not used as a filter, and neither is typing that exact text.
-            if (text.Equals("请输入查询条件..."))
+            if (filter.Equals("请输入查询条件..."))
                 return;
 
             // Clearing the placeholder on Enter raises this with an empty string, which is passed
             // on as the filter.
-            this.realTimeDisplayPage.RefreshmyTableAllParameter(text);
+            this.realTimeDisplayPage.RefreshmyTableAllParameter(filter);
 
         }
 

@@ -104,7 +104,7 @@ namespace VDS.Forms
                 }
                 else
                 {
-                    int num = 1;
+                    int rowNumber = 1;
                     DataTable dataTable = new DataTable();
                     DataColumn column = new DataColumn("Idx", Type.GetType("System.Int32"));
                     dataTable.Columns.Add(column);
@@ -161,28 +161,28 @@ namespace VDS.Forms
                                     {
                                         continue;
                                     }
-                                    string text = "";
-                                    string text2 = "";
-                                    text = dTCInfo.dtcCode.code;
+                                    string pcbu = "";
+                                    string ftb = "";
+                                    pcbu = dTCInfo.dtcCode.code;
                                     if (dTCInfo.dtcCode.raw != null && dTCInfo.dtcCode.raw.Length >= 6)
                                     {
                                         // FTB is the two characters at index 4 and 5 of the raw
                                         // code. For example, raw "ABCDEF" gives "EF". The length
                                         // check of at least 6 keeps Substring from throwing, and a
                                         // shorter or null raw leaves FTB empty.
-                                        text2 = dTCInfo.dtcCode.raw.Substring(4, 2);
+                                        ftb = dTCInfo.dtcCode.raw.Substring(4, 2);
                                     }
                                     else
                                     {
-                                        text2 = "";
+                                        ftb = "";
                                     }
                                     DataRow dataRow = dataTable.NewRow();
                                     // One counter covers code rows and error rows across all
                                     // modules, so Idx runs 1, 2, 3… with no gaps. Skipped entries
                                     // take no number.
-                                    dataRow["Idx"] = num++;
-                                    dataRow["PCBU"] = text;
-                                    dataRow["FTB"] = text2;
+                                    dataRow["Idx"] = rowNumber++;
+                                    dataRow["PCBU"] = pcbu;
+                                    dataRow["FTB"] = ftb;
                                     dataRow["DTC_NameLabelCode"] = dTCInfo.dtcCode.DTC_NameLabelCode;
                                     // An empty label gets fixed placeholder text in both
                                     // languages, and the English lookup is not made.
@@ -211,7 +211,7 @@ namespace VDS.Forms
                                 try
                                 {
                                     DataRow dataRow2 = dataTable.NewRow();
-                                    dataRow2["Idx"] = num++;
+                                    dataRow2["Idx"] = rowNumber++;
                                     dataRow2["PCBU"] = "";
                                     dataRow2["FTB"] = "";
                                     dataRow2["DTC_NameLabelCode"] = "";

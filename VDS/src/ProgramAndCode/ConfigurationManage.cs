@@ -1455,15 +1455,15 @@ namespace VDS.ProgramAndCode
                             {
                                 ecu.ReadHardwareNumber = actionHardwareNumber;
                             }
-                            bool flag = false;
+                            bool familyListed = false;
                             foreach (ECU eCUList in ActionEcuList)
                             {
                                 if (eCUList.Family.Name==ecu.Family.Name)
                                 {
-                                    flag = true;
+                                    familyListed = true;
                                 }
                             }
-                            if (!flag)
+                            if (!familyListed)
                             {
                                 ActionEcuList.Add(ecu);
                             }

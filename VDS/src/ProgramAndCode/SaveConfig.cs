@@ -188,7 +188,7 @@ namespace VDS.ProgramAndCode
             try
             {
                 //校验写入VIN框中的VIN和写入FK中VIN是否一致
-                ValueBox flag = new ValueBox();
+                ValueBox confirmed = new ValueBox();
                 //导入VIN
                 foreach (Control control in VDSCenter.VDSForm.configurationPage1.myTableTable.Controls)
                 {
@@ -198,15 +198,15 @@ namespace VDS.ProgramAndCode
                         break;
                     }
                 }
-                using (MyMessageBox1 myMessageBox1 = new MyMessageBox1(string.Format(VdsString.GetVdsString(1904u), importVIN), flag))
+                using (MyMessageBox1 myMessageBox1 = new MyMessageBox1(string.Format(VdsString.GetVdsString(1904u), importVIN), confirmed))
                 {
                     MyFlatForm.showTransparentForm(myMessageBox1);
                 }
-                if (!flag.IsTrue)
+                if (!confirmed.IsTrue)
                 {
                     return;
                 }
-                if (flag.IsTrue)
+                if (confirmed.IsTrue)
                 {
                     using (MyMessageBox3 myMessageBox3 = new MyMessageBox3(VdsString.GetVdsString
                         (196u), SaveConfiguration))
