@@ -203,16 +203,16 @@ namespace VDS.Shortcut
         /// </summary>
         public Boolean LiquidAndGas_ZP11_Step(Family Family, out string outMessage)
         {
-            Boolean flag = false;
+            Boolean succeeded = false;
             //====1====
-            flag = this.RepairCycle1(Family, out outMessage);
-            if (flag == false)
+            succeeded = this.RepairCycle1(Family, out outMessage);
+            if (succeeded == false)
             {
                 return false;
             }
             //====2====
-            flag = this.RepairCycle2(Family, out outMessage);
-            return flag;
+            succeeded = this.RepairCycle2(Family, out outMessage);
+            return succeeded;
         }
 
 
@@ -1654,16 +1654,16 @@ namespace VDS.Shortcut
         /// </summary>
         public Boolean LiquidAndGas_AP12_Step(Family Family, out string outMessage)
         {
-            Boolean flag = false;
+            Boolean succeeded = false;
             //====1====
-            flag = this.RepairCycle1(Family, out outMessage);
-            if (flag == false)
+            succeeded = this.RepairCycle1(Family, out outMessage);
+            if (succeeded == false)
             {
                 return false;
             }
             //====2====
-            flag = this.RepairCycle2(Family, out outMessage);
-            return flag;
+            succeeded = this.RepairCycle2(Family, out outMessage);
+            return succeeded;
         }
 
 

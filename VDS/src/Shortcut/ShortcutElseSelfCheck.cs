@@ -238,31 +238,31 @@ namespace VDS.Shortcut
             }
 
             string str = checkRes.hexaString;
-            bool flag = false;
+            bool passed = false;
             // An exact match is needed: 00 passes, 02 maps to message 902, and any other reply,
             // including longer ones, maps to 1426.
             switch (str)
             {
 
                 case "7103AF0300":
-                    flag = true;
+                    passed = true;
                     break;
 
                 case "7103AF0302":
                     resultMess = VdsString.GetVdsString(902);
-                    flag = false;
+                    passed = false;
                     break;
 
                 default:
                     resultMess = VdsString.GetVdsString(1426);
-                    flag = false;
+                    passed = false;
                     break;
             }
 
             VDSCore.MiddleWare.SAICECUEndTransaction(ipk.Name, ipk.ActionEcu.Name);
 
 
-            return flag;
+            return passed;
 
         }
 
@@ -495,7 +495,7 @@ namespace VDS.Shortcut
             }
 
             string str = checkRes.hexaString;
-            bool flag = false;
+            bool passed = false;
             int timecount = 0;
             //7103701001 > symbol 'check in process resul'
             if (str == "7103701001")
@@ -527,7 +527,7 @@ namespace VDS.Shortcut
                         if (checkRes.hexaString != "7103701001")
                         {
                             str = checkRes.hexaString;
-                            flag = true;
+                            passed = true;
                             break;
                         }
                     }
@@ -537,7 +537,7 @@ namespace VDS.Shortcut
                     // timecount records how long the poll has run so far. It reaching 10 is the
                     // only trigger for the stop-routine request further down.
                     timecount = ts.Seconds;
-                    flag = true;
+                    passed = true;
                 }
             }
 
@@ -547,17 +547,17 @@ namespace VDS.Shortcut
             {
 
                 case "7103701000":
-                    flag = true;
+                    passed = true;
                     break;
 
                 case "7103701002":
                     resultMess = VdsString.GetVdsString(902);
-                    flag = false;
+                    passed = false;
                     break;
 
                 default:
                     resultMess = VdsString.GetVdsString(1354);
-                    flag = false;
+                    passed = false;
                     break;
             }
 
@@ -577,24 +577,24 @@ namespace VDS.Shortcut
                 if (defaultRes.galberaResult != 0)
                 {
                     resultMess = VdsString.GetVdsString(711);
-                    flag = false;
+                    passed = false;
                     
                 }
                 if (defaultRes.hexaString == "71027010")
                 {
-                    flag = true;
+                    passed = true;
                 }
                 else
                 {
                     resultMess = VdsString.GetVdsString(1354);
-                    flag = false;
+                    passed = false;
                 }
 
             }
 
             VDSCore.MiddleWare.SAICECUEndTransaction(ipk.Name, ipk.ActionEcu.Name);
 
-            return flag;
+            return passed;
 
         }
         /// <summary>

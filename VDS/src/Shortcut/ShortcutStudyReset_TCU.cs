@@ -62,15 +62,15 @@ namespace VDS.Shortcut
                 // The transaction must be open before the seed/key exchange and the routine
                 // request. Every exit after this point calls SAICECUEndTransaction, so the session
                 // is always closed.
-                var obj = SAICECUBeginTransaction(family.Name, family.ActionEcu.Name);
-                string r = MiddleWareHelper.CommonCheckResult(obj, family.ActionEcu.Name);
+                var beginResult = SAICECUBeginTransaction(family.Name, family.ActionEcu.Name);
+                string r = MiddleWareHelper.CommonCheckResult(beginResult, family.ActionEcu.Name);
                 if (r != null)
                 {
                     SAICECUEndTransaction(family.Name, family.ActionEcu.Name);
                     resultMess = r;
                     return false;
                 }
-                if (obj.galberaResult != 0)
+                if (beginResult.galberaResult != 0)
                 {
                     resultMess = VdsString.GetVdsString(711);
                     SAICECUEndTransaction(family.Name, family.ActionEcu.Name);
@@ -168,15 +168,15 @@ namespace VDS.Shortcut
             }
             else
             {
-                var obj = SAICECUBeginTransaction(family.Name, family.ActionEcu.Name);
-                string r = MiddleWareHelper.CommonCheckResult(obj, family.ActionEcu.Name);
+                var beginResult = SAICECUBeginTransaction(family.Name, family.ActionEcu.Name);
+                string r = MiddleWareHelper.CommonCheckResult(beginResult, family.ActionEcu.Name);
                 if (r != null)
                 {
                     SAICECUEndTransaction(family.Name, family.ActionEcu.Name);
                     resultMess = r;
                     return false;
                 }
-                if (obj.galberaResult != 0)
+                if (beginResult.galberaResult != 0)
                 {
                     resultMess = VdsString.GetVdsString(711);
                     SAICECUEndTransaction(family.Name, family.ActionEcu.Name);

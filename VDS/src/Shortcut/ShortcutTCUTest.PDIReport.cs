@@ -256,20 +256,20 @@ namespace VDS.Shortcut
                             // leaves odometer and service fields with whatever was set before.
                             int unittmp = a & 0x0C;
                             reportD.ServiceTime = "12";
-                            double b1;
+                            double odometerMiles;
                             int Total;
                             // In this branch both distances are divided by 1.61 to print miles,
                             // for example an odometer of 16100 gives 10000 Miles and a due value
                             // of 3220 gives 2000 Miles, so the total is 12000 Miles.
                             if (unittmp == 0x00)//0x00 表示时间单位为月
                             {
-                                b1 = Convert.ToInt32(Convert.ToInt32(paramResultOdo.vecArrayParamId[0].vecArrayParamIdInner[0].typeConvert) / 1.61);
+                                odometerMiles = Convert.ToInt32(Convert.ToInt32(paramResultOdo.vecArrayParamId[0].vecArrayParamIdInner[0].typeConvert) / 1.61);
 
 
-                                reportD.Odometer = string.Format("{0} Miles", b1);
+                                reportD.Odometer = string.Format("{0} Miles", odometerMiles);
                                 // The total is the odometer plus the distance still due, each
                                 // rounded to a whole number separately before adding.
-                                Total = Convert.ToInt32(b1) + Convert.ToInt32(Due / 1.61);
+                                Total = Convert.ToInt32(odometerMiles) + Convert.ToInt32(Due / 1.61);
                                 reportD.ServiceDue = string.Format("{0}Miles", Convert.ToInt32(Due / 1.61));
                                 reportD.ServiceDistance = string.Format("{0} Miles", Total);
                             }
@@ -278,17 +278,17 @@ namespace VDS.Shortcut
                                 // In the two remaining branches the values are printed as
                                 // kilometres without conversion, for example odometer 12000 and
                                 // due 3000 give a total of 15000 KM.
-                                int b2 = Convert.ToInt32(Convert.ToInt32(paramResultOdo.vecArrayParamId[0].vecArrayParamIdInner[0].typeConvert));
-                                reportD.Odometer = string.Format("{0} KM", b2);
-                                Total = Convert.ToInt32(b2) + Due;
+                                int odometerKm = Convert.ToInt32(Convert.ToInt32(paramResultOdo.vecArrayParamId[0].vecArrayParamIdInner[0].typeConvert));
+                                reportD.Odometer = string.Format("{0} KM", odometerKm);
+                                Total = Convert.ToInt32(odometerKm) + Due;
                                 reportD.ServiceDue = string.Format("{0}KM", Due);
                                 reportD.ServiceDistance = string.Format("{0} KM", Total);
                             }
                             else if (unittmp == 0x08)//0x08 表示时间单位为周
                             {
-                                int b2 = Convert.ToInt32(Convert.ToInt32(paramResultOdo.vecArrayParamId[0].vecArrayParamIdInner[0].typeConvert));
-                                reportD.Odometer = string.Format("{0} KM", b2);
-                                Total = Convert.ToInt32(b2) + Due;
+                                int odometerKm = Convert.ToInt32(Convert.ToInt32(paramResultOdo.vecArrayParamId[0].vecArrayParamIdInner[0].typeConvert));
+                                reportD.Odometer = string.Format("{0} KM", odometerKm);
+                                Total = Convert.ToInt32(odometerKm) + Due;
                                 reportD.ServiceDue = string.Format("{0}KM", Due);
                                 reportD.ServiceDistance = string.Format("{0} KM", Total);
 
@@ -339,27 +339,27 @@ namespace VDS.Shortcut
                             int Total;
                             if (unittmp == 0x00)//0x00 表示时间单位为月
                             {
-                                int b = Convert.ToInt32(Convert.ToInt32(paramResultOdo.vecArrayParamId[0].vecArrayParamIdInner[0].typeConvert) / 1.61);
+                                int odometer = Convert.ToInt32(Convert.ToInt32(paramResultOdo.vecArrayParamId[0].vecArrayParamIdInner[0].typeConvert) / 1.61);
 
 
-                                reportD.Odometer = string.Format("{0} Miles", b);
-                                Total = Convert.ToInt32(b) + Convert.ToInt32(Due / 1.61);
+                                reportD.Odometer = string.Format("{0} Miles", odometer);
+                                Total = Convert.ToInt32(odometer) + Convert.ToInt32(Due / 1.61);
                                 reportD.ServiceDue = string.Format("{0}Miles", Convert.ToInt32(Due / 1.61));
                                 reportD.ServiceDistance = string.Format("{0} Miles", Total);
                             }
                             else if (unittmp == 0x04)//0x04 表示时间单位为天
                             {
-                                int b = Convert.ToInt32(Convert.ToInt32(paramResultOdo.vecArrayParamId[0].vecArrayParamIdInner[0].typeConvert));
-                                reportD.Odometer = string.Format("{0} KM", b);
-                                Total = Convert.ToInt32(b) + Due;
+                                int odometer = Convert.ToInt32(Convert.ToInt32(paramResultOdo.vecArrayParamId[0].vecArrayParamIdInner[0].typeConvert));
+                                reportD.Odometer = string.Format("{0} KM", odometer);
+                                Total = Convert.ToInt32(odometer) + Due;
                                 reportD.ServiceDue = string.Format("{0}KM", Due);
                                 reportD.ServiceDistance = string.Format("{0} KM", Total);
                             }
                             else if (unittmp == 0x08)//0x08 表示时间单位为周
                             {
-                                int b = Convert.ToInt32(Convert.ToInt32(paramResultOdo.vecArrayParamId[0].vecArrayParamIdInner[0].typeConvert));
-                                reportD.Odometer = string.Format("{0} KM", b);
-                                Total = Convert.ToInt32(b) + Due;
+                                int odometer = Convert.ToInt32(Convert.ToInt32(paramResultOdo.vecArrayParamId[0].vecArrayParamIdInner[0].typeConvert));
+                                reportD.Odometer = string.Format("{0} KM", odometer);
+                                Total = Convert.ToInt32(odometer) + Due;
                                 reportD.ServiceDue = string.Format("{0}KM", Due);
                                 reportD.ServiceDistance = string.Format("{0} KM", Total);
 

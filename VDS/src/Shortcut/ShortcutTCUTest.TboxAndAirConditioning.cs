@@ -127,14 +127,14 @@ namespace VDS.Shortcut
                     return false;
                 }
 
-                int num = 12;
+                int readLimit = 12;
                 hexaResult = VDSCore.MiddleWare.GALBERAHexa(fml.Name, fml.ActionEcu.Name, "22B210");
-                // The limit is up to 11 status reads. When i reaches 11 (num - 2 = 10) the method
+                // The limit is up to 11 status reads. When i reaches 11 (readLimit - 2 = 10) the method
                 // reports a timeout, before parsing. With the 10 s sleep between reads, the whole
                 // wait is about 100 s.
-                for (int i = 0; i < num; i++)
+                for (int i = 0; i < readLimit; i++)
                 {
-                    if (i > num - 2)
+                    if (i > readLimit - 2)
                     {
                         resultMess.Append(VdsString.GetVdsString(3294));
                         return false;
@@ -156,56 +156,56 @@ namespace VDS.Shortcut
 
                     // The reply is "62B210" followed by data, so characters 6–7 are the first data
                     // byte. The length check above guarantees they exist.
-                    int b = int.Parse(hexaResult.hexaString.Substring(6, 2), System.Globalization.NumberStyles.HexNumber);
+                    int statusByte = int.Parse(hexaResult.hexaString.Substring(6, 2), System.Globalization.NumberStyles.HexNumber);
                     bool retry = false;
                     // 135 is 0x87, so this passes only when bits 0, 1, 2 and 7 are all set. It is
                     // checked before the single-bit test below, so a fully set status is never
                     // treated as "retry".
-                    if ((b & 135) == 135)
+                    if ((statusByte & 135) == 135)
                     {
                         resultMess.Append(VdsString.GetVdsString(4243) + VdsString.GetVdsString(162));
                         return true;
                     }
-                    else if ((b & 1) == 1)
+                    else if ((statusByte & 1) == 1)
                     {
                         retry = true;
                     }
-                    else if ((b & 0) == 0)
+                    else if ((statusByte & 0) == 0)
                     {
                         resultMess.Append(VdsString.GetVdsString(3292) + VdsString.GetVdsString(4245));
                         return false;
                     }
-                    else if ((b & 1) == 1)
+                    else if ((statusByte & 1) == 1)
                     {
                         resultMess.Append(VdsString.GetVdsString(3292) + VdsString.GetVdsString(4246));
                         return false;
                     }
-                    else if ((b & 2) == 2)
+                    else if ((statusByte & 2) == 2)
                     {
                         resultMess.Append(VdsString.GetVdsString(3292) + VdsString.GetVdsString(4247));
                         return false;
                     }
-                    else if ((b & 3) == 3)
+                    else if ((statusByte & 3) == 3)
                     {
                         resultMess.Append(VdsString.GetVdsString(3292) + VdsString.GetVdsString(4248));
                         return false;
                     }
-                    else if ((b & 4) == 4)
+                    else if ((statusByte & 4) == 4)
                     {
                         resultMess.Append(VdsString.GetVdsString(3292) + VdsString.GetVdsString(4249));
                         return false;
                     }
-                    else if ((b & 5) == 5)
+                    else if ((statusByte & 5) == 5)
                     {
                         resultMess.Append(VdsString.GetVdsString(3292) + VdsString.GetVdsString(4250));
                         return false;
                     }
-                    else if ((b & 6) == 6)
+                    else if ((statusByte & 6) == 6)
                     {
                         resultMess.Append(VdsString.GetVdsString(3292) + VdsString.GetVdsString(4251));
                         return false;
                     }
-                    else if ((b & 7) == 7)
+                    else if ((statusByte & 7) == 7)
                     {
                         resultMess.Append(VdsString.GetVdsString(3292) + VdsString.GetVdsString(162));
                         return false;
@@ -301,7 +301,7 @@ namespace VDS.Shortcut
                     // header. For "7103F000020201" this gives "020201".
                     string substring = hexaResult.hexaString.Substring(8);
 
-                    bool flag = false;
+                    bool stillRunning = false;
                     // Any byte equal to 1 means that check is still running. The loop then polls
                     // again, up to 80 times, 50 ms apart, which is about 4 s plus request time.
                     for (int j = 0; j < 3; j++)
@@ -310,11 +310,11 @@ namespace VDS.Shortcut
                         // 需求：若有一个结果值为"1：运行",则需要等待一定时间后，再次进行请求
                         if (temp == 1)
                         {
-                            flag = true;
+                            stillRunning = true;
                             break;
                         }
                     }
-                    if (!flag)
+                    if (!stillRunning)
                     {
                         break;
                     }

@@ -1042,7 +1042,7 @@ namespace VDS.Shortcut
                 // including a negative one that passed the common check, reports a start failure.
                 if (hexResult.hexaString == "7101AF0101")
                 {
-                    int num = 0;
+                    int polls = 0;
                     GALBERAHexaResult hexaRes = null;
                     // The result is polled with 31 03 for as long as the ECU answers "7103AF0101",
                     // which is still running. There is no delay between requests, so the limit is
@@ -1060,8 +1060,8 @@ namespace VDS.Shortcut
                             return false;
                         }
 
-                        num++;
-                        if (num > 5000)
+                        polls++;
+                        if (polls > 5000)
                         {
                             resultMess = VdsString.GetVdsString(VdsStringCode._1975);
                             return false;
