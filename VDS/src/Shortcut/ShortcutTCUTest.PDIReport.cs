@@ -278,17 +278,17 @@ namespace VDS.Shortcut
                                 // In the two remaining branches the values are printed as
                                 // kilometres without conversion, for example odometer 12000 and
                                 // due 3000 give a total of 15000 KM.
-                                int odometerKm = Convert.ToInt32(Convert.ToInt32(paramResultOdo.vecArrayParamId[0].vecArrayParamIdInner[0].typeConvert));
+                                int odometerKm = Convert.ToInt32(paramResultOdo.vecArrayParamId[0].vecArrayParamIdInner[0].typeConvert);
                                 reportD.Odometer = string.Format("{0} KM", odometerKm);
-                                Total = Convert.ToInt32(odometerKm) + Due;
+                                Total = odometerKm + Due;
                                 reportD.ServiceDue = string.Format("{0}KM", Due);
                                 reportD.ServiceDistance = string.Format("{0} KM", Total);
                             }
                             else if (unittmp == 0x08)//0x08 表示时间单位为周
                             {
-                                int odometerKm = Convert.ToInt32(Convert.ToInt32(paramResultOdo.vecArrayParamId[0].vecArrayParamIdInner[0].typeConvert));
+                                int odometerKm = Convert.ToInt32(paramResultOdo.vecArrayParamId[0].vecArrayParamIdInner[0].typeConvert);
                                 reportD.Odometer = string.Format("{0} KM", odometerKm);
-                                Total = Convert.ToInt32(odometerKm) + Due;
+                                Total = odometerKm + Due;
                                 reportD.ServiceDue = string.Format("{0}KM", Due);
                                 reportD.ServiceDistance = string.Format("{0} KM", Total);
 
@@ -343,23 +343,23 @@ namespace VDS.Shortcut
 
 
                                 reportD.Odometer = string.Format("{0} Miles", odometer);
-                                Total = Convert.ToInt32(odometer) + Convert.ToInt32(Due / 1.61);
+                                Total = odometer + Convert.ToInt32(Due / 1.61);
                                 reportD.ServiceDue = string.Format("{0}Miles", Convert.ToInt32(Due / 1.61));
                                 reportD.ServiceDistance = string.Format("{0} Miles", Total);
                             }
                             else if (unittmp == 0x04)//0x04 表示时间单位为天
                             {
-                                int odometer = Convert.ToInt32(Convert.ToInt32(paramResultOdo.vecArrayParamId[0].vecArrayParamIdInner[0].typeConvert));
+                                int odometer = Convert.ToInt32(paramResultOdo.vecArrayParamId[0].vecArrayParamIdInner[0].typeConvert);
                                 reportD.Odometer = string.Format("{0} KM", odometer);
-                                Total = Convert.ToInt32(odometer) + Due;
+                                Total = odometer + Due;
                                 reportD.ServiceDue = string.Format("{0}KM", Due);
                                 reportD.ServiceDistance = string.Format("{0} KM", Total);
                             }
                             else if (unittmp == 0x08)//0x08 表示时间单位为周
                             {
-                                int odometer = Convert.ToInt32(Convert.ToInt32(paramResultOdo.vecArrayParamId[0].vecArrayParamIdInner[0].typeConvert));
+                                int odometer = Convert.ToInt32(paramResultOdo.vecArrayParamId[0].vecArrayParamIdInner[0].typeConvert);
                                 reportD.Odometer = string.Format("{0} KM", odometer);
-                                Total = Convert.ToInt32(odometer) + Due;
+                                Total = odometer + Due;
                                 reportD.ServiceDue = string.Format("{0}KM", Due);
                                 reportD.ServiceDistance = string.Format("{0} KM", Total);
 
