@@ -362,15 +362,15 @@ namespace VDS.Shortcut
                         return false;
                     }
                     Thread.Sleep(60000);
-                    var result1 = VDSCore.MiddleWare.GALBERAHexa(family.Name, family.ActionEcu.Name, "31030201", false);
-                    str = MiddleWareHelper.CommonCheckHexaResult(result1, family.ActionEcu.Name);
+                    var routineResult = VDSCore.MiddleWare.GALBERAHexa(family.Name, family.ActionEcu.Name, "31030201", false);
+                    str = MiddleWareHelper.CommonCheckHexaResult(routineResult, family.ActionEcu.Name);
                     if (str != null)
                     {
                         SAICECUEndTransaction(family.Name, family.ActionEcu.Name);
                         outMsg = str;
                         return false;
                     }
-                    if (!MiddleWareHelper.CheckHexaResult(result1))
+                    if (!MiddleWareHelper.CheckHexaResult(routineResult))
                     {
                         outMsg = VdsString.GetVdsString(1317);
                         SAICECUEndTransaction(family.Name, family.ActionEcu.Name);
@@ -378,7 +378,7 @@ namespace VDS.Shortcut
                     }
                     else
                     {
-                        if (result1.hexaString.Length < 10)
+                        if (routineResult.hexaString.Length < 10)
                         {
                             outMsg = VdsString.GetVdsString(1317);
                             SAICECUEndTransaction(family.Name, family.ActionEcu.Name);
@@ -390,7 +390,7 @@ namespace VDS.Shortcut
                             // example, "71030201" followed by "00" gives "00", which is success
                             // with message 162. "FF" gives message 163. Any other status returns
                             // false with outMsg left empty.
-                            string errCode = result1.hexaString.Substring(8, 2);
+                            string errCode = routineResult.hexaString.Substring(8, 2);
                             string msg1 = VdsString.GetVdsString(162);
                             string msg2 = VdsString.GetVdsString(163);
                             switch (errCode)
@@ -477,14 +477,14 @@ namespace VDS.Shortcut
                         return false;
                     }
                     Thread.Sleep(60000);
-                    var result1 = VDSCore.MiddleWare.GALBERAHexa(family.Name, family.ActionEcu.Name, "31030202", false);
-                    str = MiddleWareHelper.CommonCheckHexaResult(result1, family.ActionEcu.Name);
+                    var routineResult = VDSCore.MiddleWare.GALBERAHexa(family.Name, family.ActionEcu.Name, "31030202", false);
+                    str = MiddleWareHelper.CommonCheckHexaResult(routineResult, family.ActionEcu.Name);
                     if (str != null)
                     {
                         outMsg = str;
                         return false;
                     }
-                    if (!MiddleWareHelper.CheckHexaResult(result1))
+                    if (!MiddleWareHelper.CheckHexaResult(routineResult))
                     {
                         // This path reports message 1319, while the same failure in the other ZP11
                         // routines reports 1317.
@@ -493,14 +493,14 @@ namespace VDS.Shortcut
                     }
                     else
                     {
-                        if (result1.hexaString.Length < 10)
+                        if (routineResult.hexaString.Length < 10)
                         {
                             outMsg = VdsString.GetVdsString(1317);
                             return false;
                         }
                         else
                         {
-                            string errCode = result1.hexaString.Substring(8, 2);
+                            string errCode = routineResult.hexaString.Substring(8, 2);
                             string msg1 = VdsString.GetVdsString(162);
                             string msg2 = VdsString.GetVdsString(163);
                             switch (errCode)
@@ -560,21 +560,21 @@ namespace VDS.Shortcut
                 // action happens during the wait.
                 VDSCenter.ShowVDSInfoBox(VdsString.GetVdsString(1246));
                 Thread.Sleep(60000);
-                var result1 = VDSCore.MiddleWare.GALBERAHexa(family.Name, family.ActionEcu.Name, "31030203", false);
-                str = MiddleWareHelper.CommonCheckHexaResult(result1, family.ActionEcu.Name);
+                var routineResult = VDSCore.MiddleWare.GALBERAHexa(family.Name, family.ActionEcu.Name, "31030203", false);
+                str = MiddleWareHelper.CommonCheckHexaResult(routineResult, family.ActionEcu.Name);
                 if (str != null)
                 {
                     outMsg = str;
                     return false;
                 }
-                if (!MiddleWareHelper.CheckHexaResult(result1))
+                if (!MiddleWareHelper.CheckHexaResult(routineResult))
                 {
                     outMsg = VdsString.GetVdsString(1317);
                     return false;
                 }
                 else
                 {
-                    if (result1.hexaString.Length < 10)
+                    if (routineResult.hexaString.Length < 10)
                     {
                         outMsg = VdsString.GetVdsString(1317);
                         SAICECUEndTransaction(family.Name, family.ActionEcu.Name);
@@ -582,7 +582,7 @@ namespace VDS.Shortcut
                     }
                     else
                     {
-                        string errCode = result1.hexaString.Substring(8, 2);
+                        string errCode = routineResult.hexaString.Substring(8, 2);
                         string msg1 = VdsString.GetVdsString(162);
                         string msg2 = VdsString.GetVdsString(163);
                         switch (errCode)
@@ -643,15 +643,15 @@ namespace VDS.Shortcut
                 SAICECUEndTransaction(family.Name, family.ActionEcu.Name);
                 return false;
             }
-            var result1 = VDSCore.MiddleWare.GALBERAHexa(family.Name, family.ActionEcu.Name, "31030204", false);
-            str = MiddleWareHelper.CommonCheckHexaResult(result1, family.ActionEcu.Name);
+            var routineResult = VDSCore.MiddleWare.GALBERAHexa(family.Name, family.ActionEcu.Name, "31030204", false);
+            str = MiddleWareHelper.CommonCheckHexaResult(routineResult, family.ActionEcu.Name);
             if (str != null)
             {
                 outMsg = str;
                 SAICECUEndTransaction(family.Name, family.ActionEcu.Name);
                 return false;
             }
-            if (!MiddleWareHelper.CheckHexaResult(result1))
+            if (!MiddleWareHelper.CheckHexaResult(routineResult))
             {
                 SAICECUEndTransaction(family.Name, family.ActionEcu.Name);
                 outMsg = VdsString.GetVdsString(1317);
@@ -666,7 +666,7 @@ namespace VDS.Shortcut
             // The method returns with no message.
             if (!VDSCore.DeviceStatus)
                 return false;
-            if (result1.hexaString.Length < 10)
+            if (routineResult.hexaString.Length < 10)
             {
                 outMsg = VdsString.GetVdsString(1317);
                 return false;
@@ -675,7 +675,7 @@ namespace VDS.Shortcut
             {
                 // Unlike the other ZP11 routines, success here is status "0F" in characters 8-9.
                 // Any other value, including "00", gives message 163.
-                if (result1.hexaString.Substring(8, 2).Equals("0F"))
+                if (routineResult.hexaString.Substring(8, 2).Equals("0F"))
                 {
                     outMsg = VdsString.GetVdsString(1315);
                     return true;
@@ -721,28 +721,28 @@ namespace VDS.Shortcut
                     outMsg = VdsString.GetVdsString(1317);
                     return false;
                 }
-                var result1 = VDSCore.MiddleWare.GALBERAHexa(family.Name, family.ActionEcu.Name, "31030205", false);
-                str = MiddleWareHelper.CommonCheckHexaResult(result1, family.ActionEcu.Name);
+                var routineResult = VDSCore.MiddleWare.GALBERAHexa(family.Name, family.ActionEcu.Name, "31030205", false);
+                str = MiddleWareHelper.CommonCheckHexaResult(routineResult, family.ActionEcu.Name);
                 if (str != null)
                 {
                     outMsg = str;
                     return false;
                 }
-                if (!MiddleWareHelper.CheckHexaResult(result1))
+                if (!MiddleWareHelper.CheckHexaResult(routineResult))
                 {
                     outMsg = VdsString.GetVdsString(1317);
                     return false;
                 }
                 else
                 {
-                    if (result1.hexaString.Length < 10)
+                    if (routineResult.hexaString.Length < 10)
                     {
                         outMsg = VdsString.GetVdsString(1317);
                         return false;
                     }
                     else
                     {
-                        string errCode = result1.hexaString.Substring(8, 2);
+                        string errCode = routineResult.hexaString.Substring(8, 2);
                         string msg1 = VdsString.GetVdsString(732);
                         string msg2 = VdsString.GetVdsString(733);
                         switch (errCode)
@@ -800,14 +800,14 @@ namespace VDS.Shortcut
                     outMsg = VdsString.GetVdsString(1317);
                     return false;
                 }
-                var result1 = VDSCore.MiddleWare.GALBERAHexa(family.Name, family.ActionEcu.Name, "31030210" + saveValue, false);
-                str = MiddleWareHelper.CommonCheckHexaResult(result1, family.ActionEcu.Name);
+                var routineResult = VDSCore.MiddleWare.GALBERAHexa(family.Name, family.ActionEcu.Name, "31030210" + saveValue, false);
+                str = MiddleWareHelper.CommonCheckHexaResult(routineResult, family.ActionEcu.Name);
                 if (str != null)
                 {
                     outMsg = str;
                     return false;
                 }
-                if (!MiddleWareHelper.CheckHexaResult(result1))
+                if (!MiddleWareHelper.CheckHexaResult(routineResult))
                 {
                     outMsg = VdsString.GetVdsString(1317);
                     return false;
@@ -819,14 +819,14 @@ namespace VDS.Shortcut
                     VDS.Tips.FireCycle.DoFireCycle();
                     if (!VDSCore.DeviceStatus)
                         return false;
-                    if (result1.hexaString.Length < 10)
+                    if (routineResult.hexaString.Length < 10)
                     {
                         outMsg = VdsString.GetVdsString(1317);
                         return false;
                     }
                     else
                     {
-                        string errCode = result1.hexaString.Substring(8, 2);
+                        string errCode = routineResult.hexaString.Substring(8, 2);
                         switch (errCode)
                         {
                             case "00":

@@ -406,18 +406,18 @@ namespace VDS.Shortcut
                 // The key count stays 0 when the read fails, the reply is a negative response
                 // (0x7F) or the reply is shorter than four bytes.
                 int transponders = 0;
-                GALBERAHexaResult result1;
-                result1 = VDSCore.MiddleWare.GALBERAHexa(control.Name, control.ActionEcu.Name, "22D122", false, false);
+                GALBERAHexaResult transponderRead;
+                transponderRead = VDSCore.MiddleWare.GALBERAHexa(control.Name, control.ActionEcu.Name, "22D122", false, false);
 
-                if (result1.galberaResult != 0)
+                if (transponderRead.galberaResult != 0)
                 {
                     reportD.Transponders = transponders.ToString();
                 }
-                else if (result1.hexaString.StartsWith("7F"))
+                else if (transponderRead.hexaString.StartsWith("7F"))
                 {
                     reportD.Transponders = transponders.ToString();
                 }
-                else if (result1.hexaString.Length < 8)
+                else if (transponderRead.hexaString.Length < 8)
                 {
                     reportD.Transponders = transponders.ToString();
                 }
@@ -425,7 +425,7 @@ namespace VDS.Shortcut
                 {
                     // Characters 6 and 7 are the fourth reply byte, the first data byte after the
                     // 0x62 reply and its two identifier bytes.
-                    Int32 result = Convert.ToInt32(result1.hexaString.Substring(6, 2), 16);
+                    Int32 result = Convert.ToInt32(transponderRead.hexaString.Substring(6, 2), 16);
 
                     // Each of the low five bits counts one key; higher bits are ignored. For
                     // example 0x13 has bits 0, 1 and 4 set, giving 3 keys.
@@ -454,16 +454,16 @@ namespace VDS.Shortcut
                 }
 
 
-                GALBERAHexaResult result2 = VDSCore.MiddleWare.GALBERAHexa(control.Name, control.ActionEcu.Name, "22D201", false, false);
+                GALBERAHexaResult powerModeRead = VDSCore.MiddleWare.GALBERAHexa(control.Name, control.ActionEcu.Name, "22D201", false, false);
                 // The power mode byte is the seventh reply byte, at characters 12 and 13, so any
                 // reply shorter than 14 characters leaves the field blank.
-                if (result2.galberaResult != 0 || result2.hexaString.Length < 14)
+                if (powerModeRead.galberaResult != 0 || powerModeRead.hexaString.Length < 14)
                 {
                     reportD.PowerMode = "";
                 }
                 else
                 {
-                    string mode = VDSCore.HexStr2Sec(result2.hexaString.Substring(12, 2)).Substring(0, 2);
+                    string mode = VDSCore.HexStr2Sec(powerModeRead.hexaString.Substring(12, 2)).Substring(0, 2);
                     reportD.PowerMode = PDI.Mode_Hex2Str(mode);
                 }
 
@@ -478,9 +478,9 @@ namespace VDS.Shortcut
                 DataTable dt = new DataTable();
                 dt.Columns.Add("ECUName");
                 dt.Columns.Add("SoftwareNo");
-                foreach (var item2 in VDSCenter.Vehicle.Pro2FamilysDic.Values)
+                foreach (var families in VDSCenter.Vehicle.Pro2FamilysDic.Values)
                 {
-                    foreach (var item in item2)
+                    foreach (var item in families)
                     {
                         #region 各系统软件号
 
@@ -495,42 +495,42 @@ namespace VDS.Shortcut
                             try
                             {
                                 errCode = VDSCore.MiddleWare.SAICECUBeginTransaction(item.Name, item.ActionEcu.Name).galberaResult;
-                                GALBERAReadParameterResult result3;
+                                GALBERAReadParameterResult softwareNumberRead;
                                 // Families whose software number sits under a different parameter
                                 // name are matched by name; the ECM exception applies only to the
                                 // IP22EU model, not IP22EUD.
                                 if (item.Name == "ESCL ECU")
                                 {
-                                    result3 = VDSCore.MiddleWare.GALBERAReadParameter(item.Name, item.ActionEcu.Name, "GALBERA_ESP_number");
+                                    softwareNumberRead = VDSCore.MiddleWare.GALBERAReadParameter(item.Name, item.ActionEcu.Name, "GALBERA_ESP_number");
                                 }
                                 else if (item.Name == "ECM" && VDSCenter.Vehicle.InternalModel == "IP22EU")//ecm 软件号另外 22 020
                                 {
-                                    result3 = VDSCore.MiddleWare.GALBERAReadParameter(item.Name, item.ActionEcu.Name, "EI_ApplicationSoftwareNumber");
+                                    softwareNumberRead = VDSCore.MiddleWare.GALBERAReadParameter(item.Name, item.ActionEcu.Name, "EI_ApplicationSoftwareNumber");
                                 }
                                 else if (item.Name == "ESP")
                                 {
-                                    result3 = VDSCore.MiddleWare.GALBERAReadParameter(item.Name, item.ActionEcu.Name, "SoftwareVersionNumberESP");
+                                    softwareNumberRead = VDSCore.MiddleWare.GALBERAReadParameter(item.Name, item.ActionEcu.Name, "SoftwareVersionNumberESP");
                                 }
                                 else if (item.Name == "EPHS")
                                 {
-                                    result3 = VDSCore.MiddleWare.GALBERAReadParameter(item.Name, item.ActionEcu.Name, "EI_F1A0");
+                                    softwareNumberRead = VDSCore.MiddleWare.GALBERAReadParameter(item.Name, item.ActionEcu.Name, "EI_F1A0");
                                 }
                                 else if (item.Name == "ETC")
                                 {
-                                    result3 = VDSCore.MiddleWare.GALBERAReadParameter(item.Name, item.ActionEcu.Name, "ECU_IHSV_Number");
+                                    softwareNumberRead = VDSCore.MiddleWare.GALBERAReadParameter(item.Name, item.ActionEcu.Name, "ECU_IHSV_Number");
                                 }
                                 else
                                 {
-                                    result3 = VDSCore.MiddleWare.GALBERAReadParameter(item.Name, item.ActionEcu.Name, "SoftwareVersionNumber");
+                                    softwareNumberRead = VDSCore.MiddleWare.GALBERAReadParameter(item.Name, item.ActionEcu.Name, "SoftwareVersionNumber");
                                 }
                                 DataRow dr = dt.NewRow();
                                 // Each ECU with a selected variant gets a row even when the read
                                 // fails, so the report lists it with an empty software number.
                                 dr["SoftwareNo"] = string.Empty;
-                                if (result3.galberaResult == 0 && result3.vecArrayParamId != null && result3.vecArrayParamId.Length != 0 && result3.vecArrayParamId[0].vecArrayParamIdInner != null)
+                                if (softwareNumberRead.galberaResult == 0 && softwareNumberRead.vecArrayParamId != null && softwareNumberRead.vecArrayParamId.Length != 0 && softwareNumberRead.vecArrayParamId[0].vecArrayParamIdInner != null)
                                 {
                                     // Only the first inner value of the first parameter is shown.
-                                    dr["SoftwareNo"] = result3.vecArrayParamId[0].vecArrayParamIdInner[0].typeConvert;
+                                    dr["SoftwareNo"] = softwareNumberRead.vecArrayParamId[0].vecArrayParamIdInner[0].typeConvert;
                                 }
                                 dr["ECUName"] = item.Name;
                                 dt.Rows.Add(dr);
