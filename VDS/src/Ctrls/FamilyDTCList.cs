@@ -43,12 +43,12 @@ namespace VDS.Ctrls
                 {
                     if (family.ActionEcu.DtcInfoArray != null)
                     {
-                        int num = 1;
+                        int rowNumber = 1;
                         foreach (DTCInfo info in family.ActionEcu.DtcInfoArray)
                         {
                             item = new TableItem(9);
                             // Numbering starts at 1 and also counts null entries in the array.
-                            item.setText(0, (num++).ToString());
+                            item.setText(0, (rowNumber++).ToString());
 
                             string partNumber = "";
                             string subCode = "";
@@ -157,11 +157,11 @@ namespace VDS.Ctrls
                     if (f.ActionEcu.DtcInfoArray.Length > 0)
                     {
                         // Numbering restarts at 1 for each family.
-                        int num = 1;
+                        int rowNumber = 1;
                         foreach (DTCInfo info in f.ActionEcu.DtcInfoArray)
                         {
                             item = new TableItem(9);
-                            item.setText(0, (num++).ToString());
+                            item.setText(0, (rowNumber++).ToString());
 
                             string partNumber = "";
                             string subCode = "";

@@ -155,22 +155,22 @@ namespace VDS.Forms
                                     continue;
                                 }
                                 DTCInfo[] vecArrayDTCInfo = galbeRaReadDTCResult.vecArrayDTCInfo;
-                                foreach (DTCInfo dTCInfo in vecArrayDTCInfo)
+                                foreach (DTCInfo dtcInfo in vecArrayDTCInfo)
                                 {
-                                    if (dTCInfo == null || dTCInfo.dtcCode == null || dTCInfo.dtcCode.code == null)
+                                    if (dtcInfo == null || dtcInfo.dtcCode == null || dtcInfo.dtcCode.code == null)
                                     {
                                         continue;
                                     }
                                     string pcbu = "";
                                     string ftb = "";
-                                    pcbu = dTCInfo.dtcCode.code;
-                                    if (dTCInfo.dtcCode.raw != null && dTCInfo.dtcCode.raw.Length >= 6)
+                                    pcbu = dtcInfo.dtcCode.code;
+                                    if (dtcInfo.dtcCode.raw != null && dtcInfo.dtcCode.raw.Length >= 6)
                                     {
                                         // FTB is the two characters at index 4 and 5 of the raw
                                         // code. For example, raw "ABCDEF" gives "EF". The length
                                         // check of at least 6 keeps Substring from throwing, and a
                                         // shorter or null raw leaves FTB empty.
-                                        ftb = dTCInfo.dtcCode.raw.Substring(4, 2);
+                                        ftb = dtcInfo.dtcCode.raw.Substring(4, 2);
                                     }
                                     else
                                     {
@@ -183,20 +183,20 @@ namespace VDS.Forms
                                     dataRow["Idx"] = rowNumber++;
                                     dataRow["PCBU"] = pcbu;
                                     dataRow["FTB"] = ftb;
-                                    dataRow["DTC_NameLabelCode"] = dTCInfo.dtcCode.DTC_NameLabelCode;
+                                    dataRow["DTC_NameLabelCode"] = dtcInfo.dtcCode.DTC_NameLabelCode;
                                     // An empty label gets fixed placeholder text in both
                                     // languages, and the English lookup is not made.
-                                    if (string.IsNullOrEmpty(dTCInfo.dtcCode.label))
+                                    if (string.IsNullOrEmpty(dtcInfo.dtcCode.label))
                                     {
                                         dataRow["DescriptionCn"] = "模块内部状态记录。无需处理";
                                         dataRow["DescriptionEn"] = "Module internal state records. no need to deal";
                                     }
                                     else
                                     {
-                                        dataRow["DescriptionCn"] = dTCInfo.dtcCode.label;
+                                        dataRow["DescriptionCn"] = dtcInfo.dtcCode.label;
                                         // The English text is the first element returned for the
                                         // single name-label code.
-                                        dataRow["DescriptionEn"] = SM32Wrapper.GetLabelEnValues(new string[1] { dTCInfo.dtcCode.DTC_NameLabelCode })[0];
+                                        dataRow["DescriptionEn"] = SM32Wrapper.GetLabelEnValues(new string[1] { dtcInfo.dtcCode.DTC_NameLabelCode })[0];
                                     }
                                     dataRow["Ecu"] = item.ActionEcu.Name;
                                     dataTable.Rows.Add(dataRow);
@@ -210,15 +210,15 @@ namespace VDS.Forms
                                 // failure while building that row from ending the scan.
                                 try
                                 {
-                                    DataRow dataRow2 = dataTable.NewRow();
-                                    dataRow2["Idx"] = rowNumber++;
-                                    dataRow2["PCBU"] = "";
-                                    dataRow2["FTB"] = "";
-                                    dataRow2["DTC_NameLabelCode"] = "";
-                                    dataRow2["DescriptionCn"] = "";
-                                    dataRow2["DescriptionEn"] = ex.ToString();
-                                    dataRow2["Ecu"] = item.ActionEcu.Name;
-                                    dataTable.Rows.Add(dataRow2);
+                                    DataRow errorRow = dataTable.NewRow();
+                                    errorRow["Idx"] = rowNumber++;
+                                    errorRow["PCBU"] = "";
+                                    errorRow["FTB"] = "";
+                                    errorRow["DTC_NameLabelCode"] = "";
+                                    errorRow["DescriptionCn"] = "";
+                                    errorRow["DescriptionEn"] = ex.ToString();
+                                    errorRow["Ecu"] = item.ActionEcu.Name;
+                                    dataTable.Rows.Add(errorRow);
                                 }
                                 catch
                                 {

@@ -1456,9 +1456,9 @@ namespace VDS.ProgramAndCode
                                 ecu.ReadHardwareNumber = actionHardwareNumber;
                             }
                             bool familyListed = false;
-                            foreach (ECU eCUList in ActionEcuList)
+                            foreach (ECU listedEcu in ActionEcuList)
                             {
-                                if (eCUList.Family.Name==ecu.Family.Name)
+                                if (listedEcu.Family.Name==ecu.Family.Name)
                                 {
                                     familyListed = true;
                                 }

@@ -1450,14 +1450,14 @@ namespace VDS.ProgramAndCode2
                     }
 
                     //获取ConfData相应的值
-                    foreach (XmlNode item2 in item.SelectNodes("ConfData")[0].ChildNodes)
+                    foreach (XmlNode confData in item.SelectNodes("ConfData")[0].ChildNodes)
                     {
-                        if (item2.Attributes["Value"].Value.Equals(targetValueWithMask))
+                        if (confData.Attributes["Value"].Value.Equals(targetValueWithMask))
                         {
                             // The parentheses are removed so the matched expression equals the
                             // Code and Keyword strings built from the same attribute in the "95"
                             // group list. The display code matches on those strings.
-                            targetValue = item2.Attributes["ConfigExpression"].Value.Replace("(", "").Replace(")", "");
+                            targetValue = confData.Attributes["ConfigExpression"].Value.Replace("(", "").Replace(")", "");
                             break;
                         }
                     }

@@ -780,14 +780,14 @@ namespace VDS.Units
                 family.DtcCount = 0;
                 family.ActionEcu.DtcInfoArray = null;
             }
-            GALBERAReadDTCResult result4 = VDSCore.MiddleWare.GALBERAReadDTC(family.Name, family.ActionEcu.Name);
-            if (result4.galberaResult != (int)Result.GALBERA_SUCCESS)
+            GALBERAReadDTCResult rereadResult = VDSCore.MiddleWare.GALBERAReadDTC(family.Name, family.ActionEcu.Name);
+            if (rereadResult.galberaResult != (int)Result.GALBERA_SUCCESS)
             {
                 res = readDTCResult;
                 leftDTCCount = 1;
                 return false;
             }
-            family.ActionEcu.DtcInfoArray = result4.vecArrayDTCInfo;
+            family.ActionEcu.DtcInfoArray = rereadResult.vecArrayDTCInfo;
             if (family.ActionEcu.DtcInfoArray == null)
             {
                 family.DtcCount = 0;
@@ -827,31 +827,31 @@ namespace VDS.Units
                 VDSCore.MiddleWare.SAICECUEndTransaction(family.Name, family.ActionEcu.Name);
                 return false;
             }
-            GALBERAReadDTCResult result2 = VDSCore.MiddleWare.GALBERAReadDTC(family.Name, family.ActionEcu.Name);
-            if (result2.galberaResult != (int)Result.GALBERA_SUCCESS)
+            GALBERAReadDTCResult readDTCResult = VDSCore.MiddleWare.GALBERAReadDTC(family.Name, family.ActionEcu.Name);
+            if (readDTCResult.galberaResult != (int)Result.GALBERA_SUCCESS)
             {
                 VDSCore.MiddleWare.SAICECUEndTransaction(family.Name, family.ActionEcu.Name);
                 return false;
             }
-            GALBERAResult result3 = VDSCore.MiddleWare.GALBERAClearDTC(family.Name, family.ActionEcu.Name, "test");
-            if (result3.galberaResult != (int)Result.GALBERA_SUCCESS)
+            GALBERAResult clearResult = VDSCore.MiddleWare.GALBERAClearDTC(family.Name, family.ActionEcu.Name, "test");
+            if (clearResult.galberaResult != (int)Result.GALBERA_SUCCESS)
             {
                 VDSCore.MiddleWare.SAICECUEndTransaction(family.Name, family.ActionEcu.Name);
                 return false;
             }
-            if (result3.galberaResult == (int)Result.GALBERA_SUCCESS)
+            if (clearResult.galberaResult == (int)Result.GALBERA_SUCCESS)
             {
                 family.Status = (int)Status.NoDTC;
                 family.DtcCount = 0;
                 family.ActionEcu.DtcInfoArray = null;
             }
-            GALBERAReadDTCResult result4 = VDSCore.MiddleWare.GALBERAReadDTC(family.Name, family.ActionEcu.Name);
-            if (result4.galberaResult != (int)Result.GALBERA_SUCCESS)
+            GALBERAReadDTCResult rereadResult = VDSCore.MiddleWare.GALBERAReadDTC(family.Name, family.ActionEcu.Name);
+            if (rereadResult.galberaResult != (int)Result.GALBERA_SUCCESS)
             {
                 VDSCore.MiddleWare.SAICECUEndTransaction(family.Name, family.ActionEcu.Name);
                 return false;
             }
-            family.ActionEcu.DtcInfoArray = result4.vecArrayDTCInfo;
+            family.ActionEcu.DtcInfoArray = rereadResult.vecArrayDTCInfo;
             if (family.ActionEcu.DtcInfoArray == null)
             {
                 family.DtcCount = 0;
@@ -895,14 +895,14 @@ namespace VDS.Units
                     return -1;
                 }
 
-                GALBERAResult result2 = VDSCore.MiddleWare.SAICECUBeginTransaction(family.Name, family.ActionEcu.Name);
-                GALBERAResult result3 = VDSCore.MiddleWare.GALBERAClearDTC(family.Name, family.ActionEcu.Name, "test");
-                if (result2 == null || result2.galberaResult != (int)Result.GALBERA_SUCCESS)
+                GALBERAResult beginResult = VDSCore.MiddleWare.SAICECUBeginTransaction(family.Name, family.ActionEcu.Name);
+                GALBERAResult clearResult = VDSCore.MiddleWare.GALBERAClearDTC(family.Name, family.ActionEcu.Name, "test");
+                if (beginResult == null || beginResult.galberaResult != (int)Result.GALBERA_SUCCESS)
                 {
                     VDSCore.ShowVDSMessageBox(VdsString.GetVdsString(1937));
                     return -1;
                 }
-                if ((result3 != null) && (result3.galberaResult == (int)Result.GALBERA_SUCCESS))
+                if ((clearResult != null) && (clearResult.galberaResult == (int)Result.GALBERA_SUCCESS))
                 {
                     family.Status = (int)Status.NoDTC;
                     family.DtcCount = 0;
@@ -915,10 +915,10 @@ namespace VDS.Units
                     family.ScanResult = family.BackupScanResult;
                 }
 
-                GALBERAReadDTCResult result4 = VDSCore.MiddleWare.GALBERAReadDTC(family.Name, family.ActionEcu.Name);
+                GALBERAReadDTCResult rereadResult = VDSCore.MiddleWare.GALBERAReadDTC(family.Name, family.ActionEcu.Name);
                 VDSCore.MiddleWare.SAICECUEndTransaction(family.Name, family.ActionEcu.Name);
                 // A null read result keeps the previous code array rather than clearing it.
-                family.ActionEcu.DtcInfoArray = result4 != null ? result4.vecArrayDTCInfo : family.ActionEcu.DtcInfoArray;
+                family.ActionEcu.DtcInfoArray = rereadResult != null ? rereadResult.vecArrayDTCInfo : family.ActionEcu.DtcInfoArray;
                 if (family.ActionEcu.DtcInfoArray == null)
                 {
                     family.DtcCount = 0;

@@ -301,9 +301,9 @@ namespace VDS.Utils
             if (VDSCenter.usingA2())
             {
                 // The first array element is the mileage and the second is its availability flag.
-                int[] array = VDSCenter.readMileage(vehicleModel);
-                vehicle.Mileage = array[0];
-                vehicle.MileageAvailable = array[1];
+                int[] mileageAndAvailability = VDSCenter.readMileage(vehicleModel);
+                vehicle.Mileage = mileageAndAvailability[0];
+                vehicle.MileageAvailable = mileageAndAvailability[1];
             }
             // Set last, so the caller sees a matching VIN only after the vehicle details are
             // filled in.

@@ -54,8 +54,8 @@ namespace VDS.Utils
         public ManualIndexResponseObject GetManual()
         {
             string vin = VDSCenter.Vehicle == null ? string.Empty : VDSCenter.Vehicle.VIN;
-            string text = HttpSend.HttpSend.PostHttp(Url("manual"), JsonConvert.SerializeObject(new { session = cdcSession, vin }), "application/json");
-            return JsonConvert.DeserializeObject<ManualIndexResponseObject>(text);
+            string response = HttpSend.HttpSend.PostHttp(Url("manual"), JsonConvert.SerializeObject(new { session = cdcSession, vin }), "application/json");
+            return JsonConvert.DeserializeObject<ManualIndexResponseObject>(response);
         }
 
         /// <summary>Starts the browser service (WebBrowserService.exe in its folder) unless it runs.</summary>
