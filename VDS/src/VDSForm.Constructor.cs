@@ -272,9 +272,9 @@ namespace VDS
 			// Not a background thread, so statusUpdate keeps the process alive until it returns.
 			Thread thread2 = new Thread(statusUpdate);
 			thread2.Start();
-			string uSBDevice = VDSCenter.GetUSBDevice();
+			string usbDevice = VDSCenter.GetUSBDevice();
 			// USB plug events are watched only when GetUSBDevice reports "0".
-			if (uSBDevice == "0")
+			if (usbDevice == "0")
 			{
 				UsbDeviceNotifier.OnDeviceNotify += OnDeviceNotifyEvent1;
 			}

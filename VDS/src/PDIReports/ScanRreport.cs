@@ -301,7 +301,7 @@ namespace VDS.PDIReports
                         var ecu = dataRow.EcuFamily.ActionEcu;
 
                         //重新排序
-                        DTCInfoComparer dTCInfoComparer = new DTCInfoComparer();
+                        DTCInfoComparer dtcInfoComparer = new DTCInfoComparer();
 
                         // A null array is replaced with an empty one, so Array.Sort does not throw
                         // and this ECU simply prints no snapshot tables.
@@ -312,7 +312,7 @@ namespace VDS.PDIReports
 
                         // This sorts the ECU's own array in place, so the new order persists on
                         // the ECU object after the report is built.
-                        Array.Sort(ecu.DtcInfoArray, dTCInfoComparer);
+                        Array.Sort(ecu.DtcInfoArray, dtcInfoComparer);
 
                         //开始添加帧数据内容
                         foreach (var dtcInfo in ecu.DtcInfoArray)

@@ -165,10 +165,10 @@ namespace VDS.Utils
                     XmlNode vinNode = node.SelectSingleNode("VIN");
                     if (vinNode != null && vinNode.InnerText == VIN)
                     {
-                        XmlNode fKNode = node.SelectSingleNode("FK");
-                        if (fKNode == null)
+                        XmlNode fkNode = node.SelectSingleNode("FK");
+                        if (fkNode == null)
                             break;
-                        retFK = fKNode.InnerText;
+                        retFK = fkNode.InnerText;
                         break;
                     }
                 }
