@@ -2477,7 +2477,7 @@ namespace VDS.Utils
                         switch (res.retCode)
                         {
                             case "0":
-                                modelName = Convert.ToString(Convert.ToString(res.retObj));
+                                modelName = Convert.ToString(res.retObj);
                                 var env = new Units.Enviroment();
                                 //在GateWay的json找到车型对应的数据
                                 mm = env.Match(modelName);
@@ -2801,7 +2801,7 @@ namespace VDS.Utils
                     {
                         if (result.retCode != "0")
                             return null;
-                        List<FeatureCodeEntity> featureCodeList = JsonConvert.DeserializeObject<List<FeatureCodeEntity>>(Convert.ToString(Convert.ToString(result.retObj)));
+                        List<FeatureCodeEntity> featureCodeList = JsonConvert.DeserializeObject<List<FeatureCodeEntity>>(Convert.ToString(result.retObj));
                         return featureCodeList;
                     }
                 }
@@ -2832,7 +2832,7 @@ namespace VDS.Utils
                     {
                         if (result.retCode != "0")
                             return null;
-                        FeatureCodeTotalEntity featureCodeTotal = JsonConvert.DeserializeObject<FeatureCodeTotalEntity>(Convert.ToString(Convert.ToString(result.retObj)));
+                        FeatureCodeTotalEntity featureCodeTotal = JsonConvert.DeserializeObject<FeatureCodeTotalEntity>(Convert.ToString(result.retObj));
                         A5_A5Utils.A5_A5Utils.modelYear = featureCodeTotal.modelYear;
                         A5_A5Utils.A5_A5Utils.product = featureCodeTotal.product;
                         return featureCodeTotal;
