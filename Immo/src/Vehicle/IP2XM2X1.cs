@@ -48,10 +48,10 @@ namespace Immo.Vehicle
 			// The BCM transaction opens first. If it fails, nothing else has been opened, so
 			// nothing needs closing.
 			result = MiddleWare.SAICECUBeginTransaction(immoConf.BCM.FamilyTar, immoConf.BCM.NameTar);
-			int result2;
+			int returnCode;
 			if (result.galberaResult != 0)
 			{
-				result2 = result.galberaResult;
+				returnCode = result.galberaResult;
 			}
 			else
 			{
@@ -61,7 +61,7 @@ namespace Immo.Vehicle
 				if (result.galberaResult != 0)
 				{
 					MiddleWare.SAICECUEndTransaction(immoConf.BCM.FamilyTar, immoConf.BCM.NameTar);
-					result2 = result.galberaResult;
+					returnCode = result.galberaResult;
 				}
 				else
 				{
@@ -75,89 +75,89 @@ namespace Immo.Vehicle
 						if (result.galberaResult != 0)
 						{
 							result.message = "BCM: seed-key failed";
-							result2 = result.galberaResult;
+							returnCode = result.galberaResult;
 						}
 						else
 						{
-							// The same text is passed to CheckResponseCompletely as the request
-							// prefix, so the PIN is appended only in the call, not to text.
-							string text = "2ECF10";
-							GALBERAHexaResult galbeRaHexaResult = MiddleWare.GALBERAHexa(immoConf.BCM.FamilyTar, immoConf.BCM.NameTar, text + immoConf.BCM.PINTar, bTester: false);
+							// The same request is passed to CheckResponseCompletely as the request
+							// prefix, so the PIN is appended only in the call, not to request.
+							string request = "2ECF10";
+							GALBERAHexaResult galbeRaHexaResult = MiddleWare.GALBERAHexa(immoConf.BCM.FamilyTar, immoConf.BCM.NameTar, request + immoConf.BCM.PINTar, bTester: false);
 							int ecuError = galbeRaHexaResult.galberaResult;
 							int iRecvErrorCode;
 							// This may rewrite ecuError from the raw reply and returns the unit's
 							// own error code, which is reported in place of the transport result.
-							CheckResponse.CheckResponseCompletely(ref ecuError, out iRecvErrorCode, 36, text, galbeRaHexaResult.hexaString);
+							CheckResponse.CheckResponseCompletely(ref ecuError, out iRecvErrorCode, 36, request, galbeRaHexaResult.hexaString);
 							if (ecuError != 0)
 							{
 								result.message = "BCM: writing PIN failed";
 								result.galberaResult = iRecvErrorCode;
-								result2 = result.galberaResult;
+								returnCode = result.galberaResult;
 							}
 							else if (!ImmoHelper.SendCmd(immoConf.BCM.FamilyTar, immoConf.BCM.NameTar, "22CF10", result, 37, "BCM: generate cipher key failed, 1"))
 							{
-								result2 = result.galberaResult;
+								returnCode = result.galberaResult;
 							}
 							else if (!ImmoHelper.SendCmd(immoConf.BCM.FamilyTar, immoConf.BCM.NameTar, "2ECF12" + ImmoHelper.GetImmoRandString(16), result, 37, "BCM: writing CIPHER KEY failed"))
 							{
-								result2 = result.galberaResult;
+								returnCode = result.galberaResult;
 							}
 							else if (!ImmoHelper.SendCmd(immoConf.BCM.FamilyTar, immoConf.BCM.NameTar, "22CF12", result, 37, "BCM: generate cipher key failed, 3"))
 							{
-								result2 = result.galberaResult;
+								returnCode = result.galberaResult;
 							}
 							else
 							{
 								// Routine 7008 is started with the PIN appended. 71 is the
 								// positive reply prefix for RoutineControl.
-								text = "31017008";
-								galbeRaHexaResult = MiddleWare.GALBERAHexa(immoConf.BCM.FamilyTar, immoConf.BCM.NameTar, text + immoConf.BCM.PINTar, bTester: false);
+								request = "31017008";
+								galbeRaHexaResult = MiddleWare.GALBERAHexa(immoConf.BCM.FamilyTar, immoConf.BCM.NameTar, request + immoConf.BCM.PINTar, bTester: false);
 								ecuError = galbeRaHexaResult.galberaResult;
-								CheckResponse.CheckResponseCompletely(ref ecuError, out iRecvErrorCode, 38, text, galbeRaHexaResult.hexaString);
+								CheckResponse.CheckResponseCompletely(ref ecuError, out iRecvErrorCode, 38, request, galbeRaHexaResult.hexaString);
 								if (ecuError != 0 || !galbeRaHexaResult.hexaString.StartsWith("71"))
 								{
 									result.message = "BCM: lock failed";
 									result.galberaResult = iRecvErrorCode;
-									result2 = result.galberaResult;
+									returnCode = result.galberaResult;
 								}
 								else
 								{
 									// 31 03 asks for the result of routine 7008. A positive reply
 									// alone is not enough, because the status byte can still carry
 									// a BCM routine error.
-									text = "31037008";
-									galbeRaHexaResult = MiddleWare.GALBERAHexa(immoConf.BCM.FamilyTar, immoConf.BCM.NameTar, text, bTester: false);
+									request = "31037008";
+									galbeRaHexaResult = MiddleWare.GALBERAHexa(immoConf.BCM.FamilyTar, immoConf.BCM.NameTar, request, bTester: false);
 									ecuError = galbeRaHexaResult.galberaResult;
-									CheckResponse.CheckResponseCompletely(ref ecuError, out iRecvErrorCode, 38, text, galbeRaHexaResult.hexaString);
-									bool flag = ecuError != 0;
+									CheckResponse.CheckResponseCompletely(ref ecuError, out iRecvErrorCode, 38, request, galbeRaHexaResult.hexaString);
+									bool failed = ecuError != 0;
 									string strRecvError = "";
-									bool flag2 = false;
-									if (!flag)
+									bool routineFailed = false;
+									if (!failed)
 									{
 										// Contains is used rather than an exact match, so trailing
 										// status bytes after the echoed identifier are accepted.
-										flag = !galbeRaHexaResult.hexaString.Contains("71037008");
+										failed = !galbeRaHexaResult.hexaString.Contains("71037008");
 									}
-									if (!flag)
+									if (!failed)
 									{
 										// A nonzero code here comes from the BCM routine itself.
-										// flag2 records that, so the generic message below does
+										// routineFailed records that, so the generic message below does
 										// not overwrite it.
-										result.galberaResult = GetRoutineError(text, galbeRaHexaResult.hexaString, out strRecvError, ImmoBase.EcuType.BCM);
+										result.galberaResult = GetRoutineError(request, galbeRaHexaResult.hexaString, out strRecvError, ImmoBase.EcuType.BCM);
 										result.message = strRecvError;
-										flag = (flag2 = (result.galberaResult != 0));
+										failed = (routineFailed = (result.galberaResult != 0));
 									}
-									// Failure means a transport or negative reply (flag2 false, so
-									// the generic text applies) or a routine error (flag2 true, so
+									// Failure means a transport or negative reply (routineFailed false, so
+									// the generic text applies) or a routine error (routineFailed true, so
 									// the looked-up text is kept).
-									if (flag)
+									if (failed)
 									{
-										if (!flag2)
+										if (!routineFailed)
 										{
 											result.galberaResult = iRecvErrorCode;
 											result.message = "BCM: request routine result failed";
 										}
-										result2 = result.galberaResult;
+										returnCode = result.galberaResult;
 									}
 									else
 									{
@@ -167,17 +167,17 @@ namespace Immo.Vehicle
 										if (result.galberaResult != 0)
 										{
 											result.message = "EMS: seed-key failed";
-											result2 = result.galberaResult;
+											returnCode = result.galberaResult;
 										}
 										else
 										{
-											// Here the PIN is part of text, so
+											// Here the PIN is part of request, so
 											// CheckResponseCompletely sees the full request,
 											// unlike the BCM writes above.
-											text = "2EF1A7" + immoConf.EMS.PINTar;
-											galbeRaHexaResult = MiddleWare.GALBERAHexa(immoConf.EMS.FamilyTar, immoConf.EMS.NameTar, text, bTester: false);
+											request = "2EF1A7" + immoConf.EMS.PINTar;
+											galbeRaHexaResult = MiddleWare.GALBERAHexa(immoConf.EMS.FamilyTar, immoConf.EMS.NameTar, request, bTester: false);
 											ecuError = galbeRaHexaResult.galberaResult;
-											CheckResponse.CheckResponseCompletely(ref ecuError, out iRecvErrorCode, 42, text, galbeRaHexaResult.hexaString);
+											CheckResponse.CheckResponseCompletely(ref ecuError, out iRecvErrorCode, 42, request, galbeRaHexaResult.hexaString);
 											// Negative replies 7F 2E 22 (conditions not correct)
 											// and 7F 2E 78 (response pending) are treated as
 											// passing, so the flow goes on even when the EMS did
@@ -186,7 +186,7 @@ namespace Immo.Vehicle
 											{
 												result.message = "EMS: write PIN failed";
 												result.galberaResult = iRecvErrorCode;
-												result2 = result.galberaResult;
+												returnCode = result.galberaResult;
 											}
 											else
 											{
@@ -197,19 +197,19 @@ namespace Immo.Vehicle
 												if (result.galberaResult != 0)
 												{
 													result.message = "BCM: seed-key failed";
-													result2 = result.galberaResult;
+													returnCode = result.galberaResult;
 												}
 												else
 												{
-													text = "31017007";
-													galbeRaHexaResult = MiddleWare.GALBERAHexa(immoConf.BCM.FamilyTar, immoConf.BCM.NameTar, text + immoConf.BCM.PINTar, bTester: false);
+													request = "31017007";
+													galbeRaHexaResult = MiddleWare.GALBERAHexa(immoConf.BCM.FamilyTar, immoConf.BCM.NameTar, request + immoConf.BCM.PINTar, bTester: false);
 													ecuError = galbeRaHexaResult.galberaResult;
-													CheckResponse.CheckResponseCompletely(ref ecuError, out iRecvErrorCode, 44, text, galbeRaHexaResult.hexaString);
+													CheckResponse.CheckResponseCompletely(ref ecuError, out iRecvErrorCode, 44, request, galbeRaHexaResult.hexaString);
 													if (ecuError != 0 || !galbeRaHexaResult.hexaString.StartsWith("71"))
 													{
 														result.message = "BCM: teach cipher key to EMS failed";
 														result.galberaResult = iRecvErrorCode;
-														result2 = result.galberaResult;
+														returnCode = result.galberaResult;
 													}
 													else
 													{
@@ -220,15 +220,15 @@ namespace Immo.Vehicle
 														// The EMS learn routine must follow the BCM teach
 														// routine. A reply other than exactly 7101AE06 fails
 														// the step.
-														text = "3101AE06" + immoConf.EMS.PINTar;
-														galbeRaHexaResult = MiddleWare.GALBERAHexa(immoConf.EMS.FamilyTar, immoConf.EMS.NameTar, text, bTester: false);
+														request = "3101AE06" + immoConf.EMS.PINTar;
+														galbeRaHexaResult = MiddleWare.GALBERAHexa(immoConf.EMS.FamilyTar, immoConf.EMS.NameTar, request, bTester: false);
 														ecuError = galbeRaHexaResult.galberaResult;
-														CheckResponse.CheckResponseCompletely(ref ecuError, out iRecvErrorCode, 43, text, galbeRaHexaResult.hexaString);
+														CheckResponse.CheckResponseCompletely(ref ecuError, out iRecvErrorCode, 43, request, galbeRaHexaResult.hexaString);
 														if (ecuError != 0 || galbeRaHexaResult.hexaString != "7101AE06")
 														{
 															result.message = "ECM: learn cipher key from BCM failed";
 															result.galberaResult = iRecvErrorCode;
-															result2 = result.galberaResult;
+															returnCode = result.galberaResult;
 														}
 														else
 														{
@@ -236,36 +236,36 @@ namespace Immo.Vehicle
 															if (result.galberaResult != 0)
 															{
 																result.message = "EMS: seed-key failed";
-																result2 = result.galberaResult;
+																returnCode = result.galberaResult;
 															}
 															else
 															{
-																// Final result read for routine 7007. result2 takes
+																// Final result read for routine 7007. returnCode takes
 																// result.galberaResult whether or not it failed, so
 																// zero here means the whole sync succeeded.
-																text = "31037007";
-																galbeRaHexaResult = MiddleWare.GALBERAHexa(immoConf.BCM.FamilyTar, immoConf.BCM.NameTar, text, bTester: false);
+																request = "31037007";
+																galbeRaHexaResult = MiddleWare.GALBERAHexa(immoConf.BCM.FamilyTar, immoConf.BCM.NameTar, request, bTester: false);
 																ecuError = galbeRaHexaResult.galberaResult;
-																CheckResponse.CheckResponseCompletely(ref ecuError, out iRecvErrorCode, 45, text, galbeRaHexaResult.hexaString);
-																flag = (ecuError != 0);
-																if (!flag)
+																CheckResponse.CheckResponseCompletely(ref ecuError, out iRecvErrorCode, 45, request, galbeRaHexaResult.hexaString);
+																failed = (ecuError != 0);
+																if (!failed)
 																{
-																	flag = !galbeRaHexaResult.hexaString.Contains("71037007");
+																	failed = !galbeRaHexaResult.hexaString.Contains("71037007");
 																}
-																if (!flag)
+																if (!failed)
 																{
-																	result.galberaResult = GetRoutineError(text, galbeRaHexaResult.hexaString, out strRecvError, ImmoBase.EcuType.BCM);
+																	result.galberaResult = GetRoutineError(request, galbeRaHexaResult.hexaString, out strRecvError, ImmoBase.EcuType.BCM);
 																	result.message = strRecvError;
-																	flag = (flag2 = (result.galberaResult != 0));
+																	failed = (routineFailed = (result.galberaResult != 0));
 																}
 																// The generic message applies only when no routine
 																// error code was looked up.
-																if (flag && !flag2)
+																if (failed && !routineFailed)
 																{
 																	result.galberaResult = iRecvErrorCode;
 																	result.message = "BCM: request routine results failed";
 																}
-																result2 = result.galberaResult;
+																returnCode = result.galberaResult;
 															}
 														}
 													}
@@ -283,7 +283,7 @@ namespace Immo.Vehicle
 						// exception is discarded.
 						result.message = "General Error";
 						result.galberaResult = 1;
-						result2 = result.galberaResult;
+						returnCode = result.galberaResult;
 					}
 					finally
 					{
@@ -292,12 +292,12 @@ namespace Immo.Vehicle
 						MiddleWare.SAICECUEndTransaction(immoConf.EMS.FamilyTar, immoConf.EMS.NameTar);
 						MiddleWare.SAICECUEndTransaction(immoConf.BCM.FamilyTar, immoConf.BCM.NameTar);
 					}
-					// Overwrites result2 on every path through the try, so the return value always
+					// Overwrites returnCode on every path through the try, so the return value always
 					// matches result.galberaResult.
-					result2 = result.galberaResult;
+					returnCode = result.galberaResult;
 				}
 			}
-			return result2;
+			return returnCode;
 		}
 
 		/// <summary>
@@ -307,10 +307,10 @@ namespace Immo.Vehicle
 		public override int SyncRoutineBNEO(GALBERAImmoSyncConf immoConf, ref GALBERAResult result)
 		{
 			result = MiddleWare.SAICECUBeginTransaction(immoConf.BCM.FamilyTar, immoConf.BCM.NameTar);
-			int result2;
+			int returnCode;
 			if (result.galberaResult != 0)
 			{
-				result2 = result.galberaResult;
+				returnCode = result.galberaResult;
 			}
 			else
 			{
@@ -318,7 +318,7 @@ namespace Immo.Vehicle
 				if (result.galberaResult != 0)
 				{
 					MiddleWare.SAICECUEndTransaction(immoConf.BCM.FamilyTar, immoConf.BCM.NameTar);
-					result2 = result.galberaResult;
+					returnCode = result.galberaResult;
 				}
 				else
 				{
@@ -328,24 +328,24 @@ namespace Immo.Vehicle
 						if (result.galberaResult != 0)
 						{
 							result.message = "BCM: seed-key failed";
-							result2 = result.galberaResult;
+							returnCode = result.galberaResult;
 						}
 						else
 						{
-							string text = "2ECF10";
-							GALBERAHexaResult galbeRaHexaResult = MiddleWare.GALBERAHexa(immoConf.BCM.FamilyTar, immoConf.BCM.NameTar, text + immoConf.BCM.PINTar, bTester: false);
+							string request = "2ECF10";
+							GALBERAHexaResult galbeRaHexaResult = MiddleWare.GALBERAHexa(immoConf.BCM.FamilyTar, immoConf.BCM.NameTar, request + immoConf.BCM.PINTar, bTester: false);
 							int ecuError = galbeRaHexaResult.galberaResult;
 							int iRecvErrorCode;
-							CheckResponse.CheckResponseCompletely(ref ecuError, out iRecvErrorCode, 36, text, galbeRaHexaResult.hexaString);
+							CheckResponse.CheckResponseCompletely(ref ecuError, out iRecvErrorCode, 36, request, galbeRaHexaResult.hexaString);
 							if (ecuError != 0)
 							{
 								result.message = "BCM: writing PIN failed";
 								result.galberaResult = iRecvErrorCode;
-								result2 = result.galberaResult;
+								returnCode = result.galberaResult;
 							}
 							else if (!ImmoHelper.SendCmd(immoConf.BCM.FamilyTar, immoConf.BCM.NameTar, "22CF10", result, 37, "BCM: generate cipher key failed, 1"))
 							{
-								result2 = result.galberaResult;
+								returnCode = result.galberaResult;
 							}
 							else
 							{
@@ -355,21 +355,21 @@ namespace Immo.Vehicle
 								if (result.galberaResult != 0)
 								{
 									result.message = "EMS: seed-key failed";
-									result2 = result.galberaResult;
+									returnCode = result.galberaResult;
 								}
 								else
 								{
 									// An exact reply of 7101AE07 is required. Any extra bytes
 									// count as failure.
-									text = "3101AE07" + immoConf.EMS.PINTar;
-									galbeRaHexaResult = MiddleWare.GALBERAHexa(immoConf.EMS.FamilyTar, immoConf.EMS.NameTar, text, bTester: false);
+									request = "3101AE07" + immoConf.EMS.PINTar;
+									galbeRaHexaResult = MiddleWare.GALBERAHexa(immoConf.EMS.FamilyTar, immoConf.EMS.NameTar, request, bTester: false);
 									ecuError = galbeRaHexaResult.galberaResult;
-									CheckResponse.CheckResponseCompletely(ref ecuError, out iRecvErrorCode, 39, text, galbeRaHexaResult.hexaString);
+									CheckResponse.CheckResponseCompletely(ref ecuError, out iRecvErrorCode, 39, request, galbeRaHexaResult.hexaString);
 									if (ecuError != 0 || galbeRaHexaResult.hexaString != "7101AE07")
 									{
 										result.message = "EMS: teach cipher key to BCM failed";
 										result.galberaResult = iRecvErrorCode;
-										result2 = result.galberaResult;
+										returnCode = result.galberaResult;
 									}
 									else
 									{
@@ -380,93 +380,93 @@ namespace Immo.Vehicle
 										if (result.galberaResult != 0)
 										{
 											result.message = "BCM: seed-key failed";
-											result2 = result.galberaResult;
+											returnCode = result.galberaResult;
 										}
 										else
 										{
 											// Routine 7006 on the BCM takes the PIN. Only an exact
 											// 71017006 reply is accepted.
-											text = "31017006" + immoConf.BCM.PINTar;
-											galbeRaHexaResult = MiddleWare.GALBERAHexa(immoConf.BCM.FamilyTar, immoConf.BCM.NameTar, text, bTester: false);
+											request = "31017006" + immoConf.BCM.PINTar;
+											galbeRaHexaResult = MiddleWare.GALBERAHexa(immoConf.BCM.FamilyTar, immoConf.BCM.NameTar, request, bTester: false);
 											ecuError = galbeRaHexaResult.galberaResult;
-											CheckResponse.CheckResponseCompletely(ref ecuError, out iRecvErrorCode, 36, text, galbeRaHexaResult.hexaString);
+											CheckResponse.CheckResponseCompletely(ref ecuError, out iRecvErrorCode, 36, request, galbeRaHexaResult.hexaString);
 											if (ecuError != 0 || galbeRaHexaResult.hexaString != "71017006")
 											{
 												result.message = "BCM: writing PIN failed";
 												result.galberaResult = iRecvErrorCode;
-												result2 = result.galberaResult;
+												returnCode = result.galberaResult;
 											}
 											else
 											{
-												text = "31037006";
-												galbeRaHexaResult = MiddleWare.GALBERAHexa(immoConf.BCM.FamilyTar, immoConf.BCM.NameTar, text, bTester: false);
+												request = "31037006";
+												galbeRaHexaResult = MiddleWare.GALBERAHexa(immoConf.BCM.FamilyTar, immoConf.BCM.NameTar, request, bTester: false);
 												ecuError = galbeRaHexaResult.galberaResult;
-												CheckResponse.CheckResponseCompletely(ref ecuError, out iRecvErrorCode, 37, text, galbeRaHexaResult.hexaString);
+												CheckResponse.CheckResponseCompletely(ref ecuError, out iRecvErrorCode, 37, request, galbeRaHexaResult.hexaString);
 												// On a transport or negative reply, or a reply
 												// without the expected echo, the error is set below,
 												// and the routine code lookup is skipped.
-												bool flag = ecuError != 0;
+												bool resultFailed = ecuError != 0;
 												string strRecvError = "";
-												if (!flag)
+												if (!resultFailed)
 												{
-													flag = !galbeRaHexaResult.hexaString.Contains("71037006");
+													resultFailed = !galbeRaHexaResult.hexaString.Contains("71037006");
 												}
-												if (flag)
+												if (resultFailed)
 												{
 													result.galberaResult = 37;
 													result.message = "BCM: request routine results to BCM failed";
 												}
-												if (!flag)
+												if (!resultFailed)
 												{
-													result.galberaResult = GetRoutineError(text, galbeRaHexaResult.hexaString, out strRecvError, ImmoBase.EcuType.BCM);
+													result.galberaResult = GetRoutineError(request, galbeRaHexaResult.hexaString, out strRecvError, ImmoBase.EcuType.BCM);
 													result.message = strRecvError;
-													flag = (result.galberaResult != 0);
+													resultFailed = (result.galberaResult != 0);
 												}
-												if (flag)
+												if (resultFailed)
 												{
-													result2 = result.galberaResult;
+													returnCode = result.galberaResult;
 												}
 												else
 												{
 													// The BCM is locked only after 7006 has reported
 													// success. The lock reply is checked only through
 													// ecuError, not by its prefix.
-													text = "31017008";
-													galbeRaHexaResult = MiddleWare.GALBERAHexa(immoConf.BCM.FamilyTar, immoConf.BCM.NameTar, text + immoConf.BCM.PINTar, bTester: false);
+													request = "31017008";
+													galbeRaHexaResult = MiddleWare.GALBERAHexa(immoConf.BCM.FamilyTar, immoConf.BCM.NameTar, request + immoConf.BCM.PINTar, bTester: false);
 													ecuError = galbeRaHexaResult.galberaResult;
-													CheckResponse.CheckResponseCompletely(ref ecuError, out iRecvErrorCode, 38, text, galbeRaHexaResult.hexaString);
+													CheckResponse.CheckResponseCompletely(ref ecuError, out iRecvErrorCode, 38, request, galbeRaHexaResult.hexaString);
 													if (ecuError != 0)
 													{
 														result.message = "BCM: lock BCM failed";
 														result.galberaResult = iRecvErrorCode;
-														result2 = result.galberaResult;
+														returnCode = result.galberaResult;
 													}
 													else
 													{
 														// The result of the lock is the last step. Its code
 														// becomes the method's return value.
-														text = "31037008";
-														galbeRaHexaResult = MiddleWare.GALBERAHexa(immoConf.BCM.FamilyTar, immoConf.BCM.NameTar, text, bTester: false);
+														request = "31037008";
+														galbeRaHexaResult = MiddleWare.GALBERAHexa(immoConf.BCM.FamilyTar, immoConf.BCM.NameTar, request, bTester: false);
 														ecuError = galbeRaHexaResult.galberaResult;
-														CheckResponse.CheckResponseCompletely(ref ecuError, out iRecvErrorCode, 45, text, galbeRaHexaResult.hexaString);
-														bool flag2 = ecuError != 0;
-														bool flag3 = false;
-														if (!flag2)
+														CheckResponse.CheckResponseCompletely(ref ecuError, out iRecvErrorCode, 45, request, galbeRaHexaResult.hexaString);
+														bool lockResultFailed = ecuError != 0;
+														bool routineFailed = false;
+														if (!lockResultFailed)
 														{
-															flag2 = !galbeRaHexaResult.hexaString.Contains("71037008");
+															lockResultFailed = !galbeRaHexaResult.hexaString.Contains("71037008");
 														}
-														if (!flag2)
+														if (!lockResultFailed)
 														{
-															result.galberaResult = GetRoutineError(text, galbeRaHexaResult.hexaString, out strRecvError, ImmoBase.EcuType.BCM);
+															result.galberaResult = GetRoutineError(request, galbeRaHexaResult.hexaString, out strRecvError, ImmoBase.EcuType.BCM);
 															result.message = strRecvError;
-															flag2 = (flag3 = (result.galberaResult != 0));
+															lockResultFailed = (routineFailed = (result.galberaResult != 0));
 														}
-														if (flag2 && !flag3)
+														if (lockResultFailed && !routineFailed)
 														{
 															result.galberaResult = iRecvErrorCode;
 															result.message = "BCM: request routine results to BCM failed";
 														}
-														result2 = result.galberaResult;
+														returnCode = result.galberaResult;
 													}
 												}
 											}
@@ -480,17 +480,17 @@ namespace Immo.Vehicle
 					{
 						result.message = "General Error";
 						result.galberaResult = 1;
-						result2 = result.galberaResult;
+						returnCode = result.galberaResult;
 					}
 					finally
 					{
 						MiddleWare.SAICECUEndTransaction(immoConf.EMS.FamilyTar, immoConf.EMS.NameTar);
 						MiddleWare.SAICECUEndTransaction(immoConf.BCM.FamilyTar, immoConf.BCM.NameTar);
 					}
-					result2 = result.galberaResult;
+					returnCode = result.galberaResult;
 				}
 			}
-			return result2;
+			return returnCode;
 		}
 
 		/// <summary>
@@ -501,10 +501,10 @@ namespace Immo.Vehicle
 		public override int SyncRoutineBOEN(GALBERAImmoSyncConf immoConf, ref GALBERAResult result)
 		{
 			result = MiddleWare.SAICECUBeginTransaction(immoConf.BCM.FamilyTar, immoConf.BCM.NameTar);
-			int result2;
+			int returnCode;
 			if (result.galberaResult != 0)
 			{
-				result2 = result.galberaResult;
+				returnCode = result.galberaResult;
 			}
 			else
 			{
@@ -512,7 +512,7 @@ namespace Immo.Vehicle
 				if (result.galberaResult != 0)
 				{
 					MiddleWare.SAICECUEndTransaction(immoConf.BCM.FamilyTar, immoConf.BCM.NameTar);
-					result2 = result.galberaResult;
+					returnCode = result.galberaResult;
 				}
 				else
 				{
@@ -522,50 +522,50 @@ namespace Immo.Vehicle
 						if (result.galberaResult != 0)
 						{
 							result.message = "BCM: seed-key failed";
-							result2 = result.galberaResult;
+							returnCode = result.galberaResult;
 						}
 						else
 						{
 							// The first 7007 needs an exact 71017007 reply, while the second one
 							// below accepts any 71 prefix.
-							string text = "31017007";
-							GALBERAHexaResult galbeRaHexaResult = MiddleWare.GALBERAHexa(immoConf.BCM.FamilyTar, immoConf.BCM.NameTar, text + immoConf.BCM.PINTar, bTester: false);
+							string request = "31017007";
+							GALBERAHexaResult galbeRaHexaResult = MiddleWare.GALBERAHexa(immoConf.BCM.FamilyTar, immoConf.BCM.NameTar, request + immoConf.BCM.PINTar, bTester: false);
 							int ecuError = galbeRaHexaResult.galberaResult;
 							int iRecvErrorCode;
-							CheckResponse.CheckResponseCompletely(ref ecuError, out iRecvErrorCode, 36, text, galbeRaHexaResult.hexaString);
+							CheckResponse.CheckResponseCompletely(ref ecuError, out iRecvErrorCode, 36, request, galbeRaHexaResult.hexaString);
 							if (ecuError != 0 || galbeRaHexaResult.hexaString != "71017007")
 							{
 								result.message = "BCM: teach cipher key to EMS failed";
 								result.galberaResult = iRecvErrorCode;
-								result2 = result.galberaResult;
+								returnCode = result.galberaResult;
 							}
 							else
 							{
-								text = "31037007";
-								galbeRaHexaResult = MiddleWare.GALBERAHexa(immoConf.BCM.FamilyTar, immoConf.BCM.NameTar, text, bTester: false);
+								request = "31037007";
+								galbeRaHexaResult = MiddleWare.GALBERAHexa(immoConf.BCM.FamilyTar, immoConf.BCM.NameTar, request, bTester: false);
 								ecuError = galbeRaHexaResult.galberaResult;
-								CheckResponse.CheckResponseCompletely(ref ecuError, out iRecvErrorCode, 37, text, galbeRaHexaResult.hexaString);
-								bool flag = ecuError != 0;
+								CheckResponse.CheckResponseCompletely(ref ecuError, out iRecvErrorCode, 37, request, galbeRaHexaResult.hexaString);
+								bool failed = ecuError != 0;
 								string strRecvError = "";
-								bool flag2 = false;
-								if (!flag)
+								bool routineFailed = false;
+								if (!failed)
 								{
-									flag = !galbeRaHexaResult.hexaString.Contains("71037007");
+									failed = !galbeRaHexaResult.hexaString.Contains("71037007");
 								}
-								if (!flag)
+								if (!failed)
 								{
-									result.galberaResult = GetRoutineError(text, galbeRaHexaResult.hexaString, out strRecvError, ImmoBase.EcuType.BCM);
+									result.galberaResult = GetRoutineError(request, galbeRaHexaResult.hexaString, out strRecvError, ImmoBase.EcuType.BCM);
 									result.message = strRecvError;
-									flag = (flag2 = (result.galberaResult != 0));
+									failed = (routineFailed = (result.galberaResult != 0));
 								}
-								if (flag)
+								if (failed)
 								{
-									if (!flag2)
+									if (!routineFailed)
 									{
 										result.galberaResult = iRecvErrorCode;
 										result.message = "BCM: request routine result failed";
 									}
-									result2 = result.galberaResult;
+									returnCode = result.galberaResult;
 								}
 								else
 								{
@@ -573,23 +573,23 @@ namespace Immo.Vehicle
 									if (result.galberaResult != 0)
 									{
 										result.message = "EMS: seed-key failed";
-										result2 = result.galberaResult;
+										returnCode = result.galberaResult;
 									}
 									else
 									{
 										// Unlike the both-new case, this needs exactly 6EF1A7 on
 										// success.
-										text = "2EF1A7" + immoConf.EMS.PINTar;
-										galbeRaHexaResult = MiddleWare.GALBERAHexa(immoConf.EMS.FamilyTar, immoConf.EMS.NameTar, text, bTester: false);
+										request = "2EF1A7" + immoConf.EMS.PINTar;
+										galbeRaHexaResult = MiddleWare.GALBERAHexa(immoConf.EMS.FamilyTar, immoConf.EMS.NameTar, request, bTester: false);
 										ecuError = galbeRaHexaResult.galberaResult;
-										CheckResponse.CheckResponseCompletely(ref ecuError, out iRecvErrorCode, 42, text, galbeRaHexaResult.hexaString);
+										CheckResponse.CheckResponseCompletely(ref ecuError, out iRecvErrorCode, 42, request, galbeRaHexaResult.hexaString);
 										// Besides 7F2E22 and 7F2E78, the four-byte reply 7F2E2201
 										// is also let through as passing.
 										if ((ecuError != 0 || galbeRaHexaResult.hexaString != "6EF1A7") && galbeRaHexaResult.hexaString != "7F2E22" && galbeRaHexaResult.hexaString != "7F2E78" && galbeRaHexaResult.hexaString != "7F2E2201")
 										{
 											result.message = "EMS: write PIN failed";
 											result.galberaResult = iRecvErrorCode;
-											result2 = result.galberaResult;
+											returnCode = result.galberaResult;
 										}
 										else
 										{
@@ -597,19 +597,19 @@ namespace Immo.Vehicle
 											if (result.galberaResult != 0)
 											{
 												result.message = "BCM: seed-key failed";
-												result2 = result.galberaResult;
+												returnCode = result.galberaResult;
 											}
 											else
 											{
-												text = "31017007";
-												galbeRaHexaResult = MiddleWare.GALBERAHexa(immoConf.BCM.FamilyTar, immoConf.BCM.NameTar, text + immoConf.BCM.PINTar, bTester: false);
+												request = "31017007";
+												galbeRaHexaResult = MiddleWare.GALBERAHexa(immoConf.BCM.FamilyTar, immoConf.BCM.NameTar, request + immoConf.BCM.PINTar, bTester: false);
 												ecuError = galbeRaHexaResult.galberaResult;
-												CheckResponse.CheckResponseCompletely(ref ecuError, out iRecvErrorCode, 44, text, galbeRaHexaResult.hexaString);
+												CheckResponse.CheckResponseCompletely(ref ecuError, out iRecvErrorCode, 44, request, galbeRaHexaResult.hexaString);
 												if (ecuError != 0 || !galbeRaHexaResult.hexaString.StartsWith("71"))
 												{
 													result.message = "BCM: teach cipher key to EMS failed";
 													result.galberaResult = iRecvErrorCode;
-													result2 = result.galberaResult;
+													returnCode = result.galberaResult;
 												}
 												else
 												{
@@ -620,19 +620,19 @@ namespace Immo.Vehicle
 													if (result.galberaResult != 0)
 													{
 														result.message = "EMS: seed-key failed";
-														result2 = result.galberaResult;
+														returnCode = result.galberaResult;
 													}
 													else
 													{
-														text = "3101AE06" + immoConf.EMS.PINTar;
-														galbeRaHexaResult = MiddleWare.GALBERAHexa(immoConf.EMS.FamilyTar, immoConf.EMS.NameTar, text, bTester: false);
+														request = "3101AE06" + immoConf.EMS.PINTar;
+														galbeRaHexaResult = MiddleWare.GALBERAHexa(immoConf.EMS.FamilyTar, immoConf.EMS.NameTar, request, bTester: false);
 														ecuError = galbeRaHexaResult.galberaResult;
-														CheckResponse.CheckResponseCompletely(ref ecuError, out iRecvErrorCode, 37, text, galbeRaHexaResult.hexaString);
+														CheckResponse.CheckResponseCompletely(ref ecuError, out iRecvErrorCode, 37, request, galbeRaHexaResult.hexaString);
 														if (ecuError != 0 || galbeRaHexaResult.hexaString != "7101AE06")
 														{
 															result.message = "ECM: learning cipher key from BCM failed";
 															result.galberaResult = iRecvErrorCode;
-															result2 = result.galberaResult;
+															returnCode = result.galberaResult;
 														}
 														else
 														{
@@ -643,31 +643,31 @@ namespace Immo.Vehicle
 															if (result.galberaResult != 0)
 															{
 																result.message = "BCM: seed-key failed";
-																result2 = result.galberaResult;
+																returnCode = result.galberaResult;
 															}
 															else
 															{
-																text = "31037007";
-																galbeRaHexaResult = MiddleWare.GALBERAHexa(immoConf.BCM.FamilyTar, immoConf.BCM.NameTar, text, bTester: false);
+																request = "31037007";
+																galbeRaHexaResult = MiddleWare.GALBERAHexa(immoConf.BCM.FamilyTar, immoConf.BCM.NameTar, request, bTester: false);
 																ecuError = galbeRaHexaResult.galberaResult;
-																CheckResponse.CheckResponseCompletely(ref ecuError, out iRecvErrorCode, 45, text, galbeRaHexaResult.hexaString);
-																flag = (ecuError != 0);
-																if (!flag)
+																CheckResponse.CheckResponseCompletely(ref ecuError, out iRecvErrorCode, 45, request, galbeRaHexaResult.hexaString);
+																failed = (ecuError != 0);
+																if (!failed)
 																{
-																	flag = !galbeRaHexaResult.hexaString.Contains("71037007");
+																	failed = !galbeRaHexaResult.hexaString.Contains("71037007");
 																}
-																if (!flag)
+																if (!failed)
 																{
-																	result.galberaResult = GetRoutineError(text, galbeRaHexaResult.hexaString, out strRecvError, ImmoBase.EcuType.BCM);
+																	result.galberaResult = GetRoutineError(request, galbeRaHexaResult.hexaString, out strRecvError, ImmoBase.EcuType.BCM);
 																	result.message = strRecvError;
-																	flag = (flag2 = (result.galberaResult != 0));
+																	failed = (routineFailed = (result.galberaResult != 0));
 																}
-																if (flag && !flag2)
+																if (failed && !routineFailed)
 																{
 																	result.galberaResult = iRecvErrorCode;
 																	result.message = "BCM: request routine results to BCM failed";
 																}
-																result2 = result.galberaResult;
+																returnCode = result.galberaResult;
 															}
 														}
 													}
@@ -683,17 +683,17 @@ namespace Immo.Vehicle
 					{
 						result.message = "General Error";
 						result.galberaResult = 1;
-						result2 = result.galberaResult;
+						returnCode = result.galberaResult;
 					}
 					finally
 					{
 						MiddleWare.SAICECUEndTransaction(immoConf.EMS.FamilyTar, immoConf.EMS.NameTar);
 						MiddleWare.SAICECUEndTransaction(immoConf.BCM.FamilyTar, immoConf.BCM.NameTar);
 					}
-					result2 = result.galberaResult;
+					returnCode = result.galberaResult;
 				}
 			}
-			return result2;
+			return returnCode;
 		}
 	}
 }

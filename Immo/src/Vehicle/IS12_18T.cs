@@ -109,26 +109,26 @@ namespace Immo.Vehicle
                 results = VDSCore.MiddleWare.GALBERAHexa(immoConf.BCM.FamilyTar, immoConf.BCM.NameTar, WriteCMD, false);
                 data = results.galberaResult;
                 CheckResponse.CheckResponseCompletely(ref data, out errCode, 39, WriteCMD, results.hexaString);
-                // flag becomes true on a transport error or when the positive result reply is
+                // failed becomes true on a transport error or when the positive result reply is
                 // missing. In that case errCode and a generic message are reported.
-                bool flag = (data != 0);
-                bool flags = false;
-                if (!flag)
+                bool failed = (data != 0);
+                bool routineFailed = false;
+                if (!failed)
                 {
-                    flag = !results.hexaString.Contains("71037008");
+                    failed = !results.hexaString.Contains("71037008");
                 }
                 // The positive reply is there, so GetRoutineError reads the routine status. A
-                // nonzero status sets flags, which keeps its specific message from being replaced
+                // nonzero status sets routineFailed, which keeps its specific message from being replaced
                 // by the generic one.
-                if (!flag)
+                if (!failed)
                 {
                     result.galberaResult = GetRoutineError(WriteCMD, results.hexaString, out rslt, EcuType.BCM);
                     result.message = rslt;
-                    flag = flags = (result.galberaResult != 0);
+                    failed = routineFailed = (result.galberaResult != 0);
                 }
-                if (flag)
+                if (failed)
                 {
-                    if (!flags)
+                    if (!routineFailed)
                     {
                         result.galberaResult = 39;
                         result.message = "BCM: request routine result failed";
@@ -280,16 +280,16 @@ namespace Immo.Vehicle
                 // On a transport error or a missing positive reply, the else branch returns
                 // errCode at once. Otherwise the GetRoutineError status becomes the method result,
                 // returned after the finally block.
-                flag = (data != 0);
-                if (!flag)
+                failed = (data != 0);
+                if (!failed)
                 {
-                    flag = !results.hexaString.Contains("71037007");
+                    failed = !results.hexaString.Contains("71037007");
                 }
-                if (!flag)
+                if (!failed)
                 {
                     result.galberaResult = GetRoutineError(WriteCMD, results.hexaString, out rslt, EcuType.BCM);
                     result.message = rslt;
-                    flag = flags = (result.galberaResult != 0);
+                    failed = routineFailed = (result.galberaResult != 0);
                 }
                 else
                 {
@@ -421,28 +421,28 @@ namespace Immo.Vehicle
                 results = VDSCore.MiddleWare.GALBERAHexa(immoConf.BCM.FamilyTar, immoConf.BCM.NameTar, WriteCMD, false);
                 data = results.galberaResult;
                 CheckResponse.CheckResponseCompletely(ref data, out errCode, 37, WriteCMD, results.hexaString);
-                // On a transport error the else branch sets errCode and the generic message. flag
+                // On a transport error the else branch sets errCode and the generic message. failed
                 // then stays true, so GetRoutineError is skipped and that code is returned.
-                bool flag = (data != 0);
-                bool flags = false;
-                if (!flag)
+                bool failed = (data != 0);
+                bool routineFailed = false;
+                if (!failed)
                 {
-                    flag = !results.hexaString.Contains("71037006");
+                    failed = !results.hexaString.Contains("71037006");
                 }
                 else
                 {
                     result.galberaResult = errCode;
                     result.message = "BCM: request routine results to BCM failed";
                 }
-                if (!flag)
+                if (!failed)
                 {
                     result.galberaResult = GetRoutineError(WriteCMD, results.hexaString, out rslt, EcuType.BCM);
                     result.message = rslt;
-                    flag = flags = (result.galberaResult != 0);
+                    failed = routineFailed = (result.galberaResult != 0);
                 }
-                if (flag)
+                if (failed)
                 {
-                    if (!flags)
+                    if (!routineFailed)
                     {
                         result.galberaResult = 37;
                         result.message = "BCM: request routine results to BCM failed";
@@ -468,21 +468,21 @@ namespace Immo.Vehicle
                 results = VDSCore.MiddleWare.GALBERAHexa(immoConf.BCM.FamilyTar, immoConf.BCM.NameTar, WriteCMD, false);
                 data = results.galberaResult;
                 CheckResponse.CheckResponseCompletely(ref data, out errCode, 45, WriteCMD, results.hexaString);
-                flag = (data != 0);
-                if (!flag)
+                failed = (data != 0);
+                if (!failed)
                 {
-                    flag = !results.hexaString.Contains("71037008");
+                    failed = !results.hexaString.Contains("71037008");
                 }
-                if (!flag)
+                if (!failed)
                 {
                     result.galberaResult = GetRoutineError(WriteCMD, results.hexaString, out rslt, EcuType.BCM);
                     result.message = rslt;
-                    flag = flags = (result.galberaResult != 0);
+                    failed = routineFailed = (result.galberaResult != 0);
                 }
                 // The generic message only replaces a missing positive reply, never a specific
                 // routine error. The outcome is returned after the finally block, whether it
                 // succeeded or failed.
-                if (flag && !flags)
+                if (failed && !routineFailed)
                 {
                     result.galberaResult = errCode;
                     result.message = "BCM: request routine results to BCM failed";
@@ -553,22 +553,22 @@ namespace Immo.Vehicle
                 // Same result rule as elsewhere: a transport error or a missing "71037007" gives
                 // errCode; otherwise GetRoutineError decides.
                 CheckResponse.CheckResponseCompletely(ref data, out errCode, 49, WriteCMD, results.hexaString);
-                bool flag = (data != 0);
-                bool flags = false;
+                bool failed = (data != 0);
+                bool routineFailed = false;
                 string rslt = "";
-                if (!flag)
+                if (!failed)
                 {
-                    flag = !results.hexaString.Contains("71037007");
+                    failed = !results.hexaString.Contains("71037007");
                 }
-                if (!flag)
+                if (!failed)
                 {
                     result.galberaResult = GetRoutineError(WriteCMD, results.hexaString, out rslt, EcuType.BCM);
                     result.message = rslt;
-                    flag = flags = (result.galberaResult != 0);
+                    failed = routineFailed = (result.galberaResult != 0);
                 }
-                if (flag)
+                if (failed)
                 {
-                    if (!flags)
+                    if (!routineFailed)
                     {
                         result.galberaResult = 49;
                         result.message = "BCM: request routine result failed";
@@ -710,16 +710,16 @@ namespace Immo.Vehicle
                 // A transport error or a missing positive reply ends with errCode. Otherwise the
                 // routine status from GetRoutineError is the result, returned after the finally
                 // block.
-                flag = (data != 0);
-                if (!flag)
+                failed = (data != 0);
+                if (!failed)
                 {
-                    flag = !results.hexaString.Contains("71037007");
+                    failed = !results.hexaString.Contains("71037007");
                 }
-                if (!flag)
+                if (!failed)
                 {
                     result.galberaResult = GetRoutineError(WriteCMD, results.hexaString, out rslt, EcuType.BCM);
                     result.message = rslt;
-                    flag = flags = (result.galberaResult != 0);
+                    failed = routineFailed = (result.galberaResult != 0);
                 }
                 else
                 {
