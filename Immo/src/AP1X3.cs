@@ -648,16 +648,16 @@ namespace Immo
 
                         // The result of BCM routine 7007 decides the final outcome. The BCM table
                         // is used, which is also the default.
-                        var result2 = GetRoutineError(request, hexaResult.hexaString, out resValue, EcuType.BCM);
+                        var routineError = GetRoutineError(request, hexaResult.hexaString, out resValue, EcuType.BCM);
 
-                        if (result2 != (int)GALBERAErrorCode.GALBERA_RESULT_OK)
+                        if (routineError != (int)GALBERAErrorCode.GALBERA_RESULT_OK)
                         {
-                            result.galberaResult = result2;
+                            result.galberaResult = routineError;
                             result.message = resValue;
                         }
                         else
                         {
-                            result.galberaResult = result2;
+                            result.galberaResult = routineError;
                         }
                     }
                     catch (Exception)

@@ -725,16 +725,16 @@ namespace Immo.Vehicle
                             return errorFromWs;
                         }
 
-                        var result2 = GetRoutineError(request, hexaResult.hexaString, out resValue);
+                        var routineError = GetRoutineError(request, hexaResult.hexaString, out resValue);
 
-                        if (result2 != (int)GALBERAErrorCode.GALBERA_RESULT_OK)
+                        if (routineError != (int)GALBERAErrorCode.GALBERA_RESULT_OK)
                         {
-                            result.galberaResult = result2;
+                            result.galberaResult = routineError;
                             result.message = resValue;
                         }
                         else
                         {
-                            result.galberaResult = result2;
+                            result.galberaResult = routineError;
                         }
                     }
                     catch (Exception)
