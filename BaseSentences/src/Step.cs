@@ -409,10 +409,7 @@ namespace BaseSentences
         public static Step BulidStepByNodeName(string nodename)
         {
 
-            object obj = ConfingModule.ModelConfig.BuildStepByNodeName(nodename);
-            
-            Step step =(Step) obj;
-            return step;
+            return (Step)ConfingModule.ModelConfig.BuildStepByNodeName(nodename);
         }
         public virtual Step AddChildStep(Step step, XmlNode node)
         {
