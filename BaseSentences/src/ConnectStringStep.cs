@@ -114,8 +114,8 @@ namespace BaseSentences
             // imported XML and not values set through the properties.
             ParseXmlNode();
 
-            string str1 = "";
-            string str2 = "";
+            string valueA = "";
+            string valueB = "";
             try
             {
                 DOPStep dop;
@@ -123,11 +123,11 @@ namespace BaseSentences
                 {
                     if (ValueARef == null)
                     {
-                        str1 = "";
+                        valueA = "";
                     }
                     else
                     {
-                        str1 = ValueARef.ToString();
+                        valueA = ValueARef.ToString();
                     }
                 }
                 else if (AssignTypeA == EnumAssignType.DOP)
@@ -139,28 +139,28 @@ namespace BaseSentences
                     {
                         if (dop.Value == null)
                         {
-                            str1 = "";
+                            valueA = "";
                         }
                         else
                         {
-                            str1 = dop.Value.ToString();
+                            valueA = dop.Value.ToString();
                         }
                     }
                 }
                 else if (AssignTypeA == EnumAssignType.Resource)
                 {
-                    str1 = RootStep.GetResourceString(ValueARef);
+                    valueA = RootStep.GetResourceString(ValueARef);
                 }
 
                 if (AssignTypeB == EnumAssignType.Const)
                 {
                     if (ValueBRef == null)
                     {
-                        str2 = "";
+                        valueB = "";
                     }
                     else
                     {
-                        str2 = ValueBRef.ToString();
+                        valueB = ValueBRef.ToString();
                     }
                 }
                 else if (AssignTypeB == EnumAssignType.DOP)
@@ -170,23 +170,23 @@ namespace BaseSentences
                     {
                         if (dop.Value == null)
                         {
-                            str2 = "";
+                            valueB = "";
                         }
                         else
                         {
-                            str2 = dop.Value.ToString();
+                            valueB = dop.Value.ToString();
                         }
                     }
                 }
                 else if (AssignTypeB == EnumAssignType.Resource)
                 {
-                    str2 = RootStep.GetResourceString(ValueBRef);
+                    valueB = RootStep.GetResourceString(ValueBRef);
                 }
 
                 dop = FindDop(DOPRef);
                 // The result is always a string (A followed by B, for example "AB" and "12" give
                 // "AB12"), which replaces whatever type the target held before.
-                dop.Value = str1 + str2;
+                dop.Value = valueA + valueB;
             }
             catch
             {

@@ -51,8 +51,8 @@ namespace BaseSentences
                     this.ptbTitle.Image = EventBus.CommonEvent.GetImage("Waring");
                 }
 
-                int num = this._ShowMessageStep.ListMessage.Count;
-                if (num > 0)
+                int messageCount = this._ShowMessageStep.ListMessage.Count;
+                if (messageCount > 0)
                 {
                     foreach (var message in this._ShowMessageStep.ListMessage)
                     {
@@ -110,8 +110,8 @@ namespace BaseSentences
                 // This estimates the wrapped line count from the natural width against the panel
                 // width less 25. For example, width 600 on a 320 panel gives ceil(600/295) = 3
                 // lines, so 12 px text becomes 36 + 6 = 42.
-                int num = (int)Math.Ceiling((decimal)item.Width / (decimal)(pelMain.Width - 25));
-                int curHeight = item.Height * num;
+                int lineCount = (int)Math.Ceiling((decimal)item.Width / (decimal)(pelMain.Width - 25));
+                int curHeight = item.Height * lineCount;
 
                 item.AutoSize = false;
                 item.Width = pelMain.Width - 25;

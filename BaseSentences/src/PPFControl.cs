@@ -85,7 +85,7 @@ namespace BaseSentences
         #region 执行
         public override bool Excute(ExcuteControl excuteControl, ref Step NextStep)
         {
-            bool flag = false;
+            bool openFailed = false;
 
             // Starts as true so that an early exit or an exception skips the final 100% progress
             // report.
@@ -102,19 +102,19 @@ namespace BaseSentences
                     if (!_PPFControlHandle.OpenHandle(ppfFile))
                     {
                         RootStep.ReportLog(RootStep.GetExternalString("Soft_Programming_PPFFile_Invalid"), true);
-                        flag = true;
+                        openFailed = true;
                     }
                 }
                 else
                 {
                     RootStep.ReportLog(RootStep.GetExternalString("Soft_Programming_PPFFile_Lack"), true);
-                    flag = true;
+                    openFailed = true;
                 }
                 // The start percent is taken before the early return, so that ReportProgress in
                 // the finally block has a base value.
                 _StartPercent = RootStep.Percent;
 
-                if (flag)
+                if (openFailed)
                 {
                     NextStep = FindNextStep();
                     return false;
@@ -431,111 +431,111 @@ namespace BaseSentences
         {
             // Returns the resource key of the message for a code, or an empty string for an
             // unknown code.
-            string flag;
+            string resourceKey;
 
             switch (code)
             {
                 case 0x00001001:
-                    flag = "Soft_ERR_PPFNOTEXIST";
+                    resourceKey = "Soft_ERR_PPFNOTEXIST";
                     break;
                 case 0x00001002:
-                    flag = "Soft_ERR_XSDFILENOTEXIST";
+                    resourceKey = "Soft_ERR_XSDFILENOTEXIST";
                     break;
                 case 0x00001003:
-                    flag = "Soft_ERR_XSDFILEFORMAT";
+                    resourceKey = "Soft_ERR_XSDFILEFORMAT";
                     break;
                 case 0x00001004:
-                    flag = "Soft_ERR_PPFXSDVALIDATE";
+                    resourceKey = "Soft_ERR_PPFXSDVALIDATE";
                     break;
                 case 0x00001005:
-                    flag = "Soft_ERR_PPFCONFIG";
+                    resourceKey = "Soft_ERR_PPFCONFIG";
                     break;
                 case 0x00001006:
-                    flag = "Soft_ERR_PPFHANDLE";
+                    resourceKey = "Soft_ERR_PPFHANDLE";
                     break;
                 case 0x00001007:
-                    flag = "Soft_ERR_ISPROGAMMING";
+                    resourceKey = "Soft_ERR_ISPROGAMMING";
                     break;
                 case 0x00001008:
-                    flag = "Soft_ERR_MODULEIDISNOTEXIST";
+                    resourceKey = "Soft_ERR_MODULEIDISNOTEXIST";
                     break;
                 case 0x00001009:
-                    flag = "Soft_ERR_DOPNAMENOTEXIST";
+                    resourceKey = "Soft_ERR_DOPNAMENOTEXIST";
                     break;
                 case 0x0000100A:
-                    flag = "Soft_ERR_CALLBACKFLAGINVALID";
+                    resourceKey = "Soft_ERR_CALLBACKFLAGINVALID";
                     break;
                 case 0x0000100B:
-                    flag = "Soft_ERR_CALLBACKFUNCTIONINVALID";
+                    resourceKey = "Soft_ERR_CALLBACKFUNCTIONINVALID";
                     break;
                 case 0x0000100C:
-                    flag = "Soft_ERR_MISSINGMOUDULEDATA";
+                    resourceKey = "Soft_ERR_MISSINGMOUDULEDATA";
                     break;
                 case 0x0000100D:
-                    flag = "Soft_ERR_MISSINGCALLBACK";
+                    resourceKey = "Soft_ERR_MISSINGCALLBACK";
                     break;
                 case 0x0000100E:
-                    flag = "Soft_ERR_DSCSERVICE";
+                    resourceKey = "Soft_ERR_DSCSERVICE";
                     break;
                 case 0x0000100F:
-                    flag = "Soft_ERR_SECURITYACCESS";
+                    resourceKey = "Soft_ERR_SECURITYACCESS";
                     break;
                 case 0x00001010:
-                    flag = "Soft_ERR_COMPUTESA";
+                    resourceKey = "Soft_ERR_COMPUTESA";
                     break;
                 case 0x00001011:
-                    flag = "Soft_ERR_IOCTRL";
+                    resourceKey = "Soft_ERR_IOCTRL";
                     break;
                 case 0x00001012:
-                    flag = "Soft_ERR_REQUEST";
+                    resourceKey = "Soft_ERR_REQUEST";
                     break;
                 case 0x00001013:
-                    flag = "Soft_ERR_REPORTTRANSFERDATA";
+                    resourceKey = "Soft_ERR_REPORTTRANSFERDATA";
                     break;
                 case 0x00001014:
-                    flag = "Soft_ERR_NEGATIVEEXIT";
+                    resourceKey = "Soft_ERR_NEGATIVEEXIT";
                     break;
                 case 0x00001015:
-                    flag = "Soft_ERR_USERDEFINE";
+                    resourceKey = "Soft_ERR_USERDEFINE";
                     break;
                 case 0x00001016:
-                    flag = "Soft_ERR_REQUESTDOWNLOAD";
+                    resourceKey = "Soft_ERR_REQUESTDOWNLOAD";
                     break;
                 case 0x00001017:
-                    flag = "Soft_ERR_TRANSFERDATA";
+                    resourceKey = "Soft_ERR_TRANSFERDATA";
                     break;
                 case 0x00001018:
-                    flag = "Soft_ERR_REQUESTTRANSFEREXIT";
+                    resourceKey = "Soft_ERR_REQUESTTRANSFEREXIT";
                     break;
                 case 0x00001019:
-                    flag = "Soft_ERR_ERASEMEMORY";
+                    resourceKey = "Soft_ERR_ERASEMEMORY";
                     break;
                 case 0x0000101A:
-                    flag = "Soft_ERR_NOROOM";
+                    resourceKey = "Soft_ERR_NOROOM";
                     break;
                 case 0x0000101B:
-                    flag = "Soft_ERR_MODULEFILENOTEXIST";
+                    resourceKey = "Soft_ERR_MODULEFILENOTEXIST";
                     break;
                 case 0x0000101C:
-                    flag = "Soft_ERR_MODULEFILEINVALID";
+                    resourceKey = "Soft_ERR_MODULEFILEINVALID";
                     break;
                 case 0x0000101D:
-                    flag = "Soft_ERR_USERSTOP";
+                    resourceKey = "Soft_ERR_USERSTOP";
                     break;
                 case 0x0000101E:
-                    flag = "Soft_ERR_CRCCHECK";
+                    resourceKey = "Soft_ERR_CRCCHECK";
                     break;
                 case 0x0000101F:
-                    flag = "Soft_ERR_MATCHMODULEID";
+                    resourceKey = "Soft_ERR_MATCHMODULEID";
                     break;
                 case 0x00001020:
-                    flag = "Soft_ERR_VALUEFORMAT";
+                    resourceKey = "Soft_ERR_VALUEFORMAT";
                     break;
                 default:
-                    flag = "";
+                    resourceKey = "";
                     break;
             }
-            return flag;
+            return resourceKey;
         }
     }
 

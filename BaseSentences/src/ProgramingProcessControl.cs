@@ -515,11 +515,11 @@ namespace BaseSentences
                 
             }
 
-            int i2 = 0;
+            int responseIndex = 0;
             // Responses longer than the 4095-byte buffer would overflow it.
             foreach (byte temp in RecData)
             {
-                Response[i2++] = temp;
+                Response[responseIndex++] = temp;
             }
 
             if (isSucceed == Response_Status.Negative)

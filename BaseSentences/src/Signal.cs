@@ -146,10 +146,10 @@ namespace BaseSentences
             {
                 m_BitLength = GetReBitlength(responseData.Count * 8);
             }
-            byte[] array = null;
-            GetBigFormatedArray(responseData.ToArray(), out array);
+            byte[] signalBytes = null;
+            GetBigFormatedArray(responseData.ToArray(), out signalBytes);
             List<byte> tmp = new List<byte>();
-            tmp.AddRange(array);
+            tmp.AddRange(signalBytes);
 
             m_Dop.SetResponse(tmp);
 
