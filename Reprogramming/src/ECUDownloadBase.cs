@@ -131,8 +131,8 @@ namespace Reprogramming
 		/// </summary>
 		protected virtual bool GetODO(string psRQ, out int pwsRet)
 		{
-			bool flag2 = false;
-			int num = 0;
+			bool odoRead = false;
+			int errorCode = 0;
 			m_strODOValue = "FFFFFF";
 
 			var galberaResult = VDSCore.MiddleWare.SAICECUBeginTransaction("IPK", "IPK_Prog");
@@ -143,7 +143,7 @@ namespace Reprogramming
 
 				if (galberaHexaResult.galberaResult == 0 && galberaHexaResult.hexaString.Length > 6)
 				{
-					flag2 = true;
+					odoRead = true;
 					// Keeps six hex digits after the six-digit header. A reply of 7 to 11 digits
 					// passes the length check, but the second Substring throws.
 					m_strODOValue = galberaHexaResult.hexaString.Substring(6);
@@ -151,19 +151,19 @@ namespace Reprogramming
 				}
 				else
 				{
-					flag2 = false;
+					odoRead = false;
 				}
 
 				VDSCore.MiddleWare.SAICECUEndTransaction("IPK", "IPK_Prog");
 			}
 			else
 			{
-				flag2 = false;
-				num = 161;
+				odoRead = false;
+				errorCode = 161;
 			}
 
-			pwsRet = num;
-			return flag2;
+			pwsRet = errorCode;
+			return odoRead;
 		}
 
 		/// <summary>
@@ -481,11 +481,11 @@ namespace Reprogramming
 		/// </summary>
 		public virtual bool SendTransExit(int elapsedFrs, long checkSum)
 		{	
-			string text = "37";
-			var galberaHexaResult = VDSCore.MiddleWare.GALBERAHexa(Conf.strFamily, Conf.strVariant, text, false);
+			string request = "37";
+			var galberaHexaResult = VDSCore.MiddleWare.GALBERAHexa(Conf.strFamily, Conf.strVariant, request, false);
 
 			int galberaResult = galberaHexaResult.galberaResult;
-			CheckResponse.CheckResponseCompletely(ref galberaResult, out int nEcuRet, 2, text, galberaHexaResult.hexaString);
+			CheckResponse.CheckResponseCompletely(ref galberaResult, out int nEcuRet, 2, request, galberaHexaResult.hexaString);
 
 			if (galberaHexaResult.galberaResult != 0)
 			{
@@ -543,7 +543,7 @@ namespace Reprogramming
 			// The expected reply is the positive code followed by the block counter taken from
 			// digits 2 to 3 of the request. The comparison is exact, so any extra reply bytes
 			// fail.
-			string text = ("76" + tranData.Substring(2, 2)).ToUpper();
+			string expectedReply = ("76" + tranData.Substring(2, 2)).ToUpper();
 			string exp = tranData;
 
 			var galberaHexaResult = VDSCore.MiddleWare.GALBERAHexa(Conf.strFamily, Conf.strVariant, exp, false);
@@ -551,7 +551,7 @@ namespace Reprogramming
 			int galberaResult = galberaHexaResult.galberaResult;
 			CheckResponse.CheckResponseCompletely(ref galberaResult, out int nEcuRet, 2, exp, galberaHexaResult.hexaString);
 
-			if (galberaResult != 0 || galberaHexaResult.hexaString != text)
+			if (galberaResult != 0 || galberaHexaResult.hexaString != expectedReply)
 			{
 				if (galberaHexaResult.hexaString.Length == 0)
 				{

@@ -17,11 +17,11 @@ namespace Reprogramming
         /// </summary>
         public override bool SendTransExit(int elapsedFrs, long checkSum)
         {           
-            string text = "37";
-            var galberaHexaResult = VDSCore.MiddleWare.GALBERAHexa(Conf.strFamily, Conf.strVariant, text, false);
+            string request = "37";
+            var galberaHexaResult = VDSCore.MiddleWare.GALBERAHexa(Conf.strFamily, Conf.strVariant, request, false);
 
             int galberaResult = galberaHexaResult.galberaResult;
-            CheckResponse.CheckResponseCompletely(ref galberaResult, out int nEcuRet, 2, text, galberaHexaResult.hexaString);
+            CheckResponse.CheckResponseCompletely(ref galberaResult, out int nEcuRet, 2, request, galberaHexaResult.hexaString);
 
             if (galberaHexaResult.galberaResult != 0)
             {

@@ -30,7 +30,7 @@ namespace Reprogramming.IP22EU
             long start = 0;
             long len = 0;
             int KeyIndex = 0;
-            string str3 = "";
+            string checkRequest = "";
             GALBERAHexaResult ret;
             foreach (FlashHexFile flashHexFile in m_lstFlashFiles)
             {
@@ -90,8 +90,8 @@ namespace Reprogramming.IP22EU
                 if (isOk == false) { break; }
             }
 
-            str3 = $"3101FF0144{start:X8}{len:X8}";
-            ret = VDSCore.MiddleWare.GALBERAHexa(Conf.strFamily, Conf.strVariant, str3);
+            checkRequest = $"3101FF0144{start:X8}{len:X8}";
+            ret = VDSCore.MiddleWare.GALBERAHexa(Conf.strFamily, Conf.strVariant, checkRequest);
             if (ret.galberaResult != 0 || !ret.hexaString.StartsWith("71"))
             {
                 _ChangeStatus(KeyIndex, 0, "check memory failed", "");

@@ -40,11 +40,11 @@ namespace Reprogramming.IP22EUD
 
         protected override bool _PostWriteReprData()
         {
-            string str3 = "3101AE03";
-            GALBERAHexaResult ret = VDSCore.MiddleWare.GALBERAHexa(Conf.strFamily, Conf.strVariant, str3);
+            string request = "3101AE03";
+            GALBERAHexaResult ret = VDSCore.MiddleWare.GALBERAHexa(Conf.strFamily, Conf.strVariant, request);
             int resultVariable, pRecErrCode;
             resultVariable = ret.galberaResult;
-            CheckResponse.CheckResponseCompletely(ref resultVariable, out pRecErrCode, -1, str3, ret.hexaString);
+            CheckResponse.CheckResponseCompletely(ref resultVariable, out pRecErrCode, -1, request, ret.hexaString);
             if (resultVariable != 0 || !ret.hexaString.StartsWith("71"))
             {
                 _ChangeStatus(pRecErrCode, 0, "Check Programming Status failed", "");
@@ -63,8 +63,8 @@ namespace Reprogramming.IP22EUD
             temp3 = temp3.Substring(temp3.Length - 10);
             temp31 = "FFFF";
 
-            str3 = $"2EF110{temp3}{temp1}{temp2}{temp31}";
-            VDSCore.MiddleWare.GALBERAHexa(Conf.strFamily, Conf.strVariant, str3);
+            request = $"2EF110{temp3}{temp1}{temp2}{temp31}";
+            VDSCore.MiddleWare.GALBERAHexa(Conf.strFamily, Conf.strVariant, request);
 
             return true;
         }

@@ -31,7 +31,7 @@ namespace Reprogramming.IP22EUD
             long len = 0;
             long checkStart = 0;
             int KeyIndex = 0;
-            string str3 = "";
+            string checkRequest = "";
             GALBERAHexaResult ret;
             foreach (FlashHexFile flashHexFile in m_lstFlashFiles)
             {
@@ -93,8 +93,8 @@ namespace Reprogramming.IP22EUD
                 if (isOk == false) { break; }
             }
 
-            str3 = $"3101FF0144{checkStart:X8}{start + len - checkStart:X8}";
-            ret = VDSCore.MiddleWare.GALBERAHexa(Conf.strFamily, Conf.strVariant, str3);
+            checkRequest = $"3101FF0144{checkStart:X8}{start + len - checkStart:X8}";
+            ret = VDSCore.MiddleWare.GALBERAHexa(Conf.strFamily, Conf.strVariant, checkRequest);
             if (ret.galberaResult != 0 || !ret.hexaString.StartsWith("71"))
             {
                 _ChangeStatus(KeyIndex, 0, "check memory failed", "");

@@ -490,14 +490,14 @@ namespace Reprogramming.IP24
         /// </summary>
         protected override bool SendTransferData(string tranData, int elapsedFrs)
         {
-            string p = "7601";
-            string str2 = tranData;
+            string expectedReply = "7601";
+            string request = tranData;
             int galberaResult;
             int errorCode;
-            GALBERAHexaResult hexResult = MiddleWare.GALBERAHexa(Conf.strFamily, Conf.strVariant, str2, false);
+            GALBERAHexaResult hexResult = MiddleWare.GALBERAHexa(Conf.strFamily, Conf.strVariant, request, false);
             galberaResult = hexResult.galberaResult;
-            CheckResponse.CheckResponseCompletely(ref galberaResult, out errorCode, 2, str2, hexResult.hexaString);
-            if (galberaResult != 0 || (hexResult.hexaString != p))
+            CheckResponse.CheckResponseCompletely(ref galberaResult, out errorCode, 2, request, hexResult.hexaString);
+            if (galberaResult != 0 || (hexResult.hexaString != expectedReply))
             {
                 //if hexaResult is null, galberaResult will be 0, so notice the network
                 if (hexResult.hexaString.Length == 0)
@@ -517,10 +517,10 @@ namespace Reprogramming.IP24
                 FormatTransferErrorCode(hexResult.hexaString);
                 return false;
             }
-            string str3 = string.Format("Transferring data on {0}{1}", elapsedFrs + tranData.Length / 2 - 2, TotalFirmwareLength);
+            string progressText = string.Format("Transferring data on {0}{1}", elapsedFrs + tranData.Length / 2 - 2, TotalFirmwareLength);
             this.BeginChangeStatus();
             this.m_Status.error_code = 0;
-            this.m_Status.description = str3;
+            this.m_Status.description = progressText;
             this.m_Status.cause = "";
             // Progress spans all units, e.g. 8 units, TotalFirmwareLength 1000, ecuOrder 1,
             // elapsed 200 and a 102-byte frame give 100*(200+1000+100)/8000 = 16.

@@ -158,13 +158,13 @@ namespace Reprogramming.IP24
                 // The upper nibble of the format byte gives how many bytes hold the length, e.g.
                 // reply 74200102 reads 0102 = 258. An 8-character reply also sets
                 // m_maxTransferSize to 256.
-                int num3 = Convert.ToInt32(hexaResult.hexaString.Substring(2, 1), 0x10);
-                int num = Convert.ToInt32(hexaResult.hexaString.Substring(4, num3 * 2), 0x10);
+                int lengthByteCount = Convert.ToInt32(hexaResult.hexaString.Substring(2, 1), 0x10);
+                int maxBlockLength = Convert.ToInt32(hexaResult.hexaString.Substring(4, lengthByteCount * 2), 0x10);
                 if (hexaResult.hexaString.Length == 8)
                 {
                     m_maxTransferSize = Convert.ToInt32(hexaResult.hexaString.Substring(4, 4), 16) - 2;
                 }
-                return num;
+                return maxBlockLength;
             }
             catch (Exception exception)
             {

@@ -365,7 +365,7 @@ namespace Reprogramming.IS12_18T
 
                     string requestData;
 
-                    bool flag = true;
+                    bool pauseArmed = true;
                     int t = 1;
                     // offset counts bytes while Data holds hex text, so offsets and lengths into
                     // Data are doubled.
@@ -379,21 +379,21 @@ namespace Reprogramming.IS12_18T
                         // When this frame would reach or cross a multiple of 32000 bytes sent, the
                         // frame is capped at 10 bytes and the transfer pauses once for 1 s. For
                         // example, with elapsedFrs 31990 and Range 64, 31990 + 64 >= 32000, so
-                        // only 10 bytes go out and the sender sleeps. The flag allows only one
+                        // only 10 bytes go out and the sender sleeps. pauseArmed allows only one
                         // pause per crossing and is re-armed once a frame stays below the
                         // boundary.
                         if (elapsedFrs % 32000 + Range >= 32000)
                         {
                             Range = Range > 10 ? 10 : Range;
-                            if (flag)
+                            if (pauseArmed)
                             {
-                                flag = false;
+                                pauseArmed = false;
                                 Thread.Sleep(1000);
                             }
                         }
                         else
                         {
-                            flag = true;
+                            pauseArmed = true;
                         }
                         t++;
                         // In this variant the frame is 36 followed directly by data, with no
