@@ -15,7 +15,7 @@ namespace MessagePool
         /// <summary>
         /// The lock is static, so it is shared by every pool instance, not just this one.
         /// </summary>
-        private static readonly object obj = new object();//定义对象
+        private static readonly object syncRoot = new object();//定义对象
         /// <summary>
         /// -1 means no connection has been picked yet.
         /// </summary>
@@ -82,7 +82,7 @@ namespace MessagePool
         /// <returns>连接对象</returns>
         public MsgConnection getFreeConnect()
         {
-            lock (obj)
+            lock (syncRoot)
             {
                 for (int i = 0; i < socketPool.Count; i++)
                 {
@@ -103,7 +103,7 @@ namespace MessagePool
         /// <returns>连接对象</returns>
         public MsgConnection getNextFreeConnect()
         {
-            lock (obj)
+            lock (syncRoot)
             {
                 for (int i = 0; i < socketPool.Count; i++)
                 {
@@ -140,7 +140,7 @@ namespace MessagePool
                     if (socketPool[i].getCurrentState() == ClientState.Dead)
                     {
                         socketPool[i].close();
-                        lock (obj)
+                        lock (syncRoot)
                         {
                             socketPool.RemoveAt(i);
                         }
@@ -175,7 +175,7 @@ namespace MessagePool
                     msgCon.HeartbeatUrl = _heartbeatUrl;
                     msgCon.ApiAccessKey = _apiAccessKey;
                     msgCon.ApiAccessToken = _apiAccessToken;
-                    lock (obj)
+                    lock (syncRoot)
                     {
                         socketPool.Add(msgCon);
                     }

@@ -15,7 +15,7 @@ namespace MessagePool
         /// Every queue and heartbeat operation takes this one lock, so adding, reading, removing
         /// and clearing never interleave with each other.
         /// </summary>
-        private static readonly object obj = new object();//定义对象
+        private static readonly object syncRoot = new object();//定义对象
         static bool isFirst = true;
         /// <summary>
         /// Read once, when the class is first used; every queue call below opens this same queue
@@ -32,7 +32,7 @@ namespace MessagePool
         /// <param name="msg">消息内容</param>
         public static void addMsg(string msg) 
         {
-            lock (obj) 
+            lock (syncRoot) 
             {
                 // Null or empty messages are dropped silently and never reach the queue.
                 if (!string.IsNullOrEmpty(msg))
@@ -54,7 +54,7 @@ namespace MessagePool
         /// <returns>消息内容</returns>
         public static string getMsg() 
         {
-            lock (obj) 
+            lock (syncRoot) 
             {
                 IMQCreate imqc = new InitMessageQueue();
                 imqc.CreateMessageQueue(logPath);
@@ -75,7 +75,7 @@ namespace MessagePool
         /// <param name="msg">消息内容</param>
         public static void removeMsg(string msg) 
         {
-            lock (obj) 
+            lock (syncRoot) 
             {
                 msgList.Remove(msg);
             }
@@ -86,7 +86,7 @@ namespace MessagePool
         /// </summary>
         public static void addHeartbeat() 
         {
-            lock (obj) 
+            lock (syncRoot) 
             {
                 // Every entry is the same literal, so only the number of entries matters.
                 heartbeatList.Add("Heartbeat");
@@ -99,7 +99,7 @@ namespace MessagePool
         /// <returns>心跳内容</returns>
         public static string getHeartbeat()
         {
-            lock (obj)
+            lock (syncRoot)
             {
                 if (heartbeatList.Count > 0)
                 {
@@ -116,7 +116,7 @@ namespace MessagePool
         /// </summary>
         public static void removeHeartbeat()
         {
-            lock (obj)
+            lock (syncRoot)
             {
                 // The empty check makes removing after clearHeartbeat a no-op instead of an
                 // exception.
@@ -132,7 +132,7 @@ namespace MessagePool
         /// </summary>
         public static void clearMsg()
         {
-            lock (obj) 
+            lock (syncRoot) 
             {
                  InitMessageQueue mq = new InitMessageQueue();
                  IMQCreate imqc = mq;
@@ -146,7 +146,7 @@ namespace MessagePool
         /// </summary>
         public static void clearHeartbeat() 
         {
-            lock (obj) 
+            lock (syncRoot) 
             {
                 heartbeatList.Clear();
             }

@@ -13,7 +13,7 @@ namespace MessagePool
     {
         #region 变量
 
-        private static readonly object obj = new object(); //定义对象
+        private static readonly object syncRoot = new object(); //定义对象
         private MsgPool pool;
         private MsgConnection client;
         private MsgConnection hbClient;

@@ -14,10 +14,10 @@ namespace MessageQueueCommon
             // public parameterless constructor.
             string mqType = MessageQueueCommonConfig.getConfig("MQ_TYPE");
             type = Type.GetType(mqType);
-            object obj = Activator.CreateInstance(type);
+            object instance = Activator.CreateInstance(type);
             // If the type does not implement IMQCreate, imq stays null and every later call
             // throws.
-            imq = obj as IMQCreate;
+            imq = instance as IMQCreate;
         }
         /// <summary>
         /// Returns false instead of throwing when the inner implementation fails.
