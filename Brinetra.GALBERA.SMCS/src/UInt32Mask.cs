@@ -121,9 +121,9 @@ namespace Brinetra.GALBERA.SMCS {
 			{
 				if (buffer[i] != 0) 
 				{
-					int num = buffer.Length - i;
-					byte[] data = new byte[num];
-					Array.Copy(buffer, i, data, 0, num);
+					int length = buffer.Length - i;
+					byte[] data = new byte[length];
+					Array.Copy(buffer, i, data, 0, length);
 					return data;
 				}
 			}

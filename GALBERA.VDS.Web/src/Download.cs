@@ -86,7 +86,7 @@ namespace GALBERA.VDS.Web
         /// </summary>
         public bool InitOffLineFile(string url)
         {
-            bool flag = true;
+            bool created = true;
             // The constructed helper is discarded; only its side effect of pointing SQLiteHelper
             // at url matters for the static calls below.
             new SQLiteHelper(url, 1);
@@ -98,9 +98,9 @@ namespace GALBERA.VDS.Web
             }
             catch (Exception)
             {
-                flag = false;
+                created = false;
             }
-            return flag;
+            return created;
         }
 
         public void LoadA5A6Info(A5A6Entity entity)
