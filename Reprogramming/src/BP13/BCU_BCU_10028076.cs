@@ -76,10 +76,10 @@ namespace Reprogramming.BP13
             // The expected positive reply is "76" plus the block sequence counter, which is the
             // second byte of the request.
             string exptData = ("76" + tranData.Substring(2, 2)).ToUpper();
-            string str = tranData;
-            GALBERAHexaResult hexaRes = VDSCore.MiddleWare.GALBERAHexa(Conf.strFamily, Conf.strVariant, str);
+            string request = tranData;
+            GALBERAHexaResult hexaRes = VDSCore.MiddleWare.GALBERAHexa(Conf.strFamily, Conf.strVariant, request);
             result = hexaRes.galberaResult;
-            CheckResponse.CheckResponseCompletely(ref result, out innerErrorCode, 2, str, hexaRes.hexaString);
+            CheckResponse.CheckResponseCompletely(ref result, out innerErrorCode, 2, request, hexaRes.hexaString);
             // Any reply other than the expected echo fails, whatever the middleware status.
             if (hexaRes.hexaString != exptData)
             {

@@ -72,11 +72,11 @@ namespace Reprogramming.IP22EU
                         int item_lenth = Math.Min(((flashHexFile.getBlocks()[index].Data.Length - 2 * transDataBlockIndex) / 2), iPackageSize);
                         if (item_lenth <= 0) { break; }
                         blockSequence++;
-                        string str = "36" + ((blockSequence % 0x100).ToString("X2")) + flashHexFile.getBlocks()[index].Data.Substring(2 * transDataBlockIndex, item_lenth * 2);
+                        string transferRequest = "36" + ((blockSequence % 0x100).ToString("X2")) + flashHexFile.getBlocks()[index].Data.Substring(2 * transDataBlockIndex, item_lenth * 2);
 
                         //发送数据(TransFerdata)并下载(Download)
                         Thread.Sleep(10);//平衡速度与稳定性
-                        if (SendTransferData(str, iTransPos) == false) { return -5; }
+                        if (SendTransferData(transferRequest, iTransPos) == false) { return -5; }
 
                         iTransPos += item_lenth;
                         transDataBlockIndex += item_lenth;

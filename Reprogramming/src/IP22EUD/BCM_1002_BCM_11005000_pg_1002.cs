@@ -90,11 +90,11 @@ namespace Reprogramming.IP22EUD
                             if (item_lenth <= 0) { break; }
 
                             blockSequence++;
-                            string str = "36" + ((blockSequence % 0x100).ToString("X")).PadLeft(2, '0') + flashHexFile.getBlocks()[index].Data.Substring(2 * transDataBlockIndex, item_lenth * 2);
+                            string transferRequest = "36" + ((blockSequence % 0x100).ToString("X")).PadLeft(2, '0') + flashHexFile.getBlocks()[index].Data.Substring(2 * transDataBlockIndex, item_lenth * 2);
 
                             //发送数据(TransFerdata)并下载(Download)
                             Thread.Sleep(10);//平衡速度与稳定性
-                            if (SendTransferData(str, sendByteTotal) == false)
+                            if (SendTransferData(transferRequest, sendByteTotal) == false)
                             {
                                 _ChangeStatus(161, 0, "start communication failed", "");
                                 return;
