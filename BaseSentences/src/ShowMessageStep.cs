@@ -113,17 +113,17 @@ namespace BaseSentences
                 {
                     if (dop.Value.GetType() == typeof(List<string>))
                     {
-                        string text = "";
+                        string joinedValues = "";
                         List<string> valueList = dop.Value as List<string>;
                         for (int j = 0; j < valueList.Count; j++)
                         {
                             if (j > 0)
                             {
-                                text += ";";
+                                joinedValues += ";";
                             }
-                            text += valueList[j];
+                            joinedValues += valueList[j];
                         }
-                        return text;
+                        return joinedValues;
                     }
                     else
                     {

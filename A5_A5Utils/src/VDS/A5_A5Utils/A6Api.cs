@@ -44,14 +44,14 @@ namespace VDS.A5_A5Utils
         /// <returns></returns>
         public static string Req_Translation(A6Item a6, string KeyWord)
         {
-            string text = "";
+            string translation = "";
 
-            utiltys.Req_Translation(a6, KeyWord, GetA6ApiLanguage(), out text);
+            utiltys.Req_Translation(a6, KeyWord, GetA6ApiLanguage(), out translation);
             // Callers always get a non-null string, even when no translation comes back.
-            if (String.IsNullOrEmpty(text))
-                text = "";
+            if (String.IsNullOrEmpty(translation))
+                translation = "";
 
-            return text;
+            return translation;
         }
 
     }
