@@ -170,11 +170,11 @@ namespace GALBERA.VDS.Web
                         strSql.Append("'" + EscapeSql(entity.IOCParameter) + "',");
                         strSql.Append("'" + EscapeSql(entity.Active) + "',");
                         strSql.Append("'" + EscapeSql(entity.RequestName) + "',");
-                        strSql.Append("'" + EscapeSql((object)entity.RequestPara) + "',");
+                        strSql.Append("'" + EscapeSql(entity.RequestPara) + "',");
 
                         // The fetch happens after the SQL prefix is built, so an empty response
                         // returns false and inserts nothing.
-                        txtDbInfo = (string) GetResponse(entity.RequestName, entity.RequestPara, 0);
+                        txtDbInfo = GetResponse(entity.RequestName, entity.RequestPara, 0);
 
                         if (string.IsNullOrEmpty(txtDbInfo)) return false;
 
@@ -224,8 +224,8 @@ namespace GALBERA.VDS.Web
                         strSql.Append("'" + EscapeSql(entity.IOCParameter) + "',");
                         strSql.Append("'" + EscapeSql(entity.Active) + "',");
                         strSql.Append("'" + EscapeSql(entity.RequestName) + "',");
-                        strSql.Append("'" + EscapeSql((object)entity.RequestPara) + "',");
-                        txtDbInfo = (string)GetResponse(entity.RequestName, entity.RequestPara, 0);
+                        strSql.Append("'" + EscapeSql(entity.RequestPara) + "',");
+                        txtDbInfo = GetResponse(entity.RequestName, entity.RequestPara, 0);
 
                         if (string.IsNullOrEmpty(txtDbInfo)) return false;
 
