@@ -112,28 +112,28 @@ namespace BaseSentences
                 case VariableType.UINT:
                     // Values wrap to 32 bits, for example 4294967297 becomes 1. A negative or
                     // too-large decimal makes the ulong cast throw.
-                    targetObject = (UInt32)(ConvertToUInt32(value));
+                    targetObject = ConvertToUInt32(value);
                     break;
                 case VariableType.BOOL:
                     targetObject = ConvertToBool(value);
                     break;
                 case VariableType.ASCII:
-                    targetObject = (string)(ConvertToString(value));
+                    targetObject = ConvertToString(value);
                     break;
                 case VariableType.HEX:
-                    targetObject = (string)(ConvertToString(value));
+                    targetObject = ConvertToString(value);
                     break;
                 case VariableType.BCD:
-                    targetObject = (string)(ConvertToString(value));
+                    targetObject = ConvertToString(value);
                     break;
                 case VariableType.INT:
-                    targetObject = (int)(ConvertToInt32(value));
+                    targetObject = ConvertToInt32(value);
                     break;
                 case VariableType.FLOAT:
-                    targetObject = (double)(ConvertToDouble(value));
+                    targetObject = ConvertToDouble(value);
                     break;
                 case VariableType.DOUBLE:
-                    targetObject = (double)(ConvertToDouble(value));
+                    targetObject = ConvertToDouble(value);
                     break;
                 case VariableType.LIST:
                     targetObject = value;

@@ -253,9 +253,9 @@ namespace BaseSentences
 							
 							// Positions that are empty or only spaces are skipped, and for a
 							// repeated position the first one wins.
-							if ((position as XmlNode).InnerText != null && (position as XmlNode).InnerText.Replace(" ", "") != "")
-								if (!positionToDOPCharacterization.Keys.Contains((position as XmlNode).InnerText))
-                                positionToDOPCharacterization.Add((position as XmlNode).InnerText, (Characterization as XmlNode).InnerText);
+							if (position.InnerText != null && position.InnerText.Replace(" ", "") != "")
+								if (!positionToDOPCharacterization.Keys.Contains(position.InnerText))
+                                positionToDOPCharacterization.Add(position.InnerText, Characterization.InnerText);
                         }
                     }
 

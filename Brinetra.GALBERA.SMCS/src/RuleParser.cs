@@ -113,7 +113,7 @@ namespace Brinetra.GALBERA.SMCS {
       public object GetNextUserObject() {
 	for(int i = currentIndex; i < tokens.Length; i++)
 	  {
-	    object userObject = (object)tokens[i].UserObject;
+	    object userObject = tokens[i].UserObject;
 	    // The index advances past null tokens as well, so the next call resumes after the object
 	    // just returned.
 	    currentIndex++;
