@@ -159,7 +159,7 @@ namespace Reprogramming
 			else
 			{
 				odoRead = false;
-				errorCode = 161;
+				errorCode = SAICAPIREAD;
 			}
 
 			pwsRet = errorCode;

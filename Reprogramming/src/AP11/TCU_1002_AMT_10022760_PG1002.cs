@@ -144,7 +144,7 @@ namespace Reprogramming.AP11
 
             if (VDSCore.MiddleWare.SAICECUBeginTransaction(Conf.strFamily, Conf.strVariant).galberaResult != 0)
             {
-                _ChangeStatus(161, 0, "start communication failed", "");
+                _ChangeStatus(SAICAPIREAD, 0, "start communication failed", "");
                 return;
             }
 
@@ -210,7 +210,7 @@ namespace Reprogramming.AP11
 
                             if (!SendTransferData(dataTransfer, elapsedFrs))
                             {
-                                _ChangeStatus(161, 0, "start communication failed", "");
+                                _ChangeStatus(SAICAPIREAD, 0, "start communication failed", "");
                                 return;
                             }
                             elapsedFrs += frs;
@@ -219,7 +219,7 @@ namespace Reprogramming.AP11
 
                         if (!SendTransExit(elapsedFrs, checkSum))
                         {
-                            _ChangeStatus(161, 0, "start communication failed", "");
+                            _ChangeStatus(SAICAPIREAD, 0, "start communication failed", "");
                             return;
                         }
                     }
@@ -231,7 +231,7 @@ namespace Reprogramming.AP11
             }
             catch (Exception)
             {
-                _ChangeStatus(161, 0, "start communication failed", "");
+                _ChangeStatus(SAICAPIREAD, 0, "start communication failed", "");
                 return;
             }
             finally

@@ -30,7 +30,7 @@ namespace Reprogramming.AP11
 
             if (VDSCore.MiddleWare.SAICECUBeginTransaction(Conf.strFamily, Conf.strVariant).galberaResult != 0)
             {
-                _ChangeStatus(161, 0, "start communication failed", "");
+                _ChangeStatus(SAICAPIREAD, 0, "start communication failed", "");
                 return;
             }
             try
@@ -54,7 +54,7 @@ namespace Reprogramming.AP11
 
                 if (DownloadStart() != 0)
                 {
-                    _ChangeStatus(161, 0, "start communication failed", "");
+                    _ChangeStatus(SAICAPIREAD, 0, "start communication failed", "");
                     return;
                 }
 
@@ -64,7 +64,7 @@ namespace Reprogramming.AP11
             }
             catch (Exception)
             {
-                _ChangeStatus(161, 0, "start communication failed", "");
+                _ChangeStatus(SAICAPIREAD, 0, "start communication failed", "");
                 return;
             }
             finally

@@ -28,7 +28,7 @@ namespace Reprogramming.AP12
             _PrelogFunc();
             if (VDS.Utils.VDSCore.MiddleWare.SAICECUBeginTransaction(Conf.strFamily, Conf.strVariant).galberaResult != 0)
             {
-                _ChangeStatus(161, 0, "start communication failed", "");
+                _ChangeStatus(SAICAPIREAD, 0, "start communication failed", "");
                 
                 return;
             }
@@ -57,7 +57,7 @@ namespace Reprogramming.AP12
                         int iFrameBlock = SendDownloadRequest((flashFile.getBlocks()[iBlockIndex].Address).Substring(0, 8), (flashFile.getBlocks()[iBlockIndex].Length).Substring(0, 8));
                         if (0 == iFrameBlock)
                         {
-                            _ChangeStatus(161, 0, "start communication failed", "");
+                            _ChangeStatus(SAICAPIREAD, 0, "start communication failed", "");
                             
                             return;
                         }
@@ -81,7 +81,7 @@ namespace Reprogramming.AP12
                             szTransData = string.Format("36{0:X2}{1}", eft % 0x100, flashFile.getBlocks()[iBlockIndex].Data.Substring(nPosOffset * 2, iSliceBlock * 2));
                             if (!SendTransferData(szTransData, iTotleDownloadPos))
                             {
-                                _ChangeStatus(161, 0, "start communication failed", "");
+                                _ChangeStatus(SAICAPIREAD, 0, "start communication failed", "");
                                 
                                 return;
                             }
@@ -92,7 +92,7 @@ namespace Reprogramming.AP12
 
                         if (!SendTransExit(iTotleDownloadPos, checksum))
                         {
-                            _ChangeStatus(161, 0, "start communication failed", "");
+                            _ChangeStatus(SAICAPIREAD, 0, "start communication failed", "");
                             
                             return;
                         }
@@ -107,7 +107,7 @@ namespace Reprogramming.AP12
             }
             catch (Exception)
             {
-                _ChangeStatus(161, 0, "start communication failed", "");
+                _ChangeStatus(SAICAPIREAD, 0, "start communication failed", "");
                 
                 return;
             }

@@ -48,7 +48,7 @@ namespace Reprogramming.AP12
             Thread.Sleep(500);
             if (VDS.Utils.VDSCore.MiddleWare.SAICECUBeginTransaction(Conf.strFamily, Conf.strVariant).galberaResult != 0)
             {
-                _ChangeStatus(161, 0, "start communication failed", "" );
+                _ChangeStatus(SAICAPIREAD, 0, "start communication failed", "" );
                 
                 return ;
             }
@@ -73,7 +73,7 @@ namespace Reprogramming.AP12
                 }
                 if (DownloadStart() != 0)
                 {
-                    _ChangeStatus(161, 0, "start communication failed", "");
+                    _ChangeStatus(SAICAPIREAD, 0, "start communication failed", "");
                     
                     return;
                 }
@@ -84,7 +84,7 @@ namespace Reprogramming.AP12
             }
             catch (Exception)
             {
-                _ChangeStatus(161, 0, "start communication failed", "");
+                _ChangeStatus(SAICAPIREAD, 0, "start communication failed", "");
                 
                 return ;
             }

@@ -449,7 +449,7 @@ namespace Reprogramming.BP11
             _PrelogFunc();
             if (VDS.Utils.VDSCore.MiddleWare.SAICECUBeginTransaction(Conf.strFamily, Conf.strVariant).galberaResult != 0)
             {
-                _ChangeStatus(161, 0, "start communication failed", "");
+                _ChangeStatus(SAICAPIREAD, 0, "start communication failed", "");
 
                 return;
             }
@@ -480,7 +480,7 @@ namespace Reprogramming.BP11
                 int nStartFlag = DownloadStart();
                 if (nStartFlag != 0)
                 {
-                    _ChangeStatus(161, 0, "start communication failed", "");
+                    _ChangeStatus(SAICAPIREAD, 0, "start communication failed", "");
 
                     return;
                 }
@@ -495,7 +495,7 @@ namespace Reprogramming.BP11
             }
             catch (Exception)
             {
-                _ChangeStatus(161, 0, "start communication failed", "");
+                _ChangeStatus(SAICAPIREAD, 0, "start communication failed", "");
 
                 return;
             }

@@ -69,7 +69,7 @@ namespace Reprogramming.BP12
                     galberaResult = VDS.Utils.VDSCore.MiddleWare.SAICECUBeginTransaction(Conf.strFamily, Conf.strVariant);
                     if (galberaResult.galberaResult != 0)
                     {
-                        _ChangeStatus(161, 0, "start communication failed", "");
+                        _ChangeStatus(SAICAPIREAD, 0, "start communication failed", "");
                         return;
                     }
 
@@ -79,7 +79,7 @@ namespace Reprogramming.BP12
                     CheckResponse.CheckResponseCompletely(ref galberaRes, out m_iDownloadODO, 0xFE, hexa, res.hexaString);
                     if (galberaRes != 0)
                     {
-                        _ChangeStatus(161, 0, "send 1002 command failed", "");
+                        _ChangeStatus(SAICAPIREAD, 0, "send 1002 command failed", "");
                         return;
                     }
                     // The unit gets 10 s after the session request before the seed request.
@@ -123,7 +123,7 @@ namespace Reprogramming.BP12
                                 (flashFile.getBlocks()[iBlockIndex].Length).Substring(2, 6));
                             if (0 == iFrameBlock)
                             {
-                                _ChangeStatus(161, 0, "start communication failed", "");
+                                _ChangeStatus(SAICAPIREAD, 0, "start communication failed", "");
 
                                 return;
                             }
@@ -155,7 +155,7 @@ namespace Reprogramming.BP12
                                 Thread.Sleep(10);
                                 if (!SendTransferData(szTransData, iTotleDownloadPos))
                                 {
-                                    _ChangeStatus(161, 0, "start communication failed", "");
+                                    _ChangeStatus(SAICAPIREAD, 0, "start communication failed", "");
                                     return;
                                 }
                                 // Running byte total across all blocks and files, used only for
@@ -168,7 +168,7 @@ namespace Reprogramming.BP12
                             long checksum = 999;
                             if (!SendTransExit(iTotleDownloadPos, checksum))
                             {
-                                _ChangeStatus(161, 0, "start communication failed", "");
+                                _ChangeStatus(SAICAPIREAD, 0, "start communication failed", "");
                                 return;
                             }
                         }
@@ -185,7 +185,7 @@ namespace Reprogramming.BP12
             catch (Exception)
             {
                 // Any exception ends with the same status 161 and no detail.
-                _ChangeStatus(161, 0, "start communication failed", "");
+                _ChangeStatus(SAICAPIREAD, 0, "start communication failed", "");
 
                 return;
             }

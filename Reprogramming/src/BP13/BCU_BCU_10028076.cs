@@ -180,7 +180,7 @@ namespace Reprogramming.BP13
             VDSCore.MiddleWare.GALBERAOpenVehicle(Vehicle, 1);
             if (VDSCore.MiddleWare.SAICECUBeginTransaction(Conf.strFamily, Conf.strVariant).galberaResult != 0)
             {
-                _ChangeStatus(161, 0, "start communication failed", ""); //建立通讯失败
+                _ChangeStatus(SAICAPIREAD, 0, "start communication failed", ""); //建立通讯失败
                 return;
             }
             try
@@ -194,7 +194,7 @@ namespace Reprogramming.BP13
                 CheckResponse.CheckResponseCompletely(ref result, out innerErrorCode, 0xFE, exchangeData, reverseHexaRes.hexaString);
                 if (result != 0)
                 {
-                    _ChangeStatus(161, 0, "send 1002 command failed", ""); //建立通讯失败
+                    _ChangeStatus(SAICAPIREAD, 0, "send 1002 command failed", ""); //建立通讯失败
                     return;
                 }
                 // The long pause gives the module time to settle in the new session before the
@@ -219,7 +219,7 @@ namespace Reprogramming.BP13
                         int maxNumberOfBlockLength = SendDownloadRequest(hexFile.getBlocks()[blkIndex].Address.Substring(0, 8), hexFile.getBlocks()[blkIndex].Length.Substring(0, 8));
                         if (maxNumberOfBlockLength == 0)
                         {
-                            _ChangeStatus(161, 0, "start communication failed", ""); //建立通讯失败
+                            _ChangeStatus(SAICAPIREAD, 0, "start communication failed", ""); //建立通讯失败
                             return;
                         }
                         var maxSingleTranLen = maxNumberOfBlockLength;
@@ -250,7 +250,7 @@ namespace Reprogramming.BP13
 
                             if (!SendTransferData(hexString, flsRomCpltFrs))
                             {
-                                _ChangeStatus(161, 0, "start communication failed", ""); //建立通讯失败
+                                _ChangeStatus(SAICAPIREAD, 0, "start communication failed", ""); //建立通讯失败
                                 return;
                             }
 
@@ -260,7 +260,7 @@ namespace Reprogramming.BP13
 
                         if (!SendTransExit(flsRomCpltFrs, checkSum))
                         {
-                            _ChangeStatus(161, 0, "start communication failed", ""); //建立通讯失败
+                            _ChangeStatus(SAICAPIREAD, 0, "start communication failed", ""); //建立通讯失败
                             return;
                         }
                     }
@@ -277,7 +277,7 @@ namespace Reprogramming.BP13
                 CheckResponse.CheckResponseCompletely(ref result, out innerErrorCode, 0xFE, exchangeData, reverseHexaRes.hexaString);
                 if (result != 0)
                 {
-                    _ChangeStatus(161, 0, "send programming dependency checking command failed", "");
+                    _ChangeStatus(SAICAPIREAD, 0, "send programming dependency checking command failed", "");
                     return;
                 }
                 Thread.Sleep(100);
@@ -288,7 +288,7 @@ namespace Reprogramming.BP13
             }
             catch (Exception e)
             {
-                _ChangeStatus(161, 0, "start communication failed", ""); //建立通讯失败
+                _ChangeStatus(SAICAPIREAD, 0, "start communication failed", ""); //建立通讯失败
             }
             finally
             {

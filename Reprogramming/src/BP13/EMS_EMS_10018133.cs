@@ -41,7 +41,7 @@ namespace Reprogramming.BP13
             }
             if (VDSCore.MiddleWare.SAICECUBeginTransaction(Conf.strFamily, Conf.strVariant).galberaResult != 0)
             {
-                _ChangeStatus(161, 0, "start communication failed", ""); //建立通讯失败
+                _ChangeStatus(SAICAPIREAD, 0, "start communication failed", ""); //建立通讯失败
                 return;
             }
             try
@@ -169,7 +169,7 @@ namespace Reprogramming.BP13
                         int maxNumberOfBlockLength = SendDownloadRequest(hexFile.getBlocks()[blkIndex].Address, hexFile.getBlocks()[blkIndex].Length);
                         if (maxNumberOfBlockLength == 0)
                         {
-                            _ChangeStatus(161, 0, "start communication failed", ""); //建立通讯失败
+                            _ChangeStatus(SAICAPIREAD, 0, "start communication failed", ""); //建立通讯失败
                             return;
                         }
                         var maxSingleTranLen = maxNumberOfBlockLength;
@@ -204,7 +204,7 @@ namespace Reprogramming.BP13
                         long checkSum = 999;
                         if (!SendTransExit(flsRomCpltFrs, checkSum))
                         {
-                            _ChangeStatus(161, 0, "start communication failed", ""); //建立通讯失败
+                            _ChangeStatus(SAICAPIREAD, 0, "start communication failed", ""); //建立通讯失败
                             return;
                         }
                     }
@@ -243,7 +243,7 @@ namespace Reprogramming.BP13
             }
             catch (Exception e)
             {
-                _ChangeStatus(161, 0, "start communication failed", ""); //建立通讯失败
+                _ChangeStatus(SAICAPIREAD, 0, "start communication failed", ""); //建立通讯失败
             }
             finally
             {

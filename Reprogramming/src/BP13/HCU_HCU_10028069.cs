@@ -237,7 +237,7 @@ namespace Reprogramming.BP13
 
             if (MiddleWare.SAICECUBeginTransaction(Conf.strFamily, Conf.strVariant).galberaResult != 0)
             {
-                _ChangeStatus(161, 0, "start communication failed", "");
+                _ChangeStatus(SAICAPIREAD, 0, "start communication failed", "");
                 return;
             }
 
@@ -253,7 +253,7 @@ namespace Reprogramming.BP13
                 CheckResponse.CheckResponseCompletely(ref nGalberaResult, out nRprResCode_CheckResponse_1, 0xfe, request, resultInfo.hexaString);
                 if (nGalberaResult != 0)
                 {
-                    _ChangeStatus(161, 0, "send 1002 command failed", "");
+                    _ChangeStatus(SAICAPIREAD, 0, "send 1002 command failed", "");
                     return;
                 }
 
@@ -308,7 +308,7 @@ namespace Reprogramming.BP13
                             transferExitRequest = string.Format("36{0:X2}{1}", trasnSN % 256, file.getBlocks()[galberaAdress].Data.Substring(flashDataIndex * 2, dataLengthThisTime * 2));
                             if (!SendTransferData(transferExitRequest, elapsedFrs))
                             {
-                                _ChangeStatus(161, 0, "start communication failed", "");
+                                _ChangeStatus(SAICAPIREAD, 0, "start communication failed", "");
                                 return;
                             }
 
@@ -322,7 +322,7 @@ namespace Reprogramming.BP13
                         // transfer exit 
                         if (!SendTransExit(elapsedFrs, checkSum))
                         {
-                            _ChangeStatus(161, 0, "start communication failed", "");
+                            _ChangeStatus(SAICAPIREAD, 0, "start communication failed", "");
                             return;
                         }
                     }
@@ -337,7 +337,7 @@ namespace Reprogramming.BP13
                 CheckResponse.CheckResponseCompletely(ref nGalberaResult, out nRprResCode_CheckResponse_1, 0xfe, request, resultInfo.hexaString);
                 if (nGalberaResult != 0)
                 {
-                    _ChangeStatus(161, 0, "send programming dependency checking command failed", "");
+                    _ChangeStatus(SAICAPIREAD, 0, "send programming dependency checking command failed", "");
                     return;
                 }
 
@@ -355,7 +355,7 @@ namespace Reprogramming.BP13
             }
             catch (Exception)
             {
-                _ChangeStatus(161, 0, "start communication failed", "");
+                _ChangeStatus(SAICAPIREAD, 0, "start communication failed", "");
                 return;
             }
             finally

@@ -63,7 +63,7 @@ namespace Reprogramming.EP11
             }
             if (galberaDIDResult.galberaResult != SAICMW.GALBERA_SUCCESS)
             {
-                _ChangeStatus(161, 0, "start communication failed", "");
+                _ChangeStatus(SAICAPIREAD, 0, "start communication failed", "");
                 return;
             }
             try
@@ -98,7 +98,7 @@ namespace Reprogramming.EP11
                 // DownloadStart returns 0 on success; any other value aborts.
                 if (DownloadStart() != 0)
                 {
-                    _ChangeStatus(161, 0, "start communication failed", "");
+                    _ChangeStatus(SAICAPIREAD, 0, "start communication failed", "");
                     return;
                 }
                 #endregion
@@ -111,7 +111,7 @@ namespace Reprogramming.EP11
             }
             catch (Exception e)
             {
-                _ChangeStatus(161, 0, "start communication failed", "");
+                _ChangeStatus(SAICAPIREAD, 0, "start communication failed", "");
                 return;
             }
             finally

@@ -35,7 +35,7 @@ namespace Reprogramming.IP21
             }
             if (MiddleWare.SAICECUBeginTransaction(Conf.strFamily, Conf.strVariant).galberaResult != 0)
             {
-                _ChangeStatus(161, 0, "start communication failed", "");
+                _ChangeStatus(SAICAPIREAD, 0, "start communication failed", "");
                 return;
             }
             try
@@ -51,7 +51,7 @@ namespace Reprogramming.IP21
                 CheckResponse.CheckResponseCompletely(ref nRetCode, out wsRet, 254, strReqStr, rc.hexaString);
                 if (nRetCode != 0)
                 {
-                    _ChangeStatus(161, 0, "HEXA[" + strReqStr + "] failed", "");
+                    _ChangeStatus(SAICAPIREAD, 0, "HEXA[" + strReqStr + "] failed", "");
                     return;
                 }
                 // Raised only after the programming session is accepted, so the faster rate
@@ -120,7 +120,7 @@ namespace Reprogramming.IP21
                         int nMaxBlocklen = SendDownloadRequest(curBlock.Address, curBlock.Length);
                         if (nMaxBlocklen == 0)
                         {
-                            _ChangeStatus(161, 0, "start communication failed", "");
+                            _ChangeStatus(SAICAPIREAD, 0, "start communication failed", "");
                             return;
                         }
 
@@ -146,7 +146,7 @@ namespace Reprogramming.IP21
                             string transdata = string.Format("36{0}", curBlock.Data.Substring(i * 2, blocklen * 2));
                             if (!SendTransferData(transdata, elapsedFrames))
                             {
-                                _ChangeStatus(161, 0, "start communication failed", "");
+                                _ChangeStatus(SAICAPIREAD, 0, "start communication failed", "");
                                 return;
                             }
                             // elapsedFrames keeps growing across blocks and files, so progress
@@ -158,7 +158,7 @@ namespace Reprogramming.IP21
                         // Each block is closed with 37 before the next block's 34 request.
                         if (!SendTransExit(elapsedFrames, checkSum))
                         {
-                            _ChangeStatus(161, 0, "start communication failed", "");
+                            _ChangeStatus(SAICAPIREAD, 0, "start communication failed", "");
                             return;
                         }
                     }
@@ -173,7 +173,7 @@ namespace Reprogramming.IP21
                 CheckResponse.CheckResponseCompletely(ref nRetCode, out wsRet, 254, strReqStr, rc.hexaString);
                 if (nRetCode != 0)
                 {
-                    _ChangeStatus(161, 0, "HEXA [" + strReqStr + "] FAILED", "");
+                    _ChangeStatus(SAICAPIREAD, 0, "HEXA [" + strReqStr + "] FAILED", "");
                     return;
                 }
 
@@ -186,7 +186,7 @@ namespace Reprogramming.IP21
                 CheckResponse.CheckResponseCompletely(ref nRetCode, out wsRet, 254, strReqStr, rc.hexaString);
                 if (nRetCode != 0)
                 {
-                    _ChangeStatus(161, 0, "HEXA [" + strReqStr + "] FAILED", "");
+                    _ChangeStatus(SAICAPIREAD, 0, "HEXA [" + strReqStr + "] FAILED", "");
                     return;
                 }
                 #endregion // check appliation
@@ -208,7 +208,7 @@ namespace Reprogramming.IP21
             {
                 // Any exception, including malformed replies in the helpers, ends as status 161
                 // and still runs the finally cleanup.
-                _ChangeStatus(161, 0, "start communication failed", "");
+                _ChangeStatus(SAICAPIREAD, 0, "start communication failed", "");
                 return;
             }
             finally
@@ -252,7 +252,7 @@ namespace Reprogramming.IP21
             else
             {
                 ret = false;
-                errdes = 161;//OPERATIONFAILED
+                errdes = SAICAPIREAD;//OPERATIONFAILED
             }
             pwsRet = errdes;
             return ret;

@@ -51,7 +51,7 @@ class TCU_1002_TCU_11001500 : ECUDownloadBase
             else
             {
                 ret = false;
-                errdes = 161;//OPERATIONFAILED
+                errdes = SAICAPIREAD;//OPERATIONFAILED
             }
             pwsRet = errdes;
             return ret;
@@ -67,7 +67,7 @@ class TCU_1002_TCU_11001500 : ECUDownloadBase
             }
             if (MiddleWare.SAICECUBeginTransaction(Conf.strFamily, Conf.strVariant).galberaResult != 0)
             {
-                _ChangeStatus(161, 0, "start communication failed", "");
+                _ChangeStatus(SAICAPIREAD, 0, "start communication failed", "");
                 return;
             }
             // Extended session is requested before the odometer read; its reply is not checked.
@@ -87,7 +87,7 @@ class TCU_1002_TCU_11001500 : ECUDownloadBase
             // Opened again after _PrelogFunc already opened one, with no end call in between.
             if (MiddleWare.SAICECUBeginTransaction(Conf.strFamily, Conf.strVariant).galberaResult != 0)
             {
-                _ChangeStatus(161, 0, "start communication failed", "");
+                _ChangeStatus(SAICAPIREAD, 0, "start communication failed", "");
                 return;
             }
             try
@@ -101,7 +101,7 @@ class TCU_1002_TCU_11001500 : ECUDownloadBase
                 CheckResponse.CheckResponseCompletely(ref nRetCode, out wsRet, 254, strReqStr, rc.hexaString);
                 if (nRetCode != 0)
                 {
-                    _ChangeStatus(161, 0, "HEXA[" + strReqStr + "] failed", "");
+                    _ChangeStatus(SAICAPIREAD, 0, "HEXA[" + strReqStr + "] failed", "");
                     return;
                 }
                 // Fixed 10-second wait after the programming-session request before unlocking.
@@ -129,7 +129,7 @@ class TCU_1002_TCU_11001500 : ECUDownloadBase
                         int nMaxBlocklen = SendDownloadRequest(curBlock.Address, curBlock.Length);
                         if (nMaxBlocklen == 0)
                         {
-                            _ChangeStatus(161, 0, "start communication failed", "");
+                            _ChangeStatus(SAICAPIREAD, 0, "start communication failed", "");
                             return;
                         }
 
@@ -154,7 +154,7 @@ class TCU_1002_TCU_11001500 : ECUDownloadBase
                             transdata = string.Format("36{0:X2}{1}", idd % 0x100, curBlock.Data.Substring(i * 2, blocklen * 2));
                             if (!SendTransferData(transdata, elapsedFrames))
                             {
-                                _ChangeStatus(161, 0, "start communication failed", "");
+                                _ChangeStatus(SAICAPIREAD, 0, "start communication failed", "");
                                 return;
                             }
                             elapsedFrames += blocklen;
@@ -163,7 +163,7 @@ class TCU_1002_TCU_11001500 : ECUDownloadBase
 
                         if (!SendTransExit(elapsedFrames, checkSum))
                         {
-                            _ChangeStatus(161, 0, "start communication failed", "");
+                            _ChangeStatus(SAICAPIREAD, 0, "start communication failed", "");
                             return;
                         }
                     }
@@ -183,7 +183,7 @@ class TCU_1002_TCU_11001500 : ECUDownloadBase
             }
             catch (Exception)
             {
-                _ChangeStatus(161, 0, "start communication failed", "");
+                _ChangeStatus(SAICAPIREAD, 0, "start communication failed", "");
                 return;
             }
             finally

@@ -210,7 +210,7 @@ namespace Reprogramming.IP21MCE
             GetVCISerialNumber();
             if (VDSCore.MiddleWare.SAICECUBeginTransaction(Conf.strFamily, Conf.strVariant).galberaResult != 0)
             {
-                _ChangeStatus(161, 0, "start communication failed", "");
+                _ChangeStatus(SAICAPIREAD, 0, "start communication failed", "");
                 return;
             }
             try
@@ -224,7 +224,7 @@ namespace Reprogramming.IP21MCE
                 CheckResponse.CheckResponseCompletely(ref _ret, out error, 0xFE, cmd, rsp.hexaString);
                 if (_ret != 0)
                 {
-                    _ChangeStatus(161, 0, "send " + cmd + " command failed", "");
+                    _ChangeStatus(SAICAPIREAD, 0, "send " + cmd + " command failed", "");
                     return;
                 }
                 // Waits 10 s after entering session 1002 before the seed-key exchange.
@@ -246,7 +246,7 @@ namespace Reprogramming.IP21MCE
                                                                fileData.getBlocks()[block].Length.Substring(0, 8));
                         if (maxBlockLen == 0)
                         {
-                            _ChangeStatus(161, 0, "start communication failed", "");
+                            _ChangeStatus(SAICAPIREAD, 0, "start communication failed", "");
                             return;
                         }
                         // The frame is capped at 0xF2 bytes whatever the ECU reports. After the 2
@@ -269,7 +269,7 @@ namespace Reprogramming.IP21MCE
                             System.Threading.Thread.Sleep(10);
                             if (!SendTransferData(tst_data, elapsed_frm))
                             {
-                                _ChangeStatus(161, 0, "start communication failed", "");
+                                _ChangeStatus(SAICAPIREAD, 0, "start communication failed", "");
                                 return;
                             }
                             elapsed_frm = elapsed_frm + transfer_count;
@@ -281,7 +281,7 @@ namespace Reprogramming.IP21MCE
 
                         if (!SendTransExit(elapsed_frm, checkSum))
                         {
-                            _ChangeStatus(161, 0, "start communication failed", "");
+                            _ChangeStatus(SAICAPIREAD, 0, "start communication failed", "");
                             return;
                         }
                     }
@@ -327,7 +327,7 @@ namespace Reprogramming.IP21MCE
             }
             catch (Exception)
             {
-                _ChangeStatus(161, 0, "start communication failed", "");
+                _ChangeStatus(SAICAPIREAD, 0, "start communication failed", "");
                 return;
             }
             finally

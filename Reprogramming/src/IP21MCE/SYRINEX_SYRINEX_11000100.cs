@@ -282,7 +282,7 @@ namespace Reprogramming.IP21MCE
             }
             if (VDSCore.MiddleWare.SAICECUBeginTransaction(Conf.strFamily, Conf.strVariant).galberaResult != 0)
             {
-                _ChangeStatus(161, 0, "start communication failed", "");
+                _ChangeStatus(SAICAPIREAD, 0, "start communication failed", "");
                 return;
             }
             try
@@ -296,7 +296,7 @@ namespace Reprogramming.IP21MCE
                 CheckResponse.CheckResponseCompletely(ref _ret, out error, 0xFE, cmd, rsp.hexaString);
                 if (_ret != 0)
                 {
-                    _ChangeStatus(161, 0, "send " + cmd + " command failed", "");
+                    _ChangeStatus(SAICAPIREAD, 0, "send " + cmd + " command failed", "");
                     return;
                 }
                 // Waits 10 s after entering session 1002 before security access. Shortening this
@@ -322,7 +322,7 @@ namespace Reprogramming.IP21MCE
                                                                fileData.getBlocks()[block].Length.Substring(0, 8));
                         if (maxBlockLen == 0)
                         {
-                            _ChangeStatus(161, 0, "start communication failed", "");
+                            _ChangeStatus(SAICAPIREAD, 0, "start communication failed", "");
                             return;
                         }
                         // Two bytes of each frame go to the 0x36 service byte and the sequence
@@ -349,7 +349,7 @@ namespace Reprogramming.IP21MCE
                             System.Threading.Thread.Sleep(10);
                             if (!SendTransferData(tst_data, elapsed_frm))
                             {
-                                _ChangeStatus(161, 0, "start communication failed", "");
+                                _ChangeStatus(SAICAPIREAD, 0, "start communication failed", "");
                                 return;
                             }
                             elapsed_frm = elapsed_frm + transfer_count;
@@ -361,7 +361,7 @@ namespace Reprogramming.IP21MCE
 
                         if (!SendTransExit(elapsed_frm, checkSum))
                         {
-                            _ChangeStatus(161, 0, "start communication failed", "");
+                            _ChangeStatus(SAICAPIREAD, 0, "start communication failed", "");
                             return;
                         }
                     }
@@ -369,7 +369,7 @@ namespace Reprogramming.IP21MCE
 
                 if (!Checka_Programming_Integrity())
                 {
-                    _ChangeStatus(161, 0, "start communication failed", "");
+                    _ChangeStatus(SAICAPIREAD, 0, "start communication failed", "");
                     return;
                 }
                 String partNumber;
@@ -411,7 +411,7 @@ namespace Reprogramming.IP21MCE
             }
             catch (Exception)
             {
-                _ChangeStatus(161, 0, "start communication failed", "");
+                _ChangeStatus(SAICAPIREAD, 0, "start communication failed", "");
                 return;
             }
             finally

@@ -325,7 +325,7 @@ namespace Reprogramming.IP21MCE
             if (VDSCore.MiddleWare.SAICECUBeginTransaction(Conf.strFamily, Conf.strVariant).galberaResult !=
                 SAICMW.GALBERA_SUCCESS)
             {
-                _ChangeStatus(161, 0, "start communication failed", "");
+                _ChangeStatus(SAICAPIREAD, 0, "start communication failed", "");
                 return;
             }
             try
@@ -341,7 +341,7 @@ namespace Reprogramming.IP21MCE
 
                 if (error_code != SAICMW.GALBERA_SUCCESS)
                 {
-                    _ChangeStatus(161, 0, "send 1002 command failed", "");
+                    _ChangeStatus(SAICAPIREAD, 0, "send 1002 command failed", "");
                     return;
                 }
 
@@ -369,7 +369,7 @@ namespace Reprogramming.IP21MCE
                             hexfile.getBlocks()[memindex].Length.Substring(0, 8));
                         if (nPerFramesz == 0)
                         {
-                            _ChangeStatus(161, 0, "start communication failed", "");
+                            _ChangeStatus(SAICAPIREAD, 0, "start communication failed", "");
                             return;
                         }
                         // Capped at 0x80, then 2 bytes are reserved for the 0x36 service byte and
@@ -394,7 +394,7 @@ namespace Reprogramming.IP21MCE
                             System.Threading.Thread.Sleep(10);
                             if (!SendTransferData(transferdata, framesum))
                             {
-                                _ChangeStatus(161, 0, "start communication failed", "");
+                                _ChangeStatus(SAICAPIREAD, 0, "start communication failed", "");
                                 return;
                             }
 
@@ -408,7 +408,7 @@ namespace Reprogramming.IP21MCE
                         long checkSum = 999;
                         if (!SendTransExit(framesum, checkSum))
                         {
-                            _ChangeStatus(161, 0, "start communication failed", "");
+                            _ChangeStatus(SAICAPIREAD, 0, "start communication failed", "");
                             return;
                         }
                     }
@@ -417,7 +417,7 @@ namespace Reprogramming.IP21MCE
                 }
                 if (!Checka_Programming_Integrity())
                 {
-                    _ChangeStatus(161, 0, "start communication failed", "");
+                    _ChangeStatus(SAICAPIREAD, 0, "start communication failed", "");
                     return;
                 }
                 const string DID_5A = "FFFFFFFFFF";
@@ -457,7 +457,7 @@ namespace Reprogramming.IP21MCE
             }
             catch (Exception e)
             {
-                _ChangeStatus(161, 0, "start communication failed", "");
+                _ChangeStatus(SAICAPIREAD, 0, "start communication failed", "");
             }
             finally
             {

@@ -24,7 +24,7 @@ namespace Reprogramming.IP22EU
             GetVCISerialNumber();
 
             //启动通讯
-            if (VDSCore.MiddleWare.SAICECUBeginTransaction(Conf.strFamily, Conf.strVariant).galberaResult != 0) { _ChangeStatus(161, 0, "start communication failed", ""); return; }
+            if (VDSCore.MiddleWare.SAICECUBeginTransaction(Conf.strFamily, Conf.strVariant).galberaResult != 0) { _ChangeStatus(SAICAPIREAD, 0, "start communication failed", ""); return; }
             try
             {
                 string req = $"1002";
@@ -34,7 +34,7 @@ namespace Reprogramming.IP22EU
                 CheckResponse.CheckResponseCompletely(ref ret, out pRecErrCode, 0xFE, req, res.hexaString);
                 if (ret != 0)
                 {
-                    _ChangeStatus(161, 0, "send 1002 command failed", "");
+                    _ChangeStatus(SAICAPIREAD, 0, "send 1002 command failed", "");
                     return;
                 }
 
@@ -76,7 +76,7 @@ namespace Reprogramming.IP22EU
                     {
                         //flash download request
                         int iPackageSize = SendDownloadRequest(flashHexFile.getBlocks()[index].Address.Substring(0, 8), flashHexFile.getBlocks()[index].Length.Substring(0, 8));
-                        if (iPackageSize == 0) { _ChangeStatus(161, 0, "start communication failed", ""); return; }
+                        if (iPackageSize == 0) { _ChangeStatus(SAICAPIREAD, 0, "start communication failed", ""); return; }
 
                         iPackageSize = Math.Min(iPackageSize, 0xF2);//VCI限制
                         iPackageSize -= 2; //减去2个protocal的2个字节
@@ -96,7 +96,7 @@ namespace Reprogramming.IP22EU
                             Thread.Sleep(10);//平衡速度与稳定性
                             if (SendTransferData(transferRequest, sendByteTotal) == false)
                             {
-                                _ChangeStatus(161, 0, "start communication failed", "");
+                                _ChangeStatus(SAICAPIREAD, 0, "start communication failed", "");
                                 return;
                             }
 
@@ -109,7 +109,7 @@ namespace Reprogramming.IP22EU
                         //发送TransferExit
                         if (SendTransExit(sendByteTotal, long_checksum) == false)
                         {
-                            _ChangeStatus(161, 0, "start communication failed", "");
+                            _ChangeStatus(SAICAPIREAD, 0, "start communication failed", "");
                             return;
                         }
                     }
@@ -151,7 +151,7 @@ namespace Reprogramming.IP22EU
             }
             catch (Exception)
             {
-                _ChangeStatus(161, 0, "start communication failed", "");
+                _ChangeStatus(SAICAPIREAD, 0, "start communication failed", "");
                 return;
             }
             finally

@@ -70,7 +70,7 @@ namespace Reprogramming.IP24
                 GALBERARes res = MiddleWare.SAICECUBeginTransaction(this.Conf.strFamily, this.Conf.strVariant);
                 if (res.galberaResult != (int)GALBERAErrors.GALBERA_RES_OK)
                 {
-                    _ChangeStatus(161, 0, "start communication failed", "");
+                    _ChangeStatus(SAICAPIREAD, 0, "start communication failed", "");
                     return;
                 }
                 Thread.Sleep(5000);
@@ -94,7 +94,7 @@ namespace Reprogramming.IP24
                 }
                 if (DownloadStart() != (int)GALBERAErrors.GALBERA_RES_OK)
                 {
-                    _ChangeStatus(161, 0, "start communication failed", "");
+                    _ChangeStatus(SAICAPIREAD, 0, "start communication failed", "");
                     return;
                 }
                 // This runs only after DownloadStart succeeds, so identification is written only
@@ -105,7 +105,7 @@ namespace Reprogramming.IP24
             }
             catch (Exception ex)
             {
-                _ChangeStatus(161, 0, "start communication failed", "");
+                _ChangeStatus(SAICAPIREAD, 0, "start communication failed", "");
                 return;
             }
             finally

@@ -103,7 +103,7 @@ namespace Reprogramming.IP24
                 GALBERARes res = MiddleWare.SAICECUBeginTransaction(this.Conf.strFamily, this.Conf.strVariant);
                 if (res.galberaResult != (int)GALBERAErrors.GALBERA_RES_OK)
                 {
-                    _ChangeStatus(161, 0, "start communication failed", "");
+                    _ChangeStatus(SAICAPIREAD, 0, "start communication failed", "");
                     return;
                 }
                 string sessionData = "1002";
@@ -122,7 +122,7 @@ namespace Reprogramming.IP24
                 }
                 if (DownloadStart() != (int)GALBERAErrors.GALBERA_RES_OK)
                 {
-                    _ChangeStatus(161, 0, "start communication failed", "");
+                    _ChangeStatus(SAICAPIREAD, 0, "start communication failed", "");
                     return;
                 }
                 this._PostWriteReprData();
@@ -131,7 +131,7 @@ namespace Reprogramming.IP24
             }
             catch (Exception ex)
             {
-                _ChangeStatus(161, 0, "start communication failed", "");
+                _ChangeStatus(SAICAPIREAD, 0, "start communication failed", "");
                 return;
             }
             finally

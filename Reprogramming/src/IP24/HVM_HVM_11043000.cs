@@ -51,7 +51,7 @@ namespace Reprogramming.IP24
                 }
                 if (result.galberaResult != 0)
                 {
-                    _ChangeStatus(161, 0, "start communication failed", "");
+                    _ChangeStatus(SAICAPIREAD, 0, "start communication failed", "");
                     return;
                 }
                 // Waits five seconds, then sends the session request twice, ignoring both replies.
@@ -75,7 +75,7 @@ namespace Reprogramming.IP24
                 }
                 if (DownloadStart() != 0)
                 {
-                    _ChangeStatus(161, 0, "start communication failed", "");
+                    _ChangeStatus(SAICAPIREAD, 0, "start communication failed", "");
                     return;
                 }
                 _PostWriteReprData();
@@ -85,7 +85,7 @@ namespace Reprogramming.IP24
             }
             catch (Exception)
             {
-                _ChangeStatus(161, 0, "start communication failed", "");
+                _ChangeStatus(SAICAPIREAD, 0, "start communication failed", "");
                 return;
             }
             finally

@@ -207,7 +207,7 @@ namespace Reprogramming.IP24
                     GALBERAResult result = MiddleWare.SAICECUBeginTransactionSpecial(Conf.strFamily, Conf.strVariant, Conf.strVariant, null);
                     if (result.galberaResult != 0)
                     {
-                        _ChangeStatus(161, 0, "start communication failed", "");
+                        _ChangeStatus(SAICAPIREAD, 0, "start communication failed", "");
                         break;
                     }
 
@@ -228,7 +228,7 @@ namespace Reprogramming.IP24
 
                     if (DownloadStart() != 0)
                     {
-                        _ChangeStatus(161, 0, "start communication failed", "");
+                        _ChangeStatus(SAICAPIREAD, 0, "start communication failed", "");
                         break;
                     }
 
@@ -242,7 +242,7 @@ namespace Reprogramming.IP24
             }
             catch (Exception)
             {
-                _ChangeStatus(161, 0, "start communication failed", "");
+                _ChangeStatus(SAICAPIREAD, 0, "start communication failed", "");
                 return;
             }
             finally

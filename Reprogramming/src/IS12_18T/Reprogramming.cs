@@ -646,7 +646,7 @@ namespace Reprogramming.IS12_18T
 
             if (0 != MiddleWare.SAICECUBeginTransaction(Conf.strFamily, Conf.strVariant).galberaResult)
             {
-                _ChangeStatus(161, 0, "start communication failed", "");
+                _ChangeStatus(SAICAPIREAD, 0, "start communication failed", "");
                 return;
             }
            
@@ -682,7 +682,7 @@ namespace Reprogramming.IS12_18T
                 // Every DownloadStart failure code is reported with the same status 161.
                 if (DownloadStart() != 0)
                 {
-                    _ChangeStatus(161, 0, "start communication failed", "");
+                    _ChangeStatus(SAICAPIREAD, 0, "start communication failed", "");
                     return;
                 }
 
@@ -704,7 +704,7 @@ namespace Reprogramming.IS12_18T
             }
             catch (Exception)
             {
-                _ChangeStatus(161, 0, "start communication failed", "");
+                _ChangeStatus(SAICAPIREAD, 0, "start communication failed", "");
                 return;
             }
             finally

@@ -180,7 +180,7 @@ namespace Reprogramming.ZP11
                 
                 if (MiddleWare.SAICECUBeginTransaction(Conf.strFamily, Conf.strVariant).galberaResult != 0)
                 {
-                    this._ChangeStatus( 161, 0, "start communication failed");
+                    this._ChangeStatus( SAICAPIREAD, 0, "start communication failed");
                     return;
                 }
 
@@ -237,7 +237,7 @@ namespace Reprogramming.ZP11
                             file.getBlocks()[blockid].Length.Substring(0, 8));
                         if (blockLen == 0)
                         {
-                            this._ChangeStatus( 161, 0, "start communication failed" );
+                            this._ChangeStatus( SAICAPIREAD, 0, "start communication failed" );
                             return ;
                         }
 
@@ -259,7 +259,7 @@ namespace Reprogramming.ZP11
                             System.Threading.Thread.Sleep(10);
                             if (!this.SendTransferData(data, elapsedFrs))
                             {
-                                this._ChangeStatus( 161, 0, "start communication failed");
+                                this._ChangeStatus( SAICAPIREAD, 0, "start communication failed");
                                 return;
                             }
                             elapsedFrs += length;
@@ -269,7 +269,7 @@ namespace Reprogramming.ZP11
                         long checkSum = 999;
                         if (!SendTransExit(elapsedFrs, checkSum))
                         {
-                            this._ChangeStatus( 161, 0, "start communication failed" );
+                            this._ChangeStatus( SAICAPIREAD, 0, "start communication failed" );
                             return;
                         }                      
                     }
@@ -282,7 +282,7 @@ namespace Reprogramming.ZP11
             }
             catch (Exception )
             {
-                this._ChangeStatus( 161, 0, "start communication failed" );
+                this._ChangeStatus( SAICAPIREAD, 0, "start communication failed" );
                 return ;
             }
             finally

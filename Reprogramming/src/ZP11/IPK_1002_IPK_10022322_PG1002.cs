@@ -48,7 +48,7 @@ namespace Reprogramming.ZP11
             
             if (MiddleWare.SAICECUBeginTransaction(Conf.strFamily, Conf.strVariant).galberaResult != 0)
             {
-                this._ChangeStatus( 161, 0, "start communication failed");
+                this._ChangeStatus( SAICAPIREAD, 0, "start communication failed");
                 return;
             }
 
@@ -73,7 +73,7 @@ namespace Reprogramming.ZP11
                             file.getBlocks()[blockid].Length.Substring(0, 8));
                         if (blockLen == 0)
                         {
-                            this._ChangeStatus( 161, 0, "start communication failed" );
+                            this._ChangeStatus( SAICAPIREAD, 0, "start communication failed" );
                             return ;
                         }
 
@@ -92,7 +92,7 @@ namespace Reprogramming.ZP11
                                 file.getBlocks()[blockid].Data.Substring(index*2, length*2));
                             if (!this.SendTransferData(data, elapsedFrs))
                             {
-                                this._ChangeStatus( 161, 0, "start communication failed");
+                                this._ChangeStatus( SAICAPIREAD, 0, "start communication failed");
                                 return;
                             }
                             elapsedFrs += length;
@@ -100,7 +100,7 @@ namespace Reprogramming.ZP11
                         }
                         if (!SendTransExit(elapsedFrs, checkSum))
                         {
-                            this._ChangeStatus( 161, 0, "start communication failed" );
+                            this._ChangeStatus( SAICAPIREAD, 0, "start communication failed" );
                             return ;
                         }
                         
@@ -128,7 +128,7 @@ namespace Reprogramming.ZP11
             }
             catch (Exception )
             {
-                this._ChangeStatus( 161, 0, "start communication failed" );
+                this._ChangeStatus( SAICAPIREAD, 0, "start communication failed" );
                 return ;
             }
             finally

@@ -55,7 +55,7 @@ namespace Reprogramming.ZP11
 
             if (MiddleWare.SAICECUBeginTransaction(Conf.strFamily, Conf.strVariant).galberaResult != 0)
             {
-                this._ChangeStatus( 161, 0, "start communication failed");
+                this._ChangeStatus( SAICAPIREAD, 0, "start communication failed");
                 return;
             }
             try
@@ -112,7 +112,7 @@ namespace Reprogramming.ZP11
                             file.getBlocks()[blockid].Length.Substring(2, 6));
                         if (blockLen == 0)
                         {
-                            this._ChangeStatus( 161, 0, "start communication failed" );
+                            this._ChangeStatus( SAICAPIREAD, 0, "start communication failed" );
                             return ;
                         }
 
@@ -132,7 +132,7 @@ namespace Reprogramming.ZP11
                                 file.getBlocks()[blockid].Data.Substring(index*2, length*2));
                             if (!this.SendTransferData(data, elapsedFrs))
                             {
-                                this._ChangeStatus( 161, 0, "start communication failed");
+                                this._ChangeStatus( SAICAPIREAD, 0, "start communication failed");
                                 return;
                             }
                             elapsedFrs += length;
@@ -141,7 +141,7 @@ namespace Reprogramming.ZP11
 
                         if (!SendTransExit(elapsedFrs, checkSum))
                         {
-                            this._ChangeStatus( 161, 0, "start communication failed" );
+                            this._ChangeStatus( SAICAPIREAD, 0, "start communication failed" );
                             return ;
                         }
                         // FF01 is started and its result fetched after each block. A failure stops
@@ -181,7 +181,7 @@ namespace Reprogramming.ZP11
             }
             catch (Exception )
             {
-                this._ChangeStatus( 161, 0, "start communication failed" );
+                this._ChangeStatus( SAICAPIREAD, 0, "start communication failed" );
                 return ;
             }
             finally
