@@ -361,9 +361,9 @@ namespace GALBERA.VDS.Bussiness.OBD
             int dBitsInLowerByte = 8 - dBitOffset_HighestByte;
 
             pDataBuffer = new byte[nCplNr];
-            int Index = (int)nCplNr - 1;
+            int Index = nCplNr - 1;
 
-            for (int n = (int)nNumBytes - 1; n >= 0; n--)
+            for (int n = nNumBytes - 1; n >= 0; n--)
             {
                 // Source bytes past the end of the reply are skipped, and their output bytes stay
                 // zero.
@@ -373,16 +373,16 @@ namespace GALBERA.VDS.Bussiness.OBD
                     temp = (temp >> dBitOffset_HighestByte);
                     // The field is wider than the bits left in this byte, so the missing bits come
                     // from the preceding byte.
-                    if (dBitsInLowerByte < (int)dBitLength)
+                    if (dBitsInLowerByte < dBitLength)
                     {
-                        int nBitsInNextByte = (int)(dBitLength - dBitsInLowerByte);
+                        int nBitsInNextByte = dBitLength - dBitsInLowerByte;
                         if (dBitOffset_HighestByte >= nBitsInNextByte)
                         {
                             //last high byte reached
                             int temp_l = (byte_ofs + (uint)(n)) > 0 ? InData[(int)(byte_ofs + (uint)(n) - 1)] : 0;
                             temp_l = (temp_l & ((1 << nBitsInNextByte) - 1));
 
-                            temp += (byte)(temp_l << (int)dBitsInLowerByte);
+                            temp += (byte)(temp_l << dBitsInLowerByte);
 
                             dBitLength = 0;
                             pDataBuffer[Index] = (byte)(temp);
@@ -395,7 +395,7 @@ namespace GALBERA.VDS.Bussiness.OBD
                             {
                                 int temp_l = InData[(int)(byte_ofs + (uint)(n) - 1)];
 
-                                temp += (byte)(temp_l << (int)dBitsInLowerByte);
+                                temp += (byte)(temp_l << dBitsInLowerByte);
                             }
 
                             dBitLength -= 8;
@@ -405,7 +405,7 @@ namespace GALBERA.VDS.Bussiness.OBD
                     }
                     else //(dBitsInLowerByte >= dBitLength)
                     {
-                        int cDataHigh = (int)(dBitLength);
+                        int cDataHigh = dBitLength;
                         // The remaining field fits in this byte. Masking keeps only the low bits.
                         // For example, BitLength 4 at BitStart 2 gives (b >> 2) & 0x0F.
                         temp = ((temp & ((1 << cDataHigh) - 1)));

@@ -69,7 +69,7 @@ namespace Reprogramming.IP21MCE
         // 240, $0F0 
         protected override void PreviewSentData()
         {
-            _PreviewSentData((int)(0xF0));
+            _PreviewSentData(0xF0);
         }
 
         /// <summary>
