@@ -54,16 +54,16 @@ namespace Reprogramming.IP22EUD
             Thread.Sleep(500);
             GetVCISerialNumber();
 
-            string temp1 = $"FFFFFFFFFFFF{m_nVCISerialNumber:X}";
-            temp1 = temp1.Substring(temp1.Length - 12);
-            string temp2 = $"FFFFFFFFFFFF{m_strODOValue}";
-            temp2 = temp2.Substring(temp2.Length - 6);
-            string temp3, temp31;
-            temp3 = "FFFFFFFFFF" + Conf.strPartNumber;
-            temp3 = temp3.Substring(temp3.Length - 10);
-            temp31 = "FFFF";
+            string vciSerial = $"FFFFFFFFFFFF{m_nVCISerialNumber:X}";
+            vciSerial = vciSerial.Substring(vciSerial.Length - 12);
+            string odo = $"FFFFFFFFFFFF{m_strODOValue}";
+            odo = odo.Substring(odo.Length - 6);
+            string partNumber, filler;
+            partNumber = "FFFFFFFFFF" + Conf.strPartNumber;
+            partNumber = partNumber.Substring(partNumber.Length - 10);
+            filler = "FFFF";
 
-            request = $"2EF110{temp3}{temp1}{temp2}{temp31}";
+            request = $"2EF110{partNumber}{vciSerial}{odo}{filler}";
             VDSCore.MiddleWare.GALBERAHexa(Conf.strFamily, Conf.strVariant, request);
 
             return true;
