@@ -771,23 +771,23 @@ namespace Reprogramming
 
 			// Left-pads with F, then keeps the rightmost ten digits, so short or missing values
 			// still give fixed-width fields.
-			string strTemp = "FFFFFFFFFFFF" + m_strSoftwareNumber;
-			strTemp = strTemp.Substring(strTemp.Length - 10);
+			string strSoftwareNumber = "FFFFFFFFFFFF" + m_strSoftwareNumber;
+			strSoftwareNumber = strSoftwareNumber.Substring(strSoftwareNumber.Length - 10);
 
-			string strTemp2 = "FFFFFFFFFFFF" + m_strNCFRef;
-			strTemp2 = strTemp2.Substring(strTemp2.Length - 10);
+			string strNCFRef = "FFFFFFFFFFFF" + m_strNCFRef;
+			strNCFRef = strNCFRef.Substring(strNCFRef.Length - 10);
 
 			// The serial is formatted as uppercase hex and kept to its last twelve digits. For
 			// example, 22222222 becomes 0x1531DCE, which pads to "FFFFF1531DCE".
-			string unknownValue = string.Format("FFFFFFFFFFFF{0:X}", m_nVCISerialNumber);
-			unknownValue = unknownValue.Substring(unknownValue.Length - 12);
+			string strVciSerial = string.Format("FFFFFFFFFFFF{0:X}", m_nVCISerialNumber);
+			strVciSerial = strVciSerial.Substring(strVciSerial.Length - 12);
 
 			string strOdoValue = "FFFFFFFFFFFF" + m_strODOValue;
 			strOdoValue = strOdoValue.Substring(strOdoValue.Length - 6);
 
 			// Both writes share the serial and odometer fields and end with a fixed FFFF. Only the
 			// leading identifier differs.
-			string exp = string.Format("2EF110{0}{1}{2}FFFF", strTemp, unknownValue, strOdoValue);
+			string exp = string.Format("2EF110{0}{1}{2}FFFF", strSoftwareNumber, strVciSerial, strOdoValue);
 
 			var galberaHexaResult = VDSCore.MiddleWare.GALBERAHexa(Conf.strFamily, Conf.strVariant, exp, false);
 			int galberaResult = galberaHexaResult.galberaResult;
@@ -800,7 +800,7 @@ namespace Reprogramming
 				return false;
 			}
 
-			exp = string.Format("2EF121{0}{1}{2}FFFF", strTemp2, unknownValue, strOdoValue);
+			exp = string.Format("2EF121{0}{1}{2}FFFF", strNCFRef, strVciSerial, strOdoValue);
 
 			galberaHexaResult = VDSCore.MiddleWare.GALBERAHexa(Conf.strFamily, Conf.strVariant, exp, false);
 			galberaResult = galberaHexaResult.galberaResult;

@@ -50,22 +50,22 @@ namespace Reprogramming.IP22EUD
                 int loopIndex = 0;
                 foreach (FlashHexFile flashHexFile in m_lstFlashFiles)
                 {
-                    string req2 = "";
+                    string eraseRequest = "";
                     switch (loopIndex++)
                     {
                         case 0:
-                            req2 = "3101FF01";
+                            eraseRequest = "3101FF01";
                             break;
                         case 1:
-                            req2 = "3101FF02";
+                            eraseRequest = "3101FF02";
                             break;
                         case 2:
-                            req2 = "3101FF0A";
+                            eraseRequest = "3101FF0A";
                             break;
                     }
 
                     var result = 1;
-                    string erase_response = "7" + req2.Substring(1);
+                    string erase_response = "7" + eraseRequest.Substring(1);
                     if (result == 0)
                     {
                         _ChangeStatus(pRecErrCode, (int)(100.0f * ((sendByteTotal + 1) * 1.0f / TotalFirmwareLength)), "Hex file begin failed", "");

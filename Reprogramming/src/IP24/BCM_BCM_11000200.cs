@@ -163,16 +163,16 @@ namespace Reprogramming.IP24
             string strProgDate = string.Format("FFFFFFFFFFFF{0:X}", m_nVCISerialNumber);
             strProgDate = strProgDate.Substring(strProgDate.Length - 12);
 
-            string strODOValue1 = "FFFFFFFFFFFF" + m_strODOValue;
-            strODOValue1 = strODOValue1.Substring(strODOValue1.Length - 6);
+            string strOdoValue = "FFFFFFFFFFFF" + m_strODOValue;
+            strOdoValue = strOdoValue.Substring(strOdoValue.Length - 6);
 
             string strTempPartNumber = "FFFFFFFFFF" + Conf.strPartNumber;
             strTempPartNumber = strTempPartNumber.Substring(strTempPartNumber.Length - 10);
             // The first 8 part number characters are converted with BCDToAscii, and the last 2
             // stay as they are.
-            string strTemp1 = strTempPartNumber.Substring(0, 8);
-            string strTemp2 = strTempPartNumber.Substring(8);
-            string sRequest = string.Format("2EF187{0}{1}", CommonFunction.BCDToAscii(strTemp1), strTemp2);
+            string strPartNumberDigits = strTempPartNumber.Substring(0, 8);
+            string strPartNumberSuffix = strTempPartNumber.Substring(8);
+            string sRequest = string.Format("2EF187{0}{1}", CommonFunction.BCDToAscii(strPartNumberDigits), strPartNumberSuffix);
             VDSCore.MiddleWare.GALBERAHexa(Conf.strFamily, Conf.strVariant, sRequest);
 
             // F110 writes the F-padded part number followed by a fixed F fill.

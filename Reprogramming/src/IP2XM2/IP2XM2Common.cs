@@ -134,8 +134,8 @@ namespace Reprogramming.IP2XM2
             string strProgDate = string.Format("FFFFFFFFFFFF{0:X}", m_nVCISerialNumber);
             strProgDate = strProgDate.Substring(strProgDate.Length - 12);
 
-            string strODOValue1 = "FFFFFFFFFFFF" + m_strODOValue;
-            strODOValue1 = strODOValue1.Substring(strODOValue1.Length - 6);
+            string strOdoValue = "FFFFFFFFFFFF" + m_strODOValue;
+            strOdoValue = strOdoValue.Substring(strOdoValue.Length - 6);
 
             // A fixed 2-byte fill closes both records.
             string strPartReg = "FFFF";
@@ -147,10 +147,10 @@ namespace Reprogramming.IP2XM2
 
             // Layout: 10 part number characters, 12 date, 6 odometer, 4 fill, for 32 hex
             // characters.
-            sRequest = string.Format("2EF110{0}{1}{2}{3}", strTempPartNumber, strProgDate, strODOValue1, strPartReg);
+            sRequest = string.Format("2EF110{0}{1}{2}{3}", strTempPartNumber, strProgDate, strOdoValue, strPartReg);
             VDSCore.MiddleWare.GALBERAHexa(Conf.strFamily, Conf.strVariant, sRequest);
 
-            sRequest = string.Format("2EF121{0}{1}{2}{3}", strNCFRef, strProgDate, strODOValue1, strPartReg);
+            sRequest = string.Format("2EF121{0}{1}{2}{3}", strNCFRef, strProgDate, strOdoValue, strPartReg);
             VDSCore.MiddleWare.GALBERAHexa(Conf.strFamily, Conf.strVariant, sRequest);
             return true;
         }

@@ -73,7 +73,7 @@ namespace Reprogramming.IP2XMY13
                 }
 
                 bool bOk = true;
-                int iSizeData1 = 0;
+                int iSentSize = 0;
                 int iOrder = 0;
                 foreach (FlashHexFile hexfile in m_lstFlashFiles)
                 {
@@ -97,7 +97,7 @@ namespace Reprogramming.IP2XMY13
                     int ipeRes = 1;//Preset mode .
                     if (ipeRes == 0)
                     {
-                        _ChangeStatus(error, (int)(100.0f * (iSizeData1 + 1) / TotalFirmwareLength), "Hex file begin failed", "");
+                        _ChangeStatus(error, (int)(100.0f * (iSentSize + 1) / TotalFirmwareLength), "Hex file begin failed", "");
                         return;
                     }
 
@@ -139,22 +139,22 @@ namespace Reprogramming.IP2XMY13
                             ++iSeq;
                             // Frame layout is 36, then the one-byte sequence, then the chunk's hex
                             // data.
-                            string strdata2 = string.Format("36{0:X2}{1}", iSeq % 0x100, hexfile.getBlocks()[iKey].Data.Substring(iData * 2, curIDataSize * 2));
+                            string strTransferRequest = string.Format("36{0:X2}{1}", iSeq % 0x100, hexfile.getBlocks()[iKey].Data.Substring(iData * 2, curIDataSize * 2));
                             // A 10 ms pause comes before each transfer frame.
                             System.Threading.Thread.Sleep(10);
-                            if (!SendTransferData(strdata2, iSizeData1))
+                            if (!SendTransferData(strTransferRequest, iSentSize))
                             {
                                 _ChangeStatus(SAICAPIREAD, 0, "start communication failed", "");
                                 return;
                             }
-                            // iSizeData1 runs across all blocks and files and feeds the progress
+                            // iSentSize runs across all blocks and files and feeds the progress
                             // percentage.
-                            iSizeData1 += curIDataSize;
+                            iSentSize += curIDataSize;
                             iData += curIDataSize;
                         }
                         long lCheckSum = 999;
                         // Transfer exit is sent once per block, after all of that block's data.
-                        if (!SendTransExit(iSizeData1, lCheckSum))
+                        if (!SendTransExit(iSentSize, lCheckSum))
                         {
                             _ChangeStatus(SAICAPIREAD, 0, "start communication failed", "");
                             return;
@@ -255,9 +255,9 @@ namespace Reprogramming.IP2XMY13
             string strProgDate = string.Format("FFFFFFFFFFFF{0:X}", m_nVCISerialNumber);
             strProgDate = strProgDate.Substring(strProgDate.Length - 12);
 
-            string strODOValue1 = "FFFFFFFFFFFF" + m_strODOValue;
+            string strOdoValue = "FFFFFFFFFFFF" + m_strODOValue;
             // The odometer keeps its last 6 hex characters. Missing leading digits become F.
-            strODOValue1 = strODOValue1.Substring(strODOValue1.Length - 6);
+            strOdoValue = strOdoValue.Substring(strOdoValue.Length - 6);
 
             string strTempPartNumber = "FFFFFFFFFF" + Conf.strPartNumber;
             strTempPartNumber = strTempPartNumber.Substring(strTempPartNumber.Length - 10);

@@ -515,8 +515,8 @@ namespace Reprogramming.IS12_18T
                 }
             }
 
-            string strDownloadResponse2 = hr.hexaString;
-            if (!strDownloadResponse2.StartsWith("74"))
+            string strDownloadResponse = hr.hexaString;
+            if (!strDownloadResponse.StartsWith("74"))
             {
                 BeginChangeStatus();
                 m_Status.error_code = 2;
@@ -527,7 +527,7 @@ namespace Reprogramming.IS12_18T
             }
             // Takes the single byte after 74 as the maximum block length. For example, "7482"
             // returns 130. Zero signals failure to the caller.
-            return Convert.ToInt32(strDownloadResponse2.Substring(2, 2), 16);
+            return Convert.ToInt32(strDownloadResponse.Substring(2, 2), 16);
         }
 
         protected override bool SendTransferData(string transdata, int elapsedFrs)

@@ -31,10 +31,10 @@ namespace Reprogramming.ZP11
         {
             int error_code;
             int cause;
-            string request1 = "37";
-            GALBERAHexaResult result = MiddleWare.GALBERAHexa(Conf.strFamily, Conf.strVariant, request1, false);
+            string request = "37";
+            GALBERAHexaResult result = MiddleWare.GALBERAHexa(Conf.strFamily, Conf.strVariant, request, false);
             error_code = result.galberaResult;
-            CheckResponse.CheckResponseCompletely(ref error_code, out cause, 2, request1, result.hexaString);
+            CheckResponse.CheckResponseCompletely(ref error_code, out cause, 2, request, result.hexaString);
             if (result.galberaResult != 0)
             {
                 // An empty reply with a nonzero result is reported as a network or middleware

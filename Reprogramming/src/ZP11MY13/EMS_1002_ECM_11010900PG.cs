@@ -23,15 +23,15 @@ namespace Reprogramming.ZP11MY13
         /// </summary>
         protected override int Erase(int i)
         {//这里只实现EMS
-            string request1 = "";
+            string request = "";
             switch (i)
             {
-                case 0: request1 = "3101FF01";  //先擦代码
+                case 0: request = "3101FF01";  //先擦代码
                     {
-                        GALBERAHexaResult hexa = MiddleWare.GALBERAHexa(Conf.strFamily, Conf.strVariant, request1, false);
+                        GALBERAHexaResult hexa = MiddleWare.GALBERAHexa(Conf.strFamily, Conf.strVariant, request, false);
                         int error_code = hexa.galberaResult;
                         int cause;
-                        CheckResponse.CheckResponseCompletely(ref error_code, out cause, -1, request1, hexa.hexaString);
+                        CheckResponse.CheckResponseCompletely(ref error_code, out cause, -1, request, hexa.hexaString);
                         // A positive routine reply starts with 71. Any other reply counts as a
                         // failed erase.
                         if (error_code != 0 || !hexa.hexaString.StartsWith("71"))
@@ -39,22 +39,22 @@ namespace Reprogramming.ZP11MY13
                     }
                     break;
                 //请不要修改擦除顺序
-                case 1: request1 = "3101FF02";
+                case 1: request = "3101FF02";
                     {
-                        GALBERAHexaResult hexa = MiddleWare.GALBERAHexa(Conf.strFamily, Conf.strVariant, request1, false);
+                        GALBERAHexaResult hexa = MiddleWare.GALBERAHexa(Conf.strFamily, Conf.strVariant, request, false);
                         int error_code = hexa.galberaResult;
                         int cause;
-                        CheckResponse.CheckResponseCompletely(ref error_code, out cause, -1, request1, hexa.hexaString);
+                        CheckResponse.CheckResponseCompletely(ref error_code, out cause, -1, request, hexa.hexaString);
                         if (error_code != 0 || !hexa.hexaString.StartsWith("71"))
                             return -1;
                     }
                     break;
-                case 2: request1 = "3101FF03";  //最后擦flash
+                case 2: request = "3101FF03";  //最后擦flash
                     {
-                        GALBERAHexaResult hexa = MiddleWare.GALBERAHexa(Conf.strFamily, Conf.strVariant, request1, false);
+                        GALBERAHexaResult hexa = MiddleWare.GALBERAHexa(Conf.strFamily, Conf.strVariant, request, false);
                         int error_code = hexa.galberaResult;
                         int cause;
-                        CheckResponse.CheckResponseCompletely(ref error_code, out cause, -1, request1, hexa.hexaString);
+                        CheckResponse.CheckResponseCompletely(ref error_code, out cause, -1, request, hexa.hexaString);
                         if (error_code != 0 || !hexa.hexaString.StartsWith("71"))
                         {
                             this._ChangeStatus( cause, 0, "clear memory failed" );
@@ -112,10 +112,10 @@ namespace Reprogramming.ZP11MY13
         {
             int error_code;
             int cause;
-            string request1 = "37";
-            GALBERAHexaResult result = MiddleWare.GALBERAHexa(Conf.strFamily, Conf.strVariant, request1, false);
+            string request = "37";
+            GALBERAHexaResult result = MiddleWare.GALBERAHexa(Conf.strFamily, Conf.strVariant, request, false);
             error_code = result.galberaResult;
-            CheckResponse.CheckResponseCompletely(ref error_code, out cause, 2, request1, result.hexaString);
+            CheckResponse.CheckResponseCompletely(ref error_code, out cause, 2, request, result.hexaString);
             if (result.galberaResult != 0)
             {
                 if (result.hexaString.Length == 0)
