@@ -290,15 +290,15 @@ namespace Immo.Vehicle
                 }
                 else
                 {
-                    int retCode2 = GetRoutineError(sendCommand, hexaResult.hexaString, out errorReason, EcuType.BCM);
-                    if (retCode2 != (int)GALBERAResultCode.GALBERA_NO_ERROR)
+                    int routineError = GetRoutineError(sendCommand, hexaResult.hexaString, out errorReason, EcuType.BCM);
+                    if (routineError != (int)GALBERAResultCode.GALBERA_NO_ERROR)
                     {
-                        result.galberaResult = retCode2;
+                        result.galberaResult = routineError;
                         result.message = errorReason;
                     }
                     else
                     {
-                        result.galberaResult = retCode2;
+                        result.galberaResult = routineError;
                     }
                 }
 
@@ -456,15 +456,15 @@ namespace Immo.Vehicle
                 }
                 else
                 {
-                    int retCode2 = GetRoutineError(sendCommand, hexaResult.hexaString, out errorReason, EcuType.BCM);
-                    if (retCode2 != (int)GALBERAResultCode.GALBERA_NO_ERROR)
+                    int routineError = GetRoutineError(sendCommand, hexaResult.hexaString, out errorReason, EcuType.BCM);
+                    if (routineError != (int)GALBERAResultCode.GALBERA_NO_ERROR)
                     {
-                        result.galberaResult = retCode2;
+                        result.galberaResult = routineError;
                         result.message = errorReason;
                     }
                     else
                     {
-                        result.galberaResult = retCode2;
+                        result.galberaResult = routineError;
                     }
                 }
 
@@ -494,15 +494,15 @@ namespace Immo.Vehicle
                     }
                     else
                     {
-                        int retCode2 = GetRoutineError(sendCommand, hexaResult.hexaString, out errorReason, EcuType.BCM);
-                        if (retCode2 != (int)GALBERAResultCode.GALBERA_NO_ERROR)
+                        int routineError = GetRoutineError(sendCommand, hexaResult.hexaString, out errorReason, EcuType.BCM);
+                        if (routineError != (int)GALBERAResultCode.GALBERA_NO_ERROR)
                         {
-                            result.galberaResult = retCode2;
+                            result.galberaResult = routineError;
                             result.message = errorReason;
                         }
                         else
                         {
-                            result.galberaResult = retCode2;
+                            result.galberaResult = routineError;
                         }
                     }
                 }
