@@ -621,10 +621,10 @@ namespace BaseSentences
                 }
                 string value = Value.ToString();
                 Dictionary<string, Dictionary<string, string>> dict = new Dictionary<string, Dictionary<string, string>>();
-                Dictionary<string, string> dict2 = new Dictionary<string, string>();
+                Dictionary<string, string> ecuParameter = new Dictionary<string, string>();
                 // Flags with no mapped name publish an entry with an empty key.
-                dict2.Add(para, value);
-                dict.Add(_StepHandle.ECUName, dict2);
+                ecuParameter.Add(para, value);
+                dict.Add(_StepHandle.ECUName, ecuParameter);
                 Mediator.Publish(EventStrings.SYRINEX_DataDefine_ModifyECUParameter, dict);
             }
             catch

@@ -732,18 +732,18 @@ namespace DBInstancenamespace
                 // a successful parse, so a failed parse is tried again on the next call.
                 if (Vehicle != Veh)
                 {
-                    string path1 = System.Windows.Forms.Application.StartupPath + "\\Data\\Reprogramming\\" + Vehicle + "\\ReprogrammingFramework.xml";
-                    System.Xml.XmlDocument doc1 = new XmlDocument();
+                    string frameworkPath = System.Windows.Forms.Application.StartupPath + "\\Data\\Reprogramming\\" + Vehicle + "\\ReprogrammingFramework.xml";
+                    System.Xml.XmlDocument frameworkDoc = new XmlDocument();
 
 
-                    if (File.Exists(path1))
+                    if (File.Exists(frameworkPath))
                     {
                         try
                         {
-                            doc1.Load(path1);
+                            frameworkDoc.Load(frameworkPath);
 
 
-                            foreach (XmlNode Node in doc1.SelectSingleNode("//Reprogramming//Vehicle//ECUReprogramming").SelectNodes("Family"))
+                            foreach (XmlNode Node in frameworkDoc.SelectSingleNode("//Reprogramming//Vehicle//ECUReprogramming").SelectNodes("Family"))
                             {
                                 foreach (XmlNode ECU in Node.SelectNodes("ECU"))
                                 {

@@ -991,11 +991,11 @@ namespace VDS.Ctrls
                                             //这里需要针对每行的字符数再次进行判断
                                             for (int j = 0; j < texts.Length; j++)
                                             {
-                                                var item2 = texts[j];
-                                                var stringsize2 = gc.MeasureString(item2, this.Font);
-                                                if (stringsize2.Width >= (double)columnWidths[i])
+                                                var segment = texts[j];
+                                                var segmentSize = gc.MeasureString(segment, this.Font);
+                                                if (segmentSize.Width >= (double)columnWidths[i])
                                                 {
-                                                    count += (int)((double)stringsize2.Width / (double)(columnWidths[i]));
+                                                    count += (int)((double)segmentSize.Width / (double)(columnWidths[i]));
                                                 }
                                             }
                                             if (count < 8)

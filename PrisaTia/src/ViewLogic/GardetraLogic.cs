@@ -265,10 +265,10 @@ namespace PrisaTia.ViewLogic
                         if (guids != null)
                             repairOperationListStr.Add(guids.ToString());
                     }
-                    // Clone copies only the schema, so ds and ds1 start empty. They collect just
+                    // Clone copies only the schema, so newRecommended and newRepairOperations start empty. They collect just
                     // the rows that are not shown yet and are merged in below.
-                    var ds = GardetraMainPageBindingData.recommendedList.Clone();
-                    var ds1 = GardetraMainPageBindingData.repairOperationList.Clone();
+                    var newRecommended = GardetraMainPageBindingData.recommendedList.Clone();
+                    var newRepairOperations = GardetraMainPageBindingData.repairOperationList.Clone();
                     
                     foreach (DataRow drRecommend in drecommendeds.Rows)
                     {
@@ -286,7 +286,7 @@ namespace PrisaTia.ViewLogic
                                 if (!string.IsNullOrEmpty(tcDescription))
                                     drRecommend["valueMember"] = tcDescription;
                             }
-                            ds.Rows.Add(drRecommend.ItemArray);
+                            newRecommended.Rows.Add(drRecommend.ItemArray);
                         }
                     }
                     foreach (DataRow drRepairOperation in drepairOperations.Rows)
@@ -304,7 +304,7 @@ namespace PrisaTia.ViewLogic
                                 if (!string.IsNullOrEmpty(tcDescription))
                                     drRepairOperation["valueMember"] = tcDescription;
                             }
-                            ds1.Rows.Add(drRepairOperation.ItemArray);
+                            newRepairOperations.Rows.Add(drRepairOperation.ItemArray);
                         }
                     }
                     // Removing a row shifts later rows down one index, so rep is stepped back to
@@ -320,8 +320,8 @@ namespace PrisaTia.ViewLogic
                     }
                     // Merge appends the new rows. MissingSchemaAction.Add brings over any columns
                     // the shown tables do not have yet.
-                    GardetraMainPageBindingData.recommendedList.Merge(ds, true, MissingSchemaAction.Add);
-                    GardetraMainPageBindingData.repairOperationList.Merge(ds1, true, MissingSchemaAction.Add);
+                    GardetraMainPageBindingData.recommendedList.Merge(newRecommended, true, MissingSchemaAction.Add);
+                    GardetraMainPageBindingData.repairOperationList.Merge(newRepairOperations, true, MissingSchemaAction.Add);
                     foreach (caOperation ca in result.caOperation)
                     {
                         // An operation is added only when its GUID is not yet a key in
