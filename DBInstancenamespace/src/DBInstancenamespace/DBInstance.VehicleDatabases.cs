@@ -162,8 +162,7 @@ namespace DBInstancenamespace
                 while (DBConnection.Count == 0 && WaitTime < new TimeSpan(0, 0, 10))
                 {
                     _logger.Log(LogLevel.Info, "数据库连接分配等待中...");
-                    DateTime t1 = DateTime.Now;
-                    WaitTime = t1 - StartTime;
+                    WaitTime = DateTime.Now - StartTime;
                     foreach (int item in FbConnectionCollection.Keys)
                     {
                         DBConnectionInfo DBConnectionstatus = FbConnectionCollection[item];
