@@ -270,7 +270,7 @@ namespace HttpSend
             String responseStr = string.Empty;
             try
             {
-                DateTime t0 = DateTime.Now;
+                DateTime sentAt = DateTime.Now;
                 HttpWebRequest request = (HttpWebRequest)HttpWebRequest.Create(Url);
                 request.Method = "GET";
                 request.ContentType = "text/html;charset=UTF-8";
@@ -295,12 +295,12 @@ namespace HttpSend
                 reader.Close();
 
                 
-                DateTime t1 = DateTime.Now;
-                string ms = (t1 - t0).ToString();
-                // This gives e.g. "Tx:<t0> 123 Rx:<t1> 456 VDS3 Service ExT:00:00:00.3330000". The
+                DateTime receivedAt = DateTime.Now;
+                string ms = (receivedAt - sentAt).ToString();
+                // This gives e.g. "Tx:<sentAt> 123 Rx:<receivedAt> 456 VDS3 Service ExT:00:00:00.3330000". The
                 // default DateTime text has no milliseconds, so they are added separately. ExT is
                 // the TimeSpan of the whole request and read.
-                responseStr = "Tx:" + t0 + " " + t0.Millisecond.ToString() + " Rx:" + t1 + " " + t1.Millisecond.ToString() + " VDS3 Service ExT:" + ms;
+                responseStr = "Tx:" + sentAt + " " + sentAt.Millisecond.ToString() + " Rx:" + receivedAt + " " + receivedAt.Millisecond.ToString() + " VDS3 Service ExT:" + ms;
                 
             }
             catch (WebException Wex)

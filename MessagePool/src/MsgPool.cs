@@ -58,21 +58,21 @@ namespace MessagePool
 
             // All pool threads are background threads, so they do not keep the process alive on
             // exit.
-            Thread st = new Thread(new ThreadStart(newConnect));
-            st.IsBackground = true;
-            st.Start();
+            Thread connectThread = new Thread(new ThreadStart(newConnect));
+            connectThread.IsBackground = true;
+            connectThread.Start();
 
             //定时检查连接的状态
-            Thread st2 = new Thread(new ThreadStart(checkConnect));
-            st2.IsBackground = true;
-            st2.Start();
+            Thread checkThread = new Thread(new ThreadStart(checkConnect));
+            checkThread.IsBackground = true;
+            checkThread.Start();
 
             //定时发送心跳
             if (msgParam.UseHeartbeat)
             {
-                Thread st3 = new Thread(new ThreadStart(sendHeartbeat));
-                st3.IsBackground = true;
-                st3.Start();
+                Thread heartbeatThread = new Thread(new ThreadStart(sendHeartbeat));
+                heartbeatThread.IsBackground = true;
+                heartbeatThread.Start();
             }
         }
 

@@ -37,18 +37,18 @@ namespace MessagePool
             imq = new InitMessageQueue();
             imq.CreateMessageQueue(logPath);
             //线程发送日志
-            Thread st = new Thread(new ThreadStart(send));
-            st.IsBackground = true;
-            st.SetApartmentState(ApartmentState.MTA);
-            st.Start();//启动线程
+            Thread sendThread = new Thread(new ThreadStart(send));
+            sendThread.IsBackground = true;
+            sendThread.SetApartmentState(ApartmentState.MTA);
+            sendThread.Start();//启动线程
 
             //线程发送心跳
             if (msgParam.UseHeartbeat)
             {
-                Thread st3 = new Thread(new ThreadStart(sendHeartbeat));
-                st3.IsBackground = true;
-                st3.SetApartmentState(ApartmentState.MTA);
-                st3.Start();//启动线程
+                Thread heartbeatThread = new Thread(new ThreadStart(sendHeartbeat));
+                heartbeatThread.IsBackground = true;
+                heartbeatThread.SetApartmentState(ApartmentState.MTA);
+                heartbeatThread.Start();//启动线程
             }
         }
 

@@ -140,11 +140,11 @@ namespace NewWebLog
             byte[] writeData = new byte[4096];
             try
             {
-                Stream s2 = InputStream(new MemoryStream(bytesToDecompress));
+                Stream inStream = InputStream(new MemoryStream(bytesToDecompress));
                 MemoryStream outStream = new MemoryStream();
                 while (true)
                 {
-                    int size = s2.Read(writeData, 0, writeData.Length);
+                    int size = inStream.Read(writeData, 0, writeData.Length);
                     if (size > 0)
                     {
                         outStream.Write(writeData, 0, size);
@@ -155,7 +155,7 @@ namespace NewWebLog
                     }
                 }
 
-                s2.Close();
+                inStream.Close();
                 byte[] bytesToReturn;
                 bytesToReturn = outStream.ToArray();
                 outStream.Close();

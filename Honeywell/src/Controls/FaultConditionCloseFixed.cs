@@ -59,14 +59,14 @@ namespace Honeywell.Controls
             var eQuery = this.Controls.OfType<StarButton>()?.Where(s => s.TabIndex <= btn.TabIndex);
             var lQuery = this.Controls.OfType<StarButton>()?.Where(s => s.TabIndex > btn.TabIndex);
 
-            foreach (var e1 in eQuery)
+            foreach (var filledStar in eQuery)
             {
-                e1.BackgroundImage = Resources.Yellow_Star;
+                filledStar.BackgroundImage = Resources.Yellow_Star;
             }
 
-            foreach (var l1 in lQuery)
+            foreach (var emptyStar in lQuery)
             {
-                l1.BackgroundImage = Resources.Yellow_Star_white;
+                emptyStar.BackgroundImage = Resources.Yellow_Star_white;
             }
         }
 
