@@ -146,8 +146,7 @@ namespace BaseSentences
             }
             else
             {
-                Step FirstStep = ChildSteps[0];
-                return FirstStep;
+                return ChildSteps[0];
             }
         }
         public virtual string Name

@@ -53,8 +53,7 @@ namespace Brinetra.GALBERA.SMCS {
     /// UInt32Mask(0x101).
     /// </summary>
     public override Mask Or(Mask mask) {
-      Mask res = mask.OrByte(_mask);
-      return res;
+      return mask.OrByte(_mask);
     }
 
     public override Mask OrByte(byte mask) {

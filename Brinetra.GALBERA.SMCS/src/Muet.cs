@@ -381,8 +381,7 @@ namespace Brinetra.GALBERA.SMCS
         public bool Intersects(Mask mask)
         {
             Mask intersection = Intersection(mask);
-            bool ret = !intersection.IsZero;
-            return ret;
+            return !intersection.IsZero;
         }
 
         /// <summary>
@@ -393,8 +392,7 @@ namespace Brinetra.GALBERA.SMCS
         public bool IsSubset(Mask mask)
         {
             Mask union = Union(mask);
-            bool ret = union.Equals(mask);
-            return ret;
+            return union.Equals(mask);
         }
 
         public Mask Intersection(Mask mask)

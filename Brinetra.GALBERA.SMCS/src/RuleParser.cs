@@ -27,8 +27,7 @@ namespace Brinetra.GALBERA.SMCS {
       FileMap.ExeConfigFilename = "Brinetra.GALBERA.SMCS.dll.config";
       Configuration Config = ConfigurationManager.OpenMappedExeConfiguration(FileMap, ConfigurationUserLevel.None);
       AppSettingsSection AppSection = (AppSettingsSection) Config.GetSection("appSettings");
-      string SectionValue = AppSection.Settings["GrammarFile"].Value;
-      return SectionValue;
+      return AppSection.Settings["GrammarFile"].Value;
     }
 
     /// <summary>

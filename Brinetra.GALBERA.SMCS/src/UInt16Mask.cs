@@ -124,8 +124,7 @@ namespace Brinetra.GALBERA.SMCS {
       // 0x0012.
       if(uint16Range.Includes(value)) {
         UInt16 other = (UInt16) value;
-        bool result = (_mask == other);
-        return result;
+        return (_mask == other);
       } else {
         return false;
       }

@@ -55,8 +55,7 @@ namespace CommunicationServicesClient
         {
             byte[] contentBytes = System.Text.Encoding.UTF8.GetBytes(content);
             // For example, "hi" gives bytes 0x68 0x69, which encode to "aGk=".
-            string Str = System.Convert.ToBase64String(contentBytes);
-            return Str;
+            return System.Convert.ToBase64String(contentBytes);
         }
         public async Task DoWork(string strISAURL)
         {
