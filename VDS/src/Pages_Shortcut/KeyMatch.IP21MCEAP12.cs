@@ -64,12 +64,12 @@ namespace VDS.Pages_Shortcut
                     {
                         for (int i = 0; i < toDeleteKeysForIP21MCE.Count; i++)
                         {
-                            string str = toDeleteKeysForIP21MCE[i];
-                            this.currentDelKeyID = str;
+                            string keyID = toDeleteKeysForIP21MCE[i];
+                            this.currentDelKeyID = keyID;
                             // Each key ID is padded to two hex digits and appended to the start
                             // request for routine 7002. For example, key "3" is sent as
                             // "3101700203". IDs longer than two characters are appended unchanged.
-                            GALBERAHexaResult hexa = VDSCore.MiddleWare.GALBERAHexa(_bcmFamily.Name, _bcmFamily.ActionEcu.Name, "31017002" + str.PadLeft(2, '0'), false);
+                            GALBERAHexaResult hexa = VDSCore.MiddleWare.GALBERAHexa(_bcmFamily.Name, _bcmFamily.ActionEcu.Name, "31017002" + keyID.PadLeft(2, '0'), false);
                             if (!MiddleWareHelper.Checkkey_Del(hexa, _bcmFamily.ActionEcu.Name, out needToMainFrom, "71017002"))
                             {
                                 VDSCore.MiddleWare.SAICECUEndTransaction(_bcmFamily.Name, _bcmFamily.ActionEcu.Name);
@@ -512,24 +512,24 @@ namespace VDS.Pages_Shortcut
             {
                 // Each line starts as the slot number followed by "#" and a label. For example,
                 // slot 2 with a key becomes "2#<label>,<present>/--/--".
-                string temp = ("#" + VdsString.GetVdsString(269));
+                string stateLine = ("#" + VdsString.GetVdsString(269));
                 if (_oldKeysForAP12.Contains(i.ToString()))
                 {
-                    temp = i + temp + "," + VdsString.GetVdsString(271) + "/";
+                    stateLine = i + stateLine + "," + VdsString.GetVdsString(271) + "/";
                     if (g_KeyIDForAP12 == i.ToString())
                     {
-                        temp = temp + VdsString.GetVdsString(272) + "/" + g_activeStateForAP12;
+                        stateLine = stateLine + VdsString.GetVdsString(272) + "/" + g_activeStateForAP12;
                     }
                     else
                     {
-                        temp += "--/--";
+                        stateLine += "--/--";
                     }
                 }
                 else
                 {
-                    temp = i + temp + ",--/--/--";
+                    stateLine = i + stateLine + ",--/--/--";
                 }
-                stateListForAP12.Add(temp);
+                stateListForAP12.Add(stateLine);
             }
             FillReadResult(stateListForAP12);
         }
@@ -544,7 +544,7 @@ namespace VDS.Pages_Shortcut
             // over.
             toDeleteKeysForAP12 = new List<string>();
             g_SaveListForAP12 = new List<string>();
-            bool flag = false;
+            bool confirmed = false;
 
             // The current key ID is read before the keep list is built. This matches
             // KeyReadForAP12, which uses g_KeyIDForAP12 to mark the current key.
@@ -558,9 +558,9 @@ namespace VDS.Pages_Shortcut
             }
             if (setOption285.IsTrue)
             {
-                flag = true;
+                confirmed = true;
             }
-            return flag;
+            return confirmed;
         }
 
         /// <summary>

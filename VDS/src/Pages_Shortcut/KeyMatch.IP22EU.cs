@@ -430,9 +430,9 @@ namespace VDS.Pages_Shortcut
                                     {
                                         #region
                                         {
-                                            string s = VdsString.GetVdsString(301);
+                                            string prompt = VdsString.GetVdsString(301);
                                             ValueBox vBox = new ValueBox();
-                                            using (MyMessageBox1 messageBox = new MyMessageBox1(s, vBox))
+                                            using (MyMessageBox1 messageBox = new MyMessageBox1(prompt, vBox))
                                             {
                                                 MyFlatForm.showTransparentForm(messageBox);
                                             }

@@ -256,17 +256,17 @@ namespace VDS.Pages_Shortcut
           // myTableTable_VisibleChanged and Cleanup.
           for (int index = 1; index < 9; ++index)
           {
-            string str = "#" + VdsString.GetVdsString(269U);
+            string stateLine = "#" + VdsString.GetVdsString(269U);
             if (this._oldKeysForBP12.Contains(index.ToString()))
             {
-              string part1 = index.ToString() + str + "," + VdsString.GetVdsString(271U) + "/";
+              string part1 = index.ToString() + stateLine + "," + VdsString.GetVdsString(271U) + "/";
               // The active state is shown only on the row whose slot number equals the key ID that
               // was read. Every other paired slot shows "--/--" for the second half of its status.
-              str = !(this.g_KeyIDForBP12 == index.ToString()) ? part1 + "--/--" : part1 + VdsString.GetVdsString(272U) + "/" + this.g_activeStateForBP12;
+              stateLine = !(this.g_KeyIDForBP12 == index.ToString()) ? part1 + "--/--" : part1 + VdsString.GetVdsString(272U) + "/" + this.g_activeStateForBP12;
             }
             else
-              str = index.ToString() + str + ",--/--/--";
-            this._stateListForBP12.Add(str);
+              stateLine = index.ToString() + stateLine + ",--/--/--";
+            this._stateListForBP12.Add(stateLine);
           }
           this.FillReadResult(this._stateListForBP12);
         }
@@ -275,20 +275,20 @@ namespace VDS.Pages_Shortcut
       {
         for (int index = 1; index < 11; ++index)
         {
-          string str = "#" + VdsString.GetVdsString(269U);
+          string stateLine = "#" + VdsString.GetVdsString(269U);
           if (this._oldKeysForBP11.Contains(index.ToString()))
           {
-            string part1 = index.ToString() + str + "," + VdsString.GetVdsString(271U) + "/";
+            string part1 = index.ToString() + stateLine + "," + VdsString.GetVdsString(271U) + "/";
             // In this non-BCM branch, the current key is marked, but its active state is always
             // shown as "--", because no active-state value is read here.
-            str = !(index.ToString() == this.CURRENTKEYID) ? part1 + "--/--" : part1 + VdsString.GetVdsString(272U) + "/--";
+            stateLine = !(index.ToString() == this.CURRENTKEYID) ? part1 + "--/--" : part1 + VdsString.GetVdsString(272U) + "/--";
           }
           else
-            str = index.ToString() + str + ",--/--/--";
+            stateLine = index.ToString() + stateLine + ",--/--/--";
           // Rows are added to the BP12 list even in the BP11-style branch. As a result, a
           // non-empty list after any BP-family read also blocks the default table rebuild in
           // myTableTable_VisibleChanged.
-          this._stateListForBP12.Add(str);
+          this._stateListForBP12.Add(stateLine);
         }
         this.FillReadResult(this._stateListForBP12);
       }
@@ -297,16 +297,16 @@ namespace VDS.Pages_Shortcut
     public void FillReadResult(List<string> info)
     {
       List<TableItem> tableItemList = new List<TableItem>();
-      foreach (string str in info)
+      foreach (string entry in info)
       {
         TableItem tableItem = new TableItem(2);
         tableItem.TextAlign = ContentAlignment.MiddleCenter;
         // Each entry must contain a comma. The text before the first comma becomes the key column,
         // the text after it the status column, and anything after a second comma is dropped.
         // Example: "3#…,--/--/--" gives "3#…" and "--/--/--".
-        string[] strArray = str.Split(',');
-        tableItem.setText(0, strArray[0]);
-        tableItem.setText(1, strArray[1]);
+        string[] columns = entry.Split(',');
+        tableItem.setText(0, columns[0]);
+        tableItem.setText(1, columns[1]);
         tableItemList.Add(tableItem);
       }
       this.myTableTable.setItems(tableItemList);
@@ -758,7 +758,7 @@ namespace VDS.Pages_Shortcut
       string strRawdataFilePath = VDSCore.OverallDirectory + string.Format("\\{0}", (object) (DateTime.Now.ToString(VDSCenter.Vehicle.InternalModel + "_" + VDSCenter.Vehicle.VIN + "_yyyyMMddHHmmss") + "_IMMO_Slice.log"));
       needToMainFrom = 0;
       result_temp = false;
-      bool flag = false;
+      bool synced = false;
       GALBERAImmoSyncConf galberaImmoSyncConf = new GALBERAImmoSyncConf();
       galberaImmoSyncConf.strRawdataFilePath = strRawdataFilePath;
       galberaImmoSyncConf.BCM = new GALBERAImmoECUConf();
@@ -791,11 +791,11 @@ namespace VDS.Pages_Shortcut
       if (!MiddleWareHelper.CheckResultIMMO(galberaResult, galberaImmoSyncConf.BCM.NameTar + "|" + galberaImmoSyncConf.EMS.NameTar, out needToMainFrom))
       {
         result_temp = true;
-        flag = false;
+        synced = false;
       }
       else
-        flag = galberaResult.galberaResult == (short) 0;
-      return flag;
+        synced = galberaResult.galberaResult == (short) 0;
+      return synced;
     }
 
     private bool ImmoStepForAS21(
@@ -809,12 +809,12 @@ namespace VDS.Pages_Shortcut
     {
       bool result_temp;
       int NeetToMainFromLabel;
-      bool flag = this.ImmoStep(emsFamily, bcmFamily, emsECU, bcmECU, pin, immoType, conf, out result_temp, out NeetToMainFromLabel);
+      bool synced = this.ImmoStep(emsFamily, bcmFamily, emsECU, bcmECU, pin, immoType, conf, out result_temp, out NeetToMainFromLabel);
       // A failed result check and a non-zero code both return false here, and the resume step is
       // discarded.
       if (result_temp)
         return false;
-      return flag;
+      return synced;
     }
   }
 }

@@ -400,9 +400,9 @@ namespace VDS.Pages_Shortcut
                             // The slot number is the high nibble of the byte after the
                             // six-character echo. For example, reply "6262023..." gives byte "3x",
                             // so 0x3? >> 4 = 3.
-                            int num = Convert.ToInt32(galbeRaHexaResult.hexaString.Substring(6, 2), 16);
-                            num >>= 4;
-                            g_KeyIDForZP11 = Convert.ToString(num);
+                            int replyByte = Convert.ToInt32(galbeRaHexaResult.hexaString.Substring(6, 2), 16);
+                            replyByte >>= 4;
+                            g_KeyIDForZP11 = Convert.ToString(replyByte);
                             // A high nibble of 0xF gives "15". That case gets its own message and
                             // returns -1 rather than 1, so the caller stops without going to the
                             // main page.
@@ -429,11 +429,11 @@ namespace VDS.Pages_Shortcut
                                 VDSCore.MiddleWare.SAICECUEndTransaction(_bcmFamily.Name, _bcmFamily.ActionEcu.Name);
                                 return;
                             }
-                            num = Convert.ToInt32(galbeRaHexaResult.hexaString.Substring(8, 2), 16);
+                            replyByte = Convert.ToInt32(galbeRaHexaResult.hexaString.Substring(8, 2), 16);
                             // Bit 3 (value 8) of the next byte decides the active state. For
                             // example, byte "0C" has 0x0C & 8 = 8, so the key shows as active.
                             // Byte "04" shows "--".
-                            if ((num & 8) == 8)
+                            if ((replyByte & 8) == 8)
                             {
                                 g_activeStateForZP11 = VdsString.GetVdsString((uint)294);
                             }
@@ -539,24 +539,24 @@ namespace VDS.Pages_Shortcut
                         // The byte after the "62D122" echo is a bitmask of configured slots, with
                         // bit n meaning slot n+1. For example, 0x13 = 1 + 2 + 16 gives slots "1",
                         // "2" and "5". Bits above 0x10 are ignored.
-                        int num = Convert.ToInt32(galbeRaHexaResult.hexaString.Substring(6, 2), 16);
-                        if ((num & 1) == 1)
+                        int slotMask = Convert.ToInt32(galbeRaHexaResult.hexaString.Substring(6, 2), 16);
+                        if ((slotMask & 1) == 1)
                         {
                             _oldKeysForZP11.Add("1");
                         }
-                        if ((num & 2) == 2)
+                        if ((slotMask & 2) == 2)
                         {
                             _oldKeysForZP11.Add("2");
                         }
-                        if ((num & 4) == 4)
+                        if ((slotMask & 4) == 4)
                         {
                             _oldKeysForZP11.Add("3");
                         }
-                        if ((num & 8) == 8)
+                        if ((slotMask & 8) == 8)
                         {
                             _oldKeysForZP11.Add("4");
                         }
-                        if ((num & 0x10) == 16)
+                        if ((slotMask & 0x10) == 16)
                         {
                             _oldKeysForZP11.Add("5");
                         }
@@ -616,11 +616,11 @@ namespace VDS.Pages_Shortcut
                         // report success.
                         for (int i = 0; i < toDeleteKeysForZP11.Count; i++)
                         {
-                            string text = toDeleteKeysForZP11[i];
-                            currentDelKeyID = text;
+                            string keyID = toDeleteKeysForZP11[i];
+                            currentDelKeyID = keyID;
                             // The slot ID is padded to two characters before being appended to the
                             // routine request. For example, key "3" sends "3101700203".
-                            GALBERAHexaResult galbeRaHexaResult = VDSCore.MiddleWare.GALBERAHexa(_bcmFamily.Name, _bcmFamily.ActionEcu.Name, "31017002" + text.PadLeft(2,'0'), false);
+                            GALBERAHexaResult galbeRaHexaResult = VDSCore.MiddleWare.GALBERAHexa(_bcmFamily.Name, _bcmFamily.ActionEcu.Name, "31017002" + keyID.PadLeft(2,'0'), false);
                             if (!MiddleWareHelper.Checkkey_Del(galbeRaHexaResult, _bcmFamily.ActionEcu.Name,out needToMainFrom, "71017002"))
                             {
                                 VDSCore.MiddleWare.SAICECUEndTransaction(_bcmFamily.Name, _bcmFamily.ActionEcu.Name);
