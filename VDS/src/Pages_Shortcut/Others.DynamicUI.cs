@@ -63,10 +63,10 @@ namespace VDS.Pages_Shortcut
 					// sets rows 0 to 5 to 75 and leaves rows 6 and 7 at their designer height.
 					// RowStyles must hold at least RowCount - 2 entries, or the indexer throws.
 					int rowCount = myTableLayoutPanel9.RowCount;
-					int num = 75;
+					int rowHeight = 75;
 					for (int i = 0; i < rowCount - 2; i++)
 					{
-						myTableLayoutPanel9.RowStyles[i].Height = num;
+						myTableLayoutPanel9.RowStyles[i].Height = rowHeight;
 					}
 					// Scrolling is turned off because the few fixed-height rows fit the panel.
 					myTableLayoutPanel9.AutoScroll = false;
@@ -99,10 +99,10 @@ namespace VDS.Pages_Shortcut
 					myTableLayoutPanel9.Controls.Add(btnSelfCheck, 0, 1);
 					myTableLayoutPanel9.Controls.Add(btnLiquidAndGas, 0, 2);
 					int rowCount = myTableLayoutPanel9.RowCount;
-					int num = 75;
+					int rowHeight = 75;
 					for (int i = 0; i < rowCount - 2; i++)
 					{
-						myTableLayoutPanel9.RowStyles[i].Height = num;
+						myTableLayoutPanel9.RowStyles[i].Height = rowHeight;
 					}
 					myTableLayoutPanel9.AutoScroll = false;
 					Size size = new Size(487, 61);
@@ -141,10 +141,10 @@ namespace VDS.Pages_Shortcut
 					int rowCount = myTableLayoutPanel9.RowCount;
 					// Five buttons here use 80-high rows, so each 61-high button gets 19 pixels of
 					// spacing.
-					int num = 80;
+					int rowHeight = 80;
 					for (int i = 0; i < rowCount - 2; i++)
 					{
-						myTableLayoutPanel9.RowStyles[i].Height = num;
+						myTableLayoutPanel9.RowStyles[i].Height = rowHeight;
 					}
 					// The same 487 x 61 size as the other fixed layouts keeps the buttons uniform
 					// across models.
@@ -178,10 +178,10 @@ namespace VDS.Pages_Shortcut
 					myTableLayoutPanel9.Controls.Add(btnSelfCheck, 0, 1);
 					myTableLayoutPanel9.Controls.Add(btnLiquidAndGas, 0, 2);
 					int rowCount = myTableLayoutPanel9.RowCount;
-					int num = 75;
+					int rowHeight = 75;
 					for (int i = 0; i < rowCount - 2; i++)
 					{
-						myTableLayoutPanel9.RowStyles[i].Height = num;
+						myTableLayoutPanel9.RowStyles[i].Height = rowHeight;
 					}
 					myTableLayoutPanel9.AutoScroll = false;
 					Size size = new Size(487, 61);
@@ -330,12 +330,12 @@ namespace VDS.Pages_Shortcut
 			// rows after it.
 			invoker.AddComponent(myTableLayoutPanel9, longButtonGroup1, btnSelfCheck_Click, "Others");
 			int rowCount = myTableLayoutPanel9.RowCount;
-			int num = 65;
+			int rowHeight = 65;
 			for (int i = 0; i < rowCount - 2; i++)
 			{
-				myTableLayoutPanel9.RowStyles[i].Height = num;
+				myTableLayoutPanel9.RowStyles[i].Height = rowHeight;
 			}
-			Size size = new Size(487, num - 5);
+			Size size = new Size(487, rowHeight - 5);
 			invoker.ResizeButtons(size);
 		}
 

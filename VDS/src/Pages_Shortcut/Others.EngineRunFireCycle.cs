@@ -459,9 +459,9 @@ namespace VDS.Pages_Shortcut
             }
         }
 
-        private void FireCycle(int num)
+        private void FireCycle(int countDownNumber)
         {
-            maxCountDownNumber = num;
+            maxCountDownNumber = countDownNumber;
             using (var CountForm = countDownForm = new MyMessageBox8(VdsString.GetVdsString(199u), FireCountDown))
             {
                 MyFlatForm.showTransparentForm(CountForm);

@@ -12,7 +12,7 @@ namespace VDS.Pages_Shortcut
 {
     public partial class Others : BaseUserControl
     {
-        ShortcutEngineRunControl obj = new ShortcutEngineRunControl();
+        ShortcutEngineRunControl engineRunControl = new ShortcutEngineRunControl();
         ShortcutElseLiquidAndGas shortcutElseLiquidAndGas = new ShortcutElseLiquidAndGas();
 
         ShortCutInvoker invoker = new ShortCutInvoker();

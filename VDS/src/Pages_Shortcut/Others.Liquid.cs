@@ -25,7 +25,7 @@ namespace VDS.Pages_Shortcut
 			TabLogicJumpHelper.UILogicOfShortcut(false);
 			try
 			{
-				string text = "";
+				string errorText = "";
 				if (this.myTabControl4.SelectedTab.Name == "tabPageABS1")
 				{
 					this.vdsButtonABSNext.Text = VdsString.GetVdsString(24);
@@ -37,13 +37,13 @@ namespace VDS.Pages_Shortcut
 					// StepStart fills this.family, and every later step call in this flow passes
 					// that stored value, so the start page must succeed before any numbered step
 					// can run.
-					if (this.m_ShortcutElseLiquidAndGas_BP12_BP13.LiquidAndGas_BP13_StepStart(out this.family, out text))
+					if (this.m_ShortcutElseLiquidAndGas_BP12_BP13.LiquidAndGas_BP13_StepStart(out this.family, out errorText))
 					{
 						this.myTabControl4.SelectTab("tabPageABS3");
 					}
 					else
 					{
-						this.lblABSError.Text = text;
+						this.lblABSError.Text = errorText;
 						this.myTabControl4.SelectTab("tabPageABSError");
 						ThreadSafetyUIHelper.ChangeControlText(this.vdsButtonABSNext, VdsString.GetVdsString(24));
 						VDSCore.StrongLogManager.StopLog(false);
@@ -56,7 +56,7 @@ namespace VDS.Pages_Shortcut
 				else if (this.myTabControl4.SelectedTab.Name == "tabPageABSStep1_1")
 				{
 					VDSCenter.VDSForm.Enabled = false;
-					if (this.m_ShortcutElseLiquidAndGas_BP12_BP13.LiquidAndGas_BP13_Step1(this.family, out text))
+					if (this.m_ShortcutElseLiquidAndGas_BP12_BP13.LiquidAndGas_BP13_Step1(this.family, out errorText))
 					{
 						FireCycle(25);
 						// When FireCycle ends with the device offline, the method returns without
@@ -70,7 +70,7 @@ namespace VDS.Pages_Shortcut
 					}
 					else
 					{
-						this.lblABSError.Text = text;
+						this.lblABSError.Text = errorText;
 						this.myTabControl4.SelectTab("tabPageABSError");
 						VDSCore.StrongLogManager.StopLog(false);
 					}
@@ -85,7 +85,7 @@ namespace VDS.Pages_Shortcut
 				else if (this.myTabControl4.SelectedTab.Name == "tabPageABSStep2_1")
 				{
 					VDSCenter.VDSForm.Enabled = false;
-					if (this.m_ShortcutElseLiquidAndGas_BP12_BP13.LiquidAndGas_BP13_Step2(this.family, out text))
+					if (this.m_ShortcutElseLiquidAndGas_BP12_BP13.LiquidAndGas_BP13_Step2(this.family, out errorText))
 					{
 						FireCycle(25);
 						if (!VDSCore.DeviceStatus)
@@ -96,7 +96,7 @@ namespace VDS.Pages_Shortcut
 					}
 					else
 					{
-						this.lblABSError.Text = text;
+						this.lblABSError.Text = errorText;
 						this.myTabControl4.SelectTab("tabPageABSError");
 						VDSCore.StrongLogManager.StopLog(false);
 					}
@@ -111,7 +111,7 @@ namespace VDS.Pages_Shortcut
 				else if (this.myTabControl4.SelectedTab.Name == "tabPageABSStep3_1")
 				{
 					VDSCenter.VDSForm.Enabled = false;
-					if (this.m_ShortcutElseLiquidAndGas_BP12_BP13.LiquidAndGas_BP13_Step3(this.family, out text))
+					if (this.m_ShortcutElseLiquidAndGas_BP12_BP13.LiquidAndGas_BP13_Step3(this.family, out errorText))
 					{
 						// This flow uses different cycle counts per step: 25 for the first two
 						// steps, 0xcc (204) for step three and 0xa5 (165) for step four; the other
@@ -125,7 +125,7 @@ namespace VDS.Pages_Shortcut
 					}
 					else
 					{
-						this.lblABSError.Text = text;
+						this.lblABSError.Text = errorText;
 						this.myTabControl4.SelectTab("tabPageABSError");
 						VDSCore.StrongLogManager.StopLog(false);
 					}
@@ -140,7 +140,7 @@ namespace VDS.Pages_Shortcut
 				else if (this.myTabControl4.SelectedTab.Name == "tabPageABSStep4_1")
 				{
 					VDSCenter.VDSForm.Enabled = false;
-					if (this.m_ShortcutElseLiquidAndGas_BP12_BP13.LiquidAndGas_BP13_Step4(this.family, out text))
+					if (this.m_ShortcutElseLiquidAndGas_BP12_BP13.LiquidAndGas_BP13_Step4(this.family, out errorText))
 					{
 						FireCycle(0xa5);
 						if (!VDSCore.DeviceStatus)
@@ -154,7 +154,7 @@ namespace VDS.Pages_Shortcut
 					}
 					else
 					{
-						this.lblABSError.Text = text;
+						this.lblABSError.Text = errorText;
 						this.myTabControl4.SelectTab("tabPageABSError");
 						VDSCore.StrongLogManager.StopLog(false);
 					}
@@ -167,14 +167,14 @@ namespace VDS.Pages_Shortcut
 					VDSCenter.VDSForm.Enabled = false;
 					// Unlike the other flows, this model needs a closing device call after the
 					// last cycle; success and StopLog(true) depend on it.
-					if (this.m_ShortcutElseLiquidAndGas_BP12_BP13.LiquidAndGas_BP13_StepLast(this.family, out text))
+					if (this.m_ShortcutElseLiquidAndGas_BP12_BP13.LiquidAndGas_BP13_StepLast(this.family, out errorText))
 					{
 						this.myTabControl4.SelectTab("tabPageABSSuccess");
 						VDSCore.StrongLogManager.StopLog(true);
 					}
 					else
 					{
-						this.lblABSError.Text = text;
+						this.lblABSError.Text = errorText;
 						this.myTabControl4.SelectTab("tabPageABSError");
 						VDSCore.StrongLogManager.StopLog(false);
 					}
@@ -211,7 +211,7 @@ namespace VDS.Pages_Shortcut
 		private void GotoLiquid_ZP11(SecurityProperty sp)
 		{
 			TabLogicJumpHelper.UILogicOfShortcut(false);
-			string text = "";
+			string errorText = "";
 			try
 			{
 				if (this.myTabControl4.SelectedTab.Name == "tabPageABS1")
@@ -224,7 +224,7 @@ namespace VDS.Pages_Shortcut
 					// every other model falls through to the ordinary ZP11 start.
 					if (VDSCenter.Vehicle.InternalModel == "IP21" || VDSCenter.Vehicle.InternalModel == "IP22")
 					{
-						if (this.m_ShortcutElseLiquidAndGas_ZP11.LiquidAndGas_IP21_TRW_StepStart(out this.family, sp, out text))
+						if (this.m_ShortcutElseLiquidAndGas_ZP11.LiquidAndGas_IP21_TRW_StepStart(out this.family, sp, out errorText))
 						{
 							this.myTabControl4.SelectTab("tabPageABS3");
 							ThreadSafetyUIHelper.ChangeControlText(this.vdsButtonABSNext, VdsString.GetVdsString(268));
@@ -234,11 +234,11 @@ namespace VDS.Pages_Shortcut
 							// On this path the log is not stopped, unlike the ordinary ZP11 start
 							// failure below.
 							ThreadSafetyUIHelper.ChangeControlText(this.vdsButtonABSNext, VdsString.GetVdsString(24));
-							this.lblABSError.Text = text;
+							this.lblABSError.Text = errorText;
 							this.myTabControl4.SelectTab("tabPageABSError");
 						}
 					}
-					else if (this.m_ShortcutElseLiquidAndGas_ZP11.LiquidAndGas_ZP11_StepStart(out this.family, out text))
+					else if (this.m_ShortcutElseLiquidAndGas_ZP11.LiquidAndGas_ZP11_StepStart(out this.family, out errorText))
 					{
 						this.myTabControl4.SelectTab("tabPageABS3");
 						ThreadSafetyUIHelper.ChangeControlText(this.vdsButtonABSNext, VdsString.GetVdsString(268));
@@ -246,7 +246,7 @@ namespace VDS.Pages_Shortcut
 					else
 					{
 						ThreadSafetyUIHelper.ChangeControlText(this.vdsButtonABSNext, VdsString.GetVdsString(24));
-						this.lblABSError.Text = text;
+						this.lblABSError.Text = errorText;
 						this.myTabControl4.SelectTab("tabPageABSError");
 						VDSCore.StrongLogManager.StopLog(false);
 					}
@@ -261,7 +261,7 @@ namespace VDS.Pages_Shortcut
 					// All four steps call the same Step method with the same family, so the device
 					// sequence repeats itself and only the page shown tells which round is
 					// running.
-					if (this.m_ShortcutElseLiquidAndGas_ZP11.LiquidAndGas_ZP11_Step(this.family, out text))
+					if (this.m_ShortcutElseLiquidAndGas_ZP11.LiquidAndGas_ZP11_Step(this.family, out errorText))
 					{
 						FireCycle(30);
 						if (!VDSCore.DeviceStatus)
@@ -272,7 +272,7 @@ namespace VDS.Pages_Shortcut
 					}
 					else
 					{
-						this.lblABSError.Text = text;
+						this.lblABSError.Text = errorText;
 						this.myTabControl4.SelectTab("tabPageABSError");
 						VDSCore.StrongLogManager.StopLog(false);
 					}
@@ -287,7 +287,7 @@ namespace VDS.Pages_Shortcut
 				else if (this.myTabControl4.SelectedTab.Name == "tabPageABSStep2_1")
 				{
 					VDSCenter.VDSForm.Enabled = false;
-					if (this.m_ShortcutElseLiquidAndGas_ZP11.LiquidAndGas_ZP11_Step(this.family, out text))
+					if (this.m_ShortcutElseLiquidAndGas_ZP11.LiquidAndGas_ZP11_Step(this.family, out errorText))
 					{
 						FireCycle(30);
 						if (!VDSCore.DeviceStatus)
@@ -298,7 +298,7 @@ namespace VDS.Pages_Shortcut
 					}
 					else
 					{
-						this.lblABSError.Text = text;
+						this.lblABSError.Text = errorText;
 						this.myTabControl4.SelectTab("tabPageABSError");
 						VDSCore.StrongLogManager.StopLog(false);
 					}
@@ -313,7 +313,7 @@ namespace VDS.Pages_Shortcut
 				else if (this.myTabControl4.SelectedTab.Name == "tabPageABSStep3_1")
 				{
 					VDSCenter.VDSForm.Enabled = false;
-					if (this.m_ShortcutElseLiquidAndGas_ZP11.LiquidAndGas_ZP11_Step(this.family, out text))
+					if (this.m_ShortcutElseLiquidAndGas_ZP11.LiquidAndGas_ZP11_Step(this.family, out errorText))
 					{
 						FireCycle(30);
 						if (!VDSCore.DeviceStatus)
@@ -324,7 +324,7 @@ namespace VDS.Pages_Shortcut
 					}
 					else
 					{
-						this.lblABSError.Text = text;
+						this.lblABSError.Text = errorText;
 						this.myTabControl4.SelectTab("tabPageABSError");
 						VDSCore.StrongLogManager.StopLog(false);
 					}
@@ -339,7 +339,7 @@ namespace VDS.Pages_Shortcut
 				else if (this.myTabControl4.SelectedTab.Name == "tabPageABSStep4_1")
 				{
 					VDSCenter.VDSForm.Enabled = false;
-					if (this.m_ShortcutElseLiquidAndGas_ZP11.LiquidAndGas_ZP11_Step(this.family, out text))
+					if (this.m_ShortcutElseLiquidAndGas_ZP11.LiquidAndGas_ZP11_Step(this.family, out errorText))
 					{
 						// Communication is cleared before the last cycle, and the log is closed as
 						// successful on entering the _4 page, before the technician confirms the
@@ -357,7 +357,7 @@ namespace VDS.Pages_Shortcut
 					}
 					else
 					{
-						this.lblABSError.Text = text;
+						this.lblABSError.Text = errorText;
 						this.myTabControl4.SelectTab("tabPageABSError");
 						VDSCore.StrongLogManager.StopLog(false);
 					}
@@ -412,7 +412,7 @@ namespace VDS.Pages_Shortcut
 		/// </summary>
 		private void GotoLiquid_AP12()
 		{
-			string text = "";
+			string errorText = "";
 			// This method never calls UILogicOfShortcut and never stops the log, so on error or
 			// success the log stays open until something else closes it.
 			ShortcutElseLiquidAndGas shortcutElseLiquidAndGas = new ShortcutElseLiquidAndGas();
@@ -424,7 +424,7 @@ namespace VDS.Pages_Shortcut
 				}
 				else if (this.myTabControl4.SelectedTab.Name == "tabPageABS2")
 				{
-					if (shortcutElseLiquidAndGas.LiquidAndGas_AP12_StepStart(out this.family, out text))
+					if (shortcutElseLiquidAndGas.LiquidAndGas_AP12_StepStart(out this.family, out errorText))
 					{
 						this.myTabControl4.SelectTab("tabPageABS3");
 						// After a successful start the Next button shows a different caption for
@@ -434,7 +434,7 @@ namespace VDS.Pages_Shortcut
 					}
 					else
 					{
-						this.lblABSError.Text = text;
+						this.lblABSError.Text = errorText;
 						this.myTabControl4.SelectTab("tabPageABSError");
 					}
 				}
@@ -445,7 +445,7 @@ namespace VDS.Pages_Shortcut
 				else if (this.myTabControl4.SelectedTab.Name == "tabPageABSStep1_1")
 				{
 					VDSCenter.VDSForm.Enabled = false;
-					if (shortcutElseLiquidAndGas.LiquidAndGas_AP12_Step(this.family, out text))
+					if (shortcutElseLiquidAndGas.LiquidAndGas_AP12_Step(this.family, out errorText))
 					{
 						// The device status is read after the cycle, so a cycle that disconnects
 						// the device leaves the page on the current step.
@@ -458,7 +458,7 @@ namespace VDS.Pages_Shortcut
 					}
 					else
 					{
-						this.lblABSError.Text = text;
+						this.lblABSError.Text = errorText;
 						this.myTabControl4.SelectTab("tabPageABSError");
 					}
 				}
@@ -472,7 +472,7 @@ namespace VDS.Pages_Shortcut
 				else if (this.myTabControl4.SelectedTab.Name == "tabPageABSStep2_1")
 				{
 					VDSCenter.VDSForm.Enabled = false;
-					if (shortcutElseLiquidAndGas.LiquidAndGas_AP12_Step(this.family, out text))
+					if (shortcutElseLiquidAndGas.LiquidAndGas_AP12_Step(this.family, out errorText))
 					{
 						FireCycle(30);
 						if (!VDSCore.DeviceStatus)
@@ -483,7 +483,7 @@ namespace VDS.Pages_Shortcut
 					}
 					else
 					{
-						this.lblABSError.Text = text;
+						this.lblABSError.Text = errorText;
 						this.myTabControl4.SelectTab("tabPageABSError");
 					}
 				}
@@ -497,7 +497,7 @@ namespace VDS.Pages_Shortcut
 				else if (this.myTabControl4.SelectedTab.Name == "tabPageABSStep3_1")
 				{
 					VDSCenter.VDSForm.Enabled = false;
-					if (shortcutElseLiquidAndGas.LiquidAndGas_AP12_Step(this.family, out text))
+					if (shortcutElseLiquidAndGas.LiquidAndGas_AP12_Step(this.family, out errorText))
 					{
 						FireCycle(30);
 						if (!VDSCore.DeviceStatus)
@@ -508,7 +508,7 @@ namespace VDS.Pages_Shortcut
 					}
 					else
 					{
-						this.lblABSError.Text = text;
+						this.lblABSError.Text = errorText;
 						this.myTabControl4.SelectTab("tabPageABSError");
 					}
 				}
@@ -522,7 +522,7 @@ namespace VDS.Pages_Shortcut
 				else if (this.myTabControl4.SelectedTab.Name == "tabPageABSStep4_1")
 				{
 					VDSCenter.VDSForm.Enabled = false;
-					if (shortcutElseLiquidAndGas.LiquidAndGas_AP12_Step(this.family, out text))
+					if (shortcutElseLiquidAndGas.LiquidAndGas_AP12_Step(this.family, out errorText))
 					{
 						FireCycle(30);
 						if (!VDSCore.DeviceStatus)
@@ -533,7 +533,7 @@ namespace VDS.Pages_Shortcut
 					}
 					else
 					{
-						this.lblABSError.Text = text;
+						this.lblABSError.Text = errorText;
 						this.myTabControl4.SelectTab("tabPageABSError");
 					}
 				}
@@ -565,7 +565,7 @@ namespace VDS.Pages_Shortcut
 		/// </summary>
 		private void GotoLiquid_AP11()
 		{
-			string text = "";
+			string errorText = "";
 			ShortcutElseLiquidAndGas shortcutElseLiquidAndGas = new ShortcutElseLiquidAndGas();
 			try
 			{
@@ -575,14 +575,14 @@ namespace VDS.Pages_Shortcut
 				}
 				else if (this.myTabControl4.SelectedTab.Name == "tabPageABS2")
 				{
-					if (shortcutElseLiquidAndGas.LiquidAndGas_AP11_StepStart(out this.family, out text))
+					if (shortcutElseLiquidAndGas.LiquidAndGas_AP11_StepStart(out this.family, out errorText))
 					{
 						this.myTabControl4.SelectTab("tabPageABS3");
 						ThreadSafetyUIHelper.ChangeControlText(this.vdsButtonABSNext, VdsString.GetVdsString(268));
 					}
 					else
 					{
-						this.lblABSError.Text = text;
+						this.lblABSError.Text = errorText;
 						this.myTabControl4.SelectTab("tabPageABSError");
 					}
 				}
@@ -593,7 +593,7 @@ namespace VDS.Pages_Shortcut
 				else if (this.myTabControl4.SelectedTab.Name == "tabPageABSStep1_1")
 				{
 					VDSCenter.VDSForm.Enabled = false;
-					if (shortcutElseLiquidAndGas.LiquidAndGas_AP11_Step(this.family, out text))
+					if (shortcutElseLiquidAndGas.LiquidAndGas_AP11_Step(this.family, out errorText))
 					{
 						FireCycle(30);
 						if (!VDSCore.DeviceStatus)
@@ -604,7 +604,7 @@ namespace VDS.Pages_Shortcut
 					}
 					else
 					{
-						this.lblABSError.Text = text;
+						this.lblABSError.Text = errorText;
 						this.myTabControl4.SelectTab("tabPageABSError");
 					}
 				}
@@ -618,7 +618,7 @@ namespace VDS.Pages_Shortcut
 				else if (this.myTabControl4.SelectedTab.Name == "tabPageABSStep2_1")
 				{
 					VDSCenter.VDSForm.Enabled = false;
-					if (shortcutElseLiquidAndGas.LiquidAndGas_AP11_Step(this.family, out text))
+					if (shortcutElseLiquidAndGas.LiquidAndGas_AP11_Step(this.family, out errorText))
 					{
 						FireCycle(30);
 						if (!VDSCore.DeviceStatus)
@@ -629,7 +629,7 @@ namespace VDS.Pages_Shortcut
 					}
 					else
 					{
-						this.lblABSError.Text = text;
+						this.lblABSError.Text = errorText;
 						this.myTabControl4.SelectTab("tabPageABSError");
 					}
 				}
@@ -643,7 +643,7 @@ namespace VDS.Pages_Shortcut
 				else if (this.myTabControl4.SelectedTab.Name == "tabPageABSStep3_1")
 				{
 					VDSCenter.VDSForm.Enabled = false;
-					if (shortcutElseLiquidAndGas.LiquidAndGas_AP11_Step(this.family, out text))
+					if (shortcutElseLiquidAndGas.LiquidAndGas_AP11_Step(this.family, out errorText))
 					{
 						FireCycle(30);
 						if (!VDSCore.DeviceStatus)
@@ -654,7 +654,7 @@ namespace VDS.Pages_Shortcut
 					}
 					else
 					{
-						this.lblABSError.Text = text;
+						this.lblABSError.Text = errorText;
 						this.myTabControl4.SelectTab("tabPageABSError");
 					}
 				}
@@ -668,7 +668,7 @@ namespace VDS.Pages_Shortcut
 				else if (this.myTabControl4.SelectedTab.Name == "tabPageABSStep4_1")
 				{
 					VDSCenter.VDSForm.Enabled = false;
-					if (shortcutElseLiquidAndGas.LiquidAndGas_AP11_Step(this.family, out text))
+					if (shortcutElseLiquidAndGas.LiquidAndGas_AP11_Step(this.family, out errorText))
 					{
 						FireCycle(30);
 						if (!VDSCore.DeviceStatus)
@@ -679,7 +679,7 @@ namespace VDS.Pages_Shortcut
 					}
 					else
 					{
-						this.lblABSError.Text = text;
+						this.lblABSError.Text = errorText;
 						this.myTabControl4.SelectTab("tabPageABSError");
 					}
 				}

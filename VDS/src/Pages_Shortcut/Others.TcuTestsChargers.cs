@@ -65,7 +65,7 @@ namespace VDS.Pages_Shortcut
         /// </summary>
         private void vdsBtnReleaseaLeftAtuatorNext_Click(object sender, EventArgs e)
         {
-            string text = "";
+            string resultText = "";
             VDSCenter.VDSForm.Enabled = false;
             ValueBox messageBox = new ValueBox();
             var message = VdsString.GetVdsString(1557);
@@ -81,7 +81,7 @@ namespace VDS.Pages_Shortcut
                     // The step is set to 2 before the routine runs, so success and failure alike
                     // leave the next click leading back to the start.
                     this.releaseaLeftAtuatorStep = 2;
-                    if (new ShortcutElse().ReleaseLeftActuator(out text))
+                    if (new ShortcutElse().ReleaseLeftActuator(out resultText))
                     {
                         myTCReleaseaLeftAtuator.SelectTab("tabPageReleaseaLeftAtuatorSuccess");
                         vdsBtnReleaseaLeftAtuatorNext.Text = VdsString.GetVdsString(836);
@@ -94,7 +94,7 @@ namespace VDS.Pages_Shortcut
                     }
                     else
                     {
-                        this.lblReleaseaLeftAtuatorMsgFailure.Text = text;
+                        this.lblReleaseaLeftAtuatorMsgFailure.Text = resultText;
                         myTCReleaseaLeftAtuator.SelectTab("tabPageReleaseaLeftAtuatorFailure");
                         this.vdsBtnReleaseaLeftAtuatorNext.Text = VdsString.GetVdsString(24);
                         VDS.Utils.VDSCore.StrongLogManager.StopLog(false);
@@ -153,7 +153,7 @@ namespace VDS.Pages_Shortcut
         /// </summary>
         private void vdsBtnReleaseaRightAtuatorNext_Click(object sender, EventArgs e)
         {
-            string text = "";
+            string resultText = "";
             VDSCenter.VDSForm.Enabled = false;
             ValueBox messageBox = new ValueBox();
             var message = VdsString.GetVdsString(1579);
@@ -167,16 +167,16 @@ namespace VDS.Pages_Shortcut
                 if (messageBox.IsTrue)
                 {
                     this.releaseaRightAtuatorStep = 2;
-                    if (new ShortcutElse().ReleaseRightActuator(out text))
+                    if (new ShortcutElse().ReleaseRightActuator(out resultText))
                     {
                         myTCReleaseaRightAtuator.SelectTab("tabPageReleaseaRightAtuatorSuccess");
                         vdsBtnReleaseaRightAtuatorNext.Text = VdsString.GetVdsString(836);
-                        this.lblReleaseaRightAtuatorMsgSuccess.Text = text;
+                        this.lblReleaseaRightAtuatorMsgSuccess.Text = resultText;
                         VDS.Utils.VDSCore.StrongLogManager.StopLog(true);
                     }
                     else
                     {
-                        this.lblReleaseaRightAtuatorMsgFailure.Text = text;
+                        this.lblReleaseaRightAtuatorMsgFailure.Text = resultText;
                         myTCReleaseaRightAtuator.SelectTab("tabPageReleaseaRightAtuatorFailure");
                         vdsBtnReleaseaRightAtuatorNext.Text = VdsString.GetVdsString(24);
                         VDS.Utils.VDSCore.StrongLogManager.StopLog(false);
@@ -257,7 +257,7 @@ namespace VDS.Pages_Shortcut
         /// </summary>
         private void vdsBtnTCUSensorTestNext_Click(object sender, EventArgs e)
         {
-            string text = "";
+            string resultText = "";
             VDSCenter.VDSForm.Enabled = false;
             ValueBox messageBox = new ValueBox();
             var message = VdsString.GetVdsString(1456);
@@ -270,16 +270,16 @@ namespace VDS.Pages_Shortcut
                 if (messageBox.IsTrue)
                 {
                     tcuTestSensorStep = 2;
-                    if (new ShortcutElse().TCUSensorTest(out text))
+                    if (new ShortcutElse().TCUSensorTest(out resultText))
                     {
                         myTCTCUSensorTest.SelectTab("tabPageTCUSensorTestSuccess");
                         vdsBtnTCUSensorTestNext.Text = VdsString.GetVdsString(836);
-                        lblTCUSensorTestSuccess.Text = text;
+                        lblTCUSensorTestSuccess.Text = resultText;
                         VDS.Utils.VDSCore.StrongLogManager.StopLog(true);
                     }
                     else
                     {
-                        lblTCUSensorTestFailure.Text = text;
+                        lblTCUSensorTestFailure.Text = resultText;
                         myTCTCUSensorTest.SelectTab("tabPageTCUSensorTestFailure");
                         vdsBtnTCUSensorTestNext.Text = VdsString.GetVdsString(24);
                         VDS.Utils.VDSCore.StrongLogManager.StopLog(false);
@@ -336,7 +336,7 @@ namespace VDS.Pages_Shortcut
         /// </summary>
         private void vdsBtnBrakeLiningInspectionNext_Click(object sender, EventArgs e)
         {
-            string text = "";
+            string resultText = "";
             VDSCenter.VDSForm.Enabled = false;
             ValueBox messageBox = new ValueBox();
             var message = VdsString.GetVdsString(1461);
@@ -350,15 +350,15 @@ namespace VDS.Pages_Shortcut
                 if (messageBox.IsTrue)
                 {
                     brakeLiningInspectionStep = 2;
-                    if (new ShortcutElse().BrakeLiningInspection(out text))
+                    if (new ShortcutElse().BrakeLiningInspection(out resultText))
                     {
                         myTCBtnBrakeLiningInspection.SelectTab("tabPageBrakeLiningInspectionSuccess");
                         vdsBtnBrakeLiningInspectionNext.Text = VdsString.GetVdsString(836);
-                        lblBrakeLiningInspectionSuccess.Text = text;
+                        lblBrakeLiningInspectionSuccess.Text = resultText;
                     }
                     else
                     {
-                        lblBrakeLiningInspectionFailure.Text = text;
+                        lblBrakeLiningInspectionFailure.Text = resultText;
                         myTCBtnBrakeLiningInspection.SelectTab("tabPageBrakeLiningInspectionFailure");
                         vdsBtnBrakeLiningInspectionNext.Text = VdsString.GetVdsString(24);
                     }
@@ -451,13 +451,13 @@ namespace VDS.Pages_Shortcut
                 }
                 if (messageBox.IsTrue)
                 {
-                    string text = "";
+                    string resultText = "";
                     var subFunctionCode = GetRadioButtonCmd();
                     // This test goes through the m_ShortcutTCUTest_IP21MCE field, not a new
                     // ShortcutElse, and takes the code chosen by the radio buttons.
-                    if (m_ShortcutTCUTest_IP21MCE.TCUTest(out text, subFunctionCode))
+                    if (m_ShortcutTCUTest_IP21MCE.TCUTest(out resultText, subFunctionCode))
                     {
-                        lblTCUTestMesSuccess.Text = text;
+                        lblTCUTestMesSuccess.Text = resultText;
                         // Both outcomes set the same button text, because the next click, at step
                         // 3, always leads back to the start.
                         vdsBtnTCUTestNext.Text = VdsString.GetVdsString(24);
@@ -466,7 +466,7 @@ namespace VDS.Pages_Shortcut
                     }
                     else
                     {
-                        lblTCUTestMesFailure.Text = text;
+                        lblTCUTestMesFailure.Text = resultText;
                         vdsBtnTCUTestNext.Text = VdsString.GetVdsString(24);
                         myTCTCUTest.SelectTab(tabPageTCUTestFailure);
                         VDS.Utils.VDSCore.StrongLogManager.StopLog(false);
@@ -498,18 +498,18 @@ namespace VDS.Pages_Shortcut
         /// </summary>
         private string GetRadioButtonName()
         {
-            string text = "";
+            string buttonName = "";
             if (rbShifting.Checked)
             {
-                text = rbShifting.Text;
+                buttonName = rbShifting.Text;
             }
 
             if (rbClutch.Checked)
             {
-                text = rbClutch.Text;
+                buttonName = rbClutch.Text;
             }
 
-            return text;
+            return buttonName;
         }
 
         /// <summary>
@@ -519,18 +519,18 @@ namespace VDS.Pages_Shortcut
         /// </summary>
         private string GetRadioButtonCmd()
         {
-            string text = "";
+            string command = "";
             if (rbShifting.Checked)
             {
-                text = "01";
+                command = "01";
             }
 
             if (rbClutch.Checked)
             {
-                text = "02";
+                command = "02";
             }
 
-            return text;
+            return command;
         }
 
         /// <summary>
@@ -646,7 +646,7 @@ namespace VDS.Pages_Shortcut
                 BtnNextClick(sender, e);
                 return;
             }
-            string text = "";
+            string resultText = "";
             VDSCenter.VDSForm.Enabled = false;
             ValueBox messageBox = new ValueBox();
             var message = VdsString.GetVdsString(1744);
@@ -662,14 +662,14 @@ namespace VDS.Pages_Shortcut
                     // before the result is known, so if OnboardChargerCircuit throws, the failure
                     // page is what stays on screen.
                     FireCycle(10, 0);
-                    lblOnboardChargerCircuitFailure.Text = text;
+                    lblOnboardChargerCircuitFailure.Text = resultText;
                     myTCOnboardChargerCircuit.SelectTab("tabPageOnboardChargerCircuitFailure");
                     vdsBtnOnboardChargerCircuitNext.Text = VdsString.GetVdsString(24);
 
                     // As in the other flows, the step is advanced before the call so that any
                     // result leaves the next click returning to the start.
                     OnboardChargerCircuitStep = 2;
-                    if (new ShortcutElse().OnboardChargerCircuit(out text))
+                    if (new ShortcutElse().OnboardChargerCircuit(out resultText))
                     {
                         myTCOnboardChargerCircuit.SelectTab("tabPageOnboardChargerCircuitSuccess");
                         vdsBtnOnboardChargerCircuitNext.Text = VdsString.GetVdsString(836);
@@ -677,7 +677,7 @@ namespace VDS.Pages_Shortcut
                     }
                     else
                     {
-                        lblOnboardChargerCircuitFailure.Text = text;
+                        lblOnboardChargerCircuitFailure.Text = resultText;
                         myTCOnboardChargerCircuit.SelectTab("tabPageOnboardChargerCircuitFailure");
                         vdsBtnOnboardChargerCircuitNext.Text = VdsString.GetVdsString(24);
                     }
