@@ -16,17 +16,17 @@ namespace VDS.Pages_Shortcut
     {
         private void AtStdyDrllrGearBoxSelfExcute()
         {
-            string fileName = string.Empty;
+            string failureMessage = string.Empty;
             string strValue = string.Empty;
 
             VDS.Units.Family family = QueryFamilyByName("TCM");
 
             #region 控制器是否存在
-            // fileName is still empty here, so on a missing controller the failure page gets an
+            // failureMessage is still empty here, so on a missing controller the failure page gets an
             // empty text.
-            if (CheckFamilyIsNotNull(family, fileName).Equals(false)) //要打开的模块
+            if (CheckFamilyIsNotNull(family, failureMessage).Equals(false)) //要打开的模块
             {
-                MyTBAtStdyExcuteFailed(fileName);
+                MyTBAtStdyExcuteFailed(failureMessage);
                 return;
             }
             #endregion
@@ -34,9 +34,9 @@ namespace VDS.Pages_Shortcut
             try
             {
                 #region 打开会话等其它准备操作
-                if (Connect(family, out fileName).Equals(false))   //用于打开诊断会话
+                if (Connect(family, out failureMessage).Equals(false))   //用于打开诊断会话
                 {
-                    MyTBAtStdyExcuteFailed(fileName);
+                    MyTBAtStdyExcuteFailed(failureMessage);
                     return;
                 }
                 #endregion
@@ -47,15 +47,15 @@ namespace VDS.Pages_Shortcut
                 #endregion
 
                 #region 1000 - 进行DTC检测，确保所有DTC状态为00
-                if (CheckDTC(family, checkDTCList, ref noPassDTCList, out fileName).Equals(false))  //DTC检测
+                if (CheckDTC(family, checkDTCList, ref noPassDTCList, out failureMessage).Equals(false))  //DTC检测
                 {
                     // CheckDTC may fail with its own error text; only when it gives none is the
                     // message built from the DTCs that did not pass.
-                    if (string.IsNullOrEmpty(fileName))
-                        fileName = new StringBuilder().AppendLine(VdsString.GetVdsString(2702))
+                    if (string.IsNullOrEmpty(failureMessage))
+                        failureMessage = new StringBuilder().AppendLine(VdsString.GetVdsString(2702))
                                                       .AppendLine(string.Join(",", noPassDTCList.ToArray()))
                                                       .ToString();  //不满足学习调整(驱动桥中双电机变速箱)前置条件的要打开的模块
-                    MyTBAtStdyExcuteFailed(fileName);
+                    MyTBAtStdyExcuteFailed(failureMessage);
                     return;
                 }
                 #endregion
@@ -64,7 +64,7 @@ namespace VDS.Pages_Shortcut
                 // The trailing length check rejects any reply that is not exactly 8 characters
                 // before the temperature byte is sliced out at offset 6; without it a short reply
                 // would throw from Substring.
-                if (SendHexaBase(family, "221C06", "621C06", CompareStringStartsWith, false, out fileName, ref strValue).Equals(false) || strValue.Length.Equals(8).Equals(false))
+                if (SendHexaBase(family, "221C06", "621C06", CompareStringStartsWith, false, out failureMessage, ref strValue).Equals(false) || strValue.Length.Equals(8).Equals(false))
                 {
                     using (MyMessageBox2 mmb = new MyMessageBox2(new StringBuilder(VdsString.GetVdsString(2703)).AppendLine(VdsString.GetVdsString(2704)).ToString()))   //请将离合器模式开关变为常规模式。/确认将离合器模式开关变为常规模式。
                     {
@@ -116,9 +116,9 @@ namespace VDS.Pages_Shortcut
                 // Security access comes after the DTC and temperature checks and before the
                 // learning routine starts, so a rejected precondition never unlocks the
                 // controller.
-                if (SecurityAccess(family, out fileName).Equals(false))
+                if (SecurityAccess(family, out failureMessage).Equals(false))
                 {
-                    MyTBAtStdyExcuteFailed(fileName);
+                    MyTBAtStdyExcuteFailed(failureMessage);
                     return;
                 }
                 #endregion
@@ -126,14 +126,14 @@ namespace VDS.Pages_Shortcut
                 #region 1003 - 发送：31010204    返回：71010204     执行自学习
                 // This call uses the overload without the boolean argument that the 221C06 read
                 // passes; an empty error text falls back to the generic learning-failed message.
-                if (SendHexaBase(family, "31010204", "71010204", CompareStringStartsWith, out fileName, ref strValue).Equals(false))
+                if (SendHexaBase(family, "31010204", "71010204", CompareStringStartsWith, out failureMessage, ref strValue).Equals(false))
                 {
-                    if (string.IsNullOrEmpty(fileName))
+                    if (string.IsNullOrEmpty(failureMessage))
                     {
-                        fileName = VdsString.GetVdsString(2707);  //学习失败
+                        failureMessage = VdsString.GetVdsString(2707);  //学习失败
                     }
 
-                    MyTBAtStdyExcuteFailed(fileName);
+                    MyTBAtStdyExcuteFailed(failureMessage);
 
                     return;
                 }
@@ -156,9 +156,9 @@ namespace VDS.Pages_Shortcut
                 {
                     // A failed send aborts at once instead of retrying, so a single lost status
                     // reply ends the learning as failed.
-                    if (SendHexaBase(family, "31030204", null, null, out fileName, ref strValue).Equals(false))
+                    if (SendHexaBase(family, "31030204", null, null, out failureMessage, ref strValue).Equals(false))
                     {
-                        MyTBAtStdyExcuteFailed(fileName);
+                        MyTBAtStdyExcuteFailed(failureMessage);
 
                         return;
                     }
@@ -235,16 +235,16 @@ namespace VDS.Pages_Shortcut
         {
             // Used as the failure text when the controller is missing; Connect overwrites it
             // through its out parameter.
-            string fileName = VdsString.GetVdsString(2710);
+            string failureMessage = VdsString.GetVdsString(2710);
 
             string strValue = string.Empty;
 
             VDS.Units.Family family = QueryFamilyByName("TCM");
 
             #region 控制器是否存在
-            if (CheckFamilyIsNotNull(family, fileName).Equals(false)) //要打开的模块
+            if (CheckFamilyIsNotNull(family, failureMessage).Equals(false)) //要打开的模块
             {
-                MyTBAtStdyExcuteFailed(fileName);
+                MyTBAtStdyExcuteFailed(failureMessage);
 
                 return;
             }
@@ -253,9 +253,9 @@ namespace VDS.Pages_Shortcut
             try
             {
                 #region 打开会话等其它准备操作
-                if (Connect(family, out fileName).Equals(false))   //用于打开诊断会话
+                if (Connect(family, out failureMessage).Equals(false))   //用于打开诊断会话
                 {
-                    MyTBAtStdyExcuteFailed(fileName);
+                    MyTBAtStdyExcuteFailed(failureMessage);
                     return;
                 }
                 #endregion
@@ -267,28 +267,28 @@ namespace VDS.Pages_Shortcut
                 #endregion
 
                 #region 1000 - 进行DTC检测，确保所有DTC状态为00
-                if (CheckDTC(family, checkDTCList, ref noPassDTCList, out fileName).Equals(false))  //DTC检测
+                if (CheckDTC(family, checkDTCList, ref noPassDTCList, out failureMessage).Equals(false))  //DTC检测
                 {
-                    if (string.IsNullOrEmpty(fileName))
+                    if (string.IsNullOrEmpty(failureMessage))
                     {
                         // Unlike the other flow, each failing DTC gets its own line through a
                         // format string.
                         StringBuilder sb = new StringBuilder().AppendLine(VdsString.GetVdsString(2711));  //不满足学习调整(驱动桥中双电机变速箱)前置条件的要打开的模块
 
-                        foreach (string temp in noPassDTCList)
-                            sb.AppendLine(string.Format(VdsString.GetVdsString(2712), temp));
+                        foreach (string dtc in noPassDTCList)
+                            sb.AppendLine(string.Format(VdsString.GetVdsString(2712), dtc));
 
-                        fileName = sb.ToString();
+                        failureMessage = sb.ToString();
                     }
 
-                    MyTBAtStdyExcuteFailed(fileName);
+                    MyTBAtStdyExcuteFailed(failureMessage);
 
                     return;
                 }
                 #endregion
 
                 #region 1001 - 发送：221C06    返回：621C06 AA BB CC   检查当前功能模式是否为常规行车模式
-                if (SendHexaBase(family, "221C06", "621C06", CompareStringStartsWith, false, out fileName, ref strValue).Equals(false) || strValue.Length.Equals(8).Equals(false))
+                if (SendHexaBase(family, "221C06", "621C06", CompareStringStartsWith, false, out failureMessage, ref strValue).Equals(false) || strValue.Length.Equals(8).Equals(false))
                 {
                     using (MyMessageBox2 mmb = new MyMessageBox2(new StringBuilder(VdsString.GetVdsString(2703)).AppendLine(VdsString.GetVdsString(2704)).ToString()))   //请将离合器模式开关变为常规模式。/确认将离合器模式开关变为常规模式。
                     {
@@ -323,17 +323,17 @@ namespace VDS.Pages_Shortcut
                 #endregion
 
                 #region 1002 - 执行Security Access - 等待响应
-                if (SecurityAccess(family, out fileName).Equals(false))
+                if (SecurityAccess(family, out failureMessage).Equals(false))
                 {
-                    MyTBAtStdyExcuteFailed(fileName);
+                    MyTBAtStdyExcuteFailed(failureMessage);
                     return;
                 }
                 #endregion
 
                 #region 1003 - 发送：31010202    返回：71010202     执行自学习
-                if (SendHexaBase(family, "31010202", "71010202", CompareStringStartsWith, out fileName, ref strValue).Equals(false))
+                if (SendHexaBase(family, "31010202", "71010202", CompareStringStartsWith, out failureMessage, ref strValue).Equals(false))
                 {
-                    MyTBAtStdyExcuteFailed(string.IsNullOrEmpty(fileName) ? VdsString.GetVdsString(2710) : fileName);
+                    MyTBAtStdyExcuteFailed(string.IsNullOrEmpty(failureMessage) ? VdsString.GetVdsString(2710) : failureMessage);
 
                     return;
                 }
@@ -352,9 +352,9 @@ namespace VDS.Pages_Shortcut
                 //循环发送诊断命令，直到返回7103020200 时停止发送，否则认为学习调整失败。
                 for (int iLoopTick = 0; iLoopTick < 5000; iLoopTick++) //防止无限循环，假设命令每50mS执行一次，可能要执行4分钟，设置5000次的循环，假设50mS执行一次，允许250秒的时间
                 {
-                    if (SendHexaBase(family, "31030202", null, null, out fileName, ref strValue).Equals(false))
+                    if (SendHexaBase(family, "31030202", null, null, out failureMessage, ref strValue).Equals(false))
                     {
-                        MyTBAtStdyExcuteFailed(fileName);
+                        MyTBAtStdyExcuteFailed(failureMessage);
 
                         return;
                     }
@@ -382,9 +382,9 @@ namespace VDS.Pages_Shortcut
                 #region 1005 - 发送：221C06    返回：621C06        读取控制器温度
                 // The temperature is read again after learning, this time with the boolean
                 // argument true; the same 8-character length rule guards the Substring below.
-                if (SendHexaBase(family, "221C06", "621C06", CompareStringStartsWith, true, out fileName, ref strValue).Equals(false) || strValue.Length.Equals(8).Equals(false))
+                if (SendHexaBase(family, "221C06", "621C06", CompareStringStartsWith, true, out failureMessage, ref strValue).Equals(false) || strValue.Length.Equals(8).Equals(false))
                 {
-                    MyTBAtStdyExcuteFailed(string.IsNullOrEmpty(fileName) ? VdsString.GetVdsString(2714) : fileName);  //学习失败，变速箱控制器温度参数读取失败。请尝试进行TCM参数复位后，重新进行学习。
+                    MyTBAtStdyExcuteFailed(string.IsNullOrEmpty(failureMessage) ? VdsString.GetVdsString(2714) : failureMessage);  //学习失败，变速箱控制器温度参数读取失败。请尝试进行TCM参数复位后，重新进行学习。
 
                     return;
                 }

@@ -453,7 +453,7 @@ namespace VDS.Pages_Shortcut
 
             Thread.Sleep(3000);
 
-            int num = 0;
+            int pollsAce1 = 0;
             GALBERAHexaResult r2 = null;
             do
             {
@@ -468,8 +468,8 @@ namespace VDS.Pages_Shortcut
                     return false;
                 }
 
-                num++;
-                if (num > 5000)
+                pollsAce1++;
+                if (pollsAce1 > 5000)
                 {
                     result = VDS.Dico.VdsString.GetVdsString(1975);
                     VDS.Utils.VDSCore.MiddleWare.SAICECUEndTransaction(emf.Name, emf.ActionEcu.Name);
@@ -514,7 +514,7 @@ namespace VDS.Pages_Shortcut
 
 
                     GALBERAHexaResult r4 = null;
-                    int num1 = 0;
+                    int pollsAce2 = 0;
                     do
                     {
                         r4 = VDS.Utils.VDSCore.MiddleWare.GALBERAHexa(emf.Name, emf.ActionEcu.Name, "3103ACE2");
@@ -527,8 +527,8 @@ namespace VDS.Pages_Shortcut
                             VDS.Utils.VDSCore.MiddleWare.SAICECUEndTransaction(emf.Name, emf.ActionEcu.Name);
                             return false;
                         }
-                        num1++;
-                        if (num1 > 5000)
+                        pollsAce2++;
+                        if (pollsAce2 > 5000)
                         {
                             result = VDS.Dico.VdsString.GetVdsString(1975);
                             VDS.Utils.VDSCore.MiddleWare.SAICECUEndTransaction(emf.Name, emf.ActionEcu.Name);
@@ -657,7 +657,7 @@ namespace VDS.Pages_Shortcut
                 Thread.Sleep(3000);
 
                 GALBERAHexaResult r2 = null;
-                int num = 0;
+                int pollsAce2 = 0;
                 do
                 {
                     r2 = VDS.Utils.VDSCore.MiddleWare.GALBERAHexa(emf.Name, emf.ActionEcu.Name, "3103ACE2");
@@ -670,8 +670,8 @@ namespace VDS.Pages_Shortcut
                         VDS.Utils.VDSCore.MiddleWare.SAICECUEndTransaction(emf.Name, emf.ActionEcu.Name);
                         return false;
                     }
-                    num++;
-                    if (num > 5000)
+                    pollsAce2++;
+                    if (pollsAce2 > 5000)
                     {
                         result = VDS.Dico.VdsString.GetVdsString(1975);
                         VDS.Utils.VDSCore.MiddleWare.SAICECUEndTransaction(emf.Name, emf.ActionEcu.Name);

@@ -595,9 +595,9 @@ namespace VDS.Pages_Shortcut
                 {
                     // The codes are joined in box order First, Third, Fourth, Second before
                     // conversion, which matches the crossed layout used when they are read.
-                    string str = txtVatFirst.Text + "," + txtVatThird.Text
+                    string injectorCodes = txtVatFirst.Text + "," + txtVatThird.Text
                     + "," + txtVatFourth.Text + "," + txtVatSecond.Text;
-                    string injectData = InjectorNoToHex(str);
+                    string injectData = InjectorNoToHex(injectorCodes);
                     // The request is a UDS WriteDataByIdentifier (service 0x2E) with the converted
                     // injector data appended after the fixed prefix.
                     string hex = "2EF1F7FF" + injectData;

@@ -202,19 +202,19 @@ namespace VDS.Pages_Shortcut
                             VDSCenter.VDSForm.Enabled = true;
                             return;
                         }
-                        bool flag = false;
+                        bool resetDone = false;
                         // The ECU name decides the routine; any name not matched here falls back
                         // to the N-position self-learning routine.
                         if (family.ActionEcu.Name == "AT_11001300")
                         {
-                            flag = m_ShortcutStudyReset_TCU.Reset_TCM_AP11(out reason);
+                            resetDone = m_ShortcutStudyReset_TCU.Reset_TCM_AP11(out reason);
                         }
                         else if (family.ActionEcu.Name == "AT_11016100")//6AT_1
                         {
                             // Security access settings passed with this routine: seed request
                             // 2701, key 2702, four-byte seed, algorithm 16.
                             Units.SecurityProperty SequrityClear = new Units.SecurityProperty { Name = "TCU_StudyReset", Logic = true, SeedLength = 4, SendKey = "2702", ReqSeed = "2701", AlgorithmNum = 16 };
-                            flag = m_ShortcutStudyReset_TCU.Clear_EEPROM_data_6AT_1(out reason, SequrityClear);
+                            resetDone = m_ShortcutStudyReset_TCU.Clear_EEPROM_data_6AT_1(out reason, SequrityClear);
                         }
                         else
                         {
@@ -225,9 +225,9 @@ namespace VDS.Pages_Shortcut
                             {
                                 SequrityCala = message.SecurityData;
                             }
-                            flag = m_ShortcutStudyReset_TCU.N_Position_Self_Learning_Tiptronic_6AT(SequrityCala, out reason);
+                            resetDone = m_ShortcutStudyReset_TCU.N_Position_Self_Learning_Tiptronic_6AT(SequrityCala, out reason);
                         }
-                        if (flag)
+                        if (resetDone)
                         {
                             myTabControlTCU.SelectTab("tabPageTCU2");
                             vdsButtonTCUExit.Visible = false;
@@ -295,12 +295,12 @@ namespace VDS.Pages_Shortcut
                 if (myTabControl3.SelectedTab.Name == "tabPageMileage1") //询问客户
                 {
                     //读取当前总里程，计算需要添加的里程值
-                    int num = 0;
+                    int enteredMileage = 0;
                     // A non-numeric or overflowing entry is only logged and the click ends; the
                     // finally block still clears the box and re-enables the form.
                     try
                     {
-                        num = Convert.ToInt32(txtMileage.Text);
+                        enteredMileage = Convert.ToInt32(txtMileage.Text);
                     }
                     catch (Exception ex)
                     {
@@ -311,14 +311,14 @@ namespace VDS.Pages_Shortcut
                     // The entered reading must lie between total - 255 and total, so the offset
                     // added below always falls in 0..255; outside that window the technician sees
                     // a message and nothing is sent.
-                    if (num > total || num < total - 255 || num < 0)
+                    if (enteredMileage > total || enteredMileage < total - 255 || enteredMileage < 0)
                     {
                         VDSCore.ShowVDSMessageBox(VdsString.GetVdsString(1184u));
                         return;
                     }
                     // Offset is the gap between the current total and the entered value, e.g.
                     // total 12000 and entry 11850 give plusnum 150.
-                    plusnum = total - num;
+                    plusnum = total - enteredMileage;
                     ValueBox valueBox = new ValueBox();
                     //再次确认客户是否同意
                     using (MyMessageBox1 myMessageBox = new MyMessageBox1(VdsString.GetVdsString(1177u), valueBox))
@@ -337,11 +337,11 @@ namespace VDS.Pages_Shortcut
                         // After a successful write, a fresh instance reads back both mileage
                         // values so the result page shows what the vehicle now reports.
                         ShortcutStudySetoverMileage shortcutStudySetoverMileage = new ShortcutStudySetoverMileage();
-                        int num2 = 0;
-                        int num3 = 0;
-                        shortcutStudySetoverMileage.GetMileageValue(out num2, out num3);
-                        lblValue1.Text = num2.ToString() + "KM";
-                        lblValue2.Text = num3.ToString() + "KM";
+                        int currentMileage = 0;
+                        int currentStepover = 0;
+                        shortcutStudySetoverMileage.GetMileageValue(out currentMileage, out currentStepover);
+                        lblValue1.Text = currentMileage.ToString() + "KM";
+                        lblValue2.Text = currentStepover.ToString() + "KM";
                         myTabControl3.SelectTab("tabPageMileage2");
                         vdsButtonMileageNext.Text = VdsString.GetVdsString(836u);
                         vdsButtonMileageExit.Visible = false;

@@ -32,13 +32,13 @@ namespace VDS.Pages_Shortcut
             var valueBox = new ValueBox();
 
             // The question is fetched on every press, but it is only shown when the step is 1.
-            var str = VdsString.GetVdsString(1503);//You have confirmed the vehicle condition, Is START Now?
+            var prompt = VdsString.GetVdsString(1503);//You have confirmed the vehicle condition, Is START Now?
             if (aXSensorCalibrationStep == 1)
             {
                 // The box writes the technician's answer into valueBox, and it is disposed before
                 // the answer is read. This works because the answer lives in valueBox, not in the
                 // form.
-                using (var msgBox = new Forms.MyMessageBox1(str, valueBox))
+                using (var msgBox = new Forms.MyMessageBox1(prompt, valueBox))
                 {
                     MyFlatForm.showTransparentForm(msgBox);
                 }
@@ -151,10 +151,10 @@ namespace VDS.Pages_Shortcut
             //询问
             var valueBox = new ValueBox();
 
-            var str = VdsString.GetVdsString(1507);//{ 确认仓库中是否有夹具， ]|[ Comfirm ? }
+            var prompt = VdsString.GetVdsString(1507);//{ 确认仓库中是否有夹具， ]|[ Comfirm ? }
             if (pressureMonitoringResetStep == 1)
             {
-                using (var msgBox = new Forms.MyMessageBox1(str, valueBox))
+                using (var msgBox = new Forms.MyMessageBox1(prompt, valueBox))
                 {
                     MyFlatForm.showTransparentForm(msgBox);
                 }
@@ -266,10 +266,10 @@ namespace VDS.Pages_Shortcut
             //询问
             var valueBox = new ValueBox();
 
-            var str = VdsString.GetVdsString(1183);//Please confirm!
+            var prompt = VdsString.GetVdsString(1183);//Please confirm!
             if (resetTCULearningStep == 1)
             {
-                using (var msgBox = new Forms.MyMessageBox1(str, valueBox))
+                using (var msgBox = new Forms.MyMessageBox1(prompt, valueBox))
                 {
                     MyFlatForm.showTransparentForm(msgBox);
                 }
@@ -459,11 +459,11 @@ namespace VDS.Pages_Shortcut
 
 
 
-            var str = VdsString.GetVdsString(1748);// 请确认是否继续执行
+            var prompt = VdsString.GetVdsString(1748);// 请确认是否继续执行
 
             if (CutEPBForceStep == 1)
             {
-                using (var msgBox = new Forms.MyMessageBox1(str, valueBox))
+                using (var msgBox = new Forms.MyMessageBox1(prompt, valueBox))
                 {
                     MyFlatForm.showTransparentForm(msgBox);
                 }
@@ -581,11 +581,11 @@ namespace VDS.Pages_Shortcut
 
             //询问
             var valueBox = new ValueBox();
-            var str = VdsString.GetVdsString(1752); //Please confirm if you need to continue executing this procedure!
+            var prompt = VdsString.GetVdsString(1752); //Please confirm if you need to continue executing this procedure!
 
             if (CutEPSAngleStep == 1)
             {
-                using (var msgBox = new Forms.MyMessageBox1(str, valueBox))
+                using (var msgBox = new Forms.MyMessageBox1(prompt, valueBox))
                 {
                     MyFlatForm.showTransparentForm(msgBox);
                 }
@@ -690,10 +690,10 @@ namespace VDS.Pages_Shortcut
             //询问
             var valueBox = new ValueBox();
 
-            var str = VdsString.GetVdsString(1515);//WARNING
+            var prompt = VdsString.GetVdsString(1515);//WARNING
             if (batteryIDStep == 1)
             {
-                using (var msgBox = new Forms.MyMessageBox1(str, valueBox))
+                using (var msgBox = new Forms.MyMessageBox1(prompt, valueBox))
                 {
                     MyFlatForm.showTransparentForm(msgBox);
                 }

@@ -347,8 +347,8 @@ namespace VDS.Pages_Shortcut
             string returnMess = "";
             if (brakeLiningReplacementStep == 1)
             {
-                string text = getMsgInfo();
-                if (text == null)
+                string msgInfo = getMsgInfo();
+                if (msgInfo == null)
                 {
                     VDSCore.ShowVDSMessageBox(VdsString.GetVdsString(795));
                     VDSCenter.VDSForm.Enabled = true;
