@@ -240,13 +240,13 @@ namespace VDS.Pages_Shortcut
                             }
                             else if (g_AddSuccessForIP21MCE == 0)//授权成功
                             {
-                                string strSetOption301 = VdsString.GetVdsString(301);
-                                ValueBox setOption301 = new ValueBox();
-                                using (MyMessageBox1 myMessageBox1 = new MyMessageBox1(strSetOption301, setOption301))
+                                string prompt = VdsString.GetVdsString(301);
+                                ValueBox answer = new ValueBox();
+                                using (MyMessageBox1 myMessageBox1 = new MyMessageBox1(prompt, answer))
                                 {
                                     MyFlatForm.showTransparentForm(myMessageBox1);
                                 }
-                                if (setOption301.IsTrue)
+                                if (answer.IsTrue)
                                 {
                                     bRetry = true;  
                                 }
@@ -550,13 +550,13 @@ namespace VDS.Pages_Shortcut
             // KeyReadForAP12, which uses g_KeyIDForAP12 to mark the current key.
             readKeyIDForAP12();
             addToSaveListForAP12();
-            string setOption282 = VdsString.GetVdsString(282);
-            ValueBox setOption285 = new ValueBox();
-            using (MyMessageBox6 myMessageBox6 = new MyMessageBox6(setOption282, setOption285))
+            string prompt = VdsString.GetVdsString(282);
+            ValueBox answer = new ValueBox();
+            using (MyMessageBox6 myMessageBox6 = new MyMessageBox6(prompt, answer))
             {
                 MyFlatForm.showTransparentForm(myMessageBox6);
             }
-            if (setOption285.IsTrue)
+            if (answer.IsTrue)
             {
                 confirmed = true;
             }
