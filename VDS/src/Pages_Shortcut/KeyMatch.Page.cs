@@ -22,12 +22,12 @@ namespace VDS.Pages_Shortcut
   {
     private void GotoStartup()
     {
-      ((Control) this.vdsButtonDeleteNext).Text = VdsString.GetVdsString(268U);
-      ((Control) this.vdsButtonAddKeyNext).Text = VdsString.GetVdsString(268U);
-      ((Control) this.vdsButtonDeleteNext).Visible = true;
-      ((Control) this.vdsButtonDeleteExit).Visible = true;
-      ((Control) this.vdsButtonAddKeyNext).Visible = true;
-      ((Control) this.vdsButtonAddKeyExit).Visible = true;
+      this.vdsButtonDeleteNext.Text = VdsString.GetVdsString(268U);
+      this.vdsButtonAddKeyNext.Text = VdsString.GetVdsString(268U);
+      this.vdsButtonDeleteNext.Visible = true;
+      this.vdsButtonDeleteExit.Visible = true;
+      this.vdsButtonAddKeyNext.Visible = true;
+      this.vdsButtonAddKeyExit.Visible = true;
       // The inner tab controls are reset to their first pages before the main page is selected, so
       // that later entry starts each flow from step 1.
       this.myTabControl2.SelectTab("tabPageDelete1");
@@ -43,10 +43,10 @@ namespace VDS.Pages_Shortcut
     {
       ThreadSafetyUIHelper.ChangeControlText(this.vdsButtonDeleteNext, VdsString.GetVdsString(268U));
       ThreadSafetyUIHelper.ChangeControlText(this.vdsButtonAddKeyNext, VdsString.GetVdsString(268U));
-      ThreadSafetyUIHelper.ChangeControlVisible((Control) this.vdsButtonDeleteNext, (object) true);
-      ThreadSafetyUIHelper.ChangeControlVisible((Control) this.vdsButtonDeleteExit, (object) true);
-      ThreadSafetyUIHelper.ChangeControlVisible((Control) this.vdsButtonAddKeyNext, (object) true);
-      ThreadSafetyUIHelper.ChangeControlVisible((Control) this.vdsButtonAddKeyExit, (object) true);
+      ThreadSafetyUIHelper.ChangeControlVisible(this.vdsButtonDeleteNext, true);
+      ThreadSafetyUIHelper.ChangeControlVisible(this.vdsButtonDeleteExit, true);
+      ThreadSafetyUIHelper.ChangeControlVisible(this.vdsButtonAddKeyNext, true);
+      ThreadSafetyUIHelper.ChangeControlVisible(this.vdsButtonAddKeyExit, true);
       ThreadSafetyUIHelper.SelectTabPageByName(this.myTabControl2, "tabPageDelete1");
       ThreadSafetyUIHelper.SelectTabPageByName(this.myTabControl3, "tabPageAddKey1");
       ThreadSafetyUIHelper.SelectTabPageByName(this.myTabControl1, "tabPageMain");
@@ -59,11 +59,11 @@ namespace VDS.Pages_Shortcut
     /// </summary>
     private void setCommonInfo1()
     {
-      ThreadSafetyUIHelper.ChangeControlEnable((Control) this.vdsButtonAddKeyNext, (object) false);
-      ThreadSafetyUIHelper.ChangeControlVisible((Control) this.vdsButtonAddKeyNext, (object) true);
-      ThreadSafetyUIHelper.ChangeControlVisible((Control) this.vdsButtonAddKeyExit, (object) true);
-      ThreadSafetyUIHelper.ChangeControlVisible((Control) this.vdsButtonSaveCodes, (object) true);
-      ThreadSafetyUIHelper.ChangeControlVisible((Control) this.vdsButtonExportCodes, (object) true);
+      ThreadSafetyUIHelper.ChangeControlEnable(this.vdsButtonAddKeyNext, false);
+      ThreadSafetyUIHelper.ChangeControlVisible(this.vdsButtonAddKeyNext, true);
+      ThreadSafetyUIHelper.ChangeControlVisible(this.vdsButtonAddKeyExit, true);
+      ThreadSafetyUIHelper.ChangeControlVisible(this.vdsButtonSaveCodes, true);
+      ThreadSafetyUIHelper.ChangeControlVisible(this.vdsButtonExportCodes, true);
       this.SetRBApplyAgainChecked(false);
       this.SetRBAuthorizeAgainChecked(false);
     }
@@ -71,17 +71,17 @@ namespace VDS.Pages_Shortcut
     private void setCommonInfo2()
     {
       ThreadSafetyUIHelper.ChangeControlText(this.vdsButtonAddKeyNext, VdsString.GetVdsString(24U));
-      ThreadSafetyUIHelper.ChangeControlEnable((Control) this.vdsButtonAddKeyNext, (object) true);
-      ThreadSafetyUIHelper.ChangeControlVisible((Control) this.vdsButtonAddKeyExit, (object) true);
+      ThreadSafetyUIHelper.ChangeControlEnable(this.vdsButtonAddKeyNext, true);
+      ThreadSafetyUIHelper.ChangeControlVisible(this.vdsButtonAddKeyExit, true);
       ThreadSafetyUIHelper.SelectTabPageByName(this.myTabControl3, "tabPageAddKey6");
     }
 
     private void setCommonInfo3()
     {
       ThreadSafetyUIHelper.ChangeControlText(this.vdsButtonAddKeyNext, VdsString.GetVdsString(268U));
-      ThreadSafetyUIHelper.ChangeControlEnable((Control) this.vdsButtonAddKeyNext, (object) true);
-      ThreadSafetyUIHelper.ChangeControlVisible((Control) this.vdsButtonAddKeyNext, (object) true);
-      ThreadSafetyUIHelper.ChangeControlVisible((Control) this.vdsButtonAddKeyExit, (object) true);
+      ThreadSafetyUIHelper.ChangeControlEnable(this.vdsButtonAddKeyNext, true);
+      ThreadSafetyUIHelper.ChangeControlVisible(this.vdsButtonAddKeyNext, true);
+      ThreadSafetyUIHelper.ChangeControlVisible(this.vdsButtonAddKeyExit, true);
       ThreadSafetyUIHelper.SelectTabPageByName(this.myTabControl2, "tabPageDelete1");
       ThreadSafetyUIHelper.SelectTabPageByName(this.myTabControl3, "tabPageAddKey1");
       ThreadSafetyUIHelper.SelectTabPageByName(this.myTabControl1, "tabPageMain");
@@ -105,12 +105,12 @@ namespace VDS.Pages_Shortcut
         this.lblAddTip6.Text = VdsString.GetVdsString(840U);
       }
       VDSCore.StrongLogManager.StartLog(FunctionType.KeyAdd, this.btnKeyAdd.Text);
-      ((Control) this.vdsButtonSaveCodes).Visible = false;
-      ((Control) this.vdsButtonExportCodes).Visible = false;
-      ((Control) this.vdsButtonAddKeyNext).Enabled = true;
-      ((Control) this.vdsButtonAddKeyNext).Visible = true;
-      ((Control) this.vdsButtonAddKeyExit).Visible = true;
-      ((Control) this.vdsButtonAddKeyExit).Enabled = true;
+      this.vdsButtonSaveCodes.Visible = false;
+      this.vdsButtonExportCodes.Visible = false;
+      this.vdsButtonAddKeyNext.Enabled = true;
+      this.vdsButtonAddKeyNext.Visible = true;
+      this.vdsButtonAddKeyExit.Visible = true;
+      this.vdsButtonAddKeyExit.Enabled = true;
       this.myTabControl1.SelectTab("tabPageAddKey");
       TabLogicJumpHelper.UILogicOfProgramAndCode(false);
     }
@@ -219,14 +219,14 @@ namespace VDS.Pages_Shortcut
       {
         // Add and Disable are locked while the read runs. The finally block turns them back on
         // even if KeyRead throws, so they cannot stay disabled.
-        ThreadSafetyUIHelper.ChangeControlEnable((Control) this.btnKeyDisable, (object) false);
-        ThreadSafetyUIHelper.ChangeControlEnable((Control) this.btnKeyAdd, (object) false);
+        ThreadSafetyUIHelper.ChangeControlEnable(this.btnKeyDisable, false);
+        ThreadSafetyUIHelper.ChangeControlEnable(this.btnKeyAdd, false);
         this.KeyRead();
       }
       finally
       {
-        ThreadSafetyUIHelper.ChangeControlEnable((Control) this.btnKeyDisable, (object) true);
-        ThreadSafetyUIHelper.ChangeControlEnable((Control) this.btnKeyAdd, (object) true);
+        ThreadSafetyUIHelper.ChangeControlEnable(this.btnKeyDisable, true);
+        ThreadSafetyUIHelper.ChangeControlEnable(this.btnKeyAdd, true);
       }
     }
 
@@ -326,12 +326,12 @@ namespace VDS.Pages_Shortcut
       this.lblAddTip6.Text = VdsString.GetVdsString(2633U);
       this.lblAddTip1.Text = VdsString.GetVdsString(2634U) + Environment.NewLine + VdsString.GetVdsString(2635U) + Environment.NewLine + VdsString.GetVdsString(1225U) + Environment.NewLine + VdsString.GetVdsString(1226U);
       VDSCore.StrongLogManager.StartLog(FunctionType.KeyActive, this.btnKeyActive.Text);
-      ((Control) this.vdsButtonSaveCodes).Visible = false;
-      ((Control) this.vdsButtonExportCodes).Visible = false;
-      ((Control) this.vdsButtonAddKeyNext).Enabled = true;
-      ((Control) this.vdsButtonAddKeyNext).Visible = true;
-      ((Control) this.vdsButtonAddKeyExit).Visible = true;
-      ((Control) this.vdsButtonAddKeyExit).Enabled = true;
+      this.vdsButtonSaveCodes.Visible = false;
+      this.vdsButtonExportCodes.Visible = false;
+      this.vdsButtonAddKeyNext.Enabled = true;
+      this.vdsButtonAddKeyNext.Visible = true;
+      this.vdsButtonAddKeyExit.Visible = true;
+      this.vdsButtonAddKeyExit.Enabled = true;
       this.myTabControl1.SelectTab("tabPageAddKey");
       TabLogicJumpHelper.UILogicOfProgramAndCode(false);
     }

@@ -20,17 +20,17 @@ namespace VDS.Pages_Shortcut
             // Only slots 1 to 5 are listed, matching the five bits decoded in getOldKeysForZP11.
             for (int i = 1; i < 6; i++)
             {
-                string param = "#" + VdsString.GetVdsString((uint)269);
+                string param = "#" + VdsString.GetVdsString(269);
                 // Slot membership is compared as text, so IDs must be unpadded decimal strings
                 // such as "3".
                 if (_oldKeysForEP11.Contains(i.ToString()))
                 {
-                    param = i.ToString() + param + "," + VdsString.GetVdsString((uint)271) + "/";
+                    param = i.ToString() + param + "," + VdsString.GetVdsString(271) + "/";
                     // The active state is shown only for the key in use. Other configured slots
                     // show "--/--".
                     if (this.g_KeyIDForEP11 == i.ToString())
                     {
-                        param = param + VdsString.GetVdsString((uint)272) + "/" + this.g_activeStateForEP11;
+                        param = param + VdsString.GetVdsString(272) + "/" + this.g_activeStateForEP11;
                     }
                     else
                     {
@@ -81,13 +81,13 @@ namespace VDS.Pages_Shortcut
 
             for (int i = 1; i < 6; i++)
             {
-                string param = "#" + VdsString.GetVdsString((uint)269);
+                string param = "#" + VdsString.GetVdsString(269);
                 if (_oldKeysForZP11.Contains(i.ToString()))
                 {
-                    param = i.ToString() + param + "," + VdsString.GetVdsString((uint)271) + "/";
+                    param = i.ToString() + param + "," + VdsString.GetVdsString(271) + "/";
                     if (this.g_KeyIDForZP11 == i.ToString())
                     {
-                        param = param + VdsString.GetVdsString((uint)272) + "/" + this.g_activeStateForZP11;
+                        param = param + VdsString.GetVdsString(272) + "/" + this.g_activeStateForZP11;
                     }
                     else
                     {
@@ -135,7 +135,7 @@ namespace VDS.Pages_Shortcut
                 return true;
             }
             addToSaveListForZP11();
-            string strMsg = VdsString.GetVdsString((uint)282);
+            string strMsg = VdsString.GetVdsString(282);
             ValueBox confirm = new ValueBox();
             using (MyMessageBox6 myMessageBox = new MyMessageBox6(strMsg, confirm))
             {
@@ -193,7 +193,7 @@ namespace VDS.Pages_Shortcut
                                 else
                                 {
                                     ThreadSafetyUIHelper.SelectTabPageByName(myTabControl2, "tabPageDelete4");
-                                    ThreadSafetyUIHelper.ChangeControlText(lblTip4, VdsString.GetVdsString((uint)837));
+                                    ThreadSafetyUIHelper.ChangeControlText(lblTip4, VdsString.GetVdsString(837));
                                     needToMainFrom = 0;
                                     //重新获取配置钥匙的情况
                                     getOldKeysForZP11(out needToMainFrom);
@@ -216,7 +216,7 @@ namespace VDS.Pages_Shortcut
                                                 toDeleteKeysForZP11.Add(_oldKeysForZP11.ToArray()[i]);//将需要删除的钥匙添加进去
                                             }
                                         }
-                                        ThreadSafetyUIHelper.ChangeControlText(lblTip4, VdsString.GetVdsString((uint)838));
+                                        ThreadSafetyUIHelper.ChangeControlText(lblTip4, VdsString.GetVdsString(838));
                                         deleteKeysForZP11(out needToMainFrom);
                                         // Success needs both flags: g_delSuccessForZP11 true and
                                         // idelSuccessForZP11 equal to 0.
@@ -224,7 +224,7 @@ namespace VDS.Pages_Shortcut
                                         {
                                             if (idelSuccessForZP11 == 0)
                                             {
-                                                ThreadSafetyUIHelper.ChangeControlText(vdsButtonDeleteNext, VdsString.GetVdsString((uint)836));
+                                                ThreadSafetyUIHelper.ChangeControlText(vdsButtonDeleteNext, VdsString.GetVdsString(836));
                                                 ThreadSafetyUIHelper.ChangeControlVisible(vdsButtonDeleteNext, true);
                                                 ThreadSafetyUIHelper.SelectTabPageByName(myTabControl2, "tabPageDeleteSuccess");
                                                 KeyRead();
@@ -280,22 +280,22 @@ namespace VDS.Pages_Shortcut
         #region VDS.Utils.CheckResult代替FlatForm.CheckHonywellResult;
         private void GotoErrorDeletePageBP11(string Msg)
         {
-            ThreadSafetyUIHelper.ChangeControlText(vdsButtonDeleteNext, VdsString.GetVdsString((uint)24));
+            ThreadSafetyUIHelper.ChangeControlText(vdsButtonDeleteNext, VdsString.GetVdsString(24));
             ThreadSafetyUIHelper.ChangeControlVisible(vdsButtonDeleteNext, true);
             StringBuilder sb = new StringBuilder();
             // currentDelKeyID is cleared after use, so a second error report shows just "#".
-            sb.AppendLine(string.Format("{0}#", currentDelKeyID) + VdsString.GetVdsString((uint)269) + " " + VdsString.GetVdsString((uint)839));
+            sb.AppendLine(string.Format("{0}#", currentDelKeyID) + VdsString.GetVdsString(269) + " " + VdsString.GetVdsString(839));
             currentDelKeyID = string.Empty;
             if (Msg == null)
             {
-                sb.AppendLine(VdsString.GetVdsString((uint)1624));
+                sb.AppendLine(VdsString.GetVdsString(1624));
             }
             else
             {
                 // An input of only spaces counts as blank and gets the generic message.
                 if (Msg.Replace(" ", "") == "")
                 {
-                    sb.AppendLine(VdsString.GetVdsString((uint)1624));
+                    sb.AppendLine(VdsString.GetVdsString(1624));
                 }
                 else
                 {
@@ -310,35 +310,35 @@ namespace VDS.Pages_Shortcut
         #region Utils.checkresulT代替CababLE
         private void GotoErrorDeletePage(string Msg)
         {
-            ThreadSafetyUIHelper.ChangeControlText(vdsButtonDeleteNext, VdsString.GetVdsString((uint)24));
+            ThreadSafetyUIHelper.ChangeControlText(vdsButtonDeleteNext, VdsString.GetVdsString(24));
             ThreadSafetyUIHelper.ChangeControlVisible(vdsButtonDeleteNext, true);
             StringBuilder sb = new StringBuilder();
-            sb.AppendLine(string.Format("{0}#", currentDelKeyID) + VdsString.GetVdsString((uint)269) + " " + VdsString.GetVdsString((uint)839));
+            sb.AppendLine(string.Format("{0}#", currentDelKeyID) + VdsString.GetVdsString(269) + " " + VdsString.GetVdsString(839));
             currentDelKeyID = string.Empty;
             // Codes must be uppercase two-digit hex strings. Anything else, including an empty
             // string, falls through to the generic message.
             switch (Msg)
             {
                 case "09":
-                    sb.AppendLine(VdsString.GetVdsString((uint)1287));
+                    sb.AppendLine(VdsString.GetVdsString(1287));
                     break;
                 case "0A":
-                    sb.AppendLine(VdsString.GetVdsString((uint)1288));
+                    sb.AppendLine(VdsString.GetVdsString(1288));
                     break;
                 case "0B":
-                    sb.AppendLine(VdsString.GetVdsString((uint)1289));
+                    sb.AppendLine(VdsString.GetVdsString(1289));
                     break;
                 case "0C":
-                    sb.AppendLine(VdsString.GetVdsString((uint)1290));
+                    sb.AppendLine(VdsString.GetVdsString(1290));
                     break;
                 case "16":
-                    sb.AppendLine(VdsString.GetVdsString((uint)1291));
+                    sb.AppendLine(VdsString.GetVdsString(1291));
                     break;
                 case "17":
-                    sb.AppendLine(VdsString.GetVdsString((uint)1292));
+                    sb.AppendLine(VdsString.GetVdsString(1292));
                     break;
                 default:
-                    sb.AppendLine(VdsString.GetVdsString((uint)1624));
+                    sb.AppendLine(VdsString.GetVdsString(1624));
                     break;
             }
             ThreadSafetyUIHelper.ChangeControlText(lblTip6, sb.ToString());
@@ -408,7 +408,7 @@ namespace VDS.Pages_Shortcut
                             // main page.
                             if (g_KeyIDForZP11 == "15")
                             {
-                                using (MyMessageBox2 myMessageBox = new MyMessageBox2(VdsString.GetVdsString((uint)2181)))
+                                using (MyMessageBox2 myMessageBox = new MyMessageBox2(VdsString.GetVdsString(2181)))
                                 {
                                     MyFlatForm.showTransparentForm(myMessageBox);
                                 }
@@ -421,7 +421,7 @@ namespace VDS.Pages_Shortcut
                             // shown as the current key.
                             if (Convert.ToInt32(g_KeyIDForZP11) < 1 || Convert.ToInt32(g_KeyIDForZP11) > 8)
                             {
-                                using (MyMessageBox2 myMessageBox2 = new MyMessageBox2(VdsString.GetVdsString((uint)2182)))
+                                using (MyMessageBox2 myMessageBox2 = new MyMessageBox2(VdsString.GetVdsString(2182)))
                                 {
                                     MyFlatForm.showTransparentForm(myMessageBox2);
                                 }
@@ -435,7 +435,7 @@ namespace VDS.Pages_Shortcut
                             // Byte "04" shows "--".
                             if ((replyByte & 8) == 8)
                             {
-                                g_activeStateForZP11 = VdsString.GetVdsString((uint)294);
+                                g_activeStateForZP11 = VdsString.GetVdsString(294);
                             }
                             else
                             {
@@ -445,7 +445,7 @@ namespace VDS.Pages_Shortcut
                         }
                         else
                         {
-                            using (MyMessageBox2 myMessageBox4 = new MyMessageBox2(VdsString.GetVdsString((uint)710)))
+                            using (MyMessageBox2 myMessageBox4 = new MyMessageBox2(VdsString.GetVdsString(710)))
                             {
                                 MyFlatForm.showTransparentForm(myMessageBox4);
                             }
@@ -463,7 +463,7 @@ namespace VDS.Pages_Shortcut
                 }
                 else
                 {
-                    using (MyMessageBox2 myMessageBox3 = new MyMessageBox2(VdsString.GetVdsString((uint)711)))
+                    using (MyMessageBox2 myMessageBox3 = new MyMessageBox2(VdsString.GetVdsString(711)))
                     {
                         MyFlatForm.showTransparentForm(myMessageBox3);
                     }
@@ -531,7 +531,7 @@ namespace VDS.Pages_Shortcut
                         // _oldKeysForZP11 left empty, so the caller goes to the main page.
                         if (galbeRaHexaResult.galberaResult != 0)
                         {
-                            causeForZP11 = VdsString.GetVdsString((uint)712) + "！";
+                            causeForZP11 = VdsString.GetVdsString(712) + "！";
                             needToMainFrom = 1;
                             VDSCore.MiddleWare.SAICECUEndTransaction(_bcmFamily.Name, _bcmFamily.ActionEcu.Name);
                             return;
@@ -564,7 +564,7 @@ namespace VDS.Pages_Shortcut
                     }
                     else
                     {
-                        causeForZP11 = VdsString.GetVdsString((uint)455) + "！";
+                        causeForZP11 = VdsString.GetVdsString(455) + "！";
                         VDSCore.MiddleWare.SAICECUEndTransaction(_bcmFamily.Name, _bcmFamily.ActionEcu.Name);
                         MiddleWareHelper.ShowMes();
                         needToMainFrom = 1;
@@ -573,7 +573,7 @@ namespace VDS.Pages_Shortcut
                 }
                 else
                 {
-                    causeForZP11 = VdsString.GetVdsString((uint)711) + "！";
+                    causeForZP11 = VdsString.GetVdsString(711) + "！";
                     VDSCore.MiddleWare.SAICECUEndTransaction(_bcmFamily.Name, _bcmFamily.ActionEcu.Name);
                 }
             }
@@ -635,7 +635,7 @@ namespace VDS.Pages_Shortcut
                             if (galbeRaHexaResult.galberaResult != 0)
                             {
                                 VDSCore.StrongLogManager.StopLog(false);
-                                causeForZP11 = VdsString.GetVdsString((uint)292) + "(31017002)" + VdsString.GetVdsString((uint)293);
+                                causeForZP11 = VdsString.GetVdsString(292) + "(31017002)" + VdsString.GetVdsString(293);
                                 VDSCore.MiddleWare.SAICECUEndTransaction(_bcmFamily.Name, _bcmFamily.ActionEcu.Name);
                                 idelSuccessForZP11 = -1;
                                 return;
@@ -673,7 +673,7 @@ namespace VDS.Pages_Shortcut
                     else
                     {
                         VDSCore.StrongLogManager.StopLog(false);
-                        causeForZP11 = "Seed2Key: " + VdsString.GetVdsString((uint)295);
+                        causeForZP11 = "Seed2Key: " + VdsString.GetVdsString(295);
                         VDSCore.MiddleWare.SAICECUEndTransaction(_bcmFamily.Name, _bcmFamily.ActionEcu.Name);
                         idelSuccessForZP11 = -1;
                         g_delSuccessForZP11 = false;
@@ -688,7 +688,7 @@ namespace VDS.Pages_Shortcut
                     // reported as a delete failure with g_delSuccessForZP11 left true, so the
                     // caller shows the error page.
                     VDSCore.StrongLogManager.StopLog(false);
-                    causeForZP11 = "SAICECUBeginTransaction: " + VdsString.GetVdsString((uint)163);
+                    causeForZP11 = "SAICECUBeginTransaction: " + VdsString.GetVdsString(163);
                     VDSCore.MiddleWare.SAICECUEndTransaction(_bcmFamily.Name, _bcmFamily.ActionEcu.Name);
                     idelSuccessForZP11 = -1;
                 }
