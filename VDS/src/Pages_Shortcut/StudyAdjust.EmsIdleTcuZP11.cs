@@ -184,22 +184,22 @@ namespace VDS.Pages_Shortcut
                     // through to return 0 with no bit check.
                     if (VDSCenter.Vehicle.InternalModel.ToString() == "ZP11" || VDSCenter.Vehicle.InternalModel == "ZP11MY13")
                     {
-                        GALBERAHexaResult result1 = VDSCore.MiddleWare.GALBERAHexa(BCM.Name, BCM.ActionEcu.Name, "22D003", false);
-                        exception = MiddleWareHelper.CommonCheckHexaResult(result1, BCM.ActionEcu.Name);
+                        GALBERAHexaResult statusReply = VDSCore.MiddleWare.GALBERAHexa(BCM.Name, BCM.ActionEcu.Name, "22D003", false);
+                        exception = MiddleWareHelper.CommonCheckHexaResult(statusReply, BCM.ActionEcu.Name);
                         if (exception != null)
                         {
                             VDSCore.MiddleWare.SAICECUEndTransaction(BCM.Name, BCM.ActionEcu.Name);
                             return 2;
                         }
 
-                        if (result1.galberaResult == (int)GALBERA_RESULT.GALBERA_RESULT_OK)
+                        if (statusReply.galberaResult == (int)GALBERA_RESULT.GALBERA_RESULT_OK)
                         {
                             // Byte 3 of the hex reply (characters 6-7) is parsed as hex and bit
                             // 0x08 is tested. For a reply of "62D0030A", the byte is 0x0A, 0x0A &
                             // 8 = 8, so the method returns 3. Substring throws if the reply is
                             // shorter than 8 characters; only the IP21MCE/IP2XMY13 branch guards
                             // the length.
-                            if ((Convert.ToInt32(result1.hexaString.Substring(6, 2), 16) & 8) == 8)
+                            if ((Convert.ToInt32(statusReply.hexaString.Substring(6, 2), 16) & 8) == 8)
                             {
                                 VDSCore.MiddleWare.SAICECUEndTransaction(BCM.Name, BCM.ActionEcu.Name);
                                 return 3;
@@ -213,21 +213,21 @@ namespace VDS.Pages_Shortcut
                     }
                     else if (VDSCenter.Vehicle.InternalModel.ToString() == "IP21MCE" || VDSCenter.Vehicle.InternalModel.ToString() == "IP2XMY13")
                     {
-                        GALBERAHexaResult result1 = VDSCore.MiddleWare.GALBERAHexa(BCM.Name, BCM.ActionEcu.Name, "22D001", false);
-                        exception = MiddleWareHelper.CommonCheckHexaResult(result1, BCM.ActionEcu.Name);
+                        GALBERAHexaResult statusReply = VDSCore.MiddleWare.GALBERAHexa(BCM.Name, BCM.ActionEcu.Name, "22D001", false);
+                        exception = MiddleWareHelper.CommonCheckHexaResult(statusReply, BCM.ActionEcu.Name);
                         if (exception != null)
                         {
                             VDSCore.MiddleWare.SAICECUEndTransaction(BCM.Name, BCM.ActionEcu.Name);
                             return 2;
                         }
 
-                        if (result1.galberaResult == (int)GALBERA_RESULT.GALBERA_RESULT_OK)
+                        if (statusReply.galberaResult == (int)GALBERA_RESULT.GALBERA_RESULT_OK)
                         {
                             int dataint = 0;
                             // A reply shorter than 8 hex characters leaves dataint at 0, so the
                             // result is 4 instead of an exception.
-                            if (result1.hexaString.Length >= 8)
-                                dataint = Convert.ToInt32(result1.hexaString.Substring(6, 2), 16) & 8;
+                            if (statusReply.hexaString.Length >= 8)
+                                dataint = Convert.ToInt32(statusReply.hexaString.Substring(6, 2), 16) & 8;
                             if (dataint == 8)
                             {
                                 VDSCore.MiddleWare.SAICECUEndTransaction(BCM.Name, BCM.ActionEcu.Name);

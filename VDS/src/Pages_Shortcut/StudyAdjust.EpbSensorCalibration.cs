@@ -37,8 +37,8 @@ namespace VDS.Pages_Shortcut
                 return false;
             }
 
-            GALBERAResult sr1 = VDS.Utils.VDSCore.MiddleWare.SAICECUBeginTransaction(emf.Name, emf.ActionEcu.Name);
-            string resultStr = VDS.Utils.MiddleWareHelper.CommonCheckResult(sr1, emf.ActionEcu.Name);
+            GALBERAResult beginResult = VDS.Utils.VDSCore.MiddleWare.SAICECUBeginTransaction(emf.Name, emf.ActionEcu.Name);
+            string resultStr = VDS.Utils.MiddleWareHelper.CommonCheckResult(beginResult, emf.ActionEcu.Name);
 
             // A non-null text means the middleware call itself failed. That text is shown as-is in
             // place of a dictionary message.
@@ -50,7 +50,7 @@ namespace VDS.Pages_Shortcut
             }
             // The call went through, but the begin itself was rejected. The transaction is still
             // ended before returning.
-            if (sr1.galberaResult != 0)
+            if (beginResult.galberaResult != 0)
             {
                 resultMess = VDS.Dico.VdsString.GetVdsString(711);
                 VDS.Utils.VDSCore.MiddleWare.SAICECUEndTransaction(emf.Name, emf.ActionEcu.Name);
@@ -174,15 +174,15 @@ namespace VDS.Pages_Shortcut
             if (hexaResult1.hexaString == "7103ACE010")
             {
                 string message = VDS.Dico.VdsString.GetVdsString(1580);
-                VDS.Utils.ValueBox result1 = new VDS.Utils.ValueBox();
-                using (VDS.Forms.MyMessageBox1 f = new VDS.Forms.MyMessageBox1(message, result1, VDS.Dico.VdsString.GetVdsString(43), VDS.Dico.VdsString.GetVdsString(268)))
+                VDS.Utils.ValueBox confirmAce1 = new VDS.Utils.ValueBox();
+                using (VDS.Forms.MyMessageBox1 f = new VDS.Forms.MyMessageBox1(message, confirmAce1, VDS.Dico.VdsString.GetVdsString(43), VDS.Dico.VdsString.GetVdsString(268)))
                 {
                     MyFlatForm.showTransparentForm(f);
                 }
 
                 // When the operator declines, the method returns false and resultMess stays empty.
                 // Callers get no message to show.
-                if (result1.IsTrue)
+                if (confirmAce1.IsTrue)
                 {
                     GALBERAHexaResult hexaResult3 = VDS.Utils.VDSCore.MiddleWare.GALBERAHexa(emf.Name, emf.ActionEcu.Name, "3101ACE1");
                     resultStr = VDS.Utils.MiddleWareHelper.CommonCheckHexaResult(hexaResult3, emf.ActionEcu.Name);
@@ -253,15 +253,15 @@ namespace VDS.Pages_Shortcut
                     if (hexaResult2.hexaString == "7103ACE110")
                     {
                         string message1 = VDS.Dico.VdsString.GetVdsString(1598);
-                        VDS.Utils.ValueBox result2 = new VDS.Utils.ValueBox();
-                        using (VDS.Forms.MyMessageBox1 f = new VDS.Forms.MyMessageBox1(message1, result2, VDS.Dico.VdsString.GetVdsString(43), VDS.Dico.VdsString.GetVdsString(268)))
+                        VDS.Utils.ValueBox confirmAce2 = new VDS.Utils.ValueBox();
+                        using (VDS.Forms.MyMessageBox1 f = new VDS.Forms.MyMessageBox1(message1, confirmAce2, VDS.Dico.VdsString.GetVdsString(43), VDS.Dico.VdsString.GetVdsString(268)))
                         {
                             MyFlatForm.showTransparentForm(f);
                         }
 
                         // Same rule as above: declining here returns false and leaves the message
                         // empty.
-                        if (result2.IsTrue)
+                        if (confirmAce2.IsTrue)
                         {
                             GALBERAHexaResult hexaResult4 = VDS.Utils.VDSCore.MiddleWare.GALBERAHexa(emf.Name, emf.ActionEcu.Name, "3101ACE2");
 
@@ -283,7 +283,7 @@ namespace VDS.Pages_Shortcut
                             Thread.Sleep(3000);
 
                             GALBERAHexaResult hexaResult5 = null;
-                            int count1 = 0;
+                            int pollsAce2 = 0;
                             do
                             {
                                 hexaResult5 = VDS.Utils.VDSCore.MiddleWare.GALBERAHexa(emf.Name, emf.ActionEcu.Name, "3103ACE2");
@@ -296,8 +296,8 @@ namespace VDS.Pages_Shortcut
                                     resultMess = resultStr;
                                     return false;
                                 }
-                                count1++;
-                                if (count1 > 5000)
+                                pollsAce2++;
+                                if (pollsAce2 > 5000)
                                 {
                                     resultMess = VDS.Dico.VdsString.GetVdsString(1975);
                                     VDS.Utils.VDSCore.MiddleWare.SAICECUEndTransaction(emf.Name, emf.ActionEcu.Name);
