@@ -238,9 +238,9 @@ namespace VDS.Pages_Shortcut
         {
             // A header height of 1 hides the tab strips, which the designer sets to 20, so pages
             // change only from code.
-            Size temp = new Size(0, 1);
-            myTabControl1.ItemSize = temp;
-            myTabControl2.ItemSize = temp;
+            Size hiddenTabSize = new Size(0, 1);
+            myTabControl1.ItemSize = hiddenTabSize;
+            myTabControl2.ItemSize = hiddenTabSize;
         }
         /// <summary>
         /// 界面显示时回到首页，并根据车型调整显示内容
