@@ -299,7 +299,7 @@ namespace VDS.Pages_Shortcut
 
                         if (!KeyStart())
                         {
-                            setCommonInfo3();
+                            setCommonInfoWithTabLogic();
                             return;
                         }
                         ThreadSafetyUIHelper.ChangeControlVisible(vdsButtonAddKeyExit, false);
@@ -321,11 +321,11 @@ namespace VDS.Pages_Shortcut
 
                         if (!ConfigureVehicle.ReadConfigureInfoNew("", "", DTCInfo_new, DIDInfo_new, out configureID_new, out newVin_new, false, 3))
                         {
-                            setCommonInfo3();
+                            setCommonInfoWithTabLogic();
                             return;
                         }
                         _vin = newVin_new;
-                        setCommonInfo1();
+                        setCodesInfo();
 
                         ThreadSafetyUIHelper.ChangeControlText(lblVin, newVin_new);
                         ThreadSafetyUIHelper.ChangeControlText(txtAuthorizeCodes, "");
@@ -443,7 +443,7 @@ namespace VDS.Pages_Shortcut
                         // without a second click from the user.
                         vdsButtonAddKeyNext_Click(null, null);
                     }
-                    setCommonInfo1();
+                    setCodesInfo();
                     break;
 
                 default:

@@ -468,7 +468,7 @@ namespace VDS.Pages_Shortcut
                         ThreadSafetyUIHelper.ChangeControlEnable(VDSCenter.VDSForm, false);
                         if (!KeyStart())
                         {
-                            setCommonInfo3();
+                            setCommonInfoWithTabLogic();
                             return;
                         }
                         ThreadSafetyUIHelper.ChangeControlVisible(vdsButtonAddKeyExit, false);
@@ -485,12 +485,12 @@ namespace VDS.Pages_Shortcut
                         if (!ConfigureVehicle.ReadConfigureInfoNew("", "", ECUDiagStatusDict, ECUInfoDict,
                                                             out CmdMIBENIXStr, out VINCode, false, 3))
                         {
-                            setCommonInfo3();
+                            setCommonInfoWithTabLogic();
                             return;
                         }
 
                         _vin = VINCode;
-                        setCommonInfo1();
+                        setCodesInfo();
 
                         ThreadSafetyUIHelper.ChangeControlText(lblVin, VINCode);
                         ThreadSafetyUIHelper.ChangeControlText(txtAuthorizeCodes, "");
@@ -639,7 +639,7 @@ namespace VDS.Pages_Shortcut
                         ThreadSafetyUIHelper.SelectTabPageByName(myTabControl3, "tabPageAddKey1");
                         vdsButtonAddKeyNext_Click(null, null);
                     }
-                    setCommonInfo1();
+                    setCodesInfo();
                     break;
                 default:
                     setCommonInfo();

@@ -236,7 +236,7 @@ namespace VDS.Pages_Shortcut
                     ThreadSafetyUIHelper.ChangeControlEnable(VDSCenter.VDSForm, false);
                     if (KeyStart() == false)
                     {
-                        setCommonInfo3();
+                        setCommonInfoWithTabLogic();
                         return;
                     }
                     ThreadSafetyUIHelper.ChangeControlVisible(vdsButtonDeleteNext, false);

@@ -155,7 +155,7 @@ namespace VDS.Pages_Shortcut
                         ThreadSafetyUIHelper.ChangeControlEnable(VDSCenter.VDSForm, false);
                         if (KeyStart() == false)
                         {
-                            setCommonInfo3();
+                            setCommonInfoWithTabLogic();
                             return;
                         }
                         ThreadSafetyUIHelper.ChangeControlVisible(vdsButtonAddKeyExit, false);
@@ -170,11 +170,11 @@ namespace VDS.Pages_Shortcut
                         String vin;
                         if (ConfigureVehicle.ReadConfigureInfoNew("", "", paraDic, dic, out date, out vin, false, 3) == false)
                         {
-                            setCommonInfo3();
+                            setCommonInfoWithTabLogic();
                             return;
                         }
                         _vin = vin;
-                        setCommonInfo1();
+                        setCodesInfo();
                         ThreadSafetyUIHelper.ChangeControlText(lblVin, vin);
                         ThreadSafetyUIHelper.ChangeControlText(txtAuthorizeCodes, "");
                         // The timestamp is stored in random because the same value has to be used
@@ -293,7 +293,7 @@ namespace VDS.Pages_Shortcut
                         // new request code is generated.
                         vdsButtonAddKeyNext_Click(null,null);
                     }
-                    setCommonInfo1();
+                    setCodesInfo();
                     break;
                 default:
                     setCommonInfo();
@@ -411,7 +411,7 @@ namespace VDS.Pages_Shortcut
                     ThreadSafetyUIHelper.ChangeControlEnable(VDSCenter.VDSForm, false);
                     if (KeyStart() == false)
                     {
-                        setCommonInfo3();
+                        setCommonInfoWithTabLogic();
                         return;
                     }
                     ThreadSafetyUIHelper.ChangeControlVisible(vdsButtonDeleteNext, false);

@@ -326,7 +326,7 @@ namespace VDS.Pages_Shortcut
 
                         if (KeyStart() == false)
                         {
-                            setCommonInfo3();
+                            setCommonInfoWithTabLogic();
                             return;
                         }
 
@@ -348,11 +348,11 @@ namespace VDS.Pages_Shortcut
                         // and any saved request codes are later checked against it.
                         if (ConfigureVehicle.ReadConfigureInfoNew("", "", configinfo1, configinfo2, out factoryenable, out vin, true, 3) == false)
                         {
-                            setCommonInfo3();
+                            setCommonInfoWithTabLogic();
                             return;
                         }
                         _vin = vin;
-                        setCommonInfo1();
+                        setCodesInfo();
 
                         ThreadSafetyUIHelper.ChangeControlText(lblVin, vin);
 
@@ -488,7 +488,7 @@ namespace VDS.Pages_Shortcut
                         }
                     }
 
-                    setCommonInfo1();
+                    setCodesInfo();
 
                     break;
 

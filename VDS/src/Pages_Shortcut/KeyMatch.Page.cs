@@ -57,7 +57,7 @@ namespace VDS.Pages_Shortcut
     /// This prepares the add-key page to show the codes: Next stays visible but disabled, the save
     /// and export buttons appear, and both radio buttons are cleared.
     /// </summary>
-    private void setCommonInfo1()
+    private void setCodesInfo()
     {
       ThreadSafetyUIHelper.ChangeControlEnable(this.vdsButtonAddKeyNext, false);
       ThreadSafetyUIHelper.ChangeControlVisible(this.vdsButtonAddKeyNext, true);
@@ -76,7 +76,7 @@ namespace VDS.Pages_Shortcut
       ThreadSafetyUIHelper.SelectTabPageByName(this.myTabControl3, "tabPageAddKey6");
     }
 
-    private void setCommonInfo3()
+    private void setCommonInfoWithTabLogic()
     {
       ThreadSafetyUIHelper.ChangeControlText(this.vdsButtonAddKeyNext, VdsString.GetVdsString(268U));
       ThreadSafetyUIHelper.ChangeControlEnable(this.vdsButtonAddKeyNext, true);

@@ -258,7 +258,7 @@ namespace VDS.Pages_Shortcut
                         }
                         else
                         {
-                            setCommonInfo3();
+                            setCommonInfoWithTabLogic();
                         }
                     }
                 }
