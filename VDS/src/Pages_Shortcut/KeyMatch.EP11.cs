@@ -130,9 +130,9 @@ namespace VDS.Pages_Shortcut
             }
             catch (NegativeResponseException nrEx)
             {
-                using (MyMessageBox2 tmp_MyMessageBox = new MyMessageBox2(nrEx.Message))
+                using (MyMessageBox2 messageBox = new MyMessageBox2(nrEx.Message))
                 {
-                    MyFlatForm.showTransparentForm(tmp_MyMessageBox);
+                    MyFlatForm.showTransparentForm(messageBox);
                 }
                 causeForEP11 = nrEx.Message;
                 return false;
@@ -372,9 +372,9 @@ namespace VDS.Pages_Shortcut
             }
             catch (NegativeResponseException nrEx)
             {
-                using (MyMessageBox2 tmp_MyMessageBox = new MyMessageBox2(nrEx.Message))
+                using (MyMessageBox2 messageBox = new MyMessageBox2(nrEx.Message))
                 {
-                    MyFlatForm.showTransparentForm(tmp_MyMessageBox);
+                    MyFlatForm.showTransparentForm(messageBox);
 
                 }
                 causeForEP11 = nrEx.Message;
@@ -419,9 +419,9 @@ namespace VDS.Pages_Shortcut
             string message = VdsString.GetVdsString(1851) + "\r\n" + VdsString.GetVdsString(282);
 
             ValueBox answer = new ValueBox();
-            using (MyMessageBox6_1 tmp_MyMessageBox = new MyMessageBox6_1(message, answer))
+            using (MyMessageBox6_1 messageBox = new MyMessageBox6_1(message, answer))
             {
-                MyFlatForm.showTransparentForm(tmp_MyMessageBox);
+                MyFlatForm.showTransparentForm(messageBox);
             }
 
             // Casting to bool assumes the message box always fills answer.Value. A null value
@@ -532,21 +532,21 @@ namespace VDS.Pages_Shortcut
                         {
                             strTip = VdsString.GetVdsString(1307);
                         }
-                        using (MyMessageBox2 tmp_MyMessageBox = new MyMessageBox2(strTip))
+                        using (MyMessageBox2 messageBox = new MyMessageBox2(strTip))
                         {
-                            MyFlatForm.showTransparentForm(tmp_MyMessageBox);
+                            MyFlatForm.showTransparentForm(messageBox);
                         }
                         ThreadSafetyUIHelper.ChangeControlVisible(vdsButtonAddKeyExit, false);
                         ThreadSafetyUIHelper.ChangeControlVisible(vdsButtonAddKeyNext, false);
                         ThreadSafetyUIHelper.ChangeControlVisible(vdsButtonSaveCodes, false);
                         ThreadSafetyUIHelper.ChangeControlVisible(vdsButtonExportCodes, false);
                         ThreadSafetyUIHelper.SelectTabPageByName(myTabControl3, "tabPageAddKey4");
-                        var tmp_NextStep = false;
+                        var addAnotherKey = false;
                         // A status of 0 with the user confirming another key repeats the whole add
                         // transaction, including security access, for each extra key.
                         do
                         {
-                            tmp_NextStep = false;
+                            addAnotherKey = false;
                             if (!_AddKeyForEP11(out g_AddSuccessForEP11))
                             {
                                 GotoErrorAddPage(causeForEP11);
@@ -562,13 +562,13 @@ namespace VDS.Pages_Shortcut
                                     case 0:
                                         ValueBox answer = new ValueBox();
 
-                                        using (MyMessageBox1 tmp_MyMessageBox = new MyMessageBox1(VdsString.GetVdsString(301), answer))
+                                        using (MyMessageBox1 messageBox = new MyMessageBox1(VdsString.GetVdsString(301), answer))
                                         {
-                                            MyFlatForm.showTransparentForm(tmp_MyMessageBox);
+                                            MyFlatForm.showTransparentForm(messageBox);
                                         }
                                         if (answer.IsTrue)
                                         {
-                                            tmp_NextStep = true;
+                                            addAnotherKey = true;
                                         }
                                         else
                                         {
@@ -598,7 +598,7 @@ namespace VDS.Pages_Shortcut
                                         return;
                                 }
                             }
-                        } while (tmp_NextStep);
+                        } while (addAnotherKey);
 
 
                         // This is reached only after the user has chosen to add another key at
@@ -721,9 +721,9 @@ namespace VDS.Pages_Shortcut
                         GALBERAHexaResult m_result = VDSCore.MiddleWare.GALBERAHexa(_bcmFamily.Name, _bcmFamily.ActionEcu.Name, "226202", true, true);
                         if (m_result.galberaResult!=0)
                         {
-                            using (MyMessageBox2 tmp_MyMessageBox = new MyMessageBox2(VdsString.GetVdsString(710)))
+                            using (MyMessageBox2 messageBox = new MyMessageBox2(VdsString.GetVdsString(710)))
                             {
-                                MyFlatForm.showTransparentForm(tmp_MyMessageBox);
+                                MyFlatForm.showTransparentForm(messageBox);
 
                             }
                             VDSCore.MiddleWare.SAICECUEndTransaction(_bcmFamily.Name, _bcmFamily.ActionEcu.Name);
@@ -755,9 +755,9 @@ namespace VDS.Pages_Shortcut
                     }
                     else
                     {
-                        using (MyMessageBox2 tmp_MyMessageBox = new MyMessageBox2(VdsString.GetVdsString(455)))
+                        using (MyMessageBox2 messageBox = new MyMessageBox2(VdsString.GetVdsString(455)))
                         {
-                            MyFlatForm.showTransparentForm(tmp_MyMessageBox);
+                            MyFlatForm.showTransparentForm(messageBox);
 
                         }
                         VDSCore.MiddleWare.SAICECUEndTransaction(_bcmFamily.Name, _bcmFamily.ActionEcu.Name);
@@ -765,9 +765,9 @@ namespace VDS.Pages_Shortcut
                 }
                 else
                 {
-                    using (MyMessageBox2 tmp_MyMessageBox = new MyMessageBox2(VdsString.GetVdsString(711)))
+                    using (MyMessageBox2 messageBox = new MyMessageBox2(VdsString.GetVdsString(711)))
                     {
-                        MyFlatForm.showTransparentForm(tmp_MyMessageBox);
+                        MyFlatForm.showTransparentForm(messageBox);
 
                     }
                     VDSCore.MiddleWare.SAICECUEndTransaction(_bcmFamily.Name, _bcmFamily.ActionEcu.Name);
@@ -775,9 +775,9 @@ namespace VDS.Pages_Shortcut
             }
             catch (NegativeResponseException nrEx)
             {
-                using (MyMessageBox2 tmp_MyMessageBox = new MyMessageBox2(nrEx.Message))
+                using (MyMessageBox2 messageBox = new MyMessageBox2(nrEx.Message))
                 {
-                    MyFlatForm.showTransparentForm(tmp_MyMessageBox);
+                    MyFlatForm.showTransparentForm(messageBox);
 
                 }
                 throw nrEx;
@@ -858,9 +858,9 @@ namespace VDS.Pages_Shortcut
             }
             catch (NegativeResponseException nrEx)
             {
-                using (MyMessageBox2 tmp_MyMessageBox = new MyMessageBox2(nrEx.Message))
+                using (MyMessageBox2 messageBox = new MyMessageBox2(nrEx.Message))
                 {
-                    MyFlatForm.showTransparentForm(tmp_MyMessageBox);
+                    MyFlatForm.showTransparentForm(messageBox);
 
                 }
                 // On a negative response the transaction is not ended here, unlike the other
