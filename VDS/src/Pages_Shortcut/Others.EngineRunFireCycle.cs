@@ -438,9 +438,9 @@ namespace VDS.Pages_Shortcut
         /// </summary>
         private void FireCycle(int count1, int count2)
         {
-            using (var CountForm2 = new MyMessageBox8(VdsString.GetVdsString(833u)))
+            using (var noticeForm = new MyMessageBox8(VdsString.GetVdsString(833u)))
             {
-                MyFlatForm.showTransparentForm(CountForm2);
+                MyFlatForm.showTransparentForm(noticeForm);
             }
 
             // Must be set before the countdown form is built, because FireCountDown reads it once
@@ -453,9 +453,9 @@ namespace VDS.Pages_Shortcut
                 MyFlatForm.showTransparentForm(CountForm);
             }
 
-            using (var CountForm2 = new MyMessageBox8(VdsString.GetVdsString(834u)))
+            using (var noticeForm = new MyMessageBox8(VdsString.GetVdsString(834u)))
             {
-                MyFlatForm.showTransparentForm(CountForm2);
+                MyFlatForm.showTransparentForm(noticeForm);
             }
         }
 
