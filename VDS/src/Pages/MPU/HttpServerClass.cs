@@ -125,36 +125,36 @@ namespace VDS.Pages.MPU
                     CommonEvent.WriteLog((byte) 0, "access client post request url, is " + context.Request.Url,
                         LogKind.Message, MPUPPFControl.ECUName);
                     this.ReceivedPostFlag = true;
-                    string str2 = new StreamReader(context.Request.InputStream, System.Text.Encoding.UTF8).ReadToEnd();
+                    string body = new StreamReader(context.Request.InputStream, System.Text.Encoding.UTF8).ReadToEnd();
                     // The last two body characters are read as hex into the task ID, so a body
                     // ending "1A" gives 26 and the range is 0 to 255. A body shorter than two
                     // characters throws, and no response is written.
-                    int num = Convert.ToInt16(str2.Substring(str2.Length - 2, 2), 0x10);
+                    int taskId = Convert.ToInt16(body.Substring(body.Length - 2, 2), 0x10);
                     context.Response.KeepAlive = true;
                     context.Response.StatusCode = 200;
                     context.Response.ContentType = "application/json";
                     context.Response.StatusDescription = "success";
                     StreamWriter writer = new StreamWriter(context.Response.OutputStream);
-                    if (num >= 0)
+                    if (taskId >= 0)
                     {
                         new List<string>();
-                        string str3 = string.Empty;
+                        string json = string.Empty;
                         List<JObjectModule> item = new List<JObjectModule>();
                         foreach (MPUFileInfo info in this.PackgInfolist)
                         {
                             // Every package gets the same task ID.
-                            info.TaskId = num;
+                            info.TaskId = taskId;
                             // ModuleID is the file extension without the dot: "pkg.ABC" gives
                             // "ABC".
-                            JObjectModule module2 = new JObjectModule
+                            JObjectModule module = new JObjectModule
                             {
                                 ModuleID = Path.GetExtension(info.Filename).Trim(new char[] { '.' }),
                                 URL = info.URL
                             };
-                            item.Add(module2);
+                            item.Add(module);
                         }
-                        str3 = JsonConvert.SerializeObject(item, Formatting.Indented);
-                        writer.Write(str3);
+                        json = JsonConvert.SerializeObject(item, Formatting.Indented);
+                        writer.Write(json);
                         writer.Flush();
                         writer.Close();
                         context.Response.Close();
@@ -173,31 +173,31 @@ namespace VDS.Pages.MPU
                         LogKind.Message, MPUPPFControl.ECUName);
                     // Drops the leading slash. The rest must equal Filename exactly; it is not
                     // URL-decoded and any query is kept.
-                    string str4 = context.Request.RawUrl.Substring(1, context.Request.RawUrl.Length - 1);
-                    foreach (MPUFileInfo info2 in this.PackgInfolist)
+                    string fileName = context.Request.RawUrl.Substring(1, context.Request.RawUrl.Length - 1);
+                    foreach (MPUFileInfo package in this.PackgInfolist)
                     {
-                        if (str4 == info2.Filename)
+                        if (fileName == package.Filename)
                         {
                             // 50 MiB read buffer.
-                            int num2 = 0x3200000;
-                            byte[] buffer = new byte[num2];
-                            int num3 = 0;
-                            int num4 = 0;
-                            FileStream stream2 = new FileStream(info2.FilePath, FileMode.Open);
+                            int bufferSize = 0x3200000;
+                            byte[] buffer = new byte[bufferSize];
+                            int bytesRead = 0;
+                            int offset = 0;
+                            FileStream fileStream = new FileStream(package.FilePath, FileMode.Open);
                             // The length must be set before the first write, because the headers
                             // go out with it.
-                            context.Response.ContentLength64 = stream2.Length;
-                            while ((num3 = stream2.Read(buffer, num4, num2)) > 0)
+                            context.Response.ContentLength64 = fileStream.Length;
+                            while ((bytesRead = fileStream.Read(buffer, offset, bufferSize)) > 0)
                             {
-                                outputStream.Write(buffer, 0, num3);
+                                outputStream.Write(buffer, 0, bytesRead);
                                 outputStream.Flush();
                             }
-                            stream2.Close();
-                            info2.Process = 100;
+                            fileStream.Close();
+                            package.Process = 100;
                             context.Response.KeepAlive = true;
                             context.Response.StatusCode = 200;
                             context.Response.StatusDescription = "do well";
-                            CommonEvent.WriteLog((byte) 0, info2.FilePath + "mpu file send success", LogKind.Message,
+                            CommonEvent.WriteLog((byte) 0, package.FilePath + "mpu file send success", LogKind.Message,
                                 MPUPPFControl.ECUName);
                         }
                     }

@@ -78,14 +78,14 @@ namespace VDS.Pages.MPU
             };
             List<byte> list2 = new List<byte>();
             Response_Status code = Response_Status.GALBERA_WRONG_SESSION;
-            Response_Status code2 = code;
-            code2 = code;
+            Response_Status sessionStatus = code;
+            sessionStatus = code;
             // 10 03 requests the extended diagnostic session; a positive reply echoes it as 50 03.
             if (this.galberaMW.GALBERAHexa(ecuName, ecuname, "1003", false).hexaString.StartsWith("5003"))
             {
-                code2 = Response_Status.GALBERA_SUCCESS;
+                sessionStatus = Response_Status.GALBERA_SUCCESS;
             }
-            if (code2 != Response_Status.GALBERA_SUCCESS)
+            if (sessionStatus != Response_Status.GALBERA_SUCCESS)
             {
                 return false;
             }
@@ -96,7 +96,7 @@ namespace VDS.Pages.MPU
                 CommonEvent.WriteLog((byte) 0, "no MPU flash ECU been found", LogKind.Error, "");
                 return false;
             }
-            bool flag = false;
+            bool unlocked = false;
             // Security access uses 27 01 for the seed and 27 02 for the key. A failure gets one
             // retry after a wait, and a second failure aborts the run.
             if (this.galberaMW.GALBERASetSKVConf(ecuName, ecuname, "zhb", true, 0x2ecdb585u, 4, "2701", "2702", this.AlgorithmNumber).galberaResult != 0)
@@ -105,21 +105,21 @@ namespace VDS.Pages.MPU
                 Thread.Sleep(0x3a98);
                 if (this.galberaMW.GALBERASetSKVConf(ecuName, ecuname, "zhb", true, 0x2ecdb585u, 4, "2701", "2702", this.AlgorithmNumber).galberaResult == 0)
                 {
-                    flag = true;
+                    unlocked = true;
                 }
             }
             else
             {
-                flag = true;
+                unlocked = true;
             }
-            if (!flag)
+            if (!unlocked)
             {
                 return false;
             }
             StartRoutineControlOptionRecord record = new StartRoutineControlOptionRecord();
-            byte[] buffer = new byte[8];
-            long num = 0L;
-            int num2 = 0;
+            byte[] packageSizeBytes = new byte[8];
+            long totalPackageSize = 0L;
+            int packageCount = 0;
             // Each pass overwrites the MAC, IP and port, so only the last entry's values reach the
             // record. Sizes and the count accumulate over all entries.
             foreach (MPUFileInfo info in this.requestInfoList)
@@ -130,23 +130,23 @@ namespace VDS.Pages.MPU
                 // this method catches it.
                 record.Target_Mpu_Ip_Address = System.Net.IPAddress.Parse(info.IPaddress).GetAddressBytes();
                 // Port in big-endian order: 8080 (0x1F90) becomes 1F 90.
-                byte[] buffer2 = new byte[] { (byte) (info.Port >> 8), (byte) (info.Port & 0xff) };
-                record.Http_Port = buffer2;
-                num += info.oneFilePackageSize;
-                num2++;
+                byte[] portBytes = new byte[] { (byte) (info.Port >> 8), (byte) (info.Port & 0xff) };
+                record.Http_Port = portBytes;
+                totalPackageSize += info.oneFilePackageSize;
+                packageCount++;
             }
             // Total size as big-endian 64-bit: 0x12345678 bytes becomes 00 00 00 00 12 34 56 78.
-            buffer[0] = (byte) (num >> 0x38);
-            buffer[1] = (byte) (num >> 0x30);
-            buffer[2] = (byte) (num >> 40);
-            buffer[3] = (byte) (num >> 0x20);
-            buffer[4] = (byte) (num >> 0x18);
-            buffer[5] = (byte) (num >> 0x10);
-            buffer[6] = (byte) (num >> 8);
-            buffer[7] = (byte) num;
-            record.Package_Size = buffer;
+            packageSizeBytes[0] = (byte) (totalPackageSize >> 0x38);
+            packageSizeBytes[1] = (byte) (totalPackageSize >> 0x30);
+            packageSizeBytes[2] = (byte) (totalPackageSize >> 40);
+            packageSizeBytes[3] = (byte) (totalPackageSize >> 0x20);
+            packageSizeBytes[4] = (byte) (totalPackageSize >> 0x18);
+            packageSizeBytes[5] = (byte) (totalPackageSize >> 0x10);
+            packageSizeBytes[6] = (byte) (totalPackageSize >> 8);
+            packageSizeBytes[7] = (byte) totalPackageSize;
+            record.Package_Size = packageSizeBytes;
             // The count is cast to byte, so 256 entries would be sent as 0.
-            record.Package_Num = (byte) num2;
+            record.Package_Num = (byte) packageCount;
             record.Logical_DID = CommonEvent.StringToByteArray("F187");
             record.DID_Value = CommonEvent.StringToByteArray(MPUPPFControl.EndModuleNumber);
             // Sub-function 01 starts the routine; the two RID bytes and the option record follow.
@@ -160,65 +160,65 @@ namespace VDS.Pages.MPU
             {
                 return false;
             }
-            byte result = 0;
-            byte num4 = 0;
-            byte.TryParse(RID.Substring(0, 2), NumberStyles.HexNumber, null, out result);
-            byte.TryParse(RID.Substring(2), NumberStyles.HexNumber, null, out num4);
-            item.Add(result);
-            item.Add(num4);
-            List<byte> range = record.ToListByte();
-            item.AddRange(range);
-            List<byte> list4 = new List<byte>();
+            byte ridHigh = 0;
+            byte ridLow = 0;
+            byte.TryParse(RID.Substring(0, 2), NumberStyles.HexNumber, null, out ridHigh);
+            byte.TryParse(RID.Substring(2), NumberStyles.HexNumber, null, out ridLow);
+            item.Add(ridHigh);
+            item.Add(ridLow);
+            List<byte> optionRecord = record.ToListByte();
+            item.AddRange(optionRecord);
+            List<byte> reply = new List<byte>();
             string hexString = string.Empty;
             // The middleware takes the request as a hex string with two uppercase digits per byte.
-            foreach (byte num5 in item)
+            foreach (byte requestByte in item)
             {
-                hexString = hexString + num5.ToString("X2");
+                hexString = hexString + requestByte.ToString("X2");
             }
             byte[] sendarray = ToBytesFromHexString(this.galberaMW.GALBERAHexa(ecuName, ecuname, hexString, false).hexaString);
-            list4.AddRange(sendarray);
-            List<byte> list5 = new List<byte>();
-            for (int i = 0; i < list4.Count; i++)
+            reply.AddRange(sendarray);
+            List<byte> replyCopy = new List<byte>();
+            for (int i = 0; i < reply.Count; i++)
             {
-                list5.Add(list4[i]);
+                replyCopy.Add(reply[i]);
             }
-            byte num7 = (byte) StartRoutineStatus.OtherReason;
+            byte startStatus = (byte) StartRoutineStatus.OtherReason;
             // Finds the routine-control positive reply 71 01; the start status is the byte five
             // positions after 0x71. If no such reply is found the status stays OtherReason and the
             // start counts as failed.
-            for (int j = 0; j < list5.Count; j++)
+            for (int j = 0; j < replyCopy.Count; j++)
             {
-                if ((list5[j] == 0x71) && (list5[j + 1] == 1))
+                if ((replyCopy[j] == 0x71) && (replyCopy[j + 1] == 1))
                 {
-                    num7 = list5[j + 5];
+                    startStatus = replyCopy[j + 5];
                     break;
                 }
             }
-            if (num7 == 0)
+            if (startStatus == 0)
             {
                 // Arms the poll loop in CircleSendAndReadData.
                 MPUPPFControl.CircleSendFlag = true;
                 CommonEvent.WriteLog((byte) 0, "start create http transfer.... ", LogKind.Message, MPUPPFControl.ECUName);
                 return true;
             }
-            string str3 = StartRoutineStatus.HttpCommunicationError.ToString();
+            string statusName = StartRoutineStatus.HttpCommunicationError.ToString();
             // Maps the start status to StartRoutineStatus names for the log; any value above 2 is
             // logged as OtherReason.
-            switch (num7)
+            switch (startStatus)
             {
                 case 1:
-                    str3 = StartRoutineStatus.HttpCommunicationError.ToString();
+                    statusName = StartRoutineStatus.HttpCommunicationError.ToString();
                     break;
 
                 case 2:
-                    str3 = StartRoutineStatus.InsufficientStorageSpace.ToString();
+                    statusName = StartRoutineStatus.InsufficientStorageSpace.ToString();
                     break;
 
                 default:
-                    str3 = StartRoutineStatus.OtherReason.ToString();
+                    statusName = StartRoutineStatus.OtherReason.ToString();
                     break;
             }
-            CommonEvent.WriteLog((byte) 0, "update failed：" + str3, LogKind.Error, "");
+            CommonEvent.WriteLog((byte) 0, "update failed：" + statusName, LogKind.Error, "");
             return false;
         }
 
@@ -239,7 +239,7 @@ namespace VDS.Pages.MPU
         {
             try
             {
-                List<byte> range = new List<byte> {
+                List<byte> request = new List<byte> {
                     mpuPPFControl.ServiceID,
                     2
                 };
@@ -247,72 +247,72 @@ namespace VDS.Pages.MPU
                 {
                     return false;
                 }
-                byte result = 0;
-                byte num2 = 0;
-                byte.TryParse(RID.Substring(0, 2), NumberStyles.HexNumber, null, out result);
-                byte.TryParse(RID.Substring(2), NumberStyles.HexNumber, null, out num2);
-                range.Add(result);
-                range.Add(num2);
-                List<byte> list2 = new List<byte>();
+                byte ridHigh = 0;
+                byte ridLow = 0;
+                byte.TryParse(RID.Substring(0, 2), NumberStyles.HexNumber, null, out ridHigh);
+                byte.TryParse(RID.Substring(2), NumberStyles.HexNumber, null, out ridLow);
+                request.Add(ridHigh);
+                request.Add(ridLow);
+                List<byte> reply = new List<byte>();
                 string hexString = string.Empty;
-                foreach (byte num3 in range)
+                foreach (byte requestByte in request)
                 {
-                    hexString = hexString + num3.ToString("X2");
+                    hexString = hexString + requestByte.ToString("X2");
                 }
                 byte[] sendarray = ToBytesFromHexString(
                     this.galberaMW.GALBERAHexa(MPUPPFControl.ECUName, MPUPPFControl.ECUName, hexString, false).hexaString);
-                list2.AddRange(sendarray);
-                List<byte> list3 = new List<byte>();
-                for (int i = 0; i < list2.Count; i++)
+                reply.AddRange(sendarray);
+                List<byte> replyCopy = new List<byte>();
+                for (int i = 0; i < reply.Count; i++)
                 {
-                    list3.Add(list2[i]);
+                    replyCopy.Add(reply[i]);
                 }
-                byte num5 = (byte) StopRoutineStatus.OtherReason;
+                byte stopStatus = (byte) StopRoutineStatus.OtherReason;
                 // The status is the byte six positions after 0x71 in the 71 02 reply. With no such
                 // reply it stays OtherReason and the stop is treated as failed.
-                for (int j = 0; j < list3.Count; j++)
+                for (int j = 0; j < replyCopy.Count; j++)
                 {
-                    if ((list3[j] == 0x71) && (list3[j + 1] == 2))
+                    if ((replyCopy[j] == 0x71) && (replyCopy[j + 1] == 2))
                     {
-                        num5 = list3[j + 6];
+                        stopStatus = replyCopy[j + 6];
                         break;
                     }
                 }
-                string str2 = string.Empty;
-                bool flag = false;
-                switch (num5)
+                string statusName = string.Empty;
+                bool stopped = false;
+                switch (stopStatus)
                 {
                     case 0:
                         MPUPPFControl.CircleSendFlag = false;
-                        str2 = StopRoutineStatus.Success.ToString();
+                        statusName = StopRoutineStatus.Success.ToString();
                         CommonEvent.WriteLog((byte) 0, "stop success", LogKind.Message, MPUPPFControl.ECUName);
                         MPUPPFControl.StopStatus = 0;
-                        flag = true;
+                        stopped = true;
                         break;
 
                     case 1:
-                        str2 = StopRoutineStatus.TaskIdNotExist.ToString();
+                        statusName = StopRoutineStatus.TaskIdNotExist.ToString();
                         CommonEvent.WriteLog((byte) 0, "stop failed, task id does not exist: ", LogKind.Message,
                             MPUPPFControl.ECUName);
                         MPUPPFControl.StopStatus = 1;
-                        flag = false;
+                        stopped = false;
                         break;
 
                     case 2:
-                        str2 = StopRoutineStatus.CurrentProcessNotStoped.ToString();
-                        CommonEvent.WriteLog((byte) 0, "can't stop: " + str2, LogKind.Error, MPUPPFControl.ECUName);
+                        statusName = StopRoutineStatus.CurrentProcessNotStoped.ToString();
+                        CommonEvent.WriteLog((byte) 0, "can't stop: " + statusName, LogKind.Error, MPUPPFControl.ECUName);
                         MPUPPFControl.StopStatus = 2;
-                        flag = false;
+                        stopped = false;
                         break;
 
                     default:
-                        str2 = StopRoutineStatus.OtherReason.ToString();
+                        statusName = StopRoutineStatus.OtherReason.ToString();
                         CommonEvent.WriteLog((byte) 0, "MPU stop failed", LogKind.Error, MPUPPFControl.ECUName);
-                        MPUPPFControl.StopStatus = num5;
-                        flag = false;
+                        MPUPPFControl.StopStatus = stopStatus;
+                        stopped = false;
                         break;
                 }
-                return flag;
+                return stopped;
             }
             catch
             {
@@ -331,17 +331,17 @@ namespace VDS.Pages.MPU
         /// </summary>
         public void CircleSendAndReadData(MPUPPFControl mpuPPF, string ecuName, string ecuname)
         {
-            bool flag = false;
+            bool readByDid = false;
             // With an RID that is not four characters the loop never runs and CircleSendFlag is
             // left as it was.
             if (MPUPPFControl.RID.Length != 4)
             {
                 return;
             }
-            byte result = 0;
-            byte num2 = 0;
-            byte.TryParse(MPUPPFControl.RID.Substring(0, 2), NumberStyles.HexNumber, null, out result);
-            byte.TryParse(MPUPPFControl.RID.Substring(2), NumberStyles.HexNumber, null, out num2);
+            byte ridHigh = 0;
+            byte ridLow = 0;
+            byte.TryParse(MPUPPFControl.RID.Substring(0, 2), NumberStyles.HexNumber, null, out ridHigh);
+            byte.TryParse(MPUPPFControl.RID.Substring(2), NumberStyles.HexNumber, null, out ridLow);
             // A null control clears the flag so the loop is skipped, and RoutingProcessStatus -1
             // marks the run as failed.
             if (mpuPPF == null)
@@ -360,41 +360,41 @@ namespace VDS.Pages.MPU
                 }
                 try
                 {
-                    if (!flag)
+                    if (!readByDid)
                     {
-                        List<byte> range = new List<byte> {
+                        List<byte> request = new List<byte> {
                             mpuPPF.ServiceID,
                             3,
-                            result,
-                            num2
+                            ridHigh,
+                            ridLow
                         };
                         foreach (MPUFileInfo info in this.requestInfoList)
                         {
                             int taskId = info.TaskId;
                             break;
                         }
-                        List<byte> list2 = new List<byte>();
+                        List<byte> reply = new List<byte>();
                         string hexString = string.Empty;
-                        foreach (byte num3 in range)
+                        foreach (byte requestByte in request)
                         {
-                            hexString = hexString + num3.ToString("X2");
+                            hexString = hexString + requestByte.ToString("X2");
                         }
-                        string str3 = MPUPPFControl.galberaMW.GALBERAHexa(ecuName, ecuname, hexString, false).hexaString;
-                        byte[] sendarray = ToBytesFromHexString(str3);
-                        list2.AddRange(sendarray);
+                        string replyHex = MPUPPFControl.galberaMW.GALBERAHexa(ecuName, ecuname, hexString, false).hexaString;
+                        byte[] sendarray = ToBytesFromHexString(replyHex);
+                        reply.AddRange(sendarray);
                         // The reply that triggers the switch is not parsed; only later polls use
                         // the DID read.
-                        if (!str3.StartsWith("7103"))
+                        if (!replyHex.StartsWith("7103"))
                         {
-                            flag = true;
+                            readByDid = true;
                         }
                         else
                         {
                             this.start = true;
-                            List<byte> list3 = new List<byte>();
-                            for (int i = 0; i < list2.Count; i++)
+                            List<byte> replyCopy = new List<byte>();
+                            for (int i = 0; i < reply.Count; i++)
                             {
-                                list3.Add(list2[i]);
+                                replyCopy.Add(reply[i]);
                             }
                             // 0xFE marks a field as not received. If the header is not found the
                             // fields stay 0xFE, which the check at the end treats as failure.
@@ -405,44 +405,44 @@ namespace VDS.Pages.MPU
                             this.byte5 = 0xfe;
                             this.byte7 = 0xfe;
                             this.byte8 = 0xfe;
-                            for (int j = 0; j < list3.Count; j++)
+                            for (int j = 0; j < replyCopy.Count; j++)
                             {
                                 // Payload after 71 03 RID is, in order: byte1, byte2 (transmit
                                 // status), byte3, byte4 (transmit %), byte5 (update status), 10
                                 // bytes into byte6, byte7 (upgrade %), byte8.
-                                if ((((list3[j] == 0x71) && (list3[j + 1] == 3)) && (list3[j + 2] == result)) &&
-                                    (list3[j + 3] == num2))
+                                if ((((replyCopy[j] == 0x71) && (replyCopy[j + 1] == 3)) && (replyCopy[j + 2] == ridHigh)) &&
+                                    (replyCopy[j + 3] == ridLow))
                                 {
-                                    this.byte1 = list3[j + 4];
-                                    this.byte2 = list3[j + 5];
-                                    this.byte3 = list3[j + 6];
-                                    this.byte4 = list3[j + 7];
-                                    this.byte5 = list3[j + 8];
-                                    byte[] buffer3 = new byte[10];
+                                    this.byte1 = replyCopy[j + 4];
+                                    this.byte2 = replyCopy[j + 5];
+                                    this.byte3 = replyCopy[j + 6];
+                                    this.byte4 = replyCopy[j + 7];
+                                    this.byte5 = replyCopy[j + 8];
+                                    byte[] middleBytes = new byte[10];
                                     for (int k = 0; k < 10; k++)
                                     {
-                                        buffer3[k] = list3[j + 9 + k];
+                                        middleBytes[k] = replyCopy[j + 9 + k];
                                     }
-                                    Array.Copy(buffer3, 0, this.byte6, 0, 10);
-                                    this.byte7 = list3[j + 0x13];
-                                    this.byte8 = list3[j + 20];
+                                    Array.Copy(middleBytes, 0, this.byte6, 0, 10);
+                                    this.byte7 = replyCopy[j + 0x13];
+                                    this.byte8 = replyCopy[j + 20];
                                     break;
                                 }
                             }
                             // 0xFF in a progress byte means no value yet and counts as 0.
-                            byte num6 = this.byte4;
-                            byte num7 = this.byte7;
+                            byte transmitProgress = this.byte4;
+                            byte upgradeProgress = this.byte7;
                             if (this.byte4 == 0xff)
                             {
-                                num6 = 0;
+                                transmitProgress = 0;
                             }
                             if (this.byte7 == 0xff)
                             {
-                                num7 = 0;
+                                upgradeProgress = 0;
                             }
                             // Progress is the mean of transmit and upgrade, truncated. 80 and 40
                             // give 60, 80 and 41 give 60, and 100 with 0xFF gives 50.
-                            mpuPPF.ReportProgress((uint) ((num6 * 0.5) + (num7 * 0.5)));
+                            mpuPPF.ReportProgress((uint) ((transmitProgress * 0.5) + (upgradeProgress * 0.5)));
                             this.byte1str = this.byte1.ToString();
                             switch (this.byte2)
                             {
@@ -500,9 +500,9 @@ namespace VDS.Pages.MPU
                                     this.byte5str = "Failed due to other reason";
                                     break;
                             }
-                            foreach (byte num8 in this.byte6)
+                            foreach (byte middleByte in this.byte6)
                             {
-                                this.byte6str = this.byte6str + num8.ToString() + " ";
+                                this.byte6str = this.byte6str + middleByte.ToString() + " ";
                             }
                             this.byte4str = "Tranmit Process " + this.byte4.ToString() + "%";
                             this.byte7str = "Upgrade Process " + this.byte7.ToString() + "%";
@@ -530,16 +530,16 @@ namespace VDS.Pages.MPU
                     }
                     else
                     {
-                        List<byte> list4 = new List<byte>();
-                        List<byte> list5 = new List<byte> {
+                        List<byte> didReply = new List<byte>();
+                        List<byte> didRequest = new List<byte> {
                             0x22,
                             0xb9,
                             0xc0
                         };
                         // 22 B9 C0 reads DID B9C0; a positive reply starts with 62 B9 C0.
                         string hexAsciiString = "22B9C0";
-                        byte[] buffer4 = ToBytesFromHexString(this.galberaMW.GALBERAHexa(ecuName, ecuname, hexAsciiString, false).hexaString);
-                        list4.AddRange(buffer4);
+                        byte[] didReplyBytes = ToBytesFromHexString(this.galberaMW.GALBERAHexa(ecuName, ecuname, hexAsciiString, false).hexaString);
+                        didReply.AddRange(didReplyBytes);
                         this.start = true;
                         this.byte1 = 0xfe;
                         this.byte2 = 0xfe;
@@ -548,39 +548,39 @@ namespace VDS.Pages.MPU
                         this.byte5 = 0xfe;
                         this.byte7 = 0xfe;
                         this.byte8 = 0xfe;
-                        for (int m = 0; m < list4.Count; m++)
+                        for (int m = 0; m < didReply.Count; m++)
                         {
                             // The payload layout matches the routine reply but starts right after
                             // the DID, so every offset is one lower.
-                            if (((list4[m] == 0x62) && (list4[m + 1] == 0xb9)) && (list4[m + 2] == 0xc0))
+                            if (((didReply[m] == 0x62) && (didReply[m + 1] == 0xb9)) && (didReply[m + 2] == 0xc0))
                             {
-                                this.byte1 = list4[m + 3];
-                                this.byte2 = list4[m + 4];
-                                this.byte3 = list4[m + 5];
-                                this.byte4 = list4[m + 6];
-                                this.byte5 = list4[m + 7];
-                                byte[] buffer5 = new byte[10];
+                                this.byte1 = didReply[m + 3];
+                                this.byte2 = didReply[m + 4];
+                                this.byte3 = didReply[m + 5];
+                                this.byte4 = didReply[m + 6];
+                                this.byte5 = didReply[m + 7];
+                                byte[] middleBytes = new byte[10];
                                 for (int n = 0; n < 10; n++)
                                 {
-                                    buffer5[n] = list4[m + 8 + n];
+                                    middleBytes[n] = didReply[m + 8 + n];
                                 }
-                                Array.Copy(buffer5, 0, this.byte6, 0, 10);
-                                this.byte7 = list4[m + 0x12];
-                                this.byte8 = list4[m + 0x13];
+                                Array.Copy(middleBytes, 0, this.byte6, 0, 10);
+                                this.byte7 = didReply[m + 0x12];
+                                this.byte8 = didReply[m + 0x13];
                                 break;
                             }
                         }
-                        byte num10 = this.byte4;
-                        byte num11 = this.byte7;
+                        byte transmitProgress = this.byte4;
+                        byte upgradeProgress = this.byte7;
                         if (this.byte4 == 0xff)
                         {
-                            num10 = 0;
+                            transmitProgress = 0;
                         }
                         if (this.byte7 == 0xff)
                         {
-                            num11 = 0;
+                            upgradeProgress = 0;
                         }
-                        mpuPPF.ReportProgress((uint) ((num10 * 0.5) + (num11 * 0.5)));
+                        mpuPPF.ReportProgress((uint) ((transmitProgress * 0.5) + (upgradeProgress * 0.5)));
                         this.byte1str = this.byte1.ToString();
                         switch (this.byte2)
                         {
@@ -636,20 +636,20 @@ namespace VDS.Pages.MPU
                                 this.byte5str = "Failed due to other reason";
                                 break;
                         }
-                        foreach (byte num12 in this.byte6)
+                        foreach (byte middleByte in this.byte6)
                         {
-                            this.byte6str = this.byte6str + num12.ToString() + " ";
+                            this.byte6str = this.byte6str + middleByte.ToString() + " ";
                         }
                         this.byte4str = "Tranmit Process " + this.byte4.ToString() + "%";
                         this.byte7str = "Upgrade Process " + this.byte7.ToString() + "%";
                         this.byte8str = "F187 update result " + this.byte8.ToString();
-                        string str7 = (((((((this.byte1str + " " + this.byte2str) + " " + this.byte3str) + " " +
+                        string message = (((((((this.byte1str + " " + this.byte2str) + " " + this.byte3str) + " " +
                                             this.byte4str) + " " + this.byte5str) + " " + this.byte6str) + " " +
                                           this.byte7str) + " ") + this.byte8str;
                         Console.WriteLine("byte2: " + this.byte2.ToString() + " byte5: " + this.byte5);
                         if (((this.byte2 > 2) && (this.byte2 != 0xff)) || ((this.byte5 > 2) && (this.byte5 != 0xff)))
                         {
-                            CommonEvent.WriteLog((byte) 0, str7, LogKind.Error, MPUPPFControl.ECUName);
+                            CommonEvent.WriteLog((byte) 0, message, LogKind.Error, MPUPPFControl.ECUName);
                             MPUPPFControl.CircleSendFlag = false;
                             MPU.failed = true;
                             MPUPPFControl.RoutingProcessStatus = -1;
