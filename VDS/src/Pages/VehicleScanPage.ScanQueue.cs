@@ -272,7 +272,7 @@ namespace VDS.Pages
                                 family.ScanResult = ScanResult.Pending;
                                 foreach (ECU ecu in family.EcuList)
                                 {
-                                    bool flag = false;
+                                    bool ecuSelected = false;
                                     // An ECU is tried only if its UcString matches the vehicle
                                     // features. When there is no feature list, or the ECU has no
                                     // UcString, every ECU is tried.
@@ -280,14 +280,14 @@ namespace VDS.Pages
                                     {
                                         if (VDSCore.ContainFeature(VDSCore.vehicleFeatures, ecu.UcString))
                                         {
-                                            flag = true;
+                                            ecuSelected = true;
                                         }
                                     }
                                     else
                                     {
-                                        flag = true;
+                                        ecuSelected = true;
                                     }
-                                    if (flag)
+                                    if (ecuSelected)
                                     {
                                         if (VDSCore.DeviceStatus)
                                         {
@@ -447,14 +447,14 @@ namespace VDS.Pages
                                                     // The comparison uses the feature-aware overload
                                                     // only under the same condition that selected the
                                                     // ECU above.
-                                                    bool flag1 = false;
+                                                    bool hardwareMatches = false;
                                                     if (VDSCore.vehicleFeatures != null && VDSCore.vehicleFeatures.Count > 0 && ecu.UcString != null)
                                                     {
-                                                        flag1 = HardwareNumberCompare(hardwareVersion, hardwareNumbers, ecu, VDSCore.vehicleFeatures, ecu.UcString);
+                                                        hardwareMatches = HardwareNumberCompare(hardwareVersion, hardwareNumbers, ecu, VDSCore.vehicleFeatures, ecu.UcString);
                                                     }
                                                     else
                                                     {
-                                                        flag1 = HardwareNumberCompare(hardwareVersion, hardwareNumbers, ecu);
+                                                        hardwareMatches = HardwareNumberCompare(hardwareVersion, hardwareNumbers, ecu);
                                                     }
 
                                                     // On a mismatch, hd keeps the number from the data,
@@ -463,7 +463,7 @@ namespace VDS.Pages
                                                     // ReadHardwareNumber when it is not empty.
                                                     // hdMismatchEcus holds at most one ECU per family.
                                                     // The next ECU is then tried.
-                                                    if (!flag1)
+                                                    if (!hardwareMatches)
                                                     {
                                                         Console.WriteLine("ECU Name = " + ecu.Name + "; ReadFromVehicle = ??; DB indentifier = " + ecu.HardwareNumber);
                                                         galberaMsgDetail.AddRange(new string[] { "", "" });
@@ -474,15 +474,15 @@ namespace VDS.Pages
                                                         {
                                                             ecu.ReadHardwareNumber = hardwareVersion;
                                                         }
-                                                        bool flag2 = false;
+                                                        bool familyListed = false;
                                                         foreach (ECU ecuu in hdMismatchEcus)
                                                         {
                                                             if (ecuu.Family.Name == ecu.Family.Name)
                                                             {
-                                                                flag2 = true;
+                                                                familyListed = true;
                                                             }
                                                         }
-                                                        if (!flag2)
+                                                        if (!familyListed)
                                                         {
                                                             hdMismatchEcus.Add(ecu);
                                                         }
@@ -682,11 +682,11 @@ namespace VDS.Pages
                                                             }
                                                             else
                                                             {
-                                                                bool flag3 = dtcCodeForm.GetSnapshotFile(family.ActionEcu.Name, VDS.Utils.VDSCenter.Vehicle.Platform, family.Name);
+                                                                bool useSnapshotFile = dtcCodeForm.GetSnapshotFile(family.ActionEcu.Name, VDS.Utils.VDSCenter.Vehicle.Platform, family.Name);
 
                                                                 List<SnapshotParse> snapshotList = new List<SnapshotParse>();
                                                                 List<SnapshotParse> correctiveMeasureList = new List<SnapshotParse>();
-                                                                if (flag3)
+                                                                if (useSnapshotFile)
                                                                 {
                                                                     if (dtcCodeForm.lstEcuForSnapshot.Count >= 1)
                                                                     {
@@ -697,18 +697,18 @@ namespace VDS.Pages
                                                                                 // Data field "01" must parse, or the plain read is
                                                                                 // used instead. The result of parsing "02" does not
                                                                                 // change that choice.
-                                                                                case "01": if (!dtcCodeForm.GetSnapshotParse(file, out snapshotList)) { flag3 = false; } break;
+                                                                                case "01": if (!dtcCodeForm.GetSnapshotParse(file, out snapshotList)) { useSnapshotFile = false; } break;
                                                                                 case "02": dtcCodeForm.GetSnapshotParse(file, out correctiveMeasureList); break;
                                                                             }
                                                                         }
                                                                     }
                                                                     else
                                                                     {
-                                                                        flag3 = false;
+                                                                        useSnapshotFile = false;
 
                                                                     }
                                                                 }
-                                                                if (flag3)
+                                                                if (useSnapshotFile)
                                                                 {
                                                                     int i1 = 0;
                                                                     dtcCode.snapshotResult = VDSCore.MiddleWare.GALBERAReadSnapshotDynamic(family.Name, family.ActionEcu.Name, dtcCode.dtcRange, dtcCode.dtcCode.raw, snapshotList, correctiveMeasureList, out i1);

@@ -551,43 +551,43 @@ namespace VDS.Pages
             label.BorderStyle = System.Windows.Forms.BorderStyle.FixedSingle;
             int width = family.EcuSize.Width;
             int height = family.EcuSize.Height;
-            int width2 = size.Width;
-            int height2 = size.Height;
-            int width3 = this.ecuTreePanel.Width;
-            int height3 = this.ecuTreePanel.Height;
+            int layoutWidth = size.Width;
+            int layoutHeight = size.Height;
+            int panelWidth = this.ecuTreePanel.Width;
+            int panelHeight = this.ecuTreePanel.Height;
             //等比缩放比例
-            double num = (double)width3 / (double)width2;
-            double num2 = (double)height3 / (double)height2;
-            double num3 = 0.0;
-            int num4 = 0;
-            int num5 = 0;
-            if (num > num2)
+            double scaleX = (double)panelWidth / (double)layoutWidth;
+            double scaleY = (double)panelHeight / (double)layoutHeight;
+            double scale = 0.0;
+            int offsetX = 0;
+            int offsetY = 0;
+            if (scaleX > scaleY)
             {
-                num3 = num2;
-                int num6 = (int)(num3 * (double)width2);
-                num4 = (width3 - num6) / 2;
+                scale = scaleY;
+                int scaledLayoutWidth = (int)(scale * (double)layoutWidth);
+                offsetX = (panelWidth - scaledLayoutWidth) / 2;
             }
             else
             {
-                num3 = num;
-                int num7 = (int)(num3 * (double)height2);
-                num5 = (height3 - num7) / 2;
+                scale = scaleX;
+                int scaledLayoutHeight = (int)(scale * (double)layoutHeight);
+                offsetY = (panelHeight - scaledLayoutHeight) / 2;
             }
-            int num8 = (int)(num3 * (double)point.X);
-            int num9 = (int)(num3 * (double)point.Y);
-            if (num > num2)
+            int scaledX = (int)(scale * (double)point.X);
+            int scaledY = (int)(scale * (double)point.Y);
+            if (scaleX > scaleY)
             {
-                int num10 = (int)(num3 * (double)width);
-                int num11 = (int)(num3 * (double)height);
-                label.Size = new Size(num10, num11);
-                label.Location = new Point(num8 + num4, num9);
+                int scaledWidth = (int)(scale * (double)width);
+                int scaledHeight = (int)(scale * (double)height);
+                label.Size = new Size(scaledWidth, scaledHeight);
+                label.Location = new Point(scaledX + offsetX, scaledY);
             }
             else
             {
-                int num12 = (int)(num3 * (double)width);
-                int num13 = (int)(num3 * (double)height);
-                label.Size = new Size(num12, num13);
-                label.Location = new Point(num8, num9 + num5);
+                int scaledWidth = (int)(scale * (double)width);
+                int scaledHeight = (int)(scale * (double)height);
+                label.Size = new Size(scaledWidth, scaledHeight);
+                label.Location = new Point(scaledX, scaledY + offsetY);
             }
             // A duplicate family name keeps the first label in labelList. The later label still
             // stays on the panel but is not tracked in the list.
@@ -629,43 +629,43 @@ namespace VDS.Pages
             ecu.Font = new System.Drawing.Font("Microsoft YaHei", 7f, System.Drawing.FontStyle.Bold, System.Drawing.GraphicsUnit.Point, 0);
             int width = family.EcuSize.Width;
             int height = family.EcuSize.Height;
-            int width2 = size.Width;
-            int height2 = size.Height;
-            int width3 = this.ecuTreePanel.Width;
-            int height3 = this.ecuTreePanel.Height;
+            int layoutWidth = size.Width;
+            int layoutHeight = size.Height;
+            int panelWidth = this.ecuTreePanel.Width;
+            int panelHeight = this.ecuTreePanel.Height;
             //等比缩放比例
-            double num = (double)width3 / (double)width2;
-            double num2 = (double)height3 / (double)height2;
-            double num3 = 0.0;
-            int num4 = 0;
-            int num5 = 0;
-            if (num > num2)
+            double scaleX = (double)panelWidth / (double)layoutWidth;
+            double scaleY = (double)panelHeight / (double)layoutHeight;
+            double scale = 0.0;
+            int offsetX = 0;
+            int offsetY = 0;
+            if (scaleX > scaleY)
             {
-                num3 = num2;
-                int num6 = (int)(num3 * (double)width2);
-                num4 = (width3 - num6) / 2;
+                scale = scaleY;
+                int scaledLayoutWidth = (int)(scale * (double)layoutWidth);
+                offsetX = (panelWidth - scaledLayoutWidth) / 2;
             }
             else
             {
-                num3 = num;
-                int num7 = (int)(num3 * (double)height2);
-                num5 = (height3 - num7) / 2;
+                scale = scaleX;
+                int scaledLayoutHeight = (int)(scale * (double)layoutHeight);
+                offsetY = (panelHeight - scaledLayoutHeight) / 2;
             }
-            int num8 = (int)(num3 * (double)point.X);
-            int num9 = (int)(num3 * (double)point.Y);
-            if (num > num2)
+            int scaledX = (int)(scale * (double)point.X);
+            int scaledY = (int)(scale * (double)point.Y);
+            if (scaleX > scaleY)
             {
-                int num10 = (int)(num3 * (double)width);
-                int num11 = (int)(num3 * (double)height);
-                ecu.Size = new Size(num10, num11);
-                ecu.Location = new Point(num8 + num4, num9);
+                int scaledWidth = (int)(scale * (double)width);
+                int scaledHeight = (int)(scale * (double)height);
+                ecu.Size = new Size(scaledWidth, scaledHeight);
+                ecu.Location = new Point(scaledX + offsetX, scaledY);
             }
             else
             {
-                int num12 = (int)(num3 * (double)width);
-                int num13 = (int)(num3 * (double)height);
-                ecu.Size = new Size(num12, num13);
-                ecu.Location = new Point(num8, num9 + num5);
+                int scaledWidth = (int)(scale * (double)width);
+                int scaledHeight = (int)(scale * (double)height);
+                ecu.Size = new Size(scaledWidth, scaledHeight);
+                ecu.Location = new Point(scaledX, scaledY + offsetY);
             }
             ecu.Invalidate();
             // Only the first button for a given family name is tracked. Any later duplicate still
@@ -708,22 +708,22 @@ namespace VDS.Pages
                         VDSCenter.VDSForm.myButtonHonywell.Enabled = false;
                         VDSCenter.VDSForm.myButtonHonywell.Text = "";
                         //是结果框
-                        bool flag = false;
+                        bool foundResultA = false;
                         // The first pass gives priority to a family whose result is ScanResult.A.
                         // It selects that family and leaves without touching any borders.
                         using (IEnumerator<List<Family>> enumerator = VDSCenter.Vehicle.Pro2FamilysDic.Values.GetEnumerator())
                         {
                             while (enumerator.MoveNext())
                             {
-                                List<Family> current = enumerator.Current;
-                                using (List<Family>.Enumerator enumerator2 = current.GetEnumerator())
+                                List<Family> familyGroup = enumerator.Current;
+                                using (List<Family>.Enumerator familyEnumerator = familyGroup.GetEnumerator())
                                 {
-                                    while (enumerator2.MoveNext())
+                                    while (familyEnumerator.MoveNext())
                                     {
-                                        Family current2 = enumerator2.Current;
-                                        if (name == current2.Name && current2.ScanResult == ScanResult.A)
+                                        Family scannedFamily = familyEnumerator.Current;
+                                        if (name == scannedFamily.Name && scannedFamily.ScanResult == ScanResult.A)
                                         {
-                                            seletcFamily(current2);
+                                            seletcFamily(scannedFamily);
                                             return;
                                         }
                                     }
@@ -735,18 +735,18 @@ namespace VDS.Pages
                         {
                             while (enumerator.MoveNext())
                             {
-                                List<Family> current = enumerator.Current;
-                                using (List<Family>.Enumerator enumerator2 = current.GetEnumerator())
+                                List<Family> familyGroup = enumerator.Current;
+                                using (List<Family>.Enumerator familyEnumerator = familyGroup.GetEnumerator())
                                 {
-                                    while (enumerator2.MoveNext())
+                                    while (familyEnumerator.MoveNext())
                                     {
-                                        Family current2 = enumerator2.Current;
-                                        if (name == current2.Name)
+                                        Family scannedFamily = familyEnumerator.Current;
+                                        if (name == scannedFamily.Name)
                                         {
-                                            this.seletcFamily(current2);
-                                            if (current2.ScanResult == ScanResult.A)
+                                            this.seletcFamily(scannedFamily);
+                                            if (scannedFamily.ScanResult == ScanResult.A)
                                             {
-                                                flag = true;
+                                                foundResultA = true;
                                                 break;
                                             }
                                             else
@@ -758,7 +758,7 @@ namespace VDS.Pages
                                                     // an entry in familyList.
                                                     familyList[name].BorderStyle = System.Windows.Forms.BorderStyle.None;
                                                 }
-                                                if (current2.ActionEcu != null && this.m_status == 0)
+                                                if (scannedFamily.ActionEcu != null && this.m_status == 0)
                                                 {
                                                     familyList[name].BorderStyle = System.Windows.Forms.BorderStyle.Fixed3D;
                                                 }
@@ -781,12 +781,12 @@ namespace VDS.Pages
                                             }
                                             else
                                             {
-                                                familyList[current2.Name].BorderStyle = System.Windows.Forms.BorderStyle.None;
+                                                familyList[scannedFamily.Name].BorderStyle = System.Windows.Forms.BorderStyle.None;
                                             }
                                         }
                                     }
                                 }
-                                if (flag)
+                                if (foundResultA)
                                 {
                                     break;
                                 }
