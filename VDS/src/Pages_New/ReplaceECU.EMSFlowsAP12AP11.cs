@@ -89,8 +89,8 @@ namespace VDS.Pages_New
                     // The request code is built from the VIN, the timestamp and the fixed mode
                     // string "1". Any change to these inputs changes the code the user has to
                     // submit for authorisation.
-                    string text = Security.PINRequestEncode(_vin, random, "1");
-                    ThreadSafetyUIHelper.ChangeControlText(txtApplyCodes, text);
+                    string requestCode = Security.PINRequestEncode(_vin, random, "1");
+                    ThreadSafetyUIHelper.ChangeControlText(txtApplyCodes, requestCode);
                     ThreadSafetyUIHelper.SelectTabPageByName(myTabControlEorB, "tabPageAuthorize");
                 }
                 finally
@@ -210,8 +210,8 @@ namespace VDS.Pages_New
                     GoInitAuthoPage();
                     ThreadSafetyUIHelper.ChangeControlText(lblVin, _vin);
                     random = DateTime.Now.ToString("yyyyMMddHHmmss");
-                    string text = Security.PINRequestEncode(_vin, random, "1");
-                    ThreadSafetyUIHelper.ChangeControlText(txtApplyCodes, text);
+                    string requestCode = Security.PINRequestEncode(_vin, random, "1");
+                    ThreadSafetyUIHelper.ChangeControlText(txtApplyCodes, requestCode);
                     ThreadSafetyUIHelper.SelectTabPageByName(myTabControlEorB, "tabPageAuthorize");
                 }
                 finally
@@ -326,8 +326,8 @@ namespace VDS.Pages_New
                     GoInitAuthoPage();
                     ThreadSafetyUIHelper.ChangeControlText(lblVin, _vin);
                     random = DateTime.Now.ToString("yyyyMMddHHmmss");
-                    string text = Security.PINRequestEncode(_vin, random, "1");
-                    ThreadSafetyUIHelper.ChangeControlText(txtApplyCodes, text);
+                    string requestCode = Security.PINRequestEncode(_vin, random, "1");
+                    ThreadSafetyUIHelper.ChangeControlText(txtApplyCodes, requestCode);
                     ThreadSafetyUIHelper.SelectTabPageByName(myTabControlEorB, "tabPageAuthorize");
                 }
                 finally
@@ -451,8 +451,8 @@ namespace VDS.Pages_New
                     GoInitAuthoPage();
                     ThreadSafetyUIHelper.ChangeControlText(lblVin, _vin);
                     random = DateTime.Now.ToString("yyyyMMddHHmmss");
-                    string text = Security.PINRequestEncode(_vin, random, "1");
-                    ThreadSafetyUIHelper.ChangeControlText(txtApplyCodes, text);
+                    string requestCode = Security.PINRequestEncode(_vin, random, "1");
+                    ThreadSafetyUIHelper.ChangeControlText(txtApplyCodes, requestCode);
                     ThreadSafetyUIHelper.SelectTabPageByName(myTabControlEorB, "tabPageAuthorize");
                 }
                 finally
@@ -557,8 +557,8 @@ namespace VDS.Pages_New
                     GoInitAuthoPage();
                     ThreadSafetyUIHelper.ChangeControlText(lblVin, _vin);
                     random = DateTime.Now.ToString("yyyyMMddHHmmss");
-                    string text = Security.PINRequestEncode(_vin, random, "1");
-                    ThreadSafetyUIHelper.ChangeControlText(txtApplyCodes, text);
+                    string requestCode = Security.PINRequestEncode(_vin, random, "1");
+                    ThreadSafetyUIHelper.ChangeControlText(txtApplyCodes, requestCode);
                     ThreadSafetyUIHelper.SelectTabPageByName(myTabControlEorB, "tabPageAuthorize");
                 }
                 finally

@@ -142,13 +142,13 @@ namespace VDS.Pages_New
                     }
                     //开始学习、切换PEPS等提示
                     lblEorBTip4.ChangeControlText(VdsString.GetVdsString(1087));
-                    int num1 = 0;
-                    // num1 decides where the user ends up on failure. A nonzero value goes
+                    int needToMainFrom = 0;
+                    // needToMainFrom decides where the user ends up on failure. A nonzero value goes
                     // straight back to the authorization info page. Zero first shows error 1088
                     // and then goes back.
-                    if (!this.AddKeyLoop(this.bcmFamily, this.bcmECU, err_info,out num1))
+                    if (!this.AddKeyLoop(this.bcmFamily, this.bcmECU, err_info,out needToMainFrom))
                     {
-                        if (num1 != 0)
+                        if (needToMainFrom != 0)
                         {
                             this.GotoBackAuthoInfo();
                             return;
@@ -383,12 +383,12 @@ namespace VDS.Pages_New
                     }
 
                     lblEorBTip4.ChangeControlText(VdsString.GetVdsString(1087));
-                    int num1 = 0;
+                    int needToMainFrom = 0;
                     // Keys are learned only after the EMS status check has passed. A failed check
                     // never reaches key learning.
-                    if (!this.AddKeyLoop(this.bcmFamily, this.bcmECU, err_info,out num1))
+                    if (!this.AddKeyLoop(this.bcmFamily, this.bcmECU, err_info,out needToMainFrom))
                     {
-                        if (num1 != 0)
+                        if (needToMainFrom != 0)
                         {
                             this.GotoBackAuthoInfo();
                             return;
@@ -756,12 +756,12 @@ namespace VDS.Pages_New
                     }
                     //开始学习、切换PEPS等提示
                     lblEorBTip4.ChangeControlText(VdsString.GetVdsString(1087));
-                    int num1 = 0;
+                    int needToMainFrom = 0;
                     // There is no ignition cycle or EMS status check before key learning here,
                     // because the EMS was not replaced.
-                    if (!this.AddKeyLoop(this.bcmFamily, this.bcmECU, err_info,out num1))
+                    if (!this.AddKeyLoop(this.bcmFamily, this.bcmECU, err_info,out needToMainFrom))
                     {
-                        if (num1 != 0)
+                        if (needToMainFrom != 0)
                         {
                             this.GotoBackAuthoInfo();
                             return;
@@ -771,7 +771,7 @@ namespace VDS.Pages_New
                             this.GotoAuthoErrorInfo(VdsString.GetVdsString(1088));
                             this.GotoBackAuthoInfo();
                         }
-                        // This is reached only when num1 is zero, after the error has been shown.
+                        // This is reached only when needToMainFrom is zero, after the error has been shown.
                         // It resets the program-and-code tab logic before returning. The nonzero
                         // path has already returned at line 692.
                         VDS.Utils.TabLogicJumpHelper.UILogicOfProgramAndCode(true);

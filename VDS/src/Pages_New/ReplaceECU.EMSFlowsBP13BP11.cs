@@ -49,13 +49,13 @@ namespace VDS.Pages_New
                         return;
                     }
                     ThreadSafetyUIHelper.ChangeControlText(this.lblEorBTip2, VdsString.GetVdsString(1079U));
-                    int num;
-                    if (!this.WriteVINToECU_BP13(this.emsFamily, this.emsECU, out num))
+                    int needToMainFrom;
+                    if (!this.WriteVINToECU_BP13(this.emsFamily, this.emsECU, out needToMainFrom))
                     {
                         // A nonzero out value from the vehicle number write means the process
                         // should be abandoned entirely. Zero means an ordinary failure that is
                         // reported on the error page.
-                        if (num != 0)
+                        if (needToMainFrom != 0)
                         {
                             this.GoToMainFrom();
                             return;
@@ -130,7 +130,7 @@ namespace VDS.Pages_New
                     ThreadSafetyUIHelper.SelectTabPageByName(this.myTabControlEorB, "tabPageEorB4");
                     bool needStop = false;
                     int errorCode = 0;
-                    bool flag3 = this.ImmoStep(this.emsFamily, this.bcmFamily, this.emsECU, this.bcmECU, protocol, ImmoType.OldEMSNewBCM, out needStop, out errorCode);
+                    bool immoResult = this.ImmoStep(this.emsFamily, this.bcmFamily, this.emsECU, this.bcmECU, protocol, ImmoType.OldEMSNewBCM, out needStop, out errorCode);
                     // needStop is checked before the success flag. A stop request leaves for the
                     // main page whatever ImmoStep returned.
                     if (needStop)
@@ -138,7 +138,7 @@ namespace VDS.Pages_New
                         this.GoToMainFrom();
                         return;
                     }
-                    if (!flag3)
+                    if (!immoResult)
                     {
                         // Error code 1 leaves for the main page without a message. Any other code
                         // is looked up as a string id and shown on the error page.
@@ -159,12 +159,12 @@ namespace VDS.Pages_New
                         else
                         {
                             ThreadSafetyUIHelper.ChangeControlText(this.lblEorBTip4, VdsString.GetVdsString(1094U));
-                            int num;
-                            if (!this.CheckStatusBP13(this.emsFamily, this.emsECU, out num))
+                            int needToMainFrom;
+                            if (!this.CheckStatusBP13(this.emsFamily, this.emsECU, out needToMainFrom))
                             {
                                 // As with the vehicle number write, a nonzero out value means
                                 // abandon and go back, while zero is shown as a status failure.
-                                if (num != 0)
+                                if (needToMainFrom != 0)
                                 {
                                     this.GotoBackAuthoInfo();
                                     return;
@@ -272,14 +272,14 @@ namespace VDS.Pages_New
                     ThreadSafetyUIHelper.SelectTabPageByName(this.myTabControlEorB, "tabPageEorB4");
                     bool needStop = false;
                     int errorCode = 0;
-                    bool flag3 = this.ImmoStep(this.emsFamily, this.bcmFamily, this.emsECU, this.bcmECU, protocol, ImmoType.NewEMSOldBCM, out needStop, out errorCode);
+                    bool immoResult = this.ImmoStep(this.emsFamily, this.bcmFamily, this.emsECU, this.bcmECU, protocol, ImmoType.NewEMSOldBCM, out needStop, out errorCode);
                     if (needStop)
                     {
                         this.GoToMainFrom();
                     }
                     else
                     {
-                        if (!flag3)
+                        if (!immoResult)
                         {
                             if (errorCode != 1)
                                 this.GotoAuthoErrorInfo(VdsString.GetVdsString(1083U) + VdsString.GetVdsString(errorCode.ToString()));
@@ -289,13 +289,13 @@ namespace VDS.Pages_New
                         else
                         {
                             ThreadSafetyUIHelper.ChangeControlText(this.lblEorBTip4, VdsString.GetVdsString(1087U));
-                            int num;
+                            int needToMainFrom;
                             // Keys are taught to the body module. A nonzero code means abandon,
                             // while zero shows the failure and then returns to the authorization
                             // information.
-                            if (!this.AddKeyLoop(this.bcmFamily, this.bcmECU, protocol, out num))
+                            if (!this.AddKeyLoop(this.bcmFamily, this.bcmECU, protocol, out needToMainFrom))
                             {
-                                if (num != 0)
+                                if (needToMainFrom != 0)
                                 {
                                     this.GotoBackAuthoInfo();
                                     return;
@@ -353,11 +353,11 @@ namespace VDS.Pages_New
                     // Both writes run even if the first one fails, because results are only
                     // combined afterwards. Both also write the same this.doc field, so it holds
                     // the second write's output.
-                    bool flag1 = ConfigurationManage_new.GetWriteFeatureKeyAndVIN(VDSCenter.Vehicle.DisplayModel, this.emsFamily.Name, this._featureKey, this._vin, out this.doc);
-                    bool flag2 = ConfigurationManage_new.GetWriteFeatureKeyAndVIN(VDSCenter.Vehicle.DisplayModel, this.gimFamily.Name, this._featureKey, this._vin, out this.doc);
+                    bool flagEMS = ConfigurationManage_new.GetWriteFeatureKeyAndVIN(VDSCenter.Vehicle.DisplayModel, this.emsFamily.Name, this._featureKey, this._vin, out this.doc);
+                    bool flagGIM = ConfigurationManage_new.GetWriteFeatureKeyAndVIN(VDSCenter.Vehicle.DisplayModel, this.gimFamily.Name, this._featureKey, this._vin, out this.doc);
                     // If either write fails, the flow stops before any ignition cycle or request
                     // code is produced.
-                    if (!flag1 || !flag2)
+                    if (!flagEMS || !flagGIM)
                     {
                         this.GotoAuthoErrorInfo(VdsString.GetVdsString(1080U).Replace("BCM", "GIM") + VdsString.GetVdsString(1052U));
                     }
@@ -406,13 +406,13 @@ namespace VDS.Pages_New
                     bool needStop = false;
                     int errorCode = 0;
                     // The gateway module takes the body module's place in the pairing call.
-                    bool flag3 = this.ImmoStep(this.emsFamily, this.gimFamily, this.emsECU, this.gimECU, _protocol, ImmoType.NewEMSNewGim, out needStop, out errorCode);
+                    bool immoResult = this.ImmoStep(this.emsFamily, this.gimFamily, this.emsECU, this.gimECU, _protocol, ImmoType.NewEMSNewGim, out needStop, out errorCode);
                     if (needStop)
                     {
                         this.GoToMainFrom();
                         return;
                     }
-                    if (!flag3)
+                    if (!immoResult)
                     {
                         if (errorCode != 1)
                             this.GotoAuthoErrorInfo(VdsString.GetVdsString(1083U) + VdsString.GetVdsString(errorCode.ToString()));
@@ -433,12 +433,12 @@ namespace VDS.Pages_New
                             // removing it can make the status check run too early.
                             System.Threading.Thread.Sleep(5000);
                             ThreadSafetyUIHelper.ChangeControlText(this.lblEorBTip4, VdsString.GetVdsString(1094U));
-                            int num;
+                            int needToMainFrom;
                             // This variant uses the status check for this platform, with the same
                             // rule: nonzero abandons and zero shows a failure.
-                            if (!this.CheckStatusBP11(this.emsFamily, this.emsECU, out num))
+                            if (!this.CheckStatusBP11(this.emsFamily, this.emsECU, out needToMainFrom))
                             {
-                                if (num != 0)
+                                if (needToMainFrom != 0)
                                 {
                                     this.GotoBackAuthoInfo();
                                     return;
@@ -590,13 +590,13 @@ namespace VDS.Pages_New
                     int errorCode = 0;
                     // The pairing type passed here is the body module constant, with the gateway
                     // module family and controller.
-                    bool flag3 = this.ImmoStep(this.emsFamily, this.gimFamily, this.emsECU, this.gimECU, protocol, ImmoType.NewEMSOldBCM, out needStop, out errorCode);
+                    bool immoResult = this.ImmoStep(this.emsFamily, this.gimFamily, this.emsECU, this.gimECU, protocol, ImmoType.NewEMSOldBCM, out needStop, out errorCode);
                     if (needStop)
                     {
                         this.GoToMainFrom();
                         return;
                     }
-                    if (!flag3)
+                    if (!immoResult)
                     {
                         if (errorCode != 1)
                             this.GotoAuthoErrorInfo(VdsString.GetVdsString(1083U) + VdsString.GetVdsString(errorCode.ToString()));

@@ -40,10 +40,10 @@ namespace VDS.Pages_New
                         return;
                     }
                     ThreadSafetyUIHelper.ChangeControlText(this.lblEorBTip2, VdsString.GetVdsString(1079U));
-                    int num;
-                    if (!this.WriteVINToECU_BP13(this.emsFamily, this.emsECU, out num))
+                    int needToMainFrom;
+                    if (!this.WriteVINToECU_BP13(this.emsFamily, this.emsECU, out needToMainFrom))
                     {
-                        if (num != 0)
+                        if (needToMainFrom != 0)
                         {
                             this.GoToMainFrom();
                             return;
@@ -118,10 +118,10 @@ namespace VDS.Pages_New
                         return;
                     }
                     ThreadSafetyUIHelper.ChangeControlText(this.lblEorBTip4, VdsString.GetVdsString(1094U));
-                    int num;
-                    if (!this.CheckStatusBP13(this.emsFamily, this.emsECU, out num))
+                    int needToMainFrom;
+                    if (!this.CheckStatusBP13(this.emsFamily, this.emsECU, out needToMainFrom))
                     {
-                        if (num != 0)
+                        if (needToMainFrom != 0)
                         {
                             this.GotoBackAuthoInfo();
                             return;
@@ -130,9 +130,9 @@ namespace VDS.Pages_New
                         return;
                     }
                     ThreadSafetyUIHelper.ChangeControlText(this.lblEorBTip4, VdsString.GetVdsString(1087U));
-                    if (!this.AddKeyLoop(this.bcmFamily, this.bcmECU, protocol, out num))
+                    if (!this.AddKeyLoop(this.bcmFamily, this.bcmECU, protocol, out needToMainFrom))
                     {
-                        if (num != 0)
+                        if (needToMainFrom != 0)
                         {
                             this.GotoBackAuthoInfo();
                             return;

@@ -30,10 +30,10 @@ namespace VDS.Pages_New
         {
             int nRet = 0;
             string strOdometer = "0000";
-            string temp;
+            string command;
             Family bcuFly = null;
             bcuFly = VDSCenter.Vehicle["BCM"];
-            temp = String.Format("22F136");
+            command = String.Format("22F136");
             // The body-module read is skipped when that family or its active unit is absent, and
             // the odometer then stays "0000".
             if (bcuFly != null && bcuFly.ActionEcu != null)
@@ -58,7 +58,7 @@ namespace VDS.Pages_New
                 }
 
 
-                GALBERAHexaResult hexaCAN = VDSCore.MiddleWare.GALBERAHexa(bcuFly.Name, bcuFly.ActionEcu.Name, temp);
+                GALBERAHexaResult hexaCAN = VDSCore.MiddleWare.GALBERAHexa(bcuFly.Name, bcuFly.ActionEcu.Name, command);
                 if (hexaCAN.galberaResult == 0)
                 {
                     if (hexaCAN.hexaString.StartsWith("62F136"))
@@ -112,8 +112,8 @@ namespace VDS.Pages_New
 
 
             string strIPKOdometer = "000000";
-            temp = String.Format("22FD09");
-            GALBERAHexaResult hexa = VDSCore.MiddleWare.GALBERAHexa(strFamilyName, strECUName, temp);
+            command = String.Format("22FD09");
+            GALBERAHexaResult hexa = VDSCore.MiddleWare.GALBERAHexa(strFamilyName, strECUName, command);
 
             if (hexa.galberaResult == 0)
             {
@@ -140,9 +140,9 @@ namespace VDS.Pages_New
             // brings it to six characters, so 300 becomes "00012c" and the request becomes
             // "2EFD0200012cFF".
             string diffMileage = System.Convert.ToString(iDiffMileage, 16);
-            temp = String.Format("2EFD02{0}FF", diffMileage.PadLeft(6, '0'));
+            command = String.Format("2EFD02{0}FF", diffMileage.PadLeft(6, '0'));
 
-            GALBERAHexaResult hexa1 = VDSCore.MiddleWare.GALBERAHexa(strFamilyName, strECUName, temp);
+            GALBERAHexaResult hexa1 = VDSCore.MiddleWare.GALBERAHexa(strFamilyName, strECUName, command);
 
             
             if (hexa1.galberaResult != 0)

@@ -178,7 +178,7 @@ namespace VDS.Pages_New
                     return;
                 }
 
-                string str1 = VdsString.GetVdsString(2222);
+                string messagePrefix = VdsString.GetVdsString(2222);
                 string str = "";
                 // The calibration status byte is the fifth byte of the reply: hex characters 8-9
                 // after "7103E2" plus the one-byte routine suffix, so "7103E20101" yields "01".
@@ -204,34 +204,34 @@ namespace VDS.Pages_New
                         str = VdsString.GetVdsString(1063);
                         break;
                     case "00":
-                        str = str1 + VdsString.GetVdsString(1064);
+                        str = messagePrefix + VdsString.GetVdsString(1064);
                         break;
                     case "02":
-                        str = str1 + VdsString.GetVdsString(1065);
+                        str = messagePrefix + VdsString.GetVdsString(1065);
                         break;
                     case "03":
-                        str = str1 + VdsString.GetVdsString(1066);
+                        str = messagePrefix + VdsString.GetVdsString(1066);
                         break;
                     case "04":
-                        str = str1 + VdsString.GetVdsString(1067);
+                        str = messagePrefix + VdsString.GetVdsString(1067);
                         break;
                     case "05":
-                        str = str1 + VdsString.GetVdsString(1068);
+                        str = messagePrefix + VdsString.GetVdsString(1068);
                         break;
                     case "06":
-                        str = str1 + VdsString.GetVdsString(1069);
+                        str = messagePrefix + VdsString.GetVdsString(1069);
                         break;
                     case "07":
-                        str = str1 + VdsString.GetVdsString(1070);
+                        str = messagePrefix + VdsString.GetVdsString(1070);
                         break;
                     case "08":
-                        str = str1 + VdsString.GetVdsString(1071);
+                        str = messagePrefix + VdsString.GetVdsString(1071);
                         break;
                     case "09":
-                        str = str1 + VdsString.GetVdsString(1072);
+                        str = messagePrefix + VdsString.GetVdsString(1072);
                         break;
                     case "0A":
-                        str = str1 + VdsString.GetVdsString(1073);
+                        str = messagePrefix + VdsString.GetVdsString(1073);
                         break;
                 }
 

@@ -639,7 +639,7 @@ namespace VDS.Pages_New
                 // that passed CheckHexaResult ends on message 1062.
                 if (resPrur102.hexaString.StartsWith("7103E201"))
                 {
-                    string text = "";
+                    string message = "";
 
                     // At least 10 hex characters are needed to read the status byte at characters
                     // 8 and 9. For example, "7103E20101" gives "01".
@@ -653,7 +653,7 @@ namespace VDS.Pages_New
                     string statusByte = resPrur102.hexaString.Substring(8, 2);
 
                     // The comparison is case-sensitive, so "0a" does not match "0A". A status not
-                    // listed here leaves text empty, and an empty message is shown.
+                    // listed here leaves message empty, and an empty message is shown.
                     switch (statusByte)
                     {
                         // Only status 01 counts as success. Faults are cleared again first, and a
@@ -667,47 +667,47 @@ namespace VDS.Pages_New
                                 GO27Fmain();
                                 return;
                             }
-                            text = VdsString.GetVdsString(1063);
+                            message = VdsString.GetVdsString(1063);
                             break;
 
                         case "00":
-                            text = VdsString.GetVdsString(1064);
+                            message = VdsString.GetVdsString(1064);
                             break;
 
                         case "02":
-                            text = VdsString.GetVdsString(1065);
+                            message = VdsString.GetVdsString(1065);
                             break;
 
                         case "03":
-                            text = VdsString.GetVdsString(1066);
+                            message = VdsString.GetVdsString(1066);
                             break;
 
                         case "04":
-                            text = VdsString.GetVdsString(1067);
+                            message = VdsString.GetVdsString(1067);
                             break;
 
                         case "05":
-                            text = VdsString.GetVdsString(1068);
+                            message = VdsString.GetVdsString(1068);
                             break;
 
                         case "06":
-                            text = VdsString.GetVdsString(1069);
+                            message = VdsString.GetVdsString(1069);
                             break;
 
                         case "07":
-                            text = VdsString.GetVdsString(1070);
+                            message = VdsString.GetVdsString(1070);
                             break;
 
                         case "08":
-                            text = VdsString.GetVdsString(1071);
+                            message = VdsString.GetVdsString(1071);
                             break;
 
                         case "09":
-                            text = VdsString.GetVdsString(1072);
+                            message = VdsString.GetVdsString(1072);
                             break;
 
                         case "0A":
-                            text = VdsString.GetVdsString(1073);
+                            message = VdsString.GetVdsString(1073);
                             break;
                     }
 
@@ -718,7 +718,7 @@ namespace VDS.Pages_New
                     }
                     else
                     {
-                        GotoMessageInfo(text);
+                        GotoMessageInfo(message);
                     }
                     VDSCore.MiddleWare.SAICECUEndTransaction(tmpFamily.Name, tmpFamily.ActionEcu.Name);
                     return;

@@ -605,7 +605,7 @@ public partial class ReplaceECU : BaseUserControl
         {
             Family fmy = null;
             string errMessage = "";
-            bool flag = false;
+            bool requestOk = false;
             try
             {
                 GotoInitPage();
@@ -684,8 +684,8 @@ public partial class ReplaceECU : BaseUserControl
 
                 // Each SendRequest reports success when the reply matches the expected prefix. For
                 // example, "14FF00" expects a reply starting with "54".
-                flag = ShortcutTCUTest.SendRequest(fmy, "14FF00", "54", out errMessage);
-                if (!flag)
+                requestOk = ShortcutTCUTest.SendRequest(fmy, "14FF00", "54", out errMessage);
+                if (!requestOk)
                 {
                     VDSCore.MiddleWare.SAICECUEndTransaction(fmy.Name, fmy.ActionEcu.Name);
                     GotoMessageInfo(VdsString.GetVdsString(1053) + VdsString.GetVdsString(778));
@@ -696,13 +696,13 @@ public partial class ReplaceECU : BaseUserControl
                 // with "58".
                 if (VDSCenter.Vehicle.Platform == "IP21")
                 {
-                    flag = ShortcutTCUTest.SendRequest(fmy, "1804FF00", "58", out errMessage);
+                    requestOk = ShortcutTCUTest.SendRequest(fmy, "1804FF00", "58", out errMessage);
                 }
                 else
                 {
-                    flag = ShortcutTCUTest.SendRequest(fmy, "1800FF00", "58", out errMessage);
+                    requestOk = ShortcutTCUTest.SendRequest(fmy, "1800FF00", "58", out errMessage);
                 }
-                if (!flag)
+                if (!requestOk)
                 {
                     VDSCore.MiddleWare.SAICECUEndTransaction(fmy.Name, fmy.ActionEcu.Name);
                     GotoMessageInfo(VdsString.GetVdsString(1053)+VdsString.GetVdsString(234));
@@ -712,8 +712,8 @@ public partial class ReplaceECU : BaseUserControl
                 ThreadSafetyUIHelper.ChangeControlText(lblTip2, VdsString.GetVdsString(1923));
                 // A failed write is only retried when the reply starts with "7F3B22". Any other
                 // failure continues to the next step.
-                flag = ShortcutTCUTest.SendRequest(fmy, "3B7701", "7B", out result, out errMessage);
-                if (!flag)
+                requestOk = ShortcutTCUTest.SendRequest(fmy, "3B7701", "7B", out result, out errMessage);
+                if (!requestOk)
                 {
                     if (result.hexaString.StartsWith("7F3B22"))
                     { 
@@ -736,8 +736,8 @@ public partial class ReplaceECU : BaseUserControl
                 {
                     ThreadSafetyUIHelper.ChangeControlText(lblTip2, VdsString.GetVdsString(1055));
                     // A failed write shows the error text returned by SendRequest.
-                    flag = ShortcutTCUTest.SendRequest(fmy, "3B2311223344", "7B", out result, out errMessage);
-                    if (!flag)
+                    requestOk = ShortcutTCUTest.SendRequest(fmy, "3B2311223344", "7B", out result, out errMessage);
+                    if (!requestOk)
                     {
                         VDSCore.MiddleWare.SAICECUEndTransaction(fmy.Name, fmy.ActionEcu.Name);
                         GotoMessageInfo(VdsString.GetVdsString(1053) +errMessage);
@@ -745,8 +745,8 @@ public partial class ReplaceECU : BaseUserControl
                     }
 
                     ThreadSafetyUIHelper.ChangeControlText(lblTip2, VdsString.GetVdsString(1924));
-                    flag = ShortcutTCUTest.SendRequest(fmy, "2123", "6123FF", out result, out errMessage);
-                    if (flag)
+                    requestOk = ShortcutTCUTest.SendRequest(fmy, "2123", "6123FF", out result, out errMessage);
+                    if (requestOk)
                     {
                         break;
                     }
@@ -760,8 +760,8 @@ public partial class ReplaceECU : BaseUserControl
                 ThreadSafetyUIHelper.ChangeControlText(lblTip2, VdsString.GetVdsString(1035));
 
                 // Fault codes are cleared again after the write, before success is reported.
-                flag = ShortcutTCUTest.SendRequest(fmy, "14FF00", "54", out errMessage);
-                if (!flag)
+                requestOk = ShortcutTCUTest.SendRequest(fmy, "14FF00", "54", out errMessage);
+                if (!requestOk)
                 {
                     VDSCore.MiddleWare.SAICECUEndTransaction(fmy.Name, fmy.ActionEcu.Name);
                     GotoMessageInfo(VdsString.GetVdsString(1053)+VdsString.GetVdsString(778));
