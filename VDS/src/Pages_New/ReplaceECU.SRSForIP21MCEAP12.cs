@@ -767,9 +767,8 @@ public partial class ReplaceECU : BaseUserControl
                     GotoMessageInfo(VdsString.GetVdsString(1053)+VdsString.GetVdsString(778));
                     return;
                 }
-                // The text is success message 1063, even though the variable is named errMsg.
-                string errMsg =VdsString.GetVdsString(1063);
-                GotoMessageInfo(errMsg);
+                // The text is success message 1063.
+                GotoMessageInfo(VdsString.GetVdsString(1063));
                 VDSCore.MiddleWare.SAICECUEndTransaction(fmy.Name, fmy.ActionEcu.Name);
                 return;
             }
