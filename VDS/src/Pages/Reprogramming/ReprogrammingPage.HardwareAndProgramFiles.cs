@@ -42,19 +42,19 @@ namespace VDS.Pages.Reprogramming
         {
             bool newMethod = false;
             XmlNodeList nodeList = Dataset.XmlItemsForProgramming;
-            int num = 0;
+            int matchPosition = 0;
             foreach (XmlNode node in nodeList)
             {
-                num++;
+                matchPosition++;
                 if (node.ParentNode.Attributes["name"].Value.Equals(ecuFaniliName))
                 {
                     break;
                 }
             }
-            // num counts items up to and including the match, so the match sits at num - 1. With
-            // no match, num equals the list length and the last item is tested. A match on the
+            // matchPosition counts items up to and including the match, so the match sits at matchPosition - 1. With
+            // no match, matchPosition equals the list length and the last item is tested. A match on the
             // first item, or an empty list, gives index 0.
-            int targetIndex = num - 1 > 0 ? num - 1 : 0;
+            int targetIndex = matchPosition - 1 > 0 ? matchPosition - 1 : 0;
             if (nodeList[targetIndex].Attributes["DispECU"] != null)
             {
                 if (string.IsNullOrEmpty(nodeList[targetIndex].Attributes["DispECU"].Value) == false)

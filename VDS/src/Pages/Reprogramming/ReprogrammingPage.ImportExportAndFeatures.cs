@@ -279,7 +279,7 @@ namespace VDS.Pages.Reprogramming
 
 		private bool GetProgramFileFromELC2(List<string> lstSoftware, List<string> lstNetwork, List<string> lstData, string hardwareNO, string assemblyNO)
 		{
-			bool flag = false;
+			bool haveProgramFile = false;
 			try
 			{
 				Hashtable ecuSeriesColl = VDSCenter.AssemblyColl;
@@ -300,23 +300,23 @@ namespace VDS.Pages.Reprogramming
 				{
 					assembly = sameAssemblyLst[0];
 					DirectoryInfo softDir = new DirectoryInfo(Path.Combine(VDSCore.VdsExeDirectory, @"../VDSCommon/ELC/bin/"));
-					foreach (file file1 in assembly.AssemblyFiles)
+					foreach (file assemblyFile in assembly.AssemblyFiles)
 					{
-						if (file1.fileType.ToString().Equals("software", StringComparison.OrdinalIgnoreCase))
+						if (assemblyFile.fileType.ToString().Equals("software", StringComparison.OrdinalIgnoreCase))
 						{
 							// The directory's FullName ends with a separator because the combined
 							// path ends in "/", so plain concatenation forms a valid file path.
-							string path = softDir.FullName + file1.filename;
+							string path = softDir.FullName + assemblyFile.filename;
 							lstSoftware.Add(path);
 						}
-						else if (file1.fileType.ToString().Equals("data", StringComparison.OrdinalIgnoreCase))
+						else if (assemblyFile.fileType.ToString().Equals("data", StringComparison.OrdinalIgnoreCase))
 						{
-							string path = softDir.FullName + file1.filename;
+							string path = softDir.FullName + assemblyFile.filename;
 							lstData.Add(path);
 						}
-						else if (file1.fileType.ToString().Equals("network", StringComparison.OrdinalIgnoreCase))
+						else if (assemblyFile.fileType.ToString().Equals("network", StringComparison.OrdinalIgnoreCase))
 						{
-							string path = softDir.FullName + file1.filename;
+							string path = softDir.FullName + assemblyFile.filename;
 							lstNetwork.Add(path);
 						}
 					}
@@ -327,7 +327,7 @@ namespace VDS.Pages.Reprogramming
 				ThreadSafetyUIHelper.ChangeControlEnable(btnStart, true);
 				// Files whose type is not software, data or network are ignored. A false return
 				// also covers an unknown assembly number and any exception.
-				flag = (lstSoftware.Count > 0) || (lstNetwork.Count > 0) || (lstData.Count > 0);
+				haveProgramFile = (lstSoftware.Count > 0) || (lstNetwork.Count > 0) || (lstData.Count > 0);
 			}
 			catch (Exception ex)
 			{
@@ -335,7 +335,7 @@ namespace VDS.Pages.Reprogramming
 				VDSCore.Log.Append(ex.ToString());
 			}
 
-			return flag;
+			return haveProgramFile;
 		}
 
 		private void btnExit_Click(object sender, EventArgs e)
@@ -644,20 +644,20 @@ namespace VDS.Pages.Reprogramming
 						if (groupSymbol[indexSymbol].Contains("/"))
 						{
 							string[] onelastgroupSpliter = groupSymbol[indexSymbol].Split('/');
-							bool temp = false;
+							bool groupMatched = false;
 							for (int i = 0; i < onelastgroupSpliter.Length; i++)
 							{
 								if (!string.IsNullOrEmpty(onelastgroupSpliter[i]))
 								{
-									temp = matchFeatrue_non_new(fcfdoc, onelastgroupSpliter[i], fkrefresh);
-									if (temp)
+									groupMatched = matchFeatrue_non_new(fcfdoc, onelastgroupSpliter[i], fkrefresh);
+									if (groupMatched)
 									{
 										break;
 									}
 								}
 							}
 
-							result = temp;
+							result = groupMatched;
 						}
 						else
 						{

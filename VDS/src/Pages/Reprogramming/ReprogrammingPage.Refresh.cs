@@ -147,9 +147,9 @@ namespace VDS.Pages.Reprogramming
                         if (sta.errorCode == 0)
                         {
                             // The progress bar takes 0..100. Values above 100 are shown as 100.
-                            int num = (sta.propotion > 100) ? 100 : sta.propotion;
-                            ThreadSafetyUIHelper.SetProgressBarValue(this.progressBar1, num);
-                            ThreadSafetyUIHelper.ChangeControlText(this.labelPercent, num.ToString() + "%");
+                            int progress = (sta.propotion > 100) ? 100 : sta.propotion;
+                            ThreadSafetyUIHelper.SetProgressBarValue(this.progressBar1, progress);
+                            ThreadSafetyUIHelper.ChangeControlText(this.labelPercent, progress.ToString() + "%");
                             // Pumps messages so the progress updates paint while this thread
                             // blocks in Sleep.
                             Application.DoEvents();
