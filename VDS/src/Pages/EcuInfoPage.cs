@@ -129,11 +129,11 @@ namespace VDS.Pages
 				// so later visits to the same screen skip this branch.
 				if (screenP.DataParameters.Count == 0)
 				{
-					List<A5_A5Utils.A5_A5Utils.ShowListParameters> list2 = new List<A5_A5Utils.A5_A5Utils.ShowListParameters>();
-					A5_A5Utils.A5_A5Utils.GetA5ECUIDInfo(VDSCenter.Vehicle.InternalModel, VDSCenter.Vehicle.OperationFamily.ActionEcu.Name, ref list2);
-					if (list2.Count > 0)
+					List<A5_A5Utils.A5_A5Utils.ShowListParameters> idParameters = new List<A5_A5Utils.A5_A5Utils.ShowListParameters>();
+					A5_A5Utils.A5_A5Utils.GetA5ECUIDInfo(VDSCenter.Vehicle.InternalModel, VDSCenter.Vehicle.OperationFamily.ActionEcu.Name, ref idParameters);
+					if (idParameters.Count > 0)
 					{
-						foreach (A5_A5Utils.A5_A5Utils.ShowListParameters item in list2)
+						foreach (A5_A5Utils.A5_A5Utils.ShowListParameters item in idParameters)
 						{
 							IParameter parameter = RTDComponent.Factory.CreateParameter(item.name, item.Reallabel, item.Realunit);
 							screenP.addDataParameter(parameter);
@@ -206,14 +206,14 @@ namespace VDS.Pages
 				if (VDSCenter.Vehicle != null && VDSCenter.Vehicle.OperationFamily != null && VDSCenter.Vehicle.OperationFamily.ActionEcu != null)
 				{
 					VDSCore.Log.AppendBlock("ECU信息");
-					XmlElement xmlElement2 = GenerateECUInfo();
+					XmlElement ecuInfoElement = GenerateECUInfo();
 					string name = VDSCenter.Vehicle.OperationFamily.Name;
 					Dictionary<string, ScreenP> screens = VDSCenter.Vehicle.OperationFamily.ActionEcu.Screens;
-					string text = "ECU_ID_Information";
-					ScreenP screenP = new ScreenP(text);
+					string screenName = "ECU_ID_Information";
+					ScreenP screenP = new ScreenP(screenName);
 					if (screens != null)
 					{
-						screenP = screens[text];
+						screenP = screens[screenName];
 					}
 					List<TableItem> list = new List<TableItem>();
 					// Gateway and body-controller firewalls must be set up before the transaction
@@ -243,54 +243,54 @@ namespace VDS.Pages
 						VDSCore.MiddleWare.SAICECUEndTransaction(name, VDSCenter.Vehicle.OperationFamily.ActionEcu.Name);
 						return;
 					}
-					List<Parameter> list2 = new List<Parameter>();
-					string text2 = "";
-					List<string> list3 = new List<string>();
+					List<Parameter> loggedParameters = new List<Parameter>();
+					string securityLevel = "";
+					List<string> parameterNames = new List<string>();
 					SYMELOR.Application.Definition.A5Item a5Item = new SYMELOR.Application.Definition.A5Item();
 					SYMELOR.Application.Definition.A6Item a6Item = new SYMELOR.Application.Definition.A6Item();
 					A5_A5Utils.A5_A5Utils.OpenA5(VDSCenter.Vehicle.InternalModel, VDSCenter.Vehicle.OperationFamily.ActionEcu.Name, out a5Item, out a6Item);
-					foreach (IParameter value2 in screenP.DataParameters.Values)
+					foreach (IParameter screenParameter in screenP.DataParameters.Values)
 					{
-						list3.Add(value2.Name);
+						parameterNames.Add(screenParameter.Name);
 					}
 					// Both the security level and the session ID must be non-empty before the
 					// session switch and seed-key setup; otherwise parameters are read in whatever
 					// session is already active.
-					A5_A5Utils.A5_A5Utils.GetRTDSecurityLevel(VDSCore.VehicleBase.InternalModel, VDSCenter.Vehicle.OperationFamily.ActionEcu.Name, list3, out text2, out a5Item);
-					A5_A5Utils.A5_A5Utils.GetECUDiagSession(a5Item, text2, out var SID);
+					A5_A5Utils.A5_A5Utils.GetRTDSecurityLevel(VDSCore.VehicleBase.InternalModel, VDSCenter.Vehicle.OperationFamily.ActionEcu.Name, parameterNames, out securityLevel, out a5Item);
+					A5_A5Utils.A5_A5Utils.GetECUDiagSession(a5Item, securityLevel, out var SID);
 					string SKF_Fpath = "";
 					string Memname = "";
 					int MemAddrLen = 0;
-					if (!string.IsNullOrEmpty(text2) && !string.IsNullOrEmpty(SID))
+					if (!string.IsNullOrEmpty(securityLevel) && !string.IsNullOrEmpty(SID))
 					{
 						VDSCore.MiddleWare.GALBERAHexa(VDSCenter.Vehicle.OperationFamily.Name, VDSCenter.Vehicle.OperationFamily.ActionEcu.Name, SID, true, false);
-						A5_A5Utils.A5_A5Utils.GALBERASetSKVConf(a5Item, text2, out SKF_Fpath, out Memname, out MemAddrLen);
+						A5_A5Utils.A5_A5Utils.GALBERASetSKVConf(a5Item, securityLevel, out SKF_Fpath, out Memname, out MemAddrLen);
 						VDSCore.MiddleWare.GALBERASetSKVConf(VDSCenter.Vehicle.OperationFamily.Name, VDSCenter.Vehicle.OperationFamily.ActionEcu.Name, "zhb", 785233285u, 4, SKF_Fpath, Memname, MemAddrLen);
 					}
-					foreach (IParameter value3 in screenP.DataParameters.Values)
+					foreach (IParameter screenParameter in screenP.DataParameters.Values)
 					{
 						EcuParameters ecuParameters = new EcuParameters();
-						ecuParameters.ecuParameter = value3.ShowName;
-						string name2 = value3.Name;
-						string showName = value3.ShowName;
-						// Added to list2 before the read, so the strong log lists every parameter,
+						ecuParameters.ecuParameter = screenParameter.ShowName;
+						string parameterName = screenParameter.Name;
+						string showName = screenParameter.ShowName;
+						// Added to loggedParameters before the read, so the strong log lists every parameter,
 						// including ones whose read threw.
-						Parameter item = new Parameter(name2, showName);
-						list2.Add(item);
+						Parameter item = new Parameter(parameterName, showName);
+						loggedParameters.Add(item);
 						try
 						{
 							// A throw anywhere in this block, including indexing an empty result
 							// array, drops only this row from the table and the diagnosis log; the
 							// loop goes on.
-							GALBERAReadParameterResult galbeRaReadParameterResult = VDSCore.MiddleWare.GALBERAReadParameter(name, VDSCenter.Vehicle.OperationFamily.ActionEcu.Name, name2);
+							GALBERAReadParameterResult galbeRaReadParameterResult = VDSCore.MiddleWare.GALBERAReadParameter(name, VDSCenter.Vehicle.OperationFamily.ActionEcu.Name, parameterName);
 							TableItem tableItem = new TableItem(2);
-							string[] labelValues = SM32Wrapper.GetLabelValues(new string[] { value3.ShowName });
+							string[] labelValues = SM32Wrapper.GetLabelValues(new string[] { screenParameter.ShowName });
 							tableItem.setText(0, "  " + labelValues[0]);
 							if (galbeRaReadParameterResult != null && galbeRaReadParameterResult.galberaResult == 0)
 							{
 								if (galbeRaReadParameterResult.vecArrayParamId != null && galbeRaReadParameterResult.vecArrayParamId[0] != null && galbeRaReadParameterResult.vecArrayParamId[0].vecArrayParamIdInner[0] != null && galbeRaReadParameterResult.vecArrayParamId[0].vecArrayParamIdInner[0].typeConvert != null)
 								{
-									if (string.IsNullOrEmpty(value3.Unit))
+									if (string.IsNullOrEmpty(screenParameter.Unit))
 									{
 										tableItem.setText(1, "  " + galbeRaReadParameterResult.vecArrayParamId[0].vecArrayParamIdInner[0].typeConvert);
 									}
@@ -298,20 +298,20 @@ namespace VDS.Pages
 									{
 										// The unit is appended with no separator: a value "12.5"
 										// with unit "V" shows as "  12.5V".
-										tableItem.setText(1, "  " + galbeRaReadParameterResult.vecArrayParamId[0].vecArrayParamIdInner[0].typeConvert + value3.Unit);
+										tableItem.setText(1, "  " + galbeRaReadParameterResult.vecArrayParamId[0].vecArrayParamIdInner[0].typeConvert + screenParameter.Unit);
 									}
-									GenerateParameter(xmlElement2, labelValues[0], galbeRaReadParameterResult.vecArrayParamId[0].vecArrayParamIdInner[0].typeConvert);
+									GenerateParameter(ecuInfoElement, labelValues[0], galbeRaReadParameterResult.vecArrayParamId[0].vecArrayParamIdInner[0].typeConvert);
 								}
 								else
 								{
 									tableItem.setText(1, "");
-									GenerateParameter(xmlElement2, labelValues[0], "");
+									GenerateParameter(ecuInfoElement, labelValues[0], "");
 								}
 							}
 							else
 							{
 								tableItem.setText(1, "");
-								GenerateParameter(xmlElement2, labelValues[0], "");
+								GenerateParameter(ecuInfoElement, labelValues[0], "");
 							}
 							// Logs the displayed text, unit and leading spaces included; failed
 							// reads log "".
@@ -327,7 +327,7 @@ namespace VDS.Pages
 					}
 					ECUInfo eCU = new ECUInfo(VDSCenter.Vehicle.OperationFamily.ActionEcu.Name, VDSCenter.Vehicle.OperationFamily.Name);
 					VDSCore.StrongLogManager.StartLog(FunctionType.ReadECUInfo, VdsString.GetVdsString(548u));
-					VDSCore.StrongLogManager.AppendData(eCU, list2);
+					VDSCore.StrongLogManager.AppendData(eCU, loggedParameters);
 					// Only tempFamily is updated here, not preECU, so the next VisibleChanged
 					// compares the new family against the old ECU.
 					tempFamily = VDSCenter.Vehicle.OperationFamily;
@@ -348,7 +348,7 @@ namespace VDS.Pages
 			finally
 			{
 				logForVehicleDiagnosis.dateTime = System.DateTime.Now.AddHours(-1.0).ToString("yyyy-MM-dd HH:mm:ss.fff");
-				string value2 = JsonConvert.SerializeObject(new
+				string resultLogEntry = JsonConvert.SerializeObject(new
 				{
 					dateTime = logForVehicleDiagnosis.dateTime,
 					actionName = logForVehicleDiagnosis.actionName,
@@ -357,11 +357,11 @@ namespace VDS.Pages
 					ecuParameters = logForVehicleDiagnosis.ecuParameters,
 					result = logForVehicleDiagnosis.result
 				});
-				logProcessing.LogWrite(value2);
+				logProcessing.LogWrite(resultLogEntry);
 				VDSCenter.ListUserControl.Remove(this);
 				logForVehicleDiagnosis.dateTime = System.DateTime.Now.AddHours(-1.0).ToString("yyyy-MM-dd HH:mm:ss.fff");
 				logForVehicleDiagnosis.actionFlag = "end";
-				string value3 = JsonConvert.SerializeObject(new
+				string endLogEntry = JsonConvert.SerializeObject(new
 				{
 					dateTime = logForVehicleDiagnosis.dateTime,
 					actionName = logForVehicleDiagnosis.actionName,
@@ -369,7 +369,7 @@ namespace VDS.Pages
 					ecuname = logForVehicleDiagnosis.ecuname,
 					actionFlag = logForVehicleDiagnosis.actionFlag
 				});
-				logProcessing.LogWrite(value3);
+				logProcessing.LogWrite(endLogEntry);
 			}
 		}
 

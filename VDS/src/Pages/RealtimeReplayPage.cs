@@ -23,12 +23,12 @@ namespace VDS.Pages
         #region 变量
         private RTDDataReplayPage rtdDataReplayPage;
         /// <summary>
-        /// Sort state per header (flag1 VIN, flag2 time, flag3 description). 0 means not yet
+        /// Sort state per header (VIN, time, description). 0 means not yet
         /// clicked; after that it alternates between 1 and 2 on each click.
         /// </summary>
-        public int flag1 = 0;
-        public int flag2 = 0;
-        public int flag3 = 0;
+        public int vinSortMode = 0;
+        public int timeSortMode = 0;
+        public int descriptionSortMode = 0;
         private System.ComponentModel.IContainer components;
         private System.Windows.Forms.ImageList imageListButton;
         private System.Windows.Forms.FlowLayoutPanel flowLayoutPanel3;
@@ -408,10 +408,10 @@ namespace VDS.Pages
             this.btnReplay.Enabled = false;
         }
 
-        private void EnableButton(bool flag)
+        private void EnableButton(bool enable)
         {
-            this.btnDelete.Enabled = flag;
-            this.btnReplay.Enabled = flag;
+            this.btnDelete.Enabled = enable;
+            this.btnReplay.Enabled = enable;
         }
         /// <summary>
         /// 按VIN排序
@@ -421,26 +421,26 @@ namespace VDS.Pages
            List< TableItem > items= new List<TableItem>() ;
             // Column indices here are 1-based: 1 is VIN, 2 is time, 3 is description. The second
             // argument selects sort mode 1 or 2.
-            switch (flag1)
+            switch (vinSortMode)
             {
                 case 1:
                     items = VDS.Ctrls.SortTableItems.TableItemSort(table_temp, 1, 2);
                     this.myTable1.Clear();
                     this.myTable1.addItems(items);
-                    flag1 = 2;
+                    vinSortMode = 2;
                     break;
                 case 2:
                     items = VDS.Ctrls.SortTableItems.TableItemSort(table_temp, 1, 1);
                     this.myTable1.Clear();
                     this.myTable1.addItems(items);
-                    flag1 = 1;
+                    vinSortMode = 1;
                     break;
                 default:
                     // The first click uses mode 1, opposite to the default load order (mode 2).
                     items = VDS.Ctrls.SortTableItems.TableItemSort(table_temp, 1, 1);
                     this.myTable1.Clear();
                     this.myTable1.addItems(items);
-                    flag1 = 1;
+                    vinSortMode = 1;
                     break;
 
             }
@@ -452,26 +452,26 @@ namespace VDS.Pages
         private void label2_Click(object sender, EventArgs e)
         {
             List<TableItem> items = new List<TableItem>();
-            switch (flag2)
+            switch (timeSortMode)
             {
                 case 1:
                     items = VDS.Ctrls.SortTableItems.TableItemSort(table_temp, 2, 2);
                     this.myTable1.Clear();
                     this.myTable1.addItems(items);
-                    flag2 = 2;
+                    timeSortMode = 2;
                     break;
                 case 2:
                     items = VDS.Ctrls.SortTableItems.TableItemSort(table_temp, 2, 1);
                     this.myTable1.Clear();
                     this.myTable1.addItems(items);
-                    flag2 = 1;
+                    timeSortMode = 1;
 
                     break;
                 default:
                     items = VDS.Ctrls.SortTableItems.TableItemSort(table_temp, 2, 1);
                     this.myTable1.Clear();
                     this.myTable1.addItems(items);
-                    flag2 = 1;
+                    timeSortMode = 1;
                     break;
 
 
@@ -484,19 +484,19 @@ namespace VDS.Pages
         private void label4_Click(object sender, EventArgs e)
         {
             List<TableItem> items = new List<TableItem>();
-            switch (flag3)
+            switch (descriptionSortMode)
             {
                 case 1:
                     items = VDS.Ctrls.SortTableItems.TableItemSort(table_temp, 3, 2);
                     this.myTable1.Clear();
                     this.myTable1.addItems(items);
-                    flag3 = 2;
+                    descriptionSortMode = 2;
                     break;
                 case 2:
                     items = VDS.Ctrls.SortTableItems.TableItemSort(table_temp, 3, 1);
                     this.myTable1.Clear();
                     this.myTable1.addItems(items);
-                    flag3 = 1;
+                    descriptionSortMode = 1;
 
                     break;
                 default:
@@ -504,7 +504,7 @@ namespace VDS.Pages
                     items = VDS.Ctrls.SortTableItems.TableItemSort(table_temp, 3, 2);
                     this.myTable1.Clear();
                     this.myTable1.addItems(items);
-                    flag3 = 2;
+                    descriptionSortMode = 2;
                     break;
 
 

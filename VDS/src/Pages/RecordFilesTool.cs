@@ -124,15 +124,15 @@ namespace VDS.Pages
         /// <returns>所对应的10进制值</returns>
         public static int HexStr2Dec(string hexStr)
         {
-            char[] array = hexStr.ToCharArray();
-            int e = 0;
-            for (int i = 0; i < array.Length; i++)
+            char[] hexChars = hexStr.ToCharArray();
+            int decimalValue = 0;
+            for (int i = 0; i < hexChars.Length; i++)
             {
                 // Digits are weighted from the right, so "1F" = 1*16 + 15 = 31. Only uppercase A-F
                 // are accepted.
-                e += HexChar2Dec(array[array.Length - 1 - i]) * Power(16, i);
+                decimalValue += HexChar2Dec(hexChars[hexChars.Length - 1 - i]) * Power(16, i);
             }
-            return e;
+            return decimalValue;
         }
 
         /// <summary>

@@ -1540,7 +1540,7 @@ namespace VDS.Pages
             // the 44-character table, or if the last character differs from the computed one.
             // ToCharArray(0, 22) throws on a shorter string, so the caller's length check must
             // come first.
-            var flag = true;
+            var valid = true;
             var barcodeCharArray = new char[22];
             //条码转换成字符数组
             barcodeCharArray = barcode.ToCharArray(0, 22);
@@ -1562,7 +1562,7 @@ namespace VDS.Pages
                 return false;//检验位不相等，返回false
             }
 
-            return flag;
+            return valid;
 
         }
 

@@ -369,21 +369,21 @@ namespace VDS.Pages
                                             {
                                                 DataRow row = table.NewRow();
                                                 row[0] = index;
-                                                string temp1 = "";
-                                                string temp2 = "";
+                                                string dtcCodeText = "";
+                                                string dtcStatus = "";
                                                 if (dtcInfos != null && dtcInfos.dtcCode != null && dtcInfos.dtcCode.code != null)
                                                 {
-                                                    temp1 = dtcInfos.dtcCode.code;
+                                                    dtcCodeText = dtcInfos.dtcCode.code;
                                                     // The third byte of raw (characters 4 to 5) is the
                                                     // status shown in the table. F1 and F2 are replaced
                                                     // by "00", both on screen and in raw, so the
                                                     // snapshot request below uses the normalised code.
                                                     if (dtcInfos.dtcCode.raw != null && dtcInfos.dtcCode.raw.Length >= 6)
                                                     {
-                                                        temp2 = dtcInfos.dtcCode.raw.Substring(4, 2);
-                                                        if ((temp2.Equals("F1") || temp2.Equals("F2")))
+                                                        dtcStatus = dtcInfos.dtcCode.raw.Substring(4, 2);
+                                                        if ((dtcStatus.Equals("F1") || dtcStatus.Equals("F2")))
                                                         {
-                                                            temp2 = "00";
+                                                            dtcStatus = "00";
                                                             dtcInfos.dtcCode.raw = dtcInfos.dtcCode.raw.Substring(0, 4) + "00";
                                                         }
                                                     }
@@ -394,11 +394,11 @@ namespace VDS.Pages
                                                         // a raw shorter than 4, or a null raw, throws here
                                                         // and stops the rest of this ECU.
                                                         dtcInfos.dtcCode.raw = dtcInfos.dtcCode.raw.Substring(0, 4) + "00";
-                                                        temp2 = "00";
+                                                        dtcStatus = "00";
                                                     }
                                                 }
-                                                row[1] = temp1;
-                                                row[2] = temp2;
+                                                row[1] = dtcCodeText;
+                                                row[2] = dtcStatus;
 
                                                 if (dtcInfos.vecArrayDTCStatus != null && dtcInfos.vecArrayDTCStatus.Length != 0 && dtcInfos.vecArrayDTCStatus[0] != null && dtcInfos.vecArrayDTCStatus[0].label != null)
                                                     row[4] = dtcInfos.vecArrayDTCStatus[0].label;
