@@ -235,12 +235,11 @@ namespace VDS.Pages.Reprogramming
                         calibrationNumber = assembly.CalibrerNumber;
                         assemblyNumber = assembly.AssemblyNumber;
 
-                        int num = assembly.AssemblyNumber.Length;
 
                         // Assembly numbers are brought to ten characters. An 8-character
                         // "12345678" becomes "1234567801", a 10-character one is kept as it is,
                         // and any other length becomes "FFFFFFFFFF".
-                        switch (num)
+                        switch (assembly.AssemblyNumber.Length)
                         {
                             case 8:
                                 assemblyNumber = assembly.AssemblyNumber + "01";
@@ -793,9 +792,8 @@ namespace VDS.Pages.Reprogramming
                         m_strAssemblyNumber = assembly.AssemblyNumber;
 
 
-                        int num = assembly.AssemblyNumber.Length;
 
-                        switch (num)
+                        switch (assembly.AssemblyNumber.Length)
                         {
                             case 8:
                                 m_strAssemblyNumber = assembly.AssemblyNumber + "01";

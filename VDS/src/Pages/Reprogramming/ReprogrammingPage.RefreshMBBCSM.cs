@@ -20,21 +20,18 @@ namespace VDS.Pages.Reprogramming
             bool result = false;
             // This family-level value stays in use when no list entry matches.
             ECURefreshInfo eCURefreshInfo = ((Family)ecuCurrent.Family).ProgrammingInfo.ECURefreshInfo;
-            bool flag2 = (((Family)ecuCurrent.Family).ProgrammingInfo.ECURefreshInfos != null) && (((Family)ecuCurrent.Family).ProgrammingInfo.ECURefreshInfos.Count > 0);
-            if (flag2)
+            if ((((Family)ecuCurrent.Family).ProgrammingInfo.ECURefreshInfos != null) && (((Family)ecuCurrent.Family).ProgrammingInfo.ECURefreshInfos.Count > 0))
             {
                 // A name match is kept but the search goes on, so a later hardware-number match
                 // replaces it and ends the search.
                 foreach (ECURefreshInfo item in ((Family)ecuCurrent.Family).ProgrammingInfo.ECURefreshInfos)
                 {
-                    bool flag3 = item.ECUName == ecuCurrent.Name;
-                    if (flag3)
+                    if (item.ECUName == ecuCurrent.Name)
                     {
                         ((Family)ecuCurrent.Family).ProgrammingInfo.ECURefreshInfo = item;
                         eCURefreshInfo = item;
                     }
-                    bool flag4 = item.HardwareNumbers != null && item.HardwareNumbers.Count > 0 && item.HardwareNumbers.Contains(ecuCurrent.HardwareNumber);
-                    if (flag4)
+                    if (item.HardwareNumbers != null && item.HardwareNumbers.Count > 0 && item.HardwareNumbers.Contains(ecuCurrent.HardwareNumber))
                     {
                         ((Family)ecuCurrent.Family).ProgrammingInfo.ECURefreshInfo = item;
                         eCURefreshInfo = item;
@@ -45,8 +42,7 @@ namespace VDS.Pages.Reprogramming
             global::GALBERADownloadConf conf = new global::GALBERADownloadConf();
             conf.strFamily = eCURefreshInfo.FakeFamily;
             // An 8-character part number gets "01" appended, making 10 characters.
-            bool flag = partNumber.Length == 8;
-            if (flag)
+            if (partNumber.Length == 8)
             {
                 partNumber += "01";
             }
