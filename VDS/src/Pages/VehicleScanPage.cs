@@ -202,18 +202,18 @@ namespace VDS.Pages
         {
             if (VehicleScanPage.familyList != null && VehicleScanPage.familyList.Count > 0)
             {
-                foreach (ECU current in VehicleScanPage.familyList.Values)
+                foreach (ECU ecuButton in VehicleScanPage.familyList.Values)
                 {
-                    current.Hide();
-                    current.Dispose();
+                    ecuButton.Hide();
+                    ecuButton.Dispose();
                 }
             }
             if (VehicleScanPage.labelList != null && VehicleScanPage.labelList.Count > 0)
             {
-                foreach (Label current2 in VehicleScanPage.labelList.Values)
+                foreach (Label familyLabel in VehicleScanPage.labelList.Values)
                 {
-                    current2.Hide();
-                    current2.Dispose();
+                    familyLabel.Hide();
+                    familyLabel.Dispose();
                 }
             }
             if (this.ecuTreePanel.Controls.Count > 0)
@@ -494,24 +494,24 @@ namespace VDS.Pages
                 {
                     while (enumerator.MoveNext())
                     {
-                        List<Family> current = enumerator.Current;
-                        using (List<Family>.Enumerator enumerator2 = current.GetEnumerator())
+                        List<Family> familyGroup = enumerator.Current;
+                        using (List<Family>.Enumerator familyEnumerator = familyGroup.GetEnumerator())
                         {
-                            while (enumerator2.MoveNext())
+                            while (familyEnumerator.MoveNext())
                             {
-                                Family current2 = enumerator2.Current;
+                                Family family = familyEnumerator.Current;
                                 // Every ECU button starts in the neutral grey with "?" as its
                                 // status until a scan result recolours it.
-                                this.CreateNewECU(current2, Color.FromArgb(196, 196, 192), "?");
+                                this.CreateNewECU(family, Color.FromArgb(196, 196, 192), "?");
                             }
                         }
                     }
                 }
                 // Labels are created after all the ECU buttons, so for the families in SumFamilys
                 // they are added to the panel on top of the buttons.
-                foreach (Family current3 in VDSCenter.Vehicle.SumFamilys)
+                foreach (Family sumFamily in VDSCenter.Vehicle.SumFamilys)
                 {
-                    this.CreateCommonLabel(current3);
+                    this.CreateCommonLabel(sumFamily);
                 }
             }
         }
@@ -808,31 +808,31 @@ namespace VDS.Pages
         {
             if (VDSCenter.Vehicle != null && VDSCenter.Vehicle.Pro2FamilysDic != null)
             {
-                foreach (List<Family> current in VDSCenter.Vehicle.Pro2FamilysDic.Values)
+                foreach (List<Family> familyGroup in VDSCenter.Vehicle.Pro2FamilysDic.Values)
                 {
-                    foreach (Family current2 in current)
+                    foreach (Family family in familyGroup)
                     {
-                        if (current2 == this.currentFamily)
+                        if (family == this.currentFamily)
                         {
                             // The indexer throws for a family with no button, so the buttons must
                             // be built before this is called.
-                            VehicleScanPage.familyList[current2.Name].ControlBackColor = Color.FromArgb(196, 196, 192);
+                            VehicleScanPage.familyList[family.Name].ControlBackColor = Color.FromArgb(196, 196, 192);
                         }
-                        else if (current2 == VDSCenter.Vehicle.OperationFamily)
+                        else if (family == VDSCenter.Vehicle.OperationFamily)
                         {
-                            VehicleScanPage.familyList[current2.Name].ControlBackColor = Color.FromArgb(196, 196, 192);
+                            VehicleScanPage.familyList[family.Name].ControlBackColor = Color.FromArgb(196, 196, 192);
                         }
-                        else if (current2.Status == 2 && duringScan_VDS3)
+                        else if (family.Status == 2 && duringScan_VDS3)
                         {
-                            VehicleScanPage.familyList[current2.Name].ControlBackColor = System.Drawing.Color.FromArgb(221, 27, 24);
+                            VehicleScanPage.familyList[family.Name].ControlBackColor = System.Drawing.Color.FromArgb(221, 27, 24);
                         }
-                        else if (current2.Status == 3 && duringScan_VDS3)
+                        else if (family.Status == 3 && duringScan_VDS3)
                         {
-                            VehicleScanPage.familyList[current2.Name].ControlBackColor = System.Drawing.Color.FromArgb(152, 222, 54);
+                            VehicleScanPage.familyList[family.Name].ControlBackColor = System.Drawing.Color.FromArgb(152, 222, 54);
                         }
                         else
                         {
-                            VehicleScanPage.familyList[current2.Name].ControlBackColor = Color.FromArgb(196, 196, 192);
+                            VehicleScanPage.familyList[family.Name].ControlBackColor = Color.FromArgb(196, 196, 192);
                         }
                     }
                 }
