@@ -336,10 +336,10 @@ namespace VDS.Pages
 					ThreadSafetyUIHelper.SetTableItems(this.vdsTable1.Table, list);
 				}
 			}
-			catch (System.Exception ex2)
+			catch (System.Exception ex)
 			{
-				System.Console.WriteLine(ex2.ToString());
-				VDSCore.Log.Append(ex2.ToString());
+				System.Console.WriteLine(ex.ToString());
+				VDSCore.Log.Append(ex.ToString());
 				if (openFamilyName != null)
 				{
 					VDSCore.MiddleWare.SAICECUEndTransaction(openFamilyName, openEcuName);

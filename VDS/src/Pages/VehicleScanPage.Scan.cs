@@ -177,10 +177,10 @@ namespace VDS.Pages
                      });
                 }
             }
-            catch (Exception ex2)
+            catch (Exception ex)
             {
-                Console.WriteLine(ex2.ToString());
-                VDSCore.Log.Append(ex2.ToString());
+                Console.WriteLine(ex.ToString());
+                VDSCore.Log.Append(ex.ToString());
             }
             try
             {
@@ -222,10 +222,10 @@ namespace VDS.Pages
                     }
                 }
             }
-            catch (Exception ex3)
+            catch (Exception ex)
             {
-                Console.WriteLine(ex3.ToString());
-                VDSCore.Log.Append(ex3.ToString());
+                Console.WriteLine(ex.ToString());
+                VDSCore.Log.Append(ex.ToString());
             }
             try
             {
@@ -350,10 +350,10 @@ namespace VDS.Pages
                     }
                 }
             }
-            catch (Exception ex4)
+            catch (Exception ex)
             {
-                Console.WriteLine(ex4.ToString());
-                VDSCore.Log.Append(ex4.ToString());
+                Console.WriteLine(ex.ToString());
+                VDSCore.Log.Append(ex.ToString());
             }
         }
 

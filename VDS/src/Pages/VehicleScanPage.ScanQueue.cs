@@ -775,10 +775,10 @@ namespace VDS.Pages
                                                 #endregion
                                                 #endregion
                                             }
-                                            catch (Exception ex2)
+                                            catch (Exception ex)
                                             {
-                                                Console.WriteLine(ex2.ToString());
-                                                VDSCore.Log.Append(ex2.ToString());
+                                                Console.WriteLine(ex.ToString());
+                                                VDSCore.Log.Append(ex.ToString());
                                                 family.ActionEcu = null;
                                                 // An exception moves on to the next ECU. The finally
                                                 // block ends the transaction in every case.
