@@ -64,31 +64,31 @@ namespace VDS.Pages.MPU
                 }
                 listener.Start();
                 this._isStarted = true;
-                CommonEvent.WriteLog((byte) 0, "SIPS MPU flash Server Start.......", LogKind.Message,
+                CommonEvent.WriteLog(0, "SIPS MPU flash Server Start.......", LogKind.Message,
                     MPUPPFControl.ECUName);
-                CommonEvent.WriteLog((byte) 0, "listen address:", LogKind.Message, MPUPPFControl.ECUName);
-                CommonEvent.WriteLog((byte) 0, "accept client access in......" + item, LogKind.Message,
+                CommonEvent.WriteLog(0, "listen address:", LogKind.Message, MPUPPFControl.ECUName);
+                CommonEvent.WriteLog(0, "accept client access in......" + item, LogKind.Message,
                     MPUPPFControl.ECUName);
                 if (HttpServerClass.listener.IsListening)
                 {
                     try
                     {
-                        CommonEvent.WriteLog((byte) 0, "accept client access in......" + item, LogKind.Message,
+                        CommonEvent.WriteLog(0, "accept client access in......" + item, LogKind.Message,
                             MPUPPFControl.ECUName);
-                        CommonEvent.WriteLog((byte) 0, "get client request", LogKind.Message, MPUPPFControl.ECUName);
+                        CommonEvent.WriteLog(0, "get client request", LogKind.Message, MPUPPFControl.ECUName);
                         // Only one context is pending at a time; the callback re-arms it after
                         // each request.
                         HttpServerClass.listener.BeginGetContext(GetContextCallBack, HttpServerClass.listener);
                     }
                     catch
                     {
-                        CommonEvent.WriteLog((byte) 0, "server stop listener...", LogKind.Error, MPUPPFControl.ECUName);
+                        CommonEvent.WriteLog(0, "server stop listener...", LogKind.Error, MPUPPFControl.ECUName);
                     }
                 }
             }
             catch (Exception exception)
             {
-                CommonEvent.WriteLog((byte) 0, exception.Message + "\r\n......", LogKind.Error, MPUPPFControl.ECUName);
+                CommonEvent.WriteLog(0, exception.Message + "\r\n......", LogKind.Error, MPUPPFControl.ECUName);
             }
         }
 
@@ -106,7 +106,7 @@ namespace VDS.Pages.MPU
             }
             catch (Exception exception)
             {
-                CommonEvent.WriteLog((byte) 0, exception.Message + "\r\n......", LogKind.Error, MPUPPFControl.ECUName);
+                CommonEvent.WriteLog(0, exception.Message + "\r\n......", LogKind.Error, MPUPPFControl.ECUName);
             }
         }
 
@@ -117,12 +117,12 @@ namespace VDS.Pages.MPU
                 HttpListenerContext context = ctx as HttpListenerContext;
                 if (ctx == null)
                 {
-                    CommonEvent.WriteLog((byte) 0, "request type error" + context.Request.Url, LogKind.Error,
+                    CommonEvent.WriteLog(0, "request type error" + context.Request.Url, LogKind.Error,
                         MPUPPFControl.ECUName);
                 }
                 if (context.Request.HttpMethod == "POST")
                 {
-                    CommonEvent.WriteLog((byte) 0, "access client post request url, is " + context.Request.Url,
+                    CommonEvent.WriteLog(0, "access client post request url, is " + context.Request.Url,
                         LogKind.Message, MPUPPFControl.ECUName);
                     this.ReceivedPostFlag = true;
                     string body = new StreamReader(context.Request.InputStream, System.Text.Encoding.UTF8).ReadToEnd();
@@ -158,7 +158,7 @@ namespace VDS.Pages.MPU
                         writer.Flush();
                         writer.Close();
                         context.Response.Close();
-                        CommonEvent.WriteLog((byte) 0, "post data send success", LogKind.Message,
+                        CommonEvent.WriteLog(0, "post data send success", LogKind.Message,
                             MPUPPFControl.ECUName);
                     }
                 }
@@ -169,7 +169,7 @@ namespace VDS.Pages.MPU
                         return;
                     }
                     Stream outputStream = context.Response.OutputStream;
-                    CommonEvent.WriteLog((byte) 0, "access client get request url, is " + context.Request.RawUrl,
+                    CommonEvent.WriteLog(0, "access client get request url, is " + context.Request.RawUrl,
                         LogKind.Message, MPUPPFControl.ECUName);
                     // Drops the leading slash. The rest must equal Filename exactly; it is not
                     // URL-decoded and any query is kept.
@@ -197,7 +197,7 @@ namespace VDS.Pages.MPU
                             context.Response.KeepAlive = true;
                             context.Response.StatusCode = 200;
                             context.Response.StatusDescription = "do well";
-                            CommonEvent.WriteLog((byte) 0, package.FilePath + "mpu file send success", LogKind.Message,
+                            CommonEvent.WriteLog(0, package.FilePath + "mpu file send success", LogKind.Message,
                                 MPUPPFControl.ECUName);
                         }
                     }
@@ -208,7 +208,7 @@ namespace VDS.Pages.MPU
             }
             catch (Exception exception)
             {
-                CommonEvent.WriteLog((byte) 0, "send mpu file failed, error is:", LogKind.Message,
+                CommonEvent.WriteLog(0, "send mpu file failed, error is:", LogKind.Message,
                     MPUPPFControl.ECUName);
                 Console.WriteLine(exception.Message);
             }

@@ -93,7 +93,7 @@ namespace VDS.Pages.MPU
             // no ECU name is set.
             if (string.IsNullOrEmpty(MPUPPFControl.ECUName))
             {
-                CommonEvent.WriteLog((byte) 0, "no MPU flash ECU been found", LogKind.Error, "");
+                CommonEvent.WriteLog(0, "no MPU flash ECU been found", LogKind.Error, "");
                 return false;
             }
             bool unlocked = false;
@@ -198,7 +198,7 @@ namespace VDS.Pages.MPU
             {
                 // Arms the poll loop in CircleSendAndReadData.
                 MPUPPFControl.CircleSendFlag = true;
-                CommonEvent.WriteLog((byte) 0, "start create http transfer.... ", LogKind.Message, MPUPPFControl.ECUName);
+                CommonEvent.WriteLog(0, "start create http transfer.... ", LogKind.Message, MPUPPFControl.ECUName);
                 return true;
             }
             string statusName = StartRoutineStatus.HttpCommunicationError.ToString();
@@ -218,7 +218,7 @@ namespace VDS.Pages.MPU
                     statusName = StartRoutineStatus.OtherReason.ToString();
                     break;
             }
-            CommonEvent.WriteLog((byte) 0, "update failed：" + statusName, LogKind.Error, "");
+            CommonEvent.WriteLog(0, "update failed：" + statusName, LogKind.Error, "");
             return false;
         }
 
@@ -285,14 +285,14 @@ namespace VDS.Pages.MPU
                     case 0:
                         MPUPPFControl.CircleSendFlag = false;
                         statusName = StopRoutineStatus.Success.ToString();
-                        CommonEvent.WriteLog((byte) 0, "stop success", LogKind.Message, MPUPPFControl.ECUName);
+                        CommonEvent.WriteLog(0, "stop success", LogKind.Message, MPUPPFControl.ECUName);
                         MPUPPFControl.StopStatus = 0;
                         stopped = true;
                         break;
 
                     case 1:
                         statusName = StopRoutineStatus.TaskIdNotExist.ToString();
-                        CommonEvent.WriteLog((byte) 0, "stop failed, task id does not exist: ", LogKind.Message,
+                        CommonEvent.WriteLog(0, "stop failed, task id does not exist: ", LogKind.Message,
                             MPUPPFControl.ECUName);
                         MPUPPFControl.StopStatus = 1;
                         stopped = false;
@@ -300,14 +300,14 @@ namespace VDS.Pages.MPU
 
                     case 2:
                         statusName = StopRoutineStatus.CurrentProcessNotStoped.ToString();
-                        CommonEvent.WriteLog((byte) 0, "can't stop: " + statusName, LogKind.Error, MPUPPFControl.ECUName);
+                        CommonEvent.WriteLog(0, "can't stop: " + statusName, LogKind.Error, MPUPPFControl.ECUName);
                         MPUPPFControl.StopStatus = 2;
                         stopped = false;
                         break;
 
                     default:
                         statusName = StopRoutineStatus.OtherReason.ToString();
-                        CommonEvent.WriteLog((byte) 0, "MPU stop failed", LogKind.Error, MPUPPFControl.ECUName);
+                        CommonEvent.WriteLog(0, "MPU stop failed", LogKind.Error, MPUPPFControl.ECUName);
                         MPUPPFControl.StopStatus = stopStatus;
                         stopped = false;
                         break;
@@ -318,7 +318,7 @@ namespace VDS.Pages.MPU
             {
                 // Any exception, including a reply too short to hold the status byte, returns
                 // false and leaves StopStatus unchanged.
-                CommonEvent.WriteLog((byte) 0, "MPU stop error:", LogKind.Message, MPUPPFControl.ECUName);
+                CommonEvent.WriteLog(0, "MPU stop error:", LogKind.Message, MPUPPFControl.ECUName);
                 return false;
             }
         }
@@ -516,7 +516,7 @@ namespace VDS.Pages.MPU
                             // treated as still pending.
                             if (((this.byte2 > 2) && (this.byte2 != 0xff)) || ((this.byte5 > 2) && (this.byte5 != 0xff)))
                             {
-                                CommonEvent.WriteLog((byte) 0, message, LogKind.Error, MPUPPFControl.ECUName);
+                                CommonEvent.WriteLog(0, message, LogKind.Error, MPUPPFControl.ECUName);
                                 MPUPPFControl.CircleSendFlag = false;
                                 MPU.failed = true;
                                 MPUPPFControl.RoutingProcessStatus = -1;
@@ -649,7 +649,7 @@ namespace VDS.Pages.MPU
                         Console.WriteLine("byte2: " + this.byte2.ToString() + " byte5: " + this.byte5);
                         if (((this.byte2 > 2) && (this.byte2 != 0xff)) || ((this.byte5 > 2) && (this.byte5 != 0xff)))
                         {
-                            CommonEvent.WriteLog((byte) 0, message, LogKind.Error, MPUPPFControl.ECUName);
+                            CommonEvent.WriteLog(0, message, LogKind.Error, MPUPPFControl.ECUName);
                             MPUPPFControl.CircleSendFlag = false;
                             MPU.failed = true;
                             MPUPPFControl.RoutingProcessStatus = -1;
@@ -664,7 +664,7 @@ namespace VDS.Pages.MPU
                 {
                     // Any exception, such as a reply shorter than the offsets read above, stops
                     // polling and sets MPU.failed. RoutingProcessStatus is left unchanged.
-                    CommonEvent.WriteLog((byte) 0, "MPU " + exception.ToString(), LogKind.Error, MPUPPFControl.ECUName);
+                    CommonEvent.WriteLog(0, "MPU " + exception.ToString(), LogKind.Error, MPUPPFControl.ECUName);
                     MPUPPFControl.CircleSendFlag = false;
                     MPU.failed = true;
                 }
