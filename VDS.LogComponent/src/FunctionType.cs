@@ -42,7 +42,7 @@ namespace VDS.LogComponent
         DisableRemote,               // 挂失遥控器
         ActiveRemote,                // 激活遥控器
         AddRemote,                   // 添加遥控器
-        // 059/061的调用者使用的名称：与上面同一功能的名称取其值，其余为新功能
+        // VDS/VDS.Core的调用者使用的名称：与上面同一功能的名称取其值，其余为新功能
         KeyRead = ReadKey,
         KeyAdd = AddKey,
         KeyDisable = DisableKey,
