@@ -133,11 +133,11 @@ namespace ToolBox.DataTypes
             for (int i = 0; i < tempStr.Length; i++)
             {
                 char c = tempStr[i];
-                int v = Convert.ToInt32(c.ToString(), 16);
+                int nibble = Convert.ToInt32(c.ToString(), 16);
                 // The binary digits are parsed back as a decimal number so that "{0:d4}" can
                 // zero-pad them to four characters. Example: 5 gives "101", then 101, then "0101".
-                int v2 = int.Parse(Convert.ToString(v, 2));
-                result += string.Format("{0:d4}", v2);
+                int binaryDigits = int.Parse(Convert.ToString(nibble, 2));
+                result += string.Format("{0:d4}", binaryDigits);
             }
             return result;
         }
@@ -361,7 +361,7 @@ namespace ToolBox.DataTypes
         /// <returns></returns>
         public static object GetObject(System.Type T)
         {
-            object obj = null;
+            object instance = null;
             System.Reflection.ConstructorInfo[] constructorInfos = T.GetConstructors(
                 System.Reflection.BindingFlags.Instance
                 | System.Reflection.BindingFlags.Public
@@ -385,9 +385,9 @@ namespace ToolBox.DataTypes
                 return null;
             }
 
-            obj = defaultConstructorInfo.Invoke(null);
+            instance = defaultConstructorInfo.Invoke(null);
 
-            return obj;
+            return instance;
         }
 
 
@@ -1171,14 +1171,14 @@ namespace ToolBox.DataTypes
         }
         public static int SubstringNum(string checkitem, string target)
         {
-            int num = 0;
+            int count = 0;
             // Overlapping matches are counted. Example: "aa" in "aaa" gives 2.
             for (int i = 0; i <= target.Length - checkitem.Length; i++)
             {
                 if (target.Substring(i, checkitem.Length) == checkitem)
-                    num++;
+                    count++;
             }
-            return num;
+            return count;
         }
         public static String Convert4To5(String getmsg)
         {

@@ -21,9 +21,9 @@ namespace VDS.Dico
         /// cut at that size.
         /// </summary>
         public const int Len1024 = 1024;
-        private static object obj1 = new object();
-        private static object obj2 = new object();
-        private static object obj3 = new object();
+        private static object m_openDicoLock = new object();
+        private static object m_getStringLock = new object();
+        private static object m_labelLock = new object();
         private static object m_objLock = new object();
         /// <summary>
         /// The module handle is loaded once per process and never freed.
@@ -89,7 +89,7 @@ namespace VDS.Dico
         /// </summary>
         private static void LoadDll(string lpFileName)
         {
-            // Called only while obj1 is held, so two threads cannot both load the module.
+            // Called only while m_openDicoLock is held, so two threads cannot both load the module.
             if (IntPtr.Zero == hModule)
             {
                 hModule = LoadLibrary(lpFileName);
@@ -105,7 +105,7 @@ namespace VDS.Dico
 
         private static int OpenDico(string dicoName, string dicoPath, string lang)
         {
-            lock (obj1)
+            lock (m_openDicoLock)
             {
                 LoadDll(@"Dico\SM32.dll");
                 // The dictionary is registered again on every lookup, with the path and language
@@ -122,7 +122,7 @@ namespace VDS.Dico
         /// <returns>String array of translate values.</returns>
         private static string[] GetString(string strFileNameDictionary, string[] strKeys)
         {
-            lock (obj2)
+            lock (m_getStringLock)
             {
                 string currang = GetLanguage();
 
@@ -181,7 +181,7 @@ namespace VDS.Dico
         /// <returns>String array of translate values.</returns>
         public static string[] GetLabelValues(string[] labels)
         {
-            lock (obj3)
+            lock (m_labelLock)
             {
                 string currang = GetLanguage();
                 string filepath = Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "../Common/translation/THESAUEN.DU8");
@@ -225,7 +225,7 @@ namespace VDS.Dico
         /// <returns>String array of translate values.</returns>
         public static string[] GetLabelEnValues(string[] labels)
         {
-            lock (obj3)
+            lock (m_labelLock)
             {
                 // The replacement below changes nothing here, so the English label file is always
                 // used, whatever the current language is.
@@ -236,7 +236,7 @@ namespace VDS.Dico
                 filepath = filepath.Replace(EN, currang);
 
                 // This re-registers THESAU in English. A concurrent GetLabelValues call gets the
-                // same dictionary again under the same obj3 lock.
+                // same dictionary again under the same m_labelLock lock.
                 OpenDico("THESAU", filepath, currang);
 
                 List<string> resultList = new List<string>();

@@ -112,18 +112,18 @@ namespace VDS.dbcHandler
 
                             // Splitting on single spaces assumes one space between tokens and
                             // description text without spaces; other lines throw and are skipped.
-                            string[] str2 = linestring.Split(new Char[] { ' ' });
+                            string[] tokens = linestring.Split(new Char[] { ' ' });
 
-                            string key = Convert.ToString(Convert.ToInt32(str2[1]), 16).PadLeft(8, '0') + str2[2];
+                            string key = Convert.ToString(Convert.ToInt32(tokens[1]), 16).PadLeft(8, '0') + tokens[2];
 
                             // Pairs start at index 3; for "VAL_ 100 Sig 0 \"Off\" 1 \"On\" ;" (8
                             // tokens) i runs 1..2, giving 0→Off and 1→On, and the trailing ";" is
                             // dropped.
-                            for (int i = 1; i < str2.Length / 2 - 1; i++)
+                            for (int i = 1; i < tokens.Length / 2 - 1; i++)
                             {
 
                                 // Strips the surrounding quotes from the description token.
-                                temp_dic.Add(Convert.ToInt32(str2[2 * i + 1]), str2[2 * i + 2].Substring(1, str2[2 * i + 2].Length - 2));
+                                temp_dic.Add(Convert.ToInt32(tokens[2 * i + 1]), tokens[2 * i + 2].Substring(1, tokens[2 * i + 2].Length - 2));
                             }
 
 
@@ -384,7 +384,7 @@ namespace VDS.dbcHandler
             StreamReader spr = streamReader;
 
             string temp_linestring = linestring;
-            bool flag = false;
+            bool endOfMessages = false;
             Regex regex_boMsg = new Regex(@"(BO_)\s(\d+)\s(\w+):\s(\d+)\s(\w+)");
             // Groups: 2 name, 3 mux marker, 4 start, 5 length, 6 byte order, 7 sign, 8-9 factor
             // and offset, 10-11 min and max, 12 unit, 13 receivers.
@@ -435,10 +435,10 @@ namespace VDS.dbcHandler
                             }
 
                             // The first line with neither BO_ nor SG_ (for example BA_ or CM_)
-                            // ends the message and the whole scan through flag.
+                            // ends the message and the whole scan through endOfMessages.
                             if (!temp_linestring.Contains("BO_") && !temp_linestring.Contains("SG_"))
                             {
-                                flag = true;
+                                endOfMessages = true;
                                 BO_struct = new BO_struct(message_id, nodeName, node_char_string, message_name, message_sizeBYTE, multi_ind, SG_structs);
                                 break;
                             }
@@ -511,7 +511,7 @@ namespace VDS.dbcHandler
 
                     // At end of file inside a block, BO_struct stays null, so the last message is
                     // added only if a terminating line follows it.
-                    if (flag || temp_linestring == null)
+                    if (endOfMessages || temp_linestring == null)
                     {
                         break;
                     }
