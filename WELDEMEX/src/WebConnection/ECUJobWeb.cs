@@ -170,7 +170,7 @@ namespace WebConnection
         public static bool getGALBERALogin()
         {
             string result = string.Empty;
-            bool flag = false;
+            bool loginOk = false;
             try
             {
                 // The CDC and CDCENCRYPT brands use their own request name; every other brand uses
@@ -189,19 +189,19 @@ namespace WebConnection
                 // returns false.
                 if (result.Equals("服务器连接出现异常，请检查网络") || result.Equals("服务器连接出现问题，请重新登录"))
                 {
-                    flag = false;
+                    loginOk = false;
                 }
                 else
                 {
-                    flag = true;
+                    loginOk = true;
                 }
             }
             catch (Exception ex)
             {
                 Console.WriteLine(ex.Message);
-                return flag;
+                return loginOk;
             }
-            return flag;
+            return loginOk;
         }
 
         public static bool getSAICPINGREQ()
@@ -217,7 +217,7 @@ namespace WebConnection
 			// The logged time is one hour earlier than local time, with milliseconds, for example
 			// "2000-01-01 09:00:00.000" when the clock shows 10:00.
 			log.dateTime = DateTime.Now.AddHours(-1).ToString("yyyy-MM-dd HH:mm:ss.fff");
-			bool flag = false;
+			bool pingOk = false;
             try
             {
                 string result = string.Empty;
@@ -234,7 +234,7 @@ namespace WebConnection
 				if (result != "服务器连接出现异常，请检查网络" && result != "服务器连接出现问题，请重新登录")
                 {
 					log.result = "Success";
-					flag = true;
+					pingOk = true;
                 }
 						// The queued entry carries no result field, so only the returned flag
 						// shows whether the ping succeeded.
@@ -253,9 +253,9 @@ namespace WebConnection
             }
             catch (Exception ms)
             {
-                return flag;
+                return pingOk;
             }
-            return flag;
+            return pingOk;
         }
 
 		public static List<EcuJobWeb_FileUrl_Entity> getGALBERAFileURL(string VIN, string Familyname, string Ecuname, string hardware, string Channel, string Vci)
@@ -304,9 +304,9 @@ namespace WebConnection
 			var para = new { VIN = VIN, Language = Language };
 			try
 			{
-				var obj = JsonConvert.DeserializeObject<object>(WebConn.GetResponse("GetVehicleInfo", para));
+				var reply = JsonConvert.DeserializeObject<object>(WebConn.GetResponse("GetVehicleInfo", para));
 				// The list always has exactly one item, the whole parsed reply, which can be null.
-				return new List<object>() { obj };
+				return new List<object>() { reply };
 			}
 			catch (Exception ex)
 			{

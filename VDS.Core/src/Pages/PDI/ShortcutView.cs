@@ -240,7 +240,7 @@ namespace VDS.Pages.PDI
            logJsonInfo.vin = VDSCore.VehicleBase.VIN;
             logJsonInfo.actionFlag = "begin";
 
-            var obj = new
+            var logEntry = new
             {
                 dateTime = logJsonInfo.dateTime,
                 actionName = logJsonInfo.actionName,
@@ -248,7 +248,7 @@ namespace VDS.Pages.PDI
                 Subfunction = logJsonInfo.Subfunction,
                 actionFlag = logJsonInfo.actionFlag
             };
-            logProcessing.LogWrite(JsonConvert.SerializeObject(obj));
+            logProcessing.LogWrite(JsonConvert.SerializeObject(logEntry));
             //埋点 end
 
             if (currentRoutine.PreInfo != null)
@@ -281,7 +281,7 @@ namespace VDS.Pages.PDI
                 logJsonInfo.Subfunction = currentRoutine.Name;
                 logJsonInfo.actionFlag = "end";
 
-                var obj = new
+                var logEntry = new
                 {
                     dateTime = logJsonInfo.dateTime,
                     actionName = logJsonInfo.actionName,
@@ -289,7 +289,7 @@ namespace VDS.Pages.PDI
                     ecuname = logJsonInfo.ecuname,
                     actionFlag = logJsonInfo.actionFlag
                 };
-                logProcessing.LogWrite(JsonConvert.SerializeObject(obj));
+                logProcessing.LogWrite(JsonConvert.SerializeObject(logEntry));
                 //埋点 end
             }
             ExecNext();
@@ -347,7 +347,7 @@ namespace VDS.Pages.PDI
             logJsonInfo.Subfunction = currentRoutine.Name;
             logJsonInfo.actionFlag = "end";
 
-            var obj = new
+            var logEntry = new
             {
                 dateTime = logJsonInfo.dateTime,
                 actionName = logJsonInfo.actionName,
@@ -355,7 +355,7 @@ namespace VDS.Pages.PDI
                 ecuname = logJsonInfo.ecuname,
                 actionFlag = logJsonInfo.actionFlag
             };
-            logProcessing.LogWrite(JsonConvert.SerializeObject(obj));
+            logProcessing.LogWrite(JsonConvert.SerializeObject(logEntry));
             //埋点 end
             currentRoutine.Exit();
         }

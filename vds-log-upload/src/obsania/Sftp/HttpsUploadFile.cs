@@ -193,18 +193,18 @@ namespace obsania.Sftp
         {
             XmlDocument xmlDoc = new XmlDocument();
             xmlDoc.Load(Application.StartupPath +  "\\vds-log-upload.exe.config");
-            bool flag1 = IsAssignConfig(xmlDoc, "UrlForL");
-            bool flag2 = IsAssignConfig(xmlDoc, "UrlForCDC");
-            bool flag3 = IsAssignConfig(xmlDoc, "UrlForR");
-            if (flag1)
+            bool hasUrlForL = IsAssignConfig(xmlDoc, "UrlForL");
+            bool hasUrlForCDC = IsAssignConfig(xmlDoc, "UrlForCDC");
+            bool hasUrlForR = IsAssignConfig(xmlDoc, "UrlForR");
+            if (hasUrlForL)
             {
                 _WebServiceAddress = UrlForL;
             }
-            else if (flag3)
+            else if (hasUrlForR)
             {
                 _WebServiceAddress = UrlForR;
             }
-            else if (flag2)
+            else if (hasUrlForCDC)
             {
                 _WebServiceAddress = UrlForCDC;
             }
@@ -452,17 +452,17 @@ namespace obsania.Sftp
                 //解密
                 try
                 {
-                    XmlDocument tmp1 = new XmlDocument();
-                    tmp1.LoadXml(xmlOut);
-                    SetAttriteDecodeBase(tmp1.DocumentElement);
-                    xmlOut = tmp1.InnerXml;
+                    XmlDocument decodedXml = new XmlDocument();
+                    decodedXml.LoadXml(xmlOut);
+                    SetAttriteDecodeBase(decodedXml.DocumentElement);
+                    xmlOut = decodedXml.InnerXml;
 
-                    XmlDocument tmp2 = new XmlDocument();
-                    tmp2.LoadXml(xmlOut);
-                    EncryptkeyInfo(tmp2);
+                    XmlDocument loggedXml = new XmlDocument();
+                    loggedXml.LoadXml(xmlOut);
+                    EncryptkeyInfo(loggedXml);
 
 
-                LogFile.log("\t" + uriAddress + " Raw Output=" + tmp2.InnerXml);
+                LogFile.log("\t" + uriAddress + " Raw Output=" + loggedXml.InnerXml);
                 }
                 catch
                 { }
