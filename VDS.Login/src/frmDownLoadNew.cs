@@ -1061,7 +1061,7 @@ namespace VDS.Login
                                 A5A6En.ResponseContent = File.ReadAllText(path);
                                 A5A6En.URL = path;
                                 download.LoadA5A6Info(A5A6En);
-                                var result = VdsString.GetVdsString(4560) + JsonConvert.SerializeObject((string)path);
+                                var result = VdsString.GetVdsString(4560) + JsonConvert.SerializeObject(path);
                                 this.Invoke(new PrintMessageHandler(PrintMessage), result);
                             }
                         }
