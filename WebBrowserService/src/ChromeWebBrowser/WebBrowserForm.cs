@@ -3,9 +3,9 @@ using System.Windows.Forms;
 
 namespace ChromeWebBrowser
 {
-    public partial class Form1 : Form
+    public partial class WebBrowserForm : Form
     {
-        public Form1()
+        public WebBrowserForm()
         {
             InitializeComponent();
 

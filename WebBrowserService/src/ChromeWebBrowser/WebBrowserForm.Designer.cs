@@ -1,6 +1,6 @@
 namespace ChromeWebBrowser
 {
-    partial class Form1
+    partial class WebBrowserForm
     {
         private System.ComponentModel.IContainer components = null;
 
