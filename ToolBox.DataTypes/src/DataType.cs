@@ -18,25 +18,25 @@ namespace ToolBox.DataTypes
         #region 工具方法
         public static string ByteArrToStr(byte[] s)
         {
-            string ss = "";
+            string hex = "";
             // An empty array gives null, not "". A null array throws.
             if (s.Length == 0) return null;
             for (int i = 0; i < s.Length; i++)
             {
-                ss += s[i].ToString("X2");
+                hex += s[i].ToString("X2");
             }
-            return ss;
+            return hex;
         }
 
         public static byte[] StrToByteArr(string s)
         {
             // An odd trailing hex digit is ignored. Non-hex pairs throw.
-            byte[] intArr = new byte[s.Length / 2];
+            byte[] bytes = new byte[s.Length / 2];
             for (int i = 0; i < s.Length / 2; i++)
             {
-                intArr[i] = System.Convert.ToByte(s.Substring(i * 2, 2), 16);
+                bytes[i] = System.Convert.ToByte(s.Substring(i * 2, 2), 16);
             }
-            return intArr;
+            return bytes;
         }
 
         public static byte StrToByte(string s)
@@ -68,8 +68,8 @@ namespace ToolBox.DataTypes
         public static string StrToASCII(string s)
         {
             int i;
-            string ss;
-            ss = "";
+            string ascii;
+            ascii = "";
             try
             {
                 for (i = 0; i < s.Length / 2; i++)
@@ -78,10 +78,10 @@ namespace ToolBox.DataTypes
                     int ascCode = int.Parse(str, System.Globalization.NumberStyles.HexNumber);
                     // Each hex pair is one code point from 0 to 255. Any bad pair makes the whole
                     // call return null.
-                    ss += System.Char.ConvertFromUtf32(ascCode);
+                    ascii += System.Char.ConvertFromUtf32(ascCode);
                 }
 
-                return ss;
+                return ascii;
             }
             catch (System.Exception)
             {
