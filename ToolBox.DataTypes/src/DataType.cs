@@ -41,8 +41,7 @@ namespace ToolBox.DataTypes
 
         public static byte StrToByte(string s)
         {
-            byte intArr = System.Convert.ToByte(s, 16);
-            return intArr;
+            return System.Convert.ToByte(s, 16);
         }
 
         public static int StrToInt(string s)
@@ -899,46 +898,39 @@ namespace ToolBox.DataTypes
         {
             // The integer conversions go through decimal and truncate toward zero. Values out of
             // the target range throw OverflowException from the cast.
-            int iValue = (int)DataType.ConvertToDecimal(oValue);
-            return iValue;
+            return (int)DataType.ConvertToDecimal(oValue);
         }
 
         public static System.Int16 ConvertToInt16(object oValue)
         {
-            System.Int16 iValue = (System.Int16)DataType.ConvertToDecimal(oValue);
-            return iValue;
+            return (System.Int16)DataType.ConvertToDecimal(oValue);
         }
 
         public static System.Int32 ConvertToInt32(object oValue)
         {
-            System.Int32 iValue = (System.Int32)DataType.ConvertToDecimal(oValue);
-            return iValue;
+            return (System.Int32)DataType.ConvertToDecimal(oValue);
         }
 
         public static System.Int64 ConvertToInt64(object oValue)
         {
-            System.Int64 iValue = (System.Int64)DataType.ConvertToDecimal(oValue);
-            return iValue;
+            return (System.Int64)DataType.ConvertToDecimal(oValue);
         }
 
         public static System.UInt16 ConvertToUInt16(object oValue)
         {
-            System.UInt16 iValue = (System.UInt16)DataType.ConvertToDecimal(oValue);
-            return iValue;
+            return (System.UInt16)DataType.ConvertToDecimal(oValue);
         }
 
         public static System.UInt32 ConvertToUInt32(object oValue)
         {
             // The unsigned 32- and 64-bit conversions go through double. Large UInt64 values can
             // lose precision.
-            System.UInt32 iValue = (System.UInt32)DataType.ConvertToDouble(oValue);
-            return iValue;
+            return (System.UInt32)DataType.ConvertToDouble(oValue);
         }
 
         public static System.UInt64 ConvertToUInt64(object oValue)
         {
-            System.UInt64 iValue = (System.UInt64)DataType.ConvertToDouble(oValue);
-            return iValue;
+            return (System.UInt64)DataType.ConvertToDouble(oValue);
         }
 
         public static string ConvertToString(object oValue)
