@@ -941,14 +941,14 @@ namespace obsania
                                     string remoteFile = JsonUrl + file;
                                     fileNames.Add(file);
                                     dicSourceRemoteFileNames.Add(file,remoteFile);
-                                    int coiu = 1;
+                                    int fileNumber = 1;
                                     foreach (string fileName in fileNames)
                                     {
-                                        if (coiu == fileNames.Count && fileNames.Count() - 1 > syrinexLogJson.BaseInfo.UploadFiles.Count())
+                                        if (fileNumber == fileNames.Count && fileNames.Count() - 1 > syrinexLogJson.BaseInfo.UploadFiles.Count())
                                         {
                                             continue;
                                         }
-                                        coiu++;
+                                        fileNumber++;
                                         if (!syrinexLogJson.BaseInfo.UploadFiles.Contains(fileName))
                                         {
                                             string sourceRemoteFile = dicSourceRemoteFileNames[fileName];

@@ -45,9 +45,9 @@ namespace obsania.Sftp
             {
                 delsogfileday = 1;
             }
-            string tfp = GlobalVar.Tempdownfile;
-            DirectoryInfo fqq = new DirectoryInfo(tfp);
-            FileInfo[] flist = fqq.GetFiles();
+            string tempDownloadDir = GlobalVar.Tempdownfile;
+            DirectoryInfo tempDir = new DirectoryInfo(tempDownloadDir);
+            FileInfo[] flist = tempDir.GetFiles();
             for (int i = 0; i < flist.Length; i++)
             {
                 if ((DateTime.Now - flist[i].CreationTime).TotalDays > delsogfileday)
@@ -553,7 +553,7 @@ namespace obsania.Sftp
     /// <returns></returns>
     public int UploadFilebydll(string remoteFile, string localFile)
     {
-        int i = 0;
+        int resultCode = 0;
 
         try
         {
@@ -596,7 +596,7 @@ namespace obsania.Sftp
         }
         catch (OssException ex)
         {
-            i = 100;
+            resultCode = 100;
             Console.WriteLine("Failed with error code: {0}; Error info: {1}. \nRequestID:{2}\tHostID:{3}",
                 ex.ErrorCode, ex.Message, ex.RequestId, ex.HostId);
 
@@ -607,7 +607,7 @@ namespace obsania.Sftp
         }
         catch (Exception ex)
         {
-            i = 100;
+            resultCode = 100;
             Console.WriteLine("Failed with error info: {0}", ex.Message);
 
             LogFile.logError(ex.Message);
@@ -617,7 +617,7 @@ namespace obsania.Sftp
 
 
 
-        if (i == 0)
+        if (resultCode == 0)
         {
             List<string> LocalFileList = new List<string>();
             LocalFileList.Add(localFile);
@@ -625,11 +625,11 @@ namespace obsania.Sftp
         }
         else
         {
-            FileTransferFailure(remoteFile, i);
+            FileTransferFailure(remoteFile, resultCode);
 
         }
 
-        return i;
+        return resultCode;
 
 
     }
@@ -647,75 +647,75 @@ namespace obsania.Sftp
         }
         //	file	要上传的文件	all
         string filename = new System.IO.FileInfo(localFile).Name;
-        int i=0;
+        int resultCode=0;
         try
         {
              string ws = _WebServiceAddress + "AD21Port";
 
-             string xmlStringIn1 = "<WebServiceIn><SyrinexUserName>" + HttpUserName + "</SyrinexUserName><SyrinexPassWord>" + HttpPassword + "</SyrinexPassWord><Filename>cdc/vds_xml_log/PENDING/" + filename + "</Filename></WebServiceIn>";
+             string xmlStringIn = "<WebServiceIn><SyrinexUserName>" + HttpUserName + "</SyrinexUserName><SyrinexPassWord>" + HttpPassword + "</SyrinexPassWord><Filename>cdc/vds_xml_log/PENDING/" + filename + "</Filename></WebServiceIn>";
            
             string strReceiveFromServer = "";
 
             if (_WebServiceAddress.Contains("telvitro"))
             {
                 ws = _WebServiceAddress + "AD16Port";
-                i=ExecWebservice<AD16TypeClient>(ws, xmlStringIn1, ref strReceiveFromServer);
+                resultCode=ExecWebservice<AD16TypeClient>(ws, xmlStringIn, ref strReceiveFromServer);
 
             }
             else
             {
-                i=ExecWebservice<AD21TypeClient>(ws, xmlStringIn1, ref strReceiveFromServer);
+                resultCode=ExecWebservice<AD21TypeClient>(ws, xmlStringIn, ref strReceiveFromServer);
 
             }
 
-            if (i==0)
+            if (resultCode==0)
             {
-                XmlDocument cc = new XmlDocument();
-                cc.LoadXml(strReceiveFromServer);
-                int nn = GetResponseCode(cc,"ResponseCode");
+                XmlDocument responseXml = new XmlDocument();
+                responseXml.LoadXml(strReceiveFromServer);
+                int responseCode = GetResponseCode(responseXml,"ResponseCode");
 
-                if ( nn != 0)
+                if ( responseCode != 0)
                 {
-                    FileTransferFailure(remoteFile, nn);
-                    return nn;
+                    FileTransferFailure(remoteFile, responseCode);
+                    return responseCode;
 
                 }
                 else
                 {
-                    XmlNode n = cc.SelectSingleNode("//TokenUrl");
-                    if (n != null)
+                    XmlNode tokenUrlNode = responseXml.SelectSingleNode("//TokenUrl");
+                    if (tokenUrlNode != null)
                     {
-                        remoteFile  = n.InnerText;
+                        remoteFile  = tokenUrlNode.InnerText;
 
                     }
                    
 
-                    XmlNode SecurityToken1 = cc.SelectSingleNode("//SecurityToken");
-                    if (SecurityToken1 != null)
+                    XmlNode securityTokenNode = responseXml.SelectSingleNode("//SecurityToken");
+                    if (securityTokenNode != null)
                     {
-                        SecurityToken = SecurityToken1.InnerText;
+                        SecurityToken = securityTokenNode.InnerText;
                     }
-                    XmlNode Endpoint1 = cc.SelectSingleNode("//EndPoint");
-                    if (Endpoint1 != null)
+                    XmlNode endpointNode = responseXml.SelectSingleNode("//EndPoint");
+                    if (endpointNode != null)
                     {
-                        Endpoint = Endpoint1.InnerText; ;
-                    }
-
-                     XmlNode accessKeyId1 = cc.SelectSingleNode("//AccessKeyId");
-                    if (accessKeyId1 != null)
-                    {
-                        accessKeyId = accessKeyId1.InnerText;
+                        Endpoint = endpointNode.InnerText; ;
                     }
 
-                    XmlNode accessKeySecret11 = cc.SelectSingleNode("//AccessKeySecret");
-                    if (accessKeySecret11 != null)
+                     XmlNode accessKeyIdNode = responseXml.SelectSingleNode("//AccessKeyId");
+                    if (accessKeyIdNode != null)
                     {
-                        accessKeySecret = accessKeySecret11.InnerText;
+                        accessKeyId = accessKeyIdNode.InnerText;
                     }
-                    XmlNode bucketName1 = cc.SelectSingleNode("//BucketName");
-                    if (bucketName1 != null)
+
+                    XmlNode accessKeySecretNode = responseXml.SelectSingleNode("//AccessKeySecret");
+                    if (accessKeySecretNode != null)
                     {
-                        bucketName = bucketName1.InnerText;
+                        accessKeySecret = accessKeySecretNode.InnerText;
+                    }
+                    XmlNode bucketNameNode = responseXml.SelectSingleNode("//BucketName");
+                    if (bucketNameNode != null)
+                    {
+                        bucketName = bucketNameNode.InnerText;
                     }
                    
                 }
@@ -738,7 +738,7 @@ namespace obsania.Sftp
 
        
         
-         i = 0;
+         resultCode = 0;
          if (accessKeyId!=null && accessKeyId!="")
          {
              return UploadFilebydll(remoteFile, localFile);
@@ -746,7 +746,7 @@ namespace obsania.Sftp
         
 
         FileStream fs = new FileStream(localFile, FileMode.Open, FileAccess.Read);
-        System.IO.BinaryReader r = new System.IO.BinaryReader(fs);
+        System.IO.BinaryReader fileReader = new System.IO.BinaryReader(fs);
         HttpWebRequest req = (HttpWebRequest)WebRequest.Create(new Uri(remoteFile));
 
             string boundary = "---------------" + DateTime.Now.Ticks.ToString("x");
@@ -786,8 +786,8 @@ namespace obsania.Sftp
             int bytesRead = 4096;
             byte[] buffer = new byte[bytesRead];
             long totalBytesRead = boundarybytes.Length + headerbytes.Length;
-            DateTime dt1 = DateTime.Now;
-            bytesRead = r.Read(buffer, 0, bytesRead);
+            DateTime startTime = DateTime.Now;
+            bytesRead = fileReader.Read(buffer, 0, bytesRead);
          
 
             Stream mpstream = req.GetRequestStream();
@@ -801,10 +801,10 @@ namespace obsania.Sftp
                 totalBytesRead += bytesRead;
                 FileTransferProgress(localFile, (int)(100 * (totalBytesRead) / multipartLength));
 
-                double oldsend = (DateTime.Now - dt1).TotalSeconds;
+                double elapsedSeconds = (DateTime.Now - startTime).TotalSeconds;
 
                 Application.DoEvents();
-                bytesRead = r.Read(buffer, 0, buffer.Length);
+                bytesRead = fileReader.Read(buffer, 0, buffer.Length);
                 Application.DoEvents();
             }
 
@@ -816,18 +816,18 @@ namespace obsania.Sftp
             //获取HttpWebResponse相应数据进行处理，需要try catch捕获异常
             try
             {
-                Stream str = req.GetResponse().GetResponseStream();
-                StreamReader reader = new StreamReader(str);
+                Stream responseStream = req.GetResponse().GetResponseStream();
+                StreamReader reader = new StreamReader(responseStream);
                 string content = reader.ReadLine();
 
-                str.Close();
+                responseStream.Close();
                 reader.Close();
             }
             catch
             {
 
             }
-            i = 0;
+            resultCode = 0;
 
 
 
@@ -836,16 +836,16 @@ namespace obsania.Sftp
         catch (Exception ex)
         {
             System.Threading.Thread.Sleep(7777);
-            i = 100;
+            resultCode = 100;
             LogFile.logException(ex);
         }
         finally
         {
             fs.Close();
-            r.Close();
+            fileReader.Close();
         }
 
-        if (i == 0)
+        if (resultCode == 0)
         {
             List<string> LocalFileList = new List<string>();
             LocalFileList.Add(localFile);
@@ -853,12 +853,12 @@ namespace obsania.Sftp
         }
         else
         {
-            FileTransferFailure(remoteFile, i);
+            FileTransferFailure(remoteFile, resultCode);
 
         }
 
 
-        return i;
+        return resultCode;
 
 
 

@@ -15,26 +15,26 @@ namespace obsania.Sftp
     {
         public override int UploadFile(string remoteFile, string localFile, string sftpHostName, int sftpPort, string sftpUserName, string sftpPassword)
         {
-            int i = 0;
+            int resultCode = 0;
 
             
-            SftpClient sftpClient1 = null;
+            SftpClient sftpClient = null;
             FileStream fs = null;
-            SftpFileStream sftpFileStream1 = null;
+            SftpFileStream sftpFileStream = null;
 
-            DateTime dt1 = DateTime.Now;
+            DateTime startTime = DateTime.Now;
             try
             {
 
-                sftpClient1 = new SftpClient(SftpHostName, SftpPort, SftpUserName, SftpPassword);
-                sftpClient1.OperationTimeout = new TimeSpan(0, 1, 0);
-                sftpClient1.Connect();
+                sftpClient = new SftpClient(SftpHostName, SftpPort, SftpUserName, SftpPassword);
+                sftpClient.OperationTimeout = new TimeSpan(0, 1, 0);
+                sftpClient.Connect();
                 long resumableLength = 0;
-                if (!sftpClient1.Exists(remoteFile))
+                if (!sftpClient.Exists(remoteFile))
                 {
-                    if (sftpClient1.Exists(remoteFile + ".filepart"))
+                    if (sftpClient.Exists(remoteFile + ".filepart"))
                     {
-                        resumableLength = sftpClient1.Get(remoteFile + ".filepart").Length;
+                        resumableLength = sftpClient.Get(remoteFile + ".filepart").Length;
                     }
                     fs = File.OpenRead(localFile);
                     int readLength = 0; //每一次写入文件的长度  
@@ -43,11 +43,11 @@ namespace obsania.Sftp
                     if (resumableLength > 0)
                     {
                         fs.Seek(resumableLength, SeekOrigin.Begin);
-                        sftpFileStream1 = sftpClient1.Open(remoteFile + ".filepart", FileMode.Append);
+                        sftpFileStream = sftpClient.Open(remoteFile + ".filepart", FileMode.Append);
                     }
                     else
                     {
-                        sftpFileStream1 = sftpClient1.Open(remoteFile + ".filepart", FileMode.OpenOrCreate);
+                        sftpFileStream = sftpClient.Open(remoteFile + ".filepart", FileMode.OpenOrCreate);
                     }
 
                     while (true)
@@ -57,23 +57,23 @@ namespace obsania.Sftp
                         {
                             break;
                         }
-                        sftpFileStream1.Write(buffer, 0, readLength);
+                        sftpFileStream.Write(buffer, 0, readLength);
                         resumableLength += readLength;
-                        int lengthFlag = Convert.ToInt32(resumableLength * 100 / fsLength);
-                        FileTransferProgress(localFile, lengthFlag);
+                        int percent = Convert.ToInt32(resumableLength * 100 / fsLength);
+                        FileTransferProgress(localFile, percent);
 
                         Application.DoEvents();
 
                     }
-                    sftpFileStream1.Flush();
-                    sftpFileStream1.Close();
-                    sftpFileStream1.Dispose();
-                    sftpFileStream1 = null;
+                    sftpFileStream.Flush();
+                    sftpFileStream.Close();
+                    sftpFileStream.Dispose();
+                    sftpFileStream = null;
 
-                    if (sftpClient1.Exists(remoteFile + ".filepart") && !sftpClient1.Exists(remoteFile))
+                    if (sftpClient.Exists(remoteFile + ".filepart") && !sftpClient.Exists(remoteFile))
                     {
 
-                        sftpClient1.RenameFile(remoteFile + ".filepart", remoteFile);
+                        sftpClient.RenameFile(remoteFile + ".filepart", remoteFile);
                     }
 
                 }
@@ -81,7 +81,7 @@ namespace obsania.Sftp
             catch (Exception ex)
             {
                 Thread.Sleep(7777);
-                i = 100;
+                resultCode = 100;
                 LogFile.logException(ex);
             }
             finally
@@ -96,26 +96,26 @@ namespace obsania.Sftp
                     catch
                     { }
                 }
-                if (sftpFileStream1 != null)
+                if (sftpFileStream != null)
                 {
                     try
                     {
-                        sftpFileStream1.Close();
+                        sftpFileStream.Close();
                     }
                     catch
                     { }
                 }
-                if (sftpClient1 != null)
+                if (sftpClient != null)
                 {
                     try
                     {
-                        sftpClient1.Dispose();//关闭链接
+                        sftpClient.Dispose();//关闭链接
                     }
                     catch
                     { }
                 }
             }
-            if (i == 0)
+            if (resultCode == 0)
             {
                 List<string> LocalFileList = new List<string>();
                 LocalFileList.Add(localFile);
@@ -123,10 +123,10 @@ namespace obsania.Sftp
             }
             else
             {
-                FileTransferFailure(remoteFile, i);
+                FileTransferFailure(remoteFile, resultCode);
 
             }
-            return i;
+            return resultCode;
         }
     }
 }

@@ -392,22 +392,22 @@ namespace obsania.Sftp
 
         public static bool CanConnectSftp(string sftpHostName, int sftpPort)
         {
-            bool bol = false;
+            bool canConnect = false;
             try
             {
                 using (TcpClient tcpClient = new TcpClient())
                 {
                     tcpClient.Connect(sftpHostName,sftpPort);
-                    bol= true;
+                    canConnect= true;
                     SftpUpload.retryThreshold = 1;
                 }
             }
             catch (Exception ex)
             {
-                bol = false;
+                canConnect = false;
                 SftpUpload.logTestConnectException(ex);
             }
-            return bol;
+            return canConnect;
         }
 
         public static void logTestConnectException(Exception ex)
