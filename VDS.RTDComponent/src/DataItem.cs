@@ -64,25 +64,25 @@ namespace VDS.RTDComponent
                     ParameterSaveValue = parameter.ParameterSaveValue;
                     DispValue = parameter.DispValue;
 
-                    double dd = 0;
+                    double numericValue = 0;
                     try
                     {
                         if (IsNumeric(valueRaw))
                         {
-                            dd = Convert.ToDouble(valueRaw, System.Globalization.CultureInfo.InvariantCulture);
+                            numericValue = Convert.ToDouble(valueRaw, System.Globalization.CultureInfo.InvariantCulture);
                         }
                         else
                         {
                             // A non-numeric raw value becomes -1 for BMP parameters, unlike the
                             // double.MinValue used for numerical parameters.
-                            dd = -1;
+                            numericValue = -1;
                         }
                     }
                     catch
                     {
-                        dd = -1;
+                        numericValue = -1;
                     }
-                    m_Value = dd;
+                    m_Value = numericValue;
                     return;
                 }
                 if (ParameterValueType.Discrete == parameter.Type)
@@ -106,26 +106,26 @@ namespace VDS.RTDComponent
                 }
                 else if (ParameterValueType.Numerical == parameter.Type)
                 {
-                    double dd = 0;
+                    double numericValue = 0;
                     try
                     {
                         if (IsNumeric(value))
                         {
-                            dd = Convert.ToDouble(value, System.Globalization.CultureInfo.InvariantCulture);
+                            numericValue = Convert.ToDouble(value, System.Globalization.CultureInfo.InvariantCulture);
                         }
                         else
                         {
                             // Unparseable numerical input is stored as double.MinValue, e.g. "abc"
                             // or "." both yield double.MinValue.
-                            dd = double.MinValue;
+                            numericValue = double.MinValue;
                         }
                     }
                     catch
                     {
-                        dd = double.MinValue;
+                        numericValue = double.MinValue;
                     }
                     // DispValue stays empty on the numerical path; only Value is set.
-                    m_Value = dd;
+                    m_Value = numericValue;
                 }
             }
         }

@@ -82,9 +82,9 @@ namespace VDS.RTDComponent
             if (valueDiscrete != null && valueDiscrete.LastIndexOf('↲') > 0 &&
                 !m_mapDiscrete2Numerical.ContainsKey(valueDiscrete))
             {
-                double m = System.Convert.ToInt64(valueRaw.ToString(), 10);
-                m_mapDiscrete2Numerical.Add(valueDiscrete, m);
-                m_mapNumerical2Discrete.Add(m, valueDiscrete);
+                double rawNumber = System.Convert.ToInt64(valueRaw.ToString(), 10);
+                m_mapDiscrete2Numerical.Add(valueDiscrete, rawNumber);
+                m_mapNumerical2Discrete.Add(rawNumber, valueDiscrete);
             }
 
             if (m_mapDiscrete2Numerical.ContainsKey(valueDiscrete))

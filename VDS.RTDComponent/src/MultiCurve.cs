@@ -318,7 +318,7 @@ namespace VDS.RTDComponent
           double valLen = curve.Coordinate.MaxValue - minVal;
   
           // The hit box is twice the data point width in each direction around a sample.
-          int cdw = curve.Coordinate.DataPointWidth * 2;
+          int hitDistance = curve.Coordinate.DataPointWidth * 2;
           for (int i = 0; i < curve.Data.Count; ++i)
           {
             float left, yt;
@@ -331,7 +331,7 @@ namespace VDS.RTDComponent
             {
               break;
             }
-            if (Math.Abs(left - x) < cdw)
+            if (Math.Abs(left - x) < hitDistance)
             {
               yt = 0;
               if (curve.Curve.Parameter.Type == ParameterValueType.Discrete)
@@ -356,7 +356,7 @@ namespace VDS.RTDComponent
                 float proportion = (Math.Abs(valLen) <= double.Epsilon) ? 0.5F : (float)(Math.Abs(curve.Data.Items[i].Value - minVal) / valLen);
                 yt = (rect.Bottom - rect.Height * proportion);
               }
-              if (Math.Abs(y - yt) < cdw)
+              if (Math.Abs(y - yt) < hitDistance)
               {
                 curveIndex = allCurves.IndexOf(curve);
                 return i;

@@ -516,7 +516,7 @@ namespace VDS.RTDComponent
             // The interval is counted in seconds in steps of 5 s. For example, 62 gives 12 waits
             // of 5 s plus a 2 s remainder, and 60000 gives 12000 waits.
             int iFlushCounter = m_FlushInterval / 5;
-            int iFlushCounter2 = m_FlushInterval % 5;
+            int iFlushRemainder = m_FlushInterval % 5;
 
             try
             {
@@ -533,8 +533,8 @@ namespace VDS.RTDComponent
 
                     if (m_DataCollectionWithAddDataFilter.Enabled)
                     {
-                        if (iFlushCounter2 > 0)
-                            Thread.Sleep(iFlushCounter2 * 1000);
+                        if (iFlushRemainder > 0)
+                            Thread.Sleep(iFlushRemainder * 1000);
                     }
 
                     FlushData(path, strPostfix, lstDataFilePath, false);
