@@ -795,13 +795,13 @@ namespace VDS.LogComponent
             // set is visible.
             while (IsLogStarted() == true)
             {
-                int n = 0;
+                int pendingCount = 0;
                 lock (allRawData)
                 {
-                    n = allRawData.Count;
+                    pendingCount = allRawData.Count;
                 }
 
-                if (n == 0)
+                if (pendingCount == 0)
                 {
                     stopRawDataThreadEvent.Set();
                 }

@@ -568,9 +568,9 @@ namespace WELDEMEX
                 {
                     if (DTCStatusDisplays != null && DTCStatusDisplays.Count > 0)
                     {
-                        var test = DTCStatusDisplays.First(item => item.Key.Equals(ECUName));
+                        var ecuEntry = DTCStatusDisplays.First(item => item.Key.Equals(ECUName));
 
-                        dds = test.Value;
+                        dds = ecuEntry.Value;
                         if (dds != null)
                         {
 

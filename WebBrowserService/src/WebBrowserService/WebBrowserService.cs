@@ -114,8 +114,8 @@ namespace WebBrowserService
                             string log = DateTime.Now.ToString("yyyy-MM-dd HH:mm:ss") + " url:" + webRequest.Url;
                             _logger.Log(LogLevel.Info, log);
 
-                            string log1 = DateTime.Now.ToString("yyyy-MM-dd HH:mm:ss") + " request title:" + webRequest.Title;
-                            _logger.Log(LogLevel.Info, log1);
+                            string titleLog = DateTime.Now.ToString("yyyy-MM-dd HH:mm:ss") + " request title:" + webRequest.Title;
+                            _logger.Log(LogLevel.Info, titleLog);
 
 
                             // Each window runs its own message loop on its own thread, so DoWork
