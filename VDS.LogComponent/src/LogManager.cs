@@ -760,8 +760,7 @@ namespace VDS.LogComponent
                 {
                     if (IsLogStarted() == true)
                     {
-                        string r = "StartLog before StopLog!";
-                        StopLog(r, false);
+                        StopLog("StartLog before StopLog!", false);
                     }
 
                     currentLogUnit = new LogUnit(funType, triggler);
