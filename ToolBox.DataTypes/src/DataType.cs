@@ -304,16 +304,16 @@ namespace ToolBox.DataTypes
         {
             // The range is 2^(bits), where bits is the number of whole bytes times 8. Values above
             // half the range minus one are taken as negative two's complement. Example: "FF80"
-            // gives b = 65536 and m = 32767, so 65408 becomes -128. With eight bytes (16 digits),
+            // gives range = 65536 and maxPositive = 32767, so 65408 becomes -128. With eight bytes (16 digits),
             // 2^64 overflows Int64.
-            long b = Convert.ToInt64(Math.Pow(2, v.Length / 2 * 8));
-            long m = b / 2 - 1;
-            long l = Convert.ToInt64(v, 16);
-            if (l > m)
+            long range = Convert.ToInt64(Math.Pow(2, v.Length / 2 * 8));
+            long maxPositive = range / 2 - 1;
+            long value = Convert.ToInt64(v, 16);
+            if (value > maxPositive)
             {
-                l = l - b;
+                value = value - range;
             }
-            return l;
+            return value;
         }
 
         public static string InvertNumDec(decimal Num, string NumCount)
@@ -329,7 +329,7 @@ namespace ToolBox.DataTypes
         public static string GetDefaultNumCount(string input)
         {
             // The default digit count is the position of the first non-zero decimal digit plus
-            // one. Example: "0.0025" gives 3. If every decimal digit is zero, v stays 0 and "1" is
+            // one. Example: "0.0025" gives 3. If every decimal digit is zero, firstNonZero stays 0 and "1" is
             // returned. A value with no point returns "0".
             int count = input.Split('.').Length;
             if (count == 1)
@@ -338,17 +338,17 @@ namespace ToolBox.DataTypes
             }
             else
             {
-                string Val = input.Split('.')[1].ToString();
-                int v = 0;
-                for (int i = 0; i < Val.Length; i++)
+                string decimals = input.Split('.')[1].ToString();
+                int firstNonZero = 0;
+                for (int i = 0; i < decimals.Length; i++)
                 {
-                    if (Val[i].ToString() != "0")
+                    if (decimals[i].ToString() != "0")
                     {
-                        v = i;
+                        firstNonZero = i;
                         break;
                     }
                 }
-                return (v + 1).ToString();
+                return (firstNonZero + 1).ToString();
             }
         }
 
@@ -1039,10 +1039,10 @@ namespace ToolBox.DataTypes
                 string strCurrent, strNext;
                 strCurrent = A;
                 strNext = B;
-                string[] arrStr1 = GetSubstring(0, strCurrent);
+                string[] piecesOfA = GetSubstring(0, strCurrent);
                 int iExist = 0;
                 int iNum = 0;
-                foreach (string item in arrStr1)
+                foreach (string item in piecesOfA)
                 {
                     if (SubstringExist(0, item, strNext))
                         iExist++;
@@ -1057,10 +1057,10 @@ namespace ToolBox.DataTypes
                 string strCurrent, strNext;
                 strCurrent = A;
                 strNext = B;
-                string[] arrStr1 = GetSubstring(1, strCurrent);
+                string[] piecesOfA = GetSubstring(1, strCurrent);
                 int iExist = 0;
                 int iNum = 0;
-                foreach (string item in arrStr1)
+                foreach (string item in piecesOfA)
                 {
                     if (SubstringExist(1, item, strNext))
                         iExist++;
@@ -1072,17 +1072,17 @@ namespace ToolBox.DataTypes
             {
                 // Type 2 is symmetric: A's substrings are checked in B and B's in A, and both go
                 // into one ratio.
-                string[] arrStr1 = GetSubstring(1, A);
-                string[] arrStr2 = GetSubstring(1, B);
+                string[] piecesOfA = GetSubstring(1, A);
+                string[] piecesOfB = GetSubstring(1, B);
                 int iExist = 0;
                 int iNum = 0;
-                foreach (string item in arrStr1)
+                foreach (string item in piecesOfA)
                 {
                     if (SubstringExist(1, item, B))
                         iExist++;
                     iNum++;
                 }
-                foreach (string item1 in arrStr2)
+                foreach (string item1 in piecesOfB)
                 {
                     if (SubstringExist(1, item1, A))
                         iExist++;
@@ -1135,11 +1135,11 @@ namespace ToolBox.DataTypes
         {
             if (type == 0)
             {
-                string[] arrStr1 = GetSubstring(0, target);
-                string[] arrstr = GetSubstring(0, checkitem);
-                foreach (string item in arrstr)
+                string[] targetPieces = GetSubstring(0, target);
+                string[] checkPieces = GetSubstring(0, checkitem);
+                foreach (string item in checkPieces)
                 {
-                    foreach (string item1 in arrStr1)
+                    foreach (string item1 in targetPieces)
                     {
                         if (item == item1)
                             return true;

@@ -125,9 +125,9 @@ namespace VDS.Login
                         }
                         else
                         {
-                            string t = ele.Attribute("name").Value;
-                            LanguageCombos[i].Items.Add(t);
-                            if (selectedEle == null && defines[i] == t)
+                            string optionName = ele.Attribute("name").Value;
+                            LanguageCombos[i].Items.Add(optionName);
+                            if (selectedEle == null && defines[i] == optionName)
                             {
                                 LanguageCombos[i].SelectedIndex = LanguageCombos[i].Items.Count - 1;
                                 selectedEle = ele;

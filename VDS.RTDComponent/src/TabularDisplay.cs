@@ -1852,8 +1852,8 @@ namespace VDS.RTDComponent
                 if (lst_AllParameter_T1.Count > 0 && lst_NeedToUpdatePara_T1.Count == 0)
                 {
                     //寻找一个大于表格中可视参数数量的参数数量作为更新参数
-                    int k1 = Tablelayout0.Height / Mytable.MyRowHeight + 1;
-                    for (int j = 0; j < k1 && j < lst_AllParameter_T1.Count; j++)
+                    int visibleRows = Tablelayout0.Height / Mytable.MyRowHeight + 1;
+                    for (int j = 0; j < visibleRows && j < lst_AllParameter_T1.Count; j++)
                     {
                         lst_NeedToUpdatePara_T1.Add(lst_AllParameter_T1[j]);
                     }
@@ -2513,8 +2513,8 @@ namespace VDS.RTDComponent
                     // The single table is seeded from the tab control's height, and values are
                     // queued inside the seeding loop. Names added earlier in the loop are queued
                     // again on each pass.
-                    int k1 = MytabControl.Height / MytableSingle.MyRowHeight + 1;
-                    for (int j = 0; j < k1 && j < lst_AllParameter.Count; j++)
+                    int visibleRows = MytabControl.Height / MytableSingle.MyRowHeight + 1;
+                    for (int j = 0; j < visibleRows && j < lst_AllParameter.Count; j++)
                     {
                         lst_NeedToUpdatePara.Add(lst_AllParameter[j]);
                         foreach (string name1 in lst_NeedToUpdatePara)

@@ -83,17 +83,17 @@ namespace VDS.Core
         private static object Create(XmlElement e, Type type, params object[] args)
         {
             type = type ?? Type.GetType(e.GetAttribute("Type"), true);
-            object o = Activator.CreateInstance(type, args);
+            object instance = Activator.CreateInstance(type, args);
             foreach (XmlAttribute attr in e.Attributes)
             {
                 PropertyInfo p = type.GetProperty(attr.Name);
                 FieldInfo f = type.GetField(attr.Name);
                 if (p != null && p.CanWrite && (p.PropertyType.IsPrimitive || p.PropertyType == typeof(string)))
-                    p.SetValue(o, Convert.ChangeType(attr.Value, p.PropertyType), null);
+                    p.SetValue(instance, Convert.ChangeType(attr.Value, p.PropertyType), null);
                 else if (f != null && f.FieldType == typeof(string))
-                    f.SetValue(o, attr.Value);
+                    f.SetValue(instance, attr.Value);
             }
-            return o;
+            return instance;
         }
     }
 
