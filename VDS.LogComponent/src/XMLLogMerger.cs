@@ -91,7 +91,7 @@ class XMLLogMerger
     /// Replaces an ItemF placeholder with the elements read from the file named by its Command
     /// attribute, copying each into the owning document.
     /// </summary>
-    private bool UpdateRawdata2(XmlNode nodeItemF)
+    private bool MergeItemF(XmlNode nodeItemF)
     {
         bool bRet = false;
 
@@ -105,9 +105,9 @@ class XMLLogMerger
             {
                 try
                 {
-                    XmlDocument doc1 = nodeItemDevice.OwnerDocument;
+                    XmlDocument logDoc = nodeItemDevice.OwnerDocument;
 
-                    XmlDocument doc2 = new XmlDocument();
+                    XmlDocument fileDoc = new XmlDocument();
                     StringBuilder sbBuffer = new StringBuilder();
                     // A file of sibling elements has no single root, so it is wrapped in Root to
                     // make it loadable as one document.
@@ -121,27 +121,27 @@ class XMLLogMerger
                     sbBuffer.Append(strRawData);
                     sbBuffer.Append("</Root>");
 
-                    doc2.LoadXml(sbBuffer.ToString());
+                    fileDoc.LoadXml(sbBuffer.ToString());
 
-                    for (int nIndex = 0; nIndex < doc2.DocumentElement.ChildNodes.Count; nIndex++)
+                    for (int nIndex = 0; nIndex < fileDoc.DocumentElement.ChildNodes.Count; nIndex++)
                     {
-                        XmlNode nodeTmp = doc2.DocumentElement.ChildNodes[nIndex];
+                        XmlNode nodeTmp = fileDoc.DocumentElement.ChildNodes[nIndex];
                         // Each child is assumed to have at least two attributes (as RawDataWriter
                         // writes ID and Command); fewer throws, and the whole merge for this ItemF
                         // is abandoned.
                         XmlAttribute attr0 = nodeTmp.Attributes[0];
                         XmlAttribute attr1 = nodeTmp.Attributes[1];
 
-                        // Nodes from doc2 cannot be inserted into doc1 directly, so each one is
-                        // rebuilt in doc1 with its name, content and first two attributes.
-                        XmlNode nodeItem = doc1.CreateElement(nodeTmp.Name);
+                        // Nodes from fileDoc cannot be inserted into logDoc directly, so each one is
+                        // rebuilt in logDoc with its name, content and first two attributes.
+                        XmlNode nodeItem = logDoc.CreateElement(nodeTmp.Name);
                         nodeItem.InnerXml = nodeTmp.InnerXml;
 
-                        XmlAttribute attrItem0 = doc1.CreateAttribute(attr0.Name);
+                        XmlAttribute attrItem0 = logDoc.CreateAttribute(attr0.Name);
                         attrItem0.Value = attr0.Value;
                         nodeItem.Attributes.Append(attrItem0);
 
-                        XmlAttribute attrItem1 = doc1.CreateAttribute(attr1.Name);
+                        XmlAttribute attrItem1 = logDoc.CreateAttribute(attr1.Name);
                         attrItem1.Value = attr1.Value;
                         nodeItem.Attributes.Append(attrItem1);
 
@@ -150,7 +150,7 @@ class XMLLogMerger
                         nodeItemDevice.InsertBefore(nodeItem, nodeItemF);
                     }
 
-                    doc2.RemoveAll();
+                    fileDoc.RemoveAll();
 
                     nodeItemDevice.RemoveChild(nodeItemF);
 
@@ -177,7 +177,7 @@ class XMLLogMerger
     /// Processes every Rawdata/ItemF in the log and clears bNeedMergeLog only when each one was
     /// resolved from its file.
     /// </summary>
-    private bool UpdateRawdata2_1(XmlNode nodeVDSLOG, ref Boolean bNeedMergeLog)
+    private bool MergeAllItemF(XmlNode nodeVDSLOG, ref Boolean bNeedMergeLog)
     {
         bool bRet = false;
         try
@@ -292,7 +292,7 @@ class XMLLogMerger
                 {
                     /*ItemF中命令也开始输出日志，所以输出日志的xcp摩擦的时候需要下面的做法*/
                     bool bNeedMergeLog = true;
-                    bUpdated = UpdateRawdata2_1(nodeVDSLOG, ref bNeedMergeLog);
+                    bUpdated = MergeAllItemF(nodeVDSLOG, ref bNeedMergeLog);
                     if (!bNeedMergeLog)
                     {
                         attrNeedMergeLog.Value = "False";
