@@ -25,7 +25,7 @@ namespace VDS.Login
 {
     public partial class frmDownLoadNew : Form
     {
-        private static Dictionary<string, DataTable> BrandToPlat1 = new Dictionary<string, DataTable>();
+        private static Dictionary<string, DataTable> BrandToPlat = new Dictionary<string, DataTable>();
         static DownloadEntity entity = new DownloadEntity();
         static string IsA5A6 = "";
         /// <summary>
@@ -307,9 +307,9 @@ namespace VDS.Login
 
                     // The key is country name and brand name joined with no separator; only the
                     // first table for a key is kept.
-                    if (!BrandToPlat1.ContainsKey(cName + bName))
+                    if (!BrandToPlat.ContainsKey(cName + bName))
                     {
-                        BrandToPlat1.Add(cName + bName, platTable);
+                        BrandToPlat.Add(cName + bName, platTable);
                     }
                 }
 

@@ -593,11 +593,11 @@ namespace WELDEMEX
                                 results.Clear();
                                 // The service of the matched request is used here, whether that
                                 // request came from INIT_DIAG or from SPEC_INITDIAG_MESS.
-                                List<Jobs.ResponseStatus> results_1 = jobs.checkSPEC_INITDIAG_MESSJobsResponse(VehicleName, ECUName, item.Service.ServiceName, item.Service.ServiceUnitName, Response);
-                                if (results_1 != null && results_1.Count > 0)
+                                List<Jobs.ResponseStatus> specResults = jobs.checkSPEC_INITDIAG_MESSJobsResponse(VehicleName, ECUName, item.Service.ServiceName, item.Service.ServiceUnitName, Response);
+                                if (specResults != null && specResults.Count > 0)
                                 {
-                                    Jobs.ResponseStatus result_1 = results_1.Find(delegate(Jobs.ResponseStatus item3) { return true; });
-                                    results.Add(result_1);
+                                    Jobs.ResponseStatus firstSpecResult = specResults.Find(delegate(Jobs.ResponseStatus status) { return true; });
+                                    results.Add(firstSpecResult);
                                 }
                             }
                         }
