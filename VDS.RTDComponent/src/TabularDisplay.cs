@@ -432,14 +432,14 @@ namespace VDS.RTDComponent
         public TabularDisplay(DataManagement data, Panel container) : base(data, container)
         {
             mytabControl = new TabControl();
-            TabPage tab1 = new TabPage();
-            TabPage tab2 = new TabPage();
+            TabPage singleTab = new TabPage();
+            TabPage doubleTab = new TabPage();
             // Tab page 0 holds the single table and page 1 the split left/right tables. The
             // SelectedIndex values used elsewhere depend on this order.
-            SpitTableToSingle(tab1);
-            SpitTableToDouble(tab2);
-            MytabControl.Controls.Add(tab1);
-            MytabControl.Controls.Add(tab2);
+            SpitTableToSingle(singleTab);
+            SpitTableToDouble(doubleTab);
+            MytabControl.Controls.Add(singleTab);
+            MytabControl.Controls.Add(doubleTab);
             MytabControl.Dock = DockStyle.Fill;
             mytabControl.Appearance = TabAppearance.FlatButtons;
             mytabControl.SizeMode = TabSizeMode.Fixed;

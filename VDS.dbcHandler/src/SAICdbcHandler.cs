@@ -144,7 +144,7 @@ namespace VDS.dbcHandler
 
             #region 读取节点名与其注释的对应关系
             linestring = "";
-            Regex regex1 = new Regex(@"(CM_)\s(BU_)\s(\w+)\s""(.*?)""");
+            Regex regex_buComment = new Regex(@"(CM_)\s(BU_)\s(\w+)\s""(.*?)""");
 
 
 
@@ -157,7 +157,7 @@ namespace VDS.dbcHandler
                     {
                         try
                         {
-                            GroupCollection gc = regex1.Match(linestring).Groups;
+                            GroupCollection gc = regex_buComment.Match(linestring).Groups;
 
                             if (gc.Count > 1)//匹配到 符合正则的 CM_ BU_ 行
                             {
@@ -444,13 +444,13 @@ namespace VDS.dbcHandler
                             }
                             // SG_ lines that fail the pattern are silently dropped and the block
                             // continues.
-                            GroupCollection gc1 = reg.Match(temp_linestring.Trim()).Groups;
+                            GroupCollection gcSignal = reg.Match(temp_linestring.Trim()).Groups;
                             //匹配到SG_正确的表达式
-                            if (gc1.Count > 1)
+                            if (gcSignal.Count > 1)
                             {
                                 {
-                                    signal_name = gc1[2].ToString();
-                                    string mutiflag = gc1[3].ToString();
+                                    signal_name = gcSignal[2].ToString();
+                                    string mutiflag = gcSignal[3].ToString();
                                     if (mutiflag.Contains("M"))//本信号作为复用信号
                                     {
                                         multi_ind = true;
@@ -462,16 +462,16 @@ namespace VDS.dbcHandler
                                         // already limits the marker to one digit.
                                         multiplexValue = Convert.ToInt16((mutiflag.Substring(1, 1)));
                                     }
-                                    start_bit = Convert.ToInt16(gc1[4].ToString());
-                                    length_bit = Convert.ToInt16(gc1[5].ToString());
-                                    byte_order = Convert.ToInt16(gc1[6].ToString());
-                                    value_type = Convert.ToChar(gc1[7].ToString());
-                                    factor = Convert.ToDouble(gc1[8].ToString());
-                                    offset = Convert.ToDouble(gc1[9].ToString());
-                                    min_Value = Convert.ToDouble(gc1[10].ToString());
-                                    max_Value = Convert.ToDouble(gc1[11].ToString());
-                                    unit = gc1[12].ToString();
-                                    receiver_Id = gc1[13].ToString();
+                                    start_bit = Convert.ToInt16(gcSignal[4].ToString());
+                                    length_bit = Convert.ToInt16(gcSignal[5].ToString());
+                                    byte_order = Convert.ToInt16(gcSignal[6].ToString());
+                                    value_type = Convert.ToChar(gcSignal[7].ToString());
+                                    factor = Convert.ToDouble(gcSignal[8].ToString());
+                                    offset = Convert.ToDouble(gcSignal[9].ToString());
+                                    min_Value = Convert.ToDouble(gcSignal[10].ToString());
+                                    max_Value = Convert.ToDouble(gcSignal[11].ToString());
+                                    unit = gcSignal[12].ToString();
+                                    receiver_Id = gcSignal[13].ToString();
                                     string key = message_id + signal_name;
 
 

@@ -368,7 +368,7 @@ namespace obsania
         private void ThreadMaster()
         {
             LogFile.log("ThreadMaster启动");
-            int cks = 0;
+            int tickCount = 0;
             while (!ExitFlag)
             {
                 this.SetTextBoxAndLabelText(lblMaster, DateTime.Now.ToString("yyyy-MM-dd HH:mm:ss"));
@@ -661,10 +661,10 @@ namespace obsania
                     LogFile.logException(ex);
                 }
                 Thread.Sleep(1000);
-                cks++;
-                if (cks >= 2)
+                tickCount++;
+                if (tickCount >= 2)
                 {
-                    cks = 0;
+                    tickCount = 0;
                 }
             }
             LogFile.log("ThreadMaster关闭");

@@ -226,10 +226,10 @@ namespace obsania.Sftp
     private bool IsAssignConfig(XmlDocument xmlDoc, string serverConfig)
     {
         if (xmlDoc == null) return false;
-        XmlNode xn = xmlDoc.DocumentElement.SelectSingleNode("//appSettings//add[@key='" + serverConfig + "']");
-        if (xn != null)
+        XmlNode settingNode = xmlDoc.DocumentElement.SelectSingleNode("//appSettings//add[@key='" + serverConfig + "']");
+        if (settingNode != null)
         {
-            string UrlForL = ((XmlElement)xn).GetAttribute("value");
+            string configuredUrl = ((XmlElement)settingNode).GetAttribute("value");
             return true;
         }
         return false;
@@ -422,24 +422,24 @@ namespace obsania.Sftp
             {
                 EndpointAddress endpointAddress = new EndpointAddress(uriAddress);
                 xmlOut = "";
-                T t = (T)Activator.CreateInstance(typeof(T), new object[] { GetBinding(), endpointAddress });
-                if (t is AD21TypeClient)
+                T serviceClient = (T)Activator.CreateInstance(typeof(T), new object[] { GetBinding(), endpointAddress });
+                if (serviceClient is AD21TypeClient)
                 {
-                    AD21TypeClient clientTemp = t as AD21TypeClient;
-                    clientTemp.InnerChannel.OperationTimeout = new TimeSpan(0, 0, 60);
-                    AD21Request ra21 = new AD21Request();
-                    ra21.@in = xmlStringIn;
-                    AD21Response resTemp = clientTemp.AD21(ra21);
-                    xmlOut = resTemp.@out;
+                    AD21TypeClient client = serviceClient as AD21TypeClient;
+                    client.InnerChannel.OperationTimeout = new TimeSpan(0, 0, 60);
+                    AD21Request request = new AD21Request();
+                    request.@in = xmlStringIn;
+                    AD21Response response = client.AD21(request);
+                    xmlOut = response.@out;
                 }
-                if (t is AD16TypeClient)
+                if (serviceClient is AD16TypeClient)
                 {
-                    AD16TypeClient clientTemp = t as AD16TypeClient;
-                    clientTemp.InnerChannel.OperationTimeout = new TimeSpan(0, 0, 60);
-                    AD16Request ra21 = new AD16Request();
-                    ra21.@in = xmlStringIn;
-                    AD16Response resTemp = clientTemp.AD16(ra21);
-                    xmlOut = resTemp.@out;
+                    AD16TypeClient client = serviceClient as AD16TypeClient;
+                    client.InnerChannel.OperationTimeout = new TimeSpan(0, 0, 60);
+                    AD16Request request = new AD16Request();
+                    request.@in = xmlStringIn;
+                    AD16Response response = client.AD16(request);
+                    xmlOut = response.@out;
                 }
 
                 DateTime end = DateTime.Now;
