@@ -977,24 +977,24 @@ namespace VDS.LogComponent
         {
             do
             {
-                RawData r = null;
+                RawData rawData = null;
                 // The batch is handed on under the queue's lock: StopLog sees the queue empty
                 // only once its last batch is in the processor.
                 lock (allRawData)
                 {
                     if (allRawData.Count > 0)
                     {
-                        r = allRawData.Dequeue();
+                        rawData = allRawData.Dequeue();
                     }
 
-                    if (r != null)
+                    if (rawData != null)
                     {
                         // Reads currentLogUnit without the lock; StopLog waits for an empty queue
                         // before clearing it.
-                        ILogProcessor lp = DispatchRawData(currentLogUnit.FunctionType);
-                        if (lp != null)
+                        ILogProcessor logProcessor = DispatchRawData(currentLogUnit.FunctionType);
+                        if (logProcessor != null)
                         {
-                            lp.AppendRawData(r.ECU, r.Data);
+                            logProcessor.AppendRawData(rawData.ECU, rawData.Data);
                         }
                     }
                 }

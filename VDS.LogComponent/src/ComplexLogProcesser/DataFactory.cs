@@ -102,9 +102,9 @@ namespace VDS.LogComponent.ComplexLogProcesser
                     {
                         // Frames are read before clearing so nothing is dropped between the two
                         // calls; on failure fr stays null.
-                        GalberaMW s = new GalberaMW();
-                        fr = s.GALBERAGetFrame(0);
-                        s.GALBERAClearFrame(0);
+                        GalberaMW middleware = new GalberaMW();
+                        fr = middleware.GALBERAGetFrame(0);
+                        middleware.GALBERAClearFrame(0);
                     }
                     catch (Exception ex)
                     {
@@ -128,9 +128,9 @@ namespace VDS.LogComponent.ComplexLogProcesser
                 GALBERAGetFrameResult fr = null;
                 try
                 {
-                    GalberaMW s = new GalberaMW();
-                    fr = s.GALBERAGetFrame(1);
-                    s.GALBERAClearFrame(1);
+                    GalberaMW middleware = new GalberaMW();
+                    fr = middleware.GALBERAGetFrame(1);
+                    middleware.GALBERAClearFrame(1);
                 }
                 catch (Exception ex)
                 {

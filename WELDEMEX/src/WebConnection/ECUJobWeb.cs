@@ -57,26 +57,26 @@ namespace WebConnection
 			{
 				string result = WebConn.GetResponse("GetECUJobFunctions", item);
 
-				List<ECUFunction> obj = new List<ECUFunction>();
+				List<ECUFunction> functions = new List<ECUFunction>();
 
-				obj = Newtonsoft.Json.JsonConvert.DeserializeObject<List<ECUFunction>>(result);
+				functions = Newtonsoft.Json.JsonConvert.DeserializeObject<List<ECUFunction>>(result);
 
 				// The KO and OK sub raw data come back as separate fields and are attached to
 				// their raw data objects here. If a sub field is set while its raw data is null,
 				// the call throws and the exception is rethrown.
-				foreach (var OBJ in obj)
+				foreach (var function in functions)
 				{
-					if (OBJ.m_ResponseKOSubRawData != null)
+					if (function.m_ResponseKOSubRawData != null)
 					{
-						OBJ.m_ResponseKORawData.subRawData = OBJ.m_ResponseKOSubRawData;
+						function.m_ResponseKORawData.subRawData = function.m_ResponseKOSubRawData;
 					}
-					if (OBJ.m_ResponseOKSubRawData != null)
+					if (function.m_ResponseOKSubRawData != null)
 					{
-						OBJ.m_ResponseOKRawData.subRawData = OBJ.m_ResponseOKSubRawData;
+						function.m_ResponseOKRawData.subRawData = function.m_ResponseOKSubRawData;
 					}
 				}
 
-				return obj;
+				return functions;
 			}
 			catch (Exception ex)
 			{

@@ -468,15 +468,15 @@ namespace VDS.Pages.PDI
             // line plus 10 when that fits, and is doubled if it is still under a third of the
             // parent. For example, with a parent of 1125 and a widest line of 280, the width is
             // 290, which is under 375, so it becomes 580.
-            string[] str = lable.Text.Split('\n');
+            string[] lines = lable.Text.Split('\n');
             float max_width = 0;
 
             lable.Text = "";
             using (Graphics g = lable.CreateGraphics())
             {
-                for (int i = 0; i < str.Length; i++)
+                for (int i = 0; i < lines.Length; i++)
                 {
-                    StringInfo si = new StringInfo(str[i]);
+                    StringInfo si = new StringInfo(lines[i]);
                     if ((si == null) || (si.LengthInTextElements == 0))
                     {
                         continue;
