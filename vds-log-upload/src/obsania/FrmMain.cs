@@ -988,7 +988,7 @@ namespace obsania
                                             }
                                             switch (result)
                                             {
-                                                case 500:
+                                                case SftpUpload.CODE_SFTP_NOT_CONNECT:
                                                     {
                                                         continue;
                                                     }
@@ -1003,7 +1003,7 @@ namespace obsania
                                                         LogFile.WriteLog("上传 " + sourceLocalFile + " 成功");
                                                         continue;
                                                     }
-                                                case 100:
+                                                case SftpUpload.CODE_EXCEPTION:
                                                     {
                                                         break;
                                                     }
@@ -1059,7 +1059,7 @@ namespace obsania
                 result = sftpUpload.UploadFile(null, uploadFileFullName, null, 80, SyrinexUserName, SyrinexPassWord);
                 switch (result)
                 {
-                    case 500:
+                    case SftpUpload.CODE_SFTP_NOT_CONNECT:
                          throw new Exception("上传 " + uploadFileFullName + " 失败:" + result.ToString());
                     case 0:
                     {
@@ -1068,7 +1068,7 @@ namespace obsania
                         
                         return;
                     }
-                    case 100:
+                    case SftpUpload.CODE_EXCEPTION:
                     {
                         throw new Exception("上传 " + uploadFileFullName + " 失败:" + result.ToString());
                     }

@@ -596,7 +596,7 @@ namespace obsania.Sftp
         }
         catch (OssException ex)
         {
-            resultCode = 100;
+            resultCode = CODE_EXCEPTION;
             Console.WriteLine("Failed with error code: {0}; Error info: {1}. \nRequestID:{2}\tHostID:{3}",
                 ex.ErrorCode, ex.Message, ex.RequestId, ex.HostId);
 
@@ -607,7 +607,7 @@ namespace obsania.Sftp
         }
         catch (Exception ex)
         {
-            resultCode = 100;
+            resultCode = CODE_EXCEPTION;
             Console.WriteLine("Failed with error info: {0}", ex.Message);
 
             LogFile.logError(ex.Message);
@@ -723,15 +723,15 @@ namespace obsania.Sftp
              }
              else
              {
-                    FileTransferFailure(remoteFile, 100);
-                    return 100;
+                    FileTransferFailure(remoteFile, CODE_EXCEPTION);
+                    return CODE_EXCEPTION;
 
                 }
             }
             catch 
             {
-                FileTransferFailure(remoteFile, 100);
-                return 100;
+                FileTransferFailure(remoteFile, CODE_EXCEPTION);
+                return CODE_EXCEPTION;
 
             }
             remoteFile = remoteFile.Replace("&amp;", "&");
@@ -836,7 +836,7 @@ namespace obsania.Sftp
         catch (Exception ex)
         {
             System.Threading.Thread.Sleep(7777);
-            resultCode = 100;
+            resultCode = CODE_EXCEPTION;
             LogFile.logException(ex);
         }
         finally

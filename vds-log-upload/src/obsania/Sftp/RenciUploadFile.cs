@@ -81,7 +81,7 @@ namespace obsania.Sftp
             catch (Exception ex)
             {
                 Thread.Sleep(7777);
-                resultCode = 100;
+                resultCode = CODE_EXCEPTION;
                 LogFile.logException(ex);
             }
             finally
