@@ -40,7 +40,7 @@ namespace VDS.Dico
                             // The key is parsed as a 16-bit value, so an id above 65535 or a
                             // non-numeric key throws, and the catch below returns an empty string
                             // for the whole call.
-                            key = (UInt16)Convert.ToUInt16(str.Substring(0, str.IndexOf(";")).ToString().Trim());
+                            key = Convert.ToUInt16(str.Substring(0, str.IndexOf(";")).ToString().Trim());
                             // The value is everything after the first semicolon, so later
                             // semicolons stay part of the text.
                             value = str.Substring(str.IndexOf(";") + 1).ToString();

@@ -1094,7 +1094,7 @@ namespace VDS.Login
                 download.LoadFeatureInfo(FeatureEntity);
                 // FeatureEntity is reused, so each saved entry holds the values from the current
                 // language only.
-                var result = VdsString.GetVdsString(4561) + JsonConvert.SerializeObject((FeatureInfoEntity)FeatureEntity);
+                var result = VdsString.GetVdsString(4561) + JsonConvert.SerializeObject(FeatureEntity);
                 this.Invoke(new PrintMessageHandler(PrintMessage), result);
             }
         }

@@ -110,7 +110,7 @@ namespace VDS.LogComponent.LogStorage
                 // NeedMergeLog attribute.
                 if (rootNode.Attributes.Count > 0)
                 {
-                    attributeMergeLog = (XmlAttribute)rootNode.Attributes["NeedMergeLog"];
+                    attributeMergeLog = rootNode.Attributes["NeedMergeLog"];
                 }
 
                 if (attributeMergeLog == null)
@@ -225,7 +225,7 @@ namespace VDS.LogComponent.LogStorage
                     bNeedMergeLog = false;
                     if (rootNode.Attributes.Count > 0)
                     {
-                        XmlAttribute attributeMergeLog = (XmlAttribute)rootNode.Attributes["NeedMergeLog"];
+                        XmlAttribute attributeMergeLog = rootNode.Attributes["NeedMergeLog"];
                         if (attributeMergeLog != null)
                         {
                             bNeedMergeLog = (attributeMergeLog.Value.ToUpper().CompareTo("TRUE") == 0);
