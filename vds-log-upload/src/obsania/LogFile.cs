@@ -135,18 +135,18 @@ namespace obsania
         {
             int conByte;
             int infileNameCount = infileName.Length;
-            FileStream[] fileLen = new FileStream[infileNameCount];
+            FileStream[] inStreams = new FileStream[infileNameCount];
             
-            using (FileStream outfilepath = new FileStream(outfileName, FileMode.Create))
+            using (FileStream outStream = new FileStream(outfileName, FileMode.Create))
             {
                 for (int i = 0; i < infileNameCount; i++)
                 {
                     try
                     {
-                        fileLen[i] = new FileStream(infileName[i], FileMode.Open);
-                        while ((conByte = fileLen[i].ReadByte()) != -1)
+                        inStreams[i] = new FileStream(infileName[i], FileMode.Open);
+                        while ((conByte = inStreams[i].ReadByte()) != -1)
                         {
-                            outfilepath.WriteByte((byte)conByte);
+                            outStream.WriteByte((byte)conByte);
                         }
                     }
                     catch (Exception ee)
@@ -155,13 +155,13 @@ namespace obsania
                     }
                     finally
                     {
-                        if (fileLen[i] != null)
+                        if (inStreams[i] != null)
                         {
-                            fileLen[i].Close();
+                            inStreams[i].Close();
                         }
                     }
                 }
-                outfilepath.Close();
+                outStream.Close();
             }
         }
 
