@@ -79,9 +79,7 @@ namespace VDS.Dico
 
             // Returns false if the settings file cannot be written. The new value takes effect for
             // later lookups because every call reads the language again.
-            bool bSuccess = WritePrivateProfileStringW("LANGUAGE", "Current", lang, Path.GetFullPath(strFolderPath + "../Common/Language.ini"));
-
-            return bSuccess;
+            return WritePrivateProfileStringW("LANGUAGE", "Current", lang, Path.GetFullPath(strFolderPath + "../Common/Language.ini"));
         }
 
         /// <summary>

@@ -924,9 +924,7 @@ namespace VDS.RTDComponent
 
             m_DataCollectionWithAddDataFilter.InternalDataCollection = data;
 
-            int res = m_DataProvider.Pump(m_DataCollectionWithAddDataFilter);
-
-            return res;
+            return m_DataProvider.Pump(m_DataCollectionWithAddDataFilter);
         }
     }
 }

@@ -291,10 +291,8 @@ namespace VDSEmulator
         /// </summary>
         private string ConstructDRUrl(string drBaseUrl, string refreshToken, int assetId, string vin, string serviceCenter)
         {
-            var url = string.Format("{0}?rt={1}&asset={2}&vin={3}&sc={4}",
+            return string.Format("{0}?rt={1}&asset={2}&vin={3}&sc={4}",
                 drBaseUrl, HttpUtility.UrlEncode(refreshToken), assetId, HttpUtility.UrlEncode(vin), HttpUtility.UrlEncode(serviceCenter));
-
-            return url;
         }
 
 

@@ -153,8 +153,7 @@ namespace WELDEMEX
         /// </summary>
         public List<RawDatawithService> getREAD_PARAM_GENERICJobsRequest(string VehicleName, string ECUName, List<string> RealParameters)
         {
-            List<RawDatawithService> all = buildRequests(VehicleName, ECUName, "READ_PARAM_GENERIC", null, f => f.m_ResponseOKRawData != null && f.m_ResponseOKRawData.Exists(p => RealParameters.Contains(p.Name)));
-            return all;
+            return buildRequests(VehicleName, ECUName, "READ_PARAM_GENERIC", null, f => f.m_ResponseOKRawData != null && f.m_ResponseOKRawData.Exists(p => RealParameters.Contains(p.Name)));
         }
 
         private List<RawDatawithService> buildRequests(string VehicleName, string ECUName, string JobName, Func<RawData_Parameter, string> openValue, Predicate<ECUFunction> use = null)
