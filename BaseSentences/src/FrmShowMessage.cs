@@ -110,7 +110,7 @@ namespace BaseSentences
                 // This estimates the wrapped line count from the natural width against the panel
                 // width less 25. For example, width 600 on a 320 panel gives ceil(600/295) = 3
                 // lines, so 12 px text becomes 36 + 6 = 42.
-                int lineCount = (int)Math.Ceiling((decimal)item.Width / (decimal)(pelMain.Width - 25));
+                int lineCount = (int)Math.Ceiling(item.Width / (decimal)(pelMain.Width - 25));
                 int curHeight = item.Height * lineCount;
 
                 item.AutoSize = false;

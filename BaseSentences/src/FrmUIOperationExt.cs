@@ -217,8 +217,8 @@ namespace BaseSentences
                     FlowLayoutPanel flp = new FlowLayoutPanel();
                     flp.Name = inputData.ID;
                     flp.Tag = inputData;
-                    flp.Anchor = ((System.Windows.Forms.AnchorStyles)((System.Windows.Forms.AnchorStyles.Top | System.Windows.Forms.AnchorStyles.Left
-            | System.Windows.Forms.AnchorStyles.Right)));
+                    flp.Anchor = (System.Windows.Forms.AnchorStyles.Top | System.Windows.Forms.AnchorStyles.Left
+            | System.Windows.Forms.AnchorStyles.Right);
                     flp.AutoSize = true;
                     flp.AutoScroll = false;
                     flp.FlowDirection = FlowDirection.TopDown;
@@ -402,8 +402,8 @@ namespace BaseSentences
             FlowLayoutPanel flp = new FlowLayoutPanel();
             flp.Name = ctrlId;
             flp.Tag = bindInTag;
-            flp.Anchor = ((System.Windows.Forms.AnchorStyles)((System.Windows.Forms.AnchorStyles.Top | System.Windows.Forms.AnchorStyles.Left
-| System.Windows.Forms.AnchorStyles.Right)));
+            flp.Anchor = (System.Windows.Forms.AnchorStyles.Top | System.Windows.Forms.AnchorStyles.Left
+| System.Windows.Forms.AnchorStyles.Right);
             flp.AutoSize = true;
             flp.AutoScroll = false;
             flp.FlowDirection = FlowDirection.TopDown;

@@ -65,7 +65,7 @@ namespace BaseSentences
             FlowLayoutPanel group = new FlowLayoutPanel { AutoSize = true, FlowDirection = FlowDirection.TopDown };
             foreach (string value in data.Values)
             {
-                ButtonBase choice = data.InputType == UserInputStep.EnumInputType.RadioBox ? (ButtonBase)new RadioButton() : new CheckBox();
+                ButtonBase choice = data.InputType == UserInputStep.EnumInputType.RadioBox ? new RadioButton() : new CheckBox();
                 choice.Text = _Step.RootStep.GetResourceString(value);
                 choice.AutoSize = true;
                 group.Controls.Add(choice);

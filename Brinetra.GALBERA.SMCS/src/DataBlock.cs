@@ -33,7 +33,7 @@ namespace Brinetra.GALBERA.SMCS {
       {
         ulong blockNo = 0;
         if(_blockNo.Length == 1) {
-          blockNo = (ulong) _blockNo[0];
+          blockNo = _blockNo[0];
         } else if(_blockNo.Length == 2) {
           blockNo = (ulong) ((_blockNo[0] << 8) + _blockNo[1]);
         }

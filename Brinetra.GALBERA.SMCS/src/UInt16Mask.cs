@@ -34,15 +34,15 @@ namespace Brinetra.GALBERA.SMCS {
     }
 
     public override Mask AndInt32(UInt32 mask) {
-      return new UInt32Mask((UInt32) _mask & mask);
+      return new UInt32Mask(_mask & mask);
     }
 
     public override Mask AndInt64(UInt64 mask) {
-      return new UInt64Mask((UInt64) _mask & mask);
+      return new UInt64Mask(_mask & mask);
     }
 
     public override Mask AndBigInteger(BigInteger mask) {
-      BigInteger _mask2 = new BigInteger((Int64) _mask);
+      BigInteger _mask2 = new BigInteger(_mask);
       return new BigIntegerMask(mask & _mask2);
     }
 
@@ -59,15 +59,15 @@ namespace Brinetra.GALBERA.SMCS {
     }
 
     public override Mask OrInt32(UInt32 mask) {
-      return new UInt32Mask((UInt32) _mask | mask);
+      return new UInt32Mask(_mask | mask);
     }
 
     public override Mask OrInt64(UInt64 mask) {
-      return new UInt64Mask((UInt64) _mask | mask);
+      return new UInt64Mask(_mask | mask);
     }
 
     public override Mask OrBigInteger(BigInteger mask) {
-      BigInteger _mask2 = new BigInteger((Int64) _mask);
+      BigInteger _mask2 = new BigInteger(_mask);
 
       return new BigIntegerMask(mask | _mask2);
     }
@@ -131,7 +131,7 @@ namespace Brinetra.GALBERA.SMCS {
     }
 
     public override bool EqualsBigInteger(BigInteger value) {
-      BigInteger _mask2 = new BigInteger((Int64) _mask);
+      BigInteger _mask2 = new BigInteger(_mask);
       return _mask2.Equals(value);
     }
 

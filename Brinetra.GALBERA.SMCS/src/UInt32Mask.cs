@@ -47,12 +47,12 @@ namespace Brinetra.GALBERA.SMCS {
 
 		public override Mask AndByte(byte mask)
 		{
-			return new UInt32Mask(_mask & (UInt32) mask);
+			return new UInt32Mask(_mask & mask);
 		}
 
 		public override Mask AndInt16(UInt16 mask)
 		{
-			return new UInt32Mask(_mask & (UInt32) mask);
+			return new UInt32Mask(_mask & mask);
 		}
 
 		public override Mask AndInt32(UInt32 mask)
@@ -83,12 +83,12 @@ namespace Brinetra.GALBERA.SMCS {
 
 		public override Mask OrByte(byte mask)
 		{
-			return new UInt32Mask(_mask | (UInt32) mask);
+			return new UInt32Mask(_mask | mask);
 		}
 
 		public override Mask OrInt16(UInt16 mask)
 		{
-			return new UInt32Mask(_mask | (UInt32) mask);
+			return new UInt32Mask(_mask | mask);
 		}
 
 		public override Mask OrInt32(UInt32 mask)

@@ -211,7 +211,7 @@ public class DTCInfoComparer : System.Collections.IComparer
 
         if ((null == DTCInfoX.dtcCode.code ) || (null == DTCInfoY.dtcCode.code))
         {
-            return ((object)DTCInfoX.dtcCode.code == (object)DTCInfoY.dtcCode.code) ? 0 : ((null == DTCInfoX.dtcCode.code) ? -1 : 1);
+            return (DTCInfoX.dtcCode.code == (object)DTCInfoY.dtcCode.code) ? 0 : ((null == DTCInfoX.dtcCode.code) ? -1 : 1);
         }
 
         // String.CompareTo uses the current culture, so the order of codes can change with the

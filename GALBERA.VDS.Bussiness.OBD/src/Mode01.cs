@@ -54,7 +54,7 @@ namespace GALBERA.VDS.Bussiness.OBD
             uint value = (((uint)(lastResponseData[2]) << 24) +
                           ((uint)(lastResponseData[3]) << 16) +
                           ((uint)(lastResponseData[4]) << 8) +
-                          ((uint)(lastResponseData[5])));
+                          lastResponseData[5]);
             for (uint i = 1; i <= 32; i++)
             {
                 int temp = 1;

@@ -44,7 +44,7 @@ namespace GALBERA.VDS.Bussiness.OBD
         /// </summary>
         internal List<byte> GetReadDTCRequestData()
         {
-            return new List<byte>() { _ModeSID, (byte)0x02, 0x00 };
+            return new List<byte>() { _ModeSID, 0x02, 0x00 };
         }
 
         internal string AnalysisDTCData(List<byte> responseData, ResponseStatus status)
@@ -59,7 +59,7 @@ namespace GALBERA.VDS.Bussiness.OBD
             {
                 return null;
             }
-            uint DTCValue = ((uint)(responseData[3]) << 8) + ((uint)(responseData[4]));
+            uint DTCValue = ((uint)(responseData[3]) << 8) + responseData[4];
             // A code of 0000 means no freeze frame is stored, and the method returns null.
             if (DTCValue == 0)
             {
@@ -122,7 +122,7 @@ namespace GALBERA.VDS.Bussiness.OBD
             uint value = (((uint)(lastResponseData[3]) << 24) +
                           ((uint)(lastResponseData[4]) << 16) +
                           ((uint)(lastResponseData[5]) << 8) +
-                          ((uint)(lastResponseData[6])));
+                          lastResponseData[6]);
             for (uint i = 1; i <= 32; i++)
             {
                 int temp = 1;

@@ -171,8 +171,8 @@ namespace Honeywell
             // Only the item text "Closed" sets true; no selection counts as not closed.
             _closed = filterControl.cbClosingStatus.SelectedItem?.ToString() == "Closed"; 
             // An unchecked picker means the range is open on that side.
-            _startDate = filterControl.dtpStartDate.Checked ? filterControl.dtpStartDate.Value : (DateTime?)null;
-            _endDate = filterControl.dtpEndDate.Checked ? filterControl.dtpEndDate.Value : (DateTime?)null;
+            _startDate = filterControl.dtpStartDate.Checked ? filterControl.dtpStartDate.Value : null;
+            _endDate = filterControl.dtpEndDate.Checked ? filterControl.dtpEndDate.Value : null;
             var correctiveActionName = filterControl.cbCorrectiveAction.SelectedItem?.ToString();
             // An empty selection sends -1, meaning no corrective action filter. First throws if
             // the chosen name is not in _correctiveActions, so the combo and this list must come

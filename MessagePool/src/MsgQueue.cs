@@ -58,7 +58,7 @@ namespace MessagePool
             {
                 IMQCreate imqc = new InitMessageQueue();
                 imqc.CreateMessageQueue(logPath);
-                IMQReceve imqr = (IMQReceve)imqc;
+                IMQReceve imqr = imqc;
                 // Returns null when the queue holds no messages, so callers must handle null.
                 if (imqc.GetMessageCount() > 0)
                 { 

@@ -782,7 +782,7 @@ namespace SYRINEX.ProcessEcuConfiguration
         {
             // On failure the key is reset to empty, so no partial key leaves this method.
             key = new List<byte>();
-            Boolean ok = this.RootStep.CaculateKey(ECUName, seed, ref key, (uint)AlgorithmNumber);
+            Boolean ok = this.RootStep.CaculateKey(ECUName, seed, ref key, AlgorithmNumber);
             if (!ok)
             {
                 key = new List<byte>();

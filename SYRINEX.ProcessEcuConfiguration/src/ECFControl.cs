@@ -135,7 +135,7 @@ namespace SYRINEX.ProcessEcuConfiguration
         /// <summary>
         /// Last error value
         /// </summary>
-        private uint ErrorFlag = (uint)0;
+        private uint ErrorFlag = 0;
 
         /// <summary>
         /// While import ECS , set the HasOpenhandle 

@@ -77,7 +77,7 @@ namespace SYRINEX
 
         public static Label InitLabel(Label label)
         {
-            label.Font = new Font("宋体", Title_FontSize, FontStyle.Bold, GraphicsUnit.Point, ((byte)(134)));
+            label.Font = new Font("宋体", Title_FontSize, FontStyle.Bold, GraphicsUnit.Point, 134);
             label.Image = CommonEvent.GetImage("DataGridHead");
             label.ForeColor = Color.White;                     
             label.TextAlign = ContentAlignment.MiddleLeft;
@@ -244,7 +244,7 @@ namespace SYRINEX
 
             DataGridViewCellStyle dataGridViewCellStyle1 = new DataGridViewCellStyle();
             dataGridViewCellStyle1.Alignment = DataGridViewContentAlignment.MiddleCenter;
-            dataGridViewCellStyle1.Font = new System.Drawing.Font("宋体", Title_FontSize, FontStyle.Bold, GraphicsUnit.Point, ((byte)(134)));
+            dataGridViewCellStyle1.Font = new System.Drawing.Font("宋体", Title_FontSize, FontStyle.Bold, GraphicsUnit.Point, 134);
             dataGridViewCellStyle1.BackColor = Color.DarkGray;
 
             dataGridViewCellStyle1.ForeColor = Color.White;

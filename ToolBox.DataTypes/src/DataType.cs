@@ -1050,7 +1050,7 @@ namespace ToolBox.DataTypes
                 }
                 // This is the percentage of A's pieces found in B. An empty A makes iNum 0, and
                 // 0/0 gives NaN.
-                return ((double)iExist / (double)iNum) * 100;
+                return (iExist / (double)iNum) * 100;
             }
             else if (type == 1)
             {
@@ -1066,7 +1066,7 @@ namespace ToolBox.DataTypes
                         iExist++;
                     iNum++;
                 }
-                return ((double)iExist / (double)iNum) * 100;
+                return (iExist / (double)iNum) * 100;
             }
             else if (type == 2)
             {
@@ -1088,7 +1088,7 @@ namespace ToolBox.DataTypes
                         iExist++;
                     iNum++;
                 }
-                return ((double)iExist / (double)iNum) * 100;
+                return (iExist / (double)iNum) * 100;
 
             }
             else

@@ -921,7 +921,7 @@ namespace VDS.LogComponent
                     // appears in the log.
                     if (logUnit.KeyValueList.Count == 0)
                     {
-                        logStorage.Write(logUnit.FunctionType, logUnit.OperateUnit, (Dictionary<string, string>)null, logUnit.ECUInfoList);
+                        logStorage.Write(logUnit.FunctionType, logUnit.OperateUnit, null, logUnit.ECUInfoList);
                     }
                     foreach (var item in logUnit.KeyValueList)
                     {
@@ -935,7 +935,7 @@ namespace VDS.LogComponent
                     // written.
                     if (logUnit.ECUParameters.Count == 0)
                     {
-                        logStorage.Write(logUnit.FunctionType, logUnit.OperateUnit, (ECUInfo)null, new List<Parameter>());
+                        logStorage.Write(logUnit.FunctionType, logUnit.OperateUnit, null, new List<Parameter>());
                     }
 
                     for (int i = 0; i < logUnit.ECUParameters.Count; i++)

@@ -121,7 +121,7 @@ namespace VDS.Utils
         /// <summary>Tells the user that the ECU refused the security access (seed/key).</summary>
         public static void ShowMes()
         {
-            using (MyMessageBox2 box = new MyMessageBox2(VdsString.GetVdsString((uint)61008)))
+            using (MyMessageBox2 box = new MyMessageBox2(VdsString.GetVdsString(61008)))
             {
                 MyFlatForm.showTransparentForm(box);
             }

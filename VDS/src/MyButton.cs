@@ -55,9 +55,9 @@ namespace VDS
                     {
                         Color pix = bm.GetPixel(i, j);
                         Color p2 = bm2.GetPixel(i, j);
-                        int r = (int)(pix.R * n + p2.R * (10 - n)) / 10;
-                        int g = (int)(pix.G * n + p2.G * (10 - n)) / 10;
-                        int b = (int)(pix.B * n + p2.B * (10 - n)) / 10;
+                        int r = (pix.R * n + p2.R * (10 - n)) / 10;
+                        int g = (pix.G * n + p2.G * (10 - n)) / 10;
+                        int b = (pix.B * n + p2.B * (10 - n)) / 10;
                         Color c = Color.FromArgb(r, g, b);
                         bm.SetPixel(i, j, c);
                     }

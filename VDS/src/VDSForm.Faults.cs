@@ -73,13 +73,13 @@ public partial class VDSForm : BaseFormDev
             {
                 gardetraBaseForm.InitUserControl(faultSelectPage);
                 splashScreenManager1.CloseWaitForm();
-                ((Form)gardetraBaseForm).ShowDialog();
+                gardetraBaseForm.ShowDialog();
             }
 
             // The HDR button appears only once the GARDETRA main fault table holds rows.
             if (MainFauliListBindingData.gardetraMainFaultDataTable.Rows.Count > 0)
             {
-                ((Control)vdsButtonHDR).Visible = true;
+                vdsButtonHDR.Visible = true;
             }
 
             return;
@@ -91,7 +91,7 @@ public partial class VDSForm : BaseFormDev
         {
             using (FaultTree faultTree = new FaultTree(LoadWebDTCNode()))
             {
-                ((Form)faultTree).StartPosition = FormStartPosition.CenterScreen;
+                faultTree.StartPosition = FormStartPosition.CenterScreen;
                 // selectFault refers to the tree's own list, so choices made in the modal dialog
                 // are visible after it closes.
                 selectFault = faultTree.selectFault;
@@ -102,7 +102,7 @@ public partial class VDSForm : BaseFormDev
         {
             using (FaultTree faultTree2 = new FaultTree(dtcNode))
             {
-                ((Form)faultTree2).StartPosition = FormStartPosition.CenterScreen;
+                faultTree2.StartPosition = FormStartPosition.CenterScreen;
                 selectFault = faultTree2.selectFault;
                 MyFlatForm.showTransparentForm(faultTree2);
             }
@@ -110,14 +110,14 @@ public partial class VDSForm : BaseFormDev
         else if (dtcType.Equals("B"))
         {
             using FaultTree faultTree3 = new FaultTree(dtcNode1);
-            ((Form)faultTree3).StartPosition = FormStartPosition.CenterScreen;
+            faultTree3.StartPosition = FormStartPosition.CenterScreen;
             selectFault = faultTree3.selectFault;
             MyFlatForm.showTransparentForm(faultTree3);
         }
 
         if (selectFault.Count > 0)
         {
-            ((Control)vdsButtonHDR).Visible = true;
+            vdsButtonHDR.Visible = true;
         }
     }
 
@@ -252,7 +252,7 @@ public partial class VDSForm : BaseFormDev
             {
                 using (FaultTree faultTree = new FaultTree(dtcNode))
                 {
-                    ((Form)faultTree).StartPosition = FormStartPosition.CenterScreen;
+                faultTree.StartPosition = FormStartPosition.CenterScreen;
                     selectFault = faultTree.selectFault;
                     MyFlatForm.showTransparentForm(faultTree);
                 }
@@ -260,14 +260,14 @@ public partial class VDSForm : BaseFormDev
             else if (dtcType.Equals("B"))
             {
                 using FaultTree faultTree2 = new FaultTree(dtcNode1);
-                ((Form)faultTree2).StartPosition = FormStartPosition.CenterScreen;
+            faultTree2.StartPosition = FormStartPosition.CenterScreen;
                 selectFault = faultTree2.selectFault;
                 MyFlatForm.showTransparentForm(faultTree2);
             }
 
             if (selectFault.Count > 0)
             {
-                ((Control)vdsButtonHDR).Visible = true;
+            vdsButtonHDR.Visible = true;
             }
         }
 
@@ -595,7 +595,7 @@ public partial class VDSForm : BaseFormDev
         {
             // Handlers are attached by control name inside each LayoutControl of the page. Every
             // call adds them again, so a click then runs the handler more than once.
-            foreach (Control control in ((Control)HoneywellPage2).Controls)
+            foreach (Control control in HoneywellPage2.Controls)
             {
                 if (!(control is LayoutControl))
                 {
@@ -616,8 +616,8 @@ public partial class VDSForm : BaseFormDev
                 }
             }
 
-            ((Control)GardetraMainPageBindingData.closeMessageForm.simpleButton11).Click += Ctl1_Click;
-            ((Control)GardetraMainPageBindingData.closeMessageForm.simpleButton2).Click += Ctl1_Click;
+        GardetraMainPageBindingData.closeMessageForm.simpleButton11.Click += Ctl1_Click;
+        GardetraMainPageBindingData.closeMessageForm.simpleButton2.Click += Ctl1_Click;
         }
 
         private void Ctl_Click(object sender, EventArgs e)
@@ -631,16 +631,16 @@ public partial class VDSForm : BaseFormDev
                 myButtonDTC.Selected = false;
                 myButtonDiag.Selected = true;
                 myButtonVehicleScan.Selected = true;
-                ((TabControl)myTabControlGeneral).SelectTab("Diagnostic");
-                ((TabControl)myTabControlDiag).SelectTab("vehScan");
+            myTabControlGeneral.SelectTab("Diagnostic");
+            myTabControlDiag.SelectTab("vehScan");
             }
 
-            ((Form)GardetraMainPageBindingData.closeMessageForm).Close();
+        GardetraMainPageBindingData.closeMessageForm.Close();
             // Repeated outside the error check so the Diagnostic tab is shown even when the
             // interface failed.
             myButtonHonywell.Enabled = false;
             myButtonDiag.Selected = true;
-            ((TabControl)myTabControlGeneral).SelectTab("Diagnostic");
+        myTabControlGeneral.SelectTab("Diagnostic");
         }
 
         private void Ctl1_Click(object sender, EventArgs e)
@@ -652,11 +652,11 @@ public partial class VDSForm : BaseFormDev
                 myButtonDTC.Selected = false;
                 myButtonDiag.Selected = true;
                 myButtonVehicleScan.Selected = true;
-                ((TabControl)myTabControlGeneral).SelectTab("Diagnostic");
-                ((TabControl)myTabControlDiag).SelectTab("vehScan");
+            myTabControlGeneral.SelectTab("Diagnostic");
+            myTabControlDiag.SelectTab("vehScan");
             }
 
-            ((Form)GardetraMainPageBindingData.closeMessageForm).Close();
+        GardetraMainPageBindingData.closeMessageForm.Close();
         }
 
         /// <summary>

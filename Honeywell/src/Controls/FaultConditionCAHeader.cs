@@ -59,11 +59,11 @@ namespace Honeywell.Controls {
     /// <summary>设置Locale。</summary>
     /// <param name="locale">语言国家。</param>
     public void SetLocale(string locale) {
-      LanguageManager.TrySet("FaultConditionCAHeader.lBenefit1", (Action<string>) (c => this.lBenefit1.Text = c));
-      LanguageManager.TrySet("FaultConditionCAHeader.lTest", (Action<string>) (c => this.lTest.Text = c));
-      LanguageManager.TrySet("FaultConditionCAHeader.lLikelihood", (Action<string>) (c => this.lLikelihood.Text = c));
-      LanguageManager.TrySet("FaultConditionCAHeader.lResult", (Action<string>) (c => this.lResult.Text = c));
-      LanguageManager.TrySet("FaultConditionCAHeader.lBenefit2", (Action<string>) (c => this.lBenefit2.Text = c));
+      LanguageManager.TrySet("FaultConditionCAHeader.lBenefit1", c => this.lBenefit1.Text = c);
+      LanguageManager.TrySet("FaultConditionCAHeader.lTest", c => this.lTest.Text = c);
+      LanguageManager.TrySet("FaultConditionCAHeader.lLikelihood", c => this.lLikelihood.Text = c);
+      LanguageManager.TrySet("FaultConditionCAHeader.lResult", c => this.lResult.Text = c);
+      LanguageManager.TrySet("FaultConditionCAHeader.lBenefit2", c => this.lBenefit2.Text = c);
     }
 
     /// <summary>释放已被占用的资源。 </summary>

@@ -54,10 +54,10 @@ namespace Honeywell.Controls {
     /// <summary>设置Locale。</summary>
     /// <param name="locale">语言国家。</param>
     public void SetLocale(string locale) {
-      LanguageManager.TrySet("FaultConditionTestHeader.lBenefit1", (Action<string>) (c => this.lBenefit1.Text = c));
-      LanguageManager.TrySet("FaultConditionTestHeader.lTest", (Action<string>) (c => this.lTest.Text = c));
-      LanguageManager.TrySet("FaultConditionTestHeader.lResult", (Action<string>) (c => this.lResult.Text = c));
-      LanguageManager.TrySet("FaultConditionTestHeader.lBenefit2", (Action<string>) (c => this.lBenefit2.Text = c));
+      LanguageManager.TrySet("FaultConditionTestHeader.lBenefit1", c => this.lBenefit1.Text = c);
+      LanguageManager.TrySet("FaultConditionTestHeader.lTest", c => this.lTest.Text = c);
+      LanguageManager.TrySet("FaultConditionTestHeader.lResult", c => this.lResult.Text = c);
+      LanguageManager.TrySet("FaultConditionTestHeader.lBenefit2", c => this.lBenefit2.Text = c);
     }
 
     /// <summary>释放已被占用的资源。 </summary>

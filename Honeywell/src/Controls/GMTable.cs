@@ -995,7 +995,7 @@ namespace VDS.Ctrls
                                                 var segmentSize = gc.MeasureString(segment, this.Font);
                                                 if (segmentSize.Width >= (double)columnWidths[i])
                                                 {
-                                                    count += (int)((double)segmentSize.Width / (double)(columnWidths[i]));
+                                                    count += (int)((double)segmentSize.Width / columnWidths[i]);
                                                 }
                                             }
                                             if (count < 8)
@@ -1142,7 +1142,7 @@ namespace VDS.Ctrls
                 sf.SetMeasurableCharacterRanges(ranges);
                 // Unlimited width so each range is measured on one line without wrapping.
                 RectangleF rf = new RectangleF(bound.X, bound.Y, float.MaxValue, bound.Height);
-                Region[] regions = gfx.MeasureCharacterRanges(lines[i], (Font)font, rf, sf);
+                Region[] regions = gfx.MeasureCharacterRanges(lines[i], font, rf, sf);
                 //mrect[0] --> 此行左上角
                 float dx = 0;
                 if (i > 0)
@@ -1248,7 +1248,7 @@ namespace VDS.Ctrls
                     ranges[z] = new CharacterRange(z, 1);
                 sf.SetMeasurableCharacterRanges(ranges);
                 RectangleF rf = new RectangleF(bound.X, bound.Y, float.MaxValue, bound.Height);
-                Region[] regions = gfx.MeasureCharacterRanges(lines[i], (Font)font, rf, sf);
+                Region[] regions = gfx.MeasureCharacterRanges(lines[i], font, rf, sf);
                 //mrect[0] --> 此行左上角
                 float dx = 0;
                 if (i > 0)
@@ -1342,7 +1342,7 @@ namespace VDS.Ctrls
         /// this.Font, so a changed Font does not change the measured line counts.
         /// </summary>
         static Font measurefont = new Font("Microsoft YaHei", 12F, FontStyle.Regular,
-                                                        System.Drawing.GraphicsUnit.Point, ((byte)(134)));
+                                                        System.Drawing.GraphicsUnit.Point, 134);
 
     }
 }

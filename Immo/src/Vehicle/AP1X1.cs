@@ -61,7 +61,7 @@ namespace Immo.Vehicle
                                   immoConf.BCM.FamilyTar,
                                   immoConf.BCM.NameTar,
                                   SeedKeyAPI.STANDARD,
-                                  (uint)SeedKeyAPI.CIPHER,
+                                  SeedKeyAPI.CIPHER,
                                   4, "2709", "270A", 10);
                         if (result.galberaResult != (int)GALBERAErrorCode.GALBERA_RESULT_OK)
                         {
@@ -139,7 +139,7 @@ namespace Immo.Vehicle
                            immoConf.EMS.FamilyTar,
                            immoConf.EMS.NameTar,
                            SeedKeyAPI.STANDARD,
-                           (uint)SeedKeyAPI.CIPHER,
+                           SeedKeyAPI.CIPHER,
                            4, "2709", "270A", 4);
 
                         if (result.galberaResult != (int)GALBERAErrorCode.GALBERA_RESULT_OK)
@@ -158,7 +158,7 @@ namespace Immo.Vehicle
                                                    immoConf.BCM.FamilyTar,
                                                    immoConf.BCM.NameTar,
                                                    SeedKeyAPI.STANDARD,
-                                                   (uint)SeedKeyAPI.CIPHER,
+                                                   SeedKeyAPI.CIPHER,
                                                    4, "2709", "270A", 10);
                         if (result.galberaResult != (int)GALBERAErrorCode.GALBERA_RESULT_OK)
                         {
@@ -205,7 +205,7 @@ namespace Immo.Vehicle
                           immoConf.EMS.FamilyTar,
                           immoConf.EMS.NameTar,
                           SeedKeyAPI.STANDARD,
-                          (uint)SeedKeyAPI.CIPHER,
+                          SeedKeyAPI.CIPHER,
                           4, "2709", "270A", 4);
                         if (result.galberaResult != (int)GALBERAErrorCode.GALBERA_RESULT_OK)
                         {
@@ -232,7 +232,7 @@ namespace Immo.Vehicle
                                    immoConf.BCM.FamilyTar,
                                    immoConf.BCM.NameTar,
                                    SeedKeyAPI.STANDARD,
-                                   (uint)SeedKeyAPI.CIPHER,
+                                   SeedKeyAPI.CIPHER,
                                    4, "2709", "270A", 10);
                         if (result.galberaResult != (int)GALBERAErrorCode.GALBERA_RESULT_OK)
                         {
@@ -318,7 +318,7 @@ namespace Immo.Vehicle
                                   immoConf.BCM.FamilyTar,
                                   immoConf.BCM.NameTar,
                                   SeedKeyAPI.STANDARD,
-                                  (uint)SeedKeyAPI.CIPHER,
+                                  SeedKeyAPI.CIPHER,
                                   4, "2709", "270A", 10);
                         if (result.galberaResult != (int)GALBERAErrorCode.GALBERA_RESULT_OK)
                         {
@@ -366,7 +366,7 @@ namespace Immo.Vehicle
                          immoConf.EMS.FamilyTar,
                          immoConf.EMS.NameTar,
                          SeedKeyAPI.STANDARD,
-                         (uint)SeedKeyAPI.CIPHER,
+                         SeedKeyAPI.CIPHER,
                          4, "2709", "270A", 4);
                         if (result.galberaResult != (int)GALBERAErrorCode.GALBERA_RESULT_OK)
                         {
@@ -402,7 +402,7 @@ namespace Immo.Vehicle
                                  immoConf.BCM.FamilyTar,
                                  immoConf.BCM.NameTar,
                                  SeedKeyAPI.STANDARD,
-                                 (uint)SeedKeyAPI.CIPHER,
+                                 SeedKeyAPI.CIPHER,
                                  4, "2709", "270A", 10);
                         if (result.galberaResult != (int)GALBERAErrorCode.GALBERA_RESULT_OK)
                         {
@@ -526,7 +526,7 @@ namespace Immo.Vehicle
                                   immoConf.BCM.FamilyTar,
                                   immoConf.BCM.NameTar,
                                   SeedKeyAPI.STANDARD,
-                                  (uint)SeedKeyAPI.CIPHER,
+                                  SeedKeyAPI.CIPHER,
                                   4, "2709", "270A", 10);
                         if (result.galberaResult != (int)GALBERAErrorCode.GALBERA_RESULT_OK)
                         {
@@ -606,7 +606,7 @@ namespace Immo.Vehicle
                                  immoConf.EMS.FamilyTar,
                                  immoConf.EMS.NameTar,
                                  SeedKeyAPI.STANDARD,
-                                 (uint)SeedKeyAPI.CIPHER,
+                                 SeedKeyAPI.CIPHER,
                                  4, "2709", "270A", 4);
                         if (result.galberaResult != (int)GALBERAErrorCode.GALBERA_RESULT_OK)
                         {
@@ -623,7 +623,7 @@ namespace Immo.Vehicle
                                                       immoConf.BCM.FamilyTar,
                                                       immoConf.BCM.NameTar,
                                                       SeedKeyAPI.STANDARD,
-                                                      (uint)SeedKeyAPI.CIPHER,
+                                                      SeedKeyAPI.CIPHER,
                                                       4, "2709", "270A", 10);
                         if (result.galberaResult != (int)GALBERAErrorCode.GALBERA_RESULT_OK)
                         {
@@ -670,7 +670,7 @@ namespace Immo.Vehicle
                          immoConf.EMS.FamilyTar,
                          immoConf.EMS.NameTar,
                          SeedKeyAPI.STANDARD,
-                         (uint)SeedKeyAPI.CIPHER,
+                         SeedKeyAPI.CIPHER,
                          4, "2701", "2702", 2);
                         if (result.galberaResult != (int)GALBERAErrorCode.GALBERA_RESULT_OK)
                         {
@@ -702,7 +702,7 @@ namespace Immo.Vehicle
                                   immoConf.BCM.FamilyTar,
                                   immoConf.BCM.NameTar,
                                   SeedKeyAPI.STANDARD,
-                                  (uint)SeedKeyAPI.CIPHER,
+                                  SeedKeyAPI.CIPHER,
                                   4, "2709", "270A", 10);
                         if (result.galberaResult != (int)GALBERAErrorCode.GALBERA_RESULT_OK)
                         {

@@ -87,7 +87,7 @@ namespace Reprogramming.AP11
                         nTransBytesInFirmware += nTransLen;
                     }
                     //use fingerprint to confirm transfer data successful.
-                    ushort cs = VDS.Utils.CRC16_CCITT.CRC16(file.getBlocks()[addr].Data, (ushort)0xFFFF);
+                    ushort cs = VDS.Utils.CRC16_CCITT.CRC16(file.getBlocks()[addr].Data, 0xFFFF);
                     if (!SendTransExit(_nElapsedFrs, cs))
                         return (int)ProgKeyCode.eXO_ProgCode_ErrTransExit;
                 }

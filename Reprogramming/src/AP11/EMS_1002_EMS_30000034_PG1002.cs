@@ -165,7 +165,7 @@ namespace Reprogramming.AP11
                         nSentBytes += nChunkLen;
                     }
                     //use fingerprint to confirm transfer data successful.
-                    ushort crc = VDS.Utils.CRC16_CCITT.CRC16(block.Data, (ushort)0xFFFF);
+                    ushort crc = VDS.Utils.CRC16_CCITT.CRC16(block.Data, 0xFFFF);
                     if (!SendTransExit(nElapsedFrs, crc))
                         return (int)ProgKeyCode.eXO_ProgCode_ErrTransExit;
                 }

@@ -257,7 +257,7 @@ namespace Reprogramming.BP12
                 isSucc = false;
                 // error_code stays 0 when the transaction opens but the read fails. Only a failed
                 // transaction start sets a nonzero code.
-                error_code = (int)PROG_ERROR_CODE.EBeginTransaction;
+                error_code = PROG_ERROR_CODE.EBeginTransaction;
             }
 
             pwsRet = error_code;

@@ -76,7 +76,7 @@ namespace Reprogramming.EP11
                 VDSCore.MiddleWare.GALBERAHexa(Conf.strFamily, Conf.strVariant, upmode_VCU);
 
                 Thread.Sleep(500);
-                galberaDIDResult = VDSCore.MiddleWare.GALBERASetSKVConf(Conf.strFamily, Conf.strVariant, "zhb", (UInt32)0x2ECDB585, 4, m_seedRequest,
+                galberaDIDResult = VDSCore.MiddleWare.GALBERASetSKVConf(Conf.strFamily, Conf.strVariant, "zhb", 0x2ECDB585, 4, m_seedRequest,
                     m_keyRequest, m_keyAlgorithm);
                 // A first seed/key failure is retried once after 15 s, since the unit may still be
                 // settling; a second failure aborts.
@@ -84,7 +84,7 @@ namespace Reprogramming.EP11
                 {
                     Thread.Sleep(15000);//挂钩的控制器把握速度
                     galberaDIDResult = VDSCore.MiddleWare.GALBERASetSKVConf(Conf.strFamily, Conf.strVariant, "zhb",
-                            (UInt32)0x2ECDB585, 4, m_seedRequest, m_keyRequest, m_keyAlgorithm);
+                            0x2ECDB585, 4, m_seedRequest, m_keyRequest, m_keyAlgorithm);
                     if (galberaDIDResult.galberaResult != SAICMW.GALBERA_SUCCESS)
                     {
                         _ChangeStatus(160, 0, "Validate seed key failed!", "");

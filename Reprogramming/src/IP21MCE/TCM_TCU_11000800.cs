@@ -349,7 +349,7 @@ namespace Reprogramming.IP21MCE
                 // accepted.
                 Thread.Sleep(10 * 1000); // 10s
                 // Seed request 2705, key reply 2706, key algorithm 45.
-                if (VDSCore.MiddleWare.GALBERASetSKVConf(Conf.strFamily, Conf.strVariant, "zhb", (UInt32)0x2ECDB585, 4, "2705",
+                if (VDSCore.MiddleWare.GALBERASetSKVConf(Conf.strFamily, Conf.strVariant, "zhb", 0x2ECDB585, 4, "2705",
                     "2706", 45).galberaResult != SAICMW.GALBERA_SUCCESS)
                 {
                     _ChangeStatus(160, 0, "Validate seed key failed!", "");

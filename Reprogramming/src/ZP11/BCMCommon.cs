@@ -44,7 +44,7 @@ namespace Reprogramming.ZP11
                 Thread.Sleep( 10000 );
                 // Security access uses the seed request 2705 and the key reply 2706. The last
                 // argument selects this unit's key variant.
-                if (MiddleWare.GALBERASetSKVConf(Conf.strFamily, Conf.strVariant, "zhb", (uint)0x2ECDB585, 4, "2705", "2706", 0x9).galberaResult != 0)//BCM PG
+                if (MiddleWare.GALBERASetSKVConf(Conf.strFamily, Conf.strVariant, "zhb", 0x2ECDB585, 4, "2705", "2706", 0x9).galberaResult != 0)//BCM PG
                 {
                     this._ChangeStatus( 160, 0, "Validate seed key failed!");
                     return ;

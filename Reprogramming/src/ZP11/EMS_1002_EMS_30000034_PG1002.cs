@@ -190,7 +190,7 @@ namespace Reprogramming.ZP11
                 this._PrelogFunc();
 
                 // Same seed/key exchange as the body controller, but with key variant 3.
-                if (MiddleWare.GALBERASetSKVConf(Conf.strFamily, Conf.strVariant, "zhb", (uint)0x2ECDB585, 4, "2705", "2706", 0x3).galberaResult != 0)
+                if (MiddleWare.GALBERASetSKVConf(Conf.strFamily, Conf.strVariant, "zhb", 0x2ECDB585, 4, "2705", "2706", 0x3).galberaResult != 0)
                 {
                     this._ChangeStatus( 160, 0, "Validate seed key failed!");
                     return ;

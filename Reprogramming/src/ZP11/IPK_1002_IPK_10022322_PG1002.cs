@@ -57,7 +57,7 @@ namespace Reprogramming.ZP11
                 // The cluster gets 15 s instead of the 10 s used for the body controller before
                 // unlocking.
                 System.Threading.Thread.Sleep( 15000 );
-                if (MiddleWare.GALBERASetSKVConf( Conf.strFamily, Conf.strVariant, "zhb", (uint)0x2ECDB585, 4, "2705", "2706", 0xC).galberaResult != 0)
+                if (MiddleWare.GALBERASetSKVConf( Conf.strFamily, Conf.strVariant, "zhb", 0x2ECDB585, 4, "2705", "2706", 0xC).galberaResult != 0)
                 {
                     this._ChangeStatus( 160, 0, "Validate seed key failed!");
                     return ;

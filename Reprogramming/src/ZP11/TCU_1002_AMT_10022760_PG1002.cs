@@ -62,7 +62,7 @@ namespace Reprogramming.ZP11
             {
                 // Waits 15 s before the seed/key exchange, which uses key variant 6.
                 Thread.Sleep( 15000 );
-                if (MiddleWare.GALBERASetSKVConf( Conf.strFamily, Conf.strVariant, "zhb", (uint)0x2ECDB585, 4, "2705", "2706", 0x6).galberaResult != 0)
+                if (MiddleWare.GALBERASetSKVConf( Conf.strFamily, Conf.strVariant, "zhb", 0x2ECDB585, 4, "2705", "2706", 0x6).galberaResult != 0)
                 {
                     this._ChangeStatus( 160, 0, "Validate seed key failed!");
                     return ;

@@ -1070,7 +1070,7 @@ namespace SYMELOR.Application.Interface
                     }
                     else
                     {
-                        decimal tempvalue1 = (decimal)TempValue * decimal.Parse(inPara.fator) + decimal.Parse(inPara.offset);
+                        decimal tempvalue1 = TempValue * decimal.Parse(inPara.fator) + decimal.Parse(inPara.offset);
 
                         var data_SNMTrue1 = from p in inPara.DiscretValuesobj.DiscretValueDictionary.AsEnumerable()
                                             where p.Value == Convert.ToInt32(tempvalue1).ToString() select p;
@@ -1096,7 +1096,7 @@ namespace SYMELOR.Application.Interface
                 }
                 else
                 {
-                    temp = (decimal)TempValue * decimal.Parse(inPara.fator) + decimal.Parse(inPara.offset);
+                    temp = TempValue * decimal.Parse(inPara.fator) + decimal.Parse(inPara.offset);
                     if (inPara.decimeal != "")
                     {
                         Value = SYMELOR.Support.Utilty.Data.DataTypes.InvertNumDec(temp, inPara.decimeal);
@@ -1466,7 +1466,7 @@ namespace SYMELOR.Application.Interface
                 }
                 else
                 {
-                    decimal tempvalue = (decimal)TempValue * SYMELOR.Support.Utilty.Data.DataTypes.StrToDecimal(fator) + decimal.Parse(offset);
+                    decimal tempvalue = TempValue * SYMELOR.Support.Utilty.Data.DataTypes.StrToDecimal(fator) + decimal.Parse(offset);
 
                     SYMELOR.Application.Definition.DiscretValue dv1 = indvs.DiscretValueDictionary.AsEnumerable().Where(p => p.Value == Convert.ToInt32(tempvalue).ToString()).FirstOrDefault();
                     if (dv1 != null)
@@ -1488,7 +1488,7 @@ namespace SYMELOR.Application.Interface
             }
             else
             {
-                decimal temp = (decimal)TempValue * SYMELOR.Support.Utilty.Data.DataTypes.StrToDecimal(fator) + decimal.Parse(offset);
+                decimal temp = TempValue * SYMELOR.Support.Utilty.Data.DataTypes.StrToDecimal(fator) + decimal.Parse(offset);
                 if (dec != "")
                 {
                     Value = SYMELOR.Support.Utilty.Data.DataTypes.InvertNumDec(temp, dec);

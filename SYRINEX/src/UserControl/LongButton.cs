@@ -66,7 +66,7 @@ namespace Syrinex.UserControl
 		#endregion
 
 		#region 自定义变量、属性
-		private Font font = new Font("Microsoft YaHei", (float) 12, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point, ((System.Byte)(134)));
+		private Font font = new Font("Microsoft YaHei", 12, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point, 134);
 
 		public bool Selected
 		{

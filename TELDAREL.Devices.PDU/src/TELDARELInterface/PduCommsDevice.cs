@@ -1960,7 +1960,7 @@ namespace TELDAREL.Devices.PDU.TELDARELInterface
                         // must equal the request service ID plus 0x40. For example, a request
                         // starting 0x22 expects 0x62. The cast to byte wraps, so 0xC0 plus 0x40
                         // becomes 0x00. 0x7F is matched as the negative reply.
-                        expectedResps[0] = new ExpectedRespData(ExpectedRespType.Positive, 0x01, new byte[] { 0xff }, new byte[] { (byte)((uint)inputBytes[0] + (uint)0x40) }, null);
+                        expectedResps[0] = new ExpectedRespData(ExpectedRespType.Positive, 0x01, new byte[] { 0xff }, new byte[] { (byte)(inputBytes[0] + (uint)0x40) }, null);
                         expectedResps[1] = new ExpectedRespData(ExpectedRespType.Negative, 0x02, new byte[] { 0xff }, new byte[] { 0x7f }, null);
                     }
 
@@ -2158,7 +2158,7 @@ namespace TELDAREL.Devices.PDU.TELDARELInterface
                 inputBytes = request.Data;
 
                 ExpectedRespData[] expectedResps1 = new ExpectedRespData[2];
-                expectedResps1[0] = new ExpectedRespData(ExpectedRespType.Positive, 0x01, new byte[] { 0xff }, new byte[] { (byte)((uint)inputBytes[0] + (uint)0x40) }, null);
+                expectedResps1[0] = new ExpectedRespData(ExpectedRespType.Positive, 0x01, new byte[] { 0xff }, new byte[] { (byte)(inputBytes[0] + (uint)0x40) }, null);
                 expectedResps1[1] = new ExpectedRespData(ExpectedRespType.Negative, 0x02, new byte[] { 0xff }, new byte[] { 0x7f }, null);
 
                 pCopCtrlData = new CopCtrlData(0x00, 0x01, 0x01, null, false, expectedResps1); // size = 2, payload= [58,7f], 设定正则回复为0x7f，负则回复为0x7f
@@ -2219,7 +2219,7 @@ namespace TELDAREL.Devices.PDU.TELDARELInterface
                 inputBytes = request.Data;
 
                 ExpectedRespData[] expectedMatchingResponse = new ExpectedRespData[2];
-                expectedMatchingResponse[0] = new ExpectedRespData(ExpectedRespType.Positive, 0x01, new byte[] { 0xff }, new byte[] { (byte)((uint)inputBytes[0] + (uint)0x40) }, null);
+                expectedMatchingResponse[0] = new ExpectedRespData(ExpectedRespType.Positive, 0x01, new byte[] { 0xff }, new byte[] { (byte)(inputBytes[0] + (uint)0x40) }, null);
                 expectedMatchingResponse[1] = new ExpectedRespData(ExpectedRespType.Negative, 0x02, new byte[] { 0xff }, new byte[] { 0x7f }, null);
 
                 pCopCtrlData = new CopCtrlData(0x00, 0x01, 0x01, null, false, expectedMatchingResponse); // size = 2, payload= [58,7f], 设定正则回复为0x7f，负则回复为0x7f
@@ -2824,7 +2824,7 @@ namespace TELDAREL.Devices.PDU.TELDARELInterface
                 ExpectedRespData[] expectedMatchingResponse = null;
 
                 expectedMatchingResponse = new ExpectedRespData[2];
-                expectedMatchingResponse[0] = new ExpectedRespData(ExpectedRespType.Positive, 0x01, new byte[] { 0xff }, new byte[] { (byte)((uint)inputBytes1[0] + (uint)0x40) }, null);
+                expectedMatchingResponse[0] = new ExpectedRespData(ExpectedRespType.Positive, 0x01, new byte[] { 0xff }, new byte[] { (byte)(inputBytes1[0] + (uint)0x40) }, null);
                 expectedMatchingResponse[1] = new ExpectedRespData(ExpectedRespType.Negative, 0x02, new byte[] { 0xff }, new byte[] { 0x7f }, null);
 
                 pCopCtrlData = new CopCtrlData(0x00, 0x01, 0x01, matchingBuffer, isBroadcast, expectedMatchingResponse); // size = 2, payload= [58,7f], 设定正则回复为0x7f，负则回复为0x7f

@@ -376,7 +376,7 @@ namespace TELDAREL.Kernel.Configuration
             bool result = false;
             // The enumerator is cast to IEnumerator, so Current comes back boxed. Its element type
             // differs by platform, hence the branches below.
-            IEnumerator enumerator = (IEnumerator)_config.GetEnumerator();
+            IEnumerator enumerator = _config.GetEnumerator();
             enumerator.Reset();
 
             // Iterate through all the categories 
@@ -394,7 +394,7 @@ namespace TELDAREL.Kernel.Configuration
                 else if (System.Environment.OSVersion.Platform == PlatformID.Win32NT || System.Environment.OSVersion.Platform == PlatformID.Unix)
                 {
                     KeyValuePair<string, Dictionary<string, string>> item = (KeyValuePair<string, Dictionary<string, string>>)enumerator.Current;
-                    dictionary = item.Value as Dictionary<string, string>;
+                    dictionary = item.Value;
                 }
                 else
                 {

@@ -386,12 +386,12 @@ namespace TELDAREL.Kernel.ControlModules
             if (_services == null)
             {
                 _inError = true;
-                return new TeldarelResult((Exception)null, ExceptionClassification.CONF, (ExceptionNumber)TeldarelExceptionNumbers.EcuSystemInvalidConfiguration, "_services is null, can't open.", "");
+                return new TeldarelResult(null, ExceptionClassification.CONF, (ExceptionNumber)TeldarelExceptionNumbers.EcuSystemInvalidConfiguration, "_services is null, can't open.", "");
             }
             if (_services.Channel == null)
             {
                 _inError = true;
-                return new TeldarelResult((Exception)null, ExceptionClassification.CONF, (ExceptionNumber)TeldarelExceptionNumbers.EcuSystemComponentInvalid, "_services.Channel is null, can't open.", "");
+                return new TeldarelResult(null, ExceptionClassification.CONF, (ExceptionNumber)TeldarelExceptionNumbers.EcuSystemComponentInvalid, "_services.Channel is null, can't open.", "");
             }
             logger.Trace("Attempting to open the logical link port...");
             // The channel must open before comms start; on failure the error is returned at once
@@ -420,12 +420,12 @@ namespace TELDAREL.Kernel.ControlModules
             if (_services == null)
             {
                 _inError = true;
-                result = new TeldarelResult((Exception)null, ExceptionClassification.CONF, (ExceptionNumber)TeldarelExceptionNumbers.EcuSystemInvalidConfiguration, "_services is null, can't close.", "");
+                result = new TeldarelResult(null, ExceptionClassification.CONF, (ExceptionNumber)TeldarelExceptionNumbers.EcuSystemInvalidConfiguration, "_services is null, can't close.", "");
             }
             else if (_services.Channel == null)
             {
                 _inError = true;
-                result = new TeldarelResult((Exception)null, ExceptionClassification.CONF, (ExceptionNumber)TeldarelExceptionNumbers.EcuSystemComponentInvalid, "_services.Channel is null, can't close.", "");
+                result = new TeldarelResult(null, ExceptionClassification.CONF, (ExceptionNumber)TeldarelExceptionNumbers.EcuSystemComponentInvalid, "_services.Channel is null, can't close.", "");
             }
             else if (_services.IsCommsRunning)
             {

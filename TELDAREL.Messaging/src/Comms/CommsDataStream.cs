@@ -290,7 +290,7 @@ namespace TELDAREL.Messaging.Comms
 			{
 				// Written as upper-case hex padded to two digits, so 10 appears as 0A.
 				_logger.Error("ErrorInfo - Device Response Code {0}:{1}",
-					Convert.ToString((Int64) rc, 16).PadLeft(2, '0').ToUpper(), 
+					Convert.ToString(rc, 16).PadLeft(2, '0').ToUpper(), 
 					this._error.DeviceReturnCodeDetails);
 			}
 			Byte mibenix = this.NegativeResponseCodeValue;

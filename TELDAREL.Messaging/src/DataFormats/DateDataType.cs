@@ -248,7 +248,7 @@ namespace TELDAREL.Messaging.DataFormats
 
             if (this._year < 100 && this._year <= yearOffset)
             {
-                return (byte)++century;
+                return ++century;
             }
 
             return century;

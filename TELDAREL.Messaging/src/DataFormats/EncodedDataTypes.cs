@@ -559,18 +559,18 @@ namespace TELDAREL.Messaging.DataFormats
                         break;
 
                     case 2:
-                        numericVal = (uint)data[0];
+                        numericVal = data[0];
                         numericVal += (uint)data[1] << 8 & 0xFF00;
                         break;
 
                     case 3:
-                        numericVal = (uint)data[0];
+                        numericVal = data[0];
                         numericVal += (uint)data[1] << 8 & 0xFF00;
                         numericVal += (uint)data[2] << 16 & 0xFF0000;
                         break;
 
                     case 4:
-                        numericVal = (uint)data[0];
+                        numericVal = data[0];
                         numericVal += (uint)data[1] << 8 & 0xFF00;
                         numericVal += (uint)data[2] << 16 & 0xFF0000;
                         numericVal += (uint)data[3] << 24 & 0xFF000000;

@@ -130,7 +130,7 @@ namespace TELDAREL.Protocols.DS2.Protocols
             data.Add((byte)_ds2EcuAddress);  // DST or SRC, valid
             // The length always counts three framing bytes, even when the checksum is not
             // appended. Example: a 2-byte payload gives length 0x05.
-            length += (byte)(0x03);          // Address, length and checksum bytes
+            length += 0x03;          // Address, length and checksum bytes
             data.Add(length);
 
             if (message != null)

@@ -101,7 +101,7 @@ namespace TELDAREL.Protocols.UDSonCAN.AppHandlers
             // If any of the low four bits are set, only those bits are kept. For example, 0x29
             // masks to 0x29 and then becomes 0x09, while 0x20 stays 0x20.
             if ((status & 15) != 0)
-                status = (byte)((uint)status & 15U);
+                status = (byte)(status & 15U);
             return status;
         }
 

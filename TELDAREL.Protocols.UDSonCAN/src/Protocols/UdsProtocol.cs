@@ -363,7 +363,7 @@ namespace TELDAREL.Protocols.UDSonCAN.Protocols
                     else
                     {
                         filter = new CanFlowControlFilter(_ecuName, 0x1BC00000u, (byte)_canEcuAddress, (byte)_canTesterAddress,
-                                                          (ushort)_subNetMask, (ushort)_mainNetworkAddress, (ushort)_subNetworkAddress);
+                                                          _subNetMask, _mainNetworkAddress, _subNetworkAddress);
                         filterList.Add(filter);
                     }
                 }

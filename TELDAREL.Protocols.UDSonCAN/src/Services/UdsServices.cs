@@ -447,7 +447,7 @@ namespace TELDAREL.Protocols.UDSonCAN.Services
                 ushort maxKeyLength = keyLength;
                 bool computeKeyFromSeed = keyGenerator.ComputeKeyFromSeed(VendorCode,
                                                                             seedPointer,
-                                                                            (ushort)keyLength,
+                                                                            keyLength,
                                                                             out key,
                                                                             out maxKeyLength,
                                                                             spk);

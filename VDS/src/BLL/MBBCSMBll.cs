@@ -536,7 +536,7 @@ namespace VDS.BLL
                     // example, a sum of 250 gives 373, which wraps to 117 (0x75).
                     for (int t = 1; t <= 7; t++)
                         setRTCData[0] += setRTCData[t];
-                    setRTCData[0] += (byte)123;
+                    setRTCData[0] += 123;
                     // The ID is padded to eight hex digits, "00000051", and followed by 16 hex
                     // data characters.
                     string setRTCMsg = "51".PadLeft(8, '0');

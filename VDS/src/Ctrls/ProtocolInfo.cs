@@ -52,7 +52,7 @@ namespace VDS.Ctrls
             Label label = new Label();
             label.Anchor = AnchorStyles.Left;
             label.AutoSize = true;
-            label.Font = new Font("Microsoft YaHei", 12F, FontStyle.Regular, GraphicsUnit.Point, ((byte)(134)));
+            label.Font = new Font("Microsoft YaHei", 12F, FontStyle.Regular, GraphicsUnit.Point, 134);
             label.ForeColor = Color.Black;
             label.Text = protocol + VdsString.GetVdsString(14);
             proControls.Add(label);
@@ -88,7 +88,7 @@ namespace VDS.Ctrls
             Label label = new Label();
             label.Anchor = AnchorStyles.Left;
             label.AutoSize = true;
-            label.Font = new Font("Microsoft YaHei", 12F, FontStyle.Regular, GraphicsUnit.Point, ((byte)(134)));
+            label.Font = new Font("Microsoft YaHei", 12F, FontStyle.Regular, GraphicsUnit.Point, 134);
             label.ForeColor = Color.Black;
             label.Text = protocol + ":" + Speed;//通讯速度
             proControls.Add(label);

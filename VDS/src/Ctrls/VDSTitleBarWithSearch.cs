@@ -75,7 +75,7 @@ namespace VDS.Ctrls
                 textBox1.Text = "";
             }
 
-            textBox1.Font = new System.Drawing.Font("宋体", 9.0F, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point, ((byte)(134)));
+            textBox1.Font = new System.Drawing.Font("宋体", 9.0F, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point, 134);
             textBox1.ForeColor = System.Drawing.Color.Black;
         }
         /// <summary>
@@ -89,7 +89,7 @@ namespace VDS.Ctrls
             {
                 textBox1.Text = "请输入查询条件...";
                 textBox1.ForeColor = System.Drawing.Color.LightGray;
-                textBox1.Font = new System.Drawing.Font("宋体", 9.0F, System.Drawing.FontStyle.Italic, System.Drawing.GraphicsUnit.Point, ((byte)(134)));
+                textBox1.Font = new System.Drawing.Font("宋体", 9.0F, System.Drawing.FontStyle.Italic, System.Drawing.GraphicsUnit.Point, 134);
 
                 textboxHasText = false;
             }

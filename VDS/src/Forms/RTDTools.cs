@@ -95,7 +95,7 @@ namespace VDS.Forms
         {
             CheckBox ch = new CheckBox();
             ch.Text = "";
-            ch.Anchor = ((AnchorStyles)((AnchorStyles.Top | AnchorStyles.Bottom)));
+            ch.Anchor = (AnchorStyles.Top | AnchorStyles.Bottom);
             ch.AutoSize = true;
             ch.BackColor = Color.Transparent;
             ch.Location = new Point(188, 11);
@@ -129,7 +129,7 @@ namespace VDS.Forms
             {
                 CheckBox ch1 = new CheckBox();
                 ch1.Text = "";
-                ch1.Anchor = ((AnchorStyles)((AnchorStyles.Top | AnchorStyles.Bottom)));
+                ch1.Anchor = (AnchorStyles.Top | AnchorStyles.Bottom);
                 ch1.AutoSize = true;
                 ch1.BackColor = Color.Transparent;
                 ch1.Location = new Point(188, 11);
@@ -153,7 +153,7 @@ namespace VDS.Forms
                 {
                     CheckBox ch = new CheckBox();
                     ch.Text = "";
-                    ch.Anchor = ((AnchorStyles)((AnchorStyles.Top | AnchorStyles.Bottom)));
+                    ch.Anchor = (AnchorStyles.Top | AnchorStyles.Bottom);
                     ch.AutoSize = true;
                     ch.BackColor = Color.Transparent;
                     ch.Location = new Point(188, 11);

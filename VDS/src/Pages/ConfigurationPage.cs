@@ -69,7 +69,7 @@ namespace VDS.Pages
             myPrintTable.ColumnStyles.Add(new System.Windows.Forms.ColumnStyle(System.Windows.Forms.SizeType.Percent, 30F));
             myPrintTable.Dock = System.Windows.Forms.DockStyle.Fill;
             myPrintTable.ExcessContextDisplay = VDS.Ctrls.ExcessContextDisplay.MiddleMouseHover;
-            myPrintTable.Font = new System.Drawing.Font("Microsoft YaHei", 12F, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point, ((byte)(134)));
+            myPrintTable.Font = new System.Drawing.Font("Microsoft YaHei", 12F, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point, 134);
             myPrintTable.LastMultiIndex = -1;
             myPrintTable.Margin = new System.Windows.Forms.Padding(1, 0, 1, 0);
             myPrintTable.MultiSelectEnable = false;

@@ -340,7 +340,7 @@ namespace VDS.Pages
                         else if (OBD_Msg_item_tmp.iValue == 0 && mode9_item.OBD_Msg_item[index - 1].iValue > 0)
                             OBD_Msg_item_tmp.Ratio = VdsString.GetVdsString(671);   //N/A
                         else if (mode9_item.OBD_Msg_item[index - 1].iValue > 0 && OBD_Msg_item_tmp.iValue > 0)
-                            OBD_Msg_item_tmp.Ratio = ((float)mode9_item.OBD_Msg_item[index - 1].iValue / (float)OBD_Msg_item_tmp.iValue).ToString("f3");
+                            OBD_Msg_item_tmp.Ratio = (mode9_item.OBD_Msg_item[index - 1].iValue / (float)OBD_Msg_item_tmp.iValue).ToString("f3");
                     }
 
                     mode9_item.OBD_Msg_item.Add(OBD_Msg_item_tmp);

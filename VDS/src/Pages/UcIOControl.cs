@@ -938,13 +938,13 @@ namespace VDS.Pages
                 // lefts 303 and 787 gives 303 + 484·0.4 = 496.
                 if (tkbMain.Value < (tkbMain.Maximum - tkbMain.Minimum) / 2)
                 {
-                    txtValue.Left = (int)(lblStart.Left + (lblEnd.Left - lblStart.Left) * (decimal)tkbMain.Value / (decimal)(tkbMain.Maximum - tkbMain.Minimum));
+                    txtValue.Left = (int)(lblStart.Left + (lblEnd.Left - lblStart.Left) * (decimal)tkbMain.Value / (tkbMain.Maximum - tkbMain.Minimum));
                     txtValue.TextAlign = HorizontalAlignment.Left;
                 }
 
                 else
                 {
-                    txtValue.Left = (int)(lblStart.Left + (lblEnd.Left - lblStart.Left) * (decimal)tkbMain.Value / (decimal)(tkbMain.Maximum - tkbMain.Minimum)) - txtValue.Width / 2;
+                    txtValue.Left = (int)(lblStart.Left + (lblEnd.Left - lblStart.Left) * (decimal)tkbMain.Value / (tkbMain.Maximum - tkbMain.Minimum)) - txtValue.Width / 2;
                     while (txtValue.Left + txtValue.Width > lblEnd.Left + lblEnd.Width)
                     {
                         txtValue.Left = txtValue.Left - 1;
@@ -1001,7 +1001,7 @@ namespace VDS.Pages
         {
             if (selectedIOControlModel.ValueTable == null || selectedIOControlModel.ValueTable.Count() == 0)
             {
-                decimal temp = (decimal)((e.X - 12) * (tkbMain.Maximum - tkbMain.Minimum));
+                decimal temp = (e.X - 12) * (tkbMain.Maximum - tkbMain.Minimum);
                 temp = temp / (tkbMain.Width - 24);
                 int n = tkbMain.Minimum + (int)temp;//n为自定义滑块当前的值
 

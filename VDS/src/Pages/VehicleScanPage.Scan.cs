@@ -404,7 +404,7 @@ namespace VDS.Pages
                         selectIndex = 0;
                         foreach (string message in A5ValuePairs1.Values)
                         {
-                            ((MessageQueueCommon.MQInterface.IMQSend)scanMq).MessageSend(message);
+                            scanMq.MessageSend(message);
                         }
                     }
                     VDSCenter.Vehicle.OperationFamily = null;
@@ -546,7 +546,7 @@ namespace VDS.Pages
                     // Waits at most 60000 ms (one minute) for DoScanReport to signal _autoEvent;
                     // after a timeout the dialog is still shown if ppd has been set.
                     _autoEvent.WaitOne(60000);
-                    if (ppd != null && (DialogResult)Invoke((Func<DialogResult>)(() => ppd.ShowDialog(FindForm()))) == DialogResult.OK)
+                    if (ppd != null && (DialogResult)Invoke(() => ppd.ShowDialog(FindForm())) == DialogResult.OK)
                     {
                         MG3rpt.MakeDocument(rpt);
                         rpt.Print();
@@ -584,7 +584,7 @@ namespace VDS.Pages
                     }
                     if (uiMq.getMessageQueue() != null && uiMq.GetMessageCount() > 0)
                     {
-                        Newtonsoft.Json.Linq.JObject jObject = Newtonsoft.Json.Linq.JObject.Parse(((MessageQueueCommon.MQInterface.IMQReceve)uiMq).MessageReceve());
+                        Newtonsoft.Json.Linq.JObject jObject = Newtonsoft.Json.Linq.JObject.Parse(uiMq.MessageReceve());
                         string fam = jObject["Key"].ToString();
                         string dtcNum = jObject["Value"].ToString();
                         // The table selection advances by one row per result, so it follows the
@@ -645,7 +645,7 @@ namespace VDS.Pages
                     if (!string.IsNullOrEmpty(item.Key) && item.Value.hdNumbers.Count > 0)
                     {
                         string value = Newtonsoft.Json.JsonConvert.SerializeObject(item.Value);
-                        ((MessageQueueCommon.MQInterface.IMQSend)downloadQueue).MessageSend(value);
+                        downloadQueue.MessageSend(value);
                     }
                 }
             }

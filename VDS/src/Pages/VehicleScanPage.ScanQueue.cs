@@ -96,7 +96,7 @@ namespace VDS.Pages
                         // one at a time.
                         lock (im.getMessageQueue())
                         {
-                            ((IMQSend)im).MessageSend(jsonStr2);
+                            im.MessageSend(jsonStr2);
                         }
                     }
                 }
@@ -148,7 +148,7 @@ namespace VDS.Pages
                 string jsonStr2 = Newtonsoft.Json.JsonConvert.SerializeObject(a5a6Path);
                 lock (im.getMessageQueue())
                 {
-                    ((IMQSend)im).MessageSend(jsonStr2);
+                    im.MessageSend(jsonStr2);
                 }
             }
         }
@@ -188,7 +188,7 @@ namespace VDS.Pages
                         return;
                     }
 
-                    string message = ((IMQReceve)im).MessageReceve();
+                    string message = im.MessageReceve();
                     A5A6Path a5a6Path = Newtonsoft.Json.JsonConvert.DeserializeObject<A5A6Path>(message);
 
                     string a5Path = string.Empty;
@@ -248,7 +248,7 @@ namespace VDS.Pages
                                     family.DtcCount = -1;
                                     topime = "?";
                                     string jsoncolor = Newtonsoft.Json.JsonConvert.SerializeObject(new KeyValuePair<string, string>(family.Name, topime));
-                                    ((IMQSend)im1).MessageSend(jsoncolor);
+                                    im1.MessageSend(jsoncolor);
                                     continue;
                                 }
 
@@ -816,7 +816,7 @@ namespace VDS.Pages
                                     topime = "X";
 
                                     string jsoncolor = Newtonsoft.Json.JsonConvert.SerializeObject(new KeyValuePair<string, string>(family.Name, topime));
-                                    ((IMQSend)im1).MessageSend(jsoncolor);
+                                    im1.MessageSend(jsoncolor);
 
                                 }
                                 else
@@ -845,7 +845,7 @@ namespace VDS.Pages
                                             topime += "  ";
                                         }
                                         string jsoncolor = Newtonsoft.Json.JsonConvert.SerializeObject(new KeyValuePair<string, string>(family.Name, topime));
-                                        ((IMQSend)im1).MessageSend(jsoncolor);
+                                        im1.MessageSend(jsoncolor);
 
 
 
@@ -857,7 +857,7 @@ namespace VDS.Pages
                                         family.Status = RulesColor.Green;
                                         topime = family.DtcCount.ToString();
                                         string jsoncolor = Newtonsoft.Json.JsonConvert.SerializeObject(new KeyValuePair<string, string>(family.Name, topime));
-                                        ((IMQSend)im1).MessageSend(jsoncolor);
+                                        im1.MessageSend(jsoncolor);
 
                                     }
                                 }

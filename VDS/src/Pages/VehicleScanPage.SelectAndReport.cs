@@ -284,7 +284,7 @@ namespace VDS.Pages
             if (this.ppd != null)
             {
                 // The report is built and printed only if the preview dialog returns OK.
-                if (this.ppd.ShowDialog((IWin32Window)this.FindForm()) == DialogResult.OK)
+                if (this.ppd.ShowDialog(this.FindForm()) == DialogResult.OK)
                 {
                     this.MG3rpt.MakeDocument(this.rpt);
                     this.rpt.Print();

@@ -556,36 +556,36 @@ namespace VDS.Pages
             int panelWidth = this.ecuTreePanel.Width;
             int panelHeight = this.ecuTreePanel.Height;
             //等比缩放比例
-            double scaleX = (double)panelWidth / (double)layoutWidth;
-            double scaleY = (double)panelHeight / (double)layoutHeight;
+            double scaleX = panelWidth / (double)layoutWidth;
+            double scaleY = panelHeight / (double)layoutHeight;
             double scale = 0.0;
             int offsetX = 0;
             int offsetY = 0;
             if (scaleX > scaleY)
             {
                 scale = scaleY;
-                int scaledLayoutWidth = (int)(scale * (double)layoutWidth);
+                int scaledLayoutWidth = (int)(scale * layoutWidth);
                 offsetX = (panelWidth - scaledLayoutWidth) / 2;
             }
             else
             {
                 scale = scaleX;
-                int scaledLayoutHeight = (int)(scale * (double)layoutHeight);
+                int scaledLayoutHeight = (int)(scale * layoutHeight);
                 offsetY = (panelHeight - scaledLayoutHeight) / 2;
             }
-            int scaledX = (int)(scale * (double)point.X);
-            int scaledY = (int)(scale * (double)point.Y);
+            int scaledX = (int)(scale * point.X);
+            int scaledY = (int)(scale * point.Y);
             if (scaleX > scaleY)
             {
-                int scaledWidth = (int)(scale * (double)width);
-                int scaledHeight = (int)(scale * (double)height);
+                int scaledWidth = (int)(scale * width);
+                int scaledHeight = (int)(scale * height);
                 label.Size = new Size(scaledWidth, scaledHeight);
                 label.Location = new Point(scaledX + offsetX, scaledY);
             }
             else
             {
-                int scaledWidth = (int)(scale * (double)width);
-                int scaledHeight = (int)(scale * (double)height);
+                int scaledWidth = (int)(scale * width);
+                int scaledHeight = (int)(scale * height);
                 label.Size = new Size(scaledWidth, scaledHeight);
                 label.Location = new Point(scaledX, scaledY + offsetY);
             }
@@ -634,36 +634,36 @@ namespace VDS.Pages
             int panelWidth = this.ecuTreePanel.Width;
             int panelHeight = this.ecuTreePanel.Height;
             //等比缩放比例
-            double scaleX = (double)panelWidth / (double)layoutWidth;
-            double scaleY = (double)panelHeight / (double)layoutHeight;
+            double scaleX = panelWidth / (double)layoutWidth;
+            double scaleY = panelHeight / (double)layoutHeight;
             double scale = 0.0;
             int offsetX = 0;
             int offsetY = 0;
             if (scaleX > scaleY)
             {
                 scale = scaleY;
-                int scaledLayoutWidth = (int)(scale * (double)layoutWidth);
+                int scaledLayoutWidth = (int)(scale * layoutWidth);
                 offsetX = (panelWidth - scaledLayoutWidth) / 2;
             }
             else
             {
                 scale = scaleX;
-                int scaledLayoutHeight = (int)(scale * (double)layoutHeight);
+                int scaledLayoutHeight = (int)(scale * layoutHeight);
                 offsetY = (panelHeight - scaledLayoutHeight) / 2;
             }
-            int scaledX = (int)(scale * (double)point.X);
-            int scaledY = (int)(scale * (double)point.Y);
+            int scaledX = (int)(scale * point.X);
+            int scaledY = (int)(scale * point.Y);
             if (scaleX > scaleY)
             {
-                int scaledWidth = (int)(scale * (double)width);
-                int scaledHeight = (int)(scale * (double)height);
+                int scaledWidth = (int)(scale * width);
+                int scaledHeight = (int)(scale * height);
                 ecu.Size = new Size(scaledWidth, scaledHeight);
                 ecu.Location = new Point(scaledX + offsetX, scaledY);
             }
             else
             {
-                int scaledWidth = (int)(scale * (double)width);
-                int scaledHeight = (int)(scale * (double)height);
+                int scaledWidth = (int)(scale * width);
+                int scaledHeight = (int)(scale * height);
                 ecu.Size = new Size(scaledWidth, scaledHeight);
                 ecu.Location = new Point(scaledX, scaledY + offsetY);
             }

@@ -282,18 +282,18 @@ namespace VDS.Pages
                         {
                             if (VDSCenter.VDSForm.vehicleScanPage_Total1.vehicleScanPage1.m_DiffIDECU == false)
                             {
-                                (VehicleScanPage.familyList[name] as UserControl).BorderStyle = BorderStyle.None;
+                                VehicleScanPage.familyList[name].BorderStyle = BorderStyle.None;
                             }
                         }
                         // The clicked unit gets the raised border only when it has an ActionEcu
                         // and m_status is 0. Otherwise the border goes back to currentFamily.
                         if (null != fam.ActionEcu && VDSCenter.VDSForm.vehicleScanPage_Total1.vehicleScanPage1.m_status == 0)
                         {
-                            (VehicleScanPage.familyList[name] as UserControl).BorderStyle = BorderStyle.Fixed3D;
+                            VehicleScanPage.familyList[name].BorderStyle = BorderStyle.Fixed3D;
                         }
                         else if (null != VDSCenter.VDSForm.vehicleScanPage_Total1.vehicleScanPage1.currentFamily)
                         {
-                            (VehicleScanPage.familyList[VDSCenter.VDSForm.vehicleScanPage_Total1.vehicleScanPage1.currentFamily.Name] as UserControl).BorderStyle = BorderStyle.Fixed3D;
+                            VehicleScanPage.familyList[VDSCenter.VDSForm.vehicleScanPage_Total1.vehicleScanPage1.currentFamily.Name].BorderStyle = BorderStyle.Fixed3D;
                         }
                         VDSCenter.VDSForm.vehicleScanPage_Total1.vehicleScanPage1.PaintECUColor();
                     }
@@ -302,12 +302,12 @@ namespace VDS.Pages
                         // 识别未成功点选ECM 仍然将背景色设置于不成功的ECU上
                         if (VDSCenter.VDSForm.vehicleScanPage_Total1.vehicleScanPage1.m_status == 1 && VDSCenter.VDSForm.vehicleScanPage_Total1.vehicleScanPage1.m_DiffIDECU == false && null != VDSCenter.VDSForm.vehicleScanPage_Total1.vehicleScanPage1.currentFamily)
                         {
-                            (VehicleScanPage.familyList[VDSCenter.VDSForm.vehicleScanPage_Total1.vehicleScanPage1.currentFamily.Name] as UserControl).BorderStyle = BorderStyle.Fixed3D;
+                            VehicleScanPage.familyList[VDSCenter.VDSForm.vehicleScanPage_Total1.vehicleScanPage1.currentFamily.Name].BorderStyle = BorderStyle.Fixed3D;
                             // This only leaves the current protocol list. Later lists are still
                             // walked and their other units lose their border.
                             break;
                         }
-                        (VehicleScanPage.familyList[fam.Name] as UserControl).BorderStyle = BorderStyle.None;
+                        VehicleScanPage.familyList[fam.Name].BorderStyle = BorderStyle.None;
                     }
                 }
                 if (isExist)

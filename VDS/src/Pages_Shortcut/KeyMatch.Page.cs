@@ -755,7 +755,7 @@ namespace VDS.Pages_Shortcut
       // The slice log file name combines the model, the VIN and a local timestamp formatted to the
       // second, and it is written under OverallDirectory. Example:
       // "X_VIN_20240101120000_IMMO_Slice.log".
-      string strRawdataFilePath = VDSCore.OverallDirectory + string.Format("\\{0}", (object) (DateTime.Now.ToString(VDSCenter.Vehicle.InternalModel + "_" + VDSCenter.Vehicle.VIN + "_yyyyMMddHHmmss") + "_IMMO_Slice.log"));
+      string strRawdataFilePath = VDSCore.OverallDirectory + string.Format("\\{0}", DateTime.Now.ToString(VDSCenter.Vehicle.InternalModel + "_" + VDSCenter.Vehicle.VIN + "_yyyyMMddHHmmss") + "_IMMO_Slice.log");
       needToMainFrom = 0;
       result_temp = false;
       bool synced = false;
@@ -780,7 +780,7 @@ namespace VDS.Pages_Shortcut
       galberaImmoSyncConf.ImmoValue = immoType;
       // The raw-data file path is registered with the strong log before the sync runs, so that it
       // is included even if the sync fails.
-      VDSCore.StrongLogManager.AppendRawData("FFFFFFFF", "FFFFFFFF", (ICollection<string>) new string[1]
+      VDSCore.StrongLogManager.AppendRawData("FFFFFFFF", "FFFFFFFF", new string[1]
       {
         galberaImmoSyncConf.strRawdataFilePath
       });
@@ -794,7 +794,7 @@ namespace VDS.Pages_Shortcut
         synced = false;
       }
       else
-        synced = galberaResult.galberaResult == (short) 0;
+        synced = galberaResult.galberaResult == 0;
       return synced;
     }
 

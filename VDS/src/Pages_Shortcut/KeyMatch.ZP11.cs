@@ -156,8 +156,8 @@ namespace VDS.Pages_Shortcut
         {
             int needToMainFrom = 0;
             TabLogicJumpHelper.UILogicOfProgramAndCode(false);
-            if (((TabControl)myTabControl2).SelectedTab.Name == "tabPageDelete1"
-                || ((TabControl)myTabControl2).SelectedTab.Name == "tabPageDelete3")
+            if (myTabControl2.SelectedTab.Name == "tabPageDelete1"
+                || myTabControl2.SelectedTab.Name == "tabPageDelete3")
             {
                 try
                 {

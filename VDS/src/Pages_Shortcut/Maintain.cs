@@ -181,7 +181,7 @@ namespace VDS.Pages_Shortcut
                         VDSCore.StrongLogManager.StopLog(false);
                         return;
                     }
-                    ((Control)VDSCenter.VDSForm).Enabled = false; 
+                    VDSCenter.VDSForm.Enabled = false; 
                     //进行功能操作
                     DoMileageReset();
                     // resultStatus is written only by the action that DoMileageReset runs inside
@@ -210,7 +210,7 @@ namespace VDS.Pages_Shortcut
             }
             finally
             {
-                ((Control)VDSCenter.VDSForm).Enabled = true;
+                VDSCenter.VDSForm.Enabled = true;
             }
         }
 

@@ -457,7 +457,7 @@ namespace VDS.Pages_Shortcut
                 }
             }
             // Hides the progress dialog from the callback so the modal call above can return.
-            if ((object)proComfirm != null)
+            if (proComfirm != null)
             {
                 ThreadSafetyUIHelper.ChangeControlVisible(proComfirm, false);
             }

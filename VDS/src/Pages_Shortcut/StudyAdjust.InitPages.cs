@@ -188,7 +188,7 @@ namespace VDS.Pages_Shortcut
             this.total = overMileage + curMileage;
             // The shown range runs from 0xff (255) below the total up to the total, clamped at
             // zero. For example, 1000 + 20 gives "765KM—1020KM", and 100 + 50 gives "0KM—150KM".
-            this.lblMielage4.Text = this.lblMielage4.Text + Math.Max(0, (int) (this.total - 0xff)).ToString() + "KM—" + this.total.ToString() + "KM";
+            this.lblMielage4.Text = this.lblMielage4.Text + Math.Max(0, this.total - 0xff).ToString() + "KM—" + this.total.ToString() + "KM";
         }
 
         /// <summary>

@@ -392,7 +392,7 @@ namespace VDS.Pages_Shortcut
 
 		private void GoToCheckedProcess()
 		{
-			lblTCUTestMesStart.Font = new Font("Microsoft Sans Serif", 10.5F, FontStyle.Regular, GraphicsUnit.Point, ((byte)(134)));
+			lblTCUTestMesStart.Font = new Font("Microsoft Sans Serif", 10.5F, FontStyle.Regular, GraphicsUnit.Point, 134);
 			if (rbShifting.Checked)
 			{
 				StringBuilder sb = new StringBuilder();
@@ -440,7 +440,7 @@ namespace VDS.Pages_Shortcut
 					// fits the fixed label height.
 					if (SM32Wrapper.GetLanguage() == "EN")
 					{
-						lblTCUTestMesStart.Font = new Font("Microsoft Sans Serif", 10F, FontStyle.Regular, GraphicsUnit.Point, ((byte)(134)));
+						lblTCUTestMesStart.Font = new Font("Microsoft Sans Serif", 10F, FontStyle.Regular, GraphicsUnit.Point, 134);
 					}
 					StringBuilder sb = new StringBuilder();
 					sb.AppendLine(VdsString.GetVdsString(2226));

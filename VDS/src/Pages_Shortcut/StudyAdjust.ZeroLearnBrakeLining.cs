@@ -126,7 +126,7 @@ namespace VDS.Pages_Shortcut
         }
         private void btnBPPZeroLearnNext_Click(object sender, EventArgs e)
         {
-            if (this.invoker.dButtonGroup.Count == 0 || (object)this.longButtonGroup1.SelectButton == (object)this.btnBPP)
+            if (this.invoker.dButtonGroup.Count == 0 || longButtonGroup1.SelectButton == btnBPP)
             {
                 string returnMess = "";
                 VDSCenter.VDSForm.Enabled = false;

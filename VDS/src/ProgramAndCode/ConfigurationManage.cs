@@ -410,11 +410,11 @@ namespace VDS.ProgramAndCode
                 WriteTempFile(xmlResult, parentElement, statusElement, hexa, hexaString, status);
                 if (status == 3)
                 {
-                    statusElement.InnerText = Dico.VdsString.GetVdsString((uint)159);
+                    statusElement.InnerText = Dico.VdsString.GetVdsString(159);
                 }
                 else if (status == 4)
                 {
-                    statusElement.InnerText =  Dico.VdsString.GetVdsString((uint)158);
+                    statusElement.InnerText =  Dico.VdsString.GetVdsString(158);
                     result = false;
                 }
             }
@@ -431,11 +431,11 @@ namespace VDS.ProgramAndCode
                 WriteTempFile(xmlResult, parentElement, statusElement, hexa, hexaString, status);
                 if (hexaResult != null && hexaResult.galberaResult == 0 && !string.IsNullOrEmpty(hexaString) && hexaString.Substring(0, 2).ToUpper() != "7F")
                 {
-                    statusElement.InnerText = Dico.VdsString.GetVdsString((uint)159);
+                    statusElement.InnerText = Dico.VdsString.GetVdsString(159);
                 }
                 else
                 {
-                    statusElement.InnerText = Dico.VdsString.GetVdsString((uint)158);
+                    statusElement.InnerText = Dico.VdsString.GetVdsString(158);
                 }
             }
         }
@@ -480,7 +480,7 @@ namespace VDS.ProgramAndCode
                 }
                 else if (tempSignal == string.Empty)
                 {
-                    FeatureKeyElement.InnerText = Dico.VdsString.GetVdsString((uint)158);
+                    FeatureKeyElement.InnerText = Dico.VdsString.GetVdsString(158);
                     result = false;
                 }
 
@@ -533,7 +533,7 @@ namespace VDS.ProgramAndCode
                 }
                 else if (tempSignal == string.Empty)
                 {
-                    vinElement.InnerText = Dico.VdsString.GetVdsString((uint)158);
+                    vinElement.InnerText = Dico.VdsString.GetVdsString(158);
                     result = false;
                 }
                 ecuElement.AppendChild(vinElement);
@@ -573,7 +573,7 @@ namespace VDS.ProgramAndCode
                         if (dataBytes.Length != numberOfBytes * 2)
                         {
                             XmlElement xesult = xmlResult.CreateElement("DataBlock");
-                            xesult.InnerText = Dico.VdsString.GetVdsString((uint)393)+"！";
+                            xesult.InnerText = Dico.VdsString.GetVdsString(393) +"！";
 
                             result = false;
                             configureElement.AppendChild(xesult);
@@ -702,7 +702,7 @@ namespace VDS.ProgramAndCode
                                 }
                                 else if (currentValue == string.Empty)
                                 {
-                                    writeElement.InnerText =  Dico.VdsString.GetVdsString((uint)158);
+                                    writeElement.InnerText =  Dico.VdsString.GetVdsString(158);
                                     result = false;
                                 }
 
@@ -888,7 +888,7 @@ namespace VDS.ProgramAndCode
                                 }
                                 else if (currentValue == string.Empty)
                                 {
-                                    writeStatusElement.InnerText = Dico.VdsString.GetVdsString((uint)158);
+                                    writeStatusElement.InnerText = Dico.VdsString.GetVdsString(158);
                                     result = false;
                                 }
                                 configureElement.AppendChild(writeElement);
@@ -1166,7 +1166,7 @@ namespace VDS.ProgramAndCode
             bSuccessFlag = VDSCore.MiddleWare.SAICSKValidate(family2.Name, currentECU.Name, spECU.Name).galberaResult == 0;
             if (!bSuccessFlag)
             {
-                ecuElement.InnerText = Dico.VdsString.GetVdsString((uint)700);
+                ecuElement.InnerText = Dico.VdsString.GetVdsString(700);
 
                 VDSCore.MiddleWare.SAICECUEndTransaction(family2.Name,currentECU.Name);
             }
@@ -1282,7 +1282,7 @@ namespace VDS.ProgramAndCode
                         currentFamily = VDSCenter.Vehicle[family];
                         if (currentFamily == null)
                         {
-                            ecuElement.InnerText = Dico.VdsString.GetVdsString((uint)700);
+                            ecuElement.InnerText = Dico.VdsString.GetVdsString(700);
                             continue;
                         }
 
@@ -1299,20 +1299,20 @@ namespace VDS.ProgramAndCode
                         //同时需要加入判断，如果配置文件中的ecu与读到的ecu不一样，也将被扫描动作覆盖，解决VGD1.3问题
                         if (currentECU == null || currentECU.Name != ecuName)
                         {
-                            ecuElement.InnerText = Dico.VdsString.GetVdsString((uint)700);
+                            ecuElement.InnerText = Dico.VdsString.GetVdsString(700);
                             continue;
                         }
 
 
                         if (VDSCore.MiddleWare.SAICECUBeginTransaction(currentFamily.Name, currentECU.Name).galberaResult != 0)
                         {
-                            ecuElement.InnerText = Dico.VdsString.GetVdsString((uint)700);
+                            ecuElement.InnerText = Dico.VdsString.GetVdsString(700);
                             continue;
                         }
 
                         if (!SendSeedKeySuccess())
                         {
-                            ecuElement.InnerText = Dico.VdsString.GetVdsString((uint)700);
+                            ecuElement.InnerText = Dico.VdsString.GetVdsString(700);
                             continue;
                         }
 
@@ -1646,7 +1646,7 @@ namespace VDS.ProgramAndCode
                 }
                 else if (tempSignal == string.Empty)
                 {
-                    FeatureKeyElement.InnerText = Dico.VdsString.GetVdsString((uint)158) + "！";
+                    FeatureKeyElement.InnerText = Dico.VdsString.GetVdsString(158) + "！";
                     result = false;
                 }
                 ecuElement.AppendChild(FeatureKeyElement);
@@ -1714,7 +1714,7 @@ namespace VDS.ProgramAndCode
                 }
                 else if (tempSignal == string.Empty)
                 {
-                    FeatureKeyElement.InnerText = Dico.VdsString.GetVdsString((uint)158) + "！";
+                    FeatureKeyElement.InnerText = Dico.VdsString.GetVdsString(158) + "！";
                     result = false;
                 }
                 ecuElement.AppendChild(FeatureKeyElement);

@@ -179,7 +179,7 @@ namespace VDS.ProgramAndCode
                 {
                     MyFlatForm.showTransparentForm(_myMessageBox1);
                 }
-                if (!(bool)messValue.IsTrue)
+                if (!messValue.IsTrue)
                 {
                     VDSCore.StrongLogManager.StopLog(false);
                     return;
@@ -189,7 +189,7 @@ namespace VDS.ProgramAndCode
                 {
                     MyFlatForm.showTransparentForm(_frmMyMessageBox);
                 }
-                if (!(bool)messValue.IsTrue)
+                if (!messValue.IsTrue)
                 {
                     VDSCore.StrongLogManager.StopLog(false);
                     return;
@@ -199,7 +199,7 @@ namespace VDS.ProgramAndCode
                 {
                     MyFlatForm.showTransparentForm(_frmMyMessageBox);
                 }
-                if (!(bool)newMessValue.IsTrue)
+                if (!newMessValue.IsTrue)
                 {
                     VDSCore.StrongLogManager.StopLog(false);
                     return;

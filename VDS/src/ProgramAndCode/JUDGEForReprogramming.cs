@@ -38,7 +38,7 @@ namespace VDS.ProgramAndCode
             {
                 // Only ASCII 0-9, A-Z and a-z pass. Lower case is accepted and nothing is
                 // upper-cased here.
-                if (((int)c < 48 || (int)c > 57) && ((int)c < 97 || (int)c > 122) && ((int)c < 65 || (int)c > 90))
+                if ((c < 48 || c > 57) && (c < 97 || c > 122) && (c < 65 || c > 90))
                 {
                     return false;
                 }
@@ -190,7 +190,7 @@ namespace VDS.ProgramAndCode
 
             foreach (var c in FK)
             {
-                if (((int)c < 48 || (int)c > 57) && ((int)c < 97 || (int)c > 122) && ((int)c < 65 || (int)c > 90))
+                if ((c < 48 || c > 57) && (c < 97 || c > 122) && (c < 65 || c > 90))
                 {
                     return false;
                 }

@@ -1113,7 +1113,7 @@ namespace VDS.ProgramAndCode2
                                         // text.
                                         if (key == Features.Code)
                                         {
-                                            string displayText = GetKeywordDispText(featureKeyDict[(string)Features.Code], language, vehicleModel);
+                                            string displayText = GetKeywordDispText(featureKeyDict[Features.Code], language, vehicleModel);
                                             ((TextBox)myControl).Text = displayText;
                                             ((TextBox)myControl).Enabled = false;
                                             break;
@@ -1187,7 +1187,7 @@ namespace VDS.ProgramAndCode2
                                         if (key == Features.Code)
                                         {
                                             
-                                            string displayText = GetKeywordDispText(featureKeyDict[(string)Features.Code], language, vehicleModel);
+                                            string displayText = GetKeywordDispText(featureKeyDict[Features.Code], language, vehicleModel);
                                             TextBox tbControl = (TextBox)myControl;
                                             // All matching options for a group are joined on
                                             // separate lines. The box was cleared first, so
@@ -1265,7 +1265,7 @@ namespace VDS.ProgramAndCode2
                                         if (key == Features.Code)
                                         {
 
-                                            string displayText = GetKeywordDispText(featureKeyDict[(string)Features.Code], language, vehicleModel, type);
+                                            string displayText = GetKeywordDispText(featureKeyDict[Features.Code], language, vehicleModel, type);
                                             TextBox tbControl = (TextBox)myControl;
                                             if (string.IsNullOrEmpty(tbControl.Text))
                                             {
@@ -1309,12 +1309,12 @@ namespace VDS.ProgramAndCode2
                 // The wrapper is set up from the vehicle model's dataset folder on every call,
                 // before the FCF file is imported.
                 VDS.Utils.CBrinetraSAICSMCSWrapper.Instance().SMCSSetup(xmlFilePath);
-                object[] strFCFFile = (object[])VDS.Utils.CBrinetraSAICSMCSWrapper.Instance().GetProperty("FCFFile", "FCFSchema");
+                object[] strFCFFile = VDS.Utils.CBrinetraSAICSMCSWrapper.Instance().GetProperty("FCFFile", "FCFSchema");
                 object objFCF = VDS.Utils.CBrinetraSAICSMCSWrapper.Instance().Import(strFCFFile);
                 object objFeatureKeyType = VDS.Utils.CBrinetraSAICSMCSWrapper.Instance().FeatureKeyType(objFCF);
                 object objFeatureKey = VDS.Utils.CBrinetraSAICSMCSWrapper.Instance().FeatureKey(objFeatureKeyType, featureKey);
                 object objKeywords = VDS.Utils.CBrinetraSAICSMCSWrapper.Instance().CreateKeywordsFromFeatureKey(objFeatureKeyType, objFeatureKey);
-                object[] keywordList1 = (object[])VDS.Utils.CBrinetraSAICSMCSWrapper.Instance().FKToArray(objKeywords);
+                object[] keywordList1 = VDS.Utils.CBrinetraSAICSMCSWrapper.Instance().FKToArray(objKeywords);
                 keywordList = VDS.Utils.CBrinetraSAICSMCSWrapper.Instance().ToDictionary(keywordList1);
                 // The imported FCF object is released before the keyword dictionary is replaced.
                 // If any earlier step throws, this call is skipped.
@@ -1351,12 +1351,12 @@ namespace VDS.ProgramAndCode2
             try
             {
                 VDS.Utils.CBrinetraSAICSMCSWrapper.Instance().SMCSSetup(xmlFilePath);
-                object[] strFCFFile = (object[])VDS.Utils.CBrinetraSAICSMCSWrapper.Instance().GetProperty("FCFFile", "FCFSchema");
+                object[] strFCFFile = VDS.Utils.CBrinetraSAICSMCSWrapper.Instance().GetProperty("FCFFile", "FCFSchema");
                 object objFCF = VDS.Utils.CBrinetraSAICSMCSWrapper.Instance().Import(strFCFFile);
                 object objFeatureKeyType = VDS.Utils.CBrinetraSAICSMCSWrapper.Instance().FeatureKeyType(objFCF);
                 object objFeatureKey = VDS.Utils.CBrinetraSAICSMCSWrapper.Instance().FeatureKey(objFeatureKeyType, featureKey);
                 object objKeywords = VDS.Utils.CBrinetraSAICSMCSWrapper.Instance().CreateKeywordsFromFeatureKey(objFeatureKeyType, objFeatureKey);
-                object[] keywordList1 = (object[])VDS.Utils.CBrinetraSAICSMCSWrapper.Instance().FKToArray(objKeywords);
+                object[] keywordList1 = VDS.Utils.CBrinetraSAICSMCSWrapper.Instance().FKToArray(objKeywords);
                 keywordList = VDS.Utils.CBrinetraSAICSMCSWrapper.Instance().ToDictionary(keywordList1);
                 VDS.Utils.CBrinetraSAICSMCSWrapper.Instance().dispose(objFCF);
 

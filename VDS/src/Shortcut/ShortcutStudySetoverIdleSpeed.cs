@@ -654,7 +654,7 @@ namespace VDS.Shortcut
             }
 
             // Unlike the 2F path, this value is sent unscaled and unpadded.
-            string hexIdleSpeed = Convert.ToString(Convert.ToInt32((object)box.Value), 16);
+            string hexIdleSpeed = Convert.ToString(Convert.ToInt32(box.Value), 16);
             GALBERAHexaResult setResult = VDSCore.MiddleWare.GALBERAHexa(emsFamily.Name, emsFamily.ActionEcu.Name, ("306007" + hexIdleSpeed), false);
             if (!MiddleWareHelper.CheckHexaResult(setResult))
             {
@@ -751,7 +751,7 @@ namespace VDS.Shortcut
                 MyFlatForm.showTransparentForm(idleSpeedForm);
             }
 
-            string hexIdleSpeed = Convert.ToString(Convert.ToInt32((object)box.Value), 16);
+            string hexIdleSpeed = Convert.ToString(Convert.ToInt32(box.Value), 16);
             GALBERAHexaResult setResult = VDSCore.MiddleWare.GALBERAHexa(emsFamily.Name, emsFamily.ActionEcu.Name, ("306007" + hexIdleSpeed), false);
             if (!MiddleWareHelper.CheckHexaResult(setResult))
             {

@@ -12,7 +12,7 @@ namespace VDS.Tips
     {
         public static void DoFireCycle()
         {
-            using (MyMessageBox2 box = new MyMessageBox2(VdsString.GetVdsString((uint)62000)))
+            using (MyMessageBox2 box = new MyMessageBox2(VdsString.GetVdsString(62000)))
             {
                 MyFlatForm.showTransparentForm(box);
             }

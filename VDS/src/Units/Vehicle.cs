@@ -423,7 +423,7 @@ namespace VDS.Units
                     VDSCenter.VDSForm.myButtonHDR.Enabled = false;
                     VDSCenter.VDSForm.myButtonIOC.Enabled = true;
                     VDSCenter.VDSForm.myButtonRealtimeDisplay.Enabled = true;
-                    ((Control)VDSCenter.VDSForm.vdsButtonReadFreezeFrame).Enabled = false;
+                    VDSCenter.VDSForm.vdsButtonReadFreezeFrame.Enabled = false;
                     // On IP24, the MBB and CSM groups get only the ECU info button and the OBD
                     // decision above.
                     if (VDSCore.VehicleBase.InternalModel == "IP24")
@@ -446,7 +446,7 @@ namespace VDS.Units
                     VDSCenter.VDSForm.myButtonHDR.Enabled = false;
                     VDSCenter.VDSForm.myButtonIOC.Enabled = false;
                     VDSCenter.VDSForm.myButtonRealtimeDisplay.Enabled = false;
-                    ((Control)VDSCenter.VDSForm.vdsButtonReadFreezeFrame).Enabled = false;
+                    VDSCenter.VDSForm.vdsButtonReadFreezeFrame.Enabled = false;
                 }
             }
         }

@@ -508,8 +508,8 @@ namespace VDS.Utils
                 // rewrite the unit. Every failing path below does the same.
                 if (!Vehicle.checkFK(fk))
                 {//特征码错误
-                    ((Control)VDSCenter.VDSForm.btnConfigureSave).Enabled = false;
-                    ((Control)VDSCenter.VDSForm.btnConfigureUpdate).Enabled = true;
+                    VDSCenter.VDSForm.btnConfigureSave.Enabled = false;
+                    VDSCenter.VDSForm.btnConfigureUpdate.Enabled = true;
                     return 2;
                 }
                 // show controls only the success message. Failure messages come from the caller
@@ -565,8 +565,8 @@ namespace VDS.Utils
                 }
                 if (!normalStutus)
                 {
-                    ((Control)VDSCenter.VDSForm.btnConfigureSave).Enabled = false;
-                    ((Control)VDSCenter.VDSForm.btnConfigureUpdate).Enabled = true;
+                    VDSCenter.VDSForm.btnConfigureSave.Enabled = false;
+                    VDSCenter.VDSForm.btnConfigureUpdate.Enabled = true;
                     return 5;
                 }
                 if (show)
@@ -651,8 +651,8 @@ namespace VDS.Utils
                     // instead.
                     return 4;
                 }
-                ((Control)VDSCenter.VDSForm.btnConfigureSave).Enabled = false;
-                ((Control)VDSCenter.VDSForm.btnConfigureUpdate).Enabled = true;
+                VDSCenter.VDSForm.btnConfigureSave.Enabled = false;
+                VDSCenter.VDSForm.btnConfigureUpdate.Enabled = true;
             }
             return 5;
         }

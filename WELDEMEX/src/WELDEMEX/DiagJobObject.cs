@@ -88,7 +88,7 @@ namespace WELDEMEX
                         {
                             // The returned list holds the same request objects as the stored list,
                             // not copies.
-                            ret.Add(item as RequestWithFunctionType);
+                            ret.Add(item);
                         }
                     }
                 }
@@ -196,7 +196,7 @@ namespace WELDEMEX
                         ret = new List<RequestWithFunctionType>();
                         foreach (RawDatawithService item in m_tmpReadDTCRequests)
                         {
-                            ret.Add(item as RequestWithFunctionType);
+                            ret.Add(item);
                         }
                     }
                 }
@@ -324,7 +324,7 @@ namespace WELDEMEX
                             // group from the matched request.
                             item.DTC = job_DTC.DTC_Code;
                             item.DTCGroup = job_DTC.DTC_Group;
-                            ret.Add(item as RequestWithFunctionType);
+                            ret.Add(item);
                         }
                     }
                 }
@@ -647,7 +647,7 @@ namespace WELDEMEX
                         ret = new List<RequestWithFunctionType>();
                         foreach (RawDatawithService item in m_tmpECUEndTransactionRequests)
                         {
-                            ret.Add(item as RequestWithFunctionType);
+                            ret.Add(item);
                         }
                     }
                 }
@@ -754,7 +754,7 @@ namespace WELDEMEX
                         ret = new List<RequestWithFunctionType>();
                         foreach (RawDatawithService item in m_tmpCommandRequests)
                         {
-                            ret.Add(item as RequestWithFunctionType);
+                            ret.Add(item);
                         }
                     }
                 }
@@ -868,7 +868,7 @@ namespace WELDEMEX
                         ret = new List<RequestWithFunctionType>();
                         foreach (RawDatawithService item in m_tmpCommandStopRequests)
                         {
-                            ret.Add(item as RequestWithFunctionType);
+                            ret.Add(item);
                         }
                     }
                 }
@@ -980,7 +980,7 @@ namespace WELDEMEX
                         ret = new List<RequestWithFunctionType>();
                         foreach (RawDatawithService item in m_tmpReadParameterRequests)
                         {
-                            ret.Add(item as RequestWithFunctionType);
+                            ret.Add(item);
                         }
                     }
                 }

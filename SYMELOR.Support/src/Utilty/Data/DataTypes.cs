@@ -443,7 +443,7 @@ namespace SYMELOR.Support.Utilty.Data
                 }
                 else if (p.PropertyType == typeof(int))
                 {
-                    p.SetValue(o, (int)0, null);
+                    p.SetValue(o, 0, null);
                 }
                 else if (p.PropertyType == typeof(long))
                 {
@@ -1057,7 +1057,7 @@ namespace SYMELOR.Support.Utilty.Data
                     }
                     count++;
                 }
-                return ((double)sum / (double)count) * 100;
+                return (sum / (double)count) * 100;
 
             }
             else if (type == 1)
@@ -1074,7 +1074,7 @@ namespace SYMELOR.Support.Utilty.Data
                     }
                     count++;
                 }
-                return ((double)sum / (double)count) * 100;
+                return (sum / (double)count) * 100;
             }
             else if (type == 2)
             {
@@ -1100,7 +1100,7 @@ namespace SYMELOR.Support.Utilty.Data
                     }
                     count++;
                 }
-                return ((double)sum / (double)count) * 100;
+                return (sum / (double)count) * 100;
             }
 
             else

@@ -14,7 +14,7 @@ namespace SYMELOR.Support.Utilty.Windows
         internal static ushort CRC16(List<byte> pData, uint nLength, ushort lastCRCvalue)
         {
             int listIndex = 0;
-            uint nCRCValue = (uint)lastCRCvalue; // CRC Initialize
+            uint nCRCValue = lastCRCvalue; // CRC Initialize
             while ((nLength--) != 0)               // Length to zero
             {
                 for (byte nMask = 0x80; nMask != 0; nMask >>= 1) // 1 byte left shift CRC multi

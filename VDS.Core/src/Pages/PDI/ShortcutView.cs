@@ -138,7 +138,7 @@ namespace VDS.Pages.PDI
                 Anchor = AnchorStyles.None,
                 ButtonGroup = longButtonGroup1,
                 FlatStyle = FlatStyle.Flat,
-                Font = new Font("Microsoft Sans Serif", 12F, FontStyle.Regular, GraphicsUnit.Point, ((byte)(134))),
+                Font = new Font("Microsoft Sans Serif", 12F, FontStyle.Regular, GraphicsUnit.Point, 134),
                 Location = new Point(105, 768),
                 Selected = false,
                 Size = new Size(487, 60),
@@ -323,11 +323,11 @@ namespace VDS.Pages.PDI
 
             AsyncCallback cb = ar =>
             {
-                this.BeginInvoke((Action)(() =>
+                this.BeginInvoke(() =>
                 {
                     this.Enabled = true;
                     this.Cursor = Cursors.Default;
-                }));
+                });
             };
 
             // Execute runs on a thread-pool thread so the UI keeps painting while a step runs. The

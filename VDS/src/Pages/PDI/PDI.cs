@@ -180,11 +180,11 @@ namespace VDS.Pages.PDI
         {
             this.InitializeComponent();
             this.BackColor = Color.FromArgb(240, 240, 212);
-            ((TabControl)tabControlPDI).ItemSize = new Size(0, 1);
-            ((TabControl)tabControlMaintain).ItemSize = new Size(0, 1);
-            ((TabControl)tabControlPower).ItemSize = new Size(0, 1);
-            ((TabControl)tabControlDTC).ItemSize = new Size(0, 1);
-            ((TabControl)myTabControl3).ItemSize = new Size(0, 1);
+            tabControlPDI.ItemSize = new Size(0, 1);
+            tabControlMaintain.ItemSize = new Size(0, 1);
+            tabControlPower.ItemSize = new Size(0, 1);
+            tabControlDTC.ItemSize = new Size(0, 1);
+            myTabControl3.ItemSize = new Size(0, 1);
             this.SetLabelText();
 
             // Arrow keys are blocked on the step tab controls so the user cannot move between

@@ -393,7 +393,7 @@ namespace VDS.Pages.Reprogramming
 				StartLog = 0;
 			}
 
-			VDSCore.StrongLogManager.StartLog(FunctionType.生成严格证书, ((Control)btnAuthorization).Text);
+			VDSCore.StrongLogManager.StartLog(FunctionType.生成严格证书, btnAuthorization.Text);
 			StartLog = 1;
 			TabLogicJumpHelper.UILogicOfProgramAndCode(false);
 			ThreadSafetyUIHelper.ChangeControlText(labelStartup, string.Empty);
