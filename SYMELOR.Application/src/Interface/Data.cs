@@ -977,7 +977,7 @@ namespace SYMELOR.Application.Interface
         {
             string Value = null;
             SYMELOR.Application.Definition.DiscretValue dv, dv1;
-            decimal temp;
+            decimal scaledValue;
             try
             {
                 if (inPara.DiscretValuesobj != null)
@@ -1022,14 +1022,14 @@ namespace SYMELOR.Application.Interface
                 }
                 else
                 {
-                    temp = decimal.Parse(Convert.ToUInt32(inData, 16).ToString()) * SYMELOR.Support.Utilty.Data.DataTypes.StrToDecimal(inPara.fator) + decimal.Parse(inPara.offset);
+                    scaledValue = decimal.Parse(Convert.ToUInt32(inData, 16).ToString()) * SYMELOR.Support.Utilty.Data.DataTypes.StrToDecimal(inPara.fator) + decimal.Parse(inPara.offset);
                     if (inPara.decimeal != "")
                     {
-                        Value = SYMELOR.Support.Utilty.Data.DataTypes.InvertNumDec(temp, inPara.decimeal);
+                        Value = SYMELOR.Support.Utilty.Data.DataTypes.InvertNumDec(scaledValue, inPara.decimeal);
                     }
                     else
                     {
-                        Value = SYMELOR.Support.Utilty.Data.DataTypes.InvertNumDec(temp, SYMELOR.Support.Utilty.Data.DataTypes.GetDefaultNumCount(inPara.fator));
+                        Value = SYMELOR.Support.Utilty.Data.DataTypes.InvertNumDec(scaledValue, SYMELOR.Support.Utilty.Data.DataTypes.GetDefaultNumCount(inPara.fator));
                     }
                 }
                 return Value;
@@ -1051,7 +1051,7 @@ namespace SYMELOR.Application.Interface
         {
             string Value = null;
             SYMELOR.Application.Definition.DiscretValue dv, dv1;
-            decimal temp;
+            decimal scaledValue;
             // This conversion runs outside the try block, so its failure reaches the caller
             // instead of returning null.
             long TempValue = SYMELOR.Support.Utilty.Data.DataTypes.GetSNMValue(inData);
@@ -1096,14 +1096,14 @@ namespace SYMELOR.Application.Interface
                 }
                 else
                 {
-                    temp = TempValue * decimal.Parse(inPara.fator) + decimal.Parse(inPara.offset);
+                    scaledValue = TempValue * decimal.Parse(inPara.fator) + decimal.Parse(inPara.offset);
                     if (inPara.decimeal != "")
                     {
-                        Value = SYMELOR.Support.Utilty.Data.DataTypes.InvertNumDec(temp, inPara.decimeal);
+                        Value = SYMELOR.Support.Utilty.Data.DataTypes.InvertNumDec(scaledValue, inPara.decimeal);
                     }
                     else
                     {
-                        Value = SYMELOR.Support.Utilty.Data.DataTypes.InvertNumDec(temp, SYMELOR.Support.Utilty.Data.DataTypes.GetDefaultNumCount(inPara.fator));
+                        Value = SYMELOR.Support.Utilty.Data.DataTypes.InvertNumDec(scaledValue, SYMELOR.Support.Utilty.Data.DataTypes.GetDefaultNumCount(inPara.fator));
                     }
                 }
 
@@ -1429,14 +1429,14 @@ namespace SYMELOR.Application.Interface
             }
             else
             {
-                decimal temp = decimal.Parse(Convert.ToUInt32(inData, 16).ToString()) * SYMELOR.Support.Utilty.Data.DataTypes.StrToDecimal(fator) + decimal.Parse(offset);
+                decimal scaledValue = decimal.Parse(Convert.ToUInt32(inData, 16).ToString()) * SYMELOR.Support.Utilty.Data.DataTypes.StrToDecimal(fator) + decimal.Parse(offset);
                 if (dec != "")
                 {
-                    Value = SYMELOR.Support.Utilty.Data.DataTypes.InvertNumDec(temp, dec);
+                    Value = SYMELOR.Support.Utilty.Data.DataTypes.InvertNumDec(scaledValue, dec);
                 }
                 else
                 {
-                    Value = SYMELOR.Support.Utilty.Data.DataTypes.InvertNumDec(temp, SYMELOR.Support.Utilty.Data.DataTypes.GetDefaultNumCount(fator));
+                    Value = SYMELOR.Support.Utilty.Data.DataTypes.InvertNumDec(scaledValue, SYMELOR.Support.Utilty.Data.DataTypes.GetDefaultNumCount(fator));
                 }
             }
             return Value;
@@ -1488,14 +1488,14 @@ namespace SYMELOR.Application.Interface
             }
             else
             {
-                decimal temp = TempValue * SYMELOR.Support.Utilty.Data.DataTypes.StrToDecimal(fator) + decimal.Parse(offset);
+                decimal scaledValue = TempValue * SYMELOR.Support.Utilty.Data.DataTypes.StrToDecimal(fator) + decimal.Parse(offset);
                 if (dec != "")
                 {
-                    Value = SYMELOR.Support.Utilty.Data.DataTypes.InvertNumDec(temp, dec);
+                    Value = SYMELOR.Support.Utilty.Data.DataTypes.InvertNumDec(scaledValue, dec);
                 }
                 else
                 {
-                    Value = SYMELOR.Support.Utilty.Data.DataTypes.InvertNumDec(temp, SYMELOR.Support.Utilty.Data.DataTypes.GetDefaultNumCount(fator));
+                    Value = SYMELOR.Support.Utilty.Data.DataTypes.InvertNumDec(scaledValue, SYMELOR.Support.Utilty.Data.DataTypes.GetDefaultNumCount(fator));
                 }
             }
             return Value;

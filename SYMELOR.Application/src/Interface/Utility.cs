@@ -1292,12 +1292,12 @@ namespace SYMELOR.Application.Interface
                     XmlNode comParametersNode = ecuNode.SelectSingleNode("ComParameters");
                     ComParameters tempcomparobj = new ComParameters();
                     tempecuobj.comparametersobj = tempcomparobj;
-                    foreach (XmlNode item2 in comParametersNode.ChildNodes)
+                    foreach (XmlNode comParameterNode in comParametersNode.ChildNodes)
                     {
                         ComParameter comParameter = new ComParameter();
                         tempcomparobj.Paras.Add(comParameter);
-                        comParameter.Name = item2.Attributes["Name"].Value;
-                        comParameter.Value = item2.Attributes["Value"].Value;
+                        comParameter.Name = comParameterNode.Attributes["Name"].Value;
+                        comParameter.Value = comParameterNode.Attributes["Value"].Value;
                     }
                 }
             }
@@ -1756,7 +1756,7 @@ namespace SYMELOR.Application.Interface
             if (KeyWord.Contains(';')) //如果包含;则说明可能为故障状态节点
             {
                 string[] inputstrings = KeyWord.Split(';');
-                List<string> templist = new List<string>();
+                List<string> translatedTexts = new List<string>();
 
                 #region 由语言类型得出翻译后的列表
 
@@ -1770,13 +1770,13 @@ namespace SYMELOR.Application.Interface
                         switch (Language)
                         {
                             case "EN":
-                                templist.Add(_tempkey.enobj.en);
+                                translatedTexts.Add(_tempkey.enobj.en);
                                 break;
                             case "CN":
-                                templist.Add(_tempkey.cnobj.cn);
+                                translatedTexts.Add(_tempkey.cnobj.cn);
                                 break;
                             case "TH":
-                                templist.Add(_tempkey.thobj.th);
+                                translatedTexts.Add(_tempkey.thobj.th);
                                 break;
                             default:
                                 // An unrecognised Language falls back to the operating-system
@@ -1786,16 +1786,16 @@ namespace SYMELOR.Application.Interface
                                 switch (ThisComputer.GetSysLanguage())
                                 {
                                     case "zh-CN":
-                                        templist.Add(_tempkey.cnobj.cn);
+                                        translatedTexts.Add(_tempkey.cnobj.cn);
                                         break;
                                     case "th-TH":
-                                        templist.Add(_tempkey.thobj.th);
+                                        translatedTexts.Add(_tempkey.thobj.th);
                                         break;
                                     case "th":
-                                        templist.Add(_tempkey.thobj.th);
+                                        translatedTexts.Add(_tempkey.thobj.th);
                                         break;
                                     default:
-                                        templist.Add(_tempkey.enobj.en);
+                                        translatedTexts.Add(_tempkey.enobj.en);
                                         break;
                                 }
                                 break;
@@ -1803,22 +1803,22 @@ namespace SYMELOR.Application.Interface
                     }
                     else
                     {
-                        templist.Add(inputstrings[i]);
+                        translatedTexts.Add(inputstrings[i]);
                     }
                 }
 
                 #endregion
 
                 string stringfinal = null;
-                foreach (string str in templist)
+                foreach (string translatedText in translatedTexts)
                 {
                     if (stringfinal == null)
                     {
-                        stringfinal = str;
+                        stringfinal = translatedText;
                     }
                     else
                     {
-                        stringfinal = stringfinal + "\r\n" + str;
+                        stringfinal = stringfinal + "\r\n" + translatedText;
                     }
                 }
                 return stringfinal;
@@ -2013,7 +2013,7 @@ namespace SYMELOR.Application.Interface
             if (KeyWord.Contains(';')) //如果包含;则说明可能为故障状态节点
             {
                 string[] inputstrings = KeyWord.Split(';');
-                List<string> templist = new List<string>();
+                List<string> translatedTexts = new List<string>();
 
                 #region 由语言类型得出翻译后的列表
 
@@ -2027,41 +2027,41 @@ namespace SYMELOR.Application.Interface
                         switch (Language)
                         {
                             case "EN":
-                                templist.Add(_tempkey.en);
+                                translatedTexts.Add(_tempkey.en);
                                 break;
                             case "CN":
-                                templist.Add(_tempkey.cn);
+                                translatedTexts.Add(_tempkey.cn);
                                 break;
                             case "TH":
-                                templist.Add(_tempkey.th);
+                                translatedTexts.Add(_tempkey.th);
                                 break;
                             default:
                                 // In this variant, an unknown Language adds the whole original
                                 // KeyWord for each matched piece, not the single piece. Input
                                 // "A;B" with both found therefore yields the full "A;B" text
                                 // twice. There is no OS-language fallback here.
-                                templist.Add(KeyWord);
+                                translatedTexts.Add(KeyWord);
                                 break;
                         }
                     }
                     else
                     {
-                        templist.Add(inputstrings[i]);
+                        translatedTexts.Add(inputstrings[i]);
                     }
                 }
 
                 #endregion
 
                 string stringfinal = null;
-                foreach (string str in templist)
+                foreach (string translatedText in translatedTexts)
                 {
                     if (stringfinal == null)
                     {
-                        stringfinal = str;
+                        stringfinal = translatedText;
                     }
                     else
                     {
-                        stringfinal = stringfinal + "\r\n" + str;
+                        stringfinal = stringfinal + "\r\n" + translatedText;
                     }
                 }
                 return stringfinal;
