@@ -105,9 +105,9 @@ namespace SYMELOR.Support.Utilty.Data
                 // makes the whole result null.
                 for (int i = 0; i < s.Length / 2; i++)
                 {
-                    string tmp = s.Substring(i * 2, 2);
-                    int vi = int.Parse(tmp, System.Globalization.NumberStyles.HexNumber);
-                    sValue += char.ConvertFromUtf32(vi);//将Unicode编码转成中文字符串
+                    string hexPair = s.Substring(i * 2, 2);
+                    int codePoint = int.Parse(hexPair, System.Globalization.NumberStyles.HexNumber);
+                    sValue += char.ConvertFromUtf32(codePoint);//将Unicode编码转成中文字符串
                 }
                 return sValue;
             }
@@ -166,7 +166,7 @@ namespace SYMELOR.Support.Utilty.Data
         /// <returns></returns>
         private static string HexString2BinString(string hexString)
         {
-            string str = string.Empty;
+            string binaryText = string.Empty;
             string mHex = hexString;
             for (int i = 0; i < mHex.Length; i++)
             {
@@ -176,9 +176,9 @@ namespace SYMELOR.Support.Utilty.Data
                 // digitValue is written in binary digits, read back as a decimal int, then padded to 4
                 // digits. Example: 'A' -> 10 -> "1010"; '1' -> "1" -> 1 -> "0001". Each hex digit
                 // always yields exactly 4 characters.
-                str += string.Format("{0:d4}", binaryDigits);
+                binaryText += string.Format("{0:d4}", binaryDigits);
             }
-            return str;
+            return binaryText;
         }
         /// <summary>
         /// 2进制转16进制
@@ -848,8 +848,8 @@ namespace SYMELOR.Support.Utilty.Data
             double dValue = 0;
             if (Convert.IsDBNull(oValue) || oValue == null) return dValue;
             // Unparsable text gives 0. Parsing uses the current culture.
-            bool b = double.TryParse(oValue.ToString(), out dValue);
-            if (b == false)
+            bool parsed = double.TryParse(oValue.ToString(), out dValue);
+            if (parsed == false)
             {
                 dValue = 0;
             }
@@ -861,8 +861,8 @@ namespace SYMELOR.Support.Utilty.Data
         {
             decimal dValue = 0;
             if (Convert.IsDBNull(oValue) || oValue == null) return dValue;
-            bool b = decimal.TryParse(oValue.ToString(), out dValue);
-            if (b == false)
+            bool parsed = decimal.TryParse(oValue.ToString(), out dValue);
+            if (parsed == false)
             {
                 dValue = 0;
             }
@@ -1047,9 +1047,9 @@ namespace SYMELOR.Support.Utilty.Data
             {
                 string checkitems = A;
                 string target = B;
-                string[] str = GetSubstring(0, checkitems);
+                string[] substrings = GetSubstring(0, checkitems);
                 int sum = 0, count = 0;
-                foreach (string s in str)
+                foreach (string s in substrings)
                 {
                     if (SubstringExist(0, s, target))
                     {
@@ -1064,9 +1064,9 @@ namespace SYMELOR.Support.Utilty.Data
             {
                 string checkitems = A;
                 string target = B;
-                string[] str = GetSubstring(1, checkitems);
+                string[] substrings = GetSubstring(1, checkitems);
                 int sum = 0, count = 0;
-                foreach (string s in str)
+                foreach (string s in substrings)
                 {
                     if (SubstringExist(1, s, target))
                     {

@@ -257,7 +257,7 @@ namespace SYMELOR.Support.Utilty.Data
             tbOut = CombineTable(tbOut, tbIput);
             int rowCount = tbOut.Rows.Count - 1;
 
-            string strTemp = "";
+            string cellText = "";
 
             //等于
             if (Symbol == "Equal")
@@ -296,10 +296,10 @@ namespace SYMELOR.Support.Utilty.Data
                 for (i = 0; i <= rowCount; i++)
                 {
                     //获取正确的判断值
-                    strTemp = GetCellValue(tbOut, i, ColumnName).ToString();
+                    cellText = GetCellValue(tbOut, i, ColumnName).ToString();
                     // The meaning of the leading 1 lies in DataTypes.SubstringExist and is passed
                     // through as is.
-                    if (DataTypes.SubstringExist(1, value, strTemp) == false)
+                    if (DataTypes.SubstringExist(1, value, cellText) == false)
                     {
                         tbOut.Rows.RemoveAt(i);
                         i = i - 1; rowCount = rowCount - 1;
@@ -325,9 +325,9 @@ namespace SYMELOR.Support.Utilty.Data
 
             // ColumnName goes into the expression unbracketed, so a name containing spaces or
             // operator characters will not parse.
-            string strTemp = ColumnName + " LIKE '" + (value ?? "").Replace("'", "''") + "'";
+            string filterExpression = ColumnName + " LIKE '" + (value ?? "").Replace("'", "''") + "'";
 
-            DataRow[] drs=tbIput.Select(strTemp);
+            DataRow[] drs=tbIput.Select(filterExpression);
 
             // Clone copies only the schema, so the result keeps the source column types.
             tbOut = tbIput.Clone();
@@ -415,11 +415,11 @@ namespace SYMELOR.Support.Utilty.Data
         {
             object[] outs = new object[tbIput.Rows.Count];
 
-            object temp = new object();
+            object cellValue = new object();
             for (int i = 0; i <= tbIput.Rows.Count - 1; i++)
             {
-                temp = GetCellValue(tbIput, i, ColumnName);
-                outs[i] = temp;
+                cellValue = GetCellValue(tbIput, i, ColumnName);
+                outs[i] = cellValue;
             }
 
             return outs;
@@ -465,7 +465,7 @@ namespace SYMELOR.Support.Utilty.Data
             DataTable tbOut = new DataTable();
 
             tbOut = CombineTable(tbOut, tbIput);
-            string strTemp = "";
+            string cellText = "";
             double rate = 0;
 
             //按照编辑距离算法
@@ -473,8 +473,8 @@ namespace SYMELOR.Support.Utilty.Data
             {
                 for (int i = 0; i <= tbOut.Rows.Count - 1; i++)
                 {
-                    strTemp = GetCellValue(tbOut, i, ColumnName).ToString();
-                    rate = DataTypes.Similarity(0, value, strTemp);
+                    cellText = GetCellValue(tbOut, i, ColumnName).ToString();
+                    rate = DataTypes.Similarity(0, value, cellText);
                     // On the first row this adds a "rate" column typed double, which FilterNumber
                     // requires for its cast.
                     AddCellValue(tbOut, i, "rate", rate);
@@ -491,8 +491,8 @@ namespace SYMELOR.Support.Utilty.Data
             {
                 for (int i = 0; i <= tbOut.Rows.Count - 1; i++)
                 {
-                    strTemp = GetCellValue(tbOut, i, ColumnName).ToString();
-                    rate = DataTypes.Similarity(1, value, strTemp);
+                    cellText = GetCellValue(tbOut, i, ColumnName).ToString();
+                    rate = DataTypes.Similarity(1, value, cellText);
                     AddCellValue(tbOut, i, "rate", rate);
                 }
 
@@ -505,8 +505,8 @@ namespace SYMELOR.Support.Utilty.Data
             {
                 for (int i = 0; i <= tbOut.Rows.Count - 1; i++)
                 {
-                    strTemp = GetCellValue(tbOut, i, ColumnName).ToString();
-                    rate = DataTypes.Similarity1toALL(2, value, strTemp);
+                    cellText = GetCellValue(tbOut, i, ColumnName).ToString();
+                    rate = DataTypes.Similarity1toALL(2, value, cellText);
                     AddCellValue(tbOut, i, "rate", rate);
                 }
 
@@ -550,15 +550,15 @@ namespace SYMELOR.Support.Utilty.Data
             // The array size comes from Countif with the same ToString matching as below, so the
             // fill never goes past its end.
             object[] outObj = new object[Countif(key, tbIput, KeyColName)];
-            int s = 0;
+            int matchCount = 0;
 
             for (int i = 0; i <= tbIput.Rows.Count - 1; i++)
             {
                 if (key.ToString() == GetCellValue(tbIput, i, KeyColName).ToString())
                 {
 
-                    outObj[s] = GetCellValue(tbIput, i, ValueColName);
-                    s = s + 1;
+                    outObj[matchCount] = GetCellValue(tbIput, i, ValueColName);
+                    matchCount = matchCount + 1;
                 }
 
             }

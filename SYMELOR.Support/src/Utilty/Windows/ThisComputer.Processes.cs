@@ -33,11 +33,11 @@ namespace SYMELOR.Support.Utilty.Windows
         {
             System.Diagnostics.Process[] plist = System.Diagnostics.Process.GetProcesses();
             //遍历所有当前的进程，寻找特定的程序  
-            foreach (System.Diagnostics.Process temp in plist)
+            foreach (System.Diagnostics.Process process in plist)
             {
                 // An exact, case-sensitive match on the name without extension. One process is
                 // enough here.
-                if (temp.ProcessName == ProName)
+                if (process.ProcessName == ProName)
                 {
                     return true;
                 }
