@@ -204,19 +204,19 @@ namespace EventBus
                 {
                     foreach (CommonEvent.Signal signal in tempSignals)
                     {
-                        syrinexLogSignal temp = new syrinexLogSignal();
-                        temp.Name = signal.Name;
-                        temp.RefName = signal.RefName;
-                        temp.ShowName = CommonEvent.GetString(signal.RefName);
-                        temp.Value = signal.Value;
-                        temp.DBValue = signal.DBValue;
-                        temp.SignalStatu = signal.SignalStatu.ToString();
-                        temp.Description = signal.Description;
-                        temp.TacOutRemark = signal.TacOutRemark;
-                        temp.IsEqual = signal.IsEqual;
-                        temp.IsShow = signal.IsShow;
-                        temp.LogisticType = signal.LogisticType.ToString();
-                        runLogFunction.LogisticsBefore.Add(temp);
+                        syrinexLogSignal logSignal = new syrinexLogSignal();
+                        logSignal.Name = signal.Name;
+                        logSignal.RefName = signal.RefName;
+                        logSignal.ShowName = CommonEvent.GetString(signal.RefName);
+                        logSignal.Value = signal.Value;
+                        logSignal.DBValue = signal.DBValue;
+                        logSignal.SignalStatu = signal.SignalStatu.ToString();
+                        logSignal.Description = signal.Description;
+                        logSignal.TacOutRemark = signal.TacOutRemark;
+                        logSignal.IsEqual = signal.IsEqual;
+                        logSignal.IsShow = signal.IsShow;
+                        logSignal.LogisticType = signal.LogisticType.ToString();
+                        runLogFunction.LogisticsBefore.Add(logSignal);
                     }
                 }
             }
@@ -229,19 +229,19 @@ namespace EventBus
         {
             // No check for an open function, unlike the other methods. Calling this after
             // EndFunction or before AddFunction throws a NullReferenceException.
-            syrinexLogSignal temp = new syrinexLogSignal();
-            temp.Name = signal.Name;
-            temp.RefName = signal.RefName;
-            temp.ShowName = CommonEvent.GetString(signal.RefName);
-            temp.Value = signal.Value;
-            temp.DBValue = signal.DBValue;
-            temp.SignalStatu = signal.SignalStatu.ToString();
-            temp.Description = signal.Description;
-            temp.TacOutRemark = signal.TacOutRemark;
-            temp.IsEqual = signal.IsEqual;
-            temp.IsShow = signal.IsShow;
-            temp.LogisticType = signal.LogisticType.ToString();
-            runLogFunction.LogisticsRelated.Add(temp);
+            syrinexLogSignal logSignal = new syrinexLogSignal();
+            logSignal.Name = signal.Name;
+            logSignal.RefName = signal.RefName;
+            logSignal.ShowName = CommonEvent.GetString(signal.RefName);
+            logSignal.Value = signal.Value;
+            logSignal.DBValue = signal.DBValue;
+            logSignal.SignalStatu = signal.SignalStatu.ToString();
+            logSignal.Description = signal.Description;
+            logSignal.TacOutRemark = signal.TacOutRemark;
+            logSignal.IsEqual = signal.IsEqual;
+            logSignal.IsShow = signal.IsShow;
+            logSignal.LogisticType = signal.LogisticType.ToString();
+            runLogFunction.LogisticsRelated.Add(logSignal);
         }
         /// <summary>
         /// 添加一个功能操作后 采集数据
@@ -256,19 +256,19 @@ namespace EventBus
                 {
                     foreach (CommonEvent.Signal signal in tempSignals)
                     {
-                        syrinexLogSignal temp = new syrinexLogSignal();
-                        temp.Name = signal.Name;
-                        temp.RefName = signal.RefName;
-                        temp.ShowName = CommonEvent.GetString(signal.RefName);
-                        temp.Value = signal.Value;
-                        temp.DBValue = signal.DBValue;
-                        temp.SignalStatu = signal.SignalStatu.ToString();
-                        temp.Description = signal.Description;
-                        temp.TacOutRemark = signal.TacOutRemark;
-                        temp.IsEqual = signal.IsEqual;
-                        temp.IsShow = signal.IsShow;
-                        temp.LogisticType = signal.LogisticType.ToString();
-                        runLogFunction.LogisticsAfter.Add(temp);
+                        syrinexLogSignal logSignal = new syrinexLogSignal();
+                        logSignal.Name = signal.Name;
+                        logSignal.RefName = signal.RefName;
+                        logSignal.ShowName = CommonEvent.GetString(signal.RefName);
+                        logSignal.Value = signal.Value;
+                        logSignal.DBValue = signal.DBValue;
+                        logSignal.SignalStatu = signal.SignalStatu.ToString();
+                        logSignal.Description = signal.Description;
+                        logSignal.TacOutRemark = signal.TacOutRemark;
+                        logSignal.IsEqual = signal.IsEqual;
+                        logSignal.IsShow = signal.IsShow;
+                        logSignal.LogisticType = signal.LogisticType.ToString();
+                        runLogFunction.LogisticsAfter.Add(logSignal);
                     }
                 }
             }
@@ -722,17 +722,17 @@ namespace EventBus
             get { return _FeatureCode; }
             set 
             {
-                XmlDocument temp = new XmlDocument();
+                XmlDocument inputDocument = new XmlDocument();
                 // External entities and DTDs are not resolved while the input is parsed.
-                temp.XmlResolver = null;
+                inputDocument.XmlResolver = null;
                 // Throws on null or malformed XML, leaving the previous feature code and the
                 // derived fields unchanged. The value has to be a document whose root's children
                 // are elements, or the foreach cast fails.
-                temp.LoadXml(value);
+                inputDocument.LoadXml(value);
                 XmlDocument feature = new XmlDocument();
                 XmlElement Features = feature.CreateElement(XmlConvert.EncodeName("Features"));
                 feature.AppendChild(Features);
-                foreach (XmlElement xmlElement in temp.DocumentElement.ChildNodes)
+                foreach (XmlElement xmlElement in inputDocument.DocumentElement.ChildNodes)
                 {
                     string FeatureCode = xmlElement.GetAttribute("FeatureCode");
                     // GetAttribute returns an empty string for a missing attribute, so these
