@@ -700,8 +700,8 @@ namespace SYRINEX.ProcessEcuConfiguration
 
 
             //27 0x01 申请种子
-            String str = "27" + ecu.SecurityLevel.ToString("X2");
-            requestData = GetHexByte(str);
+            String requestHex = "27" + ecu.SecurityLevel.ToString("X2");
+            requestData = GetHexByte(requestHex);
             responseData.Clear();
             
             Request(ECUName, requestData, ref responseData, ref responseStatus);
@@ -754,8 +754,8 @@ namespace SYRINEX.ProcessEcuConfiguration
 
             // The key is sent at the level after the seed level. For example, a seed requested at
             // 01 is answered with 27 02 and then the key bytes.
-            str = "27" + (ecu.SecurityLevel + 1).ToString("X2");
-            requestData = GetHexByte(str);
+            requestHex = "27" + (ecu.SecurityLevel + 1).ToString("X2");
+            requestData = GetHexByte(requestHex);
 
             requestData.AddRange(SendKeys);
             // responseData is not cleared here, but Request clears it before sending.

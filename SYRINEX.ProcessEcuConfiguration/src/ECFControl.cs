@@ -630,12 +630,12 @@ namespace SYRINEX.ProcessEcuConfiguration
                 {
                     if (dwrite.DidNo == dall.DidNo)
                     {
-                        DidCompare d = new DidCompare();
-                        d.ECUName =Ecu.ECUName;
-                        d.DidNo = dwrite.DidNo;
-                        d.ReadValue.AddRange(dall.DidValues);
-                        d.writeValue.AddRange (dwrite.DidValues);
-                        dValidateRes.Add(d);
+                        DidCompare didCompare = new DidCompare();
+                        didCompare.ECUName =Ecu.ECUName;
+                        didCompare.DidNo = dwrite.DidNo;
+                        didCompare.ReadValue.AddRange(dall.DidValues);
+                        didCompare.writeValue.AddRange (dwrite.DidValues);
+                        dValidateRes.Add(didCompare);
                     }
                 }
             }
