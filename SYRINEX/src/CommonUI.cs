@@ -371,8 +371,8 @@ namespace SYRINEX
         {
             // The two trailing flags are passed to the ShowDialog subscriber, which by their
             // position line up with showPrint true and ShowInTaskbar false.
-            object[] o = { text, caption, icon, true, false };
-            Mediator.Publish("SYRINEX/ShowDialog", o);
+            object[] dialogArgs = { text, caption, icon, true, false };
+            Mediator.Publish("SYRINEX/ShowDialog", dialogArgs);
         }
 
         public static void ShowWebserviceError(int errorCode, string caption, MessageBoxIcon icon)
@@ -380,8 +380,8 @@ namespace SYRINEX
             string text = CommonEvent.GetWebServiceErrorMsg(errorCode);
             // This publishes only four items, so the subscriber gets a showPrint flag but no
             // ShowInTaskbar value, and the text carries no error code prefix.
-            object[] o = { text, caption, icon, true};
-            Mediator.Publish("SYRINEX/ShowDialog", o);
+            object[] dialogArgs = { text, caption, icon, true};
+            Mediator.Publish("SYRINEX/ShowDialog", dialogArgs);
         }
 
         public static void ShowDialog(string text, string caption, MessageBoxIcon icon,bool showPrint)
@@ -434,10 +434,10 @@ namespace SYRINEX
 
         public static DialogResult ShowConfirm(string text, string caption, MessageBoxIcon icon)
         {
-            object[] o = { text, caption, icon };
+            object[] confirmArgs = { text, caption, icon };
             // The subscriber's return value is cast directly, so the confirm handler must return a
             // DialogResult or this cast throws.
-            return (DialogResult)Mediator.Publish("SYRINEX/ShowConfirm", o);
+            return (DialogResult)Mediator.Publish("SYRINEX/ShowConfirm", confirmArgs);
 
         }
 
@@ -497,13 +497,13 @@ namespace SYRINEX
             }
             else
             {
-                object[] o = obj as object[];
-                name = o[0].ToString();
-                if (o.Length > 1)
+                object[] reportArgs = obj as object[];
+                name = reportArgs[0].ToString();
+                if (reportArgs.Length > 1)
                 {
                     // A second item that is not a Form array becomes null through the as cast, not
                     // the empty array.
-                    forms = o[1] as Form[];
+                    forms = reportArgs[1] as Form[];
                 }
             }
             PrintReport(name,forms);
