@@ -28,9 +28,9 @@ namespace Simulator
             {
                 // The head and a space come first, so every two-character pair, including ones
                 // from the head and the space, is turned into a byte in m_bRawData.
-                String temp;
-                temp = m_strhead + " " + value;
-                m_strRawData = temp;
+                String rawText;
+                rawText = m_strhead + " " + value;
+                m_strRawData = rawText;
                 m_bRawData = new List<byte>();
                 // Integer division drops a trailing odd character, so it never becomes a byte.
                 for(int i = 0; i < m_strRawData.Length / 2; i++)
