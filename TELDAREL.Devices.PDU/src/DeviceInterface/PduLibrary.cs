@@ -1781,10 +1781,10 @@ namespace TELDAREL.Devices.PDU.DeviceInterface
                     if (conflictData.NumEntries != 0)
                     {
                         long pTemp = conflictData.pRscConflictData.ToInt64();
-                        int temp = Marshal.SizeOf(typeof(PDU_RSC_CONFLICT_DATA));
+                        int conflictDataSize = Marshal.SizeOf(typeof(PDU_RSC_CONFLICT_DATA));
                         for (int i = 0; i < conflictData.NumEntries; i++)
                         {
-                            PDU_RSC_CONFLICT_DATA rscData = (PDU_RSC_CONFLICT_DATA)Marshal.PtrToStructure(new IntPtr(pTemp + (i * temp)), typeof(PDU_RSC_CONFLICT_DATA));
+                            PDU_RSC_CONFLICT_DATA rscData = (PDU_RSC_CONFLICT_DATA)Marshal.PtrToStructure(new IntPtr(pTemp + (i * conflictDataSize)), typeof(PDU_RSC_CONFLICT_DATA));
                             outputConflictDataList.Add(rscData);
                         }
                     }

@@ -152,7 +152,7 @@ namespace TELDAREL.Devices.PDU.TELDARELInterface
                         // result is dropped so the caller sees the receive error.
                         if (nr.ErrorOccurred)
                         {
-                            TeldarelResult tmp = Device.DeleteChannel(this);
+                            TeldarelResult deleteResult = Device.DeleteChannel(this);
                         }
                     }
                 }
