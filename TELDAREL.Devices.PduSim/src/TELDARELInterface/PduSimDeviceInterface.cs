@@ -32,11 +32,11 @@ namespace TELDAREL.Devices.PduSim.TELDARELInterface
         /// </summary>
         public List<CommsDeviceInfoType> GetAvailableDevices()
         {
-            List<CommsDeviceInfoType> tmp = new List<CommsDeviceInfoType>();
+            List<CommsDeviceInfoType> devices = new List<CommsDeviceInfoType>();
             CommsDeviceInfoType pduSim = new CommsDeviceInfoType(HardwareClassification, PduSimInfo.Manufacturer, PduSimInfo.Series, PduSimInfo.Name);
             pduSim.DeviceStatus = CommsDeviceInfoType.DeviceStatusType.Available;
-            tmp.Add(pduSim);
-            return tmp;
+            devices.Add(pduSim);
+            return devices;
         }
 
         /// <summary>
@@ -69,11 +69,11 @@ namespace TELDAREL.Devices.PduSim.TELDARELInterface
         /// </summary>
         public List<ConfigProtocolType> GetSupportedTELDARELProtocols(string deviceName)
         {
-            List<ConfigProtocolType> tmpList = new List<ConfigProtocolType>();
-            tmpList.Add(ConfigProtocolType.PDU_VBATT);
-            tmpList.Add(ConfigProtocolType.PDU_IGNITION);
-            tmpList.Add(ConfigProtocolType.PDU_FIXVLTG);
-            return tmpList;
+            List<ConfigProtocolType> protocols = new List<ConfigProtocolType>();
+            protocols.Add(ConfigProtocolType.PDU_VBATT);
+            protocols.Add(ConfigProtocolType.PDU_IGNITION);
+            protocols.Add(ConfigProtocolType.PDU_FIXVLTG);
+            return protocols;
         }
 
         public string CompatibilityVersion
