@@ -20,12 +20,12 @@ namespace TELDAREL.Devices.UART.TELDARELInterface
     {
         public List<CommsDeviceInfoType> GetAvailableDevices()
         {
-            List<CommsDeviceInfoType> list = new List<CommsDeviceInfoType>();
+            List<CommsDeviceInfoType> devices = new List<CommsDeviceInfoType>();
             // Both entries share the class, vendor and chip name and differ only in the last
             // field, so code telling them apart must use that field.
-            list.Add(new CommsDeviceInfoType(ConfigDeviceClass.Computational, "GALBERA", "ELM327", "OBD WiFi"));
-            list.Add(new CommsDeviceInfoType(ConfigDeviceClass.Computational, "GALBERA", "ELM327", "OBD BlueTooth"));
-            return list;
+            devices.Add(new CommsDeviceInfoType(ConfigDeviceClass.Computational, "GALBERA", "ELM327", "OBD WiFi"));
+            devices.Add(new CommsDeviceInfoType(ConfigDeviceClass.Computational, "GALBERA", "ELM327", "OBD BlueTooth"));
+            return devices;
         }
         public TeldarelResult GetCommsHandler(CommsDeviceInfoType deviceIdent, out CommsDevice commsDevice)
         {
