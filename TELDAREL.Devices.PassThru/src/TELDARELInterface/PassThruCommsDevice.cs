@@ -157,19 +157,19 @@ namespace TELDAREL.Devices.PassThru.TELDARELInterface
             if (result.ErrorOccurred || config.Length == 0)
                 return result;
             int size = Marshal.SizeOf(typeof(uint)) * 2;
-            PassThruConfigurationList list = new PassThruConfigurationList { NumOfParams = (uint)config.Length, ConfigPtr = Marshal.AllocHGlobal(size * config.Length) };
+            PassThruConfigurationList configList = new PassThruConfigurationList { NumOfParams = (uint)config.Length, ConfigPtr = Marshal.AllocHGlobal(size * config.Length) };
             try
             {
                 for (int i = 0; i < config.Length; i++)
                 {
-                    Marshal.WriteInt32(list.ConfigPtr, i * size, (int)_library.ParameterIds.Parse(config[i].Parameter).Value);
-                    Marshal.WriteInt32(list.ConfigPtr, i * size + 4, (int)config[i].Value);
+                    Marshal.WriteInt32(configList.ConfigPtr, i * size, (int)_library.ParameterIds.Parse(config[i].Parameter).Value);
+                    Marshal.WriteInt32(configList.ConfigPtr, i * size + 4, (int)config[i].Value);
                 }
-                return Check(_library.PassThruIoctl((uint)channel.LinkLayerId.Value, _library.IoctlIds.Parse("SET_CONFIG"), list), "SET_CONFIG");
+                return Check(_library.PassThruIoctl((uint)channel.LinkLayerId.Value, _library.IoctlIds.Parse("SET_CONFIG"), configList), "SET_CONFIG");
             }
             finally
             {
-                Marshal.FreeHGlobal(list.ConfigPtr);
+                Marshal.FreeHGlobal(configList.ConfigPtr);
             }
         }
 
