@@ -364,9 +364,9 @@ namespace TELDAREL.Flash.IntelHex
         // hex conversion (HexNumber)
         protected static uint ConvertASCIICharsToInt(byte[] bytes)
         {
-            string str = System.Text.Encoding.UTF8.GetString(bytes, 0, bytes.Length);
+            string hexText = System.Text.Encoding.UTF8.GetString(bytes, 0, bytes.Length);
             // Any non-hex character makes Parse throw, which the Get methods catch and report.
-            return UInt32.Parse(str, System.Globalization.NumberStyles.HexNumber);
+            return UInt32.Parse(hexText, System.Globalization.NumberStyles.HexNumber);
         }
 
 	#endregion

@@ -146,8 +146,8 @@ namespace TELDAREL.Flash.S19
         {
             // The bytes are read back as text and parsed as hex. Example: '5','1' becomes "51",
             // which is 0x51.
-            string str = System.Text.Encoding.UTF8.GetString(bytes, 0, bytes.Length);
-            return UInt32.Parse(str, System.Globalization.NumberStyles.HexNumber);
+            string hexText = System.Text.Encoding.UTF8.GetString(bytes, 0, bytes.Length);
+            return UInt32.Parse(hexText, System.Globalization.NumberStyles.HexNumber);
         }
 
         // Converts pairs of ascii hex characters to data bytes.
