@@ -47,12 +47,12 @@ namespace TELDAREL.Messaging
         /// </summary>
         protected void GetConfigItems()
         {
-            bool flag;
-            int number;
-            if (_config.ContainsKey("IgnoreFaultCount") && bool.TryParse(_config["IgnoreFaultCount"], out flag))
-                IgnoreFaultCount = flag;
-            if (_config.ContainsKey("DtcPacketLength") && int.TryParse(_config["DtcPacketLength"], out number))
-                DtcPacketLength = number;
+            bool ignoreFaultCount;
+            int dtcPacketLength;
+            if (_config.ContainsKey("IgnoreFaultCount") && bool.TryParse(_config["IgnoreFaultCount"], out ignoreFaultCount))
+                IgnoreFaultCount = ignoreFaultCount;
+            if (_config.ContainsKey("DtcPacketLength") && int.TryParse(_config["DtcPacketLength"], out dtcPacketLength))
+                DtcPacketLength = dtcPacketLength;
         }
 
         /// <summary>

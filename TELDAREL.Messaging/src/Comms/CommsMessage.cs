@@ -157,13 +157,13 @@ namespace TELDAREL.Messaging.Comms
             }
             try
             {
-                foreach (string tmp in parts)
+                foreach (string hexByte in parts)
                 {
-                    if (tmp != string.Empty)
+                    if (hexByte != string.Empty)
                     {
                         // Values over FF throw OverflowException, which is not caught here and so
                         // is not wrapped in ArgumentException.
-                        _data.Add(byte.Parse(tmp, System.Globalization.NumberStyles.AllowHexSpecifier));
+                        _data.Add(byte.Parse(hexByte, System.Globalization.NumberStyles.AllowHexSpecifier));
                     }
                 }
                 IsEmptyMessage = _data.Count == 0;
