@@ -147,7 +147,7 @@ namespace TELDAREL.Protocols.Keyword2k.Protocols
     private CommsMessage WrapKLineMessage(CommsMessage message)
     {
       // form up KWP2000 message
-      List<byte> list = new List<byte>();
+      List<byte> frameBytes = new List<byte>();
 
       //determine format byte
       byte formatByte = 0x00;
@@ -179,7 +179,7 @@ namespace TELDAREL.Protocols.Keyword2k.Protocols
       { formatByte ^= length; }
       else
       { lengthByteRequired = true; }
-      list.Add(formatByte);
+      frameBytes.Add(formatByte);
 
       // Under fast init the physical target is the wakeup address when configured; otherwise both
       // branches frame the same.
@@ -192,14 +192,14 @@ namespace TELDAREL.Protocols.Keyword2k.Protocols
           if (_addressing == AddressingMode.Physical)
           {
             if (_wakeupAddress != null)
-            { list.Add((Byte)_wakeupAddress); }
+            { frameBytes.Add((Byte)_wakeupAddress); }
             else
-            { list.Add(_ecuAddress); }
+            { frameBytes.Add(_ecuAddress); }
           }
           else
-          { list.Add(_functionalAddress); }
+          { frameBytes.Add(_functionalAddress); }
           // Target always precedes source (tester) address.
-          list.Add(_testerAddress);
+          frameBytes.Add(_testerAddress);
         }
       }
       else
@@ -207,10 +207,10 @@ namespace TELDAREL.Protocols.Keyword2k.Protocols
         if (_addressing != AddressingMode.Broadcast)
         {
           if (_addressing == AddressingMode.Physical)
-          { list.Add(_ecuAddress); }
+          { frameBytes.Add(_ecuAddress); }
           else
-          { list.Add(_functionalAddress); }
-          list.Add(_testerAddress);
+          { frameBytes.Add(_functionalAddress); }
+          frameBytes.Add(_testerAddress);
         }
       }
 
@@ -219,19 +219,19 @@ namespace TELDAREL.Protocols.Keyword2k.Protocols
       if (lengthByteRequired)
       {
         // The length byte sits after the addresses and before the data.
-        list.Add(length);
+        frameBytes.Add(length);
       }
 
       // data
       if (message != null)
       {
-        list.AddRange(message.Data);
+        frameBytes.AddRange(message.Data);
       }
       // checksum handled internally in this protocol, because some operating systems handle the checksum byte and
       // some do not, leaving it to the protocol specification developer to add it to the transmitted message
-      if (_swHandleChecksum) { list.Add(CalculateChecksum(list)); }
+      if (_swHandleChecksum) { frameBytes.Add(CalculateChecksum(frameBytes)); }
 
-      return new CommsMessage(list.ToArray(), list.Count);
+      return new CommsMessage(frameBytes.ToArray(), frameBytes.Count);
     }
 
     /// <summary>
