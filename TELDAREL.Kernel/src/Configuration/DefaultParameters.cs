@@ -172,13 +172,13 @@ namespace TELDAREL.Kernel.Configuration
                 {
                     if (fields[i].FieldType != typeof(Dictionary<string, string>))
                     {
-                        object o = fields[i].GetValue(this);
+                        object fieldValue = fields[i].GetValue(this);
 
-                        if (o != null)
+                        if (fieldValue != null)
                         {
                             // Values are stored through ToString, so booleans read back as "True"
                             // or "False" and a byte such as 0x7F reads back as "127".
-                            _defaultConfiguration.Add(fields[i].Name, o.ToString());
+                            _defaultConfiguration.Add(fields[i].Name, fieldValue.ToString());
                         }
                         else
                         {

@@ -240,9 +240,9 @@ namespace TELDAREL.Kernel.Configuration
                     }
                     else
                     {
-                        Dictionary<string, string> d = new Dictionary<string, string>(StringComparer.OrdinalIgnoreCase);
-                        d.Add(itemKey, item);
-                        _config.Add(category, d);
+                        Dictionary<string, string> categoryItems = new Dictionary<string, string>(StringComparer.OrdinalIgnoreCase);
+                        categoryItems.Add(itemKey, item);
+                        _config.Add(category, categoryItems);
                     }
                 }
             }
@@ -269,12 +269,12 @@ namespace TELDAREL.Kernel.Configuration
                 {
                     // The copy is made before validation. If the category already exists, the call
                     // does nothing and still returns success.
-                    Dictionary<string, string> d = new Dictionary<string, string>(dictionary, StringComparer.OrdinalIgnoreCase);
+                    Dictionary<string, string> categoryItems = new Dictionary<string, string>(dictionary, StringComparer.OrdinalIgnoreCase);
                     if (!ConfigData.IsDataValid(dictionary))
                     {
                         return new TeldarelResult(GenericTeldarelExceptions.InvalidConfiguraration);
                     }
-                    _config.Add(category, d);
+                    _config.Add(category, categoryItems);
                 }
             }
             catch (Exception e)
@@ -386,15 +386,15 @@ namespace TELDAREL.Kernel.Configuration
                 // Since this is dot net, the System.Environment adds several methods and properties that are not
                 // available on CE.  Therefore, we must run the code differently depending on whether we are using
                 // windows or CE
-                Dictionary<string, string> dictionary;
+                Dictionary<string, string> categoryItems;
                 if (System.Environment.OSVersion.Platform == PlatformID.WinCE)
                 {
-                    dictionary = ((DictionaryEntry)enumerator.Current).Value as Dictionary<string, string>;
+                    categoryItems = ((DictionaryEntry)enumerator.Current).Value as Dictionary<string, string>;
                 }
                 else if (System.Environment.OSVersion.Platform == PlatformID.Win32NT || System.Environment.OSVersion.Platform == PlatformID.Unix)
                 {
                     KeyValuePair<string, Dictionary<string, string>> item = (KeyValuePair<string, Dictionary<string, string>>)enumerator.Current;
-                    dictionary = item.Value;
+                    categoryItems = item.Value;
                 }
                 else
                 {
@@ -402,7 +402,7 @@ namespace TELDAREL.Kernel.Configuration
                 }
                 // An item existing in any category counts, even when its value is null. The typed
                 // getters below may then receive null.
-                result = dictionary.ContainsKey(itemKey);
+                result = categoryItems.ContainsKey(itemKey);
 
                 if (true == result)
                 {
