@@ -588,69 +588,69 @@ namespace SYMELOR.Application.Interface
                             switch (returnData.ConvertType)
                             {
                                 case "ASCII":
-                                    ParameterValue ccparavalue = new ParameterValue();
-                                    ccparavalue.ParameterID = returnData.ParameterID;
-                                    ccparavalue.Value = CalcASCIIValue(Temp, returnData.ParameterID);
-                                    Parameter.Add(ccparavalue);
+                                    ParameterValue asciiValue = new ParameterValue();
+                                    asciiValue.ParameterID = returnData.ParameterID;
+                                    asciiValue.Value = CalcASCIIValue(Temp, returnData.ParameterID);
+                                    Parameter.Add(asciiValue);
                                     break;
 
                                 case "HEX":
-                                    ParameterValue ccparavalue1 = new ParameterValue();
-                                    ccparavalue1.ParameterID = returnData.ParameterID;
-                                    ccparavalue1.Value = Temp;
-                                    Parameter.Add(ccparavalue1);
+                                    ParameterValue hexValue = new ParameterValue();
+                                    hexValue.ParameterID = returnData.ParameterID;
+                                    hexValue.Value = Temp;
+                                    Parameter.Add(hexValue);
                                     break;
 
                                 case "BCD":
-                                    ParameterValue ccparavalue2 = new ParameterValue();
-                                    ccparavalue2.ParameterID = returnData.ParameterID;
-                                    ccparavalue2.Value = Temp;
-                                    Parameter.Add(ccparavalue2);
+                                    ParameterValue bcdValue = new ParameterValue();
+                                    bcdValue.ParameterID = returnData.ParameterID;
+                                    bcdValue.Value = Temp;
+                                    Parameter.Add(bcdValue);
                                     break;
 
                                 case "UNM":
-                                    ParameterValue ccparavalue3 = new ParameterValue();
-                                    ccparavalue3.ParameterID = returnData.ParameterID;
-                                    ccparavalue3.Unit_Kw = returnData.UnitName_Kw;
-                                    ccparavalue3.Value = CalcUNMValue(Temp, returnData.Factor, returnData.Offset, returnData.DecimalNumber, returnData.DiscretValuesobj);
-                                    Parameter.Add(ccparavalue3);
+                                    ParameterValue unmValue = new ParameterValue();
+                                    unmValue.ParameterID = returnData.ParameterID;
+                                    unmValue.Unit_Kw = returnData.UnitName_Kw;
+                                    unmValue.Value = CalcUNMValue(Temp, returnData.Factor, returnData.Offset, returnData.DecimalNumber, returnData.DiscretValuesobj);
+                                    Parameter.Add(unmValue);
                                     break;
 
                                 case "SNM":
-                                    ParameterValue ccparavalue4 = new ParameterValue();
-                                    ccparavalue4.ParameterID = returnData.ParameterID;
-                                    ccparavalue4.Unit_Kw = returnData.UnitName_Kw;
-                                    ccparavalue4.Value = CalcSNMValue(Temp, returnData.Factor, returnData.Offset, returnData.DecimalNumber, returnData.DiscretValuesobj);
-                                    Parameter.Add(ccparavalue4);
+                                    ParameterValue snmValue = new ParameterValue();
+                                    snmValue.ParameterID = returnData.ParameterID;
+                                    snmValue.Unit_Kw = returnData.UnitName_Kw;
+                                    snmValue.Value = CalcSNMValue(Temp, returnData.Factor, returnData.Offset, returnData.DecimalNumber, returnData.DiscretValuesobj);
+                                    Parameter.Add(snmValue);
                                     break;
 
                                 case "DATE":
-                                    ParameterValue ccparavalue5 = new ParameterValue();
-                                    ccparavalue5.ParameterID = returnData.ParameterID;
-                                    ccparavalue5.Value = CalcDATEValue(Temp, returnData.ParameterID);
-                                    Parameter.Add(ccparavalue5);
+                                    ParameterValue dateValue = new ParameterValue();
+                                    dateValue.ParameterID = returnData.ParameterID;
+                                    dateValue.Value = CalcDATEValue(Temp, returnData.ParameterID);
+                                    Parameter.Add(dateValue);
                                     break;
 
                                 case "TIME":
-                                    ParameterValue ccparavalue6 = new ParameterValue();
-                                    ccparavalue6.ParameterID = returnData.ParameterID;
-                                    ccparavalue6.Value = CalcTIMEValue(Temp, returnData.ParameterID);
-                                    Parameter.Add(ccparavalue6);
+                                    ParameterValue timeValue = new ParameterValue();
+                                    timeValue.ParameterID = returnData.ParameterID;
+                                    timeValue.Value = CalcTIMEValue(Temp, returnData.ParameterID);
+                                    Parameter.Add(timeValue);
                                     break;
 
                                 case "MCB":
-                                    ParameterValue ccparavalue7 = new ParameterValue();
-                                    ccparavalue7.ParameterID = returnData.ParameterID;
-                                    ccparavalue7.Value = CalcMCBValue(Temp, returnData.BitMask, returnData.DiscretValuesobj);
-                                    Parameter.Add(ccparavalue7);
+                                    ParameterValue mcbValue = new ParameterValue();
+                                    mcbValue.ParameterID = returnData.ParameterID;
+                                    mcbValue.Value = CalcMCBValue(Temp, returnData.BitMask, returnData.DiscretValuesobj);
+                                    Parameter.Add(mcbValue);
                                     break;
                             }
                         }
                         catch (Exception e)
                         {
-                                ParameterValue ccparavalue = new ParameterValue();
-                                ccparavalue.ParameterID = returnData.ParameterID;
-                                ccparavalue.Value = null;
+                                ParameterValue emptyValue = new ParameterValue();
+                                emptyValue.ParameterID = returnData.ParameterID;
+                                emptyValue.Value = null;
 
                                 Logger.Debug("回复指令错误：" + returnData.ParameterID);
                         }
@@ -658,13 +658,13 @@ namespace SYMELOR.Application.Interface
                     }
                     else
                     {
-                        ParameterValue ccparavalue = new ParameterValue();
-                        ccparavalue.ParameterID = returnData.ParameterID;
-                        ccparavalue.Value = null;
+                        ParameterValue emptyValue = new ParameterValue();
+                        emptyValue.ParameterID = returnData.ParameterID;
+                        emptyValue.Value = null;
 
-                        Logger.Debug("参数非法，解析为空：" + ccparavalue.ParameterID);
+                        Logger.Debug("参数非法，解析为空：" + emptyValue.ParameterID);
 
-                        Parameter.Add(ccparavalue);
+                        Parameter.Add(emptyValue);
                     }
                 }
             }
@@ -976,7 +976,7 @@ namespace SYMELOR.Application.Interface
         protected static string CalcUNMValue(string inData, ParameterItem inPara)
         {
             string Value = null;
-            SYMELOR.Application.Definition.DiscretValue dv, dv1;
+            SYMELOR.Application.Definition.DiscretValue rawMatch, scaledMatch;
             decimal scaledValue;
             try
             {
@@ -987,10 +987,10 @@ namespace SYMELOR.Application.Interface
                     // "10" first, then "5".
                     var data_UNMTrue = from p in inPara.DiscretValuesobj.DiscretValueDictionary.AsEnumerable()
                                        where p.Value == Convert.ToUInt32(inData, 16).ToString() select p;
-                    dv = data_UNMTrue.FirstOrDefault();
-                    if (dv != null)
+                    rawMatch = data_UNMTrue.FirstOrDefault();
+                    if (rawMatch != null)
                     {
-                        Value = dv.ValueName_Kw;
+                        Value = rawMatch.ValueName_Kw;
                     }
                     else
                     {
@@ -999,10 +999,10 @@ namespace SYMELOR.Application.Interface
                         var data_UNMTrue1 = from p in inPara.DiscretValuesobj.DiscretValueDictionary.AsEnumerable()
                                            where p.Value == Convert.ToInt32(valuetemp).ToString() select p;
 
-                        dv1 = data_UNMTrue1.FirstOrDefault();
-                        if (dv1 != null)
+                        scaledMatch = data_UNMTrue1.FirstOrDefault();
+                        if (scaledMatch != null)
                         {
-                            Value = dv1.ValueName_Kw;
+                            Value = scaledMatch.ValueName_Kw;
                         }
                         else
                         {
@@ -1050,7 +1050,7 @@ namespace SYMELOR.Application.Interface
         protected static string CalcSNMValue(string inData, ParameterItem inPara)
         {
             string Value = null;
-            SYMELOR.Application.Definition.DiscretValue dv, dv1;
+            SYMELOR.Application.Definition.DiscretValue rawMatch, scaledMatch;
             decimal scaledValue;
             // This conversion runs outside the try block, so its failure reaches the caller
             // instead of returning null.
@@ -1063,10 +1063,10 @@ namespace SYMELOR.Application.Interface
 
                     var data_SNMTrue = from p in inPara.DiscretValuesobj.DiscretValueDictionary.AsEnumerable()
                                        where p.Value == TempValue.ToString() select p;
-                    dv = data_SNMTrue.FirstOrDefault();
-                    if (dv != null)
+                    rawMatch = data_SNMTrue.FirstOrDefault();
+                    if (rawMatch != null)
                     {
-                        Value = dv.ValueName_Kw;
+                        Value = rawMatch.ValueName_Kw;
                     }
                     else
                     {
@@ -1075,10 +1075,10 @@ namespace SYMELOR.Application.Interface
                         var data_SNMTrue1 = from p in inPara.DiscretValuesobj.DiscretValueDictionary.AsEnumerable()
                                             where p.Value == Convert.ToInt32(tempvalue1).ToString() select p;
 
-                        dv1 = data_SNMTrue1.FirstOrDefault();
-                        if (dv1 != null)
+                        scaledMatch = data_SNMTrue1.FirstOrDefault();
+                        if (scaledMatch != null)
                         {
-                            Value = dv1.ValueName_Kw;
+                            Value = scaledMatch.ValueName_Kw;
                         }
                         else
                         {
@@ -1398,20 +1398,20 @@ namespace SYMELOR.Application.Interface
             {
                 // For discrete lookup the raw value is parsed as signed here, while the scaling
                 // below parses it as unsigned.
-                SYMELOR.Application.Definition.DiscretValue dv = indvs.DiscretValueDictionary.AsEnumerable().Where(p => p.Value == Convert.ToInt32(inData, 16).ToString()).FirstOrDefault();
+                SYMELOR.Application.Definition.DiscretValue rawMatch = indvs.DiscretValueDictionary.AsEnumerable().Where(p => p.Value == Convert.ToInt32(inData, 16).ToString()).FirstOrDefault();
 
-                if (dv != null)
+                if (rawMatch != null)
                 {
-                    Value = dv.ValueName_Kw;
+                    Value = rawMatch.ValueName_Kw;
                 }
                 else
                 {
                     decimal valuetemp = decimal.Parse(Convert.ToUInt32(inData, 16).ToString()) * SYMELOR.Support.Utilty.Data.DataTypes.StrToDecimal(fator) + decimal.Parse(offset);
 
-                    SYMELOR.Application.Definition.DiscretValue dv1 = indvs.DiscretValueDictionary.AsEnumerable().Where(p => p.Value == Convert.ToInt32(valuetemp).ToString()).FirstOrDefault();
-                    if (dv1 != null)
+                    SYMELOR.Application.Definition.DiscretValue scaledMatch = indvs.DiscretValueDictionary.AsEnumerable().Where(p => p.Value == Convert.ToInt32(valuetemp).ToString()).FirstOrDefault();
+                    if (scaledMatch != null)
                     {
-                        Value = dv1.ValueName_Kw;
+                        Value = scaledMatch.ValueName_Kw;
                     }
                     else
                     {
@@ -1459,19 +1459,19 @@ namespace SYMELOR.Application.Interface
             long TempValue = SYMELOR.Support.Utilty.Data.DataTypes.GetSNMValue(inData);
             if (indvs != null)
             {
-                SYMELOR.Application.Definition.DiscretValue dv = indvs.DiscretValueDictionary.AsEnumerable().Where(p => p.Value == TempValue.ToString()).FirstOrDefault();
-                if (dv != null)
+                SYMELOR.Application.Definition.DiscretValue rawMatch = indvs.DiscretValueDictionary.AsEnumerable().Where(p => p.Value == TempValue.ToString()).FirstOrDefault();
+                if (rawMatch != null)
                 {
-                    Value = dv.ValueName_Kw;
+                    Value = rawMatch.ValueName_Kw;
                 }
                 else
                 {
                     decimal tempvalue = TempValue * SYMELOR.Support.Utilty.Data.DataTypes.StrToDecimal(fator) + decimal.Parse(offset);
 
-                    SYMELOR.Application.Definition.DiscretValue dv1 = indvs.DiscretValueDictionary.AsEnumerable().Where(p => p.Value == Convert.ToInt32(tempvalue).ToString()).FirstOrDefault();
-                    if (dv1 != null)
+                    SYMELOR.Application.Definition.DiscretValue scaledMatch = indvs.DiscretValueDictionary.AsEnumerable().Where(p => p.Value == Convert.ToInt32(tempvalue).ToString()).FirstOrDefault();
+                    if (scaledMatch != null)
                     {
-                        Value = dv1.ValueName_Kw;
+                        Value = scaledMatch.ValueName_Kw;
                     }
                     else
                     {

@@ -157,17 +157,17 @@ namespace SYMELOR.Application.Interface
                 // Any other prefix is reported as a short message.
                 if (RxMsg.Substring(0, 4) == "5904")
                 {
-                    Int32 index1 = 8;//1byte identify +1byte serverice id +2byte Numeric(2byte) of DTC  + 2 byte 0x06
+                    Int32 byteOffset = 8;//1byte identify +1byte serverice id +2byte Numeric(2byte) of DTC  + 2 byte 0x06
                     Int32 number = Convert.ToInt16(RxMsg.Substring(14, 2), 16); //Number Of Identifier in Rx Msg
                     // Offsets count bytes, and each byte takes two hex characters, so a byte
                     // offset n starts at string position n*2. Parsing starts at byte 8, which is
                     // character 16, just past the record header. The count read into number is
                     // never used to bound the loop, so the loop stops only at the end of the
                     // string or at an unknown DID.
-                    while (index1 * 2 < RxMsg.Length) //Moving From DID to DID
+                    while (byteOffset * 2 < RxMsg.Length) //Moving From DID to DID
                     {
                         
-                        string did = RxMsg.Substring(index1 * 2, 4);
+                        string did = RxMsg.Substring(byteOffset * 2, 4);
                         //Find the Matching DID in the DID input
                         var CurDIDInfo = ((from p in DIDInput.AsEnumerable()
                                            where p.DID == did
@@ -181,11 +181,11 @@ namespace SYMELOR.Application.Interface
                             // that data runs past the end of the message, it is skipped when
                             // earlier DIDs have already been decoded. It is an error only when
                             // nothing has been decoded yet.
-                            if ((index1 * 2 + 4 + datalength * 2) > RxMsg.Length)
+                            if ((byteOffset * 2 + 4 + datalength * 2) > RxMsg.Length)
                             {
                                 if (DIDResults.Count != 0)
                                 {
-                                    index1 += (2 + datalength); //Index add 2 + datalength,start new search
+                                    byteOffset += (2 + datalength); //Index add 2 + datalength,start new search
                                     continue;
                                 }
                                 else
@@ -194,9 +194,9 @@ namespace SYMELOR.Application.Interface
                                 }
                             }
                             DIDoutputitem.DID = CurDIDInfo.DID;
-                            DIDoutputitem.DIDData = RxMsg.Substring(index1 * 2 + 4, datalength * 2).PadLeft(datalength * 2, '0');
+                            DIDoutputitem.DIDData = RxMsg.Substring(byteOffset * 2 + 4, datalength * 2).PadLeft(datalength * 2, '0');
                             DIDResults.Add(DIDoutputitem);
-                            index1 += (2 + datalength); //Index add 2 + datalength,start new search
+                            byteOffset += (2 + datalength); //Index add 2 + datalength,start new search
                         }
                         else//DID is not contained in Snapshot DID range,Jump it
                         {
@@ -210,7 +210,7 @@ namespace SYMELOR.Application.Interface
                             if (OutDIDInfo != null)
                             {
                                 datalength = Convert.ToInt16(OutDIDInfo.DataLength);
-                                index1 += (2 + datalength);
+                                byteOffset += (2 + datalength);
                             }
                             else
                             {
@@ -338,30 +338,30 @@ namespace SYMELOR.Application.Interface
                 return new ErrorContain(true, ErrorNumberType.WrongInput);
             }
             Parameters = new Collection<ParameterValue>();
-            ParameterValue para = new ParameterValue();
-            para.Parameter_Kw = "RS-SS-Fault_occurrence_counter";
+            ParameterValue occurrenceCounter = new ParameterValue();
+            occurrenceCounter.Parameter_Kw = "RS-SS-Fault_occurrence_counter";
             // Each counter is one byte read at a fixed position, at characters 14, 16, 18 and 20.
             // For example, "0A" at characters 14 and 15 gives an occurrence counter of 10.
-            para.Value = Convert.ToInt16(RxMsg.Substring(14, 2), 16).ToString();
-            Parameters.Add(para);
+            occurrenceCounter.Value = Convert.ToInt16(RxMsg.Substring(14, 2), 16).ToString();
+            Parameters.Add(occurrenceCounter);
 
 
-            ParameterValue para1 = new ParameterValue();
-            para1.Parameter_Kw = "RS-SS-Fault_pending_counter";
-            para1.Value = Convert.ToInt16(RxMsg.Substring(16, 2), 16).ToString();
-            Parameters.Add(para1);
+            ParameterValue pendingCounter = new ParameterValue();
+            pendingCounter.Parameter_Kw = "RS-SS-Fault_pending_counter";
+            pendingCounter.Value = Convert.ToInt16(RxMsg.Substring(16, 2), 16).ToString();
+            Parameters.Add(pendingCounter);
 
 
-            ParameterValue para2 = new ParameterValue();
-            para2.Parameter_Kw = "RS-SS-Aged_counter";
-            para2.Value = Convert.ToInt16(RxMsg.Substring(18, 2), 16).ToString();
-            Parameters.Add(para2);
+            ParameterValue agedCounter = new ParameterValue();
+            agedCounter.Parameter_Kw = "RS-SS-Aged_counter";
+            agedCounter.Value = Convert.ToInt16(RxMsg.Substring(18, 2), 16).ToString();
+            Parameters.Add(agedCounter);
 
 
-            ParameterValue para3 = new ParameterValue();
-            para3.Parameter_Kw = "RS-SS-Ageing_counter";
-            para3.Value = Convert.ToInt16(RxMsg.Substring(20, 2), 16).ToString();
-            Parameters.Add(para3);
+            ParameterValue ageingCounter = new ParameterValue();
+            ageingCounter.Parameter_Kw = "RS-SS-Ageing_counter";
+            ageingCounter.Value = Convert.ToInt16(RxMsg.Substring(20, 2), 16).ToString();
+            Parameters.Add(ageingCounter);
             return new ErrorContain();
         }
         public class DIDdata

@@ -1250,12 +1250,12 @@ namespace SYMELOR.Application.Interface
             SA satemp = new SA();
             a2item.vehInfo.FireWallobj.sa = new SA();
             SAInfo sainfotemp = new SAInfo();
-            XmlNode satemp1 = VehicleInformationFireWall.SelectSingleNode("SA");
-            sainfotemp.reqSeed = satemp1.Attributes["reqSeed"].InnerText;
-            sainfotemp.sendKey = satemp1.Attributes["sendKey"].InnerText;
-            sainfotemp.seedLength = satemp1.Attributes["seedLength"].InnerText;
-            sainfotemp.algrithmNum = satemp1.Attributes["algrithmNum"].InnerText;
-            sainfotemp.VendorCode = satemp1.Attributes["VendorCode"].InnerText;
+            XmlNode saNode = VehicleInformationFireWall.SelectSingleNode("SA");
+            sainfotemp.reqSeed = saNode.Attributes["reqSeed"].InnerText;
+            sainfotemp.sendKey = saNode.Attributes["sendKey"].InnerText;
+            sainfotemp.seedLength = saNode.Attributes["seedLength"].InnerText;
+            sainfotemp.algrithmNum = saNode.Attributes["algrithmNum"].InnerText;
+            sainfotemp.VendorCode = saNode.Attributes["VendorCode"].InnerText;
 
             #endregion
 
