@@ -153,16 +153,16 @@ namespace SYMELOR.Support.Utilty.Xml
         {
             int i;
 
-            string[] onexml0 = new string[PathElements.Length];
+            string[] levelXPaths = new string[PathElements.Length];
             // Reads PathElements[0] with no check, so an empty array throws here.
-            onexml0[0] = PathElements[0];
+            levelXPaths[0] = PathElements[0];
 
             for (i = 1; i <= PathElements.Length - 1; i++)
             {
                 // Each entry is the XPath of one level, built from the previous entry plus "//"
                 // and this segment, so entry i names the node at depth i. Example:
                 // ["Root","A[@id='1']"] gives "Root" and "Root//A[@id='1']".
-                onexml0[i] = onexml0[i - 1] + @"//" + PathElements[i];
+                levelXPaths[i] = levelXPaths[i - 1] + @"//" + PathElements[i];
             }
 
             string[] OnePath = new string[PathElements.Length];
@@ -220,7 +220,7 @@ namespace SYMELOR.Support.Utilty.Xml
             // already exists when its child is appended.
             for (i = 1; i <= PathElements.Length - 1; i++)
             {
-                if (xmlfile.SelectSingleNode(onexml0[i]) == null)
+                if (xmlfile.SelectSingleNode(levelXPaths[i]) == null)
                 {
                     OneElement[i] = xmlfile.CreateElement(OnePath[i]);
                     if (OneAttrbName[i] != "")
@@ -229,14 +229,14 @@ namespace SYMELOR.Support.Utilty.Xml
                         OneElement[i].Attributes.Append(OneAttribute[i]);
                         OneElement[i].Attributes[OneAttrbName[i]].Value = OneAttrbValue[i];
                     }
-                    xmlfile.SelectSingleNode(onexml0[i - 1]).AppendChild(OneElement[i]);
+                    xmlfile.SelectSingleNode(levelXPaths[i - 1]).AppendChild(OneElement[i]);
 
                 }
             }
             // Every level now exists, so this lookup finds the target node. The attribute is
             // created only if it is missing, then its value is set, so writing twice updates the
             // value instead of adding a second attribute.
-            XmlNode xmlToEdit = xmlfile.SelectSingleNode(onexml0[PathElements.Length - 1]);
+            XmlNode xmlToEdit = xmlfile.SelectSingleNode(levelXPaths[PathElements.Length - 1]);
             XmlAttribute[] NewAttribute = new XmlAttribute[1];
             if (xmlToEdit.Attributes[AttrbName] == null)
             {
