@@ -21,15 +21,15 @@ namespace SYRINEX.ProcessEcuConfiguration
             {
                 while (!sr.EndOfStream)
                 {
-                    String tmpString = sr.ReadLine();
-                    String tmpString1 = tmpString.Replace(" ", "");
+                    String line = sr.ReadLine();
+                    String compactLine = line.Replace(" ", "");
                     // Once the count passes MaxLine, every remaining line is skipped, so at most
                     // MaxLine + 1 lines are kept.
-                    if (string.IsNullOrEmpty(tmpString1) || allLogs.Count > MaxLine)//空行
+                    if (string.IsNullOrEmpty(compactLine) || allLogs.Count > MaxLine)//空行
                     {
                         continue;                    
                     }
-                    allLogs.Add(tmpString.Replace(" ", "").ToUpper());
+                    allLogs.Add(line.Replace(" ", "").ToUpper());
                 }              
             }  
         }
@@ -141,20 +141,20 @@ namespace SYRINEX.ProcessEcuConfiguration
             List<byte> lstData = new List<byte>();
             try
             {
-                String TmpString1;
-                byte TmpByte;
+                String paddedHex;
+                byte parsedByte;
 
-                TmpString1 = TmpString;
-                if ((TmpString1.Length % 2) == 1)
+                paddedHex = TmpString;
+                if ((paddedHex.Length % 2) == 1)
                 {
-                    TmpString1 = "0" + TmpString1;
+                    paddedHex = "0" + paddedHex;
                 }
-                for (int i = 0; i < TmpString1.Length; i += 2)
+                for (int i = 0; i < paddedHex.Length; i += 2)
                 {
-                    TmpByte = new byte();
-                    String tmpValueString = TmpString1.Substring(i, 2);
-                    Byte.TryParse(tmpValueString, System.Globalization.NumberStyles.HexNumber, null, out TmpByte);
-                    lstData.Add(TmpByte);
+                    parsedByte = new byte();
+                    String hexPair = paddedHex.Substring(i, 2);
+                    Byte.TryParse(hexPair, System.Globalization.NumberStyles.HexNumber, null, out parsedByte);
+                    lstData.Add(parsedByte);
                 }
             }
             catch (Exception)
