@@ -831,22 +831,22 @@ namespace TELDAREL.Devices.PDU.TELDARELInterface
                                 break;
                             case T_PDU_PT.PDU_PT_BYTEFIELD:
                                 string byteValStr = comParams[key];
-                                string[] val_1 = byteValStr.Split(new string[] { " " }, StringSplitOptions.RemoveEmptyEntries);
-                                if (val_1.Length >= 3)
+                                string[] byteFieldParts = byteValStr.Split(new string[] { " " }, StringSplitOptions.RemoveEmptyEntries);
+                                if (byteFieldParts.Length >= 3)
                                 {
-                                    uint bitLength = ConvertUtil.ToUInt32(val_1[0]);
-                                    uint lenVal_1 = ConvertUtil.ToUInt32(val_1[1]);
-                                    if (lenVal_1 != (val_1.Length - 2))
+                                    uint bitLength = ConvertUtil.ToUInt32(byteFieldParts[0]);
+                                    uint byteCount = ConvertUtil.ToUInt32(byteFieldParts[1]);
+                                    if (byteCount != (byteFieldParts.Length - 2))
                                     {
                                         _logger.Error("The actual data length of ComParam[{0}] is not equal with the input value!", key);
                                         break;
                                     }
-                                    byte[] arrayUint_1 = new byte[lenVal_1];
-                                    for (int i = 0; i < lenVal_1; i++)
+                                    byte[] byteValues = new byte[byteCount];
+                                    for (int i = 0; i < byteCount; i++)
                                     {
-                                        arrayUint_1[i] = ConvertUtil.ToByte(val_1[i + 2]);
+                                        byteValues[i] = ConvertUtil.ToByte(byteFieldParts[i + 2]);
                                     }
-                                    ByteFieldData byteField = new ByteFieldData(bitLength, lenVal_1, arrayUint_1);
+                                    ByteFieldData byteField = new ByteFieldData(bitLength, byteCount, byteValues);
                                     comParam = new ComParam(key, objId, paramClass, byteField);
                                 }
                                 else
@@ -856,22 +856,22 @@ namespace TELDAREL.Devices.PDU.TELDARELInterface
                                 break;
                             case T_PDU_PT.PDU_PT_LONGFIELD:
                                 string longValStr = comParams[key];
-                                string[] val_2 = longValStr.Split(new string[] { " " }, StringSplitOptions.RemoveEmptyEntries);
-                                if (val_2.Length >= 3)
+                                string[] longFieldParts = longValStr.Split(new string[] { " " }, StringSplitOptions.RemoveEmptyEntries);
+                                if (longFieldParts.Length >= 3)
                                 {
-                                    uint bitLength = ConvertUtil.ToUInt32(val_2[0]);
-                                    uint lenVal_2 = ConvertUtil.ToUInt32(val_2[1]);
-                                    if (lenVal_2 != (val_2.Length - 2))
+                                    uint bitLength = ConvertUtil.ToUInt32(longFieldParts[0]);
+                                    uint longCount = ConvertUtil.ToUInt32(longFieldParts[1]);
+                                    if (longCount != (longFieldParts.Length - 2))
                                     {
                                         _logger.Error("The actual data length of ComParam[{0}] is not equal with the input value!", key);
                                         break;
                                     }
-                                    uint[] arrayUint_2 = new uint[lenVal_2];
-                                    for (int i = 0; i < lenVal_2; i++)
+                                    uint[] longValues = new uint[longCount];
+                                    for (int i = 0; i < longCount; i++)
                                     {
-                                        arrayUint_2[i] = ConvertUtil.ToUInt32(val_2[i + 2]);
+                                        longValues[i] = ConvertUtil.ToUInt32(longFieldParts[i + 2]);
                                     }
-                                    LongFieldData longField = new LongFieldData(bitLength, lenVal_2, arrayUint_2);
+                                    LongFieldData longField = new LongFieldData(bitLength, longCount, longValues);
                                     comParam = new ComParam(key, objId, paramClass, longField);
                                 }
                                 else
@@ -881,54 +881,54 @@ namespace TELDAREL.Devices.PDU.TELDARELInterface
                                 break;
                             case T_PDU_PT.PDU_PT_STRUCTFIELD:
                                 string structValStr = comParams[key];
-                                string[] val_3 = structValStr.Split(new string[] { " " }, StringSplitOptions.RemoveEmptyEntries); // structVal = {0x01, 8, 1, 0x55, 0x66, 0x01 ,0x11, 0x21, 0x31, 0x41};
-                                if (val_3.Length >= 8)
+                                string[] structFieldParts = structValStr.Split(new string[] { " " }, StringSplitOptions.RemoveEmptyEntries); // structVal = {0x01, 8, 1, 0x55, 0x66, 0x01 ,0x11, 0x21, 0x31, 0x41};
+                                if (structFieldParts.Length >= 8)
                                 {
-                                    uint structType = ConvertUtil.ToUInt32(val_3[0]);
-                                    uint sizeOfStructByte = ConvertUtil.ToUInt32(val_3[1]);
-                                    uint lenVal_3 = ConvertUtil.ToUInt32(val_3[2]);
+                                    uint structType = ConvertUtil.ToUInt32(structFieldParts[0]);
+                                    uint sizeOfStructByte = ConvertUtil.ToUInt32(structFieldParts[1]);
+                                    uint structCount = ConvertUtil.ToUInt32(structFieldParts[2]);
                                     switch (structType)
                                     {
                                         case 1://session 
-                                            uint actLen1 = (uint)((val_3.Length - 3) / 5);
-                                            if (lenVal_3 != actLen1)
+                                            uint sessionCount = (uint)((structFieldParts.Length - 3) / 5);
+                                            if (structCount != sessionCount)
                                             {
                                                 _logger.Error("The input value of ComParam[{0}] is invalid!", key);
                                             }
                                             else
                                             {
-                                                PDU_PARAM_STRUCT_SESS_TIMING[] arraySeStruct = new PDU_PARAM_STRUCT_SESS_TIMING[lenVal_3];
-                                                for (int i = 0; i < lenVal_3; i++)
+                                                PDU_PARAM_STRUCT_SESS_TIMING[] arraySeStruct = new PDU_PARAM_STRUCT_SESS_TIMING[structCount];
+                                                for (int i = 0; i < structCount; i++)
                                                 {
-                                                    arraySeStruct[i].session = ConvertUtil.ToUInt16(val_3[3 + i * 5]);
-                                                    arraySeStruct[i].P2Max_high = ConvertUtil.ToByte(val_3[3 + i * 5 + 1]);
-                                                    arraySeStruct[i].P2Max_low = ConvertUtil.ToByte(val_3[3 + i * 5 + 2]);
-                                                    arraySeStruct[i].P2Star_high = ConvertUtil.ToByte(val_3[3 + i * 5 + 3]);
-                                                    arraySeStruct[i].P2Star_low = ConvertUtil.ToByte(val_3[3 + i * 5 + 4]);
+                                                    arraySeStruct[i].session = ConvertUtil.ToUInt16(structFieldParts[3 + i * 5]);
+                                                    arraySeStruct[i].P2Max_high = ConvertUtil.ToByte(structFieldParts[3 + i * 5 + 1]);
+                                                    arraySeStruct[i].P2Max_low = ConvertUtil.ToByte(structFieldParts[3 + i * 5 + 2]);
+                                                    arraySeStruct[i].P2Star_high = ConvertUtil.ToByte(structFieldParts[3 + i * 5 + 3]);
+                                                    arraySeStruct[i].P2Star_low = ConvertUtil.ToByte(structFieldParts[3 + i * 5 + 4]);
                                                 }
-                                                StructFieldData structField = new StructFieldData(sizeOfStructByte, lenVal_3, arraySeStruct);
+                                                StructFieldData structField = new StructFieldData(sizeOfStructByte, structCount, arraySeStruct);
                                                 comParam = new ComParam(key, objId, paramClass, structField);
                                             }
                                             break;
                                         case 2://access timing
-                                            uint actLen2 = (uint)((val_3.Length - 3) / 6);
-                                            if (lenVal_3 != actLen2)
+                                            uint accessTimingCount = (uint)((structFieldParts.Length - 3) / 6);
+                                            if (structCount != accessTimingCount)
                                             {
                                                 _logger.Error("The input value of ComParam[{0}] is invalid!", key);
                                             }
                                             else
                                             {
-                                                PDU_PARAM_STRUCT_ACCESS_TIMING[] arrayAccStruct = new PDU_PARAM_STRUCT_ACCESS_TIMING[lenVal_3];
-                                                for (int i = 0; i < lenVal_3; i++)
+                                                PDU_PARAM_STRUCT_ACCESS_TIMING[] arrayAccStruct = new PDU_PARAM_STRUCT_ACCESS_TIMING[structCount];
+                                                for (int i = 0; i < structCount; i++)
                                                 {
-                                                    arrayAccStruct[i].P2Min = ConvertUtil.ToByte(val_3[3 + i * 6]);
-                                                    arrayAccStruct[i].P2Max = ConvertUtil.ToByte(val_3[3 + i * 6 + 1]);
-                                                    arrayAccStruct[i].P3Min = ConvertUtil.ToByte(val_3[3 + i * 6 + 2]);
-                                                    arrayAccStruct[i].P3Max = ConvertUtil.ToByte(val_3[3 + i * 6 + 3]);
-                                                    arrayAccStruct[i].P4Min = ConvertUtil.ToByte(val_3[3 + i * 6 + 4]);
-                                                    arrayAccStruct[i].TimingSet = ConvertUtil.ToByte(val_3[3 + i * 6 + 5]);
+                                                    arrayAccStruct[i].P2Min = ConvertUtil.ToByte(structFieldParts[3 + i * 6]);
+                                                    arrayAccStruct[i].P2Max = ConvertUtil.ToByte(structFieldParts[3 + i * 6 + 1]);
+                                                    arrayAccStruct[i].P3Min = ConvertUtil.ToByte(structFieldParts[3 + i * 6 + 2]);
+                                                    arrayAccStruct[i].P3Max = ConvertUtil.ToByte(structFieldParts[3 + i * 6 + 3]);
+                                                    arrayAccStruct[i].P4Min = ConvertUtil.ToByte(structFieldParts[3 + i * 6 + 4]);
+                                                    arrayAccStruct[i].TimingSet = ConvertUtil.ToByte(structFieldParts[3 + i * 6 + 5]);
                                                 }
-                                                StructFieldData structField = new StructFieldData(sizeOfStructByte, lenVal_3, arrayAccStruct);
+                                                StructFieldData structField = new StructFieldData(sizeOfStructByte, structCount, arrayAccStruct);
                                                 comParam = new ComParam(key, objId, paramClass, structField);
                                             }
                                             break;
@@ -1015,22 +1015,22 @@ namespace TELDAREL.Devices.PDU.TELDARELInterface
                                     // Byte field text format is "bitLength count v1 ... vN", and
                                     // count must equal the number of values. For example, "16 2
                                     // 0x01 0x02" has 4 tokens and count 2 = 4 - 2.
-                                    string[] val_1 = byteValStr.Split(new string[] { " " }, StringSplitOptions.RemoveEmptyEntries);
-                                    if (val_1.Length >= 3)
+                                    string[] byteFieldParts = byteValStr.Split(new string[] { " " }, StringSplitOptions.RemoveEmptyEntries);
+                                    if (byteFieldParts.Length >= 3)
                                     {
-                                        uint bitLength = ConvertUtil.ToUInt32(val_1[0]);
-                                        uint lenVal_1 = ConvertUtil.ToUInt32(val_1[1]);
-                                        if (lenVal_1 != (val_1.Length - 2))
+                                        uint bitLength = ConvertUtil.ToUInt32(byteFieldParts[0]);
+                                        uint byteCount = ConvertUtil.ToUInt32(byteFieldParts[1]);
+                                        if (byteCount != (byteFieldParts.Length - 2))
                                         {
                                             _logger.Error("The actual data length of ComParam[{0}] is not equal with the input value!", key);
                                             break;
                                         }
-                                        byte[] arrayUint_1 = new byte[lenVal_1];
-                                        for (int i = 0; i < lenVal_1; i++)
+                                        byte[] byteValues = new byte[byteCount];
+                                        for (int i = 0; i < byteCount; i++)
                                         {
-                                            arrayUint_1[i] = ConvertUtil.ToByte(val_1[i + 2]);
+                                            byteValues[i] = ConvertUtil.ToByte(byteFieldParts[i + 2]);
                                         }
-                                        ByteFieldData byteField = new ByteFieldData(bitLength, lenVal_1, arrayUint_1);
+                                        ByteFieldData byteField = new ByteFieldData(bitLength, byteCount, byteValues);
                                         comParam = new ComParam(key, objId, paramClass, byteField);
                                     }
                                     else
@@ -1041,22 +1041,22 @@ namespace TELDAREL.Devices.PDU.TELDARELInterface
                                     break;
                                 case T_PDU_PT.PDU_PT_LONGFIELD:
                                     string longValStr = comParams[key];
-                                    string[] val_2 = longValStr.Split(new string[] { " " }, StringSplitOptions.RemoveEmptyEntries);
-                                    if (val_2.Length >= 3)
+                                    string[] longFieldParts = longValStr.Split(new string[] { " " }, StringSplitOptions.RemoveEmptyEntries);
+                                    if (longFieldParts.Length >= 3)
                                     {
-                                        uint bitLength = ConvertUtil.ToUInt32(val_2[0]);
-                                        uint lenVal_2 = ConvertUtil.ToUInt32(val_2[1]);
-                                        if (lenVal_2 != (val_2.Length - 2))
+                                        uint bitLength = ConvertUtil.ToUInt32(longFieldParts[0]);
+                                        uint longCount = ConvertUtil.ToUInt32(longFieldParts[1]);
+                                        if (longCount != (longFieldParts.Length - 2))
                                         {
                                             _logger.Error("The actual data length of ComParam[{0}] is not equal with the input value!", key);
                                             break;
                                         }
-                                        uint[] arrayUint_2 = new uint[lenVal_2];
-                                        for (int i = 0; i < lenVal_2; i++)
+                                        uint[] longValues = new uint[longCount];
+                                        for (int i = 0; i < longCount; i++)
                                         {
-                                            arrayUint_2[i] = ConvertUtil.ToUInt32(val_2[i + 2]);
+                                            longValues[i] = ConvertUtil.ToUInt32(longFieldParts[i + 2]);
                                         }
-                                        LongFieldData longField = new LongFieldData(bitLength, lenVal_2, arrayUint_2);
+                                        LongFieldData longField = new LongFieldData(bitLength, longCount, longValues);
                                         comParam = new ComParam(key, objId, paramClass, longField);
                                     }
                                     else
@@ -1069,61 +1069,61 @@ namespace TELDAREL.Devices.PDU.TELDARELInterface
                                     // Struct field text format is "type byteSize count" followed
                                     // by the entries. Type 1 uses 5 tokens per entry and type 2
                                     // uses 6. At least 8 tokens are required.
-                                    string[] val_3 = structValStr.Split(new string[] { " " }, StringSplitOptions.RemoveEmptyEntries); // structVal = {0x01, 8, 1, 0x55, 0x66, 0x01 ,0x11, 0x21, 0x31, 0x41};
-                                    if (val_3.Length >= 8)
+                                    string[] structFieldParts = structValStr.Split(new string[] { " " }, StringSplitOptions.RemoveEmptyEntries); // structVal = {0x01, 8, 1, 0x55, 0x66, 0x01 ,0x11, 0x21, 0x31, 0x41};
+                                    if (structFieldParts.Length >= 8)
                                     {
-                                        uint structType = ConvertUtil.ToUInt32(val_3[0]);
-                                        uint sizeOfStructByte = ConvertUtil.ToUInt32(val_3[1]);
-                                        uint lenVal_3 = ConvertUtil.ToUInt32(val_3[2]);
+                                        uint structType = ConvertUtil.ToUInt32(structFieldParts[0]);
+                                        uint sizeOfStructByte = ConvertUtil.ToUInt32(structFieldParts[1]);
+                                        uint structCount = ConvertUtil.ToUInt32(structFieldParts[2]);
                                         switch (structType)
                                         {
                                             case 1://session 
                                                 // Integer division, so trailing tokens that do not
                                                 // fill a whole entry are ignored. With the 10-token
                                                 // example above, (10 - 3) / 5 = 1 entry.
-                                                uint actLen1 = (uint)((val_3.Length - 3) / 5);
-                                                if (lenVal_3 != actLen1)
+                                                uint sessionCount = (uint)((structFieldParts.Length - 3) / 5);
+                                                if (structCount != sessionCount)
                                                 {
                                                     _logger.Error("The input value of ComParam[{0}] is invalid!", key);
                                                 }
                                                 else
                                                 {
-                                                    PDU_PARAM_STRUCT_SESS_TIMING[] arraySeStruct = new PDU_PARAM_STRUCT_SESS_TIMING[lenVal_3];
-                                                    for (int i = 0; i < lenVal_3; i++)
+                                                    PDU_PARAM_STRUCT_SESS_TIMING[] arraySeStruct = new PDU_PARAM_STRUCT_SESS_TIMING[structCount];
+                                                    for (int i = 0; i < structCount; i++)
                                                     {
                                                         // Session entries are session, P2Max high and low,
                                                         // P2Star high and low, in that order.
-                                                        arraySeStruct[i].session = ConvertUtil.ToUInt16(val_3[3 + i * 5]);
-                                                        arraySeStruct[i].P2Max_high = ConvertUtil.ToByte(val_3[3 + i * 5 + 1]);
-                                                        arraySeStruct[i].P2Max_low = ConvertUtil.ToByte(val_3[3 + i * 5 + 2]);
-                                                        arraySeStruct[i].P2Star_high = ConvertUtil.ToByte(val_3[3 + i * 5 + 3]);
-                                                        arraySeStruct[i].P2Star_low = ConvertUtil.ToByte(val_3[3 + i * 5 + 4]);
+                                                        arraySeStruct[i].session = ConvertUtil.ToUInt16(structFieldParts[3 + i * 5]);
+                                                        arraySeStruct[i].P2Max_high = ConvertUtil.ToByte(structFieldParts[3 + i * 5 + 1]);
+                                                        arraySeStruct[i].P2Max_low = ConvertUtil.ToByte(structFieldParts[3 + i * 5 + 2]);
+                                                        arraySeStruct[i].P2Star_high = ConvertUtil.ToByte(structFieldParts[3 + i * 5 + 3]);
+                                                        arraySeStruct[i].P2Star_low = ConvertUtil.ToByte(structFieldParts[3 + i * 5 + 4]);
                                                     }
-                                                    StructFieldData structField = new StructFieldData(sizeOfStructByte, lenVal_3, arraySeStruct);
+                                                    StructFieldData structField = new StructFieldData(sizeOfStructByte, structCount, arraySeStruct);
                                                     comParam = new ComParam(key, objId, paramClass, structField);
                                                 }
                                                 break;
                                             case 2://access timing
                                                 // An access timing entry needs 6 tokens, so 3 + 6 =
                                                 // 9 tokens hold one entry.
-                                                uint actLen2 = (uint)((val_3.Length - 3) / 6);
-                                                if (lenVal_3 != actLen2)
+                                                uint accessTimingCount = (uint)((structFieldParts.Length - 3) / 6);
+                                                if (structCount != accessTimingCount)
                                                 {
                                                     _logger.Error("The input value of ComParam[{0}] is invalid!", key);
                                                 }
                                                 else
                                                 {
-                                                    PDU_PARAM_STRUCT_ACCESS_TIMING[] arrayAccStruct = new PDU_PARAM_STRUCT_ACCESS_TIMING[lenVal_3];
-                                                    for (int i = 0; i < lenVal_3; i++)
+                                                    PDU_PARAM_STRUCT_ACCESS_TIMING[] arrayAccStruct = new PDU_PARAM_STRUCT_ACCESS_TIMING[structCount];
+                                                    for (int i = 0; i < structCount; i++)
                                                     {
-                                                        arrayAccStruct[i].P2Min = ConvertUtil.ToByte(val_3[3 + i * 6]);
-                                                        arrayAccStruct[i].P2Max = ConvertUtil.ToByte(val_3[3 + i * 6 + 1]);
-                                                        arrayAccStruct[i].P3Min = ConvertUtil.ToByte(val_3[3 + i * 6 + 2]);
-                                                        arrayAccStruct[i].P3Max = ConvertUtil.ToByte(val_3[3 + i * 6 + 3]);
-                                                        arrayAccStruct[i].P4Min = ConvertUtil.ToByte(val_3[3 + i * 6 + 4]);
-                                                        arrayAccStruct[i].TimingSet = ConvertUtil.ToByte(val_3[3 + i * 6 + 5]);
+                                                        arrayAccStruct[i].P2Min = ConvertUtil.ToByte(structFieldParts[3 + i * 6]);
+                                                        arrayAccStruct[i].P2Max = ConvertUtil.ToByte(structFieldParts[3 + i * 6 + 1]);
+                                                        arrayAccStruct[i].P3Min = ConvertUtil.ToByte(structFieldParts[3 + i * 6 + 2]);
+                                                        arrayAccStruct[i].P3Max = ConvertUtil.ToByte(structFieldParts[3 + i * 6 + 3]);
+                                                        arrayAccStruct[i].P4Min = ConvertUtil.ToByte(structFieldParts[3 + i * 6 + 4]);
+                                                        arrayAccStruct[i].TimingSet = ConvertUtil.ToByte(structFieldParts[3 + i * 6 + 5]);
                                                     }
-                                                    StructFieldData structField = new StructFieldData(sizeOfStructByte, lenVal_3, arrayAccStruct);
+                                                    StructFieldData structField = new StructFieldData(sizeOfStructByte, structCount, arrayAccStruct);
                                                     comParam = new ComParam(key, objId, paramClass, structField);
                                                 }
                                                 break;
@@ -1222,22 +1222,22 @@ namespace TELDAREL.Devices.PDU.TELDARELInterface
                                     break;
                                 case T_PDU_PT.PDU_PT_BYTEFIELD:
                                     string byteValStr = comParams[key];
-                                    string[] val_1 = byteValStr.Split(new string[] { " " }, StringSplitOptions.RemoveEmptyEntries);
-                                    if (val_1.Length >= 3)
+                                    string[] byteFieldParts = byteValStr.Split(new string[] { " " }, StringSplitOptions.RemoveEmptyEntries);
+                                    if (byteFieldParts.Length >= 3)
                                     {
-                                        uint bitLength = ConvertUtil.ToUInt32(val_1[0]);
-                                        uint lenVal_1 = ConvertUtil.ToUInt32(val_1[1]);
-                                        if (lenVal_1 != (val_1.Length - 2))
+                                        uint bitLength = ConvertUtil.ToUInt32(byteFieldParts[0]);
+                                        uint byteCount = ConvertUtil.ToUInt32(byteFieldParts[1]);
+                                        if (byteCount != (byteFieldParts.Length - 2))
                                         {
                                             _logger.Error("The actual data length of ComParam[{0}] is not equal with the input value!", key);
                                             break;
                                         }
-                                        byte[] arrayUint_1 = new byte[lenVal_1];
-                                        for (int i = 0; i < lenVal_1; i++)
+                                        byte[] byteValues = new byte[byteCount];
+                                        for (int i = 0; i < byteCount; i++)
                                         {
-                                            arrayUint_1[i] = ConvertUtil.ToByte(val_1[i + 2]);
+                                            byteValues[i] = ConvertUtil.ToByte(byteFieldParts[i + 2]);
                                         }
-                                        ByteFieldData byteField = new ByteFieldData(bitLength, lenVal_1, arrayUint_1);
+                                        ByteFieldData byteField = new ByteFieldData(bitLength, byteCount, byteValues);
                                         comParam = new ComParam(key, objId, paramClass, byteField);
                                     }
                                     else
@@ -1248,22 +1248,22 @@ namespace TELDAREL.Devices.PDU.TELDARELInterface
                                     break;
                                 case T_PDU_PT.PDU_PT_LONGFIELD:
                                     string longValStr = comParams[key];
-                                    string[] val_2 = longValStr.Split(new string[] { " " }, StringSplitOptions.RemoveEmptyEntries);
-                                    if (val_2.Length >= 3)
+                                    string[] longFieldParts = longValStr.Split(new string[] { " " }, StringSplitOptions.RemoveEmptyEntries);
+                                    if (longFieldParts.Length >= 3)
                                     {
-                                        uint bitLength = ConvertUtil.ToUInt32(val_2[0]);
-                                        uint lenVal_2 = ConvertUtil.ToUInt32(val_2[1]);
-                                        if (lenVal_2 != (val_2.Length - 2))
+                                        uint bitLength = ConvertUtil.ToUInt32(longFieldParts[0]);
+                                        uint longCount = ConvertUtil.ToUInt32(longFieldParts[1]);
+                                        if (longCount != (longFieldParts.Length - 2))
                                         {
                                             _logger.Error("The actual data length of ComParam[{0}] is not equal with the input value!", key);
                                             break;
                                         }
-                                        uint[] arrayUint_2 = new uint[lenVal_2];
-                                        for (int i = 0; i < lenVal_2; i++)
+                                        uint[] longValues = new uint[longCount];
+                                        for (int i = 0; i < longCount; i++)
                                         {
-                                            arrayUint_2[i] = ConvertUtil.ToUInt32(val_2[i + 2]);
+                                            longValues[i] = ConvertUtil.ToUInt32(longFieldParts[i + 2]);
                                         }
-                                        LongFieldData longField = new LongFieldData(bitLength, lenVal_2, arrayUint_2);
+                                        LongFieldData longField = new LongFieldData(bitLength, longCount, longValues);
                                         comParam = new ComParam(key, objId, paramClass, longField);
                                     }
                                     else
@@ -1273,54 +1273,54 @@ namespace TELDAREL.Devices.PDU.TELDARELInterface
                                     break;
                                 case T_PDU_PT.PDU_PT_STRUCTFIELD:
                                     string structValStr = comParams[key];
-                                    string[] val_3 = structValStr.Split(new string[] { " " }, StringSplitOptions.RemoveEmptyEntries); // structVal = {0x01, 8, 1, 0x55, 0x66, 0x01 ,0x11, 0x21, 0x31, 0x41};
-                                    if (val_3.Length >= 8)
+                                    string[] structFieldParts = structValStr.Split(new string[] { " " }, StringSplitOptions.RemoveEmptyEntries); // structVal = {0x01, 8, 1, 0x55, 0x66, 0x01 ,0x11, 0x21, 0x31, 0x41};
+                                    if (structFieldParts.Length >= 8)
                                     {
-                                        uint structType = ConvertUtil.ToUInt32(val_3[0]);
-                                        uint sizeOfStructByte = ConvertUtil.ToUInt32(val_3[1]);
-                                        uint lenVal_3 = ConvertUtil.ToUInt32(val_3[2]);
+                                        uint structType = ConvertUtil.ToUInt32(structFieldParts[0]);
+                                        uint sizeOfStructByte = ConvertUtil.ToUInt32(structFieldParts[1]);
+                                        uint structCount = ConvertUtil.ToUInt32(structFieldParts[2]);
                                         switch (structType)
                                         {
                                             case 1://session 
-                                                uint actLen1 = (uint)((val_3.Length - 3) / 5);
-                                                if (lenVal_3 != actLen1)
+                                                uint sessionCount = (uint)((structFieldParts.Length - 3) / 5);
+                                                if (structCount != sessionCount)
                                                 {
                                                     _logger.Error("The input value of ComParam[{0}] is invalid!", key);
                                                 }
                                                 else
                                                 {
-                                                    PDU_PARAM_STRUCT_SESS_TIMING[] arraySeStruct = new PDU_PARAM_STRUCT_SESS_TIMING[lenVal_3];
-                                                    for (int i = 0; i < lenVal_3; i++)
+                                                    PDU_PARAM_STRUCT_SESS_TIMING[] arraySeStruct = new PDU_PARAM_STRUCT_SESS_TIMING[structCount];
+                                                    for (int i = 0; i < structCount; i++)
                                                     {
-                                                        arraySeStruct[i].session = ConvertUtil.ToUInt16(val_3[3 + i * 5]);
-                                                        arraySeStruct[i].P2Max_high = ConvertUtil.ToByte(val_3[3 + i * 5 + 1]);
-                                                        arraySeStruct[i].P2Max_low = ConvertUtil.ToByte(val_3[3 + i * 5 + 2]);
-                                                        arraySeStruct[i].P2Star_high = ConvertUtil.ToByte(val_3[3 + i * 5 + 3]);
-                                                        arraySeStruct[i].P2Star_low = ConvertUtil.ToByte(val_3[3 + i * 5 + 4]);
+                                                        arraySeStruct[i].session = ConvertUtil.ToUInt16(structFieldParts[3 + i * 5]);
+                                                        arraySeStruct[i].P2Max_high = ConvertUtil.ToByte(structFieldParts[3 + i * 5 + 1]);
+                                                        arraySeStruct[i].P2Max_low = ConvertUtil.ToByte(structFieldParts[3 + i * 5 + 2]);
+                                                        arraySeStruct[i].P2Star_high = ConvertUtil.ToByte(structFieldParts[3 + i * 5 + 3]);
+                                                        arraySeStruct[i].P2Star_low = ConvertUtil.ToByte(structFieldParts[3 + i * 5 + 4]);
                                                     }
-                                                    StructFieldData structField = new StructFieldData(sizeOfStructByte, lenVal_3, arraySeStruct);
+                                                    StructFieldData structField = new StructFieldData(sizeOfStructByte, structCount, arraySeStruct);
                                                     comParam = new ComParam(key, objId, paramClass, structField);
                                                 }
                                                 break;
                                             case 2://access timing
-                                                uint actLen2 = (uint)((val_3.Length - 3) / 6);
-                                                if (lenVal_3 != actLen2)
+                                                uint accessTimingCount = (uint)((structFieldParts.Length - 3) / 6);
+                                                if (structCount != accessTimingCount)
                                                 {
                                                     _logger.Error("The input value of ComParam[{0}] is invalid!", key);
                                                 }
                                                 else
                                                 {
-                                                    PDU_PARAM_STRUCT_ACCESS_TIMING[] arrayAccStruct = new PDU_PARAM_STRUCT_ACCESS_TIMING[lenVal_3];
-                                                    for (int i = 0; i < lenVal_3; i++)
+                                                    PDU_PARAM_STRUCT_ACCESS_TIMING[] arrayAccStruct = new PDU_PARAM_STRUCT_ACCESS_TIMING[structCount];
+                                                    for (int i = 0; i < structCount; i++)
                                                     {
-                                                        arrayAccStruct[i].P2Min = ConvertUtil.ToByte(val_3[3 + i * 6]);
-                                                        arrayAccStruct[i].P2Max = ConvertUtil.ToByte(val_3[3 + i * 6 + 1]);
-                                                        arrayAccStruct[i].P3Min = ConvertUtil.ToByte(val_3[3 + i * 6 + 2]);
-                                                        arrayAccStruct[i].P3Max = ConvertUtil.ToByte(val_3[3 + i * 6 + 3]);
-                                                        arrayAccStruct[i].P4Min = ConvertUtil.ToByte(val_3[3 + i * 6 + 4]);
-                                                        arrayAccStruct[i].TimingSet = ConvertUtil.ToByte(val_3[3 + i * 6 + 5]);
+                                                        arrayAccStruct[i].P2Min = ConvertUtil.ToByte(structFieldParts[3 + i * 6]);
+                                                        arrayAccStruct[i].P2Max = ConvertUtil.ToByte(structFieldParts[3 + i * 6 + 1]);
+                                                        arrayAccStruct[i].P3Min = ConvertUtil.ToByte(structFieldParts[3 + i * 6 + 2]);
+                                                        arrayAccStruct[i].P3Max = ConvertUtil.ToByte(structFieldParts[3 + i * 6 + 3]);
+                                                        arrayAccStruct[i].P4Min = ConvertUtil.ToByte(structFieldParts[3 + i * 6 + 4]);
+                                                        arrayAccStruct[i].TimingSet = ConvertUtil.ToByte(structFieldParts[3 + i * 6 + 5]);
                                                     }
-                                                    StructFieldData structField = new StructFieldData(sizeOfStructByte, lenVal_3, arrayAccStruct);
+                                                    StructFieldData structField = new StructFieldData(sizeOfStructByte, structCount, arrayAccStruct);
                                                     comParam = new ComParam(key, objId, paramClass, structField);
                                                 }
                                                 break;
@@ -1638,8 +1638,8 @@ namespace TELDAREL.Devices.PDU.TELDARELInterface
 
                 _logger.Debug("Wait the status of ComLogicalLink change to PDU_CLLST_ONLINE");
                 T_PDU_STATUS p_status_Code = T_PDU_STATUS.PDU_MODST_AVAIL;
-                uint p_count1 = 0;
-                uint p_count2 = 0;
+                uint timeStamp = 0;
+                uint extraInfo = 0;
 
                 // Loop as long as there is no error, waiting for transition to happen
                 int timeLimit = 20;  // Loop at most 20 times with at most 0.1 second pause between each.
@@ -1649,7 +1649,7 @@ namespace TELDAREL.Devices.PDU.TELDARELInterface
                 while (error == T_PDU_ERROR.PDU_STATUS_NOERROR)
                 {
                     timeLimit--;
-                    error = _mvciModule.PduLibraryFunctions.GetStatus(_moduleData.ModuleHandle, (uint)channel.LinkLayerId.Value, 0xFFFFFFFF, ref p_status_Code , ref p_count1, ref p_count2);
+                    error = _mvciModule.PduLibraryFunctions.GetStatus(_moduleData.ModuleHandle, (uint)channel.LinkLayerId.Value, 0xFFFFFFFF, ref p_status_Code , ref timeStamp, ref extraInfo);
                     _logger.Trace("Status code of CLL[{0}] = {1}", channel.LinkLayerId, p_status_Code.ToString());
 
                     if (p_status_Code == T_PDU_STATUS.PDU_CLLST_ONLINE || timeLimit <= 0 )
@@ -2157,11 +2157,11 @@ namespace TELDAREL.Devices.PDU.TELDARELInterface
             {
                 inputBytes = request.Data;
 
-                ExpectedRespData[] expectedResps1 = new ExpectedRespData[2];
-                expectedResps1[0] = new ExpectedRespData(ExpectedRespType.Positive, 0x01, new byte[] { 0xff }, new byte[] { (byte)(inputBytes[0] + (uint)0x40) }, null);
-                expectedResps1[1] = new ExpectedRespData(ExpectedRespType.Negative, 0x02, new byte[] { 0xff }, new byte[] { 0x7f }, null);
+                ExpectedRespData[] expectedResps = new ExpectedRespData[2];
+                expectedResps[0] = new ExpectedRespData(ExpectedRespType.Positive, 0x01, new byte[] { 0xff }, new byte[] { (byte)(inputBytes[0] + (uint)0x40) }, null);
+                expectedResps[1] = new ExpectedRespData(ExpectedRespType.Negative, 0x02, new byte[] { 0xff }, new byte[] { 0x7f }, null);
 
-                pCopCtrlData = new CopCtrlData(0x00, 0x01, 0x01, null, false, expectedResps1); // size = 2, payload= [58,7f], 设定正则回复为0x7f，负则回复为0x7f
+                pCopCtrlData = new CopCtrlData(0x00, 0x01, 0x01, null, false, expectedResps); // size = 2, payload= [58,7f], 设定正则回复为0x7f，负则回复为0x7f
             }
             else
             {
@@ -2325,8 +2325,8 @@ namespace TELDAREL.Devices.PDU.TELDARELInterface
                 _logger.Debug("Wait for the status of ComLogicalLink change to PDU_CLLST_OFFLINE");
 
                 T_PDU_STATUS p_status_Code = T_PDU_STATUS.PDU_MODST_AVAIL;
-                uint p_count1 = 0;
-                uint p_count2 = 0;
+                uint timeStamp = 0;
+                uint extraInfo = 0;
 
                 // Loop as long as there is no error, waiting for transition to happen
                 int timeLimit = 20;  // Loop at most 20 times with at most 0.1 second pause between each.
@@ -2335,7 +2335,7 @@ namespace TELDAREL.Devices.PDU.TELDARELInterface
                 while (error == T_PDU_ERROR.PDU_STATUS_NOERROR)
                 {
                     timeLimit--;
-                    error = _mvciModule.PduLibraryFunctions.GetStatus(_moduleData.ModuleHandle, (uint)channel.LinkLayerId.Value, 0xFFFFFFFF, ref p_status_Code, ref p_count1, ref p_count2);
+                    error = _mvciModule.PduLibraryFunctions.GetStatus(_moduleData.ModuleHandle, (uint)channel.LinkLayerId.Value, 0xFFFFFFFF, ref p_status_Code, ref timeStamp, ref extraInfo);
                     _logger.Debug("Status code of CLL[{0}] = {1}", channel.LinkLayerId, p_status_Code.ToString());
                     if (p_status_Code == T_PDU_STATUS.PDU_CLLST_OFFLINE ||timeLimit <= 0)
                         break;
@@ -2687,22 +2687,22 @@ namespace TELDAREL.Devices.PDU.TELDARELInterface
                                     break;
                                 case T_PDU_PT.PDU_PT_BYTEFIELD:
                                     string byteValStr = comParams[key];
-                                    string[] val_1 = byteValStr.Split(new string[] { " " }, StringSplitOptions.RemoveEmptyEntries);
-                                    if (val_1.Length >= 3)
+                                    string[] byteFieldParts = byteValStr.Split(new string[] { " " }, StringSplitOptions.RemoveEmptyEntries);
+                                    if (byteFieldParts.Length >= 3)
                                     {
-                                        uint bitLength = ConvertUtil.ToUInt32(val_1[0]);
-                                        uint lenVal_1 = ConvertUtil.ToUInt32(val_1[1]);
-                                        if (lenVal_1 != (val_1.Length - 2))
+                                        uint bitLength = ConvertUtil.ToUInt32(byteFieldParts[0]);
+                                        uint byteCount = ConvertUtil.ToUInt32(byteFieldParts[1]);
+                                        if (byteCount != (byteFieldParts.Length - 2))
                                         {
                                             _logger.Error("The actual data length of ComParam[{0}] is not equal with the input value!", key);
                                             break;
                                         }
-                                        byte[] arrayUint_1 = new byte[lenVal_1];
-                                        for (int i = 0; i < lenVal_1; i++)
+                                        byte[] byteValues = new byte[byteCount];
+                                        for (int i = 0; i < byteCount; i++)
                                         {
-                                            arrayUint_1[i] = ConvertUtil.ToByte(val_1[i + 2]);
+                                            byteValues[i] = ConvertUtil.ToByte(byteFieldParts[i + 2]);
                                         }
-                                        ByteFieldData byteField = new ByteFieldData(bitLength, lenVal_1, arrayUint_1);
+                                        ByteFieldData byteField = new ByteFieldData(bitLength, byteCount, byteValues);
                                         comParam = new ComParam(key, objId, paramClass, byteField);
                                     }
                                     else
@@ -2713,22 +2713,22 @@ namespace TELDAREL.Devices.PDU.TELDARELInterface
                                     break;
                                 case T_PDU_PT.PDU_PT_LONGFIELD:
                                     string longValStr = comParams[key];
-                                    string[] val_2 = longValStr.Split(new string[] { " " }, StringSplitOptions.RemoveEmptyEntries);
-                                    if (val_2.Length >= 3)
+                                    string[] longFieldParts = longValStr.Split(new string[] { " " }, StringSplitOptions.RemoveEmptyEntries);
+                                    if (longFieldParts.Length >= 3)
                                     {
-                                        uint bitLength = ConvertUtil.ToUInt32(val_2[0]);
-                                        uint lenVal_2 = ConvertUtil.ToUInt32(val_2[1]);
-                                        if (lenVal_2 != (val_2.Length - 2))
+                                        uint bitLength = ConvertUtil.ToUInt32(longFieldParts[0]);
+                                        uint longCount = ConvertUtil.ToUInt32(longFieldParts[1]);
+                                        if (longCount != (longFieldParts.Length - 2))
                                         {
                                             _logger.Error("The actual data length of ComParam[{0}] is not equal with the input value!", key);
                                             break;
                                         }
-                                        uint[] arrayUint_2 = new uint[lenVal_2];
-                                        for (int i = 0; i < lenVal_2; i++)
+                                        uint[] longValues = new uint[longCount];
+                                        for (int i = 0; i < longCount; i++)
                                         {
-                                            arrayUint_2[i] = ConvertUtil.ToUInt32(val_2[i + 2]);
+                                            longValues[i] = ConvertUtil.ToUInt32(longFieldParts[i + 2]);
                                         }
-                                        LongFieldData longField = new LongFieldData(bitLength, lenVal_2, arrayUint_2);
+                                        LongFieldData longField = new LongFieldData(bitLength, longCount, longValues);
                                         comParam = new ComParam(key, objId, paramClass, longField);
                                     }
                                     else
@@ -2738,54 +2738,54 @@ namespace TELDAREL.Devices.PDU.TELDARELInterface
                                     break;
                                 case T_PDU_PT.PDU_PT_STRUCTFIELD:
                                     string structValStr = comParams[key];
-                                    string[] val_3 = structValStr.Split(new string[] { " " }, StringSplitOptions.RemoveEmptyEntries); // structVal = {0x01, 8, 1, 0x55, 0x66, 0x01 ,0x11, 0x21, 0x31, 0x41};
-                                    if (val_3.Length >= 8)
+                                    string[] structFieldParts = structValStr.Split(new string[] { " " }, StringSplitOptions.RemoveEmptyEntries); // structVal = {0x01, 8, 1, 0x55, 0x66, 0x01 ,0x11, 0x21, 0x31, 0x41};
+                                    if (structFieldParts.Length >= 8)
                                     {
-                                        uint structType = ConvertUtil.ToUInt32(val_3[0]);
-                                        uint sizeOfStructByte = ConvertUtil.ToUInt32(val_3[1]);
-                                        uint lenVal_3 = ConvertUtil.ToUInt32(val_3[2]);
+                                        uint structType = ConvertUtil.ToUInt32(structFieldParts[0]);
+                                        uint sizeOfStructByte = ConvertUtil.ToUInt32(structFieldParts[1]);
+                                        uint structCount = ConvertUtil.ToUInt32(structFieldParts[2]);
                                         switch (structType)
                                         {
                                             case 1://session 
-                                                uint actLen1 = (uint)((val_3.Length - 3) / 5);
-                                                if (lenVal_3 != actLen1)
+                                                uint sessionCount = (uint)((structFieldParts.Length - 3) / 5);
+                                                if (structCount != sessionCount)
                                                 {
                                                     _logger.Error("The input value of ComParam[{0}] is invalid!", key);
                                                 }
                                                 else
                                                 {
-                                                    PDU_PARAM_STRUCT_SESS_TIMING[] arraySeStruct = new PDU_PARAM_STRUCT_SESS_TIMING[lenVal_3];
-                                                    for (int i = 0; i < lenVal_3; i++)
+                                                    PDU_PARAM_STRUCT_SESS_TIMING[] arraySeStruct = new PDU_PARAM_STRUCT_SESS_TIMING[structCount];
+                                                    for (int i = 0; i < structCount; i++)
                                                     {
-                                                        arraySeStruct[i].session = ConvertUtil.ToUInt16(val_3[3 + i * 5]);
-                                                        arraySeStruct[i].P2Max_high = ConvertUtil.ToByte(val_3[3 + i * 5 + 1]);
-                                                        arraySeStruct[i].P2Max_low = ConvertUtil.ToByte(val_3[3 + i * 5 + 2]);
-                                                        arraySeStruct[i].P2Star_high = ConvertUtil.ToByte(val_3[3 + i * 5 + 3]);
-                                                        arraySeStruct[i].P2Star_low = ConvertUtil.ToByte(val_3[3 + i * 5 + 4]);
+                                                        arraySeStruct[i].session = ConvertUtil.ToUInt16(structFieldParts[3 + i * 5]);
+                                                        arraySeStruct[i].P2Max_high = ConvertUtil.ToByte(structFieldParts[3 + i * 5 + 1]);
+                                                        arraySeStruct[i].P2Max_low = ConvertUtil.ToByte(structFieldParts[3 + i * 5 + 2]);
+                                                        arraySeStruct[i].P2Star_high = ConvertUtil.ToByte(structFieldParts[3 + i * 5 + 3]);
+                                                        arraySeStruct[i].P2Star_low = ConvertUtil.ToByte(structFieldParts[3 + i * 5 + 4]);
                                                     }
-                                                    StructFieldData structField = new StructFieldData(sizeOfStructByte, lenVal_3, arraySeStruct);
+                                                    StructFieldData structField = new StructFieldData(sizeOfStructByte, structCount, arraySeStruct);
                                                     comParam = new ComParam(key, objId, paramClass, structField);
                                                 }
                                                 break;
                                             case 2://access timing
-                                                uint actLen2 = (uint)((val_3.Length - 3) / 6);
-                                                if (lenVal_3 != actLen2)
+                                                uint accessTimingCount = (uint)((structFieldParts.Length - 3) / 6);
+                                                if (structCount != accessTimingCount)
                                                 {
                                                     _logger.Error("The input value of ComParam[{0}] is invalid!", key);
                                                 }
                                                 else
                                                 {
-                                                    PDU_PARAM_STRUCT_ACCESS_TIMING[] arrayAccStruct = new PDU_PARAM_STRUCT_ACCESS_TIMING[lenVal_3];
-                                                    for (int i = 0; i < lenVal_3; i++)
+                                                    PDU_PARAM_STRUCT_ACCESS_TIMING[] arrayAccStruct = new PDU_PARAM_STRUCT_ACCESS_TIMING[structCount];
+                                                    for (int i = 0; i < structCount; i++)
                                                     {
-                                                        arrayAccStruct[i].P2Min = ConvertUtil.ToByte(val_3[3 + i * 6]);
-                                                        arrayAccStruct[i].P2Max = ConvertUtil.ToByte(val_3[3 + i * 6 + 1]);
-                                                        arrayAccStruct[i].P3Min = ConvertUtil.ToByte(val_3[3 + i * 6 + 2]);
-                                                        arrayAccStruct[i].P3Max = ConvertUtil.ToByte(val_3[3 + i * 6 + 3]);
-                                                        arrayAccStruct[i].P4Min = ConvertUtil.ToByte(val_3[3 + i * 6 + 4]);
-                                                        arrayAccStruct[i].TimingSet = ConvertUtil.ToByte(val_3[3 + i * 6 + 5]);
+                                                        arrayAccStruct[i].P2Min = ConvertUtil.ToByte(structFieldParts[3 + i * 6]);
+                                                        arrayAccStruct[i].P2Max = ConvertUtil.ToByte(structFieldParts[3 + i * 6 + 1]);
+                                                        arrayAccStruct[i].P3Min = ConvertUtil.ToByte(structFieldParts[3 + i * 6 + 2]);
+                                                        arrayAccStruct[i].P3Max = ConvertUtil.ToByte(structFieldParts[3 + i * 6 + 3]);
+                                                        arrayAccStruct[i].P4Min = ConvertUtil.ToByte(structFieldParts[3 + i * 6 + 4]);
+                                                        arrayAccStruct[i].TimingSet = ConvertUtil.ToByte(structFieldParts[3 + i * 6 + 5]);
                                                     }
-                                                    StructFieldData structField = new StructFieldData(sizeOfStructByte, lenVal_3, arrayAccStruct);
+                                                    StructFieldData structField = new StructFieldData(sizeOfStructByte, structCount, arrayAccStruct);
                                                     comParam = new ComParam(key, objId, paramClass, structField);
                                                 }
                                                 break;
@@ -2817,20 +2817,20 @@ namespace TELDAREL.Devices.PDU.TELDARELInterface
                 }
                 _logger.Trace("Set Pdu ComParam successfully...");
                 uint copHandle = 0x00;
-                byte[] inputBytes1 = message;
+                byte[] inputBytes = message;
                 byte[] matchingBuffer = null;
                 CopCtrlData pCopCtrlData = null;
                 bool isBroadcast = true;
                 ExpectedRespData[] expectedMatchingResponse = null;
 
                 expectedMatchingResponse = new ExpectedRespData[2];
-                expectedMatchingResponse[0] = new ExpectedRespData(ExpectedRespType.Positive, 0x01, new byte[] { 0xff }, new byte[] { (byte)(inputBytes1[0] + (uint)0x40) }, null);
+                expectedMatchingResponse[0] = new ExpectedRespData(ExpectedRespType.Positive, 0x01, new byte[] { 0xff }, new byte[] { (byte)(inputBytes[0] + (uint)0x40) }, null);
                 expectedMatchingResponse[1] = new ExpectedRespData(ExpectedRespType.Negative, 0x02, new byte[] { 0xff }, new byte[] { 0x7f }, null);
 
                 pCopCtrlData = new CopCtrlData(0x00, 0x01, 0x01, matchingBuffer, isBroadcast, expectedMatchingResponse); // size = 2, payload= [58,7f], 设定正则回复为0x7f，负则回复为0x7f
 
                 T_PDU_ERROR errorStartCmd = _mvciModule.PduLibraryFunctions.StartComPrimitive(_moduleData.ModuleHandle, (uint)channel.LinkLayerId.Value,
-                                                        T_PDU_COPT.PDU_COPT_SENDRECV, inputBytes1, pCopCtrlData, ref copHandle);
+                                                        T_PDU_COPT.PDU_COPT_SENDRECV, inputBytes, pCopCtrlData, ref copHandle);
                 if (errorStartCmd != T_PDU_ERROR.PDU_STATUS_NOERROR)
                 {
                     _logger.Error("Failed to Send Command. Status = {0}", errorStartCmd.ToString());
