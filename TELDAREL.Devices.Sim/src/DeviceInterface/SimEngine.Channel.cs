@@ -105,26 +105,26 @@ namespace TELDAREL.Devices.Sim.DeviceInterface
             //handle input to 7DF
             if( buildMessageString.StartsWith("000007DF")  )
             {
-                string retMessage1 = buildMessageString.Replace("000007DF", "");
-                string responseByte1 = retMessage1.Substring(0, 2);
+                string replyHex = buildMessageString.Replace("000007DF", "");
+                string serviceIdHex = replyHex.Substring(0, 2);
                 // The first byte after the header is the service id.
-                int responseByteAsInt1 = Convert.ToInt32(responseByte1, 16);
+                int serviceId = Convert.ToInt32(serviceIdHex, 16);
 
                 // A positive reply echoes the service id plus 0x40, so a request for 0x01 becomes
                 // 0x41.
-                responseByteAsInt1 += 64;
+                serviceId += 64;
 
                 // Convert.ToString gives no leading zero, so an id below 0x10 yields one hex digit
                 // and shifts the rest of the string.
-                string modifiedResponseByte1 = Convert.ToString(responseByteAsInt1, 16);
+                string replyServiceIdHex = Convert.ToString(serviceId, 16);
 
-                retMessage1 = modifiedResponseByte1 + retMessage1.Substring(2);
+                replyHex = replyServiceIdHex + replyHex.Substring(2);
 
                 // Functional 0x7DF requests are always answered from 0x748, whatever the request
                 // bytes.
-                retMessage1 = "00000748" + retMessage1;
+                replyHex = "00000748" + replyHex;
 
-                SimMessage response = new SimMessage(retMessage1);
+                SimMessage response = new SimMessage(replyHex);
 
                 _sim = new SimResponses(SimResponses.ResponseType.RespTypeSequence, response, 0);
             }
