@@ -70,9 +70,9 @@ namespace TELDAREL.Messaging.Faults
 
             // Example: 0x9ABC gives B, then (0x1000 >> 12) = 1, then "ABC", which makes "B1ABC".
             // 0x4123 gives "C0123".
-            int grpCln1 = faultCode & 0x3000;
-            int grpCln2 = grpCln1 >> 12;
-            fault.Append(grpCln2);
+            int groupBits = faultCode & 0x3000;
+            int groupDigit = groupBits >> 12;
+            fault.Append(groupDigit);
 
             int dtncCd = faultCode & 0x0FFF;
             // Padding to three upper-case hex digits keeps the code at five characters; for
@@ -86,8 +86,8 @@ namespace TELDAREL.Messaging.Faults
         {
             // Only bits 3-2 of the status byte are used. Example: 0x0C gives "Present" and 0x04
             // gives "Pending".
-            int grpCln1 = faultStatus & 0x0C;
-            switch (grpCln1)
+            int statusBits = faultStatus & 0x0C;
+            switch (statusBits)
             {
                 case 0x00:
                     return "Historic";
