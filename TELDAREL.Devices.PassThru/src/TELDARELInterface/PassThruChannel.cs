@@ -451,9 +451,9 @@ namespace TELDAREL.Devices.PassThru.TELDARELInterface
                     // flag unset and does not throw.
                     if (_config.KeyExists("TimingOverrideReqResp")) 
                     { 
-                        bool tempVal = false; 
-                        bool isValid = bool.TryParse(_config["TimingOverrideReqResp"], out tempVal); 
-                        if (isValid && tempVal == true) 
+                        bool timingOverride = false; 
+                        bool isValid = bool.TryParse(_config["TimingOverrideReqResp"], out timingOverride); 
+                        if (isValid && timingOverride == true) 
                         { 
                             _txFlagValue = _txFlagValue.Union(_txFlags.Parse("WAIT_P3_MIN_ONLY")); 
                         } 
@@ -483,15 +483,15 @@ namespace TELDAREL.Devices.PassThru.TELDARELInterface
                     break;
                 case BusEndPointType.ISO9141_3:
                 case BusEndPointType.ISO14230_5:
-                    bool tempVal = false;
+                    bool handleChecksum = false;
                     bool isValid;
                     if (_config.KeyExists("CommsHandleChecksum")) 
                     { 
                         if (_config["CommsHandleChecksum"] != null)
                         {
-                            isValid = bool.TryParse(_config["CommsHandleChecksum"], out tempVal); 
+                            isValid = bool.TryParse(_config["CommsHandleChecksum"], out handleChecksum); 
                             // When CommsHandleChecksum is true, ISO9141_NO_CHECKSUM is set.
-                            if (isValid  && tempVal)
+                            if (isValid  && handleChecksum)
                             { _connectFlagValue = _connectFlagValue.Union(_connectFlags.Parse("ISO9141_NO_CHECKSUM")); }
                         }
                     }
