@@ -95,17 +95,17 @@ namespace TELDAREL.Messaging.Comms
         {
             if (msg.Length != 0)
             {
-                byte[] tempBytes = new byte[msg.Length*2 - 1];
+                byte[] asciiBytes = new byte[msg.Length*2 - 1];
                 for (int i = 0; i < msg.Length; i++)
                 {
                     if ((msg[i] < 0x20) || (msg[i] > 0x7E))
-                        tempBytes[i*2] = 0x2e;
+                        asciiBytes[i*2] = 0x2e;
                     else
-                        tempBytes[i*2] = msg[i];
+                        asciiBytes[i*2] = msg[i];
                     if (i < msg.Length - 1)
-                        tempBytes[i*2 + 1] = 0x20;
+                        asciiBytes[i*2 + 1] = 0x20;
                 }
-                return Encoding.ASCII.GetString(tempBytes, 0, tempBytes.Length);
+                return Encoding.ASCII.GetString(asciiBytes, 0, asciiBytes.Length);
             }
             return string.Empty;
         }

@@ -309,7 +309,7 @@ namespace TELDAREL.Messaging.DataFormats
             ////////// Iterate the Dictionary Encoding Descriptions//////////
             for (int byteBlock = 1; byteBlock <= _dataEncoding.Count; byteBlock++)
             {
-                string tempStr;
+                string sectionText;
 
                 byte[] dataToProcess = new byte[_dataEncoding[byteBlock].DataLength];
 
@@ -326,29 +326,29 @@ namespace TELDAREL.Messaging.DataFormats
                 switch (_dataEncoding[byteBlock].DataEncoding)
                 {
                     case DataEncodingFormat.ASCII:
-                        teldarelResult = DecodeAscii(dataToProcess, out tempStr);
+                        teldarelResult = DecodeAscii(dataToProcess, out sectionText);
                         break;
 
                     case DataEncodingFormat.UnsignedNumeric:
-                        teldarelResult = DecodeUnsignedNumeric(dataToProcess, out tempStr);
+                        teldarelResult = DecodeUnsignedNumeric(dataToProcess, out sectionText);
                         break;
 
                     case DataEncodingFormat.BinaryCodedDecimal:
-                        teldarelResult = DecodeBcd(dataToProcess, out tempStr);
+                        teldarelResult = DecodeBcd(dataToProcess, out sectionText);
                         break;
 
                     case DataEncodingFormat.Boolean:
-                        teldarelResult = DecodeBoolean(dataToProcess, out tempStr);
+                        teldarelResult = DecodeBoolean(dataToProcess, out sectionText);
                         break;
 
                     default:
-                        teldarelResult = DecodeHex(dataToProcess, out tempStr);
+                        teldarelResult = DecodeHex(dataToProcess, out sectionText);
                         break;
                 }
 
                 if (!teldarelResult.ErrorOccurred)
                 {
-                    sb.Append(tempStr);
+                    sb.Append(sectionText);
                 }
             }
 
