@@ -325,15 +325,15 @@ namespace SYRINEX.ProcessEcuConfiguration
                         ok = ECFControl.Start();
                         if (!ok)
                         {
-                            String tmpResourse = ECFControl.GetLastError();
-                            CommonEvent.WriteLog(0, tmpResourse, LogKind.Error);
+                            String lastError = ECFControl.GetLastError();
+                            CommonEvent.WriteLog(0, lastError, LogKind.Error);
                             
                             Mediator.Publish(SYRINEX.Commons.EventStrings.SYRINEX_DataDefine_LogTrace, CommonEvent.GetString("Soft_ConfigurationError"));
                             ok = false;
                             // On a failure inside Start, the control supplies its own result code
                             // instead of the generic RESULT_ERR_OTHER.
                             SetResultDopValue(ECFControl.GetLastErrorDopValue());
-                            SetErrorInfoDopValue(tmpResourse);
+                            SetErrorInfoDopValue(lastError);
                             errorResourse = ECFControl.GetLastError();
                         }
 
