@@ -755,8 +755,8 @@ namespace SYMELOR.Support.Utilty.Data
                 {
                     return true;
                 }
-                short v = 0;
-                return short.TryParse(o.ToString(), out v);
+                short parsedValue = 0;
+                return short.TryParse(o.ToString(), out parsedValue);
             }
             catch { }
             return false;
@@ -770,8 +770,8 @@ namespace SYMELOR.Support.Utilty.Data
                 {
                     return true;
                 }
-                int v = 0;
-                return int.TryParse(o.ToString(), out v);
+                int parsedValue = 0;
+                return int.TryParse(o.ToString(), out parsedValue);
             }
             catch { }
             return false;
@@ -785,8 +785,8 @@ namespace SYMELOR.Support.Utilty.Data
                 {
                     return true;
                 }
-                long vdwConnString = 0;
-                return long.TryParse(o.ToString(), out vdwConnString);
+                long parsedValue = 0;
+                return long.TryParse(o.ToString(), out parsedValue);
             }
             catch { }
             return false;
@@ -805,8 +805,8 @@ namespace SYMELOR.Support.Utilty.Data
                 {
                     return false;
                 }
-                uint v = 0;
-                return uint.TryParse(o.ToString(), out v);
+                uint parsedValue = 0;
+                return uint.TryParse(o.ToString(), out parsedValue);
             }
             catch { }
             return false;
@@ -820,8 +820,8 @@ namespace SYMELOR.Support.Utilty.Data
                 {
                     return true;
                 }
-                decimal v = 0;
-                return decimal.TryParse(o.ToString(), out v);
+                decimal parsedValue = 0;
+                return decimal.TryParse(o.ToString(), out parsedValue);
             }
             catch { }
             return false;
@@ -835,8 +835,8 @@ namespace SYMELOR.Support.Utilty.Data
                 {
                     return true;
                 }
-                float v = 0;
-                return float.TryParse(o.ToString(), out v);
+                float parsedValue = 0;
+                return float.TryParse(o.ToString(), out parsedValue);
             }
             catch { }
             return false;
