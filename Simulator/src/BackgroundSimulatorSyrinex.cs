@@ -96,19 +96,19 @@ namespace Simulator
             doc.AppendChild(root);
             foreach (KeyValuePair<string, string> ecu in ecuByChannel)
             {
-                XmlElement e = doc.CreateElement("Ecu");
-                e.SetAttribute("name", ecu.Value);
-                e.SetAttribute("channel", ecu.Key);
-                root.AppendChild(e);
+                XmlElement ecuElement = doc.CreateElement("Ecu");
+                ecuElement.SetAttribute("name", ecu.Value);
+                ecuElement.SetAttribute("channel", ecu.Key);
+                root.AppendChild(ecuElement);
             }
             foreach (KeyValuePair<string, Entry> entry in entries)
             {
-                XmlElement e = doc.CreateElement("Response");
-                e.SetAttribute("key", entry.Key);
-                e.SetAttribute("type", entry.Value.Type);
-                e.SetAttribute("repeat", entry.Value.Repeat.ToString());
-                e.InnerText = entry.Value.Response;
-                root.AppendChild(e);
+                XmlElement responseElement = doc.CreateElement("Response");
+                responseElement.SetAttribute("key", entry.Key);
+                responseElement.SetAttribute("type", entry.Value.Type);
+                responseElement.SetAttribute("repeat", entry.Value.Repeat.ToString());
+                responseElement.InnerText = entry.Value.Response;
+                root.AppendChild(responseElement);
             }
             doc.Save(scriptFile);
         }
@@ -165,15 +165,15 @@ namespace Simulator
         /// <summary>"5003" gives "50 03"; an odd last digit stands alone.</summary>
         public static string StringAddBlank(string hex)
         {
-            string s = hex.Replace(" ", "");
+            string digits = hex.Replace(" ", "");
             StringBuilder sb = new StringBuilder();
-            for (int i = 0; i < s.Length; i += 2)
+            for (int i = 0; i < digits.Length; i += 2)
             {
                 if (i > 0)
                 {
                     sb.Append(' ');
                 }
-                sb.Append(s.Substring(i, Math.Min(2, s.Length - i)));
+                sb.Append(digits.Substring(i, Math.Min(2, digits.Length - i)));
             }
             return sb.ToString();
         }

@@ -69,15 +69,15 @@ namespace Simulator
             {
                 return new List<byte>();
             }
-            string s = inS.Replace(" ", "");
-            if (s.Length % 2 != 0)
+            string digits = inS.Replace(" ", "");
+            if (digits.Length % 2 != 0)
             {
-                s = "0" + s;
+                digits = "0" + digits;
             }
             List<string> listStr = new List<string>();
-            for (int i = 0; i < s.Length; i += 2)
+            for (int i = 0; i < digits.Length; i += 2)
             {
-                listStr.Add(s[i].ToString()+ s[i + 1].ToString());
+                listStr.Add(digits[i].ToString()+ digits[i + 1].ToString());
             }
             List<byte> listByte = new List<byte>();
             for (int i = 0; i < listStr.Count; i++)
