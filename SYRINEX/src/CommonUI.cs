@@ -541,15 +541,15 @@ namespace SYRINEX
             dt.Columns.Add(clPlat);
             System.Data.DataColumn clStyle = new System.Data.DataColumn("Style");
             dt.Columns.Add(clStyle);
-            System.Data.DataRow r = dt.NewRow();
+            System.Data.DataRow vehicleRow = dt.NewRow();
             // The vehicle lookup returns null when the resource is not a Vehicle, and the Vin
             // access below then throws.
             CommonEvent.Vehicle Vehicle = Mediator.Publish(EventStrings.SYRINEX_DataDefine_GetProjectResource, EventStrings.Data_Vehicle) as CommonEvent.Vehicle;
-            r["VIN"] = CommonEvent.GetString("Soft_Print_VIN") + ":" + Vehicle.Vin;
-            r["ODOmeter"] = CommonEvent.GetString("Soft_Print_ODOmeter") + ":" + Vehicle.Odo.ToString();
-            r["Platform"] = CommonEvent.GetString("Soft_Print_Platform") + ":" + Vehicle.Plat;
-            r["Style"] = CommonEvent.GetString("Soft_Print_Style") + ":" + Vehicle.Style;
-            dt.Rows.Add(r);
+            vehicleRow["VIN"] = CommonEvent.GetString("Soft_Print_VIN") + ":" + Vehicle.Vin;
+            vehicleRow["ODOmeter"] = CommonEvent.GetString("Soft_Print_ODOmeter") + ":" + Vehicle.Odo.ToString();
+            vehicleRow["Platform"] = CommonEvent.GetString("Soft_Print_Platform") + ":" + Vehicle.Plat;
+            vehicleRow["Style"] = CommonEvent.GetString("Soft_Print_Style") + ":" + Vehicle.Style;
+            dt.Rows.Add(vehicleRow);
             commomReport.DtVehicleBaseInfo = dt;
 
         }
