@@ -563,11 +563,11 @@ namespace TELDAREL.Messaging.Comms
 
         public override bool Equals(object obj)
         {
-            var f = obj as CommsDataStream;
-            if (f == null) return (false);
+            var other = obj as CommsDataStream;
+            if (other == null) return (false);
             // Only the request and the response filter decide equality; replies and status are
             // ignored.
-            if ((!Request.Equals(f.Request)) || (!responseFilter.Equals(f.responseFilter))) return(false);
+            if ((!Request.Equals(other.Request)) || (!responseFilter.Equals(other.responseFilter))) return(false);
             return (true);
         }
 
