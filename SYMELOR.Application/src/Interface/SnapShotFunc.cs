@@ -80,26 +80,26 @@ namespace SYMELOR.Application.Interface
                 }
                 return new ErrorContain();
             }
-            ErrorContain ReturnResult2 = Utility.A5BasicInfo(A5FileItem, out EcuName, out DiagProtocol, out DTCCodeType,
+            ErrorContain StepResult = Utility.A5BasicInfo(A5FileItem, out EcuName, out DiagProtocol, out DTCCodeType,
                                                             out DTCStatusType, out DTCReadType, out MaxNumberOfDIDPackage);
-            if (ReturnResult2.ErrorOccurred)
+            if (StepResult.ErrorOccurred)
             {
-                return new ErrorContain(true, ReturnResult2.ReturnCode);
+                return new ErrorContain(true, StepResult.ReturnCode);
             }
-            ReturnResult2 = Data.A5File_DIDInfo(A5FileItem, ParameterIDs, out DIDInput);
-            if (ReturnResult2.ErrorOccurred)
+            StepResult = Data.A5File_DIDInfo(A5FileItem, ParameterIDs, out DIDInput);
+            if (StepResult.ErrorOccurred)
             {
-                return new ErrorContain(true, ReturnResult2.ReturnCode);
+                return new ErrorContain(true, StepResult.ReturnCode);
             }
-            ReturnResult2 = Diag_Rx_SnapShot(A5FileItem, RxMsg, DIDInput, out DIDResults);
-            if (ReturnResult2.ErrorOccurred)
+            StepResult = Diag_Rx_SnapShot(A5FileItem, RxMsg, DIDInput, out DIDResults);
+            if (StepResult.ErrorOccurred)
             {
-                return new ErrorContain(true, ReturnResult2.ReturnCode);
+                return new ErrorContain(true, StepResult.ReturnCode);
             }
-            ReturnResult2 = Data.A5File_Value(A5FileItem, DIDResults, out Parameters);
-            if (ReturnResult2.ErrorOccurred)
+            StepResult = Data.A5File_Value(A5FileItem, DIDResults, out Parameters);
+            if (StepResult.ErrorOccurred)
             {
-                return new ErrorContain(true, ReturnResult2.ReturnCode);
+                return new ErrorContain(true, StepResult.ReturnCode);
             }
             return new ErrorContain();
         }
