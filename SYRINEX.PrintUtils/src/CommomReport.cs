@@ -289,8 +289,8 @@ namespace SYRINEX.PrintUtils
                 boxMain.Height = (image.Height * (int)textSize * reportDocument.Width / 100 / image.Width);
                 
             }
-            SectionImage image1 = new SectionImage(image);
-            boxMain.AddSection(image1);
+            SectionImage imageSection = new SectionImage(image);
+            boxMain.AddSection(imageSection);
             builder.AddSection(boxMain);
             // A small 6 pt line break adds spacing after each image.
             AddText("\r\n", new System.Drawing.Font("宋体", 6));
