@@ -191,8 +191,8 @@ namespace TELDAREL.Kernel.Configuration
             }
 
             // get all the datalink port parameters
-            XElement port1 = dataLinkSection.Elements().First();
-            foreach (XAttribute attrib in port1.Attributes())
+            XElement firstPort = dataLinkSection.Elements().First();
+            foreach (XAttribute attrib in firstPort.Attributes())
             {
                 _dataLinkParameters.Add(attrib.Name.ToString(), attrib.Value);
                 // This uses Add, so an attribute name that already came from ControlModule throws
