@@ -18,7 +18,7 @@ namespace SYMELOR.Support.Utilty.Windows
         /// <returns></returns>
         public static bool IsHostConnect(string host)
         {
-            bool ret;
+            bool isConnected;
 
             System.Net.NetworkInformation.Ping pingSend = new System.Net.NetworkInformation.Ping();
             try
@@ -27,18 +27,18 @@ namespace SYMELOR.Support.Utilty.Windows
                 // gives false below instead of being thrown.
                 System.Net.NetworkInformation.PingReply reply = pingSend.Send(host, 6200);//第一个参数为ip地址，第二个参数为ping的时间 
                 if (reply.Status == System.Net.NetworkInformation.IPStatus.Success)
-                    ret = true;
+                    isConnected = true;
                 else
-                    ret = false;
+                    isConnected = false;
             }
             catch (Exception ex)
             {
-                ret = false;
+                isConnected = false;
             }
 
             // Reached on both the success and the failure path.
             pingSend.Dispose();
-            return ret;
+            return isConnected;
 
         }
 

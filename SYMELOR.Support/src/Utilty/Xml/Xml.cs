@@ -483,16 +483,16 @@ namespace SYMELOR.Support.Utilty.Xml
                                     if (itemArray.Length == 0)
                                         continue;
 
-                                    foreach (object o in itemArray)
+                                    foreach (object sourceItem in itemArray)
                                     {
                                         // A value-type item is converted to the element type. Any
                                         // other item is built as a new element-type instance and
                                         // filled property by property. Items are copied member by
                                         // member, not shared with the source list.
-                                        bool isValueItem = o.GetType().IsValueType;
-                                        object targetValue = isValueItem ? Data.DataTypes.ObjectToValue(targetProp.PropertyType.GetGenericArguments()[0], o) : Data.DataTypes.GetObject(targetProp.PropertyType.GetGenericArguments()[0]);
+                                        bool isValueItem = sourceItem.GetType().IsValueType;
+                                        object targetValue = isValueItem ? Data.DataTypes.ObjectToValue(targetProp.PropertyType.GetGenericArguments()[0], sourceItem) : Data.DataTypes.GetObject(targetProp.PropertyType.GetGenericArguments()[0]);
                                         if (!isValueItem)
-                                            CopyObject(o, targetValue);
+                                            CopyObject(sourceItem, targetValue);
 
                                         MethodInfo miAdd = targetProp.PropertyType.GetMethod("Add", new[] { targetProp.PropertyType.GetGenericArguments()[0] });
                                         miAdd.Invoke(expertCollection, new[] { targetValue });
@@ -1040,9 +1040,9 @@ namespace SYMELOR.Support.Utilty.Xml
                                     }
                                 }
                             }
-                            foreach (object o in itemArray)
+                            foreach (object item in itemArray)
                             {
-                                string typeName = o.GetType().Name;
+                                string typeName = item.GetType().Name;
                                 // An item's element is named after its runtime type, with a
                                 // trailing "Model" removed. Example: an OrderModel item becomes
                                 // <Order>.
@@ -1053,10 +1053,10 @@ namespace SYMELOR.Support.Utilty.Xml
                                 XmlElement itemElement = GetXmlDocument(parentNode).CreateElement(XmlConvert.EncodeName(typeName));
                                 xmlElement.AppendChild(itemElement);
 
-                                if (o.GetType().IsValueType)
-                                    itemElement.AppendChild(GetXmlDocument(parentNode).CreateTextNode(DataTypes.objectToText(o)));
+                                if (item.GetType().IsValueType)
+                                    itemElement.AppendChild(GetXmlDocument(parentNode).CreateTextNode(DataTypes.objectToText(item)));
                                 else
-                                    CopyObjectToXmlNode(o, itemElement);
+                                    CopyObjectToXmlNode(item, itemElement);
                             }
                         }
                     }
