@@ -294,7 +294,7 @@ namespace Simulator
         //15.1.3 响应脚本文件都支持UTF-8编码格式
         private bool LoadScriptFile()
         {
-            bool ret = true;
+            bool loaded = true;
             try
             {
                 XmlDocument xmlDoc = new XmlDocument();
@@ -374,10 +374,10 @@ namespace Simulator
             }
             catch (Exception)
             {
-                ret = false;
+                loaded = false;
             }
 
-            return ret;
+            return loaded;
         }
 
         private void OnChanged(System.Object source, FileSystemEventArgs e)
@@ -391,10 +391,10 @@ namespace Simulator
 
         private bool IsMatch(String cmd, String pattern)
         {
-            bool ret = false;
+            bool matched = false;
             if (cmd == pattern)
             {
-                ret = true;
+                matched = true;
             }
             else
             {
@@ -406,11 +406,11 @@ namespace Simulator
                     String prefixPattern = pattern.Substring(0, index);
                     if (cmd.Length >= prefixPattern.Length && cmd.Substring(0, prefixPattern.Length) == prefixPattern)
                     {
-                        ret = true;
+                        matched = true;
                     }
                 }
             }
-            return ret;
+            return matched;
         }
     }
 }
