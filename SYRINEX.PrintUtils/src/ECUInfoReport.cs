@@ -36,8 +36,8 @@ namespace SYRINEX.PrintUtils
             object[] args = new object[2];
             // The event fills args[0] with a dictionary. The feature code is only printed when the
             // call returns 0.
-            int ret = (int)Mediator.Publish("DataService/VehicleInformation", args);
-            if (ret == 0)
+            int statusCode = (int)Mediator.Publish("DataService/VehicleInformation", args);
+            if (statusCode == 0)
             {
                 Dictionary<string, string> dict = args[0] as Dictionary<string, string>;
                 AddText(dict["VehicleFeatureCode"]);
