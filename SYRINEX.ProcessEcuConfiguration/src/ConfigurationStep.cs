@@ -238,8 +238,8 @@ namespace SYRINEX.ProcessEcuConfiguration
                         Object[] result = new Object[3];
                         // result[1] and result[2] are filled by the subscriber. A non-zero return
                         // means the vehicle data could not be fetched.
-                        int ret = (int)Mediator.Publish("DataService/VehicleInformation", result);
-                        if (ret != 0)
+                        int statusCode = (int)Mediator.Publish("DataService/VehicleInformation", result);
+                        if (statusCode != 0)
                         {
                             ok = false;
                             SetResultDopValue(RESULT_ERR_OTHER);
