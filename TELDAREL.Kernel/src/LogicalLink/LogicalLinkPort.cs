@@ -919,8 +919,8 @@ namespace TELDAREL.Kernel.LogicalLink
                         if (transaction.ResponseRequired)
                         { //Begin transaction receive
                             CommsMessage response;
-                            TeldarelResult ret = Receive(out response);
-                            if (ret.ErrorOccurred) { transaction.SetErrorDetail(ret); }
+                            TeldarelResult receiveResult = Receive(out response);
+                            if (receiveResult.ErrorOccurred) { transaction.SetErrorDetail(receiveResult); }
                             Rec_Cnt++;
                             // FullResponse is overwritten on each pass; only the last reply is
                             // kept.
@@ -1167,8 +1167,8 @@ namespace TELDAREL.Kernel.LogicalLink
                             _rxTimeout = transaction.CurrentRxTimeout;
 
                             List<CommsMessage> response = new List<CommsMessage>();
-                            TeldarelResult ret = Device.ReceiveMultiple(this, out response);
-                            transaction.SetErrorDetail(ret);
+                            TeldarelResult receiveResult = Device.ReceiveMultiple(this, out response);
+                            transaction.SetErrorDetail(receiveResult);
 
                             // Only the last message of each batch is kept in FullResponse.
                             foreach (CommsMessage itm in response)
