@@ -576,11 +576,11 @@ namespace SYMELOR.Application.Interface
 
                 if (returnData != null)
                 {
-                    string Temp;
+                    string actualData;
 
                     // Takes the parameter's bytes from the first result carrying its DID, not
                     // necessarily from the result at hand.
-                    if (GetActrualData(returnData, DIDResults, out Temp))
+                    if (GetActrualData(returnData, DIDResults, out actualData))
                     {
                         try
                         {
@@ -590,21 +590,21 @@ namespace SYMELOR.Application.Interface
                                 case "ASCII":
                                     ParameterValue asciiValue = new ParameterValue();
                                     asciiValue.ParameterID = returnData.ParameterID;
-                                    asciiValue.Value = CalcASCIIValue(Temp, returnData.ParameterID);
+                                    asciiValue.Value = CalcASCIIValue(actualData, returnData.ParameterID);
                                     Parameter.Add(asciiValue);
                                     break;
 
                                 case "HEX":
                                     ParameterValue hexValue = new ParameterValue();
                                     hexValue.ParameterID = returnData.ParameterID;
-                                    hexValue.Value = Temp;
+                                    hexValue.Value = actualData;
                                     Parameter.Add(hexValue);
                                     break;
 
                                 case "BCD":
                                     ParameterValue bcdValue = new ParameterValue();
                                     bcdValue.ParameterID = returnData.ParameterID;
-                                    bcdValue.Value = Temp;
+                                    bcdValue.Value = actualData;
                                     Parameter.Add(bcdValue);
                                     break;
 
@@ -612,7 +612,7 @@ namespace SYMELOR.Application.Interface
                                     ParameterValue unmValue = new ParameterValue();
                                     unmValue.ParameterID = returnData.ParameterID;
                                     unmValue.Unit_Kw = returnData.UnitName_Kw;
-                                    unmValue.Value = CalcUNMValue(Temp, returnData.Factor, returnData.Offset, returnData.DecimalNumber, returnData.DiscretValuesobj);
+                                    unmValue.Value = CalcUNMValue(actualData, returnData.Factor, returnData.Offset, returnData.DecimalNumber, returnData.DiscretValuesobj);
                                     Parameter.Add(unmValue);
                                     break;
 
@@ -620,28 +620,28 @@ namespace SYMELOR.Application.Interface
                                     ParameterValue snmValue = new ParameterValue();
                                     snmValue.ParameterID = returnData.ParameterID;
                                     snmValue.Unit_Kw = returnData.UnitName_Kw;
-                                    snmValue.Value = CalcSNMValue(Temp, returnData.Factor, returnData.Offset, returnData.DecimalNumber, returnData.DiscretValuesobj);
+                                    snmValue.Value = CalcSNMValue(actualData, returnData.Factor, returnData.Offset, returnData.DecimalNumber, returnData.DiscretValuesobj);
                                     Parameter.Add(snmValue);
                                     break;
 
                                 case "DATE":
                                     ParameterValue dateValue = new ParameterValue();
                                     dateValue.ParameterID = returnData.ParameterID;
-                                    dateValue.Value = CalcDATEValue(Temp, returnData.ParameterID);
+                                    dateValue.Value = CalcDATEValue(actualData, returnData.ParameterID);
                                     Parameter.Add(dateValue);
                                     break;
 
                                 case "TIME":
                                     ParameterValue timeValue = new ParameterValue();
                                     timeValue.ParameterID = returnData.ParameterID;
-                                    timeValue.Value = CalcTIMEValue(Temp, returnData.ParameterID);
+                                    timeValue.Value = CalcTIMEValue(actualData, returnData.ParameterID);
                                     Parameter.Add(timeValue);
                                     break;
 
                                 case "MCB":
                                     ParameterValue mcbValue = new ParameterValue();
                                     mcbValue.ParameterID = returnData.ParameterID;
-                                    mcbValue.Value = CalcMCBValue(Temp, returnData.BitMask, returnData.DiscretValuesobj);
+                                    mcbValue.Value = CalcMCBValue(actualData, returnData.BitMask, returnData.DiscretValuesobj);
                                     Parameter.Add(mcbValue);
                                     break;
                             }
