@@ -1280,14 +1280,14 @@ namespace VDS.Utils
                                     {
                                         if (key == subNode.Code)
                                         {
-                                            string str = GetKeywordDispText(vKeyword, language, vehicleModel);
+                                            string keywordText = GetKeywordDispText(vKeyword, language, vehicleModel);
                                             if (string.IsNullOrEmpty(sValu))
                                             {
-                                                sValu = str;
+                                                sValu = keywordText;
                                             }
                                             else
                                             {
-                                                sValu += " " + str;
+                                                sValu += " " + keywordText;
                                             }
                                         }
                                     }
@@ -1411,14 +1411,14 @@ namespace VDS.Utils
                                     {
                                         if (key == subNode.Code)
                                         {
-                                            string str = GetKeywordDispText(vKeyword, language, vehicleModel, type);
+                                            string keywordText = GetKeywordDispText(vKeyword, language, vehicleModel, type);
                                             if (string.IsNullOrEmpty(sValu))
                                             {
-                                                sValu = str;
+                                                sValu = keywordText;
                                             }
                                             else
                                             {
-                                                sValu += " " + str;
+                                                sValu += " " + keywordText;
                                             }
                                         }
                                     }

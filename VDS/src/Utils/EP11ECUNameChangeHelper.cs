@@ -42,7 +42,7 @@ namespace VDS.Utils
 
         public static void lblReSet(Label controlCtrl)
         {
-            string str = string.Empty;
+            string line = string.Empty;
             string maxLengthStr = string.Empty;
             int iMaxStrCount = 0;     // 初期化長さ
             float iMaxStrLength = 0; // 初期化ピクセル長さ
@@ -66,13 +66,13 @@ namespace VDS.Utils
                 foreach (var item in newText.Split('\n'))
                 {
                     // 改行されたテキストを処理する
-                    str = item;
+                    line = item;
                     // The widest line is picked by character count, not pixels, so a shorter line
                     // with wider glyphs can be under-measured.
-                    if (str.Length > iMaxStrCount)
+                    if (line.Length > iMaxStrCount)
                     {
-                        iMaxStrCount = str.Length;
-                        maxLengthStr = str;
+                        iMaxStrCount = line.Length;
+                        maxLengthStr = line;
                     }
                     // A fresh Graphics is created and disposed on each pass; only the last
                     // measurement, of the longest line, is used.

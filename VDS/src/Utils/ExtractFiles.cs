@@ -14,14 +14,14 @@ namespace VDS.Utils
             try
             {
                 string strDirpath = VDSCore.VdsExeDirectory;
-                string path2 = Path.GetFullPath(Path.Combine(strDirpath, @"../VDSCommon/Dataset/"));
+                string datasetDir = Path.GetFullPath(Path.Combine(strDirpath, @"../VDSCommon/Dataset/"));
                 string cabFilePath = Path.GetFullPath(Path.Combine(strDirpath, @"../VDSCommon/Dataset/" + filePathName));
                 //如果数据集不在不需要解压
                 if (File.Exists(cabFilePath))
                 {
                     Extract myCab = new Extract();
                     myCab.SetDecryptionKey("");//加密字符为空
-                    myCab.ExtractFile(cabFilePath, path2); //解压缩指定文件
+                    myCab.ExtractFile(cabFilePath, datasetDir); //解压缩指定文件
                 }
             }
             catch (System.Exception)

@@ -293,9 +293,9 @@ namespace VDS.Utils
                 vehicle.Platform = featureKeyParser.Platform;
                 vehicle.Year = featureKeyParser.Year;
             }
-            catch (Exception ex2)
+            catch (Exception ex)
             {
-                Console.WriteLine(ex2.Message);
+                Console.WriteLine(ex.Message);
                 vehicle.IdentifyType = VDS.Units.IdentifyType.None;
             }
             if (VDSCenter.usingA2())

@@ -2146,17 +2146,17 @@ namespace VDS.Utils
             string url = @"data\VehicleIdent\VehicleO2OScan.xml";
             XmlDocument xDoc = new XmlDocument();
             xDoc.Load(url);
-            XmlNode list = xDoc.DocumentElement;
-            foreach (XmlNode node in list.ChildNodes)
+            XmlNode root = xDoc.DocumentElement;
+            foreach (XmlNode node in root.ChildNodes)
             {
                 if (node.NodeType == XmlNodeType.Element)
                 {
-                    var a = (XmlElement)node;
+                    var vehicleElement = (XmlElement)node;
                     VehicleMatch vh = new VehicleMatch();
-                    vh.VehicleCountry = a.GetElementsByTagName("country").Item(0).InnerText;
-                    vh.VehicleBrand = a.GetElementsByTagName("brand").Item(0).InnerText;
-                    vh.VehiclePlatform = a.GetElementsByTagName("platForm").Item(0).InnerText;
-                    vh.IsOnline = a.GetElementsByTagName("distinguishMethod").Item(0).InnerText;
+                    vh.VehicleCountry = vehicleElement.GetElementsByTagName("country").Item(0).InnerText;
+                    vh.VehicleBrand = vehicleElement.GetElementsByTagName("brand").Item(0).InnerText;
+                    vh.VehiclePlatform = vehicleElement.GetElementsByTagName("platForm").Item(0).InnerText;
+                    vh.IsOnline = vehicleElement.GetElementsByTagName("distinguishMethod").Item(0).InnerText;
                     vehicleMatches.Add(vh);
                 }
             }
@@ -2170,19 +2170,19 @@ namespace VDS.Utils
             string url = @"data\VehicleIdent\CountryMapper.xml";
             XmlDocument xDoc = new XmlDocument();
             xDoc.Load(url);
-            XmlNode list = xDoc.DocumentElement;
-            foreach (XmlNode node in list.ChildNodes)//<language value="ZH">
+            XmlNode root = xDoc.DocumentElement;
+            foreach (XmlNode languageNode in root.ChildNodes)//<language value="ZH">
             {
-                foreach (XmlNode node1 in node.ChildNodes)//<country inname="CDC" outname="国产乘用车">
+                foreach (XmlNode countryNode in languageNode.ChildNodes)//<country inname="CDC" outname="国产乘用车">
                 {
-                    foreach (XmlNode node2 in node1.ChildNodes)//<brand inname="EXPR" outname="新迈锐宝"/>
+                    foreach (XmlNode brandNode in countryNode.ChildNodes)//<brand inname="EXPR" outname="新迈锐宝"/>
                     {
                         languageTranslation lt = new languageTranslation();
-                        lt.Language = ((XmlElement)node).GetAttribute("value");
-                        lt.CountryInname = ((XmlElement)node1).GetAttribute("inName");
-                        lt.CountryOutname = ((XmlElement)node1).GetAttribute("outName");
-                        lt.BrandInname = ((XmlElement)node2).GetAttribute("inName");
-                        lt.BrandOutname = ((XmlElement)node2).GetAttribute("outName");
+                        lt.Language = ((XmlElement)languageNode).GetAttribute("value");
+                        lt.CountryInname = ((XmlElement)countryNode).GetAttribute("inName");
+                        lt.CountryOutname = ((XmlElement)countryNode).GetAttribute("outName");
+                        lt.BrandInname = ((XmlElement)brandNode).GetAttribute("inName");
+                        lt.BrandOutname = ((XmlElement)brandNode).GetAttribute("outName");
                         viList.Add(lt);
                     }
                 }

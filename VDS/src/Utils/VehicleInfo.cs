@@ -127,13 +127,13 @@ namespace VDS.Utils
             var brand = BaseConfig.ApplicationConfig.VdsBrand;
             var request = new { vin, session, language, country, brand };
             var response = WebConn.GetResponse("getEcuHardWareNoList", request, 0);
-            EcuListAndA5A6 obj = JsonConvert.DeserializeObject<EcuListAndA5A6>(response);
+            EcuListAndA5A6 ecuHardwareList = JsonConvert.DeserializeObject<EcuListAndA5A6>(response);
             ecus_Hd = new Dictionary<string, Ecus_Hd>();
-            if (obj != null && obj.ecus!=null)
+            if (ecuHardwareList != null && ecuHardwareList.ecus!=null)
             {
-                if ((obj.ecus.ecu.Count) > 0)
+                if ((ecuHardwareList.ecus.ecu.Count) > 0)
                 {
-                    foreach (Ecu item in obj.ecus.ecu)
+                    foreach (Ecu item in ecuHardwareList.ecus.ecu)
                     {
                         if (!string.IsNullOrEmpty(item.ecuName) && item.logistics != null)
                         {
