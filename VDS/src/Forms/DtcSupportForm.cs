@@ -232,9 +232,9 @@ namespace VDS.Forms
                     this.buttonConfirm.Enabled = true;
                 }
             }
-            catch (Exception ex2)
+            catch (Exception ex)
             {
-                MessageBox.Show(ex2.StackTrace);
+                MessageBox.Show(ex.StackTrace);
             }
         }
 

@@ -226,7 +226,7 @@ namespace VDS.Forms
         {
             try
             {
-                string str = (sender as TextBox).Text;
+                string filterText = (sender as TextBox).Text;
 
                 // Caches the current root nodes by text before the tree is cleared, so nodes
                 // hidden by an earlier filter can be restored. Only the first root with a given
@@ -239,14 +239,14 @@ namespace VDS.Forms
                     }
                 }
 
-                if (!string.IsNullOrEmpty(str))
+                if (!string.IsNullOrEmpty(filterText))
                 {
                     treeView1.Nodes.Clear();
                     foreach (var item in displayItems.Values)
                     {
                         // Filters the top level only, and the match is case-sensitive. The same
                         // node objects are added back, so their check state and children are kept.
-                        if (item.Text.Contains(str))
+                        if (item.Text.Contains(filterText))
                         {
                             treeView1.Nodes.Add(item);
                         }

@@ -93,15 +93,15 @@ namespace VDS.Forms
             dt.Columns.Add(dcECUName);
             dt.Columns.Add(dcHDNumber);
 
-            foreach (string str in hdList)
+            foreach (string entry in hdList)
             {
                 // Each hdList entry is split on commas as "name,number", so "ABS,12345" gives
                 // ECU_Name "ABS" and HD_Number "12345". Parts past the second are ignored, and an
                 // entry without a comma throws.
-                string[] item = str.Split(',');
+                string[] parts = entry.Split(',');
                 DataRow dr = dt.NewRow();
-                dr[0] = item[0];
-                dr[1] = item[1];
+                dr[0] = parts[0];
+                dr[1] = parts[1];
                 dt.Rows.Add(dr);
                 // The combo shows HD_Number and reports ECU_Name as SelectedValue. With an empty
                 // hdList it gets no data source, so OK does nothing.

@@ -127,19 +127,19 @@ namespace VDS.Forms
         {
             if (str.Equals("first"))
             {
-                CheckBox ch1 = new CheckBox();
-                ch1.Text = "";
-                ch1.Anchor = (AnchorStyles.Top | AnchorStyles.Bottom);
-                ch1.AutoSize = true;
-                ch1.BackColor = Color.Transparent;
-                ch1.Location = new Point(188, 11);
-                ch1.Margin = new Padding(0);
-                ch1.Size = new Size(15, 14);
-                ch1.UseVisualStyleBackColor = true;
-                ch1.Checked = true;
-                ch1.Name = "first";
-                ch1.Enabled = false;
-                myTable.Controls.Add(ch1, 0, 1);
+                CheckBox firstCheckBox = new CheckBox();
+                firstCheckBox.Text = "";
+                firstCheckBox.Anchor = (AnchorStyles.Top | AnchorStyles.Bottom);
+                firstCheckBox.AutoSize = true;
+                firstCheckBox.BackColor = Color.Transparent;
+                firstCheckBox.Location = new Point(188, 11);
+                firstCheckBox.Margin = new Padding(0);
+                firstCheckBox.Size = new Size(15, 14);
+                firstCheckBox.UseVisualStyleBackColor = true;
+                firstCheckBox.Checked = true;
+                firstCheckBox.Name = "first";
+                firstCheckBox.Enabled = false;
+                myTable.Controls.Add(firstCheckBox, 0, 1);
             }
         }
 
