@@ -333,12 +333,12 @@ namespace VDS.PDIReports
                             {
                                 foreach (var item in dtcInfo.snapshotResult.vecArraySnapshotParam)
                                 {
-                                    var row4 = snapshotInfoTable.NewRow();
-                                    row4["Col1"] = snapshotIndex++;
-                                    row4["Col2"] = item.label;
-                                    row4["Col3"] = item.value;
-                                    row4["Col4"] = item.valueUnit;
-                                    snapshotInfoTable.Rows.Add(row4);
+                                    var snapshotRow = snapshotInfoTable.NewRow();
+                                    snapshotRow["Col1"] = snapshotIndex++;
+                                    snapshotRow["Col2"] = item.label;
+                                    snapshotRow["Col3"] = item.value;
+                                    snapshotRow["Col4"] = item.valueUnit;
+                                    snapshotInfoTable.Rows.Add(snapshotRow);
                                 }
                             }
 
@@ -512,8 +512,8 @@ namespace VDS.PDIReports
 
                 // Only NUL characters at the two ends are trimmed. NUL characters inside the text
                 // would still make LoadXml throw.
-                string str = sbNew.ToString().Trim(new[] { '\0' });
-                string xmlString = UXMLFormat.FormatXml(str);
+                string trimmedXml = sbNew.ToString().Trim(new[] { '\0' });
+                string xmlString = UXMLFormat.FormatXml(trimmedXml);
                 string desktopDir = Environment.GetFolderPath(Environment.SpecialFolder.DesktopDirectory);
                 desktopDir += @"\VDS_ScanReport";
 
@@ -689,8 +689,8 @@ namespace VDS.PDIReports
                     }
                 }
 
-                string str = sbNew.ToString().Trim(new[] { '\0' });
-                string xmlString = UXMLFormat.FormatXml(str);
+                string trimmedXml = sbNew.ToString().Trim(new[] { '\0' });
+                string xmlString = UXMLFormat.FormatXml(trimmedXml);
                 // On abroad platforms the XML is built and formatted but never saved.
                 if (!IdentifyPlat.IsAbroad())
                 {

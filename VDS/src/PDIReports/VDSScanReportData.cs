@@ -68,23 +68,23 @@ namespace VDS.PDIReports
         {
             get
             {
-                StringBuilder str = new StringBuilder();
-                str.Append(" ");
-                str.Append(VDS.Version.VDS.Instance.VDSVersion);
-                str.Append(".");
-                str.Append(VDS.Version.VehicleData.Instance.VehicleDataVersion);
-                str.Append(".");
-                str.Append(VDS.Version.ELC.Instance.ELCVersion);
-                str.Append(".");
-                str.Append(VDS.Version.Dataset.Instance.DatasetVersion);
+                StringBuilder versionText = new StringBuilder();
+                versionText.Append(" ");
+                versionText.Append(VDS.Version.VDS.Instance.VDSVersion);
+                versionText.Append(".");
+                versionText.Append(VDS.Version.VehicleData.Instance.VehicleDataVersion);
+                versionText.Append(".");
+                versionText.Append(VDS.Version.ELC.Instance.ELCVersion);
+                versionText.Append(".");
+                versionText.Append(VDS.Version.Dataset.Instance.DatasetVersion);
                 String patchVersion = VDS.Version.VDS.Instance.PatchVersion;
                 if (patchVersion != null)
                 {
                     // The patch suffix is added only when PatchVersion is not null, so an empty
                     // string still adds " Patch ".
-                    str.AppendFormat("" + " {0} {1}", "Patch", patchVersion);
+                    versionText.AppendFormat("" + " {0} {1}", "Patch", patchVersion);
                 }
-                return str.ToString();
+                return versionText.ToString();
             }
         }
 
