@@ -599,44 +599,44 @@ namespace VDS.ProgramAndCode
                                 XmlElement writeElement = xmlResult.CreateElement("DataBlock");
                                 if (tempHexaResult.galberaResult == 0)
                                 {
-                                    string cc = tempHexaResult.hexaString.Substring(writeTempReq.Length);
-                                    if (cc.Length > numberOfBytes * 2)
+                                    string readValue = tempHexaResult.hexaString.Substring(writeTempReq.Length);
+                                    if (readValue.Length > numberOfBytes * 2)
                                     {
-                                        currentValue = cc.Substring(0,numberOfBytes*2);
+                                        currentValue = readValue.Substring(0,numberOfBytes*2);
                                     }
                                     else
                                     {
-                                        currentValue = cc; 
+                                        currentValue = readValue; 
                                     }
                                 }
                                 GetWriteResultFile(writeElement, writeTempReq, tempHexaResult, 1);
 
                                 //获取设备中掩码对应的数据
-                                string temp0 = string.Empty;
-                                string temp2 = string.Empty;
+                                string invertedMask = string.Empty;
+                                string writeValue = string.Empty;
                                 if (mask.Replace("0", "").Trim() != "")
                                 {
-                                    temp0 = VDSCenter.HexSec2Opposite(VDSCore.HexStr2Sec(mask));
-                                    temp2 = VDSCenter.HexStr2Sixteen(VDSCenter.HexSecAddSec(VDSCore.HexStr2Sec(VDSCenter.SecAndSec(currentValue, VDSCenter.HexStr2Sixteen(temp0))), VDSCore.HexStr2Sec(dataBytes)));
-                                    if (temp2.Length < numberOfBytes * 2)
+                                    invertedMask = VDSCenter.HexSec2Opposite(VDSCore.HexStr2Sec(mask));
+                                    writeValue = VDSCenter.HexStr2Sixteen(VDSCenter.HexSecAddSec(VDSCore.HexStr2Sec(VDSCenter.SecAndSec(currentValue, VDSCenter.HexStr2Sixteen(invertedMask))), VDSCore.HexStr2Sec(dataBytes)));
+                                    if (writeValue.Length < numberOfBytes * 2)
                                     {
-                                        int intTemp = numberOfBytes * 2 - temp2.Length;
-                                        string tempStr = "";
-                                        for (int i = 0; i < intTemp; i++)
+                                        int padLength = numberOfBytes * 2 - writeValue.Length;
+                                        string padding = "";
+                                        for (int i = 0; i < padLength; i++)
                                         {
-                                            tempStr = tempStr + "0";
+                                            padding = padding + "0";
                                         }
-                                        temp2 = tempStr + temp2;
+                                        writeValue = padding + writeValue;
                                     }
                                 }
                                 else
                                 {
-                                    temp2 = currentValue;
+                                    writeValue = currentValue;
                                 }
-                                if (currentValue != temp2) //特殊处理（当设备中的特征码与配置中的一致时，不用反复刷新）
+                                if (currentValue != writeValue) //特殊处理（当设备中的特征码与配置中的一致时，不用反复刷新）
                                 {
-                                    string temp3 = temp2;
-                                    temp2 = string.Format("{0}{1}{2}", protocolService1, blockNO, temp2);
+                                    string expectedValue = writeValue;
+                                    writeValue = string.Format("{0}{1}{2}", protocolService1, blockNO, writeValue);
                                     GALBERAHexaResult tempHexaResultWrite;
                                     if (VDSCenter.Vehicle.InternalModel.Equals("IP22EU") && family.Equals("EMS") && blockNO.Equals("C050"))
                                     {
@@ -649,13 +649,13 @@ namespace VDS.ProgramAndCode
                                             ReqSeed = "2705",
                                             AlgorithmNum = 3
                                         };
-                                        tempHexaResultWrite = WriteProgramingModeParaMeterHexa(family, ecuName, temp2, spECU);
+                                        tempHexaResultWrite = WriteProgramingModeParaMeterHexa(family, ecuName, writeValue, spECU);
                                     }
                                     else
                                     {
-                                        tempHexaResultWrite = VDSCore.MiddleWare.GALBERAHexa(family, ecuName, temp2, false);
+                                        tempHexaResultWrite = VDSCore.MiddleWare.GALBERAHexa(family, ecuName, writeValue, false);
                                     }
-                                    GetWriteResultFile(writeElement, temp2, tempHexaResultWrite, 2);
+                                    GetWriteResultFile(writeElement, writeValue, tempHexaResultWrite, 2);
                                     if (VDSCenter.Vehicle.InternalModel.Equals("BP13") && family.Equals("EMS") && blockNO.Equals("A8"))
                                     {
                                         VDSCore.MiddleWare.GALBERAHexa(family, ecuName, "31FB", false);
@@ -691,7 +691,7 @@ namespace VDS.ProgramAndCode
                                     {
                                         currentValue = "";
                                     }
-                                    if (currentValue == temp3)
+                                    if (currentValue == expectedValue)
                                     {
                                         GetWriteResultFile(writeElement, writeTempReq, tempHexaResult, 3);
                                     }
@@ -744,7 +744,7 @@ namespace VDS.ProgramAndCode
                                 XmlElement writeStatusElement = xmlResult.CreateElement("WriteStatus");
                                 if (currentValue != dataBytes)
                                 {
-                                    string temp0 = string.Format("{0}{1}{2}", protocolService1, blockNO, dataBytes);
+                                    string writeRequest = string.Format("{0}{1}{2}", protocolService1, blockNO, dataBytes);
                                     GALBERAHexaResult tempHexaResultWrite = null;
                                     if (VDSCenter.Vehicle.InternalModel.Equals("IP22EU") && family.Equals("ECM") && blockNO.Equals("C050"))
                                     {
@@ -757,7 +757,7 @@ namespace VDS.ProgramAndCode
                                             ReqSeed = "2705",
                                             AlgorithmNum = 3
                                         };
-                                        tempHexaResultWrite = WriteProgramingModeParaMeterHexa(family, ecuName, temp0, spECU);
+                                        tempHexaResultWrite = WriteProgramingModeParaMeterHexa(family, ecuName, writeRequest, spECU);
                                     }
                                     else
                                     {
@@ -791,21 +791,21 @@ namespace VDS.ProgramAndCode
                                                 }
                                                 else
                                                 {
-                                                    tempHexaResultWrite = VDSCore.MiddleWare.GALBERAHexa(family, ecuName, temp0, false);
+                                                    tempHexaResultWrite = VDSCore.MiddleWare.GALBERAHexa(family, ecuName, writeRequest, false);
                                                 }
                                                 VDSCore.MiddleWare.GALBERAHexa(family, ecuName, "1101", false);
                                             }
                                             else
                                             {
-                                                tempHexaResultWrite = VDSCore.MiddleWare.GALBERAHexa(family, ecuName, temp0, false);
+                                                tempHexaResultWrite = VDSCore.MiddleWare.GALBERAHexa(family, ecuName, writeRequest, false);
                                             }
                                         }
                                         else
                                         {
-                                            tempHexaResultWrite = VDSCore.MiddleWare.GALBERAHexa(family, ecuName, temp0, false);
+                                            tempHexaResultWrite = VDSCore.MiddleWare.GALBERAHexa(family, ecuName, writeRequest, false);
                                         }
                                     }
-                                    GetWriteResultFile(writeElement, temp0, tempHexaResultWrite, 2);
+                                    GetWriteResultFile(writeElement, writeRequest, tempHexaResultWrite, 2);
                                     if (VDSCenter.Vehicle.InternalModel.Equals("BP13") && family.Equals("EMS") && blockNO.Equals("A8"))
                                     {
                                         VDSCore.MiddleWare.GALBERAHexa(family, ecuName, "31FB", false);

@@ -1280,7 +1280,7 @@ namespace VDS.ProgramAndCode
 
             GALBERAHexaResult hexaResult;
 
-            StringBuilder str = new StringBuilder();
+            StringBuilder dataBuilder = new StringBuilder();
 
 
             foreach (var item in readReqTypes)
@@ -1289,7 +1289,7 @@ namespace VDS.ProgramAndCode
 
                 if (hexaResult.hexaString != null && hexaResult.hexaString.StartsWith("A0"))
                 {
-                    str.Append(hexaResult.hexaString.Substring(2));
+                    dataBuilder.Append(hexaResult.hexaString.Substring(2));
                 }
                 else
                 {
@@ -1297,7 +1297,7 @@ namespace VDS.ProgramAndCode
                 }
             }
 
-            var data = str.ToString();
+            var data = dataBuilder.ToString();
 
             //求校验值
 
@@ -1315,9 +1315,9 @@ namespace VDS.ProgramAndCode
             {
                 if (i + 2 <= data.Length)
                 {
-                    int temp = Convert.ToInt32(data.Substring(i, 2), 16);
+                    int byteValue = Convert.ToInt32(data.Substring(i, 2), 16);
 
-                    chksm = chksm ^ temp;
+                    chksm = chksm ^ byteValue;
                 }
             }
 

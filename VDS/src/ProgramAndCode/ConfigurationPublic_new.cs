@@ -1010,7 +1010,7 @@ namespace VDS.ProgramAndCode
         public static string GetAbsolutePath(string relativePath)
         {
             string absolutePath = string.Empty;
-            string current = AppDomain.CurrentDomain.BaseDirectory;
+            string baseDirectory = AppDomain.CurrentDomain.BaseDirectory;
             // Each leading "..\" removes one folder from the base directory. Example: base
             // "C:\A\B\" with "..\Data\" gives "C:\A\Data\". A path without "..\" is simply
             // appended to the base.
@@ -1019,10 +1019,10 @@ namespace VDS.ProgramAndCode
                 relativePath = relativePath.Substring(3);
                 // The base directory ends with "\". The first Remove drops it, so LastIndexOf
                 // finds the separator before the last folder.
-                current = current.Remove(current.Length - 1);
-                current = current.Remove(current.LastIndexOf(@"\") + 1);
+                baseDirectory = baseDirectory.Remove(baseDirectory.Length - 1);
+                baseDirectory = baseDirectory.Remove(baseDirectory.LastIndexOf(@"\") + 1);
             }
-            return current + relativePath;
+            return baseDirectory + relativePath;
         }
 
         public static string GetFileName(string vehicleMode, string key)
@@ -1090,25 +1090,25 @@ namespace VDS.ProgramAndCode
                         fm.Index = node.Attributes["index"].Value;
                         fm.FeatureType = node.Attributes["featureType"].Value;
                         fm.GroupSize = node.Attributes["groupSize"].Value;
-                        foreach (XmlNode node1 in node.SelectNodes("Feature"))
+                        foreach (XmlNode featureNode in node.SelectNodes("Feature"))
                         {
                             NewFeature nf = new NewFeature();
-                            nf.Code = node1.Attributes["code"].Value;
-                            nf.Keyword = node1.Attributes["keyword"].Value;
-                            nf.Mask = node1.Attributes["mask"].Value;
-                            nf.Config = node1.Attributes["config"].Value;
+                            nf.Code = featureNode.Attributes["code"].Value;
+                            nf.Keyword = featureNode.Attributes["keyword"].Value;
+                            nf.Mask = featureNode.Attributes["mask"].Value;
+                            nf.Config = featureNode.Attributes["config"].Value;
                             // description and comments are optional and default to empty text.
-                            if (node1.Attributes["description"] != null)
+                            if (featureNode.Attributes["description"] != null)
                             {
-                                nf.Description = node1.Attributes["description"].Value;
+                                nf.Description = featureNode.Attributes["description"].Value;
                             }
                             else
                             {
                                 nf.Description = "";
                             }
-                            if (node1.Attributes["comments"] != null)
+                            if (featureNode.Attributes["comments"] != null)
                             {
-                                nf.Comments = node1.Attributes["comments"].Value;
+                                nf.Comments = featureNode.Attributes["comments"].Value;
                             }
                             else
                             {

@@ -412,7 +412,7 @@ namespace VDS.ProgramAndCode
             string[] outstr = new string[len];
             for (int s = 0; s < len; s++)
             {
-                System.Collections.ArrayList tempstr1 = new ArrayList();
+                System.Collections.ArrayList valueGroup = new ArrayList();
                 outstr[s] = tempstr[s];
                 // Every input value, valid or not, gets a group. This scan is quadratic in the
                 // number of entries.
@@ -420,23 +420,23 @@ namespace VDS.ProgramAndCode
                 {
                     if (outstr[s].ToString() == tempstr[q])
                     {
-                        tempstr1.Add(tempstr[q]);
+                        valueGroup.Add(tempstr[q]);
                     }
 
                 }
                 // Each position adds its group, then removes it again if an equal group already
                 // exists. The new group matches itself, so a count above 1 means a duplicate. For
                 // example, ["A","B","A"] gives {"0":[A,A], "1":[B]}.
-                _Times.Add(s.ToString(), tempstr1);
-                int temp = 0;
-                foreach (var a in _Times.Values)
+                _Times.Add(s.ToString(), valueGroup);
+                int matchCount = 0;
+                foreach (var existingGroup in _Times.Values)
                 {
-                    if (JUdgeList(a, tempstr1))
+                    if (JUdgeList(existingGroup, valueGroup))
                     {
-                        temp++;
+                        matchCount++;
                     }
                 }
-                if (temp > 1)
+                if (matchCount > 1)
                 {
                     _Times.Remove(s.ToString());
                 }
@@ -454,38 +454,38 @@ namespace VDS.ProgramAndCode
         {
             // Two empty lists return false. Groups built by JudgeFK always contain at least their
             // own value, so this does not arise there.
-            bool len = false;
-            string[] temp = new string[_temp.Count];
-            string[] temp1 = new string[templist.Count];
-            for (int i = 0; i < temp.Length; i++)
+            bool isSame = false;
+            string[] firstValues = new string[_temp.Count];
+            string[] secondValues = new string[templist.Count];
+            for (int i = 0; i < firstValues.Length; i++)
             {
-                temp[i] = _temp[i].ToString();
+                firstValues[i] = _temp[i].ToString();
             }
 
-            for (int i = 0; i < temp1.Length; i++)
+            for (int i = 0; i < secondValues.Length; i++)
             {
-                temp1[i] = templist[i].ToString();
+                secondValues[i] = templist[i].ToString();
             }
-            if (temp.Length == temp1.Length)
+            if (firstValues.Length == secondValues.Length)
             {
-                for (int len2 = 0; len2 < temp.Length; len2++)
+                for (int index = 0; index < firstValues.Length; index++)
                 {
-                    if (temp[len2] == temp1[len2])
+                    if (firstValues[index] == secondValues[index])
                     {
-                        len = true;
+                        isSame = true;
                     }
                     else
                     {
-                        len = false;
+                        isSame = false;
                         break;
                     }
                 }
             }
             else
             {
-                len = false;
+                isSame = false;
             }
-            return len;
+            return isSame;
 
         }
 /// <summary>

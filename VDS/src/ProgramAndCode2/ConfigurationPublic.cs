@@ -776,7 +776,7 @@ namespace VDS.ProgramAndCode2
 
                 //配置
                 int index = 0;
-                TableItem myItem2 = null;
+                TableItem featureRow = null;
                 foreach (FeatureCodeEntity myFCEntity in VDSCenter.VDSForm.FeatureCodeList)
                 {
                     // Features are packed two per row: even positions go to columns 0 and 1, odd
@@ -784,26 +784,26 @@ namespace VDS.ProgramAndCode2
                     // starts.
                     if (index % 2 == 0)
                     {
-                        if (myItem2 != null) { tableItemList.Add(myItem2); }
-                        myItem2 = new TableItem(5);
+                        if (featureRow != null) { tableItemList.Add(featureRow); }
+                        featureRow = new TableItem(5);
                     }
                     string sFamilyName = myFCEntity.familyName;
                     string sFeatureName = myFCEntity.featureName;
                     if (index % 2 != 0)
-                        myItem2.setText(3, sFamilyName);
+                        featureRow.setText(3, sFamilyName);
                     else
-                        myItem2.setText(0, sFamilyName);
+                        featureRow.setText(0, sFamilyName);
                     if (index % 2 != 0)
-                        myItem2.setText(4, sFeatureName);
+                        featureRow.setText(4, sFeatureName);
                     else
-                        myItem2.setText(1, sFeatureName);
+                        featureRow.setText(1, sFeatureName);
                     index++;
                 }
                 // The last row is added here because the loop only adds a row when it starts the
                 // next one. For an odd count, that row holds a single pair.
-                if (myItem2 != null) { tableItemList.Add(myItem2); }
+                if (featureRow != null) { tableItemList.Add(featureRow); }
 
-                myItem2 = new TableItem(5);
+                featureRow = new TableItem(5);
             }
             catch (System.Exception err)
             {
@@ -1963,25 +1963,25 @@ namespace VDS.ProgramAndCode2
                     myNewFeatureGroup.FeatureType = myNode.Attributes["featureType"].Value;
                     myNewFeatureGroup.GroupSize = myNode.Attributes["groupSize"].Value;
 
-                    foreach (XmlNode myNode2 in myNode.SelectNodes("Feature"))
+                    foreach (XmlNode featureNode in myNode.SelectNodes("Feature"))
                     {                       
                         NewFeature myNewFeature = new NewFeature();
-                        myNewFeature.Code = myNode2.Attributes["code"].Value;
-                        myNewFeature.Keyword = myNode2.Attributes["keyword"].Value;
-                        myNewFeature.Mask = myNode2.Attributes["mask"].Value;
-                        myNewFeature.Config = myNode2.Attributes["config"].Value;
-                        if (myNode2.Attributes["description"] != null)
+                        myNewFeature.Code = featureNode.Attributes["code"].Value;
+                        myNewFeature.Keyword = featureNode.Attributes["keyword"].Value;
+                        myNewFeature.Mask = featureNode.Attributes["mask"].Value;
+                        myNewFeature.Config = featureNode.Attributes["config"].Value;
+                        if (featureNode.Attributes["description"] != null)
                         {
-                            myNewFeature.Description = myNode2.Attributes["description"].Value;
+                            myNewFeature.Description = featureNode.Attributes["description"].Value;
                         }
                         else
                         {
                             myNewFeature.Description = "";
                         }
 
-                        if (myNode2.Attributes["comments"] != null)
+                        if (featureNode.Attributes["comments"] != null)
                         {
-                            myNewFeature.Comments = myNode2.Attributes["comments"].Value;
+                            myNewFeature.Comments = featureNode.Attributes["comments"].Value;
                         }
                         else
                         {
@@ -2069,22 +2069,22 @@ namespace VDS.ProgramAndCode2
                     myNewFeatureGroup.FeatureType = "value";
                     myNewFeatureGroup.GroupSize = "byte";
 
-                    foreach (XmlNode myNode2 in nodeItem.SelectNodes("ConfData")[0].ChildNodes)
+                    foreach (XmlNode confDataNode in nodeItem.SelectNodes("ConfData")[0].ChildNodes)
                     {
                         NewFeature myNewFeature = new NewFeature();
                         // Code, Keyword and Description all come from ConfigExpression with the
                         // parentheses removed. This must match the stripping in
                         // FeatureKeyToConfigurationNew, or decoded keys will not find their
                         // features.
-                        myNewFeature.Code = myNode2.Attributes["ConfigExpression"].Value.Replace("(","").Replace(")", "");
-                        myNewFeature.Keyword = myNode2.Attributes["ConfigExpression"].Value.Replace("(", "").Replace(")", ""); 
-                        myNewFeature.Mask = myNode2.Attributes["Value"].Value;
+                        myNewFeature.Code = confDataNode.Attributes["ConfigExpression"].Value.Replace("(","").Replace(")", "");
+                        myNewFeature.Keyword = confDataNode.Attributes["ConfigExpression"].Value.Replace("(", "").Replace(")", ""); 
+                        myNewFeature.Mask = confDataNode.Attributes["Value"].Value;
                         // Every "95" option is marked as configured, so all of its parameters are
                         // shown in the table.
                         myNewFeature.Config = "true";
-                        if (myNode2.Attributes["ConfigExpression"] != null)
+                        if (confDataNode.Attributes["ConfigExpression"] != null)
                         {
-                            myNewFeature.Description = myNode2.Attributes["ConfigExpression"].Value.Replace("(", "").Replace(")", "");
+                            myNewFeature.Description = confDataNode.Attributes["ConfigExpression"].Value.Replace("(", "").Replace(")", "");
                         }
                         else
                         {
@@ -2139,15 +2139,15 @@ namespace VDS.ProgramAndCode2
                         if ((myNode.Attributes["keyword"] != null)
                             && (myNode.Attributes["keyword"].Value == keyword))
                         {
-                            XmlNodeList xmlNodeList2 = myNode.SelectNodes("culture");
-                            if (xmlNodeList2 == null)
+                            XmlNodeList cultureNodes = myNode.SelectNodes("culture");
+                            if (cultureNodes == null)
                                 break;
-                            foreach (XmlNode myNode2 in xmlNodeList2)
+                            foreach (XmlNode cultureNode in cultureNodes)
                             {
-                                if ((myNode2.Attributes["name"] != null)
-                                    && (myNode2.Attributes["name"].Value.Substring(0, 2) == language.ToLower()))
+                                if ((cultureNode.Attributes["name"] != null)
+                                    && (cultureNode.Attributes["name"].Value.Substring(0, 2) == language.ToLower()))
                                 {
-                                    result = myNode2.Attributes["text"] != null ? myNode2.Attributes["text"].Value : result;
+                                    result = cultureNode.Attributes["text"] != null ? cultureNode.Attributes["text"].Value : result;
                                     break;
                                 }
                             }
@@ -2199,15 +2199,15 @@ namespace VDS.ProgramAndCode2
                         if ((myNode.Attributes["keyword"] != null)
                             && (myNode.Attributes["keyword"].Value == keyword))
                         {
-                            XmlNodeList xmlNodeList2 = myNode.SelectNodes("culture");
-                            if (xmlNodeList2 == null)
+                            XmlNodeList cultureNodes = myNode.SelectNodes("culture");
+                            if (cultureNodes == null)
                                 break;
-                            foreach (XmlNode myNode2 in xmlNodeList2)
+                            foreach (XmlNode cultureNode in cultureNodes)
                             {
-                                if ((myNode2.Attributes["name"] != null)
-                                    && (myNode2.Attributes["name"].Value.Substring(0, 2) == language.ToLower()))
+                                if ((cultureNode.Attributes["name"] != null)
+                                    && (cultureNode.Attributes["name"].Value.Substring(0, 2) == language.ToLower()))
                                 {
-                                    result = myNode2.Attributes["text"] != null ? myNode2.Attributes["text"].Value : result;
+                                    result = cultureNode.Attributes["text"] != null ? cultureNode.Attributes["text"].Value : result;
                                     break;
                                 }
                             }
@@ -2245,16 +2245,16 @@ namespace VDS.ProgramAndCode2
                         if ((myNode.Attributes["id"] != null)
                             && (myNode.Attributes["id"].Value.Replace(" ", "0") == featureGroupID.Replace(" ", "0")))
                         {
-                            XmlNodeList xmlNodeList2 = myNode.SelectNodes("Feature");
-                            if (xmlNodeList2 == null)
+                            XmlNodeList featureNodes = myNode.SelectNodes("Feature");
+                            if (featureNodes == null)
                                 break;
                             //搜索值 Keyword
-                            string[] keywordArray = new string[xmlNodeList2.Count];
-                            for (int i = 0; i < xmlNodeList2.Count; i++)
+                            string[] keywordArray = new string[featureNodes.Count];
+                            for (int i = 0; i < featureNodes.Count; i++)
                             {
-                                if (xmlNodeList2[i].Attributes["keyword"] != null)
+                                if (featureNodes[i].Attributes["keyword"] != null)
                                 {
-                                    keywordArray[i] = xmlNodeList2[i].Attributes["keyword"].Value;
+                                    keywordArray[i] = featureNodes[i].Attributes["keyword"].Value;
                                 }
                             }
                             //搜索当前文本显示值
