@@ -43,8 +43,8 @@ namespace VDS.Logger
                     writer.WriteLine();
                     // The "u" pattern prints yyyy-MM-dd HH:mm:ssZ without converting to UTC, so
                     // the time written is local.
-                    string str = now.ToString("u");
-                    writer.WriteLine(str);
+                    string timestamp = now.ToString("u");
+                    writer.WriteLine(timestamp);
                     writer.WriteLine("Exception description :");
                     writer.WriteLine("   " + re.Message);
                     writer.WriteLine("Exception call stack :");

@@ -964,8 +964,8 @@ namespace VDS.Units
                 String newstr = VDSCenter.HexASCIIStr2Sixteen(vin);
                 for (int i = 0; i < newstr.Length / 2; i++)
                 {
-                    String str = newstr.Substring(i * 2, 2);
-                    if (!vinArry.Contains(str.ToUpper()))
+                    String hexPair = newstr.Substring(i * 2, 2);
+                    if (!vinArry.Contains(hexPair.ToUpper()))
                     {
                         ret = true;
                         break;
@@ -1004,8 +1004,8 @@ namespace VDS.Units
                     String newstr = FK.ToString();
                     for (int i = 0; i < newstr.Length / 2; i++)
                     {
-                        String str = newstr.Substring(i * 2, 2).ToString();
-                        if (!FKArry.Contains(str.ToUpper()))
+                        String keyPair = newstr.Substring(i * 2, 2).ToString();
+                        if (!FKArry.Contains(keyPair.ToUpper()))
                         {
                             ret = true;
                             break;
@@ -1029,10 +1029,10 @@ namespace VDS.Units
             bool ret = true;
             if (newstr.Length >= 1)
             {
-                String str = newstr.Substring(0, 1);
+                String firstChar = newstr.Substring(0, 1);
                 for (int i = 0; i < newstr.Length; i++)
                 {
-                    if (newstr.Substring(i, 1) != str)
+                    if (newstr.Substring(i, 1) != firstChar)
                     {
                         ret = false;
                         break;
@@ -1052,10 +1052,10 @@ namespace VDS.Units
             bool ret = true;
             if (newstr.Length >= 2)
             {
-                String str = newstr.Substring(0, 2);
+                String firstPair = newstr.Substring(0, 2);
                 for (int i = 0; i < newstr.Length - 1; i++, i++)
                 {
-                    if (newstr.Substring(i, 2) != str)
+                    if (newstr.Substring(i, 2) != firstPair)
                     {
                         ret = false;
                         break;
