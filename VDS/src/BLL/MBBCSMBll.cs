@@ -185,16 +185,16 @@ namespace VDS.BLL
                     // Cleared first, so a signal whose frame does not arrive shows empty instead
                     // of a stale value.
                     signail.readValue = "";
-                    List<CanSignal> canSignals1 = new List<CanSignal>();
+                    List<CanSignal> messageSignals = new List<CanSignal>();
                     if (msgList.ContainsKey(signail.message.message_id))
                     {
-                        canSignals1 = msgList[signail.message.message_id];
+                        messageSignals = msgList[signail.message.message_id];
                     }
                     else
                     {
-                        msgList.Add(signail.message.message_id, canSignals1);
+                        msgList.Add(signail.message.message_id, messageSignals);
                     }
-                    canSignals1.Add(signail);
+                    messageSignals.Add(signail);
                 }
                 foreach (KeyValuePair<string, List<CanSignal>> msg in msgList)
                 {
@@ -286,16 +286,16 @@ namespace VDS.BLL
                     {
                         signail.haveSended = false;
                         signail.sendError = false;
-                        List<CanSignal> canSignals1 = new List<CanSignal>();
+                        List<CanSignal> messageSignals = new List<CanSignal>();
                         if (msgList.ContainsKey(signail.message.message_id))
                         {
-                            canSignals1 = msgList[signail.message.message_id];
+                            messageSignals = msgList[signail.message.message_id];
                         }
                         else
                         {
-                            msgList.Add(signail.message.message_id, canSignals1);
+                            msgList.Add(signail.message.message_id, messageSignals);
                         }
-                        canSignals1.Add(signail);
+                        messageSignals.Add(signail);
                     }
                     foreach (KeyValuePair<string, List<CanSignal>> msg in msgList)
                     {
