@@ -206,11 +206,11 @@ namespace VDS
         /// <summary>
         /// start a new VehicleDevelopmentSystem
         /// </summary>
-        /// <param name="obj"></param>
-        private void run(object obj)
+        /// <param name="executablePath"></param>
+        private void run(object executablePath)
         {
             Process pr = new Process();
-            pr.StartInfo.FileName = obj.ToString();
+            pr.StartInfo.FileName = executablePath.ToString();
             pr.Start();
         }
         public void BackFirstPage()

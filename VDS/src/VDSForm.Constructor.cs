@@ -270,8 +270,8 @@ namespace VDS
 			}
 			RSADecryptFile();
 			// Not a background thread, so statusUpdate keeps the process alive until it returns.
-			Thread thread2 = new Thread(statusUpdate);
-			thread2.Start();
+			Thread statusThread = new Thread(statusUpdate);
+			statusThread.Start();
 			string usbDevice = VDSCenter.GetUSBDevice();
 			// USB plug events are watched only when GetUSBDevice reports "0".
 			if (usbDevice == "0")

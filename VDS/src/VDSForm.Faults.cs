@@ -602,16 +602,16 @@ public partial class VDSForm : BaseFormDev
                     continue;
                 }
 
-                foreach (Control control2 in control.Controls)
+                foreach (Control childControl in control.Controls)
                 {
-                    if (control2 is DevExpress.XtraEditors.SimpleButton && control2.Name.Equals("simpleButton1"))
+                    if (childControl is DevExpress.XtraEditors.SimpleButton && childControl.Name.Equals("simpleButton1"))
                     {
-                        control2.Click += Ctl_Click;
+                        childControl.Click += Ctl_Click;
                     }
 
-                    if (control2 is DevExpress.XtraEditors.SimpleButton && control2.Name.Equals("simpleButtonClose"))
+                    if (childControl is DevExpress.XtraEditors.SimpleButton && childControl.Name.Equals("simpleButtonClose"))
                     {
-                        control2.Click += Ctl1_Click;
+                        childControl.Click += Ctl1_Click;
                     }
                 }
             }
@@ -800,9 +800,9 @@ public partial class VDSForm : BaseFormDev
                         process.Close();
                     }
                 }
-                catch (Exception ex2)
+                catch (Exception ex)
                 {
-                    _logger.Log(NLog.LogLevel.Error, ex2.StackTrace);
+                    _logger.Log(NLog.LogLevel.Error, ex.StackTrace);
                 }
 
                 if (IsVDSLogUoload("vds-log-upload"))
@@ -820,9 +820,9 @@ public partial class VDSForm : BaseFormDev
                 {
                     // Kill is the last step; the result is checked once more below.
                     Process[] processesByName = Process.GetProcessesByName(AFSLOGUOLOAD_PROCESSNAME);
-                    foreach (Process process2 in processesByName)
+                    foreach (Process process in processesByName)
                     {
-                        process2.Kill();
+                        process.Kill();
                     }
 
                     if (IsVDSLogUoload("vds-log-upload"))
@@ -830,9 +830,9 @@ public partial class VDSForm : BaseFormDev
                         Thread.Sleep(500);
                     }
                 }
-                catch (Exception ex3)
+                catch (Exception ex)
                 {
-                    _logger.Log(NLog.LogLevel.Error, ex3.StackTrace);
+                    _logger.Log(NLog.LogLevel.Error, ex.StackTrace);
                 }
             }
 

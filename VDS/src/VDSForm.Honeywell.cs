@@ -343,11 +343,11 @@ namespace VDS
                     vdsButtonHDRAction();
                 }
             }
-            catch (Exception e1)
+            catch (Exception ex)
             {
                 // Every failure in this handler is only written to the console, so the user sees
                 // no error and the Honeywell button keeps its previous state.
-                System.Console.WriteLine(e1.Message);
+                System.Console.WriteLine(ex.Message);
             }
         }
 
@@ -421,13 +421,13 @@ namespace VDS
 
                 foreach (KeyValuePair<string, string> kvp in dic)
                 {
-                    DTC dtc2 = new DTC();
+                    DTC dtc = new DTC();
                     // Each code is sent with the family name in front, for example "TYPE_P0100",
                     // and always with the fixed status "当前" and status byte "2F".
-                    dtc2.code = type + "_" + kvp.Value;
-                    dtc2.status = "当前";
-                    dtc2.stByte = "2F";
-                    list.Add(dtc2);
+                    dtc.code = type + "_" + kvp.Value;
+                    dtc.status = "当前";
+                    dtc.stByte = "2F";
+                    list.Add(dtc);
                 }
                 var body = new
                 {
@@ -449,7 +449,7 @@ namespace VDS
                 // are then skipped.
                 case_no = JsonConvert.DeserializeObject<CaseNo>(jsonData).data.caseNo;
 
-                var body1 = new
+                var queryParamBody = new
                 {
                     sessionId,
                     userName,
@@ -462,7 +462,7 @@ namespace VDS
                     vin
                 };
 
-                response = WebConn.WebGetResponse(url, "queryParam", body1);
+                response = WebConn.WebGetResponse(url, "queryParam", queryParamBody);
 
                 #region ecu result code
 
@@ -471,7 +471,7 @@ namespace VDS
                 string result_code = string.Empty;
 
                 // The result fields are sent as empty strings.
-                var body2 = new
+                var updateParamBody = new
                 {
                     sessionId,
                     case_no,
@@ -484,7 +484,7 @@ namespace VDS
                     result_code
                 };
 
-                response = WebConn.WebGetResponse(url, "updateParamResult", body2);
+                response = WebConn.WebGetResponse(url, "updateParamResult", updateParamBody);
 
                 #endregion
             }

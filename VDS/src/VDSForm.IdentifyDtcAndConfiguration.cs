@@ -318,14 +318,14 @@ namespace VDS
                 {
                     return;
                 }
-                ValueBox valueBox4 = new ValueBox();
-                using (MyMessageBox1 myMessageBox1 = new MyMessageBox1(VdsString.GetVdsString(3784), valueBox4))
+                ValueBox disconnectChoice = new ValueBox();
+                using (MyMessageBox1 myMessageBox1 = new MyMessageBox1(VdsString.GetVdsString(3784), disconnectChoice))
                 {
                     showTransparentForm(myMessageBox1);
                 }
                 // Disconnect and reset happen only when the operator confirms. Cancel leaves the
                 // vehicle connected and the button still showing disconnect.
-                if (valueBox4.IsTrue)
+                if (disconnectChoice.IsTrue)
                 {
                     Cleanup("ALL");
                     VDSCenter.OpenVehicle = false;

@@ -398,9 +398,9 @@ namespace VDS
                     //异常结束的话，设置采集结束时间
                     if (myButton27.Text == VdsString.GetVdsString(180))
                     {
-                        DescriptionForm myform1 = new DescriptionForm();
-                        myform1.ShowDialog();
-                        VDSCenter.VDSForm.realTimeDisplayPage_Total1.realTimeDisplayPage1.Description = myform1.Description;
+                        DescriptionForm descriptionForm = new DescriptionForm();
+                        descriptionForm.ShowDialog();
+                        VDSCenter.VDSForm.realTimeDisplayPage_Total1.realTimeDisplayPage1.Description = descriptionForm.Description;
                         //结束时间
                         VDSCenter.VDSForm.realTimeDisplayPage_Total1.realTimeDisplayPage1.end = DateTime.Now;
                     }
@@ -453,10 +453,10 @@ namespace VDS
                 // does not fail on them.
                 string formattedXml = UXMLFormat.FormatXml(xmlResult.ToString().Trim('\0'));
 
-                string path1 = Environment.GetFolderPath(Environment.SpecialFolder.DesktopDirectory);//读取特殊系统文件夹的路径
-                if (!Directory.Exists(path1))
+                string desktopDir = Environment.GetFolderPath(Environment.SpecialFolder.DesktopDirectory);//读取特殊系统文件夹的路径
+                if (!Directory.Exists(desktopDir))
                 {
-                    Directory.CreateDirectory(path1);
+                    Directory.CreateDirectory(desktopDir);
                 }
 
                 // Loading through XmlDocument checks the XML is well formed before it is written;

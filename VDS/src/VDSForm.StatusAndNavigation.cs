@@ -764,12 +764,12 @@ namespace VDS
 
         private void myButtonIOC_Click(object sender, EventArgs e)
         {
-            string current = VDSCore.VehicleBase.InternalModel;
+            string internalModel = VDSCore.VehicleBase.InternalModel;
             if (VDSCenter.Vehicle != null)
             {
                 // The A5 IO control page is chosen only when the operation family has an action
                 // ECU and A5 reports ready for it. Otherwise the standard IO control page is used.
-                if (VDSCenter.Vehicle.OperationFamily != null && VDSCenter.Vehicle.OperationFamily.ActionEcu != null && VDS.A5_A5Utils.A5_A5Utils.IsA5Ready(current, VDSCenter.Vehicle.OperationFamily.ActionEcu.Name))
+                if (VDSCenter.Vehicle.OperationFamily != null && VDSCenter.Vehicle.OperationFamily.ActionEcu != null && VDS.A5_A5Utils.A5_A5Utils.IsA5Ready(internalModel, VDSCenter.Vehicle.OperationFamily.ActionEcu.Name))
                 {
                     this.myTabControlDiag.SelectTab("_iocA5");
                     return;
