@@ -828,11 +828,11 @@ namespace VDS.ProgramAndCode
                                 }
 
                                 // No write is sent when the merged value equals what the ECU
-                                // already holds. dd keeps the bare data for comparison after the
+                                // already holds. bareData keeps the bare data for comparison after the
                                 // write.
                                 if (tempRealValue != tempMaskData)
                                 {
-                                    string dd = tempMaskData;
+                                    string bareData = tempMaskData;
 
                                     tempMaskData = string.Format("{0}{1}{2}", tempProtocolService, blockNo, tempMaskData);
 
@@ -843,19 +843,19 @@ namespace VDS.ProgramAndCode
                                             // The IPK write mirrors the read layout, with 07030000
                                             // in place of 06030000 and the data appended. FFC
                                             // omits the block number.
-                                            tempMaskData = string.Format("{0}{1}{2}{3}", "07030000", blockNo, (numberOfBytes / 2).ToString("X2").PadLeft(2, '0'), dd);
+                                            tempMaskData = string.Format("{0}{1}{2}{3}", "07030000", blockNo, (numberOfBytes / 2).ToString("X2").PadLeft(2, '0'), bareData);
                                             if ((numberOfBytes / 2).ToString("X2").PadLeft(2, '0') == "0A")
                                             {
-                                                tempMaskData = "07030000460A" + dd;
+                                                tempMaskData = "07030000460A" + bareData;
                                             }
                                         }
                                         else if (family == "LSM" || family == "BCM")//车身	22f190
                                         {
-                                            tempMaskData = tempProtocolService + blockNo + dd;
+                                            tempMaskData = tempProtocolService + blockNo + bareData;
                                         }
                                         else if (family == "FFC")//前视摄像头	22a109
                                         {
-                                            tempMaskData = tempProtocolService + dd;
+                                            tempMaskData = tempProtocolService + bareData;
                                         }
                                     }
 
@@ -945,7 +945,7 @@ namespace VDS.ProgramAndCode
                                     {
                                         tempRealValue = "";
                                     }
-                                    if (tempRealValue == dd)
+                                    if (tempRealValue == bareData)
                                     {
                                         GetWriteResultFile(tempElement1, readReqType, hexaResult, 3);
                                     }

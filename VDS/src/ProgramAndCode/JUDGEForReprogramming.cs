@@ -54,16 +54,16 @@ namespace VDS.ProgramAndCode
         /// <returns>若VIN不是空值填充则返回true，若是空值填充则返回false</returns>
         public bool checkVinNULL(string vin)
         {
-            bool ss = false;
-            string[] s = VDSCenter.VINnull.Split(',');
-            ArrayList arlist = new ArrayList();
-            for (int a = 0; a < s.Length; a++)
+            bool isNotBlank = false;
+            string[] blankBytes = VDSCenter.VINnull.Split(',');
+            ArrayList blankByteList = new ArrayList();
+            for (int index = 0; index < blankBytes.Length; index++)
             {
                 // Empty items from separators at either end, or doubled separators, are dropped so
                 // they never match.
-                if (s[a] != "")
+                if (blankBytes[index] != "")
                 {
-                    arlist.Add(s[a]);
+                    blankByteList.Add(blankBytes[index]);
                 }
             }
             // The list lookup only runs when all characters are identical. Any mixed string counts
@@ -73,15 +73,15 @@ namespace VDS.ProgramAndCode
                 // Each VIN character becomes a two-digit hex pair. The pairs are checked against
                 // the blank-byte list from VDSCenter.VINnull. A VIN counts as blank only if every
                 // pair is listed.
-                string _vin = VDSCenter.HexASCIIStr2Sixteen(vin);
-                for (int i = 0; i < _vin.Length / 2; i++)
+                string vinHex = VDSCenter.HexASCIIStr2Sixteen(vin);
+                for (int i = 0; i < vinHex.Length / 2; i++)
                 {
-                    string tempstr = _vin.Substring(i * 2, 2);
+                    string hexPair = vinHex.Substring(i * 2, 2);
                     // Entries are compared upper-cased on the value side only, so list entries
                     // must be written in upper case to match.
-                    if (arlist.Contains(tempstr.ToUpper()) == false)
+                    if (blankByteList.Contains(hexPair.ToUpper()) == false)
                     {
-                        ss = true;
+                        isNotBlank = true;
                         break;
                     }
 
@@ -89,10 +89,10 @@ namespace VDS.ProgramAndCode
             }
             else
             {
-                ss = true;
+                isNotBlank = true;
             }
 
-            return ss;
+            return isNotBlank;
 
         }
 /// <summary>
@@ -106,10 +106,10 @@ namespace VDS.ProgramAndCode
             // An empty string counts as uniform, so it goes on to the blank-byte lookup.
             if (newstr.Length >= 1)
             {
-                string Ielemate = newstr.Substring(0, 1);
+                string firstChar = newstr.Substring(0, 1);
                 for (int j = 0; j < newstr.Length; j++)
                 {
-                    if (newstr.Substring(j, 1) != Ielemate)
+                    if (newstr.Substring(j, 1) != firstChar)
                     {
                         result = false;
                         break;
@@ -133,10 +133,10 @@ namespace VDS.ProgramAndCode
             {
                 // Only whole pairs are compared. An odd trailing character is ignored, so "ABABA"
                 // counts as uniform.
-                string Ielemate = newstr.Substring(0, 2);
+                string firstPair = newstr.Substring(0, 2);
                 for (int j = 0; j < newstr.Length - 1; j = j + 2)
                 {
-                    if (newstr.Substring(j, 2) != Ielemate)
+                    if (newstr.Substring(j, 2) != firstPair)
                     {
                         result = false;
                         break;
@@ -206,14 +206,14 @@ namespace VDS.ProgramAndCode
         /// <returns>若FK不是空值填充则返回true，否则返回false</returns>
         public bool checkFKNULL(string FK)
         {
-            bool ss = false;
-            string[] s = VDSCenter.FKnull.Split(',');
-            ArrayList arlist = new ArrayList();
-            for (int a = 0; a < s.Length; a++)
+            bool isNotBlank = false;
+            string[] blankBytes = VDSCenter.FKnull.Split(',');
+            ArrayList blankByteList = new ArrayList();
+            for (int index = 0; index < blankBytes.Length; index++)
             {
-                if (s[a] != "")
+                if (blankBytes[index] != "")
                 {
-                    arlist.Add(s[a]);
+                    blankByteList.Add(blankBytes[index]);
                 }
             }
             // JudegStrFK compares two-character pairs, so an FK like "FFFF…" or "0000…" reaches
@@ -222,15 +222,15 @@ namespace VDS.ProgramAndCode
             {
                 if (FK.ToString().Length >= 2)
                 {
-                    string _FK = FK.ToString();
+                    string fkText = FK.ToString();
                     // Unlike a VIN, the FK text is already treated as hex pairs and is not
                     // converted.
-                    for (int i = 0; i < _FK.Length / 2; i++)
+                    for (int i = 0; i < fkText.Length / 2; i++)
                     {
-                        string tempstr = _FK.Substring(i * 2, 2).ToString();
-                        if (arlist.Contains(tempstr.ToUpper()) == false)
+                        string hexPair = fkText.Substring(i * 2, 2).ToString();
+                        if (blankByteList.Contains(hexPair.ToUpper()) == false)
                         {
-                            ss = true;
+                            isNotBlank = true;
                             break;
                         }
                     }
@@ -238,9 +238,9 @@ namespace VDS.ProgramAndCode
             }
             else
             {
-                ss = true;
+                isNotBlank = true;
             }
-            return ss;
+            return isNotBlank;
 
         }
         /// <summary>
@@ -280,13 +280,13 @@ namespace VDS.ProgramAndCode
         {
             vNum = 0;
             vNullNum = 0;
-            foreach (var i in _Pvinlist.Values)
+            foreach (var vin in _Pvinlist.Values)
             {
-                if (CheckVINVisable(i))
+                if (CheckVINVisable(vin))
                 {
                     vNum++;
                 }
-                else if ((!checkVinNULL(i)) && (i != ""))
+                else if ((!checkVinNULL(vin)) && (vin != ""))
                 {
                     vNullNum++;
                 }
@@ -306,13 +306,13 @@ namespace VDS.ProgramAndCode
             vFKNum = 0;
             vNullFKNum = 0;
 
-            foreach (var i in _Pfklist.Values)
+            foreach (var fk in _Pfklist.Values)
             {
-                if (CheckFKVisable(i))
+                if (CheckFKVisable(fk))
                 {
                     vFKNum++;
                 }
-                else if ((!checkFKNULL(i)) && (i != ""))
+                else if ((!checkFKNULL(fk)) && (fk != ""))
                 {
                     vNullFKNum++;
                 }
@@ -327,29 +327,29 @@ namespace VDS.ProgramAndCode
 /// <returns>若一致则返回true，若不一致则返回false</returns>
         public bool JudgeVINandFK(Dictionary<string, string> _Pvinlist, int _type)
         {
-            System.Collections.ArrayList utemp = new ArrayList();
-            bool len = true;
+            System.Collections.ArrayList validValues = new ArrayList();
+            bool allSame = true;
             if (_type == 1)
             {
-                foreach (var i in _Pvinlist.Values)
+                foreach (var value in _Pvinlist.Values)
                 {
-                    if (CheckVINVisable(i))
+                    if (CheckVINVisable(value))
                     {
-                        utemp.Add(i);
+                        validValues.Add(value);
                     }
                 }
                 int vNum, vNullNum;
                 ParseVin(_Pvinlist, out vNum, out vNullNum);
-                // vNum equals utemp.Count, because both use CheckVINVisable on the same values.
+                // vNum equals validValues.Count, because both use CheckVINVisable on the same values.
                 if (vNum > 1)
                 {
                     // Checking only neighbours is enough, because all values are equal exactly
                     // when each one equals the next. With zero valid values the result stays true.
-                    for (int i = 0; i < utemp.Count - 1; i++)
+                    for (int i = 0; i < validValues.Count - 1; i++)
                     {
-                        if (utemp[i].ToString() != utemp[i + 1].ToString())
+                        if (validValues[i].ToString() != validValues[i + 1].ToString())
                         {
-                            len = false;
+                            allSame = false;
                             break;
                         }
                     }
@@ -357,16 +357,16 @@ namespace VDS.ProgramAndCode
 
                 if (vNum == 1)
                 {
-                    len = true;
+                    allSame = true;
                 }
             }
             else
             {
-                foreach (var i in _Pvinlist.Values)
+                foreach (var value in _Pvinlist.Values)
                 {
-                    if (CheckFKVisable(i))
+                    if (CheckFKVisable(value))
                     {
-                        utemp.Add(i);
+                        validValues.Add(value);
                     }
                 }
                 int vFKNum, vNullFKNum;
@@ -374,13 +374,13 @@ namespace VDS.ProgramAndCode
                 ParseFK(_Pvinlist, out vFKNum, out vNullFKNum);
                 if (vFKNum > 1)
                 {
-                    // There is no break here, but the result is the same: len only ever turns
+                    // There is no break here, but the result is the same: allSame only ever turns
                     // false.
-                    for (int i = 0; i < utemp.Count - 1; i++)
+                    for (int i = 0; i < validValues.Count - 1; i++)
                     {
-                        if (utemp[i].ToString() != utemp[i + 1].ToString())
+                        if (validValues[i].ToString() != validValues[i + 1].ToString())
                         {
-                            len = false;
+                            allSame = false;
                         }
                     }
 
@@ -388,10 +388,10 @@ namespace VDS.ProgramAndCode
 
                 if (vFKNum == 1)
                 {
-                    len = true;
+                    allSame = true;
                 }
             }
-            return len;
+            return allSame;
         }
 /// <summary>
 /// 将相同的FK归为一组
@@ -400,36 +400,36 @@ namespace VDS.ProgramAndCode
 /// <returns>按取值分组后的队列</returns>
         public Dictionary<string, System.Collections.ArrayList> JudgeFK(Dictionary<string, string> _Plist)
         {
-            string[] tempstr = new string[_Plist.Count];
+            string[] values = new string[_Plist.Count];
             int n = 0;
-            foreach (var i in _Plist.Values)
+            foreach (var value in _Plist.Values)
             {
-                tempstr[n] = i;
+                values[n] = value;
                 n++;
             }
-            int len = tempstr.Length;
-            Dictionary<string, System.Collections.ArrayList> _Times = new Dictionary<string, System.Collections.ArrayList>();
+            int len = values.Length;
+            Dictionary<string, System.Collections.ArrayList> groups = new Dictionary<string, System.Collections.ArrayList>();
             string[] outstr = new string[len];
             for (int s = 0; s < len; s++)
             {
                 System.Collections.ArrayList valueGroup = new ArrayList();
-                outstr[s] = tempstr[s];
+                outstr[s] = values[s];
                 // Every input value, valid or not, gets a group. This scan is quadratic in the
                 // number of entries.
-                for (int q = 0; q < tempstr.Length; q++)
+                for (int q = 0; q < values.Length; q++)
                 {
-                    if (outstr[s].ToString() == tempstr[q])
+                    if (outstr[s].ToString() == values[q])
                     {
-                        valueGroup.Add(tempstr[q]);
+                        valueGroup.Add(values[q]);
                     }
 
                 }
                 // Each position adds its group, then removes it again if an equal group already
                 // exists. The new group matches itself, so a count above 1 means a duplicate. For
                 // example, ["A","B","A"] gives {"0":[A,A], "1":[B]}.
-                _Times.Add(s.ToString(), valueGroup);
+                groups.Add(s.ToString(), valueGroup);
                 int matchCount = 0;
-                foreach (var existingGroup in _Times.Values)
+                foreach (var existingGroup in groups.Values)
                 {
                     if (JUdgeList(existingGroup, valueGroup))
                     {
@@ -438,10 +438,10 @@ namespace VDS.ProgramAndCode
                 }
                 if (matchCount > 1)
                 {
-                    _Times.Remove(s.ToString());
+                    groups.Remove(s.ToString());
                 }
             }
-            return _Times;
+            return groups;
         }
 
 /// <summary>
@@ -496,19 +496,19 @@ namespace VDS.ProgramAndCode
         public bool JudgeManySame(Dictionary<string, System.Collections.ArrayList> dic)
         {
             bool ans = true;
-            int[] _dic = new int[dic.Count];
+            int[] groupSizes = new int[dic.Count];
             int j = 0;
             foreach (var item in dic.Values)
             {
-                _dic[j] = item.Count;
+                groupSizes[j] = item.Count;
                 j++;
             }
-            SortArrayData(_dic);
+            SortArrayData(groupSizes);
             // After the ascending sort the largest count is last. Any earlier equal count means
             // the maximum is shared. A single group, or no groups, gives true.
-            for (int i = 0; i < _dic.Length - 1; i++)
+            for (int i = 0; i < groupSizes.Length - 1; i++)
             {
-                if (_dic[i] == _dic[_dic.Length - 1])
+                if (groupSizes[i] == groupSizes[groupSizes.Length - 1])
                 {
                     return false;
                 }
@@ -526,49 +526,49 @@ namespace VDS.ProgramAndCode
         {
             // The array has one slot per group, but only valid groups are filled. Unused slots
             // stay 0 and sort to the front, so they never affect the maximum.
-            int[] tempint = new int[dic.Count];
+            int[] validGroupSizes = new int[dic.Count];
             int n = 0;
-            foreach (var ie in dic.Values)
+            foreach (var group in dic.Values)
             {
                 if (typeint == 1)
                 {
-                    if (CheckVINVisable(ie[0].ToString()))
+                    if (CheckVINVisable(group[0].ToString()))
                     {
-                        tempint[n] = ie.Count;
+                        validGroupSizes[n] = group.Count;
                         n++;
                     }
                 }
                 else
                 {
-                    if (CheckFKVisable(ie[0].ToString()))
+                    if (CheckFKVisable(group[0].ToString()))
                     {
-                        tempint[n] = ie.Count;
+                        validGroupSizes[n] = group.Count;
                         n++;
                     }
                 }
             }
 
-            SortArrayData(tempint);
-            // If no group is valid, m is 0. No group has 0 entries, so the search finds nothing
+            SortArrayData(validGroupSizes);
+            // If no group is valid, maxSize is 0. No group has 0 entries, so the search finds nothing
             // and the result is "".
-            int m = tempint[tempint.Length - 1];
-            ArrayList _temp = new ArrayList();
-            foreach (var i in dic.Values)
+            int maxSize = validGroupSizes[validGroupSizes.Length - 1];
+            ArrayList largestGroup = new ArrayList();
+            foreach (var group in dic.Values)
             {
-                if (i.Count == m)
+                if (group.Count == maxSize)
                 {
                     // This accepts a group valid as either a VIN or an FK, whatever typeint says.
                     // It takes the first group in dictionary order that has the maximum size.
-                    if (CheckVINVisable(i[0].ToString()) || CheckFKVisable(i[0].ToString()))
+                    if (CheckVINVisable(group[0].ToString()) || CheckFKVisable(group[0].ToString()))
                     {
-                        _temp = i;
+                        largestGroup = group;
                         break;
                     }
                 }
             }
-            if (_temp != null && _temp.Count > 0)
+            if (largestGroup != null && largestGroup.Count > 0)
             {
-                vinorfk = _temp[0].ToString();
+                vinorfk = largestGroup[0].ToString();
             }
             else
             {
@@ -588,21 +588,21 @@ namespace VDS.ProgramAndCode
             // This stays null when the valid values disagree and the largest group ties with
             // another.
             vinorfklist = null;
-            Dictionary<string, System.Collections.ArrayList> _temp = new Dictionary<string, System.Collections.ArrayList>();
+            Dictionary<string, System.Collections.ArrayList> groups = new Dictionary<string, System.Collections.ArrayList>();
             // Group keys are the index of each value's first occurrence. The order of the
             // dictionary values follows that index, so "first" below means first in input order.
-            _temp = JudgeFK(dic);
+            groups = JudgeFK(dic);
             if (typ == 1)
             {
                 // When the valid VINs agree, the group of the first valid value is returned,
                 // whatever the size of the invalid groups.
                 if (JudgeVINandFK(dic, 1))
                 {
-                    foreach (var i in _temp.Values)
+                    foreach (var group in groups.Values)
                     {
-                        if (CheckVINVisable(i[0].ToString()))
+                        if (CheckVINVisable(group[0].ToString()))
                         {
-                            vinorfklist = i;
+                            vinorfklist = group;
                             break;
                         }
                     }
@@ -610,20 +610,20 @@ namespace VDS.ProgramAndCode
                 }
                 else if (JudgeManySame(JudgeFK(dic)))
                 {
-                    int[] ints = new int[_temp.Count];
+                    int[] groupSizes = new int[groups.Count];
                     int n = 0;
-                    foreach (var v in _temp.Values)
+                    foreach (var group in groups.Values)
                     {
-                        ints[n] = CheckVINVisable(v[0].ToString()) ? v.Count : 0;
+                        groupSizes[n] = CheckVINVisable(group[0].ToString()) ? group.Count : 0;
                         n++;
                     }
-                    SortArrayData(ints);
-                    int len1 = ints[ints.Length - 1];
-                    foreach (var i in _temp.Values)
+                    SortArrayData(groupSizes);
+                    int maxSize = groupSizes[groupSizes.Length - 1];
+                    foreach (var group in groups.Values)
                     {
-                        if (i.Count == len1 && CheckVINVisable(i[0].ToString()))
+                        if (group.Count == maxSize && CheckVINVisable(group[0].ToString()))
                         {
-                            vinorfklist = i;
+                            vinorfklist = group;
                             break;
                         }
                     }
@@ -634,11 +634,11 @@ namespace VDS.ProgramAndCode
             {
                 if (JudgeVINandFK(dic, 2))
                 {
-                    foreach (var i in _temp.Values)
+                    foreach (var group in groups.Values)
                     {
-                        if (CheckFKVisable(i[0].ToString()))
+                        if (CheckFKVisable(group[0].ToString()))
                         {
-                            vinorfklist = i;
+                            vinorfklist = group;
                             break;
                         }
                     }
@@ -646,20 +646,20 @@ namespace VDS.ProgramAndCode
                 }
                 else if (JudgeManySame(JudgeFK(dic)))
                 {
-                    int[] a = new int[_temp.Count];
-                    int n1 = 0;
-                    foreach (var i in _temp.Values)
+                    int[] groupSizes = new int[groups.Count];
+                    int n = 0;
+                    foreach (var group in groups.Values)
                     {
-                        a[n1] = CheckFKVisable(i[0].ToString()) ? i.Count : 0;
-                        n1++;
+                        groupSizes[n] = CheckFKVisable(group[0].ToString()) ? group.Count : 0;
+                        n++;
                     }
-                    SortArrayData(a);
-                    int len1 = a[a.Length - 1];
-                    foreach (var i in _temp.Values)
+                    SortArrayData(groupSizes);
+                    int maxSize = groupSizes[groupSizes.Length - 1];
+                    foreach (var group in groups.Values)
                     {
-                        if (i.Count == len1 && CheckFKVisable(i[0].ToString()))
+                        if (group.Count == maxSize && CheckFKVisable(group[0].ToString()))
                         {
-                            vinorfklist = i;
+                            vinorfklist = group;
                             break;
                         }
                     }
