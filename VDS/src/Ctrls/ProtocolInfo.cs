@@ -42,10 +42,10 @@ namespace VDS.Ctrls
         /// </summary>
         public void addProtocol(string protocol, string colorStr)
         {
-            string[] s = colorStr.Trim().Split(';', ',');
-            int R = int.Parse(s[0]);
-            int G = int.Parse(s[1]);
-            int B = int.Parse(s[2]);
+            string[] rgbParts = colorStr.Trim().Split(';', ',');
+            int R = int.Parse(rgbParts[0]);
+            int G = int.Parse(rgbParts[1]);
+            int B = int.Parse(rgbParts[2]);
 
             Color color = Color.FromArgb(R, G, B);
 
@@ -70,10 +70,10 @@ namespace VDS.Ctrls
 
         public void addProtocol(string protocol, string colorStr, string text, string Speed)
         {
-            string[] s = colorStr.Trim().Split(';', ',');
-            int R = int.Parse(s[0]);
-            int G = int.Parse(s[1]);
-            int B = int.Parse(s[2]);
+            string[] rgbParts = colorStr.Trim().Split(';', ',');
+            int R = int.Parse(rgbParts[0]);
+            int G = int.Parse(rgbParts[1]);
+            int B = int.Parse(rgbParts[2]);
 
             Color color = Color.FromArgb(R, G, B);
 

@@ -292,10 +292,10 @@ namespace VDS.Forms
                         ecu.HardwareNumber = null;
                         // "identifier" is a comma-separated list of hardware numbers. Each piece
                         // is kept untrimmed, so "A, B" stores " B" with its leading space.
-                        string[] ss = familyNode.Attributes["identifier"].Value.Split(new char[] { ',' });
-                        foreach (string s in ss)
+                        string[] identifiers = familyNode.Attributes["identifier"].Value.Split(new char[] { ',' });
+                        foreach (string identifier in identifiers)
                         {
-                            ecu.HardwareNumberList.Add(s);
+                            ecu.HardwareNumberList.Add(identifier);
                         }
                         foreach (XmlNode ecuNode in familyNode.ChildNodes)
                         {

@@ -64,7 +64,7 @@ namespace VDS.Utils
                     {
                         ecu.ScanResult = ScanResult.Noresponse;
                         logMsg.AddRange(new string[] { "", "" });
-                        var ss = ecu.HardwareNumber;
+                        var hardwareNumber = ecu.HardwareNumber;
                         continue;
                     }
                     else if (readParameterResult.galberaResult != 0
@@ -73,7 +73,7 @@ namespace VDS.Utils
                     {
                         ecu.ScanResult = ScanResult.failLoading;
                         logMsg.AddRange(new string[] { "", "" });
-                        var ss = ecu.HardwareNumber;
+                        var hardwareNumber = ecu.HardwareNumber;
                         continue;
                     }
                     string practicalHardwareNumber = readParameterResult.vecArrayParamId[0].vecArrayParamIdInner[0].typeConvert;
@@ -93,7 +93,7 @@ namespace VDS.Utils
                         Console.WriteLine("ECU Name = " + ecu.Name + "; ReadFromVehicle = ??; DB indentifier = " + ecu.HardwareNumber);
                         logMsg.AddRange(new string[] { "", "" });
                         ecu.ScanResult = ScanResult.Incompliance;
-                        var ss = ecu.HardwareNumber;
+                        var hardwareNumber = ecu.HardwareNumber;
                         ecu.HardwareNumber = "";
                         if (!string.IsNullOrEmpty(practicalHardwareNumber))
                         {
