@@ -760,9 +760,9 @@ namespace VDS
                         string key = "P" + DtcInfoArray[i].dtcCode.raw;
                         // The prefixed code is mapped through DTCList. Codes missing from the map
                         // add null to the list.
-                        string d = GetDTCNum(key);
+                        string dtcNumber = GetDTCNum(key);
 
-                        Dtcs.Add(d);
+                        Dtcs.Add(dtcNumber);
                     }
                 }
 

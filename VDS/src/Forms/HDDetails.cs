@@ -401,34 +401,34 @@ namespace VDS.Forms
                     && !string.IsNullOrEmpty(this.cbECUList.SelectedValue.ToString()))
                 {
                     // Text is the chosen hardware number, and SelectedValue is its ECU name.
-                    string hd = this.cbECUList.Text;
+                    string hardwareNumber = this.cbECUList.Text;
                     string ecuname = this.cbECUList.SelectedValue.ToString();
-                    bool bl = false;
-                    ECU bl_E = null;
+                    bool found = false;
+                    ECU matchedEcu = null;
                     // A unit matches only if both its name and a hardware number agree. The first
                     // match in an accepted scan state wins.
                     foreach (var item in ((Family)currentECU.Family).EcuList)
                     {
-                        if (item.HardwareNumberList.Contains(hd) && item.Name.Equals(ecuname))
+                        if (item.HardwareNumberList.Contains(hardwareNumber) && item.Name.Equals(ecuname))
                         {
                             if (item.ScanResult == ScanResult.IsSelected ||
                                 item.ScanResult == ScanResult.IdentCompleteOK ||
                                 item.ScanResult == ScanResult.IdentCompleteNotOK ||
                                 item.ScanResult == ScanResult.IdentCompleteAbort)
                             {
-                                bl = true;
-                                bl_E = item;
+                                found = true;
+                                matchedEcu = item;
                                 break;
                             }
                         }
                     }
-                    if (bl)
+                    if (found)
                     {
                         // The unit is made the family's action unit and the family the vehicle's
                         // operation family before it takes the chosen number.
-                        ((Family)currentECU.Family).ActionEcu = bl_E;
+                        ((Family)currentECU.Family).ActionEcu = matchedEcu;
                         VDSCenter.Vehicle.OperationFamily = (Family)currentECU.Family;
-                        bl_E.HardwareNumber = hd;
+                        matchedEcu.HardwareNumber = hardwareNumber;
                         // M_flag is true only after an accepted pick; Cancel sets it false.
                         M_flag = true;
                     }
