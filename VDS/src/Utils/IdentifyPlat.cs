@@ -228,12 +228,12 @@ namespace VDS.Utils
                     if (vin.Substring(3, 2).ToString() != "W1")
                     {
                         hideForm();
-                        string platform1 = GetPlatFromVin(vin);
-                        platform1 = string.IsNullOrEmpty(platform1) ? "??" : platform1;
+                        string vinPlatform = GetPlatFromVin(vin);
+                        vinPlatform = string.IsNullOrEmpty(vinPlatform) ? "??" : vinPlatform;
                         if (!VDSCore.GetLanguage().Equals("ZH"))
-                            VDSCenter.ShowVDSMessageBox(VdsString.GetVdsString(931), VdsString.GetVdsString(932) + "(" + platform1 + ")" + VdsString.GetVdsString(933) + "(" + VDSCenter.Vehicle.Platform + ")" + VdsString.GetVdsString(934), vinList, fkList, 2);
+                            VDSCenter.ShowVDSMessageBox(VdsString.GetVdsString(931), VdsString.GetVdsString(932) + "(" + vinPlatform + ")" + VdsString.GetVdsString(933) + "(" + VDSCenter.Vehicle.Platform + ")" + VdsString.GetVdsString(934), vinList, fkList, 2);
                         else
-                            VDSCenter.ShowVDSMessageBox(VdsString.GetVdsString(931), VdsString.GetVdsString(932) + "（" + platform1 + "）" + VdsString.GetVdsString(933) + "（" + VDSCenter.Vehicle.Platform + "）" + VdsString.GetVdsString(934), vinList, fkList, 2);
+                            VDSCenter.ShowVDSMessageBox(VdsString.GetVdsString(931), VdsString.GetVdsString(932) + "（" + vinPlatform + "）" + VdsString.GetVdsString(933) + "（" + VDSCenter.Vehicle.Platform + "）" + VdsString.GetVdsString(934), vinList, fkList, 2);
                         VDSCenter.Vehicle.IdentifyType = IdentifyType.HalfAuto;
                         identified = false;
                     }
@@ -287,16 +287,16 @@ namespace VDS.Utils
                     if (vin.Substring(3, 2).ToString() != "E1" && vin.Substring(3, 2).ToString() != "EP")
                     {
                         hideForm();
-                        string platform1 = GetPlatFromVin(vin);
-                        platform1 = string.IsNullOrEmpty(platform1) ? "??" : platform1;
+                        string vinPlatform = GetPlatFromVin(vin);
+                        vinPlatform = string.IsNullOrEmpty(vinPlatform) ? "??" : vinPlatform;
                         if (!VDSCore.GetLanguage().Equals("ZH"))
                             VDSCenter.ShowVDSMessageBox(VdsString.GetVdsString(931),
-                                VdsString.GetVdsString(932) + "(" + platform1 + ")" +
+                                VdsString.GetVdsString(932) + "(" + vinPlatform + ")" +
                                 VdsString.GetVdsString(933) + "(" + VDSCenter.Vehicle.Platform + ")" +
                                 VdsString.GetVdsString(934), vinList, fkList, 2);
                         else
                             VDSCenter.ShowVDSMessageBox(VdsString.GetVdsString(931),
-                                VdsString.GetVdsString(932) + "（" + platform1 + "）" +
+                                VdsString.GetVdsString(932) + "（" + vinPlatform + "）" +
                                 VdsString.GetVdsString(933) + "（" + VDSCenter.Vehicle.Platform + "）" +
                                 VdsString.GetVdsString(934), vinList, fkList, 2);
                         VDSCenter.Vehicle.IdentifyType = IdentifyType.HalfAuto;
@@ -355,16 +355,16 @@ namespace VDS.Utils
                     if (vin.Substring(3, 2).ToString() != "A2" && vin.Substring(3, 2).ToString() != "12" && vin.Substring(3, 2).ToString() != "AA")
                     {
                         hideForm();
-                        string platform1 = GetPlatFromVin(vin);
-                        platform1 = string.IsNullOrEmpty(platform1) ? "??" : platform1;
+                        string vinPlatform = GetPlatFromVin(vin);
+                        vinPlatform = string.IsNullOrEmpty(vinPlatform) ? "??" : vinPlatform;
                         if (!VDSCore.GetLanguage().Equals("ZH"))
                             VDSCenter.ShowVDSMessageBox(VdsString.GetVdsString(931),
-                                VdsString.GetVdsString(932) + "(" + platform1 + ")" +
+                                VdsString.GetVdsString(932) + "(" + vinPlatform + ")" +
                                 VdsString.GetVdsString(933) + "(" + VDSCenter.Vehicle.Platform + ")" +
                                 VdsString.GetVdsString(934), vinList, fkList, 2);
                         else
                             VDSCenter.ShowVDSMessageBox(VdsString.GetVdsString(931),
-                                VdsString.GetVdsString(932) + "（" + platform1 + "）" +
+                                VdsString.GetVdsString(932) + "（" + vinPlatform + "）" +
                                 VdsString.GetVdsString(933) + "（" + VDSCenter.Vehicle.Platform + "）" +
                                 VdsString.GetVdsString(934), vinList, fkList, 2);
                         VDSCenter.Vehicle.IdentifyType = IdentifyType.HalfAuto;
@@ -498,16 +498,16 @@ namespace VDS.Utils
                     if (vin.Substring(3, 2).ToString() != "W5")
                     {
                         hideForm();
-                        string platform1 = GetPlatFromVin(vin);
-                        platform1 = string.IsNullOrEmpty(platform1) ? "??" : platform1;
+                        string vinPlatform = GetPlatFromVin(vin);
+                        vinPlatform = string.IsNullOrEmpty(vinPlatform) ? "??" : vinPlatform;
                         if (!VDSCore.GetLanguage().Equals("ZH"))
                             VDSCenter.ShowVDSMessageBox(VdsString.GetVdsString(931),
-                                VdsString.GetVdsString(932) + "(" + platform1 + ")" +
+                                VdsString.GetVdsString(932) + "(" + vinPlatform + ")" +
                                 VdsString.GetVdsString(933) + "(" + VDSCenter.Vehicle.Platform + ")" +
                                 VdsString.GetVdsString(934), vinList, fkList, 2);
                         else
                             VDSCenter.ShowVDSMessageBox(VdsString.GetVdsString(931),
-                                VdsString.GetVdsString(932) + "（" + platform1 + "）" +
+                                VdsString.GetVdsString(932) + "（" + vinPlatform + "）" +
                                 VdsString.GetVdsString(933) + "（" + VDSCenter.Vehicle.Platform + "）" +
                                 VdsString.GetVdsString(934), vinList, fkList, 2);
                         VDSCenter.Vehicle.IdentifyType = IdentifyType.HalfAuto;
@@ -594,16 +594,16 @@ namespace VDS.Utils
                     if (vin.Substring(3, 2).ToString() != "E2")
                     {
                         hideForm();
-                        string platform1 = GetPlatFromVin(vin);
-                        platform1 = string.IsNullOrEmpty(platform1) ? "??" : platform1;
+                        string vinPlatform = GetPlatFromVin(vin);
+                        vinPlatform = string.IsNullOrEmpty(vinPlatform) ? "??" : vinPlatform;
                         if (!VDSCore.GetLanguage().Equals("ZH"))
                             VDSCenter.ShowVDSMessageBox(VdsString.GetVdsString(931),
-                                VdsString.GetVdsString(932) + "(" + platform1 + ")" +
+                                VdsString.GetVdsString(932) + "(" + vinPlatform + ")" +
                                 VdsString.GetVdsString(933) + "(" + VDSCenter.Vehicle.Platform + ")" +
                                 VdsString.GetVdsString(934), vinList, fkList, 2);
                         else
                             VDSCenter.ShowVDSMessageBox(VdsString.GetVdsString(931),
-                                VdsString.GetVdsString(932) + "（" + platform1 + "）" +
+                                VdsString.GetVdsString(932) + "（" + vinPlatform + "）" +
                                 VdsString.GetVdsString(933) + "（" + VDSCenter.Vehicle.Platform + "）" +
                                 VdsString.GetVdsString(934), vinList, fkList, 2);
                         VDSCenter.Vehicle.IdentifyType = IdentifyType.HalfAuto;
@@ -642,16 +642,16 @@ namespace VDS.Utils
                     if (vin.Substring(3, 2).ToString() != "E2")
                     {
                         hideForm();
-                        string platform1 = GetPlatFromVin(vin);
-                        platform1 = string.IsNullOrEmpty(platform1) ? "??" : platform1;
+                        string vinPlatform = GetPlatFromVin(vin);
+                        vinPlatform = string.IsNullOrEmpty(vinPlatform) ? "??" : vinPlatform;
                         if (!VDSCore.GetLanguage().Equals("ZH"))
                             VDSCenter.ShowVDSMessageBox(VdsString.GetVdsString(931),
-                                VdsString.GetVdsString(932) + "(" + platform1 + ")" +
+                                VdsString.GetVdsString(932) + "(" + vinPlatform + ")" +
                                 VdsString.GetVdsString(933) + "(" + VDSCenter.Vehicle.Platform + ")" +
                                 VdsString.GetVdsString(934), vinList, fkList, 2);
                         else
                             VDSCenter.ShowVDSMessageBox(VdsString.GetVdsString(931),
-                                VdsString.GetVdsString(932) + "（" + platform1 + "）" +
+                                VdsString.GetVdsString(932) + "（" + vinPlatform + "）" +
                                 VdsString.GetVdsString(933) + "（" + VDSCenter.Vehicle.Platform + "）" +
                                 VdsString.GetVdsString(934), vinList, fkList, 2);
                         VDSCenter.Vehicle.IdentifyType = IdentifyType.HalfAuto;
@@ -691,16 +691,16 @@ namespace VDS.Utils
                     if (vin.Substring(3, 2).ToString() != "B3")
                     {
                         hideForm();
-                        string platform1 = GetPlatFromVin(vin);
-                        platform1 = string.IsNullOrEmpty(platform1) ? "??" : platform1;
+                        string vinPlatform = GetPlatFromVin(vin);
+                        vinPlatform = string.IsNullOrEmpty(vinPlatform) ? "??" : vinPlatform;
                         if (!VDSCore.GetLanguage().Equals("ZH"))
                             VDSCenter.ShowVDSMessageBox(VdsString.GetVdsString(931),
-                                VdsString.GetVdsString(932) + "(" + platform1 + ")" +
+                                VdsString.GetVdsString(932) + "(" + vinPlatform + ")" +
                                 VdsString.GetVdsString(933) + "(" + VDSCenter.Vehicle.Platform + ")" +
                                 VdsString.GetVdsString(934), vinList, fkList, 2);
                         else
                             VDSCenter.ShowVDSMessageBox(VdsString.GetVdsString(931),
-                                VdsString.GetVdsString(932) + "（" + platform1 + "）" +
+                                VdsString.GetVdsString(932) + "（" + vinPlatform + "）" +
                                 VdsString.GetVdsString(933) + "（" + VDSCenter.Vehicle.Platform + "）" +
                                 VdsString.GetVdsString(934), vinList, fkList, 2);
                         VDSCenter.Vehicle.IdentifyType = IdentifyType.HalfAuto;
@@ -937,16 +937,16 @@ namespace VDS.Utils
                     if (vin.Substring(3, 2).ToString() != "W2")
                     {
                         hideForm();
-                        string platform1 = GetPlatFromVin(vin);
-                        platform1 = string.IsNullOrEmpty(platform1) ? "??" : platform1;
+                        string vinPlatform = GetPlatFromVin(vin);
+                        vinPlatform = string.IsNullOrEmpty(vinPlatform) ? "??" : vinPlatform;
                         if (!VDSCore.GetLanguage().Equals("ZH"))
                             VDSCenter.ShowVDSMessageBox(VdsString.GetVdsString(931),
-                                VdsString.GetVdsString(932) + "(" + platform1 + ")" +
+                                VdsString.GetVdsString(932) + "(" + vinPlatform + ")" +
                                 VdsString.GetVdsString(933) + "(" + VDSCenter.Vehicle.Platform + ")"
                                 + VdsString.GetVdsString(934), vinList, fkList, 2);
                         else
                             VDSCenter.ShowVDSMessageBox(VdsString.GetVdsString(931),
-                                VdsString.GetVdsString(932) + "（" + platform1 + "）" +
+                                VdsString.GetVdsString(932) + "（" + vinPlatform + "）" +
                                 VdsString.GetVdsString(933) + "（" + VDSCenter.Vehicle.Platform + "）"
                                 + VdsString.GetVdsString(934), vinList, fkList, 2);
                         VDSCenter.Vehicle.IdentifyType = IdentifyType.HalfAuto;
@@ -1005,16 +1005,16 @@ namespace VDS.Utils
                 if (vin.Substring(3, 2).ToString() != "A1" && vin.Substring(3, 2).ToString() != "11")
                 {
                     hideForm();
-                    string platform1 = GetPlatFromVin(vin);
-                    platform1 = string.IsNullOrEmpty(platform1) ? "??" : platform1;
+                    string vinPlatform = GetPlatFromVin(vin);
+                    vinPlatform = string.IsNullOrEmpty(vinPlatform) ? "??" : vinPlatform;
                     if (!VDSCore.GetLanguage().Equals("ZH"))
                         VDSCenter.ShowVDSMessageBox(VdsString.GetVdsString(931),
-                            VdsString.GetVdsString(932) + "(" + platform1 + ")" +
+                            VdsString.GetVdsString(932) + "(" + vinPlatform + ")" +
                             VdsString.GetVdsString(933) + "(" + VDSCenter.Vehicle.Platform + ")"
                             + VdsString.GetVdsString(934), vinList, fkList, 2);
                     else
                         VDSCenter.ShowVDSMessageBox(VdsString.GetVdsString(931),
-                            VdsString.GetVdsString(932) + "（" + platform1 + "）" +
+                            VdsString.GetVdsString(932) + "（" + vinPlatform + "）" +
                             VdsString.GetVdsString(933) + "（" + VDSCenter.Vehicle.Platform + "）"
                             + VdsString.GetVdsString(934), vinList, fkList, 2);
                     VDSCenter.Vehicle.IdentifyType = IdentifyType.HalfAuto;
@@ -1067,16 +1067,16 @@ namespace VDS.Utils
                 if (vin.Substring(3, 2).ToString() != "Z1")
                 {
                     hideForm();
-                    string platform1 = GetPlatFromVin(vin);
-                    platform1 = string.IsNullOrEmpty(platform1) ? "??" : platform1;
+                    string vinPlatform = GetPlatFromVin(vin);
+                    vinPlatform = string.IsNullOrEmpty(vinPlatform) ? "??" : vinPlatform;
                     if (!VDSCore.GetLanguage().Equals("ZH"))
                         VDSCenter.ShowVDSMessageBox(VdsString.GetVdsString(931),
-                            VdsString.GetVdsString(932) + "(" + platform1 + ")" +
+                            VdsString.GetVdsString(932) + "(" + vinPlatform + ")" +
                             VdsString.GetVdsString(933) + "(" + VDSCenter.Vehicle.Platform + ")"
                             + VdsString.GetVdsString(934), vinList, fkList, 2);
                     else
                         VDSCenter.ShowVDSMessageBox(VdsString.GetVdsString(931),
-                            VdsString.GetVdsString(932) + "（" + platform1 + "）" +
+                            VdsString.GetVdsString(932) + "（" + vinPlatform + "）" +
                             VdsString.GetVdsString(933) + "（" + VDSCenter.Vehicle.Platform + "）"
                             + VdsString.GetVdsString(934), vinList, fkList, 2);
                     VDSCenter.Vehicle.IdentifyType = IdentifyType.HalfAuto;
@@ -1149,17 +1149,17 @@ namespace VDS.Utils
                     else
                     {
                         hideForm();
-                        string platform1 = GetPlatFromVin(vin);
-                        platform1 = string.IsNullOrEmpty(platform1) ? "??" : platform1;
+                        string vinPlatform = GetPlatFromVin(vin);
+                        vinPlatform = string.IsNullOrEmpty(vinPlatform) ? "??" : vinPlatform;
                         VDSCenter.Vehicle.IdentifyType = IdentifyType.None;
                         if (!VDSCore.GetLanguage().Equals("ZH"))
                             VDSCenter.ShowVDSMessageBox(VdsString.GetVdsString(931),
-                                VdsString.GetVdsString(932) + "(" + platform1 + ")" +
+                                VdsString.GetVdsString(932) + "(" + vinPlatform + ")" +
                                 VdsString.GetVdsString(933) + "(" + VDSCenter.Vehicle.Platform + ")"
                                 + VdsString.GetVdsString(934), vinList, fkList, 3);
                         else
                             VDSCenter.ShowVDSMessageBox(VdsString.GetVdsString(931),
-                                VdsString.GetVdsString(932) + "（" + platform1 + "）" +
+                                VdsString.GetVdsString(932) + "（" + vinPlatform + "）" +
                                 VdsString.GetVdsString(933) + "（" + VDSCenter.Vehicle.Platform + "）"
                                 + VdsString.GetVdsString(934), vinList, fkList, 3);
                         return false;
@@ -1204,16 +1204,16 @@ namespace VDS.Utils
                 if (vin.Substring(3, 2).ToString() != "A7")
                 {
                     hideForm();
-                    string platform1 = GetPlatFromVin(vin);
-                    platform1 = string.IsNullOrEmpty(platform1) ? "??" : platform1;
+                    string vinPlatform = GetPlatFromVin(vin);
+                    vinPlatform = string.IsNullOrEmpty(vinPlatform) ? "??" : vinPlatform;
                     if (!VDSCore.GetLanguage().Equals("ZH"))
                         VDSCenter.ShowVDSMessageBox(VdsString.GetVdsString(931),
-                            VdsString.GetVdsString(932) + "(" + platform1 + ")" +
+                            VdsString.GetVdsString(932) + "(" + vinPlatform + ")" +
                             VdsString.GetVdsString(933) + "(" + VDSCenter.Vehicle.Platform + ")"
                             + VdsString.GetVdsString(934), vinList, fkList, 2);
                     else
                         VDSCenter.ShowVDSMessageBox(VdsString.GetVdsString(931),
-                            VdsString.GetVdsString(932) + "（" + platform1 + "）" +
+                            VdsString.GetVdsString(932) + "（" + vinPlatform + "）" +
                             VdsString.GetVdsString(933) + "（" + VDSCenter.Vehicle.Platform + "）"
                             + VdsString.GetVdsString(934), vinList, fkList, 2);
                     VDSCenter.Vehicle.IdentifyType = IdentifyType.HalfAuto;
@@ -1257,22 +1257,22 @@ namespace VDS.Utils
             // never compared.
             if (vinList.Keys.Contains("EMS"))
                 vin = vinList["EMS"].ToString();
-            string platform1 = "??";
+            string vinPlatform = "??";
             if (vin.Length >= 5)
             {
                 if (vin.Substring(3, 2).ToString() != "A3")
                 {
                     hideForm();
-                    platform1 = GetPlatFromVin(vin);
-                    platform1 = string.IsNullOrEmpty(platform1) ? "??" : platform1;
+                    vinPlatform = GetPlatFromVin(vin);
+                    vinPlatform = string.IsNullOrEmpty(vinPlatform) ? "??" : vinPlatform;
                     if (!VDSCore.GetLanguage().Equals("ZH"))
                         VDSCenter.ShowVDSMessageBox(VdsString.GetVdsString(931),
-                            VdsString.GetVdsString(932) + "(" + platform1 + ")" +
+                            VdsString.GetVdsString(932) + "(" + vinPlatform + ")" +
                             VdsString.GetVdsString(933) + "(" + VDSCenter.Vehicle.Platform + ")"
                             + VdsString.GetVdsString(934), vinList, fkList, 3);
                     else
                         VDSCenter.ShowVDSMessageBox(VdsString.GetVdsString(931),
-                            VdsString.GetVdsString(932) + "（" + platform1 + "）" +
+                            VdsString.GetVdsString(932) + "（" + vinPlatform + "）" +
                             VdsString.GetVdsString(933) + "（" + VDSCenter.Vehicle.Platform + "）"
                             + VdsString.GetVdsString(934), vinList, fkList, 3);
                     VDSCenter.Vehicle.IdentifyType = IdentifyType.HalfAuto;
@@ -1282,7 +1282,7 @@ namespace VDS.Utils
             }
             // Reached when no VIN of at least 5 characters was read. The message shows "??" for
             // the read platform.
-            VDSCenter.ShowVDSMessageBox(VdsString.GetVdsString(931), VdsString.GetVdsString(932) + "(" + platform1 + ")" +
+            VDSCenter.ShowVDSMessageBox(VdsString.GetVdsString(931), VdsString.GetVdsString(932) + "(" + vinPlatform + ")" +
                             VdsString.GetVdsString(933) + "(" + VDSCenter.Vehicle.Platform + ")" + VdsString.GetVdsString(934), vinList, fkList, 3);
             return false;
         }
@@ -1327,16 +1327,16 @@ namespace VDS.Utils
                 if (vin.Substring(3, 2).ToString() != "EF")
                 {
                     hideForm();
-                    string platform1 = GetPlatFromVin(vin);
-                    platform1 = string.IsNullOrEmpty(platform1) ? "??" : platform1;
+                    string vinPlatform = GetPlatFromVin(vin);
+                    vinPlatform = string.IsNullOrEmpty(vinPlatform) ? "??" : vinPlatform;
                     if (!VDSCore.GetLanguage().Equals("ZH"))
                         VDSCenter.ShowVDSMessageBox(VdsString.GetVdsString(931),
-                            VdsString.GetVdsString(932) + "(" + platform1 + ")" +
+                            VdsString.GetVdsString(932) + "(" + vinPlatform + ")" +
                             VdsString.GetVdsString(933) + "(" + VDSCenter.Vehicle.Platform + ")"
                             + VdsString.GetVdsString(934), vinList, fkList, 2);
                     else
                         VDSCenter.ShowVDSMessageBox(VdsString.GetVdsString(931),
-                            VdsString.GetVdsString(932) + "（" + platform1 + "）" +
+                            VdsString.GetVdsString(932) + "（" + vinPlatform + "）" +
                             VdsString.GetVdsString(933) + "（" + VDSCenter.Vehicle.Platform + "）"
                             + VdsString.GetVdsString(934), vinList, fkList, 2);
                     VDSCenter.Vehicle.IdentifyType = IdentifyType.HalfAuto;
@@ -1387,16 +1387,16 @@ namespace VDS.Utils
                 if (vin.Substring(3, 2).ToString() != "WE")
                 {
                     hideForm();
-                    string platform1 = GetPlatFromVin(vin);
-                    platform1 = string.IsNullOrEmpty(platform1) ? "??" : platform1;
+                    string vinPlatform = GetPlatFromVin(vin);
+                    vinPlatform = string.IsNullOrEmpty(vinPlatform) ? "??" : vinPlatform;
                     if (!VDSCore.GetLanguage().Equals("ZH"))
                         VDSCenter.ShowVDSMessageBox(VdsString.GetVdsString(931),
-                            VdsString.GetVdsString(932) + "(" + platform1 + ")" +
+                            VdsString.GetVdsString(932) + "(" + vinPlatform + ")" +
                             VdsString.GetVdsString(933) + "(" + VDSCenter.Vehicle.Platform + ")"
                             + VdsString.GetVdsString(934), vinList, fkList, 2);
                     else
                         VDSCenter.ShowVDSMessageBox(VdsString.GetVdsString(931),
-                            VdsString.GetVdsString(932) + "（" + platform1 + "）" +
+                            VdsString.GetVdsString(932) + "（" + vinPlatform + "）" +
                             VdsString.GetVdsString(933) + "（" + VDSCenter.Vehicle.Platform + "）"
                             + VdsString.GetVdsString(934), vinList, fkList, 2);
                     VDSCenter.Vehicle.IdentifyType = IdentifyType.HalfAuto;
@@ -1446,16 +1446,16 @@ namespace VDS.Utils
                 if (vin.Substring(3, 2).ToString() != "WB")
                 {
                     hideForm();
-                    string platform1 = GetPlatFromVin(vin);
-                    platform1 = string.IsNullOrEmpty(platform1) ? "??" : platform1;
+                    string vinPlatform = GetPlatFromVin(vin);
+                    vinPlatform = string.IsNullOrEmpty(vinPlatform) ? "??" : vinPlatform;
                     if (!VDSCore.GetLanguage().Equals("ZH"))
                         VDSCenter.ShowVDSMessageBox(VdsString.GetVdsString(931),
-                            VdsString.GetVdsString(932) + "(" + platform1 + ")" +
+                            VdsString.GetVdsString(932) + "(" + vinPlatform + ")" +
                             VdsString.GetVdsString(933) + "(" + VDSCenter.Vehicle.Platform + ")"
                             + VdsString.GetVdsString(934), vinList, fkList, 2);
                     else
                         VDSCenter.ShowVDSMessageBox(VdsString.GetVdsString(931),
-                            VdsString.GetVdsString(932) + "（" + platform1 + "）" +
+                            VdsString.GetVdsString(932) + "（" + vinPlatform + "）" +
                             VdsString.GetVdsString(933) + "（" + VDSCenter.Vehicle.Platform + "）"
                             + VdsString.GetVdsString(934), vinList, fkList, 2);
                     VDSCenter.Vehicle.IdentifyType = IdentifyType.HalfAuto;
