@@ -406,11 +406,11 @@ public partial class VDSForm : BaseFormDev
                 string userName = VDSCenter.CurrentActiveAccount().UserName;
                 string language = "cn";
                 string internalModel = VDSCenter.Vehicle.InternalModel;
-                string name2 = VDSCenter.Vehicle.OperationFamily.Name;
-                string hardwareNumber2 = VDSCenter.Vehicle.OperationFamily.ActionEcu.HardwareNumber;
+                string familyName = VDSCenter.Vehicle.OperationFamily.Name;
+                string ecuHardwareNumber = VDSCenter.Vehicle.OperationFamily.ActionEcu.HardwareNumber;
                 string url = "http://www.dtc-service.example/service/";
                 string r_p_v_b = "ObserveWithRemove";
-                hardwareNumber2 = hardwareNumber;
+                ecuHardwareNumber = hardwareNumber;
                 if (VDSCore.GetLanguage().Equals("EN"))
                 {
                     language = "en";
@@ -426,8 +426,8 @@ public partial class VDSForm : BaseFormDev
                     userid = userName,
                     language,
                     vehicleType = internalModel,
-                    operationFamily = name2,
-                    bmh = hardwareNumber2,
+                    operationFamily = familyName,
+                    bmh = ecuHardwareNumber,
                     r_p_v_b
                 };
                 // Any failure here or in deserialising returns the empty TcInfo created above, so

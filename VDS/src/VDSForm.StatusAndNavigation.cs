@@ -23,18 +23,18 @@ namespace VDS
         {
             // Each queue is created and then emptied, so a new session never picks up messages
             // left over from the previous vehicle.
-            IMQCreate imq1 = new InitMessageQueue();
-            var mqPath1 = @".\Private$\downloadMq";
-            IMQCreate imq2 = new InitMessageQueue();
-            var mqPath2 = @".\Private$\scanmq";
-            IMQCreate imq3 = new InitMessageQueue();
-            var mqPath3 = @".\Private$\uimq";
-            imq1.CreateMessageQueue(mqPath1);
-            imq1.ClearMsgQueue();
-            imq2.CreateMessageQueue(mqPath2);
-            imq2.ClearMsgQueue();
-            imq3.CreateMessageQueue(mqPath3);
-            imq3.ClearMsgQueue();
+            IMQCreate downloadQueue = new InitMessageQueue();
+            var downloadQueuePath = @".\Private$\downloadMq";
+            IMQCreate scanQueue = new InitMessageQueue();
+            var scanQueuePath = @".\Private$\scanmq";
+            IMQCreate uiQueue = new InitMessageQueue();
+            var uiQueuePath = @".\Private$\uimq";
+            downloadQueue.CreateMessageQueue(downloadQueuePath);
+            downloadQueue.ClearMsgQueue();
+            scanQueue.CreateMessageQueue(scanQueuePath);
+            scanQueue.ClearMsgQueue();
+            uiQueue.CreateMessageQueue(uiQueuePath);
+            uiQueue.ClearMsgQueue();
             // 清除情况
             vehicleScanPage_Total1.vehicleScanPage1.DisposeECU();
             VDSCenter.OpenVehicle = false;

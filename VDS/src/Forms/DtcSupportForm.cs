@@ -106,20 +106,20 @@ namespace VDS.Forms
                 {
                     int rowNumber = 1;
                     DataTable dataTable = new DataTable();
-                    DataColumn column = new DataColumn("Idx", Type.GetType("System.Int32"));
-                    dataTable.Columns.Add(column);
-                    DataColumn column2 = new DataColumn("PCBU", Type.GetType("System.String"));
-                    dataTable.Columns.Add(column2);
-                    DataColumn column3 = new DataColumn("FTB", Type.GetType("System.String"));
-                    dataTable.Columns.Add(column3);
-                    DataColumn column4 = new DataColumn("DescriptionEn", Type.GetType("System.String"));
-                    dataTable.Columns.Add(column4);
-                    DataColumn column5 = new DataColumn("DescriptionCn", Type.GetType("System.String"));
-                    dataTable.Columns.Add(column5);
-                    DataColumn column6 = new DataColumn("Ecu", Type.GetType("System.String"));
-                    dataTable.Columns.Add(column6);
-                    DataColumn column7 = new DataColumn("DTC_NameLabelCode", Type.GetType("System.String"));
-                    dataTable.Columns.Add(column7);
+                    DataColumn idxColumn = new DataColumn("Idx", Type.GetType("System.Int32"));
+                    dataTable.Columns.Add(idxColumn);
+                    DataColumn pcbuColumn = new DataColumn("PCBU", Type.GetType("System.String"));
+                    dataTable.Columns.Add(pcbuColumn);
+                    DataColumn ftbColumn = new DataColumn("FTB", Type.GetType("System.String"));
+                    dataTable.Columns.Add(ftbColumn);
+                    DataColumn descriptionEnColumn = new DataColumn("DescriptionEn", Type.GetType("System.String"));
+                    dataTable.Columns.Add(descriptionEnColumn);
+                    DataColumn descriptionCnColumn = new DataColumn("DescriptionCn", Type.GetType("System.String"));
+                    dataTable.Columns.Add(descriptionCnColumn);
+                    DataColumn ecuColumn = new DataColumn("Ecu", Type.GetType("System.String"));
+                    dataTable.Columns.Add(ecuColumn);
+                    DataColumn labelCodeColumn = new DataColumn("DTC_NameLabelCode", Type.GetType("System.String"));
+                    dataTable.Columns.Add(labelCodeColumn);
                     foreach (List<Family> value in VDSCenter.Vehicle.Pro2FamilysDic.Values)
                     {
                         foreach (Family item in value)
