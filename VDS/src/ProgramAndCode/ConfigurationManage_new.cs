@@ -709,13 +709,13 @@ namespace VDS.ProgramAndCode
                         //数据块长度是否正确
                         if (dataBytes.Length != numberOfBytes * 2)
                         {
-                            var tempElement1 = xmlResult.CreateElement("DataBlock");
-                            tempElement1.InnerText = VdsString.GetVdsString(393) + "！";
+                            var dataBlockElement = xmlResult.CreateElement("DataBlock");
+                            dataBlockElement.InnerText = VdsString.GetVdsString(393) + "！";
                             result = false;
-                            configureElement.AppendChild(tempElement1);
-                            var dbNo1 = xmlResult.CreateAttribute("blockNo");
-                            dbNo1.Value = blockNo;
-                            tempElement1.Attributes.Append(dbNo1);
+                            configureElement.AppendChild(dataBlockElement);
+                            var blockNoAttribute = xmlResult.CreateAttribute("blockNo");
+                            blockNoAttribute.Value = blockNo;
+                            dataBlockElement.Attributes.Append(blockNoAttribute);
                         }
                         else
                         {
@@ -764,7 +764,7 @@ namespace VDS.ProgramAndCode
 
                                 GALBERAHexaResult hexaResult = VDSCore.MiddleWare.GALBERAHexa(family, ecuName, readReqType, false);
 
-                                XmlElement tempElement1 = xmlResult.CreateElement("DataBlock");
+                                XmlElement dataBlockElement = xmlResult.CreateElement("DataBlock");
 
                                 //BCM，IPK第三字节有返回，读取的时候需要前两字节截掉
                                 if (hexaResult.galberaResult == 0)
@@ -796,7 +796,7 @@ namespace VDS.ProgramAndCode
                                     }
                                 }
 
-                                GetWriteResultFile(tempElement1, readReqType, hexaResult, 1);
+                                GetWriteResultFile(dataBlockElement, readReqType, hexaResult, 1);
 
                                 string tempMaskData = string.Empty, tempSecCur = string.Empty, tempSecMask = string.Empty, tempSecSource = string.Empty;
                                 // An all-zero mask means the block is written only when it
@@ -884,7 +884,7 @@ namespace VDS.ProgramAndCode
                                         hexaResultX = VDSCore.MiddleWare.GALBERAHexa(family, ecuName, tempMaskData, false);
                                     }
 
-                                    GetWriteResultFile(tempElement1, tempMaskData, hexaResultX, 2);
+                                    GetWriteResultFile(dataBlockElement, tempMaskData, hexaResultX, 2);
 
                                     // For these model/ECU combinations, block A8 is followed by an
                                     // extra 31FB request after the write. Its result is not
@@ -947,11 +947,11 @@ namespace VDS.ProgramAndCode
                                     }
                                     if (tempRealValue == bareData)
                                     {
-                                        GetWriteResultFile(tempElement1, readReqType, hexaResult, 3);
+                                        GetWriteResultFile(dataBlockElement, readReqType, hexaResult, 3);
                                     }
                                     else
                                     {
-                                        GetWriteResultFile(tempElement1, readReqType, hexaResult, 4);
+                                        GetWriteResultFile(dataBlockElement, readReqType, hexaResult, 4);
                                     }
                                 }
                                 else
@@ -961,14 +961,14 @@ namespace VDS.ProgramAndCode
                                     // run is marked failed.
                                     if (tempRealValue == string.Empty)
                                     {
-                                        tempElement1.InnerText = VdsString.GetVdsString(158);
+                                        dataBlockElement.InnerText = VdsString.GetVdsString(158);
                                         result = false;
                                     }
                                 }
-                                configureElement.AppendChild(tempElement1);
-                                var dbNo1 = xmlResult.CreateAttribute("blockNo");
-                                dbNo1.Value = blockNo;
-                                tempElement1.Attributes.Append(dbNo1);
+                                configureElement.AppendChild(dataBlockElement);
+                                var blockNoAttribute = xmlResult.CreateAttribute("blockNo");
+                                blockNoAttribute.Value = blockNo;
+                                dataBlockElement.Attributes.Append(blockNoAttribute);
                             }
                             else
                             {
@@ -1005,7 +1005,7 @@ namespace VDS.ProgramAndCode
 
                                 GALBERAHexaResult hexaResult = VDSCore.MiddleWare.GALBERAHexa(family, ecuName, readReqType, false);
 
-                                XmlElement tempElement1 = xmlResult.CreateElement("DataBlock");
+                                XmlElement dataBlockElement = xmlResult.CreateElement("DataBlock");
 
                                 //BCM，IPK第三字节有返回，读取的时候需要前两字节截掉
                                 if (hexaResult.galberaResult == 0)
@@ -1037,12 +1037,12 @@ namespace VDS.ProgramAndCode
                                     }
                                 }
 
-                                GetWriteResultFile(tempElement1, readReqType, hexaResult, 1);
+                                GetWriteResultFile(dataBlockElement, readReqType, hexaResult, 1);
 
-                                // tempElement1X is never appended, so the text set on it at the
+                                // writeStatusElement is never appended, so the text set on it at the
                                 // end of this path does not reach the report. The result flag is
                                 // still lowered.
-                                XmlElement tempElement1X = xmlResult.CreateElement("WriteStatus");
+                                XmlElement writeStatusElement = xmlResult.CreateElement("WriteStatus");
                                 //写
 
                                 if (tempRealValue != dataBytes)
@@ -1139,7 +1139,7 @@ namespace VDS.ProgramAndCode
                                         }
                                     }
 
-                                    GetWriteResultFile(tempElement1, tempMaskData, hexaResultX, 2);
+                                    GetWriteResultFile(dataBlockElement, tempMaskData, hexaResultX, 2);
 
                                     if (VDSCenter.Vehicle.InternalModel.Equals("BP13") && family.Equals("EMS") && blockNo.Equals("A8"))
                                     {
@@ -1220,25 +1220,25 @@ namespace VDS.ProgramAndCode
 
                                     if (tempRealValue == dataBytes)
                                     {
-                                        GetWriteResultFile(tempElement1, readReqType, hexaResult, 3);
+                                        GetWriteResultFile(dataBlockElement, readReqType, hexaResult, 3);
                                     }
                                     else
                                     {
-                                        GetWriteResultFile(tempElement1, readReqType, hexaResult, 4);
+                                        GetWriteResultFile(dataBlockElement, readReqType, hexaResult, 4);
                                     }
                                 }
                                 else
                                 {
                                     if (tempRealValue == string.Empty)
                                     {
-                                        tempElement1X.InnerText = VdsString.GetVdsString(158);
+                                        writeStatusElement.InnerText = VdsString.GetVdsString(158);
                                         result = false;
                                     }
                                 }
-                                configureElement.AppendChild(tempElement1);
-                                var dbNo1 = xmlResult.CreateAttribute("blockNo");
-                                dbNo1.Value = blockNo;
-                                tempElement1.Attributes.Append(dbNo1);
+                                configureElement.AppendChild(dataBlockElement);
+                                var blockNoAttribute = xmlResult.CreateAttribute("blockNo");
+                                blockNoAttribute.Value = blockNo;
+                                dataBlockElement.Attributes.Append(blockNoAttribute);
                             }
                             // Closes the special session opened before the C050 read on ZP11/AP11
                             // EMS. It sends 1101, restarts the transaction and re-validates CONF,

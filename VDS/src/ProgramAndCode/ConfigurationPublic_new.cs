@@ -61,55 +61,55 @@ namespace VDS.ProgramAndCode
                     int idx = 0;
                     #region FK,Vin
                     {
-                        Label lbl = new Label();
-                        lbl.Name = "lblFK";
-                        lbl.Text = "FK";
-                        lbl.Height = 28;
-                        lbl.BackColor = Color.Transparent;
-                        lbl.Dock = DockStyle.Top;
-                        lbl.TextAlign = ContentAlignment.MiddleLeft;
-                        myTableTable.Controls.Add(lbl, 0, 0);
+                        Label fkLabel = new Label();
+                        fkLabel.Name = "lblFK";
+                        fkLabel.Text = "FK";
+                        fkLabel.Height = 28;
+                        fkLabel.BackColor = Color.Transparent;
+                        fkLabel.Dock = DockStyle.Top;
+                        fkLabel.TextAlign = ContentAlignment.MiddleLeft;
+                        myTableTable.Controls.Add(fkLabel, 0, 0);
 
-                        TextBox txt1 = new TextBox();
-                        txt1.Name = "txtFK";
-                        txt1.Text = "";
-                        txt1.AutoSize = false;
-                        txt1.Width = 380;
-                        txt1.Height = 28;
-                        txt1.Margin = new Padding(1, 1, 0, 1);
-                        txt1.Dock = DockStyle.Fill;
-                        txt1.Leave += new EventHandler(txtFK_Leave);
+                        TextBox fkTextBox = new TextBox();
+                        fkTextBox.Name = "txtFK";
+                        fkTextBox.Text = "";
+                        fkTextBox.AutoSize = false;
+                        fkTextBox.Width = 380;
+                        fkTextBox.Height = 28;
+                        fkTextBox.Margin = new Padding(1, 1, 0, 1);
+                        fkTextBox.Dock = DockStyle.Fill;
+                        fkTextBox.Leave += new EventHandler(txtFK_Leave);
 
-                        myTableTable.Controls.Add(txt1, 1, 0);
+                        myTableTable.Controls.Add(fkTextBox, 1, 0);
 
                         //---VIN
-                        Label lbl1 = new Label();
-                        lbl1.Name = "lblVin";
-                        lbl1.Text = "VIN";
-                        lbl1.Height = 28;
-                        lbl1.BackColor = Color.Transparent;
-                        lbl1.Dock = DockStyle.Top;
-                        lbl1.TextAlign = ContentAlignment.MiddleLeft;
-                        myTableTable.Controls.Add(lbl1, 3, 0);
+                        Label vinLabel = new Label();
+                        vinLabel.Name = "lblVin";
+                        vinLabel.Text = "VIN";
+                        vinLabel.Height = 28;
+                        vinLabel.BackColor = Color.Transparent;
+                        vinLabel.Dock = DockStyle.Top;
+                        vinLabel.TextAlign = ContentAlignment.MiddleLeft;
+                        myTableTable.Controls.Add(vinLabel, 3, 0);
 
-                        TextBox txt11 = new TextBox();
-                        txt11.Name = "txtVin";
-                        txt11.Text = "";
-                        txt11.AutoSize = false;
-                        txt11.Width = 385;
-                        txt11.Height = 28;
-                        txt11.Dock = DockStyle.Fill;
-                        txt11.Margin = new Padding(1, 1, 0, 1);
-                        myTableTable.Controls.Add(txt11, 4, 0);
+                        TextBox vinTextBox = new TextBox();
+                        vinTextBox.Name = "txtVin";
+                        vinTextBox.Text = "";
+                        vinTextBox.AutoSize = false;
+                        vinTextBox.Width = 385;
+                        vinTextBox.Height = 28;
+                        vinTextBox.Dock = DockStyle.Fill;
+                        vinTextBox.Margin = new Padding(1, 1, 0, 1);
+                        myTableTable.Controls.Add(vinTextBox, 4, 0);
 
                         // When iRet is 2 the FK/VIN row is hidden, so the first group goes into
                         // row 0, column 0. Otherwise groups start at row 1, column 0.
                         if (iRet == 2)
                         {
-                            lbl.Visible = false;
-                            lbl1.Visible = false;
-                            txt1.Visible = false;
-                            txt11.Visible = false;
+                            fkLabel.Visible = false;
+                            vinLabel.Visible = false;
+                            fkTextBox.Visible = false;
+                            vinTextBox.Visible = false;
                             idx = 0;
                             row = 0;
                         }
@@ -269,49 +269,49 @@ namespace VDS.ProgramAndCode
                     myTableTable.Controls.Clear();
                     #region FK,Vin
                     {
-                        Label lbl = new Label();
-                        lbl.Name = "lblFK";
-                        lbl.Text = "FK";
-                        lbl.Height = 20;
-                        lbl.BackColor = Color.Transparent;
-                        lbl.Dock = DockStyle.Top;
-                        lbl.TextAlign = ContentAlignment.MiddleLeft;
-                        myTableTable.Controls.Add(lbl, 0, 0);
+                        Label fkLabel = new Label();
+                        fkLabel.Name = "lblFK";
+                        fkLabel.Text = "FK";
+                        fkLabel.Height = 20;
+                        fkLabel.BackColor = Color.Transparent;
+                        fkLabel.Dock = DockStyle.Top;
+                        fkLabel.TextAlign = ContentAlignment.MiddleLeft;
+                        myTableTable.Controls.Add(fkLabel, 0, 0);
 
-                        TextBox txt1 = new TextBox();
-                        txt1.Name = "txtFK";
-                        txt1.Text = "";
-                        txt1.AutoSize = false;
-                        txt1.Width = 380;
-                        txt1.Height = 28;
-                        txt1.Margin = new Padding(5, 0, 0, 0);
-                        txt1.Padding = new Padding(0);
-                        txt1.Anchor = AnchorStyles.Left;
-                        txt1.Leave += new EventHandler(txtFK_Leave);
+                        TextBox fkTextBox = new TextBox();
+                        fkTextBox.Name = "txtFK";
+                        fkTextBox.Text = "";
+                        fkTextBox.AutoSize = false;
+                        fkTextBox.Width = 380;
+                        fkTextBox.Height = 28;
+                        fkTextBox.Margin = new Padding(5, 0, 0, 0);
+                        fkTextBox.Padding = new Padding(0);
+                        fkTextBox.Anchor = AnchorStyles.Left;
+                        fkTextBox.Leave += new EventHandler(txtFK_Leave);
 
-                        myTableTable.Controls.Add(txt1, 1, 0);
+                        myTableTable.Controls.Add(fkTextBox, 1, 0);
 
                         //---VIN
-                        Label lbl1 = new Label();
-                        lbl1.Name = "lblVin";
-                        lbl1.Text = "VIN";
-                        lbl1.Height = 20;
-                        lbl1.BackColor = Color.Transparent;
-                        lbl1.Dock = DockStyle.Top;
-                        lbl1.TextAlign = ContentAlignment.MiddleLeft;
-                        myTableTable.Controls.Add(lbl1, 3, 0);
+                        Label vinLabel = new Label();
+                        vinLabel.Name = "lblVin";
+                        vinLabel.Text = "VIN";
+                        vinLabel.Height = 20;
+                        vinLabel.BackColor = Color.Transparent;
+                        vinLabel.Dock = DockStyle.Top;
+                        vinLabel.TextAlign = ContentAlignment.MiddleLeft;
+                        myTableTable.Controls.Add(vinLabel, 3, 0);
 
-                        TextBox txt11 = new TextBox();
-                        txt11.Name = "txtVin";
-                        txt11.Text = "";
-                        txt11.AutoSize = false;
-                        txt11.Width = 380;
-                        txt11.Height = 28;
-                        txt11.Margin = new Padding(5, 0, 0, 0);
-                        txt11.Padding = new Padding(0);
-                        txt11.Anchor = AnchorStyles.Left;
+                        TextBox vinTextBox = new TextBox();
+                        vinTextBox.Name = "txtVin";
+                        vinTextBox.Text = "";
+                        vinTextBox.AutoSize = false;
+                        vinTextBox.Width = 380;
+                        vinTextBox.Height = 28;
+                        vinTextBox.Margin = new Padding(5, 0, 0, 0);
+                        vinTextBox.Padding = new Padding(0);
+                        vinTextBox.Anchor = AnchorStyles.Left;
 
-                        myTableTable.Controls.Add(txt11, 4, 0);
+                        myTableTable.Controls.Add(vinTextBox, 4, 0);
                     }
                     #endregion
 
