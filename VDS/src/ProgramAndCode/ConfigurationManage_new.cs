@@ -605,9 +605,9 @@ namespace VDS.ProgramAndCode
                 if (!vinFlag)
                 {
                     string tempClearReqType = string.Empty;
-                    string tempClearReqType1 = tempEcuNode.SelectSingleNode("Vin").Attributes["ProtocolService"] == null ? string.Empty : tempEcuNode.SelectSingleNode("Vin").Attributes["ProtocolService"].Value;
-                    string tempClearReqType2 = tempEcuNode.SelectSingleNode("Vin").Attributes["BlockNo"] == null ? string.Empty : tempEcuNode.SelectSingleNode("Vin").Attributes["BlockNo"].Value;
-                    tempClearReqType = string.Format("{0}{1}{2}", tempClearReqType1, tempClearReqType2, vin);
+                    string vinWriteService = tempEcuNode.SelectSingleNode("Vin").Attributes["ProtocolService"] == null ? string.Empty : tempEcuNode.SelectSingleNode("Vin").Attributes["ProtocolService"].Value;
+                    string vinWriteBlockNo = tempEcuNode.SelectSingleNode("Vin").Attributes["BlockNo"] == null ? string.Empty : tempEcuNode.SelectSingleNode("Vin").Attributes["BlockNo"].Value;
+                    tempClearReqType = string.Format("{0}{1}{2}", vinWriteService, vinWriteBlockNo, vin);
 
                     if (VDSCenter.Vehicle.InternalModel == "BP11" || VDSCenter.Vehicle.InternalModel == "MG7L" || VDSCenter.Vehicle.InternalModel == "MG708")
                     {
@@ -616,13 +616,13 @@ namespace VDS.ProgramAndCode
                             // Example for LSM/IPK: from a 34-character hex VIN, characters 18-21
                             // are sent raw and characters 22-33 are sent as ASCII. This needs vin
                             // to be at least 34 characters long.
-                            tempClearReqType = string.Format("{0}{1}{2}", tempClearReqType1, tempClearReqType2, (vin.Substring(18, 4) + VDSCenter.HexSext2ASCII(vin.Substring(22, 12))));
+                            tempClearReqType = string.Format("{0}{1}{2}", vinWriteService, vinWriteBlockNo, (vin.Substring(18, 4) + VDSCenter.HexSext2ASCII(vin.Substring(22, 12))));
                         }
                         else if (family == "BCM")
                         {
                             // BCM sends the first 22 hex characters raw and the next 12 as ASCII.
                             // This uses the same 34-character minimum.
-                            tempClearReqType = string.Format("{0}{1}{2}", tempClearReqType1, tempClearReqType2, (vin.Substring(0, 22) + VDSCenter.HexSext2ASCII(vin.Substring(22, 12))));
+                            tempClearReqType = string.Format("{0}{1}{2}", vinWriteService, vinWriteBlockNo, (vin.Substring(0, 22) + VDSCenter.HexSext2ASCII(vin.Substring(22, 12))));
                         }
                     }
 
