@@ -33,15 +33,15 @@ namespace GALBERA.VDS.Web.Untils.OnlineVehInfo
                     Dictionary<string, List<string>> keyValues = new Dictionary<string, List<string>>();
                     for (int i = 0; i < eculList.Count; i++)
                     {
-                        JObject obj = (JObject)eculList[i];
-                        string key = obj["ecuName"].ToString();
+                        JObject ecu = (JObject)eculList[i];
+                        string key = ecu["ecuName"].ToString();
 
-                        JArray signals = (JArray)obj["logistics"]["signal"];
+                        JArray signals = (JArray)ecu["logistics"]["signal"];
                         List<string> values = new List<string>();//存储对应的硬件值
                         for (int j = 0; j < signals.Count; j++)
                         {
-                            JObject hobj = (JObject)signals[j];
-                            values.Add(hobj["value"].ToString());
+                            JObject signal = (JObject)signals[j];
+                            values.Add(signal["value"].ToString());
                         }
                         keyValues.Add(key, values);
                     }
@@ -109,23 +109,23 @@ namespace GALBERA.VDS.Web.Untils.OnlineVehInfo
                 JToken root = JObject.Parse(jsonStr)["ecus"];
                 if (root["ecu"].HasValues)
                 {
-                    JArray array = (JArray)root["ecu"];
+                    JArray ecuArray = (JArray)root["ecu"];
                     List<A5A6_FileUrl_Entity> fileList = new List<A5A6_FileUrl_Entity>();
-                    for (int i = 0; i < array.Count; i++)
+                    for (int i = 0; i < ecuArray.Count; i++)
                     {
                         A5A6_FileUrl_Entity entity = new A5A6_FileUrl_Entity();
-                        JObject obj = (JObject)array[i];
-                        if(obj["ecuName"] != null)
+                        JObject ecu = (JObject)ecuArray[i];
+                        if(ecu["ecuName"] != null)
                         {
-                            entity.ecuName = obj["ecuName"].ToString();
+                            entity.ecuName = ecu["ecuName"].ToString();
                         }
 
-                        if (obj["partNumber"] != null)
+                        if (ecu["partNumber"] != null)
                         {
-                            entity.partNumber = obj["partNumber"].ToString();
+                            entity.partNumber = ecu["partNumber"].ToString();
                         }
 
-                        if (obj["urlType"] != null)
+                        if (ecu["urlType"] != null)
                         {
                             // Thailand entries are forced to SFTP and keep url as sent. urlType
                             // stays null when the key is absent, even for Thailand.
@@ -135,25 +135,25 @@ namespace GALBERA.VDS.Web.Untils.OnlineVehInfo
                             }
                             else
                             {
-                                entity.urlType = obj["urlType"].ToString();
+                                entity.urlType = ecu["urlType"].ToString();
                             }
                         }
 
-                        if (obj["crc32"] != null)
+                        if (ecu["crc32"] != null)
                         {
-                            entity.crc32 = obj["crc32"].ToString();
+                            entity.crc32 = ecu["crc32"].ToString();
                         }
 
-                        if (obj["url"] != null)
+                        if (ecu["url"] != null)
                         {
-                            string a = obj["url"].ToString();
+                            string sentUrl = ecu["url"].ToString();
                             if (!isThaiLand)
                             {
-                                entity.url = DecodeBase64("UTF-8", a);
+                                entity.url = DecodeBase64("UTF-8", sentUrl);
                             }
                             else
                             {
-                                entity.url = a;
+                                entity.url = sentUrl;
                             }
                         }
                         if (entity.url != null && entity.crc32 != null)
