@@ -57,11 +57,11 @@ namespace GALBERA.VDS.Bussiness.OBD
                           lastResponseData[5]);
             for (uint i = 1; i <= 32; i++)
             {
-                int temp = 1;
+                int lowBit = 1;
                 // Bit i counts from the most significant end. Bit 31 means requestPID+1 and bit 0
                 // means requestPID+32, so 0xBE... marks PID 0x01 as supported.
                 int offsetBit = 32 - (int)i;
-                if (((temp << offsetBit) & (int)value) != 0)
+                if (((lowBit << offsetBit) & (int)value) != 0)
                 {
                     OBDHandle.Mode1_ECUSupportPIDs.Add(i + requestPID);
                 }

@@ -125,9 +125,9 @@ namespace GALBERA.VDS.Bussiness.OBD
                           lastResponseData[6]);
             for (uint i = 1; i <= 32; i++)
             {
-                int temp = 1;
+                int lowBit = 1;
                 int offsetBit = 32 - (int)i;
-                if (((temp << offsetBit) & (int)value) != 0)
+                if (((lowBit << offsetBit) & (int)value) != 0)
                 {
                     OBDHandle.Mode_ECUSupportPIDs.Add(i + requestPID);
                 }

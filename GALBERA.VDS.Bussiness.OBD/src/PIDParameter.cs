@@ -369,8 +369,8 @@ namespace GALBERA.VDS.Bussiness.OBD
                 // zero.
                 if ((byte_ofs + (uint)(n)) < InData.Length)
                 {
-                    int temp = InData[(int)(byte_ofs + (uint)(n))];
-                    temp = (temp >> dBitOffset_HighestByte);
+                    int fieldByte = InData[(int)(byte_ofs + (uint)(n))];
+                    fieldByte = (fieldByte >> dBitOffset_HighestByte);
                     // The field is wider than the bits left in this byte, so the missing bits come
                     // from the preceding byte.
                     if (dBitsInLowerByte < dBitLength)
@@ -379,13 +379,13 @@ namespace GALBERA.VDS.Bussiness.OBD
                         if (dBitOffset_HighestByte >= nBitsInNextByte)
                         {
                             //last high byte reached
-                            int temp_l = (byte_ofs + (uint)(n)) > 0 ? InData[(int)(byte_ofs + (uint)(n) - 1)] : 0;
-                            temp_l = (temp_l & ((1 << nBitsInNextByte) - 1));
+                            int precedingByte = (byte_ofs + (uint)(n)) > 0 ? InData[(int)(byte_ofs + (uint)(n) - 1)] : 0;
+                            precedingByte = (precedingByte & ((1 << nBitsInNextByte) - 1));
 
-                            temp += (byte)(temp_l << dBitsInLowerByte);
+                            fieldByte += (byte)(precedingByte << dBitsInLowerByte);
 
                             dBitLength = 0;
-                            pDataBuffer[Index] = (byte)(temp);
+                            pDataBuffer[Index] = (byte)(fieldByte);
                             break;
                         }
                         else
@@ -393,13 +393,13 @@ namespace GALBERA.VDS.Bussiness.OBD
 
                             if (dBitOffset_HighestByte != 0 && (byte_ofs + (uint)(n)) > 0)
                             {
-                                int temp_l = InData[(int)(byte_ofs + (uint)(n) - 1)];
+                                int precedingByte = InData[(int)(byte_ofs + (uint)(n) - 1)];
 
-                                temp += (byte)(temp_l << dBitsInLowerByte);
+                                fieldByte += (byte)(precedingByte << dBitsInLowerByte);
                             }
 
                             dBitLength -= 8;
-                            pDataBuffer[Index] = (byte)(temp);
+                            pDataBuffer[Index] = (byte)(fieldByte);
                         }
 
                     }
@@ -408,9 +408,9 @@ namespace GALBERA.VDS.Bussiness.OBD
                         int cDataHigh = dBitLength;
                         // The remaining field fits in this byte. Masking keeps only the low bits.
                         // For example, BitLength 4 at BitStart 2 gives (b >> 2) & 0x0F.
-                        temp = ((temp & ((1 << cDataHigh) - 1)));
+                        fieldByte = ((fieldByte & ((1 << cDataHigh) - 1)));
                         dBitLength = 0;
-                        pDataBuffer[Index] = (byte)(temp);
+                        pDataBuffer[Index] = (byte)(fieldByte);
                         break;
                     }
                     Index--;
