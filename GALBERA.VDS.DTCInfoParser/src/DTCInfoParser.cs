@@ -303,7 +303,7 @@ namespace GALBERA.VDS.DTCInfoParser
                 dtcPBCUCode = string.Empty;
                 // add 0x as appropriate and convert to string
                 StringBuilder target = new StringBuilder();
-                string temp;
+                string blockCode;
 
                 // add 0x prefix to the integer
                 target.Append("0x");
@@ -323,14 +323,14 @@ namespace GALBERA.VDS.DTCInfoParser
                 // "P1" plus "B13F", which makes "P1B13F", and 0x0012 gives "P0012".
                 string leaveAlone = hexString.Substring(3, hexString.Length - 3);
 
-                Results result = HEXValueToCode(workWith, out temp);
+                Results result = HEXValueToCode(workWith, out blockCode);
 
                 // successful conversion; concatenate with the block letter
                 if (result == Results.NoError)
                 {
                     // dtcPBCUCode is set only on success. On failure it keeps the empty string
                     // assigned at the start.
-                    dtcPBCUCode = temp + leaveAlone;
+                    dtcPBCUCode = blockCode + leaveAlone;
                 }
                 
                 return result;
