@@ -397,9 +397,9 @@ namespace obsania
                                 {
                                     fStream = new FileStream(GlobalVar.SyrinexUploadLogUsersFileNameOld, FileMode.Open);
                                     deserializer = new BinaryFormatter();
-                                    foreach (string str in (List<String>)deserializer.Deserialize(fStream))
+                                    foreach (string user in (List<String>)deserializer.Deserialize(fStream))
                                     {
-                                        if (!users.Contains(str)) { users.Add(str); }
+                                        if (!users.Contains(user)) { users.Add(user); }
                                     }
                                     if (fStream != null)
                                     {
@@ -422,9 +422,9 @@ namespace obsania
                                     {
                                         fStream = new FileStream(GlobalVar.SyrinexUploadLogUsersFileNameOld, FileMode.Open);
                                         deserializer = new BinaryFormatter();
-                                        foreach (string str in (List<String>)deserializer.Deserialize(fStream))
+                                        foreach (string user in (List<String>)deserializer.Deserialize(fStream))
                                         {
-                                            if (!users.Contains(str)) { users.Add(str); }
+                                            if (!users.Contains(user)) { users.Add(user); }
                                         }
                                         if (fStream != null)
                                         {
@@ -467,9 +467,9 @@ namespace obsania
                                     {
                                         fStream = new FileStream(GlobalVar.SyrinexUploadLogUsersFileNameOld, FileMode.Open);
                                         deserializer = new BinaryFormatter();
-                                        foreach (string str in (List<String>)deserializer.Deserialize(fStream))
+                                        foreach (string user in (List<String>)deserializer.Deserialize(fStream))
                                         {
-                                            if (!users.Contains(str)) { users.Add(str); }
+                                            if (!users.Contains(user)) { users.Add(user); }
                                         }
                                         fStream.Close();
                                         fStream.Dispose();
@@ -489,9 +489,9 @@ namespace obsania
                                         {
                                             fStream = new FileStream(GlobalVar.SyrinexUploadLogUsersFileNameOld, FileMode.Open);
                                             deserializer = new BinaryFormatter();
-                                            foreach (string str in (List<String>)deserializer.Deserialize(fStream))
+                                            foreach (string user in (List<String>)deserializer.Deserialize(fStream))
                                             {
-                                                if (!users.Contains(str)) { users.Add(str); }
+                                                if (!users.Contains(user)) { users.Add(user); }
                                             }
                                             if (fStream != null)
                                             {
@@ -510,14 +510,14 @@ namespace obsania
                                     }
                                 }
                             }
-                            catch (Exception ex1)
+                            catch (Exception ex)
                             {
                                 if (fStream != null)
                                 {
                                     fStream.Close();
                                     fStream.Dispose();
                                 }
-                                throw ex1;
+                                throw ex;
                             }
                         }
                     }
@@ -1145,9 +1145,9 @@ namespace obsania
                 }
                 catch { }
             }
-            catch (Exception ex1)
+            catch (Exception ex)
             {
-                LogFile.logException(ex1);
+                LogFile.logException(ex);
             }
         }
 
@@ -1201,9 +1201,9 @@ namespace obsania
                 }
                 catch { }
             }
-            catch (Exception ex1)
+            catch (Exception ex)
             {
-                LogFile.logException(ex1);
+                LogFile.logException(ex);
             }
         }
         private void MoveDir(string sourceDirName, string destDirName)

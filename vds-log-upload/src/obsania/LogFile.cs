@@ -185,11 +185,11 @@ namespace obsania
         //将异常记录到文件中，调用示例： Logfile.logexception(Exception ex)
         public static void logException(Exception exobject)
         {
-            string str;
-            str = GetExceptionDetail(exobject);
+            string detail;
+            detail = GetExceptionDetail(exobject);
             if (exobject.InnerException != null)
             {
-                str += "\r\n" + GetExceptionDetail(exobject.InnerException);
+                detail += "\r\n" + GetExceptionDetail(exobject.InnerException);
             }
             lock (lockobject)
             {
@@ -198,7 +198,7 @@ namespace obsania
                     StreamWriter worklogs = getStreamWriterLog();
                     worklogs.WriteLine("begin log Exception");
                     worklogs.WriteLine(DateTime.Now.ToString("yyyy-MM-dd HH:mm:ss.fff"));
-                    worklogs.WriteLine(str);
+                    worklogs.WriteLine(detail);
                     worklogs.WriteLine("end log Exception");
                     worklogs.Flush();
                     closeStreamWriterLog();
