@@ -73,8 +73,8 @@ namespace ToolBox.DataTypes
             {
                 for (i = 0; i < s.Length / 2; i++)
                 {
-                    string str = s.Substring(i * 2, 2);
-                    int ascCode = int.Parse(str, System.Globalization.NumberStyles.HexNumber);
+                    string hexPair = s.Substring(i * 2, 2);
+                    int ascCode = int.Parse(hexPair, System.Globalization.NumberStyles.HexNumber);
                     // Each hex pair is one code point from 0 to 255. Any bad pair makes the whole
                     // call return null.
                     ascii += System.Char.ConvertFromUtf32(ascCode);
@@ -1076,15 +1076,15 @@ namespace ToolBox.DataTypes
                 string[] piecesOfB = GetSubstring(1, B);
                 int iExist = 0;
                 int iNum = 0;
-                foreach (string item in piecesOfA)
+                foreach (string pieceOfA in piecesOfA)
                 {
-                    if (SubstringExist(1, item, B))
+                    if (SubstringExist(1, pieceOfA, B))
                         iExist++;
                     iNum++;
                 }
-                foreach (string item1 in piecesOfB)
+                foreach (string pieceOfB in piecesOfB)
                 {
-                    if (SubstringExist(1, item1, A))
+                    if (SubstringExist(1, pieceOfB, A))
                         iExist++;
                     iNum++;
                 }
@@ -1137,11 +1137,11 @@ namespace ToolBox.DataTypes
             {
                 string[] targetPieces = GetSubstring(0, target);
                 string[] checkPieces = GetSubstring(0, checkitem);
-                foreach (string item in checkPieces)
+                foreach (string checkPiece in checkPieces)
                 {
-                    foreach (string item1 in targetPieces)
+                    foreach (string targetPiece in targetPieces)
                     {
-                        if (item == item1)
+                        if (checkPiece == targetPiece)
                             return true;
                     }
                 }
