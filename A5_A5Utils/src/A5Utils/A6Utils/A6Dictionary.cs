@@ -189,8 +189,8 @@ namespace A5Utils.A6Utils
                     }
 
                     #region 主翻译
-                    string str = Common.GetXmlNodeTextValue(child);
-                    lanDic.Add(child.Name, str);
+                    string translation = Common.GetXmlNodeTextValue(child);
+                    lanDic.Add(child.Name, translation);
                     #endregion
                 }
                 #endregion

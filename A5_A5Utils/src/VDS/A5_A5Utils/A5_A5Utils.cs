@@ -343,18 +343,18 @@ namespace VDS.A5_A5Utils
 
                     ErrorContain errorContain = objSnapShotFun.Msg_Rx_SnapShot(a5, Response, ResponseRead, out values);
                     string linecontext = @"A5Log:" + a5.FileName + "|" + Response + "|";
-                    foreach (SYMELOR.Application.Interface.ParameterValue tmp in values)
+                    foreach (SYMELOR.Application.Interface.ParameterValue parameterValue in values)
                     {
-                        linecontext += tmp.ParameterID + ":" + tmp.Value+ "|";
+                        linecontext += parameterValue.ParameterID + ":" + parameterValue.Value+ "|";
                     }
                     NewNLog.Log(linecontext);
                     if (!errorContain.ErrorOccurred)
                     {
                         if (values != null && values.Count > 0)
                         {
-                            foreach (SYMELOR.Application.Interface.ParameterValue tmp in values)
+                            foreach (SYMELOR.Application.Interface.ParameterValue parameterValue in values)
                             {
-                                if (tmp.Value != null)
+                                if (parameterValue.Value != null)
                                 {
                                     RealTimeParameter rtp = new RealTimeParameter();
 
@@ -363,9 +363,9 @@ namespace VDS.A5_A5Utils
                                     // snapshot list built by GetA5SnapShotInfo.
                                     if (Response.StartsWith("5906"))
                                     {
-                                        rtp.Name = A6Api.Req_Translation(a6, tmp.Parameter_Kw);
-                                        rtp.NameLabel = A6Api.Req_Translation(a6, tmp.Parameter_Kw);
-                                        rtp.RealTimeParameter_Value = A6Api.Req_Translation(a6, tmp.Value);
+                                        rtp.Name = A6Api.Req_Translation(a6, parameterValue.Parameter_Kw);
+                                        rtp.NameLabel = A6Api.Req_Translation(a6, parameterValue.Parameter_Kw);
+                                        rtp.RealTimeParameter_Value = A6Api.Req_Translation(a6, parameterValue.Value);
                                         rtp.LocalTime = DateTime.Now.ToString("yyyy/MM/dd HH:mm:ss fff");
 
                                         retSnapshot.RealTimeParameters.Add(rtp);
@@ -375,13 +375,13 @@ namespace VDS.A5_A5Utils
                                         rtp = new RealTimeParameter();
                                     
                                         //切换到实时参数
-                                        ShowListParameters slp = lstParameter.Where(item => item.ParameterID == tmp.ParameterID).FirstOrDefault();
-                                        rtp.Name = tmp.ParameterID;
+                                        ShowListParameters slp = lstParameter.Where(item => item.ParameterID == parameterValue.ParameterID).FirstOrDefault();
+                                        rtp.Name = parameterValue.ParameterID;
                                         rtp.NameLabelCode = slp.label;
                                         rtp.NameLabel = slp.Reallabel;
                                         rtp.UnitLabelCode = slp.unit;
                                         rtp.UnitLabel = slp.Realunit;
-                                        rtp.RealTimeParameter_Value = A6Api.Req_Translation(a6, tmp.Value);
+                                        rtp.RealTimeParameter_Value = A6Api.Req_Translation(a6, parameterValue.Value);
                                         rtp.LocalTime = DateTime.Now.ToString("yyyy/MM/dd HH:mm:ss fff");
                                         retSnapshot.RealTimeParameters.Add(rtp);
                                     }
@@ -819,9 +819,9 @@ namespace VDS.A5_A5Utils
                 {
                     ResponseRead.Add(itr);
                 }
-                foreach (string itr1 in ParameterID)
+                foreach (string parameterId in ParameterID)
                 {
-                    ReadRequestRead.Add(itr1);
+                    ReadRequestRead.Add(parameterId);
                 }
                 _logger.Log(LogLevel.Info, "===Msg_Rx_ReadData In===");
                 ErrorContain error = objData.Msg_Rx_ReadData(a5Item, ResponseRead, ReadRequestRead, out values);
