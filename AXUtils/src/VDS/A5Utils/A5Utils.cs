@@ -175,7 +175,7 @@ namespace VDS.A5Utils
 
                         }
 
-                        var str = JsonConvert.SerializeObject(jsonresultou);
+                        var replyJson = JsonConvert.SerializeObject(jsonresultou);
                         // TryAdd leaves any map already stored for this ECU in place, so a later
                         // message for the same ECU does not replace the earlier paths.
                         A5A6Utils.a5a6FileNames.TryAdd(ecuName, a5a6FileName);
@@ -187,7 +187,7 @@ namespace VDS.A5Utils
                             // queue object keeps sends from several threads one at a time.
                             lock (Scaniwc.getMessageQueue())
                             {
-                                Scaniwc.MessageSend(str);
+                                Scaniwc.MessageSend(replyJson);
                             }
                         }
 
@@ -301,10 +301,10 @@ namespace VDS.A5Utils
                 if (ret != null && ret.Count == 1 && ret[0].ToString().Equals("1"))
                 {
                     var hardware = GetHardwareByEcuName(ecuName);
-                    var familyName1 = GetFamilyNameByEcuName(ecuName);
+                    var ecuFamilyName = GetFamilyNameByEcuName(ecuName);
                     var vin = Utils.VDSCore.VehicleBase.VIN;
 
-                    List<string> ecuHds = WELDEMEX.Jobs.getPath(hardware, familyName1, ecuName, vin);
+                    List<string> ecuHds = WELDEMEX.Jobs.getPath(hardware, ecuFamilyName, ecuName, vin);
                     if (ecuHds != null && ecuHds.Count == 2) 
                     {
                         if (ecuHds[0].ToLower().EndsWith(".a5"))
@@ -427,25 +427,25 @@ namespace VDS.A5Utils
                     realTimeDisplayGroups = new List<RealTimeDisplayGroup>();
                     foreach (ParameterGroup GN in mpGroup)
                     {
-                        RealTimeDisplayGroup tmp = new RealTimeDisplayGroup();
+                        RealTimeDisplayGroup displayGroup = new RealTimeDisplayGroup();
                         // The group keyword serves as both the ID and the untranslated name, and
                         // only the label is translated; lookups by GroupID therefore match on the
                         // raw keyword.
-                        tmp.GroupID = GN.GpName_Kw;
-                        tmp.GpName_Kw = tmp.GroupID;
-                        tmp.GroupLabel = AXUtils.A6Utils.A6Dictionary.Req_Translation(a6, GN.GpName_Kw);
-                        realTimeDisplayGroups.Add(tmp);
+                        displayGroup.GroupID = GN.GpName_Kw;
+                        displayGroup.GpName_Kw = displayGroup.GroupID;
+                        displayGroup.GroupLabel = AXUtils.A6Utils.A6Dictionary.Req_Translation(a6, GN.GpName_Kw);
+                        realTimeDisplayGroups.Add(displayGroup);
 
                         foreach (var itfp in GN.parameters)
                         {
-                            A6Parameter tmpPara = new A6Parameter();
-                            tmpPara = new A6Parameter();
-                            tmpPara.ParameterID = itfp.ParameterID;
-                            tmpPara.ParaName_Kw = itfp.Parameter_Kw;
-                            tmpPara.ParaLabel = AXUtils.A6Utils.A6Dictionary.Req_Translation(a6, itfp.Parameter_Kw);
+                            A6Parameter a6Parameter = new A6Parameter();
+                            a6Parameter = new A6Parameter();
+                            a6Parameter.ParameterID = itfp.ParameterID;
+                            a6Parameter.ParaName_Kw = itfp.Parameter_Kw;
+                            a6Parameter.ParaLabel = AXUtils.A6Utils.A6Dictionary.Req_Translation(a6, itfp.Parameter_Kw);
                             // Each parameter is appended to the group already added to the result
                             // list, so it shows up through the list entry with no further step.
-                            tmp.A6Parameters.Add(tmpPara);
+                            displayGroup.A6Parameters.Add(a6Parameter);
                         }
 
                     }
