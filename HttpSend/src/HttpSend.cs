@@ -598,13 +598,13 @@ namespace HttpSend
                 WebConnEntity webconn = new WebConnEntity { action = "LogSend", parameter = JsonConvert.SerializeObject(newLog) };
                 Log.PUTHttp(url.ToString(), webconn.parameter.ToString(), "application/json");
             }
-            catch (WebException exp1)
+            catch (WebException wex)
             {
-                Console.WriteLine(exp1.ToString());
+                Console.WriteLine(wex.ToString());
             }
-            catch (Exception ex1)
+            catch (Exception ex)
             {
-                Console.WriteLine(ex1.ToString());
+                Console.WriteLine(ex.ToString());
             }
             #endregion
         }
