@@ -54,9 +54,9 @@ namespace NewWebLog
                     // Takes the first character and the character at index 2 of the version
                     // string, e.g. "6.2.9200.0" gives "6" and "2". A major version of 10 gives
                     // "1", so it falls to the default case.
-                    string versionStr1 = Environment.OSVersion.Version.ToString().Substring(0, 1);
-                    string versionStr2 = Environment.OSVersion.Version.ToString().Substring(2, 1);
-                    switch (versionStr1)
+                    string majorDigit = Environment.OSVersion.Version.ToString().Substring(0, 1);
+                    string minorDigit = Environment.OSVersion.Version.ToString().Substring(2, 1);
+                    switch (majorDigit)
                     {
                         case "5":
                             // The returned names keep a trailing space, except for "Unknown
@@ -66,7 +66,7 @@ namespace NewWebLog
                             // The framework reports 6.2 on Windows 8 and later when the app
                             // declares no newer support. Only 6.2 is labelled Windows 10; every
                             // other 6.x is labelled Windows 7.
-                            if (versionStr2 == "2")
+                            if (minorDigit == "2")
                             {
                                 return "Windows 10 ";
                             }

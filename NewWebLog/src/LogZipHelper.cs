@@ -84,8 +84,8 @@ namespace NewWebLog
             try
             {
                 byte[] compressBeforeByte = Convert.FromBase64String(stringToDecompress.Trim());
-                string str = Encoding.UTF8.GetString(compressBeforeByte);
-                byte[] compressAfterByte = encode.GetBytes(str);
+                string utf8Text = Encoding.UTF8.GetString(compressBeforeByte);
+                byte[] compressAfterByte = encode.GetBytes(utf8Text);
                 // Encoding.Default is the machine's ANSI code page, so the same data can decode
                 // differently on systems with other regional settings.
                 returnString = Encoding.Default.GetString(DeCompress(compressAfterByte));
