@@ -616,12 +616,12 @@ namespace BaseSentences
             //转化
             for (int i = 0; i < param.Length / 2; i++)
             {
-                string temp = param.Substring(i * 2, 2);
-                byte tempDate = 0;
+                string hexPair = param.Substring(i * 2, 2);
+                byte pairByte = 0;
                 // A pair that is not valid hex becomes 0x00 without any error, because the
                 // TryParse result is ignored.
-                byte.TryParse(temp, System.Globalization.NumberStyles.HexNumber, null, out tempDate);
-                ret.Add(tempDate);
+                byte.TryParse(hexPair, System.Globalization.NumberStyles.HexNumber, null, out pairByte);
+                ret.Add(pairByte);
             }
             return ret;
         }

@@ -152,23 +152,23 @@ namespace BaseSentences
         {
             if (o == null) return false;
             if (Convert.IsDBNull(o)) return false;
-            string tmpStr = o.ToString().Trim().ToLower();
-            if (tmpStr.Length == 0)
+            string hexText = o.ToString().Trim().ToLower();
+            if (hexText.Length == 0)
             {
                 return true;
             }
 
-            if (tmpStr.StartsWith("$"))
+            if (hexText.StartsWith("$"))
             {
-                tmpStr = tmpStr.Substring(1);
+                hexText = hexText.Substring(1);
             }
-            if (tmpStr.StartsWith("0x"))
+            if (hexText.StartsWith("0x"))
             {
-                tmpStr = tmpStr.Substring(2);
+                hexText = hexText.Substring(2);
             }
             try
             {
-                int.Parse(tmpStr, System.Globalization.NumberStyles.HexNumber);
+                int.Parse(hexText, System.Globalization.NumberStyles.HexNumber);
             }
             catch
             {
@@ -184,8 +184,8 @@ namespace BaseSentences
                 // Empty text counts as a valid number in all the IsXxx checks. A null argument
                 // throws inside the try and returns false.
                 if (o.ToString().Trim().Length == 0) { return true; }
-                short tmp = 0;
-                return short.TryParse(o.ToString(), out tmp);
+                short parsed = 0;
+                return short.TryParse(o.ToString(), out parsed);
             }
             catch { }
             return false;
@@ -195,8 +195,8 @@ namespace BaseSentences
             try
             {
                 if (o.ToString().Trim().Length == 0) { return true; }
-                int tmp = 0;
-                return int.TryParse(o.ToString(), out tmp);
+                int parsed = 0;
+                return int.TryParse(o.ToString(), out parsed);
             }
             catch { }
             return false;
@@ -206,8 +206,8 @@ namespace BaseSentences
             try
             {
                 if (o.ToString().Trim().Length == 0) { return true; }
-                Int64 tmp = Int64.MinValue;
-                return Int64.TryParse(o.ToString(), out tmp);
+                Int64 parsed = Int64.MinValue;
+                return Int64.TryParse(o.ToString(), out parsed);
             }
             catch { }
             return false;
@@ -217,8 +217,8 @@ namespace BaseSentences
             try
             {
                 if (o.ToString().Trim().Length == 0) { return true; }
-                decimal tmp = 0;
-                return decimal.TryParse(o.ToString(), out tmp);
+                decimal parsed = 0;
+                return decimal.TryParse(o.ToString(), out parsed);
             }
             catch { }
             return false;
@@ -228,8 +228,8 @@ namespace BaseSentences
             try
             {
                 if (o.ToString().Trim().Length == 0) { return true; }
-                float tmp = 0;
-                return float.TryParse(o.ToString(), out tmp);
+                float parsed = 0;
+                return float.TryParse(o.ToString(), out parsed);
             }
             catch { }
             return false;
@@ -542,13 +542,13 @@ namespace BaseSentences
             {
                 case VariableType.UINT:
                     {
-                        uint num = 0;
-                        uint.TryParse(Value.ToString(), out num);
-                        while (num != 0)
+                        uint number = 0;
+                        uint.TryParse(Value.ToString(), out number);
+                        while (number != 0)
                         {
-                            byte tmp = (byte)(num % 0x100);
-                            returnList.Insert(0, tmp);
-                            num = num / 0x100;
+                            byte lowByte = (byte)(number % 0x100);
+                            returnList.Insert(0, lowByte);
+                            number = number / 0x100;
                         }
                         break;
                     }
@@ -556,8 +556,8 @@ namespace BaseSentences
                     {
                         // Every '0' is removed before the test, so "0", "00" and "" all encode as
                         // 0x00, and anything else, including "false" in any case, encodes as 0xFF.
-                        string tmpStr = Value.ToString().Trim().Replace("0", "");
-                        if (tmpStr.Length == 0 || tmpStr.ToUpper() == "FALSE")
+                        string withoutZeros = Value.ToString().Trim().Replace("0", "");
+                        if (withoutZeros.Length == 0 || withoutZeros.ToUpper() == "FALSE")
                         {
                             returnList.Add(0);
                         }
@@ -569,49 +569,49 @@ namespace BaseSentences
                     }
                 case VariableType.ASCII:
                     {
-                        string str = Value.ToString();
-                        for (int index = 0; index < str.Length; index++)
+                        string text = Value.ToString();
+                        for (int index = 0; index < text.Length; index++)
                         {
                             // Each char is cut to its low 8 bits, so characters beyond 0xFF lose
                             // their high byte.
-                            byte tmp = (byte)str[index];
-                            returnList.Add(tmp);
+                            byte charByte = (byte)text[index];
+                            returnList.Add(charByte);
                         }
                         break;
                     }
                 case VariableType.HEX:
                 case VariableType.BCD:
                     {
-                        string str = Value.ToString();
+                        string hexText = Value.ToString();
                         // Odd-length text gets a leading zero, so "ABC" becomes {0x0A, 0xBC}. A
                         // pair that does not parse becomes 0x00.
-                        if (str.Length % 2 == 1)
+                        if (hexText.Length % 2 == 1)
                         {
-                            str = "0" + str;
+                            hexText = "0" + hexText;
                         }
-                        for (int index = 0; index < str.Length / 2; index++)
+                        for (int index = 0; index < hexText.Length / 2; index++)
                         {
-                            string tmpStr = str.Substring(index * 2, 2);
-                            byte tmp = 0;
-                            byte.TryParse(tmpStr, System.Globalization.NumberStyles.HexNumber, null, out tmp);
-                            returnList.Add(tmp);
+                            string hexPair = hexText.Substring(index * 2, 2);
+                            byte pairByte = 0;
+                            byte.TryParse(hexPair, System.Globalization.NumberStyles.HexNumber, null, out pairByte);
+                            returnList.Add(pairByte);
                         }
 
                         break;
                     }
                 case VariableType.INT:
                     {
-                        int num = 0;
-                        int.TryParse(Value.ToString(), out num);
+                        int number = 0;
+                        int.TryParse(Value.ToString(), out number);
                         // Negative numbers form two's complement with a sign byte added when
                         // needed; positive numbers keep their bytes without a leading zero.
-                        while (num != 0 && num != -1)
+                        while (number != 0 && number != -1)
                         {
-                            byte tmp = (byte)(num & 0xFF);
-                            returnList.Insert(0, tmp);
-                            num = num >> 8;
+                            byte lowByte = (byte)(number & 0xFF);
+                            returnList.Insert(0, lowByte);
+                            number = number >> 8;
                         }
-                        if (num == -1 && (returnList.Count == 0 || (returnList[0] & 0x80) == 0))
+                        if (number == -1 && (returnList.Count == 0 || (returnList[0] & 0x80) == 0))
                         {
                             returnList.Insert(0, 0xff);
                         }
@@ -633,17 +633,17 @@ namespace BaseSentences
             {
                 case VariableType.UINT:
                     {
-                        string tmpStr = string.Empty;
+                        string hexText = string.Empty;
                         foreach (byte b in valueArray)
                         {
-                            tmpStr += b.ToString("X2");
+                            hexText += b.ToString("X2");
                         }
-                        uint num = 0;
+                        uint number = 0;
                         // More than 4 bytes overflow uint, the parse fails, and the value becomes
                         // 0. An empty array also gives 0.
-                        uint.TryParse(tmpStr, System.Globalization.NumberStyles.HexNumber, null, out num);
+                        uint.TryParse(hexText, System.Globalization.NumberStyles.HexNumber, null, out number);
 
-                        Value = num;
+                        Value = number;
                         break;
                     }
                 case VariableType.BOOL:
@@ -682,34 +682,34 @@ namespace BaseSentences
                     }
                 case VariableType.INT:
                     {
-                        string tmpStr = string.Empty;
-                        List<byte> tmpList = new List<byte>(valueArray);
-                        if (tmpList.Count > 0)
+                        string hexText = string.Empty;
+                        List<byte> paddedBytes = new List<byte>(valueArray);
+                        if (paddedBytes.Count > 0)
                         {
                             // Sign-extends short input to 4 bytes from the high bit of the first
                             // byte, so {0xFF, 0xFE} becomes -2 and {0x7F} becomes 127. Input
                             // longer than 4 bytes fails to parse and gives 0.
-                            while (tmpList.Count < 4)
+                            while (paddedBytes.Count < 4)
                             {
-                                if ((tmpList[0] & 0x80) != 0)
+                                if ((paddedBytes[0] & 0x80) != 0)
                                 {
-                                    tmpList.Insert(0, 0xff);
+                                    paddedBytes.Insert(0, 0xff);
                                 }
                                 else
                                 {
-                                    tmpList.Insert(0, 0x00);
+                                    paddedBytes.Insert(0, 0x00);
                                 }
                             }
                         }
-                        foreach (byte b in tmpList)
+                        foreach (byte b in paddedBytes)
                         {
-                            tmpStr += b.ToString("X2");
+                            hexText += b.ToString("X2");
                         }
 
-                        int num = 0;
-                        int.TryParse(tmpStr, System.Globalization.NumberStyles.HexNumber, null, out num);
+                        int number = 0;
+                        int.TryParse(hexText, System.Globalization.NumberStyles.HexNumber, null, out number);
 
-                        Value = num;
+                        Value = number;
                         break;
                     }
                 case VariableType.LIST:
