@@ -58,8 +58,8 @@ namespace BaseSentences
                     case DOPTYPE.Decimal:
                         // Must fit an unsigned 32-bit number: "4294967295" passes, "4294967296"
                         // and "-1" do not.
-                        uint temp = 0;
-                        if (!uint.TryParse(value, out temp))
+                        uint decimalValue = 0;
+                        if (!uint.TryParse(value, out decimalValue))
                             return; 
                         break;
                     case DOPTYPE.Hex:

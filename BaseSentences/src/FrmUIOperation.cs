@@ -397,9 +397,9 @@ namespace BaseSentences
                     }
                     if (_UIInputData.InputType == UIOperationStep.EnumInputType.TextBox)
                     {
-                        foreach (object obj in flpinput.Controls)
+                        foreach (object child in flpinput.Controls)
                         {
-                            Control c = (Control)obj;
+                            Control c = (Control)child;
                             if (c != null && c is TextBox)
                             {
                                 TextBox txtbox = c as TextBox;
@@ -412,9 +412,9 @@ namespace BaseSentences
                    
                     else if (_UIInputData.InputType == UIOperationStep.EnumInputType.RadioBox)
                     {
-                        foreach (object obj in flpinput.Controls)
+                        foreach (object child in flpinput.Controls)
                         {
-                            Control c = (Control)obj;
+                            Control c = (Control)child;
                             if (c != null && c is RadioButton)
                             {
                                 RadioButton rbox = c as RadioButton;
@@ -439,9 +439,9 @@ namespace BaseSentences
                         {
                             string stringSelected = "";
                             _UIInputData.DOPStepRef.Value = new List<string>();
-                            foreach (object obj in flpinput.Controls)
+                            foreach (object child in flpinput.Controls)
                             {
-                                Control c = (Control)obj;
+                                Control c = (Control)child;
                                 if (c != null && c is CheckBox)
                                 {
                                     CheckBox rbox = c as CheckBox;
@@ -532,9 +532,9 @@ namespace BaseSentences
                 {
                     // The heights are measured again here because the panel widths are final only
                     // after the form is shown.
-                    foreach (object obj in this.tlpMain.Controls)
+                    foreach (object child in this.tlpMain.Controls)
                     {
-                        Control c = (Control)obj;
+                        Control c = (Control)child;
                         if (c is FlowLayoutPanel)
                         { }
                         else
@@ -558,9 +558,9 @@ namespace BaseSentences
                         }
                         else if (_UIInputData.InputType == UIOperationStep.EnumInputType.RadioBox)
                         {
-                            foreach (object obj1 in flpinput.Controls)
+                            foreach (object inputChild in flpinput.Controls)
                             {
-                                Control c1 = (Control)obj1;
+                                Control c1 = (Control)inputChild;
                                 if (c1 != null && c1 is RadioButton)
                                 {
                                     SetHeight(c1);
@@ -575,9 +575,9 @@ namespace BaseSentences
                                 // again from the checked boxes on Next.
                                 if (_UIInputData.DOPStepRef.Value == null)
                                     _UIInputData.DOPStepRef.Value = new List<string>();
-                                foreach (object obj1 in flpinput.Controls)
+                                foreach (object inputChild in flpinput.Controls)
                                 {
-                                    Control c1 = (Control)obj1;
+                                    Control c1 = (Control)inputChild;
                                     if (c1 != null && c1 is CheckBox)
                                     {
                                         SetHeight(c1);
@@ -589,9 +589,9 @@ namespace BaseSentences
                   }
                     //重新调整大小
                     totalHeight = 0;
-                    foreach (object obj in this.tlpMain.Controls)
+                    foreach (object child in this.tlpMain.Controls)
                     {
-                        Control c = (Control)obj;
+                        Control c = (Control)child;
                         totalHeight = c.Height + totalHeight;                        
                     }
                     //如果全部高度小于TableLayoutPanel.Height,比TableLayoutPanel大，跳出
@@ -614,9 +614,9 @@ namespace BaseSentences
                         //=========================================
                         //重新确定高度                    
                         totalHeight = 0;
-                        foreach (object obj in this.tlpMain.Controls)
+                        foreach (object child in this.tlpMain.Controls)
                         {
-                            Control c = (Control)obj;
+                            Control c = (Control)child;
                             totalHeight = c.Height + totalHeight;
                         }
                         // If the shrink made the content overflow, the last size that fitted (h,

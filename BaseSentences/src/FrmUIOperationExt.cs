@@ -500,7 +500,7 @@ namespace BaseSentences
                             // log shows them joined with ';'.
                             if (inputData.DOPStepRef.Type == VariableType.LIST)
                             {
-                                string str = "";
+                                string selectedTexts = "";
                                 inputData.DOPStepRef.Value = new List<string>();
                                 foreach (object childctrl in formControl.Controls)
                                 {
@@ -510,16 +510,16 @@ namespace BaseSentences
                                         CheckBox t = c as CheckBox;
                                         if (t.Checked)
                                         {
-                                            if (str.Length > 0)
+                                            if (selectedTexts.Length > 0)
                                             {
-                                                str = str + ";";
+                                                selectedTexts = selectedTexts + ";";
                                             }
-                                            str = str + t.Text.Trim();
+                                            selectedTexts = selectedTexts + t.Text.Trim();
                                             (inputData.DOPStepRef.Value as List<string>).Add(t.Text.Trim());
                                         }
                                     }
                                 }
-                                print = print + str;
+                                print = print + selectedTexts;
                             }
                         }
                     }

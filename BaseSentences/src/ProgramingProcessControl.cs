@@ -508,18 +508,18 @@ namespace BaseSentences
                     ResponseStatus = RESPONSESTATUS.ComError;
                     return;
                 }
-                catch (Exception ex2)
+                catch (Exception stopEx)
                 {
-                    throw ex2;
+                    throw stopEx;
                 }
                 
             }
 
             int responseIndex = 0;
             // Responses longer than the 4095-byte buffer would overflow it.
-            foreach (byte temp in RecData)
+            foreach (byte receivedByte in RecData)
             {
-                Response[responseIndex++] = temp;
+                Response[responseIndex++] = receivedByte;
             }
 
             if (isSucceed == Response_Status.Negative)
@@ -656,12 +656,12 @@ namespace BaseSentences
             // Maps transferred bytes into this step's share of the progress bar: StartPercent 20,
             // Percent 60, 512 of 1024 bytes gives 20 + 60*512/1024 = 50, capped at 100. A zero
             // SumSize throws divide-by-zero.
-            uint temp = _StepHandle.StartPercent + TransferSize * _StepHandle.Percent / SumSize;
-            if (temp > 100)
+            uint percent = _StepHandle.StartPercent + TransferSize * _StepHandle.Percent / SumSize;
+            if (percent > 100)
             {
-                temp = 100;
+                percent = 100;
             }
-            _StepHandle.ReportProgress(temp);
+            _StepHandle.ReportProgress(percent);
         }
 
         /// <summary>

@@ -74,11 +74,11 @@ namespace BaseSentences
             uint.TryParse(CommonBaseSentences.LoadAttributeValue(node, "BitPosition"), out m_BitStart);
             uint.TryParse(CommonBaseSentences.LoadAttributeValue(node, "BitLength"), out m_BitLength);
             bool.TryParse(CommonBaseSentences.LoadAttributeValue(node, "IsConst"), out m_IsConst);
-            string tmp = "";
+            string attributeValue = "";
             if (m_IsConst)
             {
-                tmp = CommonBaseSentences.LoadAttributeValue(node, "ConstValue");
-                m_ConstValue = CommonBaseSentences.GetByteArray(tmp.Trim(), (uint)tmp.Length / 2);
+                attributeValue = CommonBaseSentences.LoadAttributeValue(node, "ConstValue");
+                m_ConstValue = CommonBaseSentences.GetByteArray(attributeValue.Trim(), (uint)attributeValue.Length / 2);
             }
             else
             {
@@ -86,8 +86,8 @@ namespace BaseSentences
                 // width, and responses are ignored.
                 if(step != null)
                 {
-                    tmp = CommonBaseSentences.LoadAttributeValue(node, "DOP-Ref");
-                    m_DOPName = tmp;
+                    attributeValue = CommonBaseSentences.LoadAttributeValue(node, "DOP-Ref");
+                    m_DOPName = attributeValue;
                     m_Dop = step.FindDop(m_DOPName);
                 }
                
@@ -95,16 +95,16 @@ namespace BaseSentences
         }
         internal void FillRequestData(ref List<byte> requestData)
         {
-            List<byte> tmp = new List<byte>();
+            List<byte> fieldBytes = new List<byte>();
             if (IsConst)
             {
-                tmp.AddRange(ConstValue);
+                fieldBytes.AddRange(ConstValue);
             }
             else
             {
                 if (m_Dop != null)
                 {
-                    tmp = m_Dop.GetBytes();
+                    fieldBytes = m_Dop.GetBytes();
                 }
             }
 
@@ -117,20 +117,20 @@ namespace BaseSentences
             // 12 bits need 2 bytes. BitLength 0 keeps the whole value. Leading bytes are dropped
             // or zero-filled so the low-order end is kept, e.g. {01,02,03} at 16 bits becomes
             // {02,03}.
-            int tmplength = (int)(BitLength + 7) / 8;
-            if (tmplength == 0)
+            int fieldLength = (int)(BitLength + 7) / 8;
+            if (fieldLength == 0)
             {
-                tmplength = tmp.Count;
+                fieldLength = fieldBytes.Count;
             }
-            while (tmp.Count < tmplength)
+            while (fieldBytes.Count < fieldLength)
             {
-                tmp.Insert(0, 0);
+                fieldBytes.Insert(0, 0);
             }
-            while (tmp.Count > tmplength)
+            while (fieldBytes.Count > fieldLength)
             {
-                tmp.RemoveAt(0);
+                fieldBytes.RemoveAt(0);
             }
-            SetBigFormatedArray(requestData, tmp.ToArray());
+            SetBigFormatedArray(requestData, fieldBytes.ToArray());
         }
         /// <summary>
         /// A BitLength of 0 is resolved from the first response and stored, so later responses
@@ -148,10 +148,10 @@ namespace BaseSentences
             }
             byte[] signalBytes = null;
             GetBigFormatedArray(responseData.ToArray(), out signalBytes);
-            List<byte> tmp = new List<byte>();
-            tmp.AddRange(signalBytes);
+            List<byte> signalByteList = new List<byte>();
+            signalByteList.AddRange(signalBytes);
 
-            m_Dop.SetResponse(tmp);
+            m_Dop.SetResponse(signalByteList);
 
         }
 
@@ -163,13 +163,13 @@ namespace BaseSentences
             }
             // Example: a 10-byte response (80 bits) with ByteStart 3 and BitStart 2 gives 80 - 16
             // - 2 = 62 bits. A negative result becomes 0.
-            int tmp = BitlengthOfResponse - ((int)ByteStart - 1) * 8 - (int)BitStart;
+            int remainingBits = BitlengthOfResponse - ((int)ByteStart - 1) * 8 - (int)BitStart;
 
-            if (tmp < 0)
+            if (remainingBits < 0)
             {
                 return 0;
             }
-            return (uint)tmp;
+            return (uint)remainingBits;
         }
 
         /// <summary>
@@ -319,10 +319,10 @@ namespace BaseSentences
                     {
                         continue;
                     }
-                    byte tmp = InArray[i];
+                    byte inByte = InArray[i];
                     if (bitlengthfor < 8)
                     {
-                        tmp = ((byte)(tmp & ((1 << bitlengthfor) - 1)));
+                        inByte = ((byte)(inByte & ((1 << bitlengthfor) - 1)));
                         bitlengthfor = 0;
                     }
                     else
@@ -332,11 +332,11 @@ namespace BaseSentences
                     if (OutData.Count > bytestart)
                     {
                         byte returnvalue = OutData[bytestart];
-                        OutData[bytestart] = (byte)(returnvalue | tmp);
+                        OutData[bytestart] = (byte)(returnvalue | inByte);
                     }
                     else
                     {
-                        OutData.Add(tmp);
+                        OutData.Add(inByte);
                     }
                 }
             }

@@ -313,9 +313,9 @@ namespace BaseSentences
 
         public bool FindResource(string ResourceName)
         {
-            foreach (StringResourse str in GlobalStringList)
+            foreach (StringResourse resource in GlobalStringList)
             {
-                if(str.Key==ResourceName){
+                if(resource.Key==ResourceName){
                     return true;
                 }
             }
