@@ -208,11 +208,11 @@ namespace Brinetra.GALBERA.SMCS
 				/// <returns>The bytes of this mask in little-endian sorted order.</returns>
 				public override byte[] GetLittleEndianBytes()
 				{
-						byte[] temp = _mask.GetBytes();
-						byte[] ret = new byte[temp.Length];
+						byte[] maskBytes = _mask.GetBytes();
+						byte[] ret = new byte[maskBytes.Length];
 						MemoryStream stream = new MemoryStream(ret);
 						EndianBinaryWriter writer = new EndianBinaryWriter(EndianBitConverter.Little, stream);
-						writer.Write(temp);
+						writer.Write(maskBytes);
 						Array.Reverse(ret);
 						return ret;
 				}

@@ -99,12 +99,12 @@ namespace Brinetra.GALBERA.SMCS
 			}
 			else if(blockNoString.Length == 4)
 			{
-				ushort temp;
-				temp = Convert.ToUInt16(blockNoString, 16);
+				ushort blockNumber;
+				blockNumber = Convert.ToUInt16(blockNoString, 16);
 
 				blockNo = new byte[2];
-				blockNo[0] = (byte)((temp & 0xFF00) >> 8);
-				blockNo[1] = (byte)(temp & 0xFF);
+				blockNo[0] = (byte)((blockNumber & 0xFF00) >> 8);
+				blockNo[1] = (byte)(blockNumber & 0xFF);
 			}
 
 			visitor.Visit(new DataBlock(protocolService, blockNo, noOfBytes, readFirst, readFirstMask));

@@ -114,12 +114,12 @@ namespace Brinetra.GALBERA.SMCS
 				}
 				else if(ecuAddressString.Length == 4)
 				{
-					ushort temp;
-					temp = Convert.ToUInt16(ecuAddressString, 16);
+					ushort address;
+					address = Convert.ToUInt16(ecuAddressString, 16);
 
 					ecuAddress = new byte[2];
-					ecuAddress[0] = (byte)((temp & 0xFF00) >> 8);
-					ecuAddress[1] = (byte)(temp & 0xFF);
+					ecuAddress[0] = (byte)((address & 0xFF00) >> 8);
+					ecuAddress[1] = (byte)(address & 0xFF);
 				}
 			}
 
@@ -135,13 +135,13 @@ namespace Brinetra.GALBERA.SMCS
 				}
 				else if(testerAddressString.Length == 4)
 				{
-					ushort temp;
-					temp = Convert.ToUInt16(testerAddressString, 16);
+					ushort address;
+					address = Convert.ToUInt16(testerAddressString, 16);
 	
 
 					testerAddress = new byte[2];
-					testerAddress[0] = (byte)((temp & 0xFF00) >> 8);
-					testerAddress[1] = (byte)(temp & 0xFF);
+					testerAddress[0] = (byte)((address & 0xFF00) >> 8);
+					testerAddress[1] = (byte)(address & 0xFF);
 				}
 			}
 
@@ -196,13 +196,13 @@ namespace Brinetra.GALBERA.SMCS
 				}
 				else if(blockNoString.Length == 4)
 				{
-					ushort temp;
-					temp = Convert.ToUInt16(blockNoString, 16);
+					ushort blockNumber;
+					blockNumber = Convert.ToUInt16(blockNoString, 16);
 	
 
 					blockNo = new byte[2];
-					blockNo[0] = (byte)((temp & 0xFF00) >> 8);
-					blockNo[1] = (byte)(temp & 0xFF);
+					blockNo[0] = (byte)((blockNumber & 0xFF00) >> 8);
+					blockNo[1] = (byte)(blockNumber & 0xFF);
 				}
 			}
 
@@ -233,13 +233,13 @@ namespace Brinetra.GALBERA.SMCS
 				}
 				else if(blockNoString.Length == 4)
 				{
-					ushort temp;
-					temp = Convert.ToUInt16(blockNoString, 16);
+					ushort blockNumber;
+					blockNumber = Convert.ToUInt16(blockNoString, 16);
 	
 
 					blockNo = new byte[2];
-					blockNo[0] = (byte)((temp & 0xFF00) >> 8);
-					blockNo[1] = (byte)(temp & 0xFF);
+					blockNo[0] = (byte)((blockNumber & 0xFF00) >> 8);
+					blockNo[1] = (byte)(blockNumber & 0xFF);
 				}
 			}
 

@@ -87,9 +87,9 @@ namespace Brinetra.GALBERA.SMCS {
       for(int i = 0; i < data.Length; i++) {
 	if(data[i] != 0) {
 	  int bytesLeft = data.Length - i;
-	  byte[] temp = new byte[bytesLeft];
-	  Array.Copy(data, i, temp, 0, bytesLeft);
-	  return temp;
+	  byte[] trimmed = new byte[bytesLeft];
+	  Array.Copy(data, i, trimmed, 0, bytesLeft);
+	  return trimmed;
 	}
       }
       return data;
