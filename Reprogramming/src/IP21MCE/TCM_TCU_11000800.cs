@@ -28,8 +28,8 @@ namespace Reprogramming.IP21MCE
 
             // The checksum argument is not sent; the request is the bare service byte.
             GALBERAHexaResult galberaHexaResult = VDSCore.MiddleWare.GALBERAHexa(Conf.strFamily, Conf.strVariant, TRANS_EXIT);
-            int temp = galberaHexaResult.galberaResult;
-            CheckResponse.CheckResponseCompletely(ref temp, out nErrStep, 2, TRANS_EXIT, galberaHexaResult.hexaString);
+            int resultCode = galberaHexaResult.galberaResult;
+            CheckResponse.CheckResponseCompletely(ref resultCode, out nErrStep, 2, TRANS_EXIT, galberaHexaResult.hexaString);
             if (galberaHexaResult.galberaResult != SAICMW.GALBERA_SUCCESS)
             {
                 // An empty reply means nothing came back at all, so it is reported as a link
@@ -81,10 +81,10 @@ namespace Reprogramming.IP21MCE
             m_strCaliPartNumber = "FFFFFFFFFF";
             const string GET_CALI_NUMBER = "22F1A1";
             GALBERAHexaResult galberaHexaResult = VDSCore.MiddleWare.GALBERAHexa(Conf.strFamily, Conf.strVariant, GET_CALI_NUMBER);
-            int temp = galberaHexaResult.galberaResult;
+            int resultCode = galberaHexaResult.galberaResult;
             int nErrStep = -1;
-            CheckResponse.CheckResponseCompletely(ref temp, out nErrStep, nErrStep, GET_CALI_NUMBER, galberaHexaResult.hexaString);
-            galberaHexaResult.galberaResult = temp;
+            CheckResponse.CheckResponseCompletely(ref resultCode, out nErrStep, nErrStep, GET_CALI_NUMBER, galberaHexaResult.hexaString);
+            galberaHexaResult.galberaResult = resultCode;
             if (galberaHexaResult.galberaResult == SAICMW.GALBERA_SUCCESS)
             {
                 // Throws if the reply is shorter than 16 characters; callers rely on the
@@ -144,9 +144,9 @@ namespace Reprogramming.IP21MCE
                vciSN, odo);
 
             GALBERAHexaResult galberaHexaResult = VDSCore.MiddleWare.GALBERAHexa(Conf.strFamily, Conf.strVariant, requestString);
-            int temp = galberaHexaResult.galberaResult;
+            int resultCode = galberaHexaResult.galberaResult;
             int nErrStep;
-            CheckResponse.CheckResponseCompletely(ref temp, out nErrStep, (temp == SAICMW.GALBERA_SUCCESS) ? -1 : temp, requestString, galberaHexaResult.hexaString);
+            CheckResponse.CheckResponseCompletely(ref resultCode, out nErrStep, (resultCode == SAICMW.GALBERA_SUCCESS) ? -1 : resultCode, requestString, galberaHexaResult.hexaString);
             if (galberaHexaResult.galberaResult != SAICMW.GALBERA_SUCCESS)
             {
                 _ChangeStatus(nErrStep, 0, "2EF110 failed", "");
@@ -157,8 +157,8 @@ namespace Reprogramming.IP21MCE
                 vciSN, odo);
 
             galberaHexaResult = VDSCore.MiddleWare.GALBERAHexa(Conf.strFamily, Conf.strVariant, requestString);
-            temp = galberaHexaResult.galberaResult;
-            CheckResponse.CheckResponseCompletely(ref temp, out nErrStep, (temp == SAICMW.GALBERA_SUCCESS) ? -1 : temp, requestString, galberaHexaResult.hexaString);
+            resultCode = galberaHexaResult.galberaResult;
+            CheckResponse.CheckResponseCompletely(ref resultCode, out nErrStep, (resultCode == SAICMW.GALBERA_SUCCESS) ? -1 : resultCode, requestString, galberaHexaResult.hexaString);
             if (galberaHexaResult.galberaResult != SAICMW.GALBERA_SUCCESS)
             {
                 _ChangeStatus(nErrStep, 0, "2EF121 failed", "");
@@ -180,9 +180,9 @@ namespace Reprogramming.IP21MCE
 
             int error_code, nErrStep;
             GALBERAHexaResult galberaHexaResult = VDSCore.MiddleWare.GALBERAHexa(Conf.strFamily, Conf.strVariant, requestString);
-            int temp = galberaHexaResult.galberaResult;
-            CheckResponse.CheckResponseCompletely(ref temp, out nErrStep, 2, requestString, galberaHexaResult.hexaString);
-            galberaHexaResult.galberaResult = temp;
+            int resultCode = galberaHexaResult.galberaResult;
+            CheckResponse.CheckResponseCompletely(ref resultCode, out nErrStep, 2, requestString, galberaHexaResult.hexaString);
+            galberaHexaResult.galberaResult = resultCode;
             if (galberaHexaResult.galberaResult != SAICMW.GALBERA_SUCCESS)
             {
                 if (galberaHexaResult.hexaString.Length == 0)

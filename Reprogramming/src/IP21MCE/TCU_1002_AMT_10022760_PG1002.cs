@@ -30,9 +30,9 @@ namespace Reprogramming.IP21MCE
 
             // 2 is passed as the step to report when the check assigns no other.
             int nErrStep = 2;
-            int temp = galberaHexaResult.galberaResult;
-            CheckResponse.CheckResponseCompletely(ref temp, out nErrStep, nErrStep, TRANS_EXIT, galberaHexaResult.hexaString);
-            galberaHexaResult.galberaResult = temp;
+            int resultCode = galberaHexaResult.galberaResult;
+            CheckResponse.CheckResponseCompletely(ref resultCode, out nErrStep, nErrStep, TRANS_EXIT, galberaHexaResult.hexaString);
+            galberaHexaResult.galberaResult = resultCode;
             if (galberaHexaResult.galberaResult != SAICMW.GALBERA_SUCCESS)
             {
                 if (galberaHexaResult.hexaString.Length == 0)

@@ -390,13 +390,13 @@ namespace Reprogramming.IP24
             SecurityAccess secureAccess = new SecurityAccess();
             secureAccess.setAccessType(2);
             secureAccess.setKey(SecurityCRC.SecurityCRC16(securityResp.getSeed(), m_keyAlgorithm));
-            byte[] temp = secureAccess.toSend();
-            string p = "";
-            foreach (byte by in temp)
+            byte[] keyRequest = secureAccess.toSend();
+            string keyRequestHex = "";
+            foreach (byte by in keyRequest)
             {
-                p += by.ToString("X2");
+                keyRequestHex += by.ToString("X2");
             }
-            hexaResult = MiddleWare.GALBERAHexa(Conf.strFamily, Conf.strVariant, p, false);
+            hexaResult = MiddleWare.GALBERAHexa(Conf.strFamily, Conf.strVariant, keyRequestHex, false);
             if (hexaResult.galberaResult != 0)
             {
                 result.galberaResult = hexaResult.galberaResult;
