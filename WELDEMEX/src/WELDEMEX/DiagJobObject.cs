@@ -130,7 +130,7 @@ namespace WELDEMEX
                     // duplicates the first wins. VehicleName and ECUName play no part in the
                     // match, so the reply is checked against whatever the last
                     // getGALBERAClearDTCRequest call stored.
-                    RawDatawithService item = m_tmpClearDTCRequests.Find(delegate(RawDatawithService item1) { return item1.Request.Equals(Request); });
+                    RawDatawithService item = m_tmpClearDTCRequests.Find(delegate(RawDatawithService candidate) { return candidate.Request.Equals(Request); });
                     if (item == null)
                     {
                         return null;
@@ -235,7 +235,7 @@ namespace WELDEMEX
 
                 if (m_tmpReadDTCRequests != null)
                 {
-                    RawDatawithService item = m_tmpReadDTCRequests.Find(delegate(RawDatawithService item1) { return item1.Request.Equals(Request); });
+                    RawDatawithService item = m_tmpReadDTCRequests.Find(delegate(RawDatawithService candidate) { return candidate.Request.Equals(Request); });
                     if (item == null)
                     {
                         return null;
@@ -369,7 +369,7 @@ namespace WELDEMEX
 
                 if (m_tmpReadSnapshotRequests != null)
                 {
-                    RawDatawithService item = m_tmpReadSnapshotRequests.Find(delegate(RawDatawithService item1){return item1.Request.Equals(Request);});
+                    RawDatawithService item = m_tmpReadSnapshotRequests.Find(delegate(RawDatawithService candidate){return candidate.Request.Equals(Request);});
                     if (item == null)
                     {
                         return null;
@@ -558,7 +558,7 @@ namespace WELDEMEX
 
                 if (m_tmpECUBeginTransactionRequests != null)
                 {
-                    RawDatawithService item = m_tmpECUBeginTransactionRequests.Find(delegate(RawDatawithService item1) { return item1.Request.Equals(Request); });
+                    RawDatawithService item = m_tmpECUBeginTransactionRequests.Find(delegate(RawDatawithService candidate) { return candidate.Request.Equals(Request); });
                     if (item == null)
                     {
                         return null;
@@ -580,7 +580,7 @@ namespace WELDEMEX
                         {
                             // With an always-true predicate Find returns the first element, and
                             // Count > 0 guarantees one exists, so this is results[0].
-                            Jobs.ResponseStatus result_find = results.Find(delegate(Jobs.ResponseStatus item2) { return true; });
+                            Jobs.ResponseStatus result_find = results.Find(delegate(Jobs.ResponseStatus status) { return true; });
                             // Only the first status decides. If it is UNKONOW, the whole INIT_DIAG
                             // result is dropped and the reply is parsed again as a
                             // SPEC_INITDIAG_MESS reply, using the service of the matched request.
@@ -684,7 +684,7 @@ namespace WELDEMEX
 
                 if (m_tmpECUEndTransactionRequests != null)
                 {
-                    RawDatawithService item = m_tmpECUEndTransactionRequests.Find(delegate(RawDatawithService item1) { return item1.Request.Equals(Request); });
+                    RawDatawithService item = m_tmpECUEndTransactionRequests.Find(delegate(RawDatawithService candidate) { return candidate.Request.Equals(Request); });
                     if (item == null)
                     {
                         return null;
@@ -797,7 +797,7 @@ namespace WELDEMEX
 
                 if (m_tmpCommandRequests != null)
                 {
-                    RawDatawithService item = m_tmpCommandRequests.Find(delegate(RawDatawithService item1) { return item1.Request.Equals(Request); });
+                    RawDatawithService item = m_tmpCommandRequests.Find(delegate(RawDatawithService candidate) { return candidate.Request.Equals(Request); });
                     if (item == null)
                     {
                         return null;
@@ -911,7 +911,7 @@ namespace WELDEMEX
 
                 if (m_tmpCommandStopRequests != null)
                 {
-                    RawDatawithService item = m_tmpCommandStopRequests.Find(delegate(RawDatawithService item1) { return item1.Request.Equals(Request); });
+                    RawDatawithService item = m_tmpCommandStopRequests.Find(delegate(RawDatawithService candidate) { return candidate.Request.Equals(Request); });
                     if (item == null)
                     {
                         return null;
@@ -1024,7 +1024,7 @@ namespace WELDEMEX
 
                 if (m_tmpReadParameterRequests != null)
                 {
-                    RawDatawithService item = m_tmpReadParameterRequests.Find(delegate(RawDatawithService item1) { return item1.Request.Equals(Request); });
+                    RawDatawithService item = m_tmpReadParameterRequests.Find(delegate(RawDatawithService candidate) { return candidate.Request.Equals(Request); });
                     if (item == null)
                     {
                         return null;

@@ -65,7 +65,7 @@ namespace WELDEMEX
                     }
                    
                 }
-                catch (Exception ex1)
+                catch (Exception ex)
                 {
 
                 }

@@ -306,10 +306,10 @@ namespace WELDEMEX
                     rdpt = new DataConvert();
                     if (!drdc.IsNull("CONFACTOR"))
                     {
-                        string temp = drdc["CONFACTOR"].ToString();
-                        if (temp != null)
+                        string factorText = drdc["CONFACTOR"].ToString();
+                        if (factorText != null)
                         {
-                            rdpt.Factor = Convert.ToDouble(temp);
+                            rdpt.Factor = Convert.ToDouble(factorText);
                         }
                         else
                         {
@@ -323,10 +323,10 @@ namespace WELDEMEX
 
                     if (!drdc.IsNull("CONOFFSET"))
                     {
-                        string temp = drdc["CONOFFSET"].ToString();
-                        if (temp != null)
+                        string offsetText = drdc["CONOFFSET"].ToString();
+                        if (offsetText != null)
                         {
-                            rdpt.Offset = Convert.ToDouble(temp);
+                            rdpt.Offset = Convert.ToDouble(offsetText);
                         }
                         else
                         {
