@@ -1483,8 +1483,8 @@ namespace VDS.RTDComponent
                         if (!lst_AllParameter_T2.Contains(name))
                         {
                             lst_AllParameter_T2.Add(name);
-                            TableItem item1 = CreateTableItem(parameter.Parameter);
-                            mytableother.AllTableItem.Add(name, item1);
+                            TableItem item = CreateTableItem(parameter.Parameter);
+                            mytableother.AllTableItem.Add(name, item);
                         }
                         mytableother.addItem(mytableother.AllTableItem[name]);
                         mytableother.initRows();
@@ -1526,8 +1526,8 @@ namespace VDS.RTDComponent
                         if (!lst_AllParameter_T2.Contains(name))
                         {
                             lst_AllParameter_T2.Add(name);
-                            TableItem item1 = CreateTableItem(parameter.Parameter);
-                            mytableother.AllTableItem.Add(name, item1);
+                            TableItem item = CreateTableItem(parameter.Parameter);
+                            mytableother.AllTableItem.Add(name, item);
                         }
                         mytableother.addItemWithoutRefresh(mytableother.AllTableItem[name]);
                     }
@@ -1758,27 +1758,27 @@ namespace VDS.RTDComponent
                     if (!mytable.AllTableItem.ContainsKey("ROOT_Header"))
                     {
                         //先添加header,再添加其它
-                        Dictionary<string, TableItem> temp = new Dictionary<string, TableItem>();
-                        temp.Add("ROOT_Header", item);
+                        Dictionary<string, TableItem> headerFirst = new Dictionary<string, TableItem>();
+                        headerFirst.Add("ROOT_Header", item);
                         foreach (String key in mytable.AllTableItem.Keys)
                         {
-                            temp.Add(key, mytable.AllTableItem[key]);
+                            headerFirst.Add(key, mytable.AllTableItem[key]);
                         }
-                        mytable.AllTableItem = temp;
+                        mytable.AllTableItem = headerFirst;
                     }
                     else
                     {
                         //先添加header,再添加其它
-                        Dictionary<string, TableItem> temp = new Dictionary<string, TableItem>();
+                        Dictionary<string, TableItem> headerFirst = new Dictionary<string, TableItem>();
                         // An existing header is kept, and the new item built above is not used.
                         // The header is only moved back to the first position.
-                        temp.Add("ROOT_Header", mytable.AllTableItem["ROOT_Header"]);
+                        headerFirst.Add("ROOT_Header", mytable.AllTableItem["ROOT_Header"]);
                         mytable.AllTableItem.Remove("ROOT_Header");
                         foreach (String key in mytable.AllTableItem.Keys)
                         {
-                            temp.Add(key, mytable.AllTableItem[key]);
+                            headerFirst.Add(key, mytable.AllTableItem[key]);
                         }
-                        mytable.AllTableItem = temp;
+                        mytable.AllTableItem = headerFirst;
                     }
 
                     // The table's item list is cleared and refilled from AllTableItem, so any drag
@@ -1791,35 +1791,35 @@ namespace VDS.RTDComponent
                     mytable.initRows();
                     mytableother.ColumnCount = table.ColumnCount;
                     mytableother.AutoSize = true;
-                    TableItem item1 = new TableItem(table.ColumnCount);
-                    item1.TextAlign = ContentAlignment.MiddleCenter;
+                    TableItem otherHeader = new TableItem(table.ColumnCount);
+                    otherHeader.TextAlign = ContentAlignment.MiddleCenter;
                     for (int i = 0; i < table.ColumnCount; i++)
                     {
-                        item1.setText(i, table.Columnheader[i]);
+                        otherHeader.setText(i, table.Columnheader[i]);
                     }
-                    item1.SelectAble = true;
+                    otherHeader.SelectAble = true;
                     if (!mytableother.AllTableItem.ContainsKey("ROOT_Header"))
                     {
                         //先添加header,再添加其它
-                        Dictionary<string, TableItem> temp = new Dictionary<string, TableItem>();
-                        temp.Add("ROOT_Header", item1);
+                        Dictionary<string, TableItem> headerFirst = new Dictionary<string, TableItem>();
+                        headerFirst.Add("ROOT_Header", otherHeader);
                         foreach (String key in mytableother.AllTableItem.Keys)
                         {
-                            temp.Add(key, mytableother.AllTableItem[key]);
+                            headerFirst.Add(key, mytableother.AllTableItem[key]);
                         }
-                        mytableother.AllTableItem = temp;
+                        mytableother.AllTableItem = headerFirst;
                     }
                     else
                     {
                         //先添加header,再添加其它
-                        Dictionary<string, TableItem> temp = new Dictionary<string, TableItem>();
-                        temp.Add("ROOT_Header", mytableother.AllTableItem["ROOT_Header"]);
+                        Dictionary<string, TableItem> headerFirst = new Dictionary<string, TableItem>();
+                        headerFirst.Add("ROOT_Header", mytableother.AllTableItem["ROOT_Header"]);
                         mytableother.AllTableItem.Remove("ROOT_Header");
                         foreach (String key in mytableother.AllTableItem.Keys)
                         {
-                            temp.Add(key, mytableother.AllTableItem[key]);
+                            headerFirst.Add(key, mytableother.AllTableItem[key]);
                         }
-                        mytableother.AllTableItem = temp;
+                        mytableother.AllTableItem = headerFirst;
                     }
 
                     mytableother.Clear();
@@ -1863,13 +1863,13 @@ namespace VDS.RTDComponent
                 {
                     // Only names still present in the left table are queued, so a name removed
                     // between updates is skipped.
-                    foreach (string name1 in lst_NeedToUpdatePara_T1)
+                    foreach (string parameterName in lst_NeedToUpdatePara_T1)
                     {
                         //如果当前可见变量中含有key，那么多线程更新数值
-                        if (mytable.AllTableItem.ContainsKey(name1))
+                        if (mytable.AllTableItem.ContainsKey(parameterName))
                         {
                             UpdateModel item = new UpdateModel();
-                            item.name = name1;
+                            item.name = parameterName;
                             item.updatetable = mytable;
                             AsyncUpdateRowSingle(item);
                         }
@@ -1887,12 +1887,12 @@ namespace VDS.RTDComponent
                 }
                 else if (lst_AllParameter_T2.Count > 0 && lst_NeedToUpdatePara_T2.Count > 0)
                 {
-                    foreach (string name2 in lst_NeedToUpdatePara_T2)
+                    foreach (string parameterName in lst_NeedToUpdatePara_T2)
                     {
-                        if (mytableother.AllTableItem.ContainsKey(name2))
+                        if (mytableother.AllTableItem.ContainsKey(parameterName))
                         {
                             UpdateModel item = new UpdateModel();
-                            item.name = name2;
+                            item.name = parameterName;
                             item.updatetable = mytableother;
                             AsyncUpdateRowSingle(item);
                         }
@@ -2472,13 +2472,13 @@ namespace VDS.RTDComponent
                     if (!mytablesingle.AllTableItem.ContainsKey("ROOT_Header"))
                     {
                         //先添加header,再添加其它
-                        Dictionary<string, TableItem> temp = new Dictionary<string, TableItem>();
-                        temp.Add("ROOT_Header", item);
+                        Dictionary<string, TableItem> headerFirst = new Dictionary<string, TableItem>();
+                        headerFirst.Add("ROOT_Header", item);
                         foreach (String key in mytablesingle.AllTableItem.Keys)
                         {
-                            temp.Add(key, mytablesingle.AllTableItem[key]);
+                            headerFirst.Add(key, mytablesingle.AllTableItem[key]);
                         }
-                        mytablesingle.AllTableItem = temp;
+                        mytablesingle.AllTableItem = headerFirst;
                     }
                     retval = 0;
                     mytablesingle.Clear();
@@ -2517,12 +2517,12 @@ namespace VDS.RTDComponent
                     for (int j = 0; j < visibleRows && j < lst_AllParameter.Count; j++)
                     {
                         lst_NeedToUpdatePara.Add(lst_AllParameter[j]);
-                        foreach (string name1 in lst_NeedToUpdatePara)
+                        foreach (string parameterName in lst_NeedToUpdatePara)
                         {
-                            if (mytablesingle.AllTableItem.ContainsKey(name1))
+                            if (mytablesingle.AllTableItem.ContainsKey(parameterName))
                             {
                                 UpdateModel item = new UpdateModel();
-                                item.name = name1;
+                                item.name = parameterName;
                                 item.updatetable = mytablesingle;
                                 AsyncUpdateRowSingle(item);
                             }
@@ -2531,12 +2531,12 @@ namespace VDS.RTDComponent
                 }
                 else if (lst_AllParameter.Count > 0 && lst_NeedToUpdatePara.Count > 0)//如果已经有需要更新的参数，那么遍历更新数值
                 {
-                    foreach (string name1 in lst_NeedToUpdatePara)
+                    foreach (string parameterName in lst_NeedToUpdatePara)
                     {
-                        if (mytablesingle.AllTableItem.ContainsKey(name1))
+                        if (mytablesingle.AllTableItem.ContainsKey(parameterName))
                         {
                             UpdateModel item = new UpdateModel();
-                            item.name = name1;
+                            item.name = parameterName;
                             item.updatetable = mytablesingle;
                             AsyncUpdateRowSingle(item);
                         }
