@@ -31,19 +31,19 @@ namespace VDS.Dico
                     // after the first starts with a line feed. Trim removes it from the key but
                     // not from the value.
                     string[] strFiles = fileContent.Split((char)13);
-                    foreach (string str in strFiles)
+                    foreach (string entry in strFiles)
                     {
-                        if (str.Contains(";"))
+                        if (entry.Contains(";"))
                         {
                             UInt32 key = 0;
                             string value = "";
                             // The key is parsed as a 16-bit value, so an id above 65535 or a
                             // non-numeric key throws, and the catch below returns an empty string
                             // for the whole call.
-                            key = Convert.ToUInt16(str.Substring(0, str.IndexOf(";")).ToString().Trim());
+                            key = Convert.ToUInt16(entry.Substring(0, entry.IndexOf(";")).ToString().Trim());
                             // The value is everything after the first semicolon, so later
                             // semicolons stay part of the text.
-                            value = str.Substring(str.IndexOf(";") + 1).ToString();
+                            value = entry.Substring(entry.IndexOf(";") + 1).ToString();
                             // An entry already in the cache is not overwritten, so the first line
                             // in the file wins for a duplicated key.
                             if (m_VdsDicCache.Get(key) == "")
