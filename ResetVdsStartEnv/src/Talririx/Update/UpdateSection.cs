@@ -126,9 +126,9 @@ namespace Talririx.Update
 
             for (int i = 1; i <= last; i++)
             {
-                string current = extractPath + "\\" + fileName.Substring(0, 4) + i.ToString("D3");
-                if (!(Directory.Exists(current) && File.Exists(current + @"\Update.exe")
-                    && Directory.Exists(current + @"\ACTI_DIAG_WORKSHOP")))
+                string subVersionFolder = extractPath + "\\" + fileName.Substring(0, 4) + i.ToString("D3");
+                if (!(Directory.Exists(subVersionFolder) && File.Exists(subVersionFolder + @"\Update.exe")
+                    && Directory.Exists(subVersionFolder + @"\ACTI_DIAG_WORKSHOP")))
                 {
                     MessageBox.Show("Detected invalid update files or folders, please check!");
                     return false;
