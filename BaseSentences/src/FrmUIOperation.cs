@@ -282,10 +282,10 @@ namespace BaseSentences
                         {
                             int j = 0;
                             RadioButton rbDefault = null;
-                            foreach (string tmp_value in _UIInputData.Values)
+                            foreach (string option in _UIInputData.Values)
                             {
 
-                                string _value = tmp_value;
+                                string _value = option;
                                 RadioButton rb = new RadioButton();
                                 // The first option is checked by default. A later option equal to
                                 // DefaultValue_Resource takes the check over. rbDefault tracks the
@@ -322,10 +322,10 @@ namespace BaseSentences
                         //复选矿形式
                         else if (_UIInputData.InputType == UIOperationStep.EnumInputType.CheckBox)
                         {
-                            foreach (string tmp_value in _UIInputData.Values)
+                            foreach (string option in _UIInputData.Values)
                             {
 
-                                string _value = tmp_value;
+                                string _value = option;
                                 CheckBox rb = new CheckBox();
                                 rb.Text = _UIOperationStep.GetResourceString(_value);
                                 rb.AutoSize = false;

@@ -362,13 +362,13 @@ namespace BaseSentences
             {
                 string ext = Path.GetExtension(file).Replace(".", "");
 
-                uint tmpE = 0;
+                uint extensionNumber = 0;
 
                 // Files whose extension is a nonzero number count as SFF, for example x.01 gives
                 // 1, so it is listed, while .00 gives 0, so it is left out.
-                uint.TryParse(ext, out tmpE);
+                uint.TryParse(ext, out extensionNumber);
 
-                if (tmpE !=0)
+                if (extensionNumber !=0)
                 {
                     list.Add(file);
                 }
