@@ -57,12 +57,12 @@ namespace Immo
             int errorFromWs;
 
             GALBERAHexaResult hexaResult = MiddleWare.GALBERAHexa(family, ecu, request, false);
-            int tmpCheckRes = hexaResult.galberaResult;
+            int checkResult = hexaResult.galberaResult;
             // tmpWsRet is the code handed to the check for this request. errorFromWs, not
-            // tmpCheckRes, is what reaches the caller on failure.
-            CheckResponseCompletely(ref tmpCheckRes, out errorFromWs, tmpWsRet, request, hexaResult.hexaString);
+            // checkResult, is what reaches the caller on failure.
+            CheckResponseCompletely(ref checkResult, out errorFromWs, tmpWsRet, request, hexaResult.hexaString);
 
-            if (tmpCheckRes != (int)GALBERAErrorCode.GALBERA_RESULT_OK)
+            if (checkResult != (int)GALBERAErrorCode.GALBERA_RESULT_OK)
             {
                 result.message = errorMsg;
                 result.galberaResult = errorFromWs;

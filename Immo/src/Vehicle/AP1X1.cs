@@ -71,7 +71,7 @@ namespace Immo.Vehicle
                         }
 
                         string request;
-                        int tmpCheckRes;
+                        int checkResult;
                         int errorFromWs;
                         GALBERAHexaResult hexaResult;
 
@@ -109,10 +109,10 @@ namespace Immo.Vehicle
                         // pause gives the routine time to finish before the query.
                         request = "31037008";
                         hexaResult = MiddleWare.GALBERAHexa(immoConf.BCM.FamilyTar, immoConf.BCM.NameTar, request, false);
-                        tmpCheckRes = hexaResult.galberaResult;
-                        CheckResponseCompletely(ref tmpCheckRes, out errorFromWs, (int)GALBERAErrorCode.GALBERA_CAN_ARC_FOR_CHECK_ROUTINE_74P, request, hexaResult.hexaString);
+                        checkResult = hexaResult.galberaResult;
+                        CheckResponseCompletely(ref checkResult, out errorFromWs, (int)GALBERAErrorCode.GALBERA_CAN_ARC_FOR_CHECK_ROUTINE_74P, request, hexaResult.hexaString);
 
-                        if (tmpCheckRes != (int)GALBERAErrorCode.GALBERA_RESULT_OK)
+                        if (checkResult != (int)GALBERAErrorCode.GALBERA_RESULT_OK)
                         {
                             result.message = "BCM: routine results failed";
                             result.galberaResult = errorFromWs;
@@ -172,10 +172,10 @@ namespace Immo.Vehicle
                         // The PIN is sent as part of the request, but only the bare "31017007" is
                         // handed to the check.
                         hexaResult = MiddleWare.GALBERAHexa(immoConf.BCM.FamilyTar, immoConf.BCM.NameTar, request + immoConf.BCM.PINTar, false);
-                        tmpCheckRes = hexaResult.galberaResult;
-                        CheckResponseCompletely(ref tmpCheckRes, out errorFromWs, (int)GALBERAErrorCode.GALBERA_CAN_CAN_UNLOCK_ECU, request, hexaResult.hexaString);
+                        checkResult = hexaResult.galberaResult;
+                        CheckResponseCompletely(ref checkResult, out errorFromWs, (int)GALBERAErrorCode.GALBERA_CAN_CAN_UNLOCK_ECU, request, hexaResult.hexaString);
 
-                        if (tmpCheckRes != (int)GALBERAErrorCode.GALBERA_RESULT_OK)
+                        if (checkResult != (int)GALBERAErrorCode.GALBERA_RESULT_OK)
                         {
                             result.message = "BCM: teach cipher key to EMS failed";
                             result.galberaResult = errorFromWs;
@@ -189,10 +189,10 @@ namespace Immo.Vehicle
                         request = "3101FF06" + immoConf.EMS.PINTar;
 
                         hexaResult = MiddleWare.GALBERAHexa(immoConf.EMS.FamilyTar, immoConf.EMS.NameTar, request, false);
-                        tmpCheckRes = hexaResult.galberaResult;
-                        CheckResponseCompletely(ref tmpCheckRes, out errorFromWs, (int)GALBERAErrorCode.GALBERA_CAN_CAN_CHECK_KEY, request, hexaResult.hexaString);
+                        checkResult = hexaResult.galberaResult;
+                        CheckResponseCompletely(ref checkResult, out errorFromWs, (int)GALBERAErrorCode.GALBERA_CAN_CAN_CHECK_KEY, request, hexaResult.hexaString);
 
-                        if (tmpCheckRes != (int)GALBERAErrorCode.GALBERA_RESULT_OK)
+                        if (checkResult != (int)GALBERAErrorCode.GALBERA_RESULT_OK)
                         {
                             result.message = "EMS: learn cipher key from BCM failed";
                             result.galberaResult = errorFromWs;
@@ -217,10 +217,10 @@ namespace Immo.Vehicle
                         // characters makes Substring throw, which ends as "General Error".
                         request = "3101FFFB";
                         hexaResult = MiddleWare.GALBERAHexa(immoConf.EMS.FamilyTar, immoConf.EMS.NameTar, request, false);    //save ems pre-setting
-                        tmpCheckRes = hexaResult.galberaResult;
-                        CheckResponseCompletely(ref tmpCheckRes, out errorFromWs, (int)GALBERAErrorCode.GALBERA_CAN_CAN_CHECK_KEY, request, hexaResult.hexaString);
+                        checkResult = hexaResult.galberaResult;
+                        CheckResponseCompletely(ref checkResult, out errorFromWs, (int)GALBERAErrorCode.GALBERA_CAN_CAN_CHECK_KEY, request, hexaResult.hexaString);
 
-                        if (tmpCheckRes != (int)GALBERAErrorCode.GALBERA_RESULT_OK || !hexaResult.hexaString.Substring(0, 2).Equals("71"))
+                        if (checkResult != (int)GALBERAErrorCode.GALBERA_RESULT_OK || !hexaResult.hexaString.Substring(0, 2).Equals("71"))
                         {
                             result.message = "EMS: save";
                             result.galberaResult = errorFromWs;
@@ -246,11 +246,11 @@ namespace Immo.Vehicle
                         request = "31037007";
 
                         hexaResult = MiddleWare.GALBERAHexa(immoConf.BCM.FamilyTar, immoConf.BCM.NameTar, request, false);
-                        tmpCheckRes = hexaResult.galberaResult;
+                        checkResult = hexaResult.galberaResult;
                         // 45 is passed as a raw code here, not through the GALBERAErrorCode enum.
-                        CheckResponseCompletely(ref tmpCheckRes, out errorFromWs, 45, request, hexaResult.hexaString);
+                        CheckResponseCompletely(ref checkResult, out errorFromWs, 45, request, hexaResult.hexaString);
 
-                        if (tmpCheckRes != (int)GALBERAErrorCode.GALBERA_RESULT_OK)
+                        if (checkResult != (int)GALBERAErrorCode.GALBERA_RESULT_OK)
                         {
                             result.message = "BCM: request routine results to BCM failed";
                             result.galberaResult = errorFromWs;
@@ -328,7 +328,7 @@ namespace Immo.Vehicle
                         }
 
                         string request;
-                        int tmpCheckRes;
+                        int checkResult;
                         int errorFromWs;
                         GALBERAHexaResult hexaResult;
 
@@ -350,12 +350,12 @@ namespace Immo.Vehicle
                         request = "31017006" + immoConf.BCM.PINTar;
 
                         hexaResult = MiddleWare.GALBERAHexa(immoConf.BCM.FamilyTar, immoConf.BCM.NameTar, request, false);
-                        tmpCheckRes = hexaResult.galberaResult;
-                        CheckResponseCompletely(ref tmpCheckRes, out errorFromWs, (int)GALBERAErrorCode.GALBERA_CAN_CAN_GET_CRITERION, request, hexaResult.hexaString);
+                        checkResult = hexaResult.galberaResult;
+                        CheckResponseCompletely(ref checkResult, out errorFromWs, (int)GALBERAErrorCode.GALBERA_CAN_CAN_GET_CRITERION, request, hexaResult.hexaString);
 
                         // Only the exact positive response "71017006" counts. Any extra status
                         // bytes make this step fail.
-                        if (tmpCheckRes != (int)GALBERAErrorCode.GALBERA_RESULT_OK || hexaResult.hexaString != "71017006")
+                        if (checkResult != (int)GALBERAErrorCode.GALBERA_RESULT_OK || hexaResult.hexaString != "71017006")
                         {
                             result.message = "BCM: BCM learn cipher key failed";
                             result.galberaResult = errorFromWs;
@@ -385,10 +385,10 @@ namespace Immo.Vehicle
                         // check.
                         hexaResult = MiddleWare.GALBERAHexa(immoConf.EMS.FamilyTar, immoConf.EMS.NameTar, request + immoConf.EMS.PINTar, false);
 
-                        tmpCheckRes = hexaResult.galberaResult;
-                        CheckResponseCompletely(ref tmpCheckRes, out errorFromWs, (int)GALBERAErrorCode.GALBERA_CAN_CAN_CHECK_ENCRYPT_KEY, request, hexaResult.hexaString);
+                        checkResult = hexaResult.galberaResult;
+                        CheckResponseCompletely(ref checkResult, out errorFromWs, (int)GALBERAErrorCode.GALBERA_CAN_CAN_CHECK_ENCRYPT_KEY, request, hexaResult.hexaString);
 
-                        if (tmpCheckRes != (int)GALBERAErrorCode.GALBERA_RESULT_OK)
+                        if (checkResult != (int)GALBERAErrorCode.GALBERA_RESULT_OK)
                         {
                             result.message = "EMS: teach cipher key to BCM failed";
                             result.galberaResult = errorFromWs;
@@ -414,13 +414,13 @@ namespace Immo.Vehicle
                         request = "31037006";
 
                         hexaResult = MiddleWare.GALBERAHexa(immoConf.BCM.FamilyTar, immoConf.BCM.NameTar, request, false);
-                        tmpCheckRes = hexaResult.galberaResult;
-                        CheckResponseCompletely(ref tmpCheckRes, out errorFromWs, (int)GALBERAErrorCode.GALBERA_CAN_CAN_CHECK_ENCRYPT_KEY, request, hexaResult.hexaString);
+                        checkResult = hexaResult.galberaResult;
+                        CheckResponseCompletely(ref checkResult, out errorFromWs, (int)GALBERAErrorCode.GALBERA_CAN_CAN_CHECK_ENCRYPT_KEY, request, hexaResult.hexaString);
 
                         // From here on, failures no longer return early. result carries the
                         // outcome, and each later stage runs only if the one before left
                         // GALBERA_RESULT_OK.
-                        if (tmpCheckRes != (int)GALBERAErrorCode.GALBERA_RESULT_OK)
+                        if (checkResult != (int)GALBERAErrorCode.GALBERA_RESULT_OK)
                         {
                             result.galberaResult = errorFromWs;
                             result.message = "BCM: request routine results to BCM failed";
@@ -446,10 +446,10 @@ namespace Immo.Vehicle
                         {
                             request = "31017008" + immoConf.BCM.PINTar;
                             hexaResult = MiddleWare.GALBERAHexa(immoConf.BCM.FamilyTar, immoConf.BCM.NameTar, request, false);
-                            tmpCheckRes = hexaResult.galberaResult;
-                            CheckResponseCompletely(ref tmpCheckRes, out errorFromWs, (int)GALBERAErrorCode.GALBERA_CAN_CAN_CHECK_ENCRYPT_KEY, request, hexaResult.hexaString);
+                            checkResult = hexaResult.galberaResult;
+                            CheckResponseCompletely(ref checkResult, out errorFromWs, (int)GALBERAErrorCode.GALBERA_CAN_CAN_CHECK_ENCRYPT_KEY, request, hexaResult.hexaString);
 
-                            if (tmpCheckRes != (int)GALBERAErrorCode.GALBERA_RESULT_OK)
+                            if (checkResult != (int)GALBERAErrorCode.GALBERA_RESULT_OK)
                             {
                                 result.galberaResult = errorFromWs;
                                 result.message = "lock BCM failed";
@@ -459,10 +459,10 @@ namespace Immo.Vehicle
                                 //BCM
                                 request = "31037008";
                                 hexaResult = MiddleWare.GALBERAHexa(immoConf.BCM.FamilyTar, immoConf.BCM.NameTar, request, false);
-                                tmpCheckRes = hexaResult.galberaResult;
-                                CheckResponseCompletely(ref tmpCheckRes, out errorFromWs, (int)GALBERAErrorCode.GALBERA_CAN_CAN_CHECK_ENCRYPT_KEY, request, hexaResult.hexaString);
+                                checkResult = hexaResult.galberaResult;
+                                CheckResponseCompletely(ref checkResult, out errorFromWs, (int)GALBERAErrorCode.GALBERA_CAN_CAN_CHECK_ENCRYPT_KEY, request, hexaResult.hexaString);
 
-                                if (tmpCheckRes != (int)GALBERAErrorCode.GALBERA_RESULT_OK)
+                                if (checkResult != (int)GALBERAErrorCode.GALBERA_RESULT_OK)
                                 {
                                     result.galberaResult = errorFromWs;
                                     result.message = "BCM: request routine results failed";
@@ -536,7 +536,7 @@ namespace Immo.Vehicle
                         }
 
                         string request;
-                        int tmpCheckRes;
+                        int checkResult;
                         int errorFromWs;
                         GALBERAHexaResult hexaResult;
                         bool Fail = false;
@@ -545,12 +545,12 @@ namespace Immo.Vehicle
                         request = "31017007" + immoConf.BCM.PINTar;
 
                         hexaResult = MiddleWare.GALBERAHexa(immoConf.BCM.FamilyTar, immoConf.BCM.NameTar, request, false);
-                        tmpCheckRes = hexaResult.galberaResult;
-                        CheckResponseCompletely(ref tmpCheckRes, out errorFromWs, (int)GALBERAErrorCode.GALBERA_CAN_ARC_FOR_CHECK_ROUTINE_07, request, hexaResult.hexaString);
+                        checkResult = hexaResult.galberaResult;
+                        CheckResponseCompletely(ref checkResult, out errorFromWs, (int)GALBERAErrorCode.GALBERA_CAN_ARC_FOR_CHECK_ROUTINE_07, request, hexaResult.hexaString);
 
                         // Only the exact "71017007" counts, so any trailing bytes make this step
                         // fail.
-                        if (tmpCheckRes != (int)GALBERAErrorCode.GALBERA_RESULT_OK || hexaResult.hexaString != "71017007")
+                        if (checkResult != (int)GALBERAErrorCode.GALBERA_RESULT_OK || hexaResult.hexaString != "71017007")
                         {
                             result.message = "BCM: teach cipher key to MCU failed";
                             result.galberaResult = errorFromWs;
@@ -563,10 +563,10 @@ namespace Immo.Vehicle
                         request = "31037007";
 
                         hexaResult = MiddleWare.GALBERAHexa(immoConf.BCM.FamilyTar, immoConf.BCM.NameTar, request, false);
-                        tmpCheckRes = hexaResult.galberaResult;
-                        CheckResponseCompletely(ref tmpCheckRes, out errorFromWs, (int)GALBERAErrorCode.GALBERA_CAN_CAN_GET_CRITERION, request, hexaResult.hexaString);
+                        checkResult = hexaResult.galberaResult;
+                        CheckResponseCompletely(ref checkResult, out errorFromWs, (int)GALBERAErrorCode.GALBERA_CAN_CAN_GET_CRITERION, request, hexaResult.hexaString);
 
-                        if (tmpCheckRes != (int)GALBERAErrorCode.GALBERA_RESULT_OK)
+                        if (checkResult != (int)GALBERAErrorCode.GALBERA_RESULT_OK)
                         {
 
                             result.galberaResult = errorFromWs;
@@ -635,10 +635,10 @@ namespace Immo.Vehicle
                         request = "31017007";
 
                         hexaResult = MiddleWare.GALBERAHexa(immoConf.BCM.FamilyTar, immoConf.BCM.NameTar, request + immoConf.BCM.PINTar, false);
-                        tmpCheckRes = hexaResult.galberaResult;
-                        CheckResponseCompletely(ref tmpCheckRes, out errorFromWs, (int)GALBERAErrorCode.GALBERA_CAN_CAN_CHECK_ENCRYPT_KEY, request, hexaResult.hexaString);
+                        checkResult = hexaResult.galberaResult;
+                        CheckResponseCompletely(ref checkResult, out errorFromWs, (int)GALBERAErrorCode.GALBERA_CAN_CAN_CHECK_ENCRYPT_KEY, request, hexaResult.hexaString);
 
-                        if (tmpCheckRes != (int)GALBERAErrorCode.GALBERA_RESULT_OK)
+                        if (checkResult != (int)GALBERAErrorCode.GALBERA_RESULT_OK)
                         {
                             result.message = "BCM: teach cipher key to EMS failed";
                             result.galberaResult = errorFromWs;
@@ -651,11 +651,11 @@ namespace Immo.Vehicle
                         request = "3101FF06";
 
                         hexaResult = MiddleWare.GALBERAHexa(immoConf.EMS.FamilyTar, immoConf.EMS.NameTar, request + immoConf.EMS.PINTar, false);
-                        tmpCheckRes = hexaResult.galberaResult;
+                        checkResult = hexaResult.galberaResult;
                         // 37 is passed as a raw code to the response check.
-                        CheckResponseCompletely(ref tmpCheckRes, out errorFromWs, 37, request, hexaResult.hexaString);
+                        CheckResponseCompletely(ref checkResult, out errorFromWs, 37, request, hexaResult.hexaString);
 
-                        if (tmpCheckRes != (int)GALBERAErrorCode.GALBERA_RESULT_OK)
+                        if (checkResult != (int)GALBERAErrorCode.GALBERA_RESULT_OK)
                         {
                             result.message = "EMS: learning cipher key from BCM failed";
                             result.galberaResult = errorFromWs;
@@ -681,13 +681,13 @@ namespace Immo.Vehicle
                         request = "3101FFFB";
 
                         hexaResult = MiddleWare.GALBERAHexa(immoConf.EMS.FamilyTar, immoConf.EMS.NameTar, request, false);
-                        tmpCheckRes = hexaResult.galberaResult;
-                        CheckResponseCompletely(ref tmpCheckRes, out errorFromWs, (int)GALBERAErrorCode.GALBERA_CAN_CAN_SAVE_KEY, request, hexaResult.hexaString);
+                        checkResult = hexaResult.galberaResult;
+                        CheckResponseCompletely(ref checkResult, out errorFromWs, (int)GALBERAErrorCode.GALBERA_CAN_CAN_SAVE_KEY, request, hexaResult.hexaString);
 
 
                         // StartsWith does not throw on a short response; it simply fails the
                         // check.
-                        if (tmpCheckRes != (int)GALBERAErrorCode.GALBERA_RESULT_OK || !hexaResult.hexaString.StartsWith("71"))
+                        if (checkResult != (int)GALBERAErrorCode.GALBERA_RESULT_OK || !hexaResult.hexaString.StartsWith("71"))
                         {
                             result.message = "EMS: 3101FFFB failed";
                             result.galberaResult = errorFromWs;
@@ -714,11 +714,11 @@ namespace Immo.Vehicle
                         request = "31037007";
 
                         hexaResult = MiddleWare.GALBERAHexa(immoConf.BCM.FamilyTar, immoConf.BCM.NameTar, request, false);
-                        tmpCheckRes = hexaResult.galberaResult;
+                        checkResult = hexaResult.galberaResult;
                         // 45 is passed as a raw code, the same as in the BNEN flow.
-                        CheckResponseCompletely(ref tmpCheckRes, out errorFromWs, 45, request, hexaResult.hexaString);
+                        CheckResponseCompletely(ref checkResult, out errorFromWs, 45, request, hexaResult.hexaString);
 
-                        if (tmpCheckRes != (int)GALBERAErrorCode.GALBERA_RESULT_OK)
+                        if (checkResult != (int)GALBERAErrorCode.GALBERA_RESULT_OK)
                         {
                             result.message = "BCM: request routine results to BCM failed";
                             result.galberaResult = errorFromWs;
