@@ -487,12 +487,12 @@ namespace Reprogramming.BP12
             string VCISerialNo = string.Format("FFFFFFFFFFFF{0:D}", this.m_nVCISerialNumber);
             string _hexa = "21A9";
             GALBERAHexaResult hexaRet = MiddleWare.GALBERAHexa(Conf.strFamily, Conf.strVariant, _hexa);
-            string tmpVcu = "FFFFFFFFFF";
-            // If the reply holds four characters or fewer, tmpVcu stays as ten F characters, which
-            // then fill the part field.
+            string vcuNumber = "FFFFFFFFFF";
+            // If the reply holds four characters or fewer, vcuNumber stays as ten F characters,
+            // which then fill the part field.
             if (hexaRet.hexaString.Length > 4)
             {
-                tmpVcu += hexaRet.hexaString.Substring(4);
+                vcuNumber += hexaRet.hexaString.Substring(4);
             }
             // The mileage is padded on the left with F characters, so a default "FFFFFF" reading
             // writes all F.
@@ -502,7 +502,7 @@ namespace Reprogramming.BP12
 
             // The record has a fixed size: 10 + 12 + 6 = 28 hex characters, or 14 bytes, after the
             // "3B10" prefix.
-            _hexa = "3B10" + tmpVcu.Substring(tmpVcu.Length - 10) + VCISerialNo.Substring(VCISerialNo.Length - 12) + km.Substring(km.Length - 6);
+            _hexa = "3B10" + vcuNumber.Substring(vcuNumber.Length - 10) + VCISerialNo.Substring(VCISerialNo.Length - 12) + km.Substring(km.Length - 6);
             hexaRet = MiddleWare.GALBERAHexa(Conf.strFamily, Conf.strVariant, _hexa);
             int _ret = hexaRet.galberaResult;
             int error_code;

@@ -150,16 +150,16 @@ namespace Reprogramming.BP13
                 FormatTransExitErrorCode(hexaRes.hexaString);
                 return false;
             }
-            var tempStr = hexaRes.hexaString.PadRight(4, '0').Substring(2, 2);
+            var statusByte = hexaRes.hexaString.PadRight(4, '0').Substring(2, 2);
             // The byte after "77" must be "00". Any other value is reported as a transfer failure
             // using only that byte.
-            if (!tempStr.StartsWith("00")) //数据传输失败
+            if (!statusByte.StartsWith("00")) //数据传输失败
             {
                 BeginChangeStatus();
                 m_Status.error_code = 1;
                 m_Status.propotion = (int)(100.0f * (elapsedFrs + 1) / TotalFirmwareLength);
                 EndChangeStatus();
-                FormatTransExitErrorCode(tempStr);
+                FormatTransExitErrorCode(statusByte);
                 return false;
             }
             return true;
