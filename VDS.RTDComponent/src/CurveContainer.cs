@@ -1491,26 +1491,26 @@ namespace VDS.RTDComponent
         {
             // The summary, maximized and grid curves are set in that order. It stops at the first
             // non-zero result and returns it, so later curves keep their old limits.
-            int tempRes = 0;
-            tempRes = this.summaryCurve.SetMaxZoomTimes(maxTimesX, maxTimesY);
-            if (tempRes != 0)
+            int errorCode = 0;
+            errorCode = this.summaryCurve.SetMaxZoomTimes(maxTimesX, maxTimesY);
+            if (errorCode != 0)
             {
-                return tempRes;
+                return errorCode;
             }
-            tempRes = this.maximizedCurve.SetMaxZoomTimes(maxTimesX, maxTimesY);
-            if (tempRes != 0)
+            errorCode = this.maximizedCurve.SetMaxZoomTimes(maxTimesX, maxTimesY);
+            if (errorCode != 0)
             {
-                return tempRes;
+                return errorCode;
             }
 
             lock (mapCurves)
             {
                 foreach (var item in this.mapCurves.Keys)
                 {
-                    tempRes = this.mapCurves[item].SetMaxZoomTimes(maxTimesX, maxTimesY);
-                    if (tempRes != 0)
+                    errorCode = this.mapCurves[item].SetMaxZoomTimes(maxTimesX, maxTimesY);
+                    if (errorCode != 0)
                     {
-                        return tempRes;
+                        return errorCode;
                     }
                 }
             }

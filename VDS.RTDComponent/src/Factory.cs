@@ -65,12 +65,12 @@ namespace VDS.RTDComponent
         {
             RowProperty rowproperty = new RowProperty();
             rowproperty.Parameter = parameter;
-            var tempController = (RTDControl)controller;
-            if (tempController != null)
+            var rtdController = (RTDControl)controller;
+            if (rtdController != null)
             {
                 // Same registration as for curves, so row displays share the controller's
                 // parameter list.
-                tempController.InternalController.ParameterManagement.AddParameter(parameter);
+                rtdController.InternalController.ParameterManagement.AddParameter(parameter);
             }
             return rowproperty;
         }
