@@ -24,33 +24,33 @@ internal class RawDataWriter
         StreamWriter sw = new StreamWriter(path);
         for (int i = 0; i < rawData.Count; i++)
         {
-            string tmpStr;
+            string xmlLine;
             // Q frames drop a five-character prefix and other frames drop one character, so a
             // shorter frame throws.
             if (rawData[i].StartsWith("Q"))
             {
-                tmpStr = "<ItemS ID=\"" + System.Convert.ToString(ecuAddr.source).ToUpper() + "\" Command=\"" + rawData[i].Substring(5) + "\"/>";
-                sw.WriteLine(tmpStr);
+                xmlLine = "<ItemS ID=\"" + System.Convert.ToString(ecuAddr.source).ToUpper() + "\" Command=\"" + rawData[i].Substring(5) + "\"/>";
+                sw.WriteLine(xmlLine);
                 // An ItemT with an empty Command is added when the Q frame has no reply, so each
                 // ItemS is paired with an ItemT.
                 if ((i + 1) < rawData.Count)
                 {
                     if (rawData[i + 1].StartsWith("Q"))
                     {
-                        tmpStr = "<ItemT ID=\"" + System.Convert.ToString(ecuAddr.target).ToUpper() + "\" Command=\"\"/>";
-                        sw.WriteLine(tmpStr);
+                        xmlLine = "<ItemT ID=\"" + System.Convert.ToString(ecuAddr.target).ToUpper() + "\" Command=\"\"/>";
+                        sw.WriteLine(xmlLine);
                     }
                 }
                 else
                 {
-                    tmpStr = "<ItemT ID=\"" + System.Convert.ToString(ecuAddr.target).ToUpper() + "\" Command=\"\"/>";
-                    sw.WriteLine(tmpStr);
+                    xmlLine = "<ItemT ID=\"" + System.Convert.ToString(ecuAddr.target).ToUpper() + "\" Command=\"\"/>";
+                    sw.WriteLine(xmlLine);
                 }
             }
             else
             {
-                tmpStr = "<ItemT ID=\"" + System.Convert.ToString(ecuAddr.target).ToUpper() + "\" Command=\"" + rawData[i].Substring(1) + "\"/>";
-                sw.WriteLine(tmpStr);
+                xmlLine = "<ItemT ID=\"" + System.Convert.ToString(ecuAddr.target).ToUpper() + "\" Command=\"" + rawData[i].Substring(1) + "\"/>";
+                sw.WriteLine(xmlLine);
             }
         }
         sw.Close();
