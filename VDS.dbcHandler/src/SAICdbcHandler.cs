@@ -383,7 +383,7 @@ namespace VDS.dbcHandler
             List<BO_struct> reg_BO_structs = new List<BO_struct>();
             StreamReader spr = streamReader;
 
-            string temp_linestring = linestring;
+            string currentLine = linestring;
             bool endOfMessages = false;
             Regex regex_boMsg = new Regex(@"(BO_)\s(\d+)\s(\w+):\s(\d+)\s(\w+)");
             // Groups: 2 name, 3 mux marker, 4 start, 5 length, 6 byte order, 7 sign, 8-9 factor
@@ -391,12 +391,12 @@ namespace VDS.dbcHandler
             Regex reg = new Regex(@"(SG_)\s(\w+)\s([mM]?\d?)\s*:\s(\d+)\|(\d+)@(\d+)([\+\-])\s\((-?\d+\.?\d*)\,(-?\d+\.?\d*)\)\s\[(-?\d+\.?\d*)\|(-?\d+\.?\d*)\]\s""(.*?)""\s*(\w+(,\w+)*)");
             // After a block ends on a BO_ message line, that line is reused without reading, so the
             // next message starts there; another line naming BO_ (CM_ BO_, BA_ "..." BO_) is passed.
-            while (regex_boMsg.IsMatch(temp_linestring.Trim()) || (temp_linestring = spr.ReadLine()) != null)
+            while (regex_boMsg.IsMatch(currentLine.Trim()) || (currentLine = spr.ReadLine()) != null)
             {
                 BO_struct BO_struct = null;
                 Boolean multi_ind = false;
 
-                GroupCollection gc = regex_boMsg.Match(temp_linestring.Trim()).Groups;
+                GroupCollection gc = regex_boMsg.Match(currentLine.Trim()).Groups;
                 try
                 {
                     if (gc.Count > 1)//匹配到 BO_ 行
@@ -412,7 +412,7 @@ namespace VDS.dbcHandler
                             node_char_string = nodeName;
                         List<SG_struct> SG_structs = new List<SG_struct>();
 
-                        while ((temp_linestring = spr.ReadLine()) != null)
+                        while ((currentLine = spr.ReadLine()) != null)
                         {
                             string signal_name;
                             int multiplexValue = NOTMULTIPLEX;
@@ -426,9 +426,9 @@ namespace VDS.dbcHandler
                             Dictionary<int, string> enummap = null;
                             multiplexValue = NOTMULTIPLEX;
                             // Blank lines inside a block are skipped and do not end the message.
-                            if (temp_linestring.Trim() == "") continue;
+                            if (currentLine.Trim() == "") continue;
 
-                            if (temp_linestring.Contains("BO_"))
+                            if (currentLine.Contains("BO_"))
                             {
                                 BO_struct = new BO_struct(message_id, nodeName, node_char_string, message_name, message_sizeBYTE, multi_ind, SG_structs);
                                 break;
@@ -436,7 +436,7 @@ namespace VDS.dbcHandler
 
                             // The first line with neither BO_ nor SG_ (for example BA_ or CM_)
                             // ends the message and the whole scan through endOfMessages.
-                            if (!temp_linestring.Contains("BO_") && !temp_linestring.Contains("SG_"))
+                            if (!currentLine.Contains("BO_") && !currentLine.Contains("SG_"))
                             {
                                 endOfMessages = true;
                                 BO_struct = new BO_struct(message_id, nodeName, node_char_string, message_name, message_sizeBYTE, multi_ind, SG_structs);
@@ -444,7 +444,7 @@ namespace VDS.dbcHandler
                             }
                             // SG_ lines that fail the pattern are silently dropped and the block
                             // continues.
-                            GroupCollection gcSignal = reg.Match(temp_linestring.Trim()).Groups;
+                            GroupCollection gcSignal = reg.Match(currentLine.Trim()).Groups;
                             //匹配到SG_正确的表达式
                             if (gcSignal.Count > 1)
                             {
@@ -511,7 +511,7 @@ namespace VDS.dbcHandler
 
                     // At end of file inside a block, BO_struct stays null, so the last message is
                     // added only if a terminating line follows it.
-                    if (endOfMessages || temp_linestring == null)
+                    if (endOfMessages || currentLine == null)
                     {
                         break;
                     }
@@ -523,8 +523,8 @@ namespace VDS.dbcHandler
                     // message is lost.
                     try
                     {
-                        temp_linestring = spr.ReadLine();
-                        if (temp_linestring != null)
+                        currentLine = spr.ReadLine();
+                        if (currentLine != null)
                         {
                             continue;
                         }
