@@ -1101,11 +1101,11 @@ namespace ToolBox.DataTypes
                 // B is expected as bracketed items such as "[x][y]". Each item is scored against A
                 // and the best score is returned. A "[" without a matching "]" after it throws.
                 string[] arrStr = new string[SubstringNum("[", B)];
-                string tmpstr = B;
+                string rest = B;
                 for (int i = 0; i <= SubstringNum("[", B) - 1; i++)
                 {
-                    arrStr[i] = tmpstr.Substring(tmpstr.IndexOf("[") + 1, tmpstr.IndexOf("]") - tmpstr.IndexOf("[") - 1);
-                    tmpstr = tmpstr.Substring(tmpstr.IndexOf("]") + 1, tmpstr.Length - tmpstr.IndexOf("]") - 1);
+                    arrStr[i] = rest.Substring(rest.IndexOf("[") + 1, rest.IndexOf("]") - rest.IndexOf("[") - 1);
+                    rest = rest.Substring(rest.IndexOf("]") + 1, rest.Length - rest.IndexOf("]") - 1);
                 }
                 //let's get some value
                 double[] arrdouble = new double[SubstringNum("[", B)];
