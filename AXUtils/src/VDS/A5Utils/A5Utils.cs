@@ -653,10 +653,10 @@ namespace VDS.A5Utils
                 {
                     if (parameterNode != null)
                     {
-                        var tmpVal = tmpParameters.Where(x => x.Key == parameterNode.InnerText).FirstOrDefault();
-                        if (tmpVal.Value != null)
+                        var definition = tmpParameters.Where(x => x.Key == parameterNode.InnerText).FirstOrDefault();
+                        if (definition.Value != null)
                         {
-                            lstRTDParameters.Add(tmpVal.Value);
+                            lstRTDParameters.Add(definition.Value);
                         }
                     }
                 }
