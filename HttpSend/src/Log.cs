@@ -319,7 +319,7 @@ namespace HttpSend
         {
 
             int startPos, length;
-            string tmp_body;
+            string funtypeAndInfo;
             if (ConfigurationManager.AppSettings["VdsMode"] == "VDS3")
             {
                 // In VDS3 mode nothing is sent; only the FuntypeAndInfo value is cut out of the
@@ -335,8 +335,8 @@ namespace HttpSend
                 // If either name is absent, IndexOf gives -1 and Substring throws
                 // ArgumentOutOfRangeException. That exception leaves this method and is caught by
                 // the calling sender's try.
-                tmp_body = body.ToString().Substring(startPos, length);
-                _logger.Log(LogLevel.Info, tmp_body);
+                funtypeAndInfo = body.ToString().Substring(startPos, length);
+                _logger.Log(LogLevel.Info, funtypeAndInfo);
                 return "";
             }
 
