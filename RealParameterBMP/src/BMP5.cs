@@ -45,26 +45,26 @@ namespace RealParameterBMP
                 {
                     if (nDiscreteDisplay.ParaStringValue.StartsWith("E = N * "))
                     {
-                        string[] tmpArr = nDiscreteDisplay.ParaLabelCode.Split(new char[] { ' ', ';' }, StringSplitOptions.RemoveEmptyEntries);
-                        if (tmpArr.Length == 8)
+                        string[] formulaParts = nDiscreteDisplay.ParaLabelCode.Split(new char[] { ' ', ';' }, StringSplitOptions.RemoveEmptyEntries);
+                        if (formulaParts.Length == 8)
                         {
-                            double tmpValue = vRealTimeParameter_Value * Convert.ToDouble(tmpArr[4]);
-                            if (tmpArr[5] == "+")
+                            double scaledValue = vRealTimeParameter_Value * Convert.ToDouble(formulaParts[4]);
+                            if (formulaParts[5] == "+")
                             {
-                                tmpValue += Convert.ToDouble(tmpArr[6]);
+                                scaledValue += Convert.ToDouble(formulaParts[6]);
                             }
                             else
                             {
-                                tmpValue -= Convert.ToDouble(tmpArr[6]);
+                                scaledValue -= Convert.ToDouble(formulaParts[6]);
                             }
-                            int tmpPrecision = Convert.ToInt32(tmpArr[tmpArr.Length - 1]);
-                            if (tmpPrecision < 0)
+                            int precision = Convert.ToInt32(formulaParts[formulaParts.Length - 1]);
+                            if (precision < 0)
                             {
-                                tmpPrecision = 0;
+                                precision = 0;
                             }
-                            string tmpValue_Value = tmpValue.ToString("F" + tmpPrecision.ToString());
-                            tmpRealTimeParameter.RealTimeParameter_Value = tmpValue_Value;
-                            tmpRealTimeParameter.DispValue = tmpValue_Value;
+                            string valueText = scaledValue.ToString("F" + precision.ToString());
+                            tmpRealTimeParameter.RealTimeParameter_Value = valueText;
+                            tmpRealTimeParameter.DispValue = valueText;
                             tmpRealTimeParameter.ParameterSaveValue = nDiscreteDisplay.ParaValue;
                         }
                         else

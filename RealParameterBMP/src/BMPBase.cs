@@ -21,10 +21,10 @@ namespace RealParameterBMP
             String day = "00";
             try
             {
-                uint tmpValue = Convert.ToUInt32(data);
-                year = (tmpValue << 8 >> 24).ToString("D2");
-                month = (tmpValue << 16 >> 24).ToString("D2");
-                day = (tmpValue << 24 >> 24).ToString("D2");
+                uint packedDate = Convert.ToUInt32(data);
+                year = (packedDate << 8 >> 24).ToString("D2");
+                month = (packedDate << 16 >> 24).ToString("D2");
+                day = (packedDate << 24 >> 24).ToString("D2");
             }
             catch (Exception)
             {
@@ -43,10 +43,10 @@ namespace RealParameterBMP
             String settingSeconds = "00";
             try
             {
-                uint tmpValue = Convert.ToUInt32(data);
-                settingHours = (tmpValue << 8 >> 24).ToString("D2");
-                settingMinuter = (tmpValue << 16 >> 24).ToString("D2");
-                settingSeconds = (tmpValue << 24 >> 24).ToString("D2");
+                uint packedTime = Convert.ToUInt32(data);
+                settingHours = (packedTime << 8 >> 24).ToString("D2");
+                settingMinuter = (packedTime << 16 >> 24).ToString("D2");
+                settingSeconds = (packedTime << 24 >> 24).ToString("D2");
             }
             catch (Exception)
             {
