@@ -115,12 +115,12 @@ namespace GALBERA.VDS.Bussiness.OBD
         public void Mode02_SetPIDValue(List<byte> lastResponseData)
         {
 
-            Mode02 mode01 = new Mode02();
+            Mode02 mode02 = new Mode02();
             // The reply is offered to every supported parameter. Only the parameter whose PID
             // matches the reply accepts it.
             foreach (PIDParameter item in SupportPIDParameters)
             {
-                mode01.SetPIDValue(lastResponseData, item);
+                mode02.SetPIDValue(lastResponseData, item);
             }
         }
 

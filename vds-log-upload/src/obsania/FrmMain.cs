@@ -108,7 +108,7 @@ namespace obsania
                                     continue;
                                 }
                             }
-                            catch (Exception e0)
+                            catch (Exception ex)
                             {
                                 fs.Flush();
                                 fs.Close();
@@ -119,7 +119,7 @@ namespace obsania
                                 }
                                 if (File.Exists(Path.Combine(file.Directory.Parent.FullName, ".ileagalFile", file.Name))) { File.Delete(Path.Combine(file.Directory.Parent.FullName, ".ileagalFile", file.Name)); }
                                 file.MoveTo(Path.Combine(Path.Combine(file.Directory.Parent.FullName, ".ileagalFile", file.Name)));
-                                throw e0;
+                                throw ex;
                             }
                             if (!File.Exists(syrinexLogJson.BaseInfo.JsonFileOriginal))
                             {
@@ -175,7 +175,7 @@ namespace obsania
                                         continue;
                                     }
                                 }
-                                catch (Exception e0)
+                                catch (Exception ex)
                                 {
                                     fs.Flush();
                                     fs.Close();
@@ -186,7 +186,7 @@ namespace obsania
                                     }
                                     if (File.Exists(Path.Combine(file.Directory.Parent.FullName, ".ileagalFile", file.Name))) { File.Delete(Path.Combine(file.Directory.Parent.FullName, ".ileagalFile", file.Name)); }
                                     file.MoveTo(Path.Combine(Path.Combine(file.Directory.Parent.FullName, ".ileagalFile", file.Name)));
-                                    throw e0;
+                                    throw ex;
                                 }
                                 if (!File.Exists(syrinexLogJson.BaseInfo.JsonFileOriginal))
                                 {
@@ -245,7 +245,7 @@ namespace obsania
                                             continue;
                                         }
                                     }
-                                    catch (Exception e0)
+                                    catch (Exception ex)
                                     {
                                         fs.Flush();
                                         fs.Close();
@@ -256,7 +256,7 @@ namespace obsania
                                         }
                                         if (File.Exists(Path.Combine(fileSyrinexLogXml.Directory.Parent.FullName, ".ileagalFile", fileSyrinexLogXml.Name))) { File.Delete(Path.Combine(fileSyrinexLogXml.Directory.Parent.FullName, ".ileagalFile", fileSyrinexLogXml.Name)); }
                                         fileSyrinexLogXml.MoveTo(Path.Combine(Path.Combine(fileSyrinexLogXml.Directory.Parent.FullName, ".ileagalFile", fileSyrinexLogXml.Name)));
-                                        throw e0;
+                                        throw ex;
                                     }
                                     File.Delete(GlobalVar.GetFinishLogDir(syrinexLogJson) + syrinexLogJson.BaseInfo.LogFileOriginal);
                                     File.Delete(GlobalVar.GetFinishLogDir(syrinexLogJson) + syrinexLogJson.BaseInfo.DataServiceLogFileOriginal);
@@ -552,7 +552,7 @@ namespace obsania
                                             continue;
                                         }
                                     }
-                                    catch (Exception e0)
+                                    catch (Exception ex)
                                     {
                                         fs.Flush();
                                         fs.Close();
@@ -563,7 +563,7 @@ namespace obsania
                                         }
                                         if (File.Exists(Path.Combine(file.Directory.Parent.FullName, ".ileagalFile", file.Name))) { File.Delete(Path.Combine(file.Directory.Parent.FullName, ".ileagalFile", file.Name)); }
                                         file.MoveTo(Path.Combine(Path.Combine(file.Directory.Parent.FullName, ".ileagalFile", file.Name)));
-                                        throw e0;
+                                        throw ex;
                                     }
                                     string fileFullName = syrinexLogJson.BaseInfo.JsonFileOriginal;
                                     if (File.Exists(fileFullName))
