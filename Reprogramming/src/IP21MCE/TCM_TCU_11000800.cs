@@ -424,13 +424,13 @@ namespace Reprogramming.IP21MCE
                 string StrDidValue = DID_5A + Conf.strPartNumber;
                 // DID F187 takes the part number left-padded with F to 10 characters.
                 string strDid = "2EF187" + StrDidValue.Substring(StrDidValue.Length - 10);
-                GALBERAHexaResult galberaHexaResult2 = VDSCore.MiddleWare.GALBERAHexa(Conf.strFamily, Conf.strVariant, strDid);
+                GALBERAHexaResult f187Reply = VDSCore.MiddleWare.GALBERAHexa(Conf.strFamily, Conf.strVariant, strDid);
                 strDid = "22F120";
 
-                GALBERAHexaResult galberaHexaResult3 = VDSCore.MiddleWare.GALBERAHexa(Conf.strFamily, Conf.strVariant, strDid);
+                GALBERAHexaResult f120Reply = VDSCore.MiddleWare.GALBERAHexa(Conf.strFamily, Conf.strVariant, strDid);
                 // Keeps DID F120's payload after the "62F120" header; throws if the reply is
                 // shorter.
-                string vcivalue = galberaHexaResult3.hexaString.Substring(6);
+                string vcivalue = f120Reply.hexaString.Substring(6);
                 const string BP4_DID5A = "FFFFFFFFFFFF";
                 string slzValue = string.Format(BP4_DID5A + "{0:X}", m_nVCISerialNumber);
 
@@ -438,9 +438,9 @@ namespace Reprogramming.IP21MCE
                 // Unlike _PostWriteReprData, the part number is zero-padded and not truncated, and
                 // no FFFF tail is appended.
                 strDid = "2EF110" + Conf.strPartNumber.PadLeft(10, '0') + slzValue + m_strODOValue;
-                GALBERAHexaResult galberaHexaResult4 = VDSCore.MiddleWare.GALBERAHexa(Conf.strFamily, Conf.strVariant, strDid);
+                GALBERAHexaResult f110Reply = VDSCore.MiddleWare.GALBERAHexa(Conf.strFamily, Conf.strVariant, strDid);
                 strDid = "2EF121" + vcivalue.Substring(0, 10) + slzValue + m_strODOValue;
-                GALBERAHexaResult galberaHexaResult5 = VDSCore.MiddleWare.GALBERAHexa(Conf.strFamily, Conf.strVariant, strDid);
+                GALBERAHexaResult f121Reply = VDSCore.MiddleWare.GALBERAHexa(Conf.strFamily, Conf.strVariant, strDid);
                 VDSCore.MiddleWare.SAICECUEndTransaction(Conf.strFamily, Conf.strVariant);
                 VDSCore.MiddleWare.GALBERACloseVehicle();
                 VDSCore.MiddleWare.GALBERAOpenVehicle(PROG_VEH, 1);
