@@ -290,14 +290,14 @@ namespace BaseSentences
         {
             // Only the low 16 bits are kept, for example 65537 becomes 1. A negative input makes
             // the ulong cast throw.
-            ulong returnValue1 = (0xFFFF) & (((ulong)ConvertToDecimal(oValue)));
-            UInt16 returnValue = (UInt16)returnValue1;
+            ulong lowBits = (0xFFFF) & (((ulong)ConvertToDecimal(oValue)));
+            UInt16 returnValue = (UInt16)lowBits;
             return returnValue;
         }
         public static UInt32 ConvertToUInt32(object oValue)
         {
-            ulong returnValue1 = (0xFFFFFFFF) & ((ulong)ConvertToDecimal(oValue));
-            UInt32 returnValue = (UInt32)returnValue1;
+            ulong lowBits = (0xFFFFFFFF) & ((ulong)ConvertToDecimal(oValue));
+            UInt32 returnValue = (UInt32)lowBits;
             return returnValue;
         }
         public static UInt64 ConvertToUInt64(object oValue)
