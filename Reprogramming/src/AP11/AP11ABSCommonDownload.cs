@@ -79,9 +79,9 @@ namespace Reprogramming.AP11
                         if (nTransLen <= 0)
                             break;
 
-                        string ss = string.Format("36{0:X2}{1}", ++nSerial % 256,
+                        string transferRequest = string.Format("36{0:X2}{1}", ++nSerial % 256,
                             file.getBlocks()[addr].Data.Substring(nTransBytesInFirmware * 2, nTransLen * 2));
-                        if (!SendTransferData(ss, _nElapsedFrs))
+                        if (!SendTransferData(transferRequest, _nElapsedFrs))
                             return (int)ProgKeyCode.eXO_ProgCode_ErrDataTransfer;
                         _nElapsedFrs += nTransLen;
                         nTransBytesInFirmware += nTransLen;

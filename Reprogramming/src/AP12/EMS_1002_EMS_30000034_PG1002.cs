@@ -123,8 +123,8 @@ namespace Reprogramming.AP12
 
                         // The block sequence counter starts at 01 and wraps after FF to 00 through
                         // the modulo, e.g. the 256th request is 00.
-                        string ss = string.Format("36{0:X2}{1}", ++nSerial % 256, file.getBlocks()[addr].Data.Substring(nTransBytesInFirmware * 2, nTransLen * 2));
-                        if (!SendTransferData(ss, _nElapsedFrs))
+                        string transferRequest = string.Format("36{0:X2}{1}", ++nSerial % 256, file.getBlocks()[addr].Data.Substring(nTransBytesInFirmware * 2, nTransLen * 2));
+                        if (!SendTransferData(transferRequest, _nElapsedFrs))
                             return (int)ProgKeyCode.eXO_ProgCode_ErrDataTransfer;
                         _nElapsedFrs += nTransLen;
                         nTransBytesInFirmware += nTransLen;

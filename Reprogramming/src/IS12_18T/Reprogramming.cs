@@ -366,7 +366,7 @@ namespace Reprogramming.IS12_18T
                     string requestData;
 
                     bool pauseArmed = true;
-                    int t = 1;
+                    int frameCount = 1;
                     // offset counts bytes while Data holds hex text, so offsets and lengths into
                     // Data are doubled.
                     while (offset * 2 < file.getBlocks()[addr].Data.Length)
@@ -395,7 +395,7 @@ namespace Reprogramming.IS12_18T
                         {
                             pauseArmed = true;
                         }
-                        t++;
+                        frameCount++;
                         // In this variant the frame is 36 followed directly by data, with no
                         // sequence counter.
                         requestData = string.Format("36{0}", file.getBlocks()[addr].Data.Substring(offset * 2, Range * 2));
@@ -405,9 +405,9 @@ namespace Reprogramming.IS12_18T
                         }
                         elapsedFrs += Range;
                         offset += Range;
-                        // Pauses 50 ms every tenth frame. t starts at 1, so the first pause comes
-                        // after nine frames.
-                        if (t % 10 == 0)
+                        // Pauses 50 ms every tenth frame. frameCount starts at 1, so the first
+                        // pause comes after nine frames.
+                        if (frameCount % 10 == 0)
                         {
                             Thread.Sleep(50);
                         }
