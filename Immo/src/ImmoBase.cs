@@ -66,7 +66,7 @@ namespace Immo
             }
             try
             {
-                string res = strRes.Substring(strRes.Length - 2, 2);
+                string errorCodeHex = strRes.Substring(strRes.Length - 2, 2);
                 var dicErrors = routineErrorCodeForBCM;
                 if (type == EcuType.EMS)
                 {
@@ -75,7 +75,7 @@ namespace Immo
 
                 // Non-hex characters make this throw FormatException, which the catch below maps
                 // to "Invalid routine error code".
-                int errCode = Convert.ToInt32(res, 16);
+                int errCode = Convert.ToInt32(errorCodeHex, 16);
                 if (dicErrors.ContainsKey(errCode))
                 {
                     strMsg = dicErrors[errCode];
