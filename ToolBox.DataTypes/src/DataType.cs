@@ -718,10 +718,10 @@ namespace ToolBox.DataTypes
                     return true;
                 }
 
-                short s = 0;
+                short parsed = 0;
 
                 bool rt = true;
-                rt = Int16.TryParse(o.ToString(), out s);
+                rt = Int16.TryParse(o.ToString(), out parsed);
                 return rt;
             }
             catch
@@ -744,10 +744,10 @@ namespace ToolBox.DataTypes
                     return true;
                 }
 
-                int s = 0;
+                int parsed = 0;
 
                 bool rt = true;
-                rt = Int32.TryParse(o.ToString(), out s);
+                rt = Int32.TryParse(o.ToString(), out parsed);
                 return rt;
             }
             catch
@@ -770,10 +770,10 @@ namespace ToolBox.DataTypes
                     return true;
                 }
 
-                long s = 0;
+                long parsed = 0;
 
                 bool rt = true;
-                rt = Int64.TryParse(o.ToString(), out s);
+                rt = Int64.TryParse(o.ToString(), out parsed);
                 return rt;
             }
             catch
@@ -802,10 +802,10 @@ namespace ToolBox.DataTypes
                     return false;
                 }
 
-                uint s = 0;
+                uint parsed = 0;
 
                 bool rt = true;
-                rt = UInt32.TryParse(o.ToString(), out s);
+                rt = UInt32.TryParse(o.ToString(), out parsed);
                 return rt;
             }
             catch
@@ -829,10 +829,10 @@ namespace ToolBox.DataTypes
                     return true;
                 }
 
-                decimal s = 0;
+                decimal parsed = 0;
 
                 bool rt = true;
-                rt = Decimal.TryParse(o.ToString(), out s);
+                rt = Decimal.TryParse(o.ToString(), out parsed);
                 return rt;
             }
             catch
@@ -855,10 +855,10 @@ namespace ToolBox.DataTypes
                     return true;
                 }
 
-                float s = 0;
+                float parsed = 0;
 
                 bool rt = true;
-                rt = Single.TryParse(o.ToString(), out s);
+                rt = Single.TryParse(o.ToString(), out parsed);
                 return rt;
             }
             catch
