@@ -126,16 +126,16 @@ namespace Immo.Vehicle
                 string strSetCommand = "31037008";
                 // Routine results are read with GALBERAHexa directly rather than SendCmd, because the
                 // raw reply is needed for the prefix check and the status decode.
-                GALBERAHexaResult rsa3 = MiddleWare.GALBERAHexa(immoConf.BCM.FamilyTar, immoConf.BCM.NameTar, strSetCommand,
+                GALBERAHexaResult reply = MiddleWare.GALBERAHexa(immoConf.BCM.FamilyTar, immoConf.BCM.NameTar, strSetCommand,
                     false);
-                int iResult = rsa3.galberaResult;
+                int iResult = reply.galberaResult;
                 int outVal;
                 CheckResponse.CheckResponseCompletely(ref iResult, out outVal, 0x27, strSetCommand,
-                    rsa3.hexaString);
+                    reply.hexaString);
                 // A positive diagnostic reply echoes the service plus 0x40, so request "31037008"
                 // must be answered by "71037008...". Any other start counts as a failure, even if
                 // the transport reported success.
-                if (iResult != 0 || !rsa3.hexaString.StartsWith("71037008"))
+                if (iResult != 0 || !reply.hexaString.StartsWith("71037008"))
                 {
                     result.message = "BCM: routine results failed";
                     // On a failed check, the code reported is outVal from CheckResponseCompletely,
@@ -147,7 +147,7 @@ namespace Immo.Vehicle
                 // A well-formed reply can still carry a failing routine status. That status is
                 // decoded here and, when non-zero, becomes the returned code, with the
                 // constructor's table supplying the message.
-                int iRoutine = GetRoutineError(strSetCommand, rsa3.hexaString, out strError, EcuType.BCM);
+                int iRoutine = GetRoutineError(strSetCommand, reply.hexaString, out strError, EcuType.BCM);
                 if (iRoutine != 0)
                 {
                     result.galberaResult = iRoutine;
@@ -172,14 +172,14 @@ namespace Immo.Vehicle
 
                 // The PIN written to the EMS comes from immoConf.EMS.PINTar, which is kept
                 // separate from the BCM PIN.
-                rsa3 = MiddleWare.GALBERAHexa(immoConf.EMS.FamilyTar, immoConf.EMS.NameTar, strSetCommand + immoConf.EMS.PINTar, false);
-                iResult = rsa3.galberaResult;
-                CheckResponse.CheckResponseCompletely(ref iResult, out outVal, 0x24, strSetCommand, rsa3.hexaString);
-                if (iResult != 0 || !rsa3.hexaString.StartsWith("6EF1A7"))
+                reply = MiddleWare.GALBERAHexa(immoConf.EMS.FamilyTar, immoConf.EMS.NameTar, strSetCommand + immoConf.EMS.PINTar, false);
+                iResult = reply.galberaResult;
+                CheckResponse.CheckResponseCompletely(ref iResult, out outVal, 0x24, strSetCommand, reply.hexaString);
+                if (iResult != 0 || !reply.hexaString.StartsWith("6EF1A7"))
                 {
                     // A negative reply "7F2E22" to the PIN write is tolerated, and the flow
                     // carries on. Any other non-positive reply ends the flow.
-                    if (rsa3.hexaString != "7F2E22")
+                    if (reply.hexaString != "7F2E22")
                     {
                         result.message = "EMS: write PIN failed";
                         result.galberaResult = outVal;
@@ -204,9 +204,9 @@ namespace Immo.Vehicle
                 //发送to send BCM cipher key routine Routine Control(0x3101+7007+pincode)
 
                 strSetCommand = "31017007";
-                rsa3 = MiddleWare.GALBERAHexa(immoConf.BCM.FamilyTar, immoConf.BCM.NameTar, strSetCommand + immoConf.BCM.PINTar, false);
-                iResult = rsa3.galberaResult;
-                CheckResponse.CheckResponseCompletely(ref iResult, out outVal, 0x2c, strSetCommand, rsa3.hexaString);
+                reply = MiddleWare.GALBERAHexa(immoConf.BCM.FamilyTar, immoConf.BCM.NameTar, strSetCommand + immoConf.BCM.PINTar, false);
+                iResult = reply.galberaResult;
+                CheckResponse.CheckResponseCompletely(ref iResult, out outVal, 0x2c, strSetCommand, reply.hexaString);
                 if (iResult != 0)
                 {
                     result.message = "BCM: teach cipher key to EMS failed";
@@ -223,10 +223,10 @@ namespace Immo.Vehicle
                 {
                     strSetCommand = "3101FF06" + immoConf.EMS.PINTar;
 
-                    rsa3 = MiddleWare.GALBERAHexa(immoConf.EMS.FamilyTar, immoConf.EMS.NameTar, strSetCommand, false);
-                    iResult = rsa3.galberaResult;
+                    reply = MiddleWare.GALBERAHexa(immoConf.EMS.FamilyTar, immoConf.EMS.NameTar, strSetCommand, false);
+                    iResult = reply.galberaResult;
                     CheckResponse.CheckResponseCompletely(ref iResult, out outVal, 0x2b, strSetCommand,
-                        rsa3.hexaString);
+                        reply.hexaString);
                     if (iResult != 0)
                     {
                         result.message = "ECM: learning cipher key from BCM failed";
@@ -237,10 +237,10 @@ namespace Immo.Vehicle
                 else //EU&1788                                                              
                 {
                     strSetCommand = "3101AE06" + immoConf.EMS.PINTar;
-                    rsa3 = MiddleWare.GALBERAHexa(immoConf.EMS.FamilyTar, immoConf.EMS.NameTar, strSetCommand, false);
-                    iResult = rsa3.galberaResult;
+                    reply = MiddleWare.GALBERAHexa(immoConf.EMS.FamilyTar, immoConf.EMS.NameTar, strSetCommand, false);
+                    iResult = reply.galberaResult;
                     CheckResponse.CheckResponseCompletely(ref iResult, out outVal, 0x2b, strSetCommand,
-                        rsa3.hexaString);
+                        reply.hexaString);
                     if (iResult != 0)
                     {
                         result.message = "ECM: learning cipher key from BCM failed";
@@ -264,10 +264,10 @@ namespace Immo.Vehicle
 
                     //EMS save learned cipher key Routine Control(0x3101+FFFB)         
                     strSetCommand = "3101FFFB";
-                    rsa3 = MiddleWare.GALBERAHexa(immoConf.EMS.FamilyTar, immoConf.EMS.NameTar, strSetCommand, false);
-                    iResult = rsa3.galberaResult;
+                    reply = MiddleWare.GALBERAHexa(immoConf.EMS.FamilyTar, immoConf.EMS.NameTar, strSetCommand, false);
+                    iResult = reply.galberaResult;
                     CheckResponse.CheckResponseCompletely(ref iResult, out outVal, 0x24, strSetCommand,
-                        rsa3.hexaString);
+                        reply.hexaString);
                     if (iResult != 0)
                     {
                         result.message = "EMS: save";
@@ -291,16 +291,16 @@ namespace Immo.Vehicle
                 // The final 7007 result read decides the outcome of the whole flow. A non-zero
                 // routine status sets both the code and the message, while status 0 leaves
                 // galberaResult at 0.
-                rsa3 = MiddleWare.GALBERAHexa(immoConf.BCM.FamilyTar, immoConf.BCM.NameTar, strSetCommand, false);
-                iResult = rsa3.galberaResult;
-                CheckResponse.CheckResponseCompletely(ref iResult, out outVal, 0x2d, strSetCommand, rsa3.hexaString);
+                reply = MiddleWare.GALBERAHexa(immoConf.BCM.FamilyTar, immoConf.BCM.NameTar, strSetCommand, false);
+                iResult = reply.galberaResult;
+                CheckResponse.CheckResponseCompletely(ref iResult, out outVal, 0x2d, strSetCommand, reply.hexaString);
                 if (iResult != 0)
                 {
                     result.message = "BCM: request routine results to BCM failed";
                     result.galberaResult = outVal;
                    return outVal;
                 }
-                iRoutine = GetRoutineError(strSetCommand, rsa3.hexaString, out strError, EcuType.BCM);
+                iRoutine = GetRoutineError(strSetCommand, reply.hexaString, out strError, EcuType.BCM);
                 if (iRoutine != 0)
                 {
                     result.galberaResult = iRoutine;
@@ -391,12 +391,12 @@ namespace Immo.Vehicle
                 if (!IsEUOr1788(immoConf.EMS.NameTar))
                 {
                     string strSetCommand = "3101FF07";
-                    GALBERAHexaResult rsa3 = MiddleWare.GALBERAHexa(immoConf.EMS.FamilyTar, immoConf.EMS.NameTar,
+                    GALBERAHexaResult reply = MiddleWare.GALBERAHexa(immoConf.EMS.FamilyTar, immoConf.EMS.NameTar,
                         strSetCommand + immoConf.EMS.PINTar, false);
-                    int iResult = rsa3.galberaResult;
+                    int iResult = reply.galberaResult;
                     int outVal;
                     CheckResponse.CheckResponseCompletely(ref iResult, out outVal, 0x28, strSetCommand,
-                        rsa3.hexaString);
+                        reply.hexaString);
                     if (iResult != 0)
                     {
                         result.message = "EMS: teach cipher key to BCM failed";
@@ -407,15 +407,15 @@ namespace Immo.Vehicle
                 else //EU&1788发送 teach cipher key routine Routine Control(0x3101+AE07+pincode)
                 {
                     string strSetCommand = "3101AE07";
-                    GALBERAHexaResult rsa3 = MiddleWare.GALBERAHexa(immoConf.EMS.FamilyTar, immoConf.EMS.NameTar,
+                    GALBERAHexaResult reply = MiddleWare.GALBERAHexa(immoConf.EMS.FamilyTar, immoConf.EMS.NameTar,
                         strSetCommand + immoConf.EMS.PINTar, false);
-                    int iResult = rsa3.galberaResult;
+                    int iResult = reply.galberaResult;
                     int outVal;
                     CheckResponse.CheckResponseCompletely(ref iResult, out outVal, 0x28, strSetCommand,
-                        rsa3.hexaString);
+                        reply.hexaString);
                     // The EU/1788 branch also requires the reply to be exactly "7101AE07". The
                     // other branch checks only iResult.
-                    if (iResult != 0 || rsa3.hexaString != "7101AE07")
+                    if (iResult != 0 || reply.hexaString != "7101AE07")
                     {
                         result.message = "EMS: teach cipher key to BCM failed";
                         result.galberaResult = outVal;
@@ -436,15 +436,15 @@ namespace Immo.Vehicle
                 { // own scope: the EMS branches above declare the same four locals
                 //BCM learn cipher key Routine Control(0x3101+7006+pincode)
                 string strSetCommand = "31017006" + immoConf.BCM.PINTar;
-                GALBERAHexaResult rsa3 = MiddleWare.GALBERAHexa(immoConf.BCM.FamilyTar, immoConf.BCM.NameTar, strSetCommand,
+                GALBERAHexaResult reply = MiddleWare.GALBERAHexa(immoConf.BCM.FamilyTar, immoConf.BCM.NameTar, strSetCommand,
                     false);
-                int iResult = rsa3.galberaResult;
+                int iResult = reply.galberaResult;
                 int outVal;
                 CheckResponse.CheckResponseCompletely(ref iResult, out outVal, 4, strSetCommand,
-                    rsa3.hexaString);
+                    reply.hexaString);
                 // The reply must equal "71017006" exactly, so any trailing bytes are treated as a
                 // failure.
-                if (iResult != 0 || rsa3.hexaString != "71017006")
+                if (iResult != 0 || reply.hexaString != "71017006")
                 {
                     result.message = "BCM: BCM learn cipher key failed";
                     result.galberaResult = outVal;
@@ -452,10 +452,10 @@ namespace Immo.Vehicle
                 }
                 //request routine results to BCM //check learn result success
                 strSetCommand = "31037006";
-                rsa3 = MiddleWare.GALBERAHexa(immoConf.BCM.FamilyTar, immoConf.BCM.NameTar, strSetCommand, false);
-                iResult = rsa3.galberaResult;
+                reply = MiddleWare.GALBERAHexa(immoConf.BCM.FamilyTar, immoConf.BCM.NameTar, strSetCommand, false);
+                iResult = reply.galberaResult;
                 CheckResponse.CheckResponseCompletely(ref iResult, out outVal, 0x28, strSetCommand,
-                    rsa3.hexaString);
+                    reply.hexaString);
                 string strError;
                 if (iResult != 0)
                 {
@@ -464,7 +464,7 @@ namespace Immo.Vehicle
                 }
                 else
                 {
-                    int iRoutine = GetRoutineError(strSetCommand, rsa3.hexaString, out strError, EcuType.BCM);
+                    int iRoutine = GetRoutineError(strSetCommand, reply.hexaString, out strError, EcuType.BCM);
                     if (iRoutine != 0)
                     {
                         result.galberaResult = iRoutine;
@@ -481,10 +481,10 @@ namespace Immo.Vehicle
                 {
                     //lock bcm
                     strSetCommand = "31017008" + immoConf.BCM.PINTar;
-                    rsa3 = MiddleWare.GALBERAHexa(immoConf.BCM.FamilyTar, immoConf.BCM.NameTar, strSetCommand, false);
-                    iResult = rsa3.galberaResult;
+                    reply = MiddleWare.GALBERAHexa(immoConf.BCM.FamilyTar, immoConf.BCM.NameTar, strSetCommand, false);
+                    iResult = reply.galberaResult;
                     CheckResponse.CheckResponseCompletely(ref iResult, out outVal, 0x28, strSetCommand,
-                        rsa3.hexaString);
+                        reply.hexaString);
                     // A failed 7008 start is recorded but not returned. The following 31037008
                     // read runs anyway, and its outcome replaces result.
                     if (iResult != 0)
@@ -495,10 +495,10 @@ namespace Immo.Vehicle
 
                     //request routine results to BCM
                     strSetCommand = "31037008";
-                    rsa3 = MiddleWare.GALBERAHexa(immoConf.BCM.FamilyTar, immoConf.BCM.NameTar, strSetCommand, false);
-                    iResult = rsa3.galberaResult;
+                    reply = MiddleWare.GALBERAHexa(immoConf.BCM.FamilyTar, immoConf.BCM.NameTar, strSetCommand, false);
+                    iResult = reply.galberaResult;
                     CheckResponse.CheckResponseCompletely(ref iResult, out outVal, 0x28, strSetCommand,
-                        rsa3.hexaString);
+                        reply.hexaString);
                     if (iResult != 0)
                     {
                         result.galberaResult = outVal;
@@ -506,7 +506,7 @@ namespace Immo.Vehicle
                     }
                     else
                     {
-                        int iRoutine = GetRoutineError(strSetCommand, rsa3.hexaString, out strError, EcuType.BCM);
+                        int iRoutine = GetRoutineError(strSetCommand, reply.hexaString, out strError, EcuType.BCM);
                         if (iRoutine != 0)
                         {
                             result.galberaResult = iRoutine;
@@ -576,15 +576,15 @@ namespace Immo.Vehicle
 
 
                 string strSetCommand = "31017007" + immoConf.BCM.PINTar;
-                GALBERAHexaResult rsa3 = MiddleWare.GALBERAHexa(immoConf.BCM.FamilyTar, immoConf.BCM.NameTar, strSetCommand,
+                GALBERAHexaResult reply = MiddleWare.GALBERAHexa(immoConf.BCM.FamilyTar, immoConf.BCM.NameTar, strSetCommand,
                     false);
-                int iResult = rsa3.galberaResult;
+                int iResult = reply.galberaResult;
                 int outVal;
                 // Each CheckResponseCompletely call passes its own step constant, and on failure
                 // outVal becomes the reported code.
                 CheckResponse.CheckResponseCompletely(ref iResult, out outVal, 7, strSetCommand,
-                    rsa3.hexaString);
-                if (iResult != 0 || rsa3.hexaString != "71017007")
+                    reply.hexaString);
+                if (iResult != 0 || reply.hexaString != "71017007")
                 {
                     result.message = "BCM: teach cipher key to MCU failed";
                     result.galberaResult = outVal;
@@ -596,10 +596,10 @@ namespace Immo.Vehicle
                 System.Threading.Thread.Sleep(3000);
                 //bcm 请求学习结果                                                        
                 strSetCommand = "31037007";
-                rsa3 = MiddleWare.GALBERAHexa(immoConf.BCM.FamilyTar, immoConf.BCM.NameTar, strSetCommand, false);
-                iResult = rsa3.galberaResult;
+                reply = MiddleWare.GALBERAHexa(immoConf.BCM.FamilyTar, immoConf.BCM.NameTar, strSetCommand, false);
+                iResult = reply.galberaResult;
                 CheckResponse.CheckResponseCompletely(ref iResult, out outVal, 4, strSetCommand,
-                    rsa3.hexaString);
+                    reply.hexaString);
                 // errorFlag stays true from the first failed check onward. Both the transport
                 // check and a missing "71037007" marker set the "teach cipher key routine failed"
                 // message.
@@ -608,7 +608,7 @@ namespace Immo.Vehicle
                 string strError = string.Empty;
                 if (!errorFlag)
                 {
-                    errorFlag = !rsa3.hexaString.Contains("71037007");
+                    errorFlag = !reply.hexaString.Contains("71037007");
                     if (errorFlag)
                     {
                         result.galberaResult = 4;
@@ -625,7 +625,7 @@ namespace Immo.Vehicle
                 {
                     // Here the routine status is written into result even when it is 0, which also
                     // clears the message to strError.
-                    result.galberaResult = GetRoutineError(strSetCommand, rsa3.hexaString, out strError, EcuType.BCM);
+                    result.galberaResult = GetRoutineError(strSetCommand, reply.hexaString, out strError, EcuType.BCM);
                     result.message = strError;
                     errorFlag = result.galberaResult != 0;
                 }
@@ -645,15 +645,15 @@ namespace Immo.Vehicle
                 }
 
                 //learning cipher key from BCM Write Data by Identifier(0x2EF1A7+pincode)          
-                rsa3 = MiddleWare.GALBERAHexa(immoConf.EMS.FamilyTar, immoConf.EMS.NameTar,
+                reply = MiddleWare.GALBERAHexa(immoConf.EMS.FamilyTar, immoConf.EMS.NameTar,
                     "2EF1A7" + immoConf.EMS.PINTar, false);
-                iResult = rsa3.galberaResult;
+                iResult = reply.galberaResult;
                 // This check is given the earlier strSetCommand ("31037007") as the command text,
                 // while the request actually sent is "2EF1A7" plus the PIN.
                 CheckResponse.CheckResponseCompletely(ref iResult, out outVal, 8, strSetCommand,
-                    rsa3.hexaString);
+                    reply.hexaString);
                 // The reply must be exactly "6EF1A7", the positive echo of a 2E write to F1A7.
-                if (iResult != 0 || rsa3.hexaString != "6EF1A7")
+                if (iResult != 0 || reply.hexaString != "6EF1A7")
                 {
                     result.message = "EMS: learning cipher key from BCM failed";
                     result.galberaResult = outVal;
@@ -672,12 +672,12 @@ namespace Immo.Vehicle
                 //BCM发送to send BCM cipher key routine Routine Control(0x3101+7007+pincode)                                        
 
                 strSetCommand = "31017007";
-                rsa3 = MiddleWare.GALBERAHexa(immoConf.BCM.FamilyTar, immoConf.BCM.NameTar,
+                reply = MiddleWare.GALBERAHexa(immoConf.BCM.FamilyTar, immoConf.BCM.NameTar,
                     strSetCommand + immoConf.BCM.PINTar, false);
-                iResult = rsa3.galberaResult;
+                iResult = reply.galberaResult;
                 CheckResponse.CheckResponseCompletely(ref iResult, out outVal, 7, strSetCommand,
-                    rsa3.hexaString);
-                if (iResult != 0 || rsa3.hexaString != "71017007")
+                    reply.hexaString);
+                if (iResult != 0 || reply.hexaString != "71017007")
                 {
                     result.message = "BCM: teach cipher key to EMS failed";
                     result.galberaResult = outVal;
@@ -691,10 +691,10 @@ namespace Immo.Vehicle
                 {
                     strSetCommand = "3101FF06" + immoConf.EMS.PINTar;
 
-                    rsa3 = MiddleWare.GALBERAHexa(immoConf.EMS.FamilyTar, immoConf.EMS.NameTar, strSetCommand, false);
-                    iResult = rsa3.galberaResult;
+                    reply = MiddleWare.GALBERAHexa(immoConf.EMS.FamilyTar, immoConf.EMS.NameTar, strSetCommand, false);
+                    iResult = reply.galberaResult;
                     CheckResponse.CheckResponseCompletely(ref iResult, out outVal, 0x2b, strSetCommand,
-                        rsa3.hexaString);
+                        reply.hexaString);
                     if (iResult != 0)
                     {
                         result.message = "ECM: learning cipher key from BCM failed";
@@ -706,10 +706,10 @@ namespace Immo.Vehicle
                 {
                     strSetCommand = "3101AE06" + immoConf.EMS.PINTar;
 
-                    rsa3 = MiddleWare.GALBERAHexa(immoConf.EMS.FamilyTar, immoConf.EMS.NameTar, strSetCommand, false);
-                    iResult = rsa3.galberaResult;
+                    reply = MiddleWare.GALBERAHexa(immoConf.EMS.FamilyTar, immoConf.EMS.NameTar, strSetCommand, false);
+                    iResult = reply.galberaResult;
                     CheckResponse.CheckResponseCompletely(ref iResult, out outVal, 0x2b, strSetCommand,
-                        rsa3.hexaString);
+                        reply.hexaString);
                     if (iResult != 0)
                     {
                         result.message = "ECM: learning cipher key from BCM failed";
@@ -736,10 +736,10 @@ namespace Immo.Vehicle
                     //EMS save            
                     strSetCommand = "3101FFFB";
 
-                    rsa3 = MiddleWare.GALBERAHexa(immoConf.EMS.FamilyTar, immoConf.EMS.NameTar, strSetCommand, false);
-                    iResult = rsa3.galberaResult;
+                    reply = MiddleWare.GALBERAHexa(immoConf.EMS.FamilyTar, immoConf.EMS.NameTar, strSetCommand, false);
+                    iResult = reply.galberaResult;
                     CheckResponse.CheckResponseCompletely(ref iResult, out outVal, 0x24, strSetCommand,
-                        rsa3.hexaString);
+                        reply.hexaString);
                     if (iResult != 0)
                     {
                         result.message = "EMS: save";
@@ -769,10 +769,10 @@ namespace Immo.Vehicle
 
 
                 strSetCommand = "31037007";
-                rsa3 = MiddleWare.GALBERAHexa(immoConf.BCM.FamilyTar, immoConf.BCM.NameTar, strSetCommand, false);
-                iResult = rsa3.galberaResult;
+                reply = MiddleWare.GALBERAHexa(immoConf.BCM.FamilyTar, immoConf.BCM.NameTar, strSetCommand, false);
+                iResult = reply.galberaResult;
                 CheckResponse.CheckResponseCompletely(ref iResult, out outVal, 8, strSetCommand,
-                    rsa3.hexaString);
+                    reply.hexaString);
                 if (iResult != 0)
                 {
                     result.message = "BCM: teach cipher key routine failed";
@@ -782,9 +782,9 @@ namespace Immo.Vehicle
                 {
                     // If the reply lacks "71037007", the status is not decoded, and the step is
                     // reported as failed.
-                    if (rsa3.hexaString.Contains("71037007"))
+                    if (reply.hexaString.Contains("71037007"))
                     {
-                        result.galberaResult = GetRoutineError(strSetCommand, rsa3.hexaString, out strError, EcuType.BCM);
+                        result.galberaResult = GetRoutineError(strSetCommand, reply.hexaString, out strError, EcuType.BCM);
                         result.message = strError;
                     }
                     else
