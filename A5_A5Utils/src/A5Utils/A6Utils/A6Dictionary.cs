@@ -142,14 +142,14 @@ namespace A5Utils.A6Utils
             {
                 return false;
             }
-            System.Xml.XmlDocument doc1 = new System.Xml.XmlDocument();
+            System.Xml.XmlDocument xmlDoc = new System.Xml.XmlDocument();
             // With no resolver, external DTDs and entities are not fetched while loading the file.
-            doc1.XmlResolver = null;
-            doc1.Load(fieName);
+            xmlDoc.XmlResolver = null;
+            xmlDoc.Load(fieName);
 
             // Only Key elements directly under this root path are read; any other layout yields no
             // entries.
-            var root = doc1.SelectSingleNode("/GALBERAEcuDiagnosticResouces/Strings");
+            var root = xmlDoc.SelectSingleNode("/GALBERAEcuDiagnosticResouces/Strings");
             if (root == null)
             {
                 return false;
