@@ -878,15 +878,15 @@ namespace obsania.Sftp
             {
                 if (node.ChildNodes.Count > 0)
                 {
-                    foreach (XmlNode node1 in node.ChildNodes[0].ChildNodes)
+                    foreach (XmlNode codeNode in node.ChildNodes[0].ChildNodes)
                     {
-                        if (node1.Name.ToLower() == ResponseCode.ToLower())
+                        if (codeNode.Name.ToLower() == ResponseCode.ToLower())
                         {
-                            foreach (XmlNode nodeTemp in node1.ChildNodes)
+                            foreach (XmlNode valueNode in codeNode.ChildNodes)
                             {
-                                if (nodeTemp.Name != "#comment")
+                                if (valueNode.Name != "#comment")
                                 {
-                                    iResult = int.Parse(nodeTemp.Value);
+                                    iResult = int.Parse(valueNode.Value);
                                     break;
                                 }
                             }
