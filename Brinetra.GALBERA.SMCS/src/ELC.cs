@@ -147,11 +147,11 @@ namespace Brinetra.GALBERA.SMCS
         public assemblyFamilies DeSerialize(string xmlFileName)
         {
             XmlSerializer deSer = new XmlSerializer(typeof(assemblyFamilies));
-            assemblyFamilies assy2;
+            assemblyFamilies families;
             StreamReader reader = new StreamReader(xmlFileName);
-            assy2 = (assemblyFamilies)deSer.Deserialize(reader);
+            families = (assemblyFamilies)deSer.Deserialize(reader);
             reader.Close();
-            return assy2;
+            return families;
         }
 
         public volcanoAssemblies Deserialize(string xmlFileName)
@@ -345,9 +345,9 @@ namespace Brinetra.GALBERA.SMCS
 
             List<string> foundAssyNums = new List<string>();
 
-            foreach (volcanoAssembly volAssy2 in volAssies.VolcanoAssembly)// Find the assembly tag for the Volcano part number
+            foreach (volcanoAssembly volAssy in volAssies.VolcanoAssembly)// Find the assembly tag for the Volcano part number
             {
-                foreach (volcanoAssemblyFiles VolAssyFile in volAssy2.VolcanoAssemblyFiles) // iterate through file section of config
+                foreach (volcanoAssemblyFiles VolAssyFile in volAssy.VolcanoAssemblyFiles) // iterate through file section of config
                 {
                     foreach (volcanoFile volFile in VolAssyFile.VolcanoFile)
                     {
@@ -356,7 +356,7 @@ namespace Brinetra.GALBERA.SMCS
                             // The same assembly number can be added more than once if several
                             // files in it match. The second pass then reports its files again,
                             // once per duplicate.
-                            foundAssyNums.Add(volAssy2.VolcanoAssemblyNumber);
+                            foundAssyNums.Add(volAssy.VolcanoAssemblyNumber);
                         }
 
                     }
@@ -534,10 +534,10 @@ namespace Brinetra.GALBERA.SMCS
                 volcanoAssemblies volAssies = Deserialize(volcCfgFileName);
 
                 // Find the assosiated Volcano Filee Name and Assmbly Number for this ECU Hardware
-                foreach (volcanoAssembly volAssies2 in volAssies.VolcanoAssembly) // one assembly in vol config file
+                foreach (volcanoAssembly volAssy in volAssies.VolcanoAssembly) // one assembly in vol config file
                 {
-                    outputString = outputString + volAssies2.VolcanoAssemblyNumber + "\n";
-                    foreach (volcanoAssemblyFiles VolAssyFile in volAssies2.VolcanoAssemblyFiles) // one volcano assy file
+                    outputString = outputString + volAssy.VolcanoAssemblyNumber + "\n";
+                    foreach (volcanoAssemblyFiles VolAssyFile in volAssy.VolcanoAssemblyFiles) // one volcano assy file
                     {
                         foreach (volcanoFile volFile in VolAssyFile.VolcanoFile) // vol file may have 2 entries as the EMS ECU may run on both M7.4 and SKE
                         {
@@ -546,10 +546,10 @@ namespace Brinetra.GALBERA.SMCS
                                 // Two matches that share a DateAdded, including two files in the
                                 // same assembly, are joined under one key with a comma. A null
                                 // DateAdded throws.
-                                if (foundNetConfNum.ContainsKey(volAssies2.DateAdded))
-                                    foundNetConfNum[volAssies2.DateAdded] = foundNetConfNum[volAssies2.DateAdded] + "," + volFile.volcanoFileName;
+                                if (foundNetConfNum.ContainsKey(volAssy.DateAdded))
+                                    foundNetConfNum[volAssy.DateAdded] = foundNetConfNum[volAssy.DateAdded] + "," + volFile.volcanoFileName;
                                 else
-                                    foundNetConfNum.Add(volAssies2.DateAdded, volFile.volcanoFileName); // we have found a match so report on it
+                                    foundNetConfNum.Add(volAssy.DateAdded, volFile.volcanoFileName); // we have found a match so report on it
                                 outputString = outputString + volFile.ecuPartNumber + "\n" + volFile.volcanoFileName + "\n"
                                     + volFile.volcanoPartNumber + "\n";
                             }
@@ -621,11 +621,11 @@ namespace Brinetra.GALBERA.SMCS
         public string getVolcanoFileFromNetworkConfig(volcanoAssemblies volassies, string networkConfigNum, string ECUPartNumber)
         {
             string outputString = "";
-            foreach (volcanoAssembly volAssies2 in volassies.VolcanoAssembly) // one assembly in vol config file
+            foreach (volcanoAssembly volAssy in volassies.VolcanoAssembly) // one assembly in vol config file
             {
-                if (volAssies2.VolcanoAssemblyNumber == networkConfigNum)
+                if (volAssy.VolcanoAssemblyNumber == networkConfigNum)
                 {
-                    foreach (volcanoAssemblyFiles VolAssyFile in volAssies2.VolcanoAssemblyFiles) // one volcano assy file
+                    foreach (volcanoAssemblyFiles VolAssyFile in volAssy.VolcanoAssemblyFiles) // one volcano assy file
                     {
                         foreach (volcanoFile volFile in VolAssyFile.VolcanoFile) // vol file may have 2 entries as the EMS ECU may run on both M7.4 and SKE
                         {
@@ -725,16 +725,16 @@ namespace Brinetra.GALBERA.SMCS
         /// </summary>
         private assemblyFamilies GenerateObjects()
         {
-            assemblyFamilies studentList = new assemblyFamilies();
+            assemblyFamilies families = new assemblyFamilies();
             // Populate EMS221-01 family info
-            assemblyFamily assyFam = PopulateEMSAssyFam();
+            assemblyFamily emsAssyFam = PopulateEMSAssyFam();
 
             // Populate AutoTrans221-01 family info
-            assemblyFamily assyFam2 = PopulateAutoAssyFam();
+            assemblyFamily autoAssyFam = PopulateAutoAssyFam();
 
             // add completed assy test to list
-            studentList.AssemblyFamily = new assemblyFamily[] { assyFam, assyFam2 };
-            return studentList;
+            families.AssemblyFamily = new assemblyFamily[] { emsAssyFam, autoAssyFam };
+            return families;
         }
 
         private assemblyFamily PopulateEMSAssyFam()
