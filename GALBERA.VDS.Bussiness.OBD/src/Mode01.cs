@@ -17,22 +17,22 @@ namespace GALBERA.VDS.Bussiness.OBD
         /// </summary>
         public List<byte> GetSupportPIDRequestData(bool isFirstRequest,List<byte> lastResponseData, ResponseStatus status, OBDECU OBDHandle)
         {
-            List<byte> tempList = new List<byte>();
+            List<byte> requestData = new List<byte>();
             // The chain always starts at PID 0x00, so a first call needs no reply data.
             if (isFirstRequest)//Check 0x0100
             {
-                tempList.Add(_ModeSID);
-                tempList.Add(0);
-                return tempList;
+                requestData.Add(_ModeSID);
+                requestData.Add(0);
+                return requestData;
             }
             if (status == ResponseStatus.NoResponse || status == ResponseStatus.Negative)//Return Empty List
             {
-                return tempList;
+                return requestData;
             }
             // A valid reply is exactly 6 bytes: the response SID, the PID, then a 4-byte bitmap.
             if (lastResponseData.Count != 6 || lastResponseData[0] != _ModeRSID)//Return Empty List
             {
-                return tempList;
+                return requestData;
             }
             uint requestPID = lastResponseData[1];
             // Any reply to PID 0x00 shows that the unit speaks OBD at all.
@@ -46,7 +46,7 @@ namespace GALBERA.VDS.Bussiness.OBD
                 // ends the chain.
                 if (requestPID % 32 != 0)
                 {
-                    return tempList;
+                    return requestData;
                 }
             }
             // The four data bytes form one big-endian word. For example, BE 1F A8 13 becomes
@@ -70,10 +70,10 @@ namespace GALBERA.VDS.Bussiness.OBD
             // tells the caller the scan is finished.
             if (OBDHandle.Mode1_ECUSupportPIDs.Contains(requestPID + 32))
             {
-                tempList.Add(_ModeSID);
-                tempList.Add((byte)(requestPID + 32));
+                requestData.Add(_ModeSID);
+                requestData.Add((byte)(requestPID + 32));
             }
-            return tempList;
+            return requestData;
         }
 
         private byte _ModeSID = 0x01;

@@ -12,8 +12,8 @@ namespace GALBERA.VDS.Bussiness.OBD
     {
         internal List<byte> GetRequestDataForReadPID(PIDParameter pID)
         {
-            List<byte> tempList = new List<byte>() { _ModeSID, (byte)pID.PID, 0x00 };
-            return tempList;
+            List<byte> requestData = new List<byte>() { _ModeSID, (byte)pID.PID, 0x00 };
+            return requestData;
         }
         internal void SetPIDValue(List<byte> lastResponseData, PIDParameter pID)
         {
@@ -93,30 +93,30 @@ namespace GALBERA.VDS.Bussiness.OBD
         /// </summary>
         public List<byte> GetSupportPIDRequestData(bool isFirstRequest, List<byte> lastResponseData, ResponseStatus status, OBDECU OBDHandle)
         {
-            List<byte> tempList = new List<byte>();
+            List<byte> requestData = new List<byte>();
             // Starting a new scan discards the support list from the previous scan.
             if (isFirstRequest)//Check 0x0200
             {
                 OBDHandle.Mode_ECUSupportPIDs.Clear();//Clear Last time result
-                tempList.Add(_ModeSID);
-                tempList.Add(0x00);
-                tempList.Add(0x00);//Frame Number For Freeze-Frame data :Set 0x00 for query supported PIDs request.
-                return tempList;
+                requestData.Add(_ModeSID);
+                requestData.Add(0x00);
+                requestData.Add(0x00);//Frame Number For Freeze-Frame data :Set 0x00 for query supported PIDs request.
+                return requestData;
             }
             if (status == ResponseStatus.NoResponse || status == ResponseStatus.Negative)//Return Empty List
             {
-                return tempList;
+                return requestData;
             }
             // A Mode 02 reply is 7 bytes because it carries a frame-number byte before the 4-byte
             // bitmap.
             if (lastResponseData.Count != 7 || lastResponseData[0] != _ModeRSID)//Return Empty List
             {
-                return tempList;
+                return requestData;
             }
             uint requestPID = lastResponseData[1];
             if (requestPID % 32 != 0)
             {
-                return tempList;
+                return requestData;
             }
             // The bitmap starts at index 3 here, not 2, because index 2 holds the frame number.
             uint value = (((uint)(lastResponseData[3]) << 24) +
@@ -138,11 +138,11 @@ namespace GALBERA.VDS.Bussiness.OBD
             {
                 //If VDS's Mode 02 do not support the  support pid (0x20), we should not add it to Return List, otherwise the vehicle will reject Mode 02
                 //the software must check if the Mode 02 support the Support Pid (0x20). if no , the software should not send the request to the vehicle.
-                tempList.Add(_ModeSID);
-                tempList.Add((byte)(requestPID + 32));
-                tempList.Add(0x00);//Frame Number For Freeze-Frame data :Set 0x00 for query supported PIDs request.
+                requestData.Add(_ModeSID);
+                requestData.Add((byte)(requestPID + 32));
+                requestData.Add(0x00);//Frame Number For Freeze-Frame data :Set 0x00 for query supported PIDs request.
             }
-            return tempList;
+            return requestData;
         }
         /// <summary>
         /// PidNumber is cast to a byte. LoadXml rejects PIDs above 0xFF, so the cast never

@@ -48,8 +48,8 @@ namespace GALBERA.VDS.Bussiness.OBD
         public List<byte> Mode01_GetSupportPIDRequestData(bool isFirstRequest, List<byte> lastResponseData, ResponseStatus status)
         {
             Mode01 CreateOBD = new Mode01();
-            List<byte> tempDataList = CreateOBD.GetSupportPIDRequestData(isFirstRequest, lastResponseData, status, this);
-            return tempDataList;
+            List<byte> requestData = CreateOBD.GetSupportPIDRequestData(isFirstRequest, lastResponseData, status, this);
+            return requestData;
         }
         /// <summary>
         /// Get Support PID Request Data
@@ -66,7 +66,7 @@ namespace GALBERA.VDS.Bussiness.OBD
                 return null;
             }
             Mode02 CreateOBD = new Mode02();
-            List<byte> tempDataList = CreateOBD.GetSupportPIDRequestData(isFirstRequest, lastResponseData, status, this);
+            List<byte> requestData = CreateOBD.GetSupportPIDRequestData(isFirstRequest, lastResponseData, status, this);
             // This clear runs after Mode02 has already cleared the ECU list, so all three lists
             // start empty together.
             if (isFirstRequest)
@@ -76,7 +76,7 @@ namespace GALBERA.VDS.Bussiness.OBD
             }
             // An empty or null list marks the end of the scan chain. Only at that point are the
             // configured PIDs matched against the unit's support list.
-            if (tempDataList == null || tempDataList.Count == 0)
+            if (requestData == null || requestData.Count == 0)
             {
                 if (IsSupportOBD)
                 {
@@ -97,7 +97,7 @@ namespace GALBERA.VDS.Bussiness.OBD
                     }
                 }
             }
-            return tempDataList;
+            return requestData;
         }
 
         public bool Mode02_AnalysisDTCData(List<byte> responseData, ResponseStatus status)
@@ -127,14 +127,14 @@ namespace GALBERA.VDS.Bussiness.OBD
         #region Dynamic Test
         public List<byte> Mode02_GetRequestDataForReadPID(PIDParameter pID)
         {
-            List<byte> tempList = new List<byte>();
+            List<byte> requestData = new List<byte>();
             if (pID == null)
             {
-                return tempList;
+                return requestData;
             }
-            Mode02 CreateMode01 = new Mode02();
-            tempList = CreateMode01.GetRequestDataForReadPID(pID);
-            return tempList;
+            Mode02 mode02 = new Mode02();
+            requestData = mode02.GetRequestDataForReadPID(pID);
+            return requestData;
         }
 
         #endregion
@@ -155,17 +155,17 @@ namespace GALBERA.VDS.Bussiness.OBD
         /// </summary>
         public List<List<byte>> Mode02_GetReadFreezeMessages()
         {
-            List<List<byte>> tempList = new List<List<byte>>();
+            List<List<byte>> freezeMessages = new List<List<byte>>();
             Mode02 mode02 = new Mode02();
             foreach (uint item in SoftwareAndECUSupportPIDs)
             {
-                List<byte> tempReadFreezeMessage = mode02.GetReadFreezeMessage(item);
-                if (tempReadFreezeMessage != null && tempReadFreezeMessage.Count != 0)
+                List<byte> freezeMessage = mode02.GetReadFreezeMessage(item);
+                if (freezeMessage != null && freezeMessage.Count != 0)
                 {
-                    tempList.Add(tempReadFreezeMessage);
+                    freezeMessages.Add(freezeMessage);
                 }
             }
-            return tempList;
+            return freezeMessages;
         }
         #endregion
 
@@ -197,12 +197,12 @@ namespace GALBERA.VDS.Bussiness.OBD
                     }
                     foreach (System.Xml.XmlNode node in elements)
                     {
-                        PIDParameter tempPIDParameter = new PIDParameter();
+                        PIDParameter pidParameter = new PIDParameter();
                         // Entries that fail validation are skipped one by one. The remaining
                         // entries still load.
-                        if (tempPIDParameter.LoadXml(node))
+                        if (pidParameter.LoadXml(node))
                         {
-                            _VDSSupportPIDParameters.Add(tempPIDParameter);
+                            _VDSSupportPIDParameters.Add(pidParameter);
                         }
                     }
                 }

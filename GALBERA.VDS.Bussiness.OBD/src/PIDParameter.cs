@@ -151,10 +151,10 @@ namespace GALBERA.VDS.Bussiness.OBD
             XmlNodeList valueTable = node.SelectNodes("ValueTable");
             foreach (XmlNode item in valueTable)
             {
-                ValueTable tempValueTable = new ValueTable();
-                if (tempValueTable.LoadXml(item))
+                ValueTable valueEnum = new ValueTable();
+                if (valueEnum.LoadXml(item))
                 {
-                    this.ValueEnums.Add(tempValueTable);
+                    this.ValueEnums.Add(valueEnum);
                 }
             }
             return true;
@@ -165,36 +165,36 @@ namespace GALBERA.VDS.Bussiness.OBD
             // First cuts the configured bit field out into a right-aligned big-endian byte array,
             // then formats it by type.
             byte[] dataBytes; GetBigFormatedArray(PIDValue.ToArray(), out dataBytes);
-            List<byte> tempList = new List<byte>();
-            tempList.AddRange(dataBytes);
+            List<byte> fieldBytes = new List<byte>();
+            fieldBytes.AddRange(dataBytes);
             switch (_ValueType)
             {
                 case ParameterType.ASCII:
-                    SetASCIIValue(tempList);
+                    SetASCIIValue(fieldBytes);
                     break;
                 case ParameterType.Bool:
-                    SetBoolValue(tempList);
+                    SetBoolValue(fieldBytes);
                     break;
                 case ParameterType.BCD:
                 case ParameterType.Hex:
-                    SetHexValue(tempList);
+                    SetHexValue(fieldBytes);
                     break;
                 case ParameterType.signed:
-                    SetSignedValue(tempList);
+                    SetSignedValue(fieldBytes);
                     break;
                 default:
-                    SetUnsignedValue(tempList);
+                    SetUnsignedValue(fieldBytes);
                     break;
             }
         }
         private void SetASCIIValue(List<byte> valueArray)
         {
-            StringBuilder tempBuilder = new StringBuilder();
+            StringBuilder asciiText = new StringBuilder();
             foreach (byte item in valueArray)
             {
-                tempBuilder.Append((char)item);
+                asciiText.Append((char)item);
             }
-            _CurrentValue = tempBuilder.ToString();
+            _CurrentValue = asciiText.ToString();
             _CurrentValueDesResourceID = string.Empty;
             foreach (ValueTable item in ValueEnums)
             {
@@ -230,12 +230,12 @@ namespace GALBERA.VDS.Bussiness.OBD
         }
         private void SetHexValue(List<byte> valueArray)
         {
-            StringBuilder tempBuilder = new StringBuilder();
+            StringBuilder hexText = new StringBuilder();
             foreach (byte item in valueArray)
             {
-                tempBuilder.Append(item.ToString("X2"));
+                hexText.Append(item.ToString("X2"));
             }
-            _CurrentValue = tempBuilder.ToString();
+            _CurrentValue = hexText.ToString();
             _CurrentValueDesResourceID = string.Empty;
             foreach (ValueTable item in ValueEnums)
             {
@@ -255,26 +255,26 @@ namespace GALBERA.VDS.Bussiness.OBD
             {
                 return;
             }
-            string tempValue = string.Empty;
+            string rawHex = string.Empty;
             foreach (byte item in valueArray)
             {
-                tempValue += item.ToString("X2");
+                rawHex += item.ToString("X2");
             }
             // Physical value = raw × Scale + Offset. For example, raw 0x1AF8 with Scale 0.25 and
             // Offset 0 gives 1726.
             float hexValue = 0;
-            if (Utility.ConvertHexStrToFloat(tempValue, ref hexValue))
+            if (Utility.ConvertHexStrToFloat(rawHex, ref hexValue))
             {
                 hexValue = hexValue * Scale + Offset;
                 _CurrentValueDesResourceID = string.Empty;
                 _CurrentValue = hexValue.ToString();
                 foreach (ValueTable item in ValueEnums)
                 {
-                    float tempvalueTableValue = 0;
-                    if (Utility.ConvertToFloat(item.Value, ref tempvalueTableValue))
+                    float tableValue = 0;
+                    if (Utility.ConvertToFloat(item.Value, ref tableValue))
                     {
                         // Table entries match only on exact float equality with the scaled value.
-                        if (tempvalueTableValue == hexValue)
+                        if (tableValue == hexValue)
                         {
                             _CurrentValueDesResourceID = item.ResourseID;
                             break;
@@ -296,7 +296,7 @@ namespace GALBERA.VDS.Bussiness.OBD
             {
                 isMinus = true;
             }
-            List<byte> tempSignedArray = new List<byte>();
+            List<byte> magnitudeBytes = new List<byte>();
             // Negative values are inverted and incremented, then negated. For example, 0xFF
             // inverts to 0x00, adds 1 to get 1, and becomes -1.
             if (isMinus)//1.翻转成反码 2.末位加1 3.前面加-号
@@ -304,22 +304,22 @@ namespace GALBERA.VDS.Bussiness.OBD
                 for (int i = 0; i < valueArray.Count; i++)
                 {
                     byte mask = (i == 0) ? (byte)((1 << (signBit + 1)) - 1) : (byte)0xFF;
-                    byte tempByte = (byte)(valueArray[i] ^ mask);
-                    tempSignedArray.Add(tempByte);
+                    byte invertedByte = (byte)(valueArray[i] ^ mask);
+                    magnitudeBytes.Add(invertedByte);
                 }
             }
             else
             {
-                tempSignedArray.AddRange(valueArray);
+                magnitudeBytes.AddRange(valueArray);
             }
 
-            string tempValue = string.Empty;
-            foreach (byte item in tempSignedArray)
+            string rawHex = string.Empty;
+            foreach (byte item in magnitudeBytes)
             {
-                tempValue += item.ToString("X2");
+                rawHex += item.ToString("X2");
             }
             float hexValue = 0;
-            if (Utility.ConvertHexStrToFloat(tempValue, ref hexValue))
+            if (Utility.ConvertHexStrToFloat(rawHex, ref hexValue))
             {
                 if (isMinus)
                 {
@@ -331,10 +331,10 @@ namespace GALBERA.VDS.Bussiness.OBD
                 _CurrentValue = hexValue.ToString();
                 foreach (ValueTable item in ValueEnums)
                 {
-                    float tempvalueTableValue = 0;
-                    if (Utility.ConvertToFloat(item.Value, ref tempvalueTableValue))
+                    float tableValue = 0;
+                    if (Utility.ConvertToFloat(item.Value, ref tableValue))
                     {
-                        if (tempvalueTableValue == hexValue)
+                        if (tableValue == hexValue)
                         {
                             _CurrentValueDesResourceID = item.ResourseID;
                             break;
