@@ -453,9 +453,9 @@ namespace BaseSentences
                 if (dop.Type == VariableType.LIST)
                 {
                     List<string> datastring = Mediator.Publish(EventStrings.SYRINEX_DataDefine_GetExternalData, getdatas) as List<string>;
-                    foreach (string strTemp in datastring)
+                    foreach (string externalData in datastring)
                     {
-                        List<byte> resData = CommonEvent.StringToListByte(strTemp); 
+                        List<byte> resData = CommonEvent.StringToListByte(externalData); 
                         dop.SetResponse(resData);
                     }                    
                     return true ;

@@ -273,18 +273,18 @@ namespace BaseSentences
 
             XmlNodeList nodes = node.ChildNodes;
             int index = 0;
-            XmlNode tmpNode = nodes[index];
-            OpDOP = tmpNode.Attributes["Name"].Value;
+            XmlNode childNode = nodes[index];
+            OpDOP = childNode.Attributes["Name"].Value;
             index++;
-            tmpNode = nodes[index];
-            BitOpSymbol = (EnumBitOpSymbol)Enum.Parse(typeof(EnumBitOpSymbol), tmpNode.Attributes["Value"].Value.ToString(), true);
+            childNode = nodes[index];
+            BitOpSymbol = (EnumBitOpSymbol)Enum.Parse(typeof(EnumBitOpSymbol), childNode.Attributes["Value"].Value.ToString(), true);
             index++;
             if (index < nodes.Count)
             {
-                tmpNode = nodes[index];
-                OpValue = tmpNode.Attributes["Parameter"].Value;
+                childNode = nodes[index];
+                OpValue = childNode.Attributes["Parameter"].Value;
                 // The IsDOP attribute is required whenever the value node is present.
-                _OpValueIsDOP = tmpNode.Attributes["IsDOP"].Value;
+                _OpValueIsDOP = childNode.Attributes["IsDOP"].Value;
 
             }
 

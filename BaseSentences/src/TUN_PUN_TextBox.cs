@@ -85,16 +85,16 @@ namespace BaseSentences
 
             // Narrow turns a full-width character such as 'Ａ' into 'A'. A result that is not
             // exactly one character is rejected.
-            string strTemp = Microsoft.VisualBasic.Strings.StrConv(e.KeyChar.ToString(), Microsoft.VisualBasic.VbStrConv.Narrow, 0);
+            string narrowed = Microsoft.VisualBasic.Strings.StrConv(e.KeyChar.ToString(), Microsoft.VisualBasic.VbStrConv.Narrow, 0);
 
-            if (!strTemp.ToCharArray().Length.Equals(1))
+            if (!narrowed.ToCharArray().Length.Equals(1))
             {
                 e.Handled = true;
                 return;
             }
             else
             {
-                e.KeyChar = strTemp.ToCharArray()[0];
+                e.KeyChar = narrowed.ToCharArray()[0];
 
                 // Only one character is tested, so the start anchor is enough to accept a single
                 // ASCII letter or digit.
