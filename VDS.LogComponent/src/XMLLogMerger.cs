@@ -125,17 +125,17 @@ class XMLLogMerger
 
                     for (int nIndex = 0; nIndex < fileDoc.DocumentElement.ChildNodes.Count; nIndex++)
                     {
-                        XmlNode nodeTmp = fileDoc.DocumentElement.ChildNodes[nIndex];
+                        XmlNode fileNode = fileDoc.DocumentElement.ChildNodes[nIndex];
                         // Each child is assumed to have at least two attributes (as RawDataWriter
                         // writes ID and Command); fewer throws, and the whole merge for this ItemF
                         // is abandoned.
-                        XmlAttribute attr0 = nodeTmp.Attributes[0];
-                        XmlAttribute attr1 = nodeTmp.Attributes[1];
+                        XmlAttribute attr0 = fileNode.Attributes[0];
+                        XmlAttribute attr1 = fileNode.Attributes[1];
 
                         // Nodes from fileDoc cannot be inserted into logDoc directly, so each one is
                         // rebuilt in logDoc with its name, content and first two attributes.
-                        XmlNode nodeItem = logDoc.CreateElement(nodeTmp.Name);
-                        nodeItem.InnerXml = nodeTmp.InnerXml;
+                        XmlNode nodeItem = logDoc.CreateElement(fileNode.Name);
+                        nodeItem.InnerXml = fileNode.InnerXml;
 
                         XmlAttribute attrItem0 = logDoc.CreateAttribute(attr0.Name);
                         attrItem0.Value = attr0.Value;
