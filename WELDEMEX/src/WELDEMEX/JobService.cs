@@ -248,7 +248,7 @@ namespace WELDEMEX
         {
             // This stays null when the query fails, throws or returns no rows. DataValues can
             // therefore be null after the call.
-            List<DataValue> tempList = null;
+            List<DataValue> dataValues = null;
 
             string sqlstr = " SELECT  a.STASNAME, a.STAVALUE, a.STAGROUPNAME " +
                             " FROM STATES a  " +
@@ -257,12 +257,12 @@ namespace WELDEMEX
             {
                 System.Data.DataTable datatable = null;
                 uint ret = DBInstance.GetDatable(VehicleName, DSDORGPC.SESSIONOBJECTS, sqlstr, out datatable);
-                if (ret != 0) return tempList;
-                if (datatable == null) return tempList;
+                if (ret != 0) return dataValues;
+                if (datatable == null) return dataValues;
 
                 foreach (System.Data.DataRow dr in datatable.Rows)
                 {
-                    if (tempList == null) { tempList = new List<DataValue>(); }
+                    if (dataValues == null) { dataValues = new List<DataValue>(); }
 
                     DataValue dv = new DataValue();
                     dv.Name = dr["STASNAME"].ToString();
@@ -271,14 +271,14 @@ namespace WELDEMEX
                     {
                         dv.DTCCodeGroup = dr["STAGROUPNAME"].ToString();
                     }
-                    tempList.Add(dv);
+                    dataValues.Add(dv);
                 }
             }
             catch (Exception)
             {
             }
 
-            return tempList;
+            return dataValues;
         }
 
         private DataConvert CreateDataConvertbyPARID(int PARID)
