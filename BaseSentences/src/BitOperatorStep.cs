@@ -109,55 +109,55 @@ namespace BaseSentences
             DOPStep currentDopStep = this.FindDop(OpDOP);
             // dynamic lets the same operators work on both the int and the uint values that
             // SetValue stores. Check makes sure both operands have the same type.
-            dynamic value1 = currentDopStep.Value;
-            dynamic value2 = 0;
+            dynamic leftValue = currentDopStep.Value;
+            dynamic rightValue = 0;
             // Only the text "true", in any case, makes OpValue a parameter name. Otherwise OpValue
             // is a literal converted to the target's integer type.
             if (_OpValueIsDOP != null && _OpValueIsDOP.ToUpper() == "TRUE")
             {
-                value2 = FindDop(OpValue).Value;
+                rightValue = FindDop(OpValue).Value;
 
             }
             else
             {
                 if (currentDopStep.Type == VariableType.INT)
                 {
-                    value2 = DOPStep.ConvertToInt32(OpValue);
+                    rightValue = DOPStep.ConvertToInt32(OpValue);
                 }
                 else
                 {
-                    value2 = DOPStep.ConvertToUInt32(OpValue);
+                    rightValue = DOPStep.ConvertToUInt32(OpValue);
                 }
             }
 
             switch (this.BitOpSymbol)
             {
                 case EnumBitOpSymbol.And:
-                    value1 = value1 & value2;
+                    leftValue = leftValue & rightValue;
                     break;
                 case EnumBitOpSymbol.BitInverted:
-                    value1 = ~value1;
+                    leftValue = ~leftValue;
                     break;
                 case EnumBitOpSymbol.Or:
-                    value1 = value1 | value2;
+                    leftValue = leftValue | rightValue;
                     break;
                 case EnumBitOpSymbol.SHL:
                     // Shift counts are masked by the runtime to the low 5 bits, so shifting by 33
                     // acts like shifting by 1.
-                    value1 = value1 << (int)value2;
+                    leftValue = leftValue << (int)rightValue;
                     break;
                 case EnumBitOpSymbol.SHR:
-                    value1 = value1 >> (int)value2;
+                    leftValue = leftValue >> (int)rightValue;
                     break;
                 case EnumBitOpSymbol.XOR:
-                    value1 = value1 ^ value2;
+                    leftValue = leftValue ^ rightValue;
                     break;
             }
 
-            DOPStep tmpDop = this.FindDop(DOPRef);
+            DOPStep targetDop = this.FindDop(DOPRef);
 
             // Writing through Value converts the result again to the type of the target parameter.
-            tmpDop.Value = value1;
+            targetDop.Value = leftValue;
 
             NextStep = this.FindNextStep();
             return true;

@@ -286,8 +286,8 @@ namespace BaseSentences
             // The lists are filled only after each native call succeeded.
             for (int i = 0; i < DOPNumber; i++)
             {
-                DopData tmpDop = new DopData(inputDops[i],false);
-                Dops.Add(tmpDop);
+                DopData dop = new DopData(inputDops[i],false);
+                Dops.Add(dop);
             }
             #endregion
             #region Get Modules
