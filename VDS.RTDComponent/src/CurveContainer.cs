@@ -377,12 +377,12 @@ namespace VDS.RTDComponent
                     // the scroll update just computed.
                     CurveContainer_Scroll(null, null);
                     this.AverageRowsHeight();
-                    List<string> tmpStrings = this.mapCurves.Keys.ToList();
+                    List<string> curveIds = this.mapCurves.Keys.ToList();
                     if (VisibleCurveChanged != null)
                     {
-                        VisibleCurveChanged(this, new VisibleCurveEventArgs(tmpStrings));
+                        VisibleCurveChanged(this, new VisibleCurveEventArgs(curveIds));
                     }
-                    foreach (var curveid in tmpStrings)
+                    foreach (var curveid in curveIds)
                     {
                         if (DisplayModeChanged != null)
                         {

@@ -44,12 +44,12 @@ namespace VDS.RTDComponent
             curveproperty.Parameter = parameter;
             // A null controller passes the cast as null, so the property is still built but its
             // parameter is not registered with any controller.
-            RTDControl tempController = (RTDControl)controller;
-            if (tempController != null)
+            RTDControl rtdController = (RTDControl)controller;
+            if (rtdController != null)
             {
                 // Registering here lets the controller's parameter management know every parameter
                 // a curve will draw.
-                tempController.InternalController.ParameterManagement.AddParameter(parameter);
+                rtdController.InternalController.ParameterManagement.AddParameter(parameter);
             }
             return curveproperty;
         }

@@ -608,19 +608,19 @@ namespace VDS.RTDComponent
                     for (int i = 0; i < this.DiscreateValueList.Count; i++)
                     {
                         string labelText = "";
-                        Label tempLabel = new Label();
+                        Label valueLabel = new Label();
                         curve.Parameter.DiscreteMapping.GetDiscreteValue(this.DiscreateValueList[i], "", ref labelText);
-                        tempLabel.Text = labelText;
-                        tempLabel.Font = curve.ValueStyle.Font;
-                        tempLabel.ForeColor = curve.ValueStyle.FontColor;
-                        tempLabel.BackColor = Color.Transparent;
-                        tempLabel.TextAlign = System.Drawing.ContentAlignment.BottomRight;
-                        SizeF sizef = graph.MeasureString(tempLabel.Text, tempLabel.Font);
-                        tempLabel.Width = curve.Padding.Left;
-                        tempLabel.Height = (int)(sizef.Height + 2 * tempLabel.Margin.Vertical);
+                        valueLabel.Text = labelText;
+                        valueLabel.Font = curve.ValueStyle.Font;
+                        valueLabel.ForeColor = curve.ValueStyle.FontColor;
+                        valueLabel.BackColor = Color.Transparent;
+                        valueLabel.TextAlign = System.Drawing.ContentAlignment.BottomRight;
+                        SizeF sizef = graph.MeasureString(valueLabel.Text, valueLabel.Font);
+                        valueLabel.Width = curve.Padding.Left;
+                        valueLabel.Height = (int)(sizef.Height + 2 * valueLabel.Margin.Vertical);
 
-                        tempLabel.Parent = this.panel;
-                        DiscreateValueLabelList.Add(tempLabel);
+                        valueLabel.Parent = this.panel;
+                        DiscreateValueLabelList.Add(valueLabel);
                     }
                 }
             }
@@ -1268,16 +1268,16 @@ namespace VDS.RTDComponent
             {
                 for (int i = 0; i < this.DiscreateValueLabelList.Count; i++)
                 {
-                    System.Windows.Forms.Label tempLabel = this.DiscreateValueLabelList[i];
-                    tempLabel.Parent = this.panel;
-                    tempLabel.Left = rect.Left - tempLabel.Width - 1;
+                    System.Windows.Forms.Label valueLabel = this.DiscreateValueLabelList[i];
+                    valueLabel.Parent = this.panel;
+                    valueLabel.Left = rect.Left - valueLabel.Width - 1;
                     if (this.DiscreateValueLabelList.Count <= 1)
                     {
-                        tempLabel.Top = rect.Bottom - rect.Height / 2;
+                        valueLabel.Top = rect.Bottom - rect.Height / 2;
                     }
                     else
                     {
-                        tempLabel.Top = rect.Bottom - (i + 1) * rect.Height / this.DiscreateValueLabelList.Count;
+                        valueLabel.Top = rect.Bottom - (i + 1) * rect.Height / this.DiscreateValueLabelList.Count;
                     }
                 }
             }
