@@ -48,7 +48,7 @@ namespace VDS.dbcHandler
                 return null;
             }
             #endregion
-            List<BO_struct> temp_retList = new List<BO_struct>();
+            List<BO_struct> messages = new List<BO_struct>();
 
 
             string linestring = "";
@@ -108,7 +108,7 @@ namespace VDS.dbcHandler
                         try
                         {
 
-                            Dictionary<int, string> temp_dic = new Dictionary<int, string>();
+                            Dictionary<int, string> valueDescriptions = new Dictionary<int, string>();
 
                             // Splitting on single spaces assumes one space between tokens and
                             // description text without spaces; other lines throw and are skipped.
@@ -123,11 +123,11 @@ namespace VDS.dbcHandler
                             {
 
                                 // Strips the surrounding quotes from the description token.
-                                temp_dic.Add(Convert.ToInt32(tokens[2 * i + 1]), tokens[2 * i + 2].Substring(1, tokens[2 * i + 2].Length - 2));
+                                valueDescriptions.Add(Convert.ToInt32(tokens[2 * i + 1]), tokens[2 * i + 2].Substring(1, tokens[2 * i + 2].Length - 2));
                             }
 
 
-                            id_signalToenum.Add(key, temp_dic);
+                            id_signalToenum.Add(key, valueDescriptions);
 
 
 
@@ -191,7 +191,7 @@ namespace VDS.dbcHandler
                     {
                         // Loading the same file again without unLoadAll makes mBO_Dictionary.Add
                         // throw on the first id, which is caught inside and ends that message.
-                        temp_retList = handleBO_SG_NOT_FORMAT(linestring, spr);
+                        messages = handleBO_SG_NOT_FORMAT(linestring, spr);
                         break;
                     }
 
@@ -202,7 +202,7 @@ namespace VDS.dbcHandler
             }
             #endregion
 
-            return temp_retList;
+            return messages;
 
         }
 
