@@ -232,15 +232,15 @@ namespace BaseSentences
             {
                 return;
             }
-            Step tempStep = null;
+            Step previousStep = null;
             foreach (XmlNode n in childXmlNode.ChildNodes)
             {
                 Step step = (Step)ConfingModule.ModelConfig.BuildStepByNodeName(n.Name);
                 // The successor link is set before the null check, so an unbuilt node breaks the
                 // chain at this point.
-                if (tempStep != null)
+                if (previousStep != null)
                 {
-                    tempStep.NextStep = step;
+                    previousStep.NextStep = step;
                    
                 }
                 
@@ -252,7 +252,7 @@ namespace BaseSentences
                 {
                     AddChild(step);
                     step.ImportChildNodes(n);
-                    tempStep = step;
+                    previousStep = step;
 
                 }
             }
@@ -414,12 +414,12 @@ namespace BaseSentences
         {
             for (int i = 0; i < node.ChildNodes.Count; i++)
             {
-                Step tempStep = new Step("1", "1");
-                tempStep.Name = node.ChildNodes[i].Name;
-                tempStep.ParentNode = step;
-                step.AddChild(tempStep);
+                Step childStep = new Step("1", "1");
+                childStep.Name = node.ChildNodes[i].Name;
+                childStep.ParentNode = step;
+                step.AddChild(childStep);
 
-                AddChildStep(tempStep, node.ChildNodes[i]);
+                AddChildStep(childStep, node.ChildNodes[i]);
             }
             return step;
 
