@@ -1131,14 +1131,14 @@ namespace DBInstancenamespace
                 {
                     foreach (XmlNode itemChildNode in itemNode.SelectNodes("ECU"))
                     {
-                        Dictionary<string, string> tempDict = new Dictionary<string, string>();
+                        Dictionary<string, string> comParameters = new Dictionary<string, string>();
                         // Every ECU node must contain a ComParameters element, otherwise the XML
                         // lookup fails with an exception.
                         foreach (XmlNode itemChildParamNode in itemChildNode.SelectSingleNode("ComParameters").SelectNodes("Parameters"))
                         {
-                            tempDict.Add(itemChildParamNode.Attributes["Name"].Value, itemChildParamNode.Attributes["Value"].Value);
+                            comParameters.Add(itemChildParamNode.Attributes["Name"].Value, itemChildParamNode.Attributes["Value"].Value);
                         }
-                        piParamsDict.Add(itemChildNode.Attributes["Name"].Value, tempDict);
+                        piParamsDict.Add(itemChildNode.Attributes["Name"].Value, comParameters);
                     }
                 }
             }
