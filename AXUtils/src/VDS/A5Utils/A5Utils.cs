@@ -631,7 +631,7 @@ namespace VDS.A5Utils
 
                 // Parameter definitions are indexed by ParameterID. A duplicate ID makes Add
                 // throw, and the catch below turns that into a false return.
-                Dictionary<string, A5Util.RTDALLParameters> tmpParameters = new Dictionary<string, A5Util.RTDALLParameters>();
+                Dictionary<string, A5Util.RTDALLParameters> definitions = new Dictionary<string, A5Util.RTDALLParameters>();
                 foreach (XmlNode ParaItem in Parametersnode.ChildNodes)
                 {
                     if (ParaItem != null)
@@ -644,7 +644,7 @@ namespace VDS.A5Utils
                         // and no translation is requested.
                         Item.unit = ParaItem.Attributes["UnitName_Kw"] == null ? "" : ParaItem.Attributes["UnitName_Kw"].Value;
                         Item.Realunit = Item.unit == "" ? "" : AXUtils.A6Utils.A6Dictionary.GetA6String(Utils.VDSCore.VehicleBase.InternalModel, ecuName, Item.unit);
-                        tmpParameters.Add(ParaItem.Attributes["ParameterID"].Value, Item);
+                        definitions.Add(ParaItem.Attributes["ParameterID"].Value, Item);
                     }
                 }
                 // Output order follows the AllParameters list and not the definition order; IDs
@@ -653,7 +653,7 @@ namespace VDS.A5Utils
                 {
                     if (parameterNode != null)
                     {
-                        var definition = tmpParameters.Where(x => x.Key == parameterNode.InnerText).FirstOrDefault();
+                        var definition = definitions.Where(x => x.Key == parameterNode.InnerText).FirstOrDefault();
                         if (definition.Value != null)
                         {
                             lstRTDParameters.Add(definition.Value);
