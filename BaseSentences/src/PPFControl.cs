@@ -267,15 +267,15 @@ namespace BaseSentences
         /// <summary>
         /// 映射解析编程错误码
         /// </summary>
-        /// <param name="p"></param>
+        /// <param name="libraryCode"></param>
         /// <returns></returns>
-        private uint CodeMap(uint p)
+        private uint CodeMap(uint libraryCode)
         {
             // Maps library codes to result values: 0 means success, each listed code gets 2 to 16,
             // and any other code gets 1.
             uint Ecode = 0;
 
-            switch (p)
+            switch (libraryCode)
             {
                 case 0x00000000:
                     Ecode = 0;
