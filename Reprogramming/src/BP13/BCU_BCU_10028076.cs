@@ -62,7 +62,7 @@ namespace Reprogramming.BP13
 
                 return Convert.ToInt32(hexaRes.hexaString.Substring(4, length_DataFormatIdentifier*2), 16);
             }
-            catch (Exception e1)
+            catch (Exception ex)
             {
                 // A malformed or short response returns 0, which the caller treats the same as a
                 // refused request.

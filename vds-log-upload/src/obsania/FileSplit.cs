@@ -182,9 +182,9 @@ namespace obsania
                         inStream.Close();
                         inStream = null;
                     }
-                    catch (Exception exc3)
+                    catch (Exception exc)
                     {
-                        LogFile.logException(exc3);
+                        LogFile.logException(exc);
                     }
                 }
             }
