@@ -164,8 +164,8 @@ namespace VDS.Pages_New
                     lblEorBTip4.ChangeControlText(VdsString.GetVdsString(1035));//正在清除故障码
                     // Fault codes are cleared on the BCM first and then on the EMS. Each module is
                     // wrapped in its own begin/end transaction pair.
-                    GALBERAResult result1 = VDSCore.MiddleWare.SAICECUBeginTransaction(this.bcmFamily.Name, this.bcmECU.Name);
-                    if (!MiddleWareHelper.CheckResult(result1, this.bcmECU.Name))
+                    GALBERAResult bcmBeginResult = VDSCore.MiddleWare.SAICECUBeginTransaction(this.bcmFamily.Name, this.bcmECU.Name);
+                    if (!MiddleWareHelper.CheckResult(bcmBeginResult, this.bcmECU.Name))
                     {
                         // The transaction is ended even when the begin check fails, so no module
                         // is left with an open transaction on any exit path.
@@ -177,7 +177,7 @@ namespace VDS.Pages_New
                     {
                         // A result that passes CheckResult but is nonzero skips the clear. The
                         // flow still ends the transaction and carries on with the next module.
-                        if (result1.galberaResult == 0)
+                        if (bcmBeginResult.galberaResult == 0)
                         {
                             if (!MiddleWareHelper.CheckResultCTC(
                                 VDSCore.MiddleWare.GALBERAClearDTC(this.bcmFamily.Name, this.bcmECU.Name, "test"), this.bcmECU.Name))
@@ -191,8 +191,8 @@ namespace VDS.Pages_New
                     // The BCM transaction has to be closed before the EMS transaction is opened.
                     // The two are never open at the same time.
                     VDSCore.MiddleWare.SAICECUEndTransaction(this.bcmFamily.Name, this.bcmECU.Name);
-                    GALBERAResult result2 = VDSCore.MiddleWare.SAICECUBeginTransaction(this.emsFamily.Name, this.emsECU.Name);
-                    if (!MiddleWareHelper.CheckResult(result2, this.emsECU.Name))
+                    GALBERAResult emsBeginResult = VDSCore.MiddleWare.SAICECUBeginTransaction(this.emsFamily.Name, this.emsECU.Name);
+                    if (!MiddleWareHelper.CheckResult(emsBeginResult, this.emsECU.Name))
                     {
                         VDSCore.MiddleWare.SAICECUEndTransaction(this.emsFamily.Name, this.emsECU.Name);
                         this.GoToMainFrom();
@@ -200,7 +200,7 @@ namespace VDS.Pages_New
                     }
                     else
                     {
-                        if (result2.galberaResult == 0)
+                        if (emsBeginResult.galberaResult == 0)
                         {
                             if (!MiddleWareHelper.CheckResultCTC(
                                 VDSCore.MiddleWare.GALBERAClearDTC(emsFamily.Name, emsECU.Name, "test"), emsECU.Name))
@@ -404,8 +404,8 @@ namespace VDS.Pages_New
                     lblEorBTip4.ChangeControlText(VdsString.GetVdsString(1035));//正在清除故障码
                     // The fault code clearing order is the same as in the other BCM-new flow: BCM
                     // first, then EMS.
-                    GALBERAResult result1 = VDSCore.MiddleWare.SAICECUBeginTransaction(this.bcmFamily.Name, this.bcmECU.Name);
-                    if (!MiddleWareHelper.CheckResult(result1, this.bcmECU.Name))
+                    GALBERAResult bcmBeginResult = VDSCore.MiddleWare.SAICECUBeginTransaction(this.bcmFamily.Name, this.bcmECU.Name);
+                    if (!MiddleWareHelper.CheckResult(bcmBeginResult, this.bcmECU.Name))
                     {
                         VDSCore.MiddleWare.SAICECUEndTransaction(this.bcmFamily.Name, this.bcmECU.Name);
                         this.GoToMainFrom();
@@ -413,7 +413,7 @@ namespace VDS.Pages_New
                     }
                     else
                     {
-                        if (result1.galberaResult == 0)
+                        if (bcmBeginResult.galberaResult == 0)
                         {
                             if (!MiddleWareHelper.CheckResultCTC(
                                 VDSCore.MiddleWare.GALBERAClearDTC(this.bcmFamily.Name, this.bcmECU.Name, "test"), this.bcmECU.Name))
@@ -425,8 +425,8 @@ namespace VDS.Pages_New
                         }
                     }
                     VDSCore.MiddleWare.SAICECUEndTransaction(this.bcmFamily.Name, this.bcmECU.Name);
-                    GALBERAResult result2 = VDSCore.MiddleWare.SAICECUBeginTransaction(this.emsFamily.Name, this.emsECU.Name);
-                    if (!MiddleWareHelper.CheckResult(result2, this.emsECU.Name))
+                    GALBERAResult emsBeginResult = VDSCore.MiddleWare.SAICECUBeginTransaction(this.emsFamily.Name, this.emsECU.Name);
+                    if (!MiddleWareHelper.CheckResult(emsBeginResult, this.emsECU.Name))
                     {
                         VDSCore.MiddleWare.SAICECUEndTransaction(this.emsFamily.Name, this.emsECU.Name);
                         this.GoToMainFrom();
@@ -434,7 +434,7 @@ namespace VDS.Pages_New
                     }
                     else
                     {
-                        if (result2.galberaResult == 0)
+                        if (emsBeginResult.galberaResult == 0)
                         {
                             if (!MiddleWareHelper.CheckResultCTC(
                                 VDSCore.MiddleWare.GALBERAClearDTC(emsFamily.Name, emsECU.Name, "test"), emsECU.Name))
@@ -598,8 +598,8 @@ namespace VDS.Pages_New
                     lblEorBTip4.ChangeControlText(VdsString.GetVdsString(1035));//正在清除故障码
                     // The EMS is cleared before the BCM here, which is the reverse of the BCM-new
                     // flows. Each step still opens and ends its own transaction.
-                    GALBERAResult result1 = VDSCore.MiddleWare.SAICECUBeginTransaction(this.emsFamily.Name, this.emsECU.Name);
-                    if (!MiddleWareHelper.CheckResult(result1, this.emsECU.Name))
+                    GALBERAResult emsBeginResult = VDSCore.MiddleWare.SAICECUBeginTransaction(this.emsFamily.Name, this.emsECU.Name);
+                    if (!MiddleWareHelper.CheckResult(emsBeginResult, this.emsECU.Name))
                     {
                         VDSCore.MiddleWare.SAICECUEndTransaction(this.emsFamily.Name, this.emsECU.Name);
                         this.GoToMainFrom();
@@ -609,7 +609,7 @@ namespace VDS.Pages_New
                     {
                         // Clearing is skipped when the begin result is nonzero. The transaction is
                         // still ended at line 558.
-                        if (result1.galberaResult == 0)
+                        if (emsBeginResult.galberaResult == 0)
                         {
                             if (!MiddleWareHelper.CheckResultCTC(
                                 VDSCore.MiddleWare.GALBERAClearDTC(this.emsFamily.Name, this.emsECU.Name, "test"), this.emsECU.Name))
@@ -621,8 +621,8 @@ namespace VDS.Pages_New
                         }
                     }
                     VDSCore.MiddleWare.SAICECUEndTransaction(this.emsFamily.Name, this.emsECU.Name);
-                    GALBERAResult result2 = VDSCore.MiddleWare.SAICECUBeginTransaction(this.bcmFamily.Name, this.bcmECU.Name);
-                    if (!MiddleWareHelper.CheckResult(result2, this.bcmECU.Name))
+                    GALBERAResult bcmBeginResult = VDSCore.MiddleWare.SAICECUBeginTransaction(this.bcmFamily.Name, this.bcmECU.Name);
+                    if (!MiddleWareHelper.CheckResult(bcmBeginResult, this.bcmECU.Name))
                     {
                         VDSCore.MiddleWare.SAICECUEndTransaction(this.bcmFamily.Name, this.bcmECU.Name);
                         this.GoToMainFrom();
@@ -630,7 +630,7 @@ namespace VDS.Pages_New
                     }
                     else
                     {
-                        if (result2.galberaResult == 0)
+                        if (bcmBeginResult.galberaResult == 0)
                         {
                             if (!MiddleWareHelper.CheckResultCTC(
                                 VDSCore.MiddleWare.GALBERAClearDTC(bcmFamily.Name, bcmECU.Name, "test"), bcmECU.Name))
@@ -778,8 +778,8 @@ namespace VDS.Pages_New
                         return;
                     }
                     #region
-                    GALBERAResult result1 = VDSCore.MiddleWare.SAICECUBeginTransaction(this.bcmFamily.Name, this.bcmECU.Name);
-                    if (!MiddleWareHelper.CheckResult(result1, this.bcmECU.Name))
+                    GALBERAResult bcmBeginResult = VDSCore.MiddleWare.SAICECUBeginTransaction(this.bcmFamily.Name, this.bcmECU.Name);
+                    if (!MiddleWareHelper.CheckResult(bcmBeginResult, this.bcmECU.Name))
                     {
                         VDSCore.MiddleWare.SAICECUEndTransaction(this.bcmFamily.Name, this.bcmECU.Name);
                         this.GoToMainFrom();
@@ -787,7 +787,7 @@ namespace VDS.Pages_New
                     }
                     else
                     {
-                        if (result1.galberaResult == 0)
+                        if (bcmBeginResult.galberaResult == 0)
                         {
                             // The clearing tip is shown only when the BCM clear is actually
                             // attempted. When the clear is skipped, the label keeps the key
@@ -803,8 +803,8 @@ namespace VDS.Pages_New
                         }
                     }
                     VDSCore.MiddleWare.SAICECUEndTransaction(this.bcmFamily.Name, this.bcmECU.Name);
-                    GALBERAResult result2 = VDSCore.MiddleWare.SAICECUBeginTransaction(this.emsFamily.Name, this.emsECU.Name);
-                    if (!MiddleWareHelper.CheckResult(result2, this.emsECU.Name))
+                    GALBERAResult emsBeginResult = VDSCore.MiddleWare.SAICECUBeginTransaction(this.emsFamily.Name, this.emsECU.Name);
+                    if (!MiddleWareHelper.CheckResult(emsBeginResult, this.emsECU.Name))
                     {
                         VDSCore.MiddleWare.SAICECUEndTransaction(this.emsFamily.Name, this.emsECU.Name);
                         this.GoToMainFrom();
@@ -812,7 +812,7 @@ namespace VDS.Pages_New
                     }
                     else
                     {
-                        if (result2.galberaResult == 0)
+                        if (emsBeginResult.galberaResult == 0)
                         {
                             if (!MiddleWareHelper.CheckResultCTC(
                                 VDSCore.MiddleWare.GALBERAClearDTC(emsFamily.Name, emsECU.Name, "test"), emsECU.Name))

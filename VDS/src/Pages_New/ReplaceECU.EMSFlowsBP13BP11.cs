@@ -488,14 +488,14 @@ namespace VDS.Pages_New
                             // The engine controller gets its own session only after the gateway
                             // module's session is closed, so at most one module session is open at
                             // a time.
-                            GALBERAResult result2 = VDSCore.MiddleWare.SAICECUBeginTransaction(this.emsFamily.Name, this.emsECU.Name);
-                            if (!MiddleWareHelper.CheckResult(result2, this.emsECU.Name))
+                            GALBERAResult emsBeginResult = VDSCore.MiddleWare.SAICECUBeginTransaction(this.emsFamily.Name, this.emsECU.Name);
+                            if (!MiddleWareHelper.CheckResult(emsBeginResult, this.emsECU.Name))
                             {
                                 VDSCore.MiddleWare.SAICECUEndTransaction(this.emsFamily.Name, this.emsECU.Name);
                                 this.GoToMainFrom();
                                 return;
                             }
-                            if (result2.galberaResult == 0 && !MiddleWareHelper.CheckResultCTC(VDSCore.MiddleWare.GALBERAClearDTC(this.emsFamily.Name, this.emsECU.Name, "test"), this.emsECU.Name))
+                            if (emsBeginResult.galberaResult == 0 && !MiddleWareHelper.CheckResultCTC(VDSCore.MiddleWare.GALBERAClearDTC(this.emsFamily.Name, this.emsECU.Name, "test"), this.emsECU.Name))
                             {
                                 VDSCore.MiddleWare.SAICECUEndTransaction(this.emsFamily.Name, this.emsECU.Name);
                                 this.GoToMainFrom();
@@ -638,14 +638,14 @@ namespace VDS.Pages_New
                             }
                             VDSCore.MiddleWare.SAICECUEndTransaction(this.gimFamily.Name, this.gimECU.Name);
 
-                            GALBERAResult result2 = VDSCore.MiddleWare.SAICECUBeginTransaction(this.emsFamily.Name, this.emsECU.Name);
-                            if (!MiddleWareHelper.CheckResult(result2, this.emsECU.Name))
+                            GALBERAResult emsBeginResult = VDSCore.MiddleWare.SAICECUBeginTransaction(this.emsFamily.Name, this.emsECU.Name);
+                            if (!MiddleWareHelper.CheckResult(emsBeginResult, this.emsECU.Name))
                             {
                                 VDSCore.MiddleWare.SAICECUEndTransaction(this.emsFamily.Name, this.emsECU.Name);
                                 this.GoToMainFrom();
                                 return;
                             }
-                            if (result2.galberaResult == 0 && !MiddleWareHelper.CheckResultCTC(VDSCore.MiddleWare.GALBERAClearDTC(this.emsFamily.Name, this.emsECU.Name, "test"), this.emsECU.Name))
+                            if (emsBeginResult.galberaResult == 0 && !MiddleWareHelper.CheckResultCTC(VDSCore.MiddleWare.GALBERAClearDTC(this.emsFamily.Name, this.emsECU.Name, "test"), this.emsECU.Name))
                             {
                                 VDSCore.MiddleWare.SAICECUEndTransaction(this.emsFamily.Name, this.emsECU.Name);
                                 this.GoToMainFrom();

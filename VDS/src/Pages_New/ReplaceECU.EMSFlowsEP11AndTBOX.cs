@@ -415,11 +415,11 @@ namespace VDS.Pages_New
                     // passed to MyWaitForm below. Keep the two in step if either changes.
                     for (int i = 0; i < 120; i++)
                     {
-                        GALBERAHexaResult result1 = VDSCore.MiddleWare.GALBERAHexa(family.Name, family.ActionEcu.Name, "3103AF12", true, false);
+                        GALBERAHexaResult pollResult = VDSCore.MiddleWare.GALBERAHexa(family.Name, family.ActionEcu.Name, "3103AF12", true, false);
                         // The same echo rule applies to the result request: "3103AF12" must be
                         // answered by "7103AF12". Any other reply, or a transport error, ends
                         // polling at once with message 2008.
-                        if (result1.galberaResult != 0 || result1.hexaString.Length < 8 || result1.hexaString.Substring(0, 8).CompareTo("7103AF12") != 0)
+                        if (pollResult.galberaResult != 0 || pollResult.hexaString.Length < 8 || pollResult.hexaString.Substring(0, 8).CompareTo("7103AF12") != 0)
                         {
                             pollFailed = true;
                             GotoMessageInfo(VdsString.GetVdsString(2008));
@@ -431,7 +431,7 @@ namespace VDS.Pages_New
                             // The status byte is the two hex characters right after the
                             // 8-character echo, so the reply needs at least 10 characters. The
                             // length check above only guarantees 8.
-                            string LeavingPower = result1.hexaString.Substring(8, 2);
+                            string LeavingPower = pollResult.hexaString.Substring(8, 2);
                             if (LeavingPower == "00")
                             {
                                 msg = VdsString.GetVdsString(1986);//新旧TBOX无插件

@@ -737,8 +737,8 @@ namespace VDS.Pages_New
                 {
                     // Only NegativeResponseException is caught. Its message is shown on the error
                     // page, and other exceptions still reach the finally block and propagate.
-                    string str = ex.Message;
-                    GotoAuthoErrorInfo(str);
+                    string errorMessage = ex.Message;
+                    GotoAuthoErrorInfo(errorMessage);
                     return;
                 }
                 finally

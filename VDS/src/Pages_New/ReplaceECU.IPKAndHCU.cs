@@ -38,8 +38,8 @@ namespace VDS.Pages_New
             // the odometer then stays "0000".
             if (bcuFly != null && bcuFly.ActionEcu != null)
             {
-                GALBERAResult result1 = VDSCore.MiddleWare.SAICECUBeginTransaction(bcuFly.Name, bcuFly.ActionEcu.Name);
-                if (!MiddleWareHelper.CheckResult(result1, bcuFly.ActionEcu.Name))
+                GALBERAResult beginResult = VDSCore.MiddleWare.SAICECUBeginTransaction(bcuFly.Name, bcuFly.ActionEcu.Name);
+                if (!MiddleWareHelper.CheckResult(beginResult, bcuFly.ActionEcu.Name))
                 {
                     VDSCore.MiddleWare.SAICECUEndTransaction(bcuFly.Name, bcuFly.ActionEcu.Name);
                     GO27Fmain();
@@ -48,7 +48,7 @@ namespace VDS.Pages_New
                 }
                 else
                 {
-                    if (result1.galberaResult != 0)
+                    if (beginResult.galberaResult != 0)
                     {
                         VDSCore.MiddleWare.SAICECUEndTransaction(bcuFly.Name, bcuFly.ActionEcu.Name);
                         GotoMessageInfo(VdsString.GetVdsString(711));
@@ -142,10 +142,10 @@ namespace VDS.Pages_New
             string diffMileage = System.Convert.ToString(iDiffMileage, 16);
             command = String.Format("2EFD02{0}FF", diffMileage.PadLeft(6, '0'));
 
-            GALBERAHexaResult hexa1 = VDSCore.MiddleWare.GALBERAHexa(strFamilyName, strECUName, command);
+            GALBERAHexaResult writeResult = VDSCore.MiddleWare.GALBERAHexa(strFamilyName, strECUName, command);
 
             
-            if (hexa1.galberaResult != 0)
+            if (writeResult.galberaResult != 0)
             {
                 nRet = 2;
             }
@@ -232,8 +232,8 @@ namespace VDS.Pages_New
 
 
                 
-                GALBERAResult result2 = VDSCore.MiddleWare.GALBERAClearDTC(family.Name, family.ActionEcu.Name, "dtc");
-                if (!MiddleWareHelper.CheckResultCTC(result2, family.ActionEcu.Name))
+                GALBERAResult clearDtcResult = VDSCore.MiddleWare.GALBERAClearDTC(family.Name, family.ActionEcu.Name, "dtc");
+                if (!MiddleWareHelper.CheckResultCTC(clearDtcResult, family.ActionEcu.Name))
                 {
                     VDSCore.MiddleWare.SAICECUEndTransaction(family.Name, family.ActionEcu.Name);
                     GO27Fmain();
@@ -241,7 +241,7 @@ namespace VDS.Pages_New
                 }
                 else
                 {
-                    if (result2.galberaResult != 0)
+                    if (clearDtcResult.galberaResult != 0)
                     {
                         VDSCore.MiddleWare.SAICECUEndTransaction(family.Name, family.ActionEcu.Name);
                         GotoMessageInfo(VdsString.GetVdsString(778));
@@ -385,8 +385,8 @@ namespace VDS.Pages_New
             try
             {
                 Family family = VDSCenter.Vehicle["IPK"];
-                GALBERAResult result2 = VDSCore.MiddleWare.GALBERAClearDTC(family.Name, family.ActionEcu.Name, "dtc");
-                if (!MiddleWareHelper.CheckResultCTC(result2, family.ActionEcu.Name))
+                GALBERAResult clearDtcResult = VDSCore.MiddleWare.GALBERAClearDTC(family.Name, family.ActionEcu.Name, "dtc");
+                if (!MiddleWareHelper.CheckResultCTC(clearDtcResult, family.ActionEcu.Name))
                 {
                     NeedClearDtcForIP21MCE = false;
                     VDSCore.MiddleWare.SAICECUEndTransaction(family.Name, family.ActionEcu.Name);
@@ -395,7 +395,7 @@ namespace VDS.Pages_New
                 }
                 else
                 {
-                    if (result2.galberaResult != 0)
+                    if (clearDtcResult.galberaResult != 0)
                     {
                         NeedClearDtcForIP21MCE = false;
                         GotoMessageInfo(VdsString.GetVdsString(778));
@@ -618,9 +618,9 @@ namespace VDS.Pages_New
                 // other value aborts.
                 do
                 {
-                    GALBERAHexaResult result1 = VDSCore.MiddleWare.GALBERAHexa(family.Name, family.ActionEcu.Name,
+                    GALBERAHexaResult pollResult = VDSCore.MiddleWare.GALBERAHexa(family.Name, family.ActionEcu.Name,
                         "3103E002");
-                    if (!MiddleWareHelper.CheckHexaResult(result1, family.ActionEcu.Name))
+                    if (!MiddleWareHelper.CheckHexaResult(pollResult, family.ActionEcu.Name))
                     {
                         VDSCore.MiddleWare.SAICECUEndTransaction(family.Name, family.ActionEcu.Name);
                         GO27Fmain();
@@ -628,13 +628,13 @@ namespace VDS.Pages_New
                     }
                     // The length is checked before Substring(8, 2) so that a short response fails
                     // with a message instead of an exception.
-                    if (result1.hexaString.Length < 10)
+                    if (pollResult.hexaString.Length < 10)
                     {
                         VDSCore.MiddleWare.SAICECUEndTransaction(family.Name, family.ActionEcu.Name);
                         GotoMessageInfo(VdsString.GetVdsString(1045) + VdsString.GetVdsString(784));
                         return;
                     }
-                    strState = result1.hexaString.Substring(8, 2);
+                    strState = pollResult.hexaString.Substring(8, 2);
                     if (strState == "FF")
                     {
                         break;
@@ -724,8 +724,8 @@ namespace VDS.Pages_New
                             return;
                         }
                         ThreadSafetyUIHelper.ChangeControlText(this.lblTip2, VdsString.GetVdsString(1035));
-                        GALBERAResult result2 = VDSCore.MiddleWare.GALBERAClearDTC(family.Name, family.ActionEcu.Name, "dtc");
-                        if (!MiddleWareHelper.CheckResultCTC(result2, family.ActionEcu.Name))
+                        GALBERAResult clearDtcResult = VDSCore.MiddleWare.GALBERAClearDTC(family.Name, family.ActionEcu.Name, "dtc");
+                        if (!MiddleWareHelper.CheckResultCTC(clearDtcResult, family.ActionEcu.Name))
                         {
                             VDSCore.MiddleWare.SAICECUEndTransaction(family.Name, family.ActionEcu.Name);
                             GO27Fmain();
@@ -735,7 +735,7 @@ namespace VDS.Pages_New
                         {
                             // When this clear fails, the transaction is not ended on this branch,
                             // unlike the other failure paths.
-                            if (result2.galberaResult != 0)
+                            if (clearDtcResult.galberaResult != 0)
                             {
                                 GotoMessageInfo(VdsString.GetVdsString(1030));
                                 return;

@@ -179,7 +179,7 @@ namespace VDS.Pages_New
                 }
 
                 string messagePrefix = VdsString.GetVdsString(2222);
-                string str = "";
+                string message = "";
                 // The calibration status byte is the fifth byte of the reply: hex characters 8-9
                 // after "7103E2" plus the one-byte routine suffix, so "7103E20101" yields "01".
                 // Replies shorter than 10 characters end the flow here, as in the EP11 flow.
@@ -201,37 +201,37 @@ namespace VDS.Pages_New
                             return;
                         }
 
-                        str = VdsString.GetVdsString(1063);
+                        message = VdsString.GetVdsString(1063);
                         break;
                     case "00":
-                        str = messagePrefix + VdsString.GetVdsString(1064);
+                        message = messagePrefix + VdsString.GetVdsString(1064);
                         break;
                     case "02":
-                        str = messagePrefix + VdsString.GetVdsString(1065);
+                        message = messagePrefix + VdsString.GetVdsString(1065);
                         break;
                     case "03":
-                        str = messagePrefix + VdsString.GetVdsString(1066);
+                        message = messagePrefix + VdsString.GetVdsString(1066);
                         break;
                     case "04":
-                        str = messagePrefix + VdsString.GetVdsString(1067);
+                        message = messagePrefix + VdsString.GetVdsString(1067);
                         break;
                     case "05":
-                        str = messagePrefix + VdsString.GetVdsString(1068);
+                        message = messagePrefix + VdsString.GetVdsString(1068);
                         break;
                     case "06":
-                        str = messagePrefix + VdsString.GetVdsString(1069);
+                        message = messagePrefix + VdsString.GetVdsString(1069);
                         break;
                     case "07":
-                        str = messagePrefix + VdsString.GetVdsString(1070);
+                        message = messagePrefix + VdsString.GetVdsString(1070);
                         break;
                     case "08":
-                        str = messagePrefix + VdsString.GetVdsString(1071);
+                        message = messagePrefix + VdsString.GetVdsString(1071);
                         break;
                     case "09":
-                        str = messagePrefix + VdsString.GetVdsString(1072);
+                        message = messagePrefix + VdsString.GetVdsString(1072);
                         break;
                     case "0A":
-                        str = messagePrefix + VdsString.GetVdsString(1073);
+                        message = messagePrefix + VdsString.GetVdsString(1073);
                         break;
                 }
 
@@ -243,12 +243,12 @@ namespace VDS.Pages_New
                 }
                 else
                 {
-                    GotoMessageInfo(str);
+                    GotoMessageInfo(message);
                 }
 
                 // The result message is shown a second time here regardless of which branch ran
                 // above.
-                GotoMessageInfo(str);
+                GotoMessageInfo(message);
                 VDSCore.MiddleWare.SAICECUEndTransaction(family.Name, family.ActionEcu.Name);
                 return;
 
@@ -652,8 +652,8 @@ namespace VDS.Pages_New
                             GotoMessageInfo(VdsString.GetVdsString(1053) + VdsString.GetVdsString(1062));
                             return;
                         }
-                        string str = hexaResult.hexaString.Substring(8, 2);
-                        switch (str)
+                        string calibrationStatus = hexaResult.hexaString.Substring(8, 2);
+                        switch (calibrationStatus)
                         {
                             case "01":
                                 ThreadSafetyUIHelper.ChangeControlText(lblTip2, VdsString.GetVdsString(1035));
@@ -696,9 +696,9 @@ namespace VDS.Pages_New
                                 msg = VdsString.GetVdsString(1073);
                                 break;
                         }
-                        // str is never empty here because the length check guarantees two
+                        // calibrationStatus is never empty here because the length check guarantees two
                         // characters, so this always shows the message.
-                        if (str == "")
+                        if (calibrationStatus == "")
                         {
                             GotoSRSCorrectPage();
                         }

@@ -238,7 +238,7 @@ namespace VDS.Pages_New
                     return false;
                 }
 
-                SecurityProperty sp1 = new SecurityProperty()
+                SecurityProperty securityProperty = new SecurityProperty()
                 {
                     Name = "SeedKeytoEMS",
                     Logic = true,
@@ -247,8 +247,8 @@ namespace VDS.Pages_New
                     ReqSeed = "2709",
                     AlgorithmNum = 4
                 };
-                emsFamily.ActionEcu.SetSecurityProperty(sp1);
-                if (!emsFamily.ActionEcu.SetSeedKey(sp1))
+                emsFamily.ActionEcu.SetSecurityProperty(securityProperty);
+                if (!emsFamily.ActionEcu.SetSeedKey(securityProperty))
                 {
                     // When the unlock fails, the page goes back to the authorisation info first
                     // and then reports failure.
@@ -307,7 +307,7 @@ namespace VDS.Pages_New
                 }
 
 
-                SecurityProperty sp1 = new SecurityProperty()
+                SecurityProperty securityProperty = new SecurityProperty()
                 {
                     Name = "SeedKeytoEMS",
                     Logic = true,
@@ -316,8 +316,8 @@ namespace VDS.Pages_New
                     ReqSeed = "2709",
                     AlgorithmNum = 4
                 };
-                emsFamily.ActionEcu.SetSecurityProperty(sp1);
-                if (!emsFamily.ActionEcu.SetSeedKey(sp1))
+                emsFamily.ActionEcu.SetSecurityProperty(securityProperty);
+                if (!emsFamily.ActionEcu.SetSeedKey(securityProperty))
                 {
                     GotoBackAuthoInfo();
                     return false;
@@ -369,7 +369,7 @@ namespace VDS.Pages_New
                     return false;
                 }
 
-                SecurityProperty sp1 = new SecurityProperty()
+                SecurityProperty securityProperty = new SecurityProperty()
                 {
                     Name = "SeedKeytoEMS",
                     Logic = true,
@@ -378,8 +378,8 @@ namespace VDS.Pages_New
                     ReqSeed = "2701",
                     AlgorithmNum = 2
                 };
-                emsFamily.ActionEcu.SetSecurityProperty(sp1);
-                if (!emsFamily.ActionEcu.SetSeedKey(sp1))
+                emsFamily.ActionEcu.SetSecurityProperty(securityProperty);
+                if (!emsFamily.ActionEcu.SetSeedKey(securityProperty))
                 {
                     GotoBackAuthoInfo();
                     return false;
@@ -420,7 +420,7 @@ namespace VDS.Pages_New
                     return false;
                 }
 
-                SecurityProperty sp1 = new SecurityProperty()
+                SecurityProperty securityProperty = new SecurityProperty()
                 {
                     Name = "SeedKeytoEMS",
                     Logic = true,
@@ -429,8 +429,8 @@ namespace VDS.Pages_New
                     ReqSeed = "2709",
                     AlgorithmNum = 56
                 };
-                emsFamily.ActionEcu.SetSecurityProperty(sp1);
-                if (!emsFamily.ActionEcu.SetSeedKey(sp1))
+                emsFamily.ActionEcu.SetSecurityProperty(securityProperty);
+                if (!emsFamily.ActionEcu.SetSeedKey(securityProperty))
                 {
                     GotoBackAuthoInfo();
                     return false;
@@ -471,7 +471,7 @@ namespace VDS.Pages_New
                     return false;
                 }
 
-                SecurityProperty sp1 = new SecurityProperty()
+                SecurityProperty securityProperty = new SecurityProperty()
                 {
                     Name = "SeedKeytoBCM",
                     Logic = true,
@@ -480,8 +480,8 @@ namespace VDS.Pages_New
                     ReqSeed = "2709",
                     AlgorithmNum = 10
                 };
-                bcmFamily.ActionEcu.SetSecurityProperty(sp1);
-                if (!bcmFamily.ActionEcu.SetSeedKey(sp1))
+                bcmFamily.ActionEcu.SetSecurityProperty(securityProperty);
+                if (!bcmFamily.ActionEcu.SetSeedKey(securityProperty))
                 {
                     GotoBackAuthoInfo();
                     return false;
@@ -526,9 +526,9 @@ namespace VDS.Pages_New
                     return true;
                 }
 
-                SecurityProperty sp1 = emsInfo.SecurityProperty;
-                emsFamily.ActionEcu.SetSecurityProperty(sp1);
-                if (!emsFamily.ActionEcu.SetSeedKey(sp1))
+                SecurityProperty securityProperty = emsInfo.SecurityProperty;
+                emsFamily.ActionEcu.SetSecurityProperty(securityProperty);
+                if (!emsFamily.ActionEcu.SetSeedKey(securityProperty))
                 {
                     GotoBackAuthoInfo();
                     return true;
@@ -571,9 +571,9 @@ namespace VDS.Pages_New
                     return true;
                 }
 
-                SecurityProperty sp1 = bcmInfo.SecurityProperty;
-                bcmFamily.ActionEcu.SetSecurityProperty(sp1);
-                if (!bcmFamily.ActionEcu.SetSeedKey(sp1))
+                SecurityProperty securityProperty = bcmInfo.SecurityProperty;
+                bcmFamily.ActionEcu.SetSecurityProperty(securityProperty);
+                if (!bcmFamily.ActionEcu.SetSeedKey(securityProperty))
                 {
                     //需要返回左上角的信息按键
                     GotoBackAuthoInfo();
@@ -614,9 +614,9 @@ namespace VDS.Pages_New
                 {
                     return false;
                 }
-                SecurityProperty sp1 = emsInfo.SecurityProperty;
-                emsFamily.ActionEcu.SetSecurityProperty(sp1);
-                if (!emsFamily.ActionEcu.SetSeedKey(sp1))
+                SecurityProperty securityProperty = emsInfo.SecurityProperty;
+                emsFamily.ActionEcu.SetSecurityProperty(securityProperty);
+                if (!emsFamily.ActionEcu.SetSeedKey(securityProperty))
                 {
                     GotoBackAuthoInfo();
                     return false;
@@ -660,9 +660,9 @@ namespace VDS.Pages_New
                     return false;
                 }
 
-                SecurityProperty sp1 = bcmInfo.SecurityProperty;
-                bcmFamily.ActionEcu.SetSecurityProperty(sp1);
-                if (!bcmFamily.ActionEcu.SetSeedKey(sp1))
+                SecurityProperty securityProperty = bcmInfo.SecurityProperty;
+                bcmFamily.ActionEcu.SetSecurityProperty(securityProperty);
+                if (!bcmFamily.ActionEcu.SetSeedKey(securityProperty))
                 {
                     GotoBackAuthoInfo();
                     return false;
@@ -701,9 +701,9 @@ namespace VDS.Pages_New
                     return false;
                 }
 
-                SecurityProperty sp1 = emsInfo.SecurityProperty;
-                emsFamily.ActionEcu.SetSecurityProperty(sp1);
-                if (!emsFamily.ActionEcu.SetSeedKey(sp1))
+                SecurityProperty securityProperty = emsInfo.SecurityProperty;
+                emsFamily.ActionEcu.SetSecurityProperty(securityProperty);
+                if (!emsFamily.ActionEcu.SetSeedKey(securityProperty))
                 {
                     GotoBackAuthoInfo();
                     return false;
@@ -875,8 +875,8 @@ namespace VDS.Pages_New
                     }
                     // The status is the fifth byte, at characters 8 and 9. "00" means success, and
                     // any other value is passed to GetErrorMsg.
-                    string res = hr.hexaString.Substring(8, 2);
-                    if (res == "00")
+                    string routineStatus = hr.hexaString.Substring(8, 2);
+                    if (routineStatus == "00")
                     {
                         string showtips = VdsString.GetVdsString(301);
                         ValueBox rt = new ValueBox();
@@ -892,7 +892,7 @@ namespace VDS.Pages_New
                         }
                         continue;
                     }
-                    VDSCore.ShowVDSMessageBox(GetErrorMsg(res));
+                    VDSCore.ShowVDSMessageBox(GetErrorMsg(routineStatus));
                     // A non-zero status also sets 3, so the caller treats it like a read failure
                     // after the message is shown.
                     needToMainFrom = 3;
@@ -986,8 +986,8 @@ namespace VDS.Pages_New
                     {
                         return false;
                     }
-                    string res = hr.hexaString.Substring(4, 2);
-                    if (res == "00")
+                    string routineStatus = hr.hexaString.Substring(4, 2);
+                    if (routineStatus == "00")
                     {
                         string showtips = VdsString.GetVdsString(301);
                         ValueBox rt = new ValueBox();
@@ -1002,7 +1002,7 @@ namespace VDS.Pages_New
                         continue;
                     }
                     // BP11 error codes are mapped by their own lookup and not by GetErrorMsg.
-                    VDSCore.ShowVDSMessageBox(GetErrorMsgForBP11(res));
+                    VDSCore.ShowVDSMessageBox(GetErrorMsgForBP11(routineStatus));
                     needToMainFrom = 3;
                     return false;
                 };
@@ -1072,8 +1072,8 @@ namespace VDS.Pages_New
                     {
                         return false;
                     }
-                    string res = hr.hexaString.Substring(8, 2);
-                    if (res == "00")
+                    string routineStatus = hr.hexaString.Substring(8, 2);
+                    if (routineStatus == "00")
                     {
                         string showtips = VdsString.GetVdsString(301);
                         ValueBox rt = new ValueBox();
@@ -1097,7 +1097,7 @@ namespace VDS.Pages_New
                     }
                     // Nothing sets an out code here, so the caller only gets false after the
                     // message.
-                    VDSCore.ShowVDSMessageBox(GetErrorMsg(res));
+                    VDSCore.ShowVDSMessageBox(GetErrorMsg(routineStatus));
                     return false;
                 };
 
