@@ -35,10 +35,10 @@ namespace VDS.Pages_Shortcut
             try
             {
                 //进入编程模式//启动诊断仪与车辆BCM通讯并进入编程模式
-                   SAICMWResult galberaResult1 = VDSCore.MiddleWare.SAICECUBeginTransaction(_bcmFamily.Name, _bcmFamily.ActionEcu.Name, true, false);
-	            if (galberaResult1.galberaResult == 0)
+                   SAICMWResult beginResult = VDSCore.MiddleWare.SAICECUBeginTransaction(_bcmFamily.Name, _bcmFamily.ActionEcu.Name, true, false);
+	            if (beginResult.galberaResult == 0)
 	            {
-	                SAICMWResult galberaResult2 = VDSCore.MiddleWare.GALBERASetSKVConf(_bcmFamily.Name, _bcmFamily.ActionEcu.Name,
+	                SAICMWResult skvConfResult = VDSCore.MiddleWare.GALBERASetSKVConf(_bcmFamily.Name, _bcmFamily.ActionEcu.Name,
 	                    _bcmFamily.ProgrammingInfo.ECUKeyMatchInfo.SecurityProperty.Name,
 	                    _bcmFamily.ProgrammingInfo.ECUKeyMatchInfo.SecurityProperty.Logic,
 	                    0x2ECDB585u,
@@ -47,10 +47,10 @@ namespace VDS.Pages_Shortcut
 	                    _bcmFamily.ProgrammingInfo.ECUKeyMatchInfo.SecurityProperty.SendKey,
 	                    _bcmFamily.ProgrammingInfo.ECUKeyMatchInfo.SecurityProperty.AlgorithmNum);
 
-	                SAICMWResult galberaResult3 = VDSCore.MiddleWare.SAICSKValidate(_bcmFamily.Name, _bcmFamily.ActionEcu.Name,
+	                SAICMWResult validateResult = VDSCore.MiddleWare.SAICSKValidate(_bcmFamily.Name, _bcmFamily.ActionEcu.Name,
 	                                                                _bcmFamily.ProgrammingInfo.ECUKeyMatchInfo.
 	                                                                    SecurityProperty.Name, true, false);
-	                if (galberaResult3.galberaResult == 0)
+	                if (validateResult.galberaResult == 0)
 	                {
 	                    System.Threading.Thread.Sleep(100); //delay for sometimes
 	                    //3.发 3101700101
@@ -290,10 +290,10 @@ namespace VDS.Pages_Shortcut
             try
             {
                 //进入编程模式//启动诊断仪与车辆BCM通讯并进入编程模式
-                SAICMWResult galberaResult1 = VDSCore.MiddleWare.SAICECUBeginTransaction(_bcmFamily.Name, _bcmFamily.ActionEcu.Name, true, true);
-                if (galberaResult1.galberaResult == 0)
+                SAICMWResult beginResult = VDSCore.MiddleWare.SAICECUBeginTransaction(_bcmFamily.Name, _bcmFamily.ActionEcu.Name, true, true);
+                if (beginResult.galberaResult == 0)
                 {
-                    SAICMWResult galberaResult2 = VDSCore.MiddleWare.GALBERASetSKVConf(_bcmFamily.Name, _bcmFamily.ActionEcu.Name,
+                    SAICMWResult skvConfResult = VDSCore.MiddleWare.GALBERASetSKVConf(_bcmFamily.Name, _bcmFamily.ActionEcu.Name,
                         _bcmFamily.ProgrammingInfo.ECUKeyMatchInfo.SecurityProperty.Name,
                         _bcmFamily.ProgrammingInfo.ECUKeyMatchInfo.SecurityProperty.Logic,
                         0x2ECDB585u,
@@ -302,10 +302,10 @@ namespace VDS.Pages_Shortcut
                         _bcmFamily.ProgrammingInfo.ECUKeyMatchInfo.SecurityProperty.SendKey,
                         _bcmFamily.ProgrammingInfo.ECUKeyMatchInfo.SecurityProperty.AlgorithmNum);
 
-                    SAICMWResult galberaResult3 = VDSCore.MiddleWare.SAICSKValidate(_bcmFamily.Name, _bcmFamily.ActionEcu.Name,
+                    SAICMWResult validateResult = VDSCore.MiddleWare.SAICSKValidate(_bcmFamily.Name, _bcmFamily.ActionEcu.Name,
                                                                     _bcmFamily.ProgrammingInfo.ECUKeyMatchInfo.
                                                                         SecurityProperty.Name, true, true);
-                    if (galberaResult3.galberaResult == 0)
+                    if (validateResult.galberaResult == 0)
                             {
                         // Slots are deleted one at a time in list order. The first failure ends
                         // the transaction and returns, so any slots already deleted stay deleted.
@@ -701,10 +701,10 @@ namespace VDS.Pages_Shortcut
             try
             {
                 //进入编程模式//启动诊断仪与车辆BCM通讯并进入编程模式
-                SAICMWResult galberaResult1 = VDSCore.MiddleWare.SAICECUBeginTransaction(_bcmFamily.Name, _bcmFamily.ActionEcu.Name, true, true);
-                if (galberaResult1.galberaResult == 0)
+                SAICMWResult beginResult = VDSCore.MiddleWare.SAICECUBeginTransaction(_bcmFamily.Name, _bcmFamily.ActionEcu.Name, true, true);
+                if (beginResult.galberaResult == 0)
                 {
-                    SAICMWResult galberaResult2 = VDSCore.MiddleWare.GALBERASetSKVConf(_bcmFamily.Name, _bcmFamily.ActionEcu.Name,
+                    SAICMWResult skvConfResult = VDSCore.MiddleWare.GALBERASetSKVConf(_bcmFamily.Name, _bcmFamily.ActionEcu.Name,
                         _bcmFamily.ProgrammingInfo.ECUKeyMatchInfo.SecurityProperty.Name,
                         _bcmFamily.ProgrammingInfo.ECUKeyMatchInfo.SecurityProperty.Logic,
                         0x2ECDB585u,
@@ -713,10 +713,10 @@ namespace VDS.Pages_Shortcut
                         _bcmFamily.ProgrammingInfo.ECUKeyMatchInfo.SecurityProperty.SendKey,
                         _bcmFamily.ProgrammingInfo.ECUKeyMatchInfo.SecurityProperty.AlgorithmNum);
 
-                    SAICMWResult galberaResult3 = VDSCore.MiddleWare.SAICSKValidate(_bcmFamily.Name, _bcmFamily.ActionEcu.Name,
+                    SAICMWResult validateResult = VDSCore.MiddleWare.SAICSKValidate(_bcmFamily.Name, _bcmFamily.ActionEcu.Name,
                                                                     _bcmFamily.ProgrammingInfo.ECUKeyMatchInfo.
                                                                         SecurityProperty.Name, true, true);
-                    if (galberaResult3.galberaResult == 0)
+                    if (validateResult.galberaResult == 0)
                     {
                         GALBERAHexaResult m_result = VDSCore.MiddleWare.GALBERAHexa(_bcmFamily.Name, _bcmFamily.ActionEcu.Name, "226202", true, true);
                         if (m_result.galberaResult!=0)
@@ -802,10 +802,10 @@ namespace VDS.Pages_Shortcut
             try
             {
                 //进入编程模式//启动诊断仪与车辆BCM通讯并进入编程模式
-                SAICMWResult galberaResult1 = VDSCore.MiddleWare.SAICECUBeginTransaction(_bcmFamily.Name, _bcmFamily.ActionEcu.Name, true, true);
-                if (galberaResult1.galberaResult == 0)
+                SAICMWResult beginResult = VDSCore.MiddleWare.SAICECUBeginTransaction(_bcmFamily.Name, _bcmFamily.ActionEcu.Name, true, true);
+                if (beginResult.galberaResult == 0)
                 {
-                    SAICMWResult galberaResult2 = VDSCore.MiddleWare.GALBERASetSKVConf(_bcmFamily.Name, _bcmFamily.ActionEcu.Name,
+                    SAICMWResult skvConfResult = VDSCore.MiddleWare.GALBERASetSKVConf(_bcmFamily.Name, _bcmFamily.ActionEcu.Name,
                         _bcmFamily.ProgrammingInfo.ECUKeyMatchInfo.SecurityProperty.Name,
                         _bcmFamily.ProgrammingInfo.ECUKeyMatchInfo.SecurityProperty.Logic,
                         0x2ECDB585u,
@@ -814,10 +814,10 @@ namespace VDS.Pages_Shortcut
                         _bcmFamily.ProgrammingInfo.ECUKeyMatchInfo.SecurityProperty.SendKey,
                         _bcmFamily.ProgrammingInfo.ECUKeyMatchInfo.SecurityProperty.AlgorithmNum);
 
-                    SAICMWResult galberaResult3 = VDSCore.MiddleWare.SAICSKValidate(_bcmFamily.Name, _bcmFamily.ActionEcu.Name,
+                    SAICMWResult validateResult = VDSCore.MiddleWare.SAICSKValidate(_bcmFamily.Name, _bcmFamily.ActionEcu.Name,
                                                                     _bcmFamily.ProgrammingInfo.ECUKeyMatchInfo.
                                                                         SecurityProperty.Name, true, true);
-                    if (galberaResult3.galberaResult == 0)
+                    if (validateResult.galberaResult == 0)
                     {
                         GALBERAHexaResult m_result = VDSCore.MiddleWare.GALBERAHexa(_bcmFamily.Name, _bcmFamily.ActionEcu.Name, "22D122", true, true);
                         if (m_result.galberaResult != 0)

@@ -90,8 +90,8 @@ namespace VDS.Pages_Shortcut
                             // result is requested with sub-function 03. Reading the result sooner
                             // may return a result from before the routine has finished.
                             Thread.Sleep(5000);
-                            GALBERAHexaResult hexaOld1 = VDSCore.MiddleWare.GALBERAHexa(_bcmFamily.Name, _bcmFamily.ActionEcu.Name, "31037002", false);
-                            if (!MiddleWareHelper.CheckKey_del(hexaOld1, _bcmFamily.ActionEcu.Name, out needToMainFrom, "71037002"))
+                            GALBERAHexaResult routineResult = VDSCore.MiddleWare.GALBERAHexa(_bcmFamily.Name, _bcmFamily.ActionEcu.Name, "31037002", false);
+                            if (!MiddleWareHelper.CheckKey_del(routineResult, _bcmFamily.ActionEcu.Name, out needToMainFrom, "71037002"))
                             {
                                 VDSCore.MiddleWare.SAICECUEndTransaction(_bcmFamily.Name, _bcmFamily.ActionEcu.Name);
                                 needToMainFrom =1;g_delSuccessForIP21MCE = false; idelSuccessForIP21MCE = -1; return; 
@@ -100,7 +100,7 @@ namespace VDS.Pages_Shortcut
                             // are the routine's first result byte. Only "00" counts as a deleted
                             // key. Any other value is kept in causeForIP21MCE so the error page
                             // can show it.
-                            causeForIP21MCE = hexaOld1.hexaString.Substring(8, 2);
+                            causeForIP21MCE = routineResult.hexaString.Substring(8, 2);
                             if (causeForIP21MCE != "00")
                             {
                                 idelSuccessForIP21MCE = -1;
@@ -352,8 +352,8 @@ namespace VDS.Pages_Shortcut
                         // The add routine is given ten seconds, twice the delete wait, before its
                         // result is requested.
                         Thread.Sleep(10000);
-                        GALBERAHexaResult hexaOld1 = VDSCore.MiddleWare.GALBERAHexa(_bcmFamily.Name, _bcmFamily.ActionEcu.Name, "31037001", false);
-                        if (!MiddleWareHelper.Checkkey_add(hexaOld1, _bcmFamily.ActionEcu.Name, out needToMainFrom, "71037001"))
+                        GALBERAHexaResult routineResult = VDSCore.MiddleWare.GALBERAHexa(_bcmFamily.Name, _bcmFamily.ActionEcu.Name, "31037001", false);
+                        if (!MiddleWareHelper.Checkkey_add(routineResult, _bcmFamily.ActionEcu.Name, out needToMainFrom, "71037001"))
                         {
                             VDSCore.MiddleWare.SAICECUEndTransaction(_bcmFamily.Name, _bcmFamily.ActionEcu.Name);
                             g_AddSuccessForIP21MCE = 8;
@@ -364,7 +364,7 @@ namespace VDS.Pages_Shortcut
                         // after the "71037001" echo. Any value other than "00" sets code 3, and
                         // the method still returns true. The caller then shows the error page
                         // instead of going back to the main frame.
-                        causeForIP21MCE = hexaOld1.hexaString.Substring(8, 2);
+                        causeForIP21MCE = routineResult.hexaString.Substring(8, 2);
                         if (causeForIP21MCE != "00")
                         {
                             g_AddSuccessForIP21MCE = 3;

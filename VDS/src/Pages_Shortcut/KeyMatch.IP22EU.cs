@@ -240,8 +240,8 @@ namespace VDS.Pages_Shortcut
                                 // Waits 5 seconds for the routine to run before its results are
                                 // requested with 31037002.
                                 Thread.Sleep(5000);
-                                GALBERAHexaResult hexaResult1 = VDSCore.MiddleWare.GALBERAHexa(_bcmFamily.Name, _bcmFamily.ActionEcu.Name, "31037002");
-                                if (!MiddleWareHelper.CheckHexaResult(hexaResult1))
+                                GALBERAHexaResult routineResult = VDSCore.MiddleWare.GALBERAHexa(_bcmFamily.Name, _bcmFamily.ActionEcu.Name, "31037002");
+                                if (!MiddleWareHelper.CheckHexaResult(routineResult))
                                 {
                                     causeForIP22EU = VdsString.GetVdsString(292) + "(31037002)" + VdsString.GetVdsString(293);
                                     VDSCore.MiddleWare.SAICECUEndTransaction(_bcmFamily.Name, _bcmFamily.ActionEcu.Name);
@@ -253,7 +253,7 @@ namespace VDS.Pages_Shortcut
                                     // The hex characters at positions 8–9 are the routine status
                                     // byte, and "00" means the key was deleted. Any other value is
                                     // kept as the cause shown on the error page.
-                                    causeForIP22EU = hexaResult1.hexaString.Substring(8, 2);
+                                    causeForIP22EU = routineResult.hexaString.Substring(8, 2);
                                     if (causeForIP22EU != "00")
                                     {
                                         idelSuccessForIP22EU = -1;
@@ -553,8 +553,8 @@ namespace VDS.Pages_Shortcut
                             // requested.
                             Thread.Sleep(10000);
 
-                            GALBERAHexaResult hexaResult1 = VDSCore.MiddleWare.GALBERAHexa(_bcmFamily.Name, _bcmFamily.ActionEcu.Name, "31037001");
-                            if (!MiddleWareHelper.CheckHexaResult(hexaResult1))
+                            GALBERAHexaResult routineResult = VDSCore.MiddleWare.GALBERAHexa(_bcmFamily.Name, _bcmFamily.ActionEcu.Name, "31037001");
+                            if (!MiddleWareHelper.CheckHexaResult(routineResult))
                             {
                                 causeForIP22EU = VdsString.GetVdsString(292) + "(31037001)" + VdsString.GetVdsString(293);
                                 VDSCore.MiddleWare.SAICECUEndTransaction(_bcmFamily.Name, _bcmFamily.ActionEcu.Name);
@@ -565,7 +565,7 @@ namespace VDS.Pages_Shortcut
                             {
                                 // As with delete, the characters at positions 8–9 hold the routine
                                 // status. A non-zero status is kept as the cause.
-                                causeForIP22EU = hexaResult1.hexaString.Substring(8, 2);
+                                causeForIP22EU = routineResult.hexaString.Substring(8, 2);
                                 if (causeForIP22EU != "00")
                                 {
                                     g_AddSuccessForIP22EU = 3;

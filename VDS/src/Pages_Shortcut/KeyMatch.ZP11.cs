@@ -640,8 +640,8 @@ namespace VDS.Pages_Shortcut
                                 idelSuccessForZP11 = -1;
                                 return;
                             }
-                            GALBERAHexaResult galbeRaHexaResult2 = VDSCore.MiddleWare.GALBERAHexa(_bcmFamily.Name, _bcmFamily.ActionEcu.Name, "31037002", false);
-                            if (!MiddleWareHelper.CheckKey_del(galbeRaHexaResult2, _bcmFamily.ActionEcu.Name,out needToMainFrom, "71037002"))
+                            GALBERAHexaResult routineResult = VDSCore.MiddleWare.GALBERAHexa(_bcmFamily.Name, _bcmFamily.ActionEcu.Name, "31037002", false);
+                            if (!MiddleWareHelper.CheckKey_del(routineResult, _bcmFamily.ActionEcu.Name,out needToMainFrom, "71037002"))
                             {
                                 VDSCore.MiddleWare.SAICECUEndTransaction(_bcmFamily.Name, _bcmFamily.ActionEcu.Name);
                                 idelSuccessForZP11 = -1;
@@ -652,7 +652,7 @@ namespace VDS.Pages_Shortcut
                             // The status byte sits after the four-byte positive response
                             // "71037002". It is kept in causeForZP11 so GotoErrorDeletePage can
                             // map it ("09", "0A", "0B", "0C", "16", "17") to a message.
-                            causeForZP11 = galbeRaHexaResult2.hexaString.Substring(8, 2);
+                            causeForZP11 = routineResult.hexaString.Substring(8, 2);
                             // The loop stops at the first key whose result status is not "00".
                             // Keys after it in toDeleteKeysForZP11 are not attempted, and
                             // currentDelKeyID still names the failing key for the error page.

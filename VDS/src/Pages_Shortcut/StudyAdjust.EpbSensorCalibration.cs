@@ -114,13 +114,13 @@ namespace VDS.Pages_Shortcut
             // loop passes that count toward the 5000 limit.
             Thread.Sleep(3000);
 
-            GALBERAHexaResult hexaResult1 = null;
+            GALBERAHexaResult statusAce0 = null;
             int Count = 0;
             do
             {
-                hexaResult1 = VDS.Utils.VDSCore.MiddleWare.GALBERAHexa(emf.Name, emf.ActionEcu.Name, "3103ACE0");
+                statusAce0 = VDS.Utils.VDSCore.MiddleWare.GALBERAHexa(emf.Name, emf.ActionEcu.Name, "3103ACE0");
 
-                resultStr = VDS.Utils.MiddleWareHelper.CommonCheckHexaResult(hexaResult1, emf.ActionEcu.Name);
+                resultStr = VDS.Utils.MiddleWareHelper.CommonCheckHexaResult(statusAce0, emf.ActionEcu.Name);
 
                 if (resultStr != null)
                 {
@@ -138,9 +138,9 @@ namespace VDS.Pages_Shortcut
                     VDS.Utils.VDSCore.MiddleWare.SAICECUEndTransaction(emf.Name, emf.ActionEcu.Name);
                     return false;
                 }
-            } while (hexaResult1.hexaString == "7103ACE0C0");
+            } while (statusAce0.hexaString == "7103ACE0C0");
 
-            if (hexaResult1.galberaResult != 0)
+            if (statusAce0.galberaResult != 0)
             {
                 resultMess = VDS.Dico.VdsString.GetVdsString(1581);
                 VDS.Utils.VDSCore.MiddleWare.SAICECUEndTransaction(emf.Name, emf.ActionEcu.Name);
@@ -148,13 +148,13 @@ namespace VDS.Pages_Shortcut
             }
             // A reply starting with "7F" is turned into readable text by getSevenFErrorInfo. This
             // check must come before the exact-string checks, because none of them would match it.
-            if (hexaResult1.hexaString.StartsWith("7F"))
+            if (statusAce0.hexaString.StartsWith("7F"))
             {
-                resultMess = VDS.Utils.MiddleWareHelper.getSevenFErrorInfo(hexaResult1.hexaString);
+                resultMess = VDS.Utils.MiddleWareHelper.getSevenFErrorInfo(statusAce0.hexaString);
                 VDS.Utils.VDSCore.MiddleWare.SAICECUEndTransaction(emf.Name, emf.ActionEcu.Name);
                 return false;
             }
-            if (hexaResult1.hexaString == "7103ACE040")
+            if (statusAce0.hexaString == "7103ACE040")
             {
                 resultMess = VDS.Dico.VdsString.GetVdsString(1607);
                 VDS.Utils.VDSCore.MiddleWare.SAICECUEndTransaction(emf.Name, emf.ActionEcu.Name);
@@ -162,7 +162,7 @@ namespace VDS.Pages_Shortcut
             }
             // The loop exits only when the reply differs from this value, or through the count
             // limit, which returns first. This branch is kept as a fallback outcome.
-            if (hexaResult1.hexaString == "7103ACE0C0")
+            if (statusAce0.hexaString == "7103ACE0C0")
             {
                 resultMess = VDS.Dico.VdsString.GetVdsString(1608);
                 VDS.Utils.VDSCore.MiddleWare.SAICECUEndTransaction(emf.Name, emf.ActionEcu.Name);
@@ -171,7 +171,7 @@ namespace VDS.Pages_Shortcut
 
             // Only the "10" reply for the first routine lets the sequence go on. Any other
             // unmatched reply falls to the generic failure at the end of this chain.
-            if (hexaResult1.hexaString == "7103ACE010")
+            if (statusAce0.hexaString == "7103ACE010")
             {
                 string message = VDS.Dico.VdsString.GetVdsString(1580);
                 VDS.Utils.ValueBox confirmAce1 = new VDS.Utils.ValueBox();
@@ -184,8 +184,8 @@ namespace VDS.Pages_Shortcut
                 // Callers get no message to show.
                 if (confirmAce1.IsTrue)
                 {
-                    GALBERAHexaResult hexaResult3 = VDS.Utils.VDSCore.MiddleWare.GALBERAHexa(emf.Name, emf.ActionEcu.Name, "3101ACE1");
-                    resultStr = VDS.Utils.MiddleWareHelper.CommonCheckHexaResult(hexaResult3, emf.ActionEcu.Name);
+                    GALBERAHexaResult startAce1 = VDS.Utils.VDSCore.MiddleWare.GALBERAHexa(emf.Name, emf.ActionEcu.Name, "3101ACE1");
+                    resultStr = VDS.Utils.MiddleWareHelper.CommonCheckHexaResult(startAce1, emf.ActionEcu.Name);
 
                     if (resultStr != null)
                     {
@@ -193,7 +193,7 @@ namespace VDS.Pages_Shortcut
                         resultMess = resultStr;
                         return false;
                     }
-                    if (hexaResult3.galberaResult != 0)
+                    if (startAce1.galberaResult != 0)
                     {
                         resultMess = VDS.Dico.VdsString.GetVdsString(1613);
                         VDS.Utils.VDSCore.MiddleWare.SAICECUEndTransaction(emf.Name, emf.ActionEcu.Name);
@@ -202,13 +202,13 @@ namespace VDS.Pages_Shortcut
 
                     Thread.Sleep(3000);
 
-                    GALBERAHexaResult hexaResult2 = null;
+                    GALBERAHexaResult statusAce1 = null;
                     int count = 0;
                     do
                     {
-                        hexaResult2 = VDS.Utils.VDSCore.MiddleWare.GALBERAHexa(emf.Name, emf.ActionEcu.Name, "3103ACE1");
+                        statusAce1 = VDS.Utils.VDSCore.MiddleWare.GALBERAHexa(emf.Name, emf.ActionEcu.Name, "3103ACE1");
 
-                        resultStr = VDS.Utils.MiddleWareHelper.CommonCheckHexaResult(hexaResult2, emf.ActionEcu.Name);
+                        resultStr = VDS.Utils.MiddleWareHelper.CommonCheckHexaResult(statusAce1, emf.ActionEcu.Name);
 
                         if (resultStr != null)
                         {
@@ -223,38 +223,38 @@ namespace VDS.Pages_Shortcut
                             VDS.Utils.VDSCore.MiddleWare.SAICECUEndTransaction(emf.Name, emf.ActionEcu.Name);
                             return false;
                         }
-                    } while (hexaResult2.hexaString == "7103ACE1C0");
+                    } while (statusAce1.hexaString == "7103ACE1C0");
 
-                    if (hexaResult2.galberaResult != 0)
+                    if (statusAce1.galberaResult != 0)
                     {
                         resultMess = VDS.Dico.VdsString.GetVdsString(1613);
                         VDS.Utils.VDSCore.MiddleWare.SAICECUEndTransaction(emf.Name, emf.ActionEcu.Name);
                         return false;
                     }
-                    if (hexaResult2.hexaString.StartsWith("7F"))
+                    if (statusAce1.hexaString.StartsWith("7F"))
                     {
-                        resultMess = VDS.Utils.MiddleWareHelper.getSevenFErrorInfo(hexaResult2.hexaString);
+                        resultMess = VDS.Utils.MiddleWareHelper.getSevenFErrorInfo(statusAce1.hexaString);
                         VDS.Utils.VDSCore.MiddleWare.SAICECUEndTransaction(emf.Name, emf.ActionEcu.Name);
                         return false;
                     }
-                    if (hexaResult2.hexaString == "7103ACE140")
+                    if (statusAce1.hexaString == "7103ACE140")
                     {
                         resultMess = VDS.Dico.VdsString.GetVdsString(1609);
                         VDS.Utils.VDSCore.MiddleWare.SAICECUEndTransaction(emf.Name, emf.ActionEcu.Name);
                         return false;
                     }
-                    if (hexaResult2.hexaString == "7103ACE1C0")
+                    if (statusAce1.hexaString == "7103ACE1C0")
                     {
                         resultMess = VDS.Dico.VdsString.GetVdsString(1610);
                         VDS.Utils.VDSCore.MiddleWare.SAICECUEndTransaction(emf.Name, emf.ActionEcu.Name);
                         return false;
                     }
 
-                    if (hexaResult2.hexaString == "7103ACE110")
+                    if (statusAce1.hexaString == "7103ACE110")
                     {
-                        string message1 = VDS.Dico.VdsString.GetVdsString(1598);
+                        string messageAce2 = VDS.Dico.VdsString.GetVdsString(1598);
                         VDS.Utils.ValueBox confirmAce2 = new VDS.Utils.ValueBox();
-                        using (VDS.Forms.MyMessageBox1 f = new VDS.Forms.MyMessageBox1(message1, confirmAce2, VDS.Dico.VdsString.GetVdsString(43), VDS.Dico.VdsString.GetVdsString(268)))
+                        using (VDS.Forms.MyMessageBox1 f = new VDS.Forms.MyMessageBox1(messageAce2, confirmAce2, VDS.Dico.VdsString.GetVdsString(43), VDS.Dico.VdsString.GetVdsString(268)))
                         {
                             MyFlatForm.showTransparentForm(f);
                         }
@@ -263,9 +263,9 @@ namespace VDS.Pages_Shortcut
                         // empty.
                         if (confirmAce2.IsTrue)
                         {
-                            GALBERAHexaResult hexaResult4 = VDS.Utils.VDSCore.MiddleWare.GALBERAHexa(emf.Name, emf.ActionEcu.Name, "3101ACE2");
+                            GALBERAHexaResult startAce2 = VDS.Utils.VDSCore.MiddleWare.GALBERAHexa(emf.Name, emf.ActionEcu.Name, "3101ACE2");
 
-                            resultStr = VDS.Utils.MiddleWareHelper.CommonCheckHexaResult(hexaResult4, emf.ActionEcu.Name);
+                            resultStr = VDS.Utils.MiddleWareHelper.CommonCheckHexaResult(startAce2, emf.ActionEcu.Name);
 
                             if (resultStr != null)
                             {
@@ -273,7 +273,7 @@ namespace VDS.Pages_Shortcut
                                 resultMess = resultStr;
                                 return false;
                             }
-                            if (hexaResult4.galberaResult != 0)
+                            if (startAce2.galberaResult != 0)
                             {
                                 resultMess = VDS.Dico.VdsString.GetVdsString(1465);
                                 VDS.Utils.VDSCore.MiddleWare.SAICECUEndTransaction(emf.Name, emf.ActionEcu.Name);
@@ -282,13 +282,13 @@ namespace VDS.Pages_Shortcut
 
                             Thread.Sleep(3000);
 
-                            GALBERAHexaResult hexaResult5 = null;
+                            GALBERAHexaResult statusAce2 = null;
                             int pollsAce2 = 0;
                             do
                             {
-                                hexaResult5 = VDS.Utils.VDSCore.MiddleWare.GALBERAHexa(emf.Name, emf.ActionEcu.Name, "3103ACE2");
+                                statusAce2 = VDS.Utils.VDSCore.MiddleWare.GALBERAHexa(emf.Name, emf.ActionEcu.Name, "3103ACE2");
 
-                                resultStr = VDS.Utils.MiddleWareHelper.CommonCheckHexaResult(hexaResult5, emf.ActionEcu.Name);
+                                resultStr = VDS.Utils.MiddleWareHelper.CommonCheckHexaResult(statusAce2, emf.ActionEcu.Name);
 
                                 if (resultStr != null)
                                 {
@@ -304,28 +304,28 @@ namespace VDS.Pages_Shortcut
                                     return false;
                                 }
 
-                            } while (hexaResult5.hexaString == "7103ACE2C0");
-                            if (hexaResult5.galberaResult != 0)
+                            } while (statusAce2.hexaString == "7103ACE2C0");
+                            if (statusAce2.galberaResult != 0)
                             {
                                 resultMess = VDS.Dico.VdsString.GetVdsString(1465);
                                 VDS.Utils.VDSCore.MiddleWare.SAICECUEndTransaction(emf.Name, emf.ActionEcu.Name);
                                 return false;
                             }
 
-                            if (hexaResult5.hexaString.StartsWith("7F"))
+                            if (statusAce2.hexaString.StartsWith("7F"))
                             {
-                                resultMess = VDS.Utils.MiddleWareHelper.getSevenFErrorInfo(hexaResult5.hexaString);
+                                resultMess = VDS.Utils.MiddleWareHelper.getSevenFErrorInfo(statusAce2.hexaString);
                                 VDS.Utils.VDSCore.MiddleWare.SAICECUEndTransaction(emf.Name, emf.ActionEcu.Name);
                                 return false;
                             }
 
-                            if (hexaResult5.hexaString == "7103ACE240")
+                            if (statusAce2.hexaString == "7103ACE240")
                             {
                                 resultMess = VDS.Dico.VdsString.GetVdsString(1465);
                                 VDS.Utils.VDSCore.MiddleWare.SAICECUEndTransaction(emf.Name, emf.ActionEcu.Name);
                                 return false;
                             }
-                            if (hexaResult5.hexaString == "7103ACE2C0")
+                            if (statusAce2.hexaString == "7103ACE2C0")
                             {
                                 resultMess = VDS.Dico.VdsString.GetVdsString(1612);
                                 VDS.Utils.VDSCore.MiddleWare.SAICECUEndTransaction(emf.Name, emf.ActionEcu.Name);
@@ -333,7 +333,7 @@ namespace VDS.Pages_Shortcut
                             }
                             // This is the only success path. The transaction is ended before
                             // DoFireCycle is run.
-                            if (hexaResult5.hexaString == "7103ACE210")
+                            if (statusAce2.hexaString == "7103ACE210")
                             {
                                 VDS.Utils.VDSCore.MiddleWare.SAICECUEndTransaction(emf.Name, emf.ActionEcu.Name);
                                 // This runs only after a full success, and only after the ECU
@@ -440,9 +440,9 @@ namespace VDS.Pages_Shortcut
                 return false;
             }
 
-            GALBERAHexaResult r1 = VDS.Utils.VDSCore.MiddleWare.GALBERAHexa(emf.Name, emf.ActionEcu.Name, "3101ACE1");
+            GALBERAHexaResult startAce1 = VDS.Utils.VDSCore.MiddleWare.GALBERAHexa(emf.Name, emf.ActionEcu.Name, "3101ACE1");
 
-            checkResult = VDS.Utils.MiddleWareHelper.CommonCheckHexaResult(r1, emf.ActionEcu.Name);
+            checkResult = VDS.Utils.MiddleWareHelper.CommonCheckHexaResult(startAce1, emf.ActionEcu.Name);
 
             if (checkResult != null)
             {
@@ -454,12 +454,12 @@ namespace VDS.Pages_Shortcut
             Thread.Sleep(3000);
 
             int pollsAce1 = 0;
-            GALBERAHexaResult r2 = null;
+            GALBERAHexaResult statusAce1 = null;
             do
             {
-                r2 = VDS.Utils.VDSCore.MiddleWare.GALBERAHexa(emf.Name, emf.ActionEcu.Name, "3103ACE1");
+                statusAce1 = VDS.Utils.VDSCore.MiddleWare.GALBERAHexa(emf.Name, emf.ActionEcu.Name, "3103ACE1");
 
-                checkResult = VDS.Utils.MiddleWareHelper.CommonCheckHexaResult(r2, emf.ActionEcu.Name);
+                checkResult = VDS.Utils.MiddleWareHelper.CommonCheckHexaResult(statusAce1, emf.ActionEcu.Name);
 
                 if (checkResult != null)
                 {
@@ -475,23 +475,23 @@ namespace VDS.Pages_Shortcut
                     VDS.Utils.VDSCore.MiddleWare.SAICECUEndTransaction(emf.Name, emf.ActionEcu.Name);
                     return false;
                 }
-            } while (r2.hexaString == "7103ACE1C0");
+            } while (statusAce1.hexaString == "7103ACE1C0");
 
             // The "40" reply has its own message. Every other reply that is not "10" goes to the
             // else branch at the end.
-            if (r2.hexaString == "7103ACE140")
+            if (statusAce1.hexaString == "7103ACE140")
             {
                 result = VDS.Dico.VdsString.GetVdsString(1970);
                 VDS.Utils.VDSCore.MiddleWare.SAICECUEndTransaction(emf.Name, emf.ActionEcu.Name);
                 return false;
             }
             // Only the "10" reply for ACE1 leads to the operator prompt and to the second routine.
-            if (r2.hexaString == "7103ACE110")
+            if (statusAce1.hexaString == "7103ACE110")
             {
-                String message1 = VDS.Dico.VdsString.GetVdsString(1971);
+                String messageAce2 = VDS.Dico.VdsString.GetVdsString(1971);
 
                 VDS.Utils.ValueBox vb = new VDS.Utils.ValueBox();
-                using (VDS.Forms.MyMessageBox1 f = new VDS.Forms.MyMessageBox1(message1, vb, VDS.Dico.VdsString.GetVdsString(43), VDS.Dico.VdsString.GetVdsString(268)))
+                using (VDS.Forms.MyMessageBox1 f = new VDS.Forms.MyMessageBox1(messageAce2, vb, VDS.Dico.VdsString.GetVdsString(43), VDS.Dico.VdsString.GetVdsString(268)))
                 {
                     MyFlatForm.showTransparentForm(f);
                 }
@@ -499,10 +499,10 @@ namespace VDS.Pages_Shortcut
                 // Declining ends the transaction and returns false with an empty result string.
                 if (vb.IsTrue)
                 {
-                    GALBERAHexaResult r3 = VDS.Utils.VDSCore.MiddleWare.GALBERAHexa(emf.Name, emf.ActionEcu.Name, "3101ACE2");
+                    GALBERAHexaResult startAce2 = VDS.Utils.VDSCore.MiddleWare.GALBERAHexa(emf.Name, emf.ActionEcu.Name, "3101ACE2");
 
 
-                    checkResult = VDS.Utils.MiddleWareHelper.CommonCheckHexaResult(r3, emf.ActionEcu.Name);
+                    checkResult = VDS.Utils.MiddleWareHelper.CommonCheckHexaResult(startAce2, emf.ActionEcu.Name);
 
                     if (checkResult != null)
                     {
@@ -513,13 +513,13 @@ namespace VDS.Pages_Shortcut
                     Thread.Sleep(3000);
 
 
-                    GALBERAHexaResult r4 = null;
+                    GALBERAHexaResult statusAce2 = null;
                     int pollsAce2 = 0;
                     do
                     {
-                        r4 = VDS.Utils.VDSCore.MiddleWare.GALBERAHexa(emf.Name, emf.ActionEcu.Name, "3103ACE2");
+                        statusAce2 = VDS.Utils.VDSCore.MiddleWare.GALBERAHexa(emf.Name, emf.ActionEcu.Name, "3103ACE2");
 
-                        checkResult = VDS.Utils.MiddleWareHelper.CommonCheckHexaResult(r4, emf.ActionEcu.Name);
+                        checkResult = VDS.Utils.MiddleWareHelper.CommonCheckHexaResult(statusAce2, emf.ActionEcu.Name);
 
                         if (checkResult != null)
                         {
@@ -534,9 +534,9 @@ namespace VDS.Pages_Shortcut
                             VDS.Utils.VDSCore.MiddleWare.SAICECUEndTransaction(emf.Name, emf.ActionEcu.Name);
                             return false;
                         }
-                    } while (r4.hexaString == "7103ACE2C0");
+                    } while (statusAce2.hexaString == "7103ACE2C0");
 
-                    if (r4.hexaString == "7103ACE240")
+                    if (statusAce2.hexaString == "7103ACE240")
                     {
                         result = VDS.Dico.VdsString.GetVdsString(1970);
                         VDS.Utils.VDSCore.MiddleWare.SAICECUEndTransaction(emf.Name, emf.ActionEcu.Name);
@@ -544,7 +544,7 @@ namespace VDS.Pages_Shortcut
                     }
                     // Success needs the exact "10" reply for ACE2. The transaction is ended before
                     // DoFireCycle, as in the other procedures.
-                    if (r4.hexaString == "7103ACE210")
+                    if (statusAce2.hexaString == "7103ACE210")
                     {
                         VDS.Utils.VDSCore.MiddleWare.SAICECUEndTransaction(emf.Name, emf.ActionEcu.Name);
                         VDS.Tips.FireCycle.DoFireCycle();
@@ -644,9 +644,9 @@ namespace VDS.Pages_Shortcut
             // is left unlocked until the transaction ends just below.
             if (vb.IsTrue)
             {
-                GALBERAHexaResult r1 = VDS.Utils.VDSCore.MiddleWare.GALBERAHexa(emf.Name, emf.ActionEcu.Name, "3101ACE2");
+                GALBERAHexaResult startAce2 = VDS.Utils.VDSCore.MiddleWare.GALBERAHexa(emf.Name, emf.ActionEcu.Name, "3101ACE2");
 
-                checkResult = VDS.Utils.MiddleWareHelper.CommonCheckHexaResult(r1, emf.ActionEcu.Name);
+                checkResult = VDS.Utils.MiddleWareHelper.CommonCheckHexaResult(startAce2, emf.ActionEcu.Name);
 
                 if (checkResult != null)
                 {
@@ -656,13 +656,13 @@ namespace VDS.Pages_Shortcut
                 }
                 Thread.Sleep(3000);
 
-                GALBERAHexaResult r2 = null;
+                GALBERAHexaResult statusAce2 = null;
                 int pollsAce2 = 0;
                 do
                 {
-                    r2 = VDS.Utils.VDSCore.MiddleWare.GALBERAHexa(emf.Name, emf.ActionEcu.Name, "3103ACE2");
+                    statusAce2 = VDS.Utils.VDSCore.MiddleWare.GALBERAHexa(emf.Name, emf.ActionEcu.Name, "3103ACE2");
 
-                    checkResult = VDS.Utils.MiddleWareHelper.CommonCheckHexaResult(r2, emf.ActionEcu.Name);
+                    checkResult = VDS.Utils.MiddleWareHelper.CommonCheckHexaResult(statusAce2, emf.ActionEcu.Name);
 
                     if (checkResult != null)
                     {
@@ -677,18 +677,18 @@ namespace VDS.Pages_Shortcut
                         VDS.Utils.VDSCore.MiddleWare.SAICECUEndTransaction(emf.Name, emf.ActionEcu.Name);
                         return false;
                     }
-                } while (r2.hexaString == "7103ACE2C0");
+                } while (statusAce2.hexaString == "7103ACE2C0");
 
                 // "40" and every other reply that is not "10" give different failure texts. A
                 // negative response falls into the generic one.
-                if (r2.hexaString == "7103ACE240")
+                if (statusAce2.hexaString == "7103ACE240")
                 {
                     result = VDS.Dico.VdsString.GetVdsString(1973);
                     VDS.Utils.VDSCore.MiddleWare.SAICECUEndTransaction(emf.Name, emf.ActionEcu.Name);
                     return false;
                 }
                 // This success text differs from the one used by the other two EPB procedures.
-                if (r2.hexaString == "7103ACE210")
+                if (statusAce2.hexaString == "7103ACE210")
                 {
                     VDS.Utils.VDSCore.MiddleWare.SAICECUEndTransaction(emf.Name, emf.ActionEcu.Name);
                     VDS.Tips.FireCycle.DoFireCycle();
@@ -718,11 +718,11 @@ namespace VDS.Pages_Shortcut
             lblAccelerationSensorCalibrationMain2.Text = VDS.Dico.VdsString.GetVdsString(1493);
             lblAccelerationSensorCalibrationMain3.Text = VDS.Dico.VdsString.GetVdsString(1493);
 
-            StringBuilder strBuilder1 = new StringBuilder();
-            strBuilder1.AppendLine(VDS.Dico.VdsString.GetVdsString(1494));
-            strBuilder1.AppendLine(VDS.Dico.VdsString.GetVdsString(1495));
-            strBuilder1.AppendLine(VDS.Dico.VdsString.GetVdsString(1496));
-            lblAccelerationSensorCalibrationMesStart.Text = strBuilder1.ToString();
+            StringBuilder startText = new StringBuilder();
+            startText.AppendLine(VDS.Dico.VdsString.GetVdsString(1494));
+            startText.AppendLine(VDS.Dico.VdsString.GetVdsString(1495));
+            startText.AppendLine(VDS.Dico.VdsString.GetVdsString(1496));
+            lblAccelerationSensorCalibrationMesStart.Text = startText.ToString();
 
             vdsBtnAccelerationSensorCalibrationExit.Text = Dico.VdsString.GetVdsString(43);
             vdsBtnAccelerationSensorCalibrationNext.Text = VDS.Dico.VdsString.GetVdsString(268);
@@ -821,12 +821,12 @@ namespace VDS.Pages_Shortcut
             lblAXSensorCalibrationMain2.Text = VDS.Dico.VdsString.GetVdsString(1498);
             lblAXSensorCalibrationMain3.Text = VDS.Dico.VdsString.GetVdsString(1498);
 
-            StringBuilder strBuilder1 = new StringBuilder();
-            strBuilder1.AppendLine(VDS.Dico.VdsString.GetVdsString(1499));
-            strBuilder1.AppendLine(VDS.Dico.VdsString.GetVdsString(1500));
-            strBuilder1.AppendLine(VDS.Dico.VdsString.GetVdsString(1501));
-            strBuilder1.AppendLine(VDS.Dico.VdsString.GetVdsString(1502));
-            lblAXSensorCalibrationMsgStart.Text = strBuilder1.ToString();
+            StringBuilder startText = new StringBuilder();
+            startText.AppendLine(VDS.Dico.VdsString.GetVdsString(1499));
+            startText.AppendLine(VDS.Dico.VdsString.GetVdsString(1500));
+            startText.AppendLine(VDS.Dico.VdsString.GetVdsString(1501));
+            startText.AppendLine(VDS.Dico.VdsString.GetVdsString(1502));
+            lblAXSensorCalibrationMsgStart.Text = startText.ToString();
 
             vdsBtnAXSensorCalibrationExit.Text = Dico.VdsString.GetVdsString(43);
             vdsBtnAXSensorCalibrationNext.Text = VDS.Dico.VdsString.GetVdsString(268);
