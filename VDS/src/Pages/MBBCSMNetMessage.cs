@@ -61,30 +61,30 @@ namespace VDS.Pages
                 myTableAllParameter.Invalidate();
 
                 //输入项的列表表头
-                List<TableItem> items2 = new List<TableItem>();
-                var titem2 = new TableItem(4);
-                titem2.setText(0, "项目");
-                titem2.setText(1, "设定值");
-                titem2.setText(2, "单位");
-                titem2.setText(3, "状态");
+                List<TableItem> inputHeaderRows = new List<TableItem>();
+                var inputHeader = new TableItem(4);
+                inputHeader.setText(0, "项目");
+                inputHeader.setText(1, "设定值");
+                inputHeader.setText(2, "单位");
+                inputHeader.setText(3, "状态");
 
-                items2.Add(titem2);
+                inputHeaderRows.Add(inputHeader);
                 this.myTableInput.MyRowHeight = 32;
 
-                myTableInput.setItems(items2);
+                myTableInput.setItems(inputHeaderRows);
                 myTableInput.initRows();
                 myTableInput.Invalidate();
 
                 //输出项的列表表头
-                List<TableItem> items3 = new List<TableItem>();
-                var titem3 = new TableItem(3);
-                titem3.setText(0, "项目");
-                titem3.setText(1, "数值");
-                titem3.setText(2, "单位");
+                List<TableItem> displayHeaderRows = new List<TableItem>();
+                var displayHeader = new TableItem(3);
+                displayHeader.setText(0, "项目");
+                displayHeader.setText(1, "数值");
+                displayHeader.setText(2, "单位");
 
-                items3.Add(titem3);
+                displayHeaderRows.Add(displayHeader);
 
-                myTableDisplay.setItems(items3);
+                myTableDisplay.setItems(displayHeaderRows);
                 myTableDisplay.initRows();
                 myTableDisplay.Invalidate();
 
@@ -131,11 +131,11 @@ namespace VDS.Pages
             System.Windows.Forms.ComboBox cboItem = new System.Windows.Forms.ComboBox();
             cboItem.Name = "cbo_CloseHCS";
             var cbitems = new List<ComboBoxItem<string, string>>();
-            var cb1 = new ComboBoxItem<string, string>("0", MBBCSMBll.GetUnitLabel("no"));
-            cbitems.Add(cb1);
+            var noItem = new ComboBoxItem<string, string>("0", MBBCSMBll.GetUnitLabel("no"));
+            cbitems.Add(noItem);
 
-            var cb2 = new ComboBoxItem<string, string>("1", MBBCSMBll.GetUnitLabel("yes"));
-            cbitems.Add(cb2);
+            var yesItem = new ComboBoxItem<string, string>("1", MBBCSMBll.GetUnitLabel("yes"));
+            cbitems.Add(yesItem);
 
             cboItem.DataSource = cbitems;
             cboItem.ValueMember = "Value";
@@ -408,19 +408,19 @@ namespace VDS.Pages
                     if (can != null)
                     {
                         //查找对应的canSignalCopies
-                        var can2 = canSignalCopies.Where(p => p.UUID == can.UUID).FirstOrDefault();
-                        if (can2 != null)
+                        var signalCopy = canSignalCopies.Where(p => p.UUID == can.UUID).FirstOrDefault();
+                        if (signalCopy != null)
                         {
-                            if (!string.IsNullOrEmpty(can2.readValue))
+                            if (!string.IsNullOrEmpty(signalCopy.readValue))
                             {
-                                item.setText(1, can2.readValue);
+                                item.setText(1, signalCopy.readValue);
                             }
                             else  //该信号超过5秒没有读到
                             {
                                 // A missing value keeps the last shown text until readTime is more
                                 // than 5 seconds old. Only then is the cell blanked, so short gaps
                                 // don't flicker.
-                                if ((DateTime.Now - can2.readTime).TotalSeconds > 5)
+                                if ((DateTime.Now - signalCopy.readTime).TotalSeconds > 5)
                                 {
                                     item.setText(1, "");
                                 }

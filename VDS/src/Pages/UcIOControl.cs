@@ -634,8 +634,8 @@ namespace VDS.Pages
                     string auth;
                     string tmpXMLData, baseXMLFile;
                     int N;
-                    var err1 = VDS.A5_A5Utils.A5_A5Utils.GALBERASetSKVConf(a5Item, SecurityLevel, out tmpXMLData, out baseXMLFile, out N);
-                    if (err1.galberaResult != 0)
+                    var skvResult = VDS.A5_A5Utils.A5_A5Utils.GALBERASetSKVConf(a5Item, SecurityLevel, out tmpXMLData, out baseXMLFile, out N);
+                    if (skvResult.galberaResult != 0)
                     {
                         IsIoCntrolRunning = false;
                         using (MyMessageBox2 s = new MyMessageBox2(VdsString.GetVdsString(711) + "(2)" + "," + VdsString.GetVdsString(1945)))
@@ -929,10 +929,10 @@ namespace VDS.Pages
 
             if (txtValue.Visible)
             {
-                decimal dec = tkbMain.Maximum - tkbMain.Minimum;
-                decimal dec2 = ((tkbMain.Value - tkbMain.Minimum)) * (selectedIOControlModel.MaxValue_Num - selectedIOControlModel.MinValue_Num) / dec;
-                lblValue.Text = (selectedIOControlModel.MinValue_Num + dec2).ToString();
-                txtValue.Text = (selectedIOControlModel.MinValue_Num + dec2).ToString();
+                decimal trackRange = tkbMain.Maximum - tkbMain.Minimum;
+                decimal valueOffset = ((tkbMain.Value - tkbMain.Minimum)) * (selectedIOControlModel.MaxValue_Num - selectedIOControlModel.MinValue_Num) / trackRange;
+                lblValue.Text = (selectedIOControlModel.MinValue_Num + valueOffset).ToString();
+                txtValue.Text = (selectedIOControlModel.MinValue_Num + valueOffset).ToString();
                 // Below the middle, the box starts at the thumb, left-aligned. Otherwise it is
                 // centred on the thumb and moved left until it ends inside lblEnd. Position 40 on
                 // lefts 303 and 787 gives 303 + 484·0.4 = 496.
@@ -1001,13 +1001,13 @@ namespace VDS.Pages
         {
             if (selectedIOControlModel.ValueTable == null || selectedIOControlModel.ValueTable.Count() == 0)
             {
-                decimal temp = (e.X - 12) * (tkbMain.Maximum - tkbMain.Minimum);
-                temp = temp / (tkbMain.Width - 24);
-                int n = tkbMain.Minimum + (int)temp;//n为自定义滑块当前的值
+                decimal valueOffset = (e.X - 12) * (tkbMain.Maximum - tkbMain.Minimum);
+                valueOffset = valueOffset / (tkbMain.Width - 24);
+                int sliderValue = tkbMain.Minimum + (int)valueOffset;//sliderValue为自定义滑块当前的值
 
                 //使自定义滑块值正常显示
-                if (n >= tkbMain.Minimum && n <= tkbMain.Maximum)
-                    tkbMain.Value = n;
+                if (sliderValue >= tkbMain.Minimum && sliderValue <= tkbMain.Maximum)
+                    tkbMain.Value = sliderValue;
 
                 tkbMain_Scroll(sender, e);
             }

@@ -341,9 +341,9 @@ namespace VDS.Pages
                                         int dtcNumAll = ecu.DtcInfoArray == null ? 0 : ecu.DtcInfoArray.Length;
                                         if (ecu.DtcInfoArray != null)
                                         {
-                                            foreach (DTCInfo tmp in ecu.DtcInfoArray)
+                                            foreach (DTCInfo dtcInfo in ecu.DtcInfoArray)
                                             {
-                                                code.AppendFormat("{0},", tmp.dtcCode.code);
+                                                code.AppendFormat("{0},", dtcInfo.dtcCode.code);
                                             }
                                         }
 

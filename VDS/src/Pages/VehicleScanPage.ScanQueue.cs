@@ -79,10 +79,10 @@ namespace VDS.Pages
                     {
                         foreach (ECU e in f.EcuList)
                         {
-                            foreach (string str in e.HardwareNumberList)
+                            foreach (string hardwareNumber in e.HardwareNumberList)
                             {
                                 AXUtils.A5Utils.HdNumbers h = new AXUtils.A5Utils.HdNumbers();
-                                h.Number = str;
+                                h.Number = hardwareNumber;
                                 h.a5Path = a5Str;
                                 h.a6Path = a6Str;
                                 a5a6Path.hdNumbers.Add(h);

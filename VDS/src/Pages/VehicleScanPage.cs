@@ -397,12 +397,12 @@ namespace VDS.Pages
                 Point start = createNpoint(item.StartPoint, newBMPWidth, newBMPHeight);
                 Point end = createNpoint(item.EndPoint, newBMPWidth, newBMPHeight);
                 using (Pen canPen = new Pen(item.Color_Can, 3)) tmg.DrawLine(canPen, start, end);
-                foreach (var item1 in item.LineforEcuAndCans)
+                foreach (var link in item.LineforEcuAndCans)
                 {
 
-                    Point start1 = createNpoint(item1.Key, newBMPWidth, newBMPHeight);
-                    Point end1 = createNpoint(item1.Value, newBMPWidth, newBMPHeight);
-                    using (Pen linkPen = new Pen(Color.Red, 3)) tmg.DrawLine(linkPen, start1, end1);
+                    Point linkStart = createNpoint(link.Key, newBMPWidth, newBMPHeight);
+                    Point linkEnd = createNpoint(link.Value, newBMPWidth, newBMPHeight);
+                    using (Pen linkPen = new Pen(Color.Red, 3)) tmg.DrawLine(linkPen, linkStart, linkEnd);
                 }
             }
             e.Graphics.DrawImage(bmp, Point.Empty);
@@ -885,18 +885,18 @@ namespace VDS.Pages
                                     // The lookup key combines the family name and the ECU name,
                                     // joined by "|".
                                     string ecuName = familys[i].Name + "|" + ecuList[j].Name;
-                                    IDictionary<string, double> dictionary = null;
+                                    IDictionary<string, double> discreteToNumerical = null;
                                     if (instanceByVehicle != null)
                                     {
-                                        dictionary = instanceByVehicle.GetDictionary1(VDSCenter.Vehicle.InternalModel, ecuName, value.Name);
+                                        discreteToNumerical = instanceByVehicle.GetDictionary1(VDSCenter.Vehicle.InternalModel, ecuName, value.Name);
                                     }
-                                    if (dictionary != null)
+                                    if (discreteToNumerical != null)
                                     {
-                                        IDictionary<double, string> dictionary2 = instanceByVehicle.GetDictionary2(VDSCenter.Vehicle.InternalModel, ecuName, value.Name);
-                                        if (dictionary2 != null)
+                                        IDictionary<double, string> numericalToDiscrete = instanceByVehicle.GetDictionary2(VDSCenter.Vehicle.InternalModel, ecuName, value.Name);
+                                        if (numericalToDiscrete != null)
                                         {
                                             value.Type = ParameterValueType.Int;
-                                            value.DiscreteMapping = Factory.CreateDiscreteMapping(dictionary, dictionary2);
+                                            value.DiscreteMapping = Factory.CreateDiscreteMapping(discreteToNumerical, numericalToDiscrete);
                                         }
                                     }
                                 }

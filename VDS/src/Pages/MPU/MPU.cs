@@ -141,9 +141,9 @@ namespace VDS.Pages.MPU
                     else
                     {
                         Message = family.Name;
-                        foreach (VDS.Units.ECU item1 in family.EcuList)
+                        foreach (VDS.Units.ECU ecu in family.EcuList)
                         {
-                            Message = item1.Name;
+                            Message = ecu.Name;
                             new System.Text.StringBuilder();
                             new System.Text.StringBuilder();
                             new System.Text.StringBuilder(VDS.Utils.VDSCenter.Vehicle.VIN);

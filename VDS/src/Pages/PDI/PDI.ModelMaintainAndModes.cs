@@ -42,8 +42,8 @@ namespace VDS.Pages.PDI
         {
           // A failure here moves the DTC wizard to its failure tab (step 3). Exit is disabled
           // there, so the user can only go on with Next.
-          global::GALBERAResult result1 = VDS.Utils.VDSCore.MiddleWare.SAICECUBeginTransaction(family.Name, family.ActionEcu.Name);
-          if (VDS.Utils.MiddleWareHelper.CommonCheckResult(result1, family.ActionEcu.Name) != null)
+          global::GALBERAResult beginResult = VDS.Utils.VDSCore.MiddleWare.SAICECUBeginTransaction(family.Name, family.ActionEcu.Name);
+          if (VDS.Utils.MiddleWareHelper.CommonCheckResult(beginResult, family.ActionEcu.Name) != null)
           {
             m_iDTCStep = 3;
             result = false;

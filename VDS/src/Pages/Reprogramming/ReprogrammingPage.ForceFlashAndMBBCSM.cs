@@ -489,9 +489,9 @@ namespace VDS.Pages.Reprogramming
                 List<string> lstNetwork = new List<string>();
                 List<string> lstData = new List<string>();
 
-                int result = 0;
+                int mbbNeedToMainFrom = 0;
 
-                if (GetProgramFileFromELCMBBCSM(lstSoftware, lstNetwork, lstData, out result, "MBB", "MBB_11043000"))
+                if (GetProgramFileFromELCMBBCSM(lstSoftware, lstNetwork, lstData, out mbbNeedToMainFrom, "MBB", "MBB_11043000"))
                 {
                     List<string> lstTotalPath = new List<string>();
                     lstTotalPath.AddRange(lstSoftware);
@@ -565,9 +565,9 @@ namespace VDS.Pages.Reprogramming
                 List<string> lstNetwork2 = new List<string>();
                 List<string> lstData2 = new List<string>();
 
-                int result2 = 0;
+                int csmNeedToMainFrom = 0;
 
-                if (GetProgramFileFromELCMBBCSM(lstSoftware2, lstNetwork2, lstData2, out result2, "CSM", "CSM_11043000"))
+                if (GetProgramFileFromELCMBBCSM(lstSoftware2, lstNetwork2, lstData2, out csmNeedToMainFrom, "CSM", "CSM_11043000"))
                 {
                     List<string> lstTotalPath = new List<string>();
                     lstTotalPath.AddRange(lstSoftware2);

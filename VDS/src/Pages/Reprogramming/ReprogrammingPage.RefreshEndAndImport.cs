@@ -42,27 +42,27 @@ namespace VDS.Pages.Reprogramming
             // The vehicle must close before the hardware reset on the two named CAN channels and
             // open again after it; the 10-second wait gives the units time to come back before
             // they are addressed.
-            GALBERAResult res0 = VDSCore.MiddleWare.GALBERACloseVehicle();
-            if (res0.galberaResult == 0)
+            GALBERAResult res = VDSCore.MiddleWare.GALBERACloseVehicle();
+            if (res.galberaResult == 0)
             {
                 VDSCenter.HardwareResetOnAllCan("GEN_7DF_CANHS614", "GEN_7DF_CANHS311");
 
                 WaitAnySecond(10);
 
-                res0 = VDSCore.MiddleWare.GALBERAOpenVehicle(VDSCenter.Vehicle.InternalModel, 1);
-                if (res0.galberaResult == 0)
+                res = VDSCore.MiddleWare.GALBERAOpenVehicle(VDSCenter.Vehicle.InternalModel, 1);
+                if (res.galberaResult == 0)
                 {
 
                     try
                     {
-                        res0 = VDSCore.MiddleWare.SAICECUBeginTransaction(family.Name, family.ActionEcu.Name);
-                        if (!MiddleWareHelper.CheckResult(res0,family.ActionEcu.Name))
+                        res = VDSCore.MiddleWare.SAICECUBeginTransaction(family.Name, family.ActionEcu.Name);
+                        if (!MiddleWareHelper.CheckResult(res,family.ActionEcu.Name))
                         {
                             failed = true;
                             return;
                         }
 
-                        if (res0.galberaResult == 0)
+                        if (res.galberaResult == 0)
                         {
                             // Service request 1101 is sent without checking its result; the
                             // transaction is still closed by the finally block whether it succeeds
@@ -72,7 +72,7 @@ namespace VDS.Pages.Reprogramming
                     }
                     finally
                     {
-                        res0 = VDSCore.MiddleWare.SAICECUEndTransaction(family.Name, family.ActionEcu.Name);
+                        res = VDSCore.MiddleWare.SAICECUEndTransaction(family.Name, family.ActionEcu.Name);
                     }
 
 
@@ -84,8 +84,8 @@ namespace VDS.Pages.Reprogramming
                         return;
                     }
 
-                    res0 = VDSCore.MiddleWare.SAICECUBeginTransaction(family.Name, family.ActionEcu.Name);
-                    if (!MiddleWareHelper.CheckResult(res0,family.ActionEcu.Name))
+                    res = VDSCore.MiddleWare.SAICECUBeginTransaction(family.Name, family.ActionEcu.Name);
+                    if (!MiddleWareHelper.CheckResult(res,family.ActionEcu.Name))
                     {
                         // Past this point there is no finally block, so each early return must end
                         // the transaction by hand.
@@ -95,12 +95,12 @@ namespace VDS.Pages.Reprogramming
                     }
 
 
-                    if (res0.galberaResult == 0)
+                    if (res.galberaResult == 0)
                     {
-                        GALBERAReadDTCResult res1 = VDSCore.MiddleWare.GALBERAReadDTC(family.Name, family.ActionEcu.Name);
+                        GALBERAReadDTCResult readDtcResult = VDSCore.MiddleWare.GALBERAReadDTC(family.Name, family.ActionEcu.Name);
                         if (needCheckResult)
                         {
-                            if (!MiddleWareHelper.CheckResddtcResult(res1, family.ActionEcu.Name))
+                            if (!MiddleWareHelper.CheckResddtcResult(readDtcResult, family.ActionEcu.Name))
                             {
                                 VDSCore.MiddleWare.SAICECUEndTransaction(family.Name, family.ActionEcu.Name);
                                 failed = true;
@@ -108,11 +108,11 @@ namespace VDS.Pages.Reprogramming
                             }
                         }
 
-                        res0 = VDSCore.MiddleWare.GALBERAClearDTC(family.Name, family.ActionEcu.Name, "test");
+                        res = VDSCore.MiddleWare.GALBERAClearDTC(family.Name, family.ActionEcu.Name, "test");
 
                         if (needCheckResult)
                         {
-                            if (!MiddleWareHelper.CheckResultCTC(res0, family.ActionEcu.Name))
+                            if (!MiddleWareHelper.CheckResultCTC(res, family.ActionEcu.Name))
                             {
                                 VDSCore.MiddleWare.SAICECUEndTransaction(family.Name, family.ActionEcu.Name);
                                 failed = true;
@@ -121,7 +121,7 @@ namespace VDS.Pages.Reprogramming
                         }
 
                         // A failed clear only shows message 778 and does not set failed.
-                        if (res0.galberaResult != 0)
+                        if (res.galberaResult != 0)
                         {
                             VDSCore.ShowVDSMessageBox(VdsString.GetVdsString(778));
                         }
@@ -361,33 +361,33 @@ namespace VDS.Pages.Reprogramming
         {
             failed = false;
 
-            GALBERAResult res0 = VDSCore.MiddleWare.GALBERACloseVehicle();
-            if (res0.galberaResult == 0)
+            GALBERAResult res = VDSCore.MiddleWare.GALBERACloseVehicle();
+            if (res.galberaResult == 0)
             {
                 VDSCenter.HardwareResetOnCan();
 
                 WaitAnySecond(10);
 
-                res0 = VDSCore.MiddleWare.GALBERAOpenVehicle(VDSCenter.Vehicle.InternalModel, 1);
-                if (res0.galberaResult == 0)
+                res = VDSCore.MiddleWare.GALBERAOpenVehicle(VDSCenter.Vehicle.InternalModel, 1);
+                if (res.galberaResult == 0)
                 {
                     try
                     {
-                        res0 = VDSCore.MiddleWare.SAICECUBeginTransaction(family.Name, family.ActionEcu.Name);
-                        if (!MiddleWareHelper.CheckResult(res0, family.ActionEcu.Name))
+                        res = VDSCore.MiddleWare.SAICECUBeginTransaction(family.Name, family.ActionEcu.Name);
+                        if (!MiddleWareHelper.CheckResult(res, family.ActionEcu.Name))
                         {
                             failed = true;
                             return;
                         }
 
-                        if (res0.galberaResult == 0)
+                        if (res.galberaResult == 0)
                         {
                             VDSCore.MiddleWare.GALBERAHexa(family.Name, family.ActionEcu.Name, "1101",false);
                         }
                     }
                     finally
                     {
-                        res0 = VDSCore.MiddleWare.SAICECUEndTransaction(family.Name, family.ActionEcu.Name);
+                        res = VDSCore.MiddleWare.SAICECUEndTransaction(family.Name, family.ActionEcu.Name);
                     }
 
 
@@ -397,8 +397,8 @@ namespace VDS.Pages.Reprogramming
                         return;
                     }
 
-                    res0 = VDSCore.MiddleWare.SAICECUBeginTransaction(family.Name, family.ActionEcu.Name);
-                    if (!MiddleWareHelper.CheckResult(res0, family.ActionEcu.Name))
+                    res = VDSCore.MiddleWare.SAICECUBeginTransaction(family.Name, family.ActionEcu.Name);
+                    if (!MiddleWareHelper.CheckResult(res, family.ActionEcu.Name))
                     {
                         VDSCore.MiddleWare.SAICECUEndTransaction(family.Name, family.ActionEcu.Name);
                         failed = true;
@@ -406,14 +406,14 @@ namespace VDS.Pages.Reprogramming
                     }
  
 
-                    if (res0.galberaResult == 0)
+                    if (res.galberaResult == 0)
                     {
-                        GALBERAReadDTCResult res1 = VDSCore.MiddleWare.GALBERAReadDTC(family.Name, family.ActionEcu.Name);
+                        GALBERAReadDTCResult readDtcResult = VDSCore.MiddleWare.GALBERAReadDTC(family.Name, family.ActionEcu.Name);
                         // The same flag is tested twice, so this reads exactly as if
                         // needCheckResult were tested once.
                         if (needCheckResult&&needCheckResult)
                         {
-                            if (!MiddleWareHelper.CheckResddtcResult(res1, family.ActionEcu.Name))
+                            if (!MiddleWareHelper.CheckResddtcResult(readDtcResult, family.ActionEcu.Name))
                             {
                                 VDSCore.MiddleWare.SAICECUEndTransaction(family.Name, family.ActionEcu.Name);
                                 failed = true;
@@ -421,10 +421,10 @@ namespace VDS.Pages.Reprogramming
                             }
                         }
 
-                        res0 = VDSCore.MiddleWare.GALBERAClearDTC(family.Name, family.ActionEcu.Name, "test");
+                        res = VDSCore.MiddleWare.GALBERAClearDTC(family.Name, family.ActionEcu.Name, "test");
                         if (needCheckResult)
                         {
-                            if (!MiddleWareHelper.CheckResultCTC(res0, family.ActionEcu.Name))
+                            if (!MiddleWareHelper.CheckResultCTC(res, family.ActionEcu.Name))
                             {
                                 VDSCore.MiddleWare.SAICECUEndTransaction(family.Name, family.ActionEcu.Name);
                                 failed = true;
@@ -435,7 +435,7 @@ namespace VDS.Pages.Reprogramming
                             // This 778 message is nested inside the needCheckResult branch, so
                             // with checking off a failed clear is silent; DoWriterECUDataForEP11
                             // shows it whatever the flag.
-                            if (res0.galberaResult != 0)
+                            if (res.galberaResult != 0)
                             {
                                 VDSCore.ShowVDSMessageBox(VdsString.GetVdsString(778));
                             }
@@ -466,8 +466,8 @@ namespace VDS.Pages.Reprogramming
             }
 
 
-            GALBERAResult res0 = VDSCore.MiddleWare.SAICECUBeginTransaction(family.Name, family.ActionEcu.Name);
-            if (!MiddleWareHelper.CheckResult(res0, family.ActionEcu.Name))
+            GALBERAResult res = VDSCore.MiddleWare.SAICECUBeginTransaction(family.Name, family.ActionEcu.Name);
+            if (!MiddleWareHelper.CheckResult(res, family.ActionEcu.Name))
             {
                 errorStr = "";
 
@@ -475,17 +475,17 @@ namespace VDS.Pages.Reprogramming
                 return true;
             }
 
-            if (res0.galberaResult != 0)
+            if (res.galberaResult != 0)
             {
                 errorStr = "";
                 VDSCore.MiddleWare.SAICECUEndTransaction(family.Name, family.ActionEcu.Name);
                 return true;
             }
 
-            res0 = VDSCore.MiddleWare.GALBERAClearDTC(family.Name, family.ActionEcu.Name, "test");
+            res = VDSCore.MiddleWare.GALBERAClearDTC(family.Name, family.ActionEcu.Name, "test");
             if (needCheckResult)
             {
-                if (!MiddleWareHelper.CheckResultCTC(res0, family.ActionEcu.Name))
+                if (!MiddleWareHelper.CheckResultCTC(res, family.ActionEcu.Name))
                 {
                     VDSCore.MiddleWare.SAICECUEndTransaction(family.Name, family.ActionEcu.Name);
                     return true;
@@ -495,7 +495,7 @@ namespace VDS.Pages.Reprogramming
 
             // Only this path fills errorStr with string 778; every other early exit leaves it
             // empty.
-            if (res0.galberaResult != 0)
+            if (res.galberaResult != 0)
             {
                 errorStr = VdsString.GetVdsString(778);
                 VDSCore.MiddleWare.SAICECUEndTransaction(family.Name, family.ActionEcu.Name);
@@ -599,11 +599,11 @@ namespace VDS.Pages.Reprogramming
                 m_hEvent.Reset();
                 string fk_str = "";
                 string vin_str = "";
-                Dictionary<string, string> data2 = new Dictionary<string, string>();
-                Dictionary<string, string> data3 = new Dictionary<string, string>();
+                Dictionary<string, string> featureKeyDictionary = new Dictionary<string, string>();
+                Dictionary<string, string> vinDictionary = new Dictionary<string, string>();
 
                 ReadConfig rc = ReadConfig.Instance();
-                rc.Readconfig(VDSCenter.Vehicle.DisplayModel, out vin_str, out fk_str, out data2, out data3);
+                rc.Readconfig(VDSCenter.Vehicle.DisplayModel, out vin_str, out fk_str, out featureKeyDictionary, out vinDictionary);
                 m_strVIN = vin_str;
                 m_strFK = fk_str;
 
@@ -770,11 +770,11 @@ namespace VDS.Pages.Reprogramming
                 VDSCore.StrongLogManager.StartLog(LogComponent.FunctionType.importfile, btnImport.Text);
                 StartLog = 1;
                 // EXTractFile runs once, on a background thread.
-                Thread thread2 = new Thread(EXTractFile);
-                thread2.IsBackground = true;
-                thread2.Start();
+                Thread extractThread = new Thread(EXTractFile);
+                extractThread.IsBackground = true;
+                extractThread.Start();
                 // ImportFile1 starts only after the EXTractFile thread has finished.
-                thread2.Join();
+                extractThread.Join();
                 ImportFile1();
             }
         }

@@ -236,13 +236,13 @@ namespace VDS.Pages.Reprogramming
                         {
                         if (FamilyName == "BCU"||FamilyName=="MCU")
                         {
-                            string FamilyName1 = VDSCenter.GetFullFamilyName(family);
-                            TableItem item1 = new TableItem(2);
-                            item1.setText(0, info.IconName, TableItemType.HeadImage);
-                            item1.setText(1, FamilyName1);
-                            item1.SelectAble = true;
-                            item1.RefObject = family;
-                            Items.Add(item1);
+                            string fullFamilyName = VDSCenter.GetFullFamilyName(family);
+                            TableItem familyRow = new TableItem(2);
+                            familyRow.setText(0, info.IconName, TableItemType.HeadImage);
+                            familyRow.setText(1, fullFamilyName);
+                            familyRow.SelectAble = true;
+                            familyRow.RefObject = family;
+                            Items.Add(familyRow);
                         }
                     }
                 }
@@ -738,12 +738,12 @@ namespace VDS.Pages.Reprogramming
         {
             if (CanRestoreHardwareNumber(strFamily, strECUName, strVIN))
             {
-                StringBuilder builder = new StringBuilder();
-                StringBuilder builder2 = new StringBuilder();
-                StringBuilder builder3 = new StringBuilder();
-                if (RestoreHardwareNumber(strFamily, strECUName, builder, builder2, new StringBuilder(strVIN), builder3))
+                StringBuilder hardware = new StringBuilder();
+                StringBuilder network = new StringBuilder();
+                StringBuilder fk = new StringBuilder();
+                if (RestoreHardwareNumber(strFamily, strECUName, hardware, network, new StringBuilder(strVIN), fk))
                 {
-                    if (builder2.Length > 0)
+                    if (network.Length > 0)
                     {
                         return true;
                     }
