@@ -78,11 +78,11 @@ namespace VDS.Pages_Shortcut
                         myTabControl3.SelectTab("tabPageEMSStop6");
                         return;
                     }
-                    System.Text.StringBuilder builder2 = new System.Text.StringBuilder();
-                    builder2.AppendLine(VdsString.GetVdsString(971));
-                    builder2.AppendLine("    " + VdsString.GetVdsString(985));
-                    builder2.AppendLine("    " + VdsString.GetVdsString(986) + strMessage);
-                    this.label32.Text = builder2.ToString();
+                    System.Text.StringBuilder builder = new System.Text.StringBuilder();
+                    builder.AppendLine(VdsString.GetVdsString(971));
+                    builder.AppendLine("    " + VdsString.GetVdsString(985));
+                    builder.AppendLine("    " + VdsString.GetVdsString(986) + strMessage);
+                    this.label32.Text = builder.ToString();
                     myTabControl3.SelectTab("tabPageEMSStop7");
                     this.vdsButton3.Text = VdsString.GetVdsString(24);
                     StrongLogManager.StopLog(false);
@@ -104,11 +104,11 @@ namespace VDS.Pages_Shortcut
                         myTabControl3.SelectTab("tabPageEMSStop9");
                         return;
                     }
-                    System.Text.StringBuilder builder3 = new System.Text.StringBuilder();
-                    builder3.AppendLine(VdsString.GetVdsString(972));
-                    builder3.AppendLine("    " + VdsString.GetVdsString(985));
-                    builder3.AppendLine("    " + VdsString.GetVdsString(986) + strMessage);
-                    this.label28.Text = builder3.ToString();
+                    System.Text.StringBuilder builder = new System.Text.StringBuilder();
+                    builder.AppendLine(VdsString.GetVdsString(972));
+                    builder.AppendLine("    " + VdsString.GetVdsString(985));
+                    builder.AppendLine("    " + VdsString.GetVdsString(986) + strMessage);
+                    this.label28.Text = builder.ToString();
                     myTabControl3.SelectTab("tabPageEMSStop10");
                     this.vdsButton3.Text = VdsString.GetVdsString(24);
                     StrongLogManager.StopLog(false);
@@ -135,11 +135,11 @@ namespace VDS.Pages_Shortcut
                         StrongLogManager.StopLog(true);
                         return;
                     }
-                    System.Text.StringBuilder builder4 = new System.Text.StringBuilder();
-                    builder4.AppendLine(VdsString.GetVdsString(973));
-                    builder4.AppendLine("    " + VdsString.GetVdsString(985));
-                    builder4.AppendLine("    " + VdsString.GetVdsString(986) + strMessage);
-                    this.label33.Text = builder4.ToString();
+                    System.Text.StringBuilder builder = new System.Text.StringBuilder();
+                    builder.AppendLine(VdsString.GetVdsString(973));
+                    builder.AppendLine("    " + VdsString.GetVdsString(985));
+                    builder.AppendLine("    " + VdsString.GetVdsString(986) + strMessage);
+                    this.label33.Text = builder.ToString();
                     myTabControl3.SelectTab("tabPageEMSStop13");
                     // Success and failure both show string 836 on the button here, while the
                     // earlier failure pages show string 24.
@@ -433,10 +433,10 @@ namespace VDS.Pages_Shortcut
         
 
         /// <summary>
-        /// Shows three dialogs in order: a prompt before, a countdown of count1 seconds, and a
-        /// prompt after. count2 is not read here.
+        /// Shows three dialogs in order: a prompt before, a countdown of firstCountDown seconds,
+        /// and a prompt after. secondCountDown is not read here.
         /// </summary>
-        private void FireCycle(int count1, int count2)
+        private void FireCycle(int firstCountDown, int secondCountDown)
         {
             using (var noticeForm = new MyMessageBox8(VdsString.GetVdsString(833u)))
             {
@@ -445,7 +445,7 @@ namespace VDS.Pages_Shortcut
 
             // Must be set before the countdown form is built, because FireCountDown reads it once
             // at start.
-            maxCountDownNumber = count1;
+            maxCountDownNumber = firstCountDown;
             // countDownForm has to be set before the form starts FireCountDown, because that
             // method reaches the label and button through this field.
             using (var CountForm = countDownForm = new MyMessageBox8(VdsString.GetVdsString(199u), FireCountDown))

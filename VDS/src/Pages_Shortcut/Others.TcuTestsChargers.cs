@@ -596,16 +596,16 @@ namespace VDS.Pages_Shortcut
 
             if (rbClutch.Checked)
             {
-                StringBuilder stringBuilder2 = new StringBuilder();
-                stringBuilder2.AppendLine(VdsString.GetVdsString(1675));
-                stringBuilder2.AppendLine(VdsString.GetVdsString(1886));
-                stringBuilder2.AppendLine(VdsString.GetVdsString(1677));
-                stringBuilder2.AppendLine(VdsString.GetVdsString(1678));
-                stringBuilder2.AppendLine(VdsString.GetVdsString(1671));
-                stringBuilder2.AppendLine(VdsString.GetVdsString(1672));
-                stringBuilder2.AppendLine(VdsString.GetVdsString(1673));
-                stringBuilder2.AppendLine(VdsString.GetVdsString(1674));
-                lblTCUTestMesStart.Text = stringBuilder2.ToString();
+                StringBuilder stringBuilder = new StringBuilder();
+                stringBuilder.AppendLine(VdsString.GetVdsString(1675));
+                stringBuilder.AppendLine(VdsString.GetVdsString(1886));
+                stringBuilder.AppendLine(VdsString.GetVdsString(1677));
+                stringBuilder.AppendLine(VdsString.GetVdsString(1678));
+                stringBuilder.AppendLine(VdsString.GetVdsString(1671));
+                stringBuilder.AppendLine(VdsString.GetVdsString(1672));
+                stringBuilder.AppendLine(VdsString.GetVdsString(1673));
+                stringBuilder.AppendLine(VdsString.GetVdsString(1674));
+                lblTCUTestMesStart.Text = stringBuilder.ToString();
             }
         }
 

@@ -918,22 +918,22 @@ namespace VDS.Pages_Shortcut
             }
         }
         /// <summary>
-        /// Four modal steps in order: instruction 833, a countdown of count1 seconds, instruction
-        /// 834, a countdown of count2 seconds. countDownForm is set before each dialog opens
-        /// because FireCountDown works on it.
+        /// Four modal steps in order: instruction 833, a countdown of firstCountDown seconds,
+        /// instruction 834, a countdown of secondCountDown seconds. countDownForm is set before
+        /// each dialog opens because FireCountDown works on it.
         /// </summary>
-        private void FireCycle(int count1, int count2)
+        private void FireCycle(int firstCountDown, int secondCountDown)
         {
             using (MyMessageBox8 msgBox = new MyMessageBox8(VdsString.GetVdsString(833)))
                 MyFlatForm.showTransparentForm(msgBox);
-            maxCountDownNumber = count1;
+            maxCountDownNumber = firstCountDown;
             // maxCountDownNumber must be set before the dialog starts FireCountDown, which reads
             // it once.
             using (MyMessageBox8 countDownMsgBox = countDownForm = new MyMessageBox8(VdsString.GetVdsString(199), FireCountDown))
                 MyFlatForm.showTransparentForm(countDownMsgBox);
             using (MyMessageBox8 msgBox = new MyMessageBox8(VdsString.GetVdsString(834)))
                 MyFlatForm.showTransparentForm(msgBox);
-            maxCountDownNumber = count2;
+            maxCountDownNumber = secondCountDown;
             using (MyMessageBox8 countDownMsgBox = countDownForm = new MyMessageBox8(VdsString.GetVdsString(199), FireCountDown))
                 MyFlatForm.showTransparentForm(countDownMsgBox);
         }
