@@ -45,10 +45,10 @@ namespace VDS.Pages
 		{
 			this.InitializeComponent();
 			// Label and value columns split the width equally.
-			List<System.Windows.Forms.ColumnStyle> list = new List<System.Windows.Forms.ColumnStyle>();
-			list.Add(new System.Windows.Forms.ColumnStyle(System.Windows.Forms.SizeType.Percent, 50f));
-			list.Add(new System.Windows.Forms.ColumnStyle(System.Windows.Forms.SizeType.Percent, 50f));
-			this.vdsTable1.ColumnStyles = list;
+			List<System.Windows.Forms.ColumnStyle> columnStyles = new List<System.Windows.Forms.ColumnStyle>();
+			columnStyles.Add(new System.Windows.Forms.ColumnStyle(System.Windows.Forms.SizeType.Percent, 50f));
+			columnStyles.Add(new System.Windows.Forms.ColumnStyle(System.Windows.Forms.SizeType.Percent, 50f));
+			this.vdsTable1.ColumnStyles = columnStyles;
 			if (VDSCenter.Vehicle != null && VDSCenter.Vehicle.OperationFamily != null)
 			{
 				this.labelPath.Text = VDSCenter.Vehicle.OperationFamily.Name + ">ECU" + VdsString.GetVdsString(242u);
@@ -124,7 +124,7 @@ namespace VDS.Pages
 			if (this.tempFamily == null || this.preECU == null || this.tempFamily.Name != VDSCenter.Vehicle.OperationFamily.Name || this.preECU.Name != VDSCenter.Vehicle.OperationFamily.ActionEcu.Name)
 			{
 				this.vdsTable1.Table.Clear();
-				List<TableItem> list = new List<TableItem>();
+				List<TableItem> rows = new List<TableItem>();
 				// Parameters from GetA5ECUIDInfo are added to the screen held in Screens itself,
 				// so later visits to the same screen skip this branch.
 				if (screenP.DataParameters.Count == 0)
@@ -148,9 +148,9 @@ namespace VDS.Pages
 					// Column 0 holds the label and column 1 the value; the two leading spaces
 					// indent both.
 					tableItem.setText(0, "  " + labelValues[0]);
-					list.Add(tableItem);
+					rows.Add(tableItem);
 				}
-				this.vdsTable1.Table.setItems(list);
+				this.vdsTable1.Table.setItems(rows);
 				this.tempFamily = VDSCenter.Vehicle.OperationFamily;
 				this.preECU = VDSCenter.Vehicle.OperationFamily.ActionEcu;
 			}
@@ -215,7 +215,7 @@ namespace VDS.Pages
 					{
 						screenP = screens[screenName];
 					}
-					List<TableItem> list = new List<TableItem>();
+					List<TableItem> rows = new List<TableItem>();
 					// Gateway and body-controller firewalls must be set up before the transaction
 					// opens; without the new firewall check only the BCM pair is opened.
 					if (FirewallAttributeInA2.CheckDoNewFirewall())
@@ -317,7 +317,7 @@ namespace VDS.Pages
 							// reads log "".
 							ecuParameters.parameterValue = tableItem.getText(1);
 							logForVehicleDiagnosis.ecuParameters.Add(ecuParameters);
-							list.Add(tableItem);
+							rows.Add(tableItem);
 						}
 						catch (System.Exception ex)
 						{
@@ -333,7 +333,7 @@ namespace VDS.Pages
 					tempFamily = VDSCenter.Vehicle.OperationFamily;
 					openFamilyName = null;
 					VDSCore.MiddleWare.SAICECUEndTransaction(name, VDSCenter.Vehicle.OperationFamily.ActionEcu.Name);
-					ThreadSafetyUIHelper.SetTableItems(this.vdsTable1.Table, list);
+					ThreadSafetyUIHelper.SetTableItems(this.vdsTable1.Table, rows);
 				}
 			}
 			catch (System.Exception ex)

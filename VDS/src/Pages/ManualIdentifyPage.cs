@@ -150,22 +150,22 @@ namespace VDS.Pages
 
             // The model is looked up by name within the selected country and brand only. A later
             // match in document order overwrites dispModel.
-            foreach (XElement child1 in root.Elements("country"))
+            foreach (XElement country in root.Elements("country"))
             {
-                if (child1.Attribute("name").Value != defines[0])
+                if (country.Attribute("name").Value != defines[0])
                     continue;
-                foreach (XElement child2 in child1.Elements("brand"))
+                foreach (XElement brand in country.Elements("brand"))
                 {
-                    if (child2.Attribute("name").Value != defines[1])
+                    if (brand.Attribute("name").Value != defines[1])
                         continue;
-                    foreach (XElement child3 in child2.Elements("model"))
+                    foreach (XElement model in brand.Elements("model"))
                     {
-                        if (child3.Attribute("name").Value == defines[2])
+                        if (model.Attribute("name").Value == defines[2])
                         {
-                            dispModel = child3.Attribute("modelName").Value;
+                            dispModel = model.Attribute("modelName").Value;
                             actualModel = null;
-                            if (child3.Attribute("ActualModel") != null)
-                                actualModel = child3.Attribute("ActualModel").Value;
+                            if (model.Attribute("ActualModel") != null)
+                                actualModel = model.Attribute("ActualModel").Value;
                         }
                     }
                 }

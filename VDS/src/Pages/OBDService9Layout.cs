@@ -202,9 +202,9 @@ namespace VDS.Pages
                 // A heading row is added first. IP22EUD reports have no heading and no ratio rows.
                 if (VDSCenter.Vehicle.InternalModel != "IP22EUD")
                 {
-                    DataRow dr1 = OBDInfoTable.NewRow();
-                    dr1[0] = VdsString.GetVdsString(3190);
-                    OBDInfoTable.Rows.Add(dr1);
+                    DataRow headingRow = OBDInfoTable.NewRow();
+                    headingRow[0] = VdsString.GetVdsString(3190);
+                    OBDInfoTable.Rows.Add(headingRow);
                 }
                 if (mode9_item.msgCnt > 0) //field name
                 {
@@ -222,12 +222,12 @@ namespace VDS.Pages
                             // "N/A".
                             if (loop % 2 != 0 && loop != 1)
                             {
-                                DataRow dr2 = OBDInfoTable.NewRow();
+                                DataRow ratioRow = OBDInfoTable.NewRow();
                                 // Report ratio rows use the space-padded label, while the
                                 // on-screen table uses the bare string aligned right.
-                                dr2[0] = strParamterRatio;
-                                dr2[1] = mode9_item.OBD_Msg_item[loop].Ratio;
-                                OBDInfoTable.Rows.Add(dr2);
+                                ratioRow[0] = strParamterRatio;
+                                ratioRow[1] = mode9_item.OBD_Msg_item[loop].Ratio;
+                                OBDInfoTable.Rows.Add(ratioRow);
                             }
                         }
                     }
@@ -391,11 +391,11 @@ namespace VDS.Pages
                         // from 3 up. IP22EUD items carry no ratio, so they get none.
                         if (loop % 2 != 0 && loop != 1)
                         {
-                            TableItem tmpTn2 = new TableItem(2);
+                            TableItem ratioItem = new TableItem(2);
                             tmpTn.TextAlign = ContentAlignment.MiddleLeft;
-                            tmpTn2.setText(0, VdsString.GetVdsString(3237), ContentAlignment.MiddleRight);
-                            tmpTn2.setText(1, mode9_item.OBD_Msg_item[loop].Ratio, ContentAlignment.MiddleLeft);
-                            tempTable.Add(tmpTn2);
+                            ratioItem.setText(0, VdsString.GetVdsString(3237), ContentAlignment.MiddleRight);
+                            ratioItem.setText(1, mode9_item.OBD_Msg_item[loop].Ratio, ContentAlignment.MiddleLeft);
+                            tempTable.Add(ratioItem);
                         }
                     }
                 }

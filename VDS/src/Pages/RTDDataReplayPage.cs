@@ -29,11 +29,11 @@ namespace VDS.Pages
             btnBack.Click += (s, e) =>
             {
                 rtdControl.Stop();
-                RealtimeReplayPage list = Parent as RealtimeReplayPage;
+                RealtimeReplayPage replayPage = Parent as RealtimeReplayPage;
                 Parent.Controls.Remove(this);
-                if (list != null)
+                if (replayPage != null)
                 {
-                    list.ChangeThePage(true);
+                    replayPage.ChangeThePage(true);
                 }
             };
             Controls.Add(rtdControl);

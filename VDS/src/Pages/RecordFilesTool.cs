@@ -110,9 +110,9 @@ namespace VDS.Pages
             // "4142" gives "AB".
             for (int i = 0; i < sexteenStr.Length / 2; i++)
             {
-                int n = HexStr2Dec(sexteenStr.Substring(i * 2, 2));
+                int charCode = HexStr2Dec(sexteenStr.Substring(i * 2, 2));
                 // 十六进制整型被编码的字符数
-                sb.Append(Convert.ToChar(n).ToString().Trim());
+                sb.Append(Convert.ToChar(charCode).ToString().Trim());
             }
             return sb.ToString();
         }

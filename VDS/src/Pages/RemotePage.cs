@@ -1638,10 +1638,10 @@ namespace VDS.Pages
                 VdsBtn_Add_Next.Enabled = false;
                 VdsBtn_Add_Quit.Enabled = false;
                 #region 数据预处理
-                Remote remote1 = _remotes.First(r => r.State == Remote.States.New);
+                Remote newStateRemote = _remotes.First(r => r.State == Remote.States.New);
 
                 Remote remote = new Remote();
-                remote.SlotNO = remote1.SlotNO;
+                remote.SlotNO = newStateRemote.SlotNO;
                 // The first barcode needs 15 characters and the second 14; character 0 of the
                 // first is not used. With first = X + 111111 + 222222 + 33 and second = 14
                 // characters S, BaseCode is 111111, WindowsCode is 222222 and ClipherKey is 33

@@ -33,13 +33,13 @@ namespace VDS.Pages.MPU
         {
             // Binds the port of the setting on the local host IP. On Windows, HttpListener needs administrator
             // rights or a URL reservation for this.
-            string item = string.Format("http://{0}:{1}/", MPUPPFControl.LocalHostIP.ToString(), MPUPPFControl.HttpPort);
+            string prefix = string.Format("http://{0}:{1}/", MPUPPFControl.LocalHostIP.ToString(), MPUPPFControl.HttpPort);
             listener.AuthenticationSchemes = AuthenticationSchemes.Anonymous;
             // Keeps the same prefix from being added again when another instance is built over the
             // shared listener.
-            if (!listener.Prefixes.Contains(item))
+            if (!listener.Prefixes.Contains(prefix))
             {
-                listener.Prefixes.Add(item);
+                listener.Prefixes.Add(prefix);
             }
         }
 
@@ -56,7 +56,7 @@ namespace VDS.Pages.MPU
         {
             try
             {
-                string item = string.Format("http://{0}:{1}/", MPUPPFControl.LocalHostIP.ToString(),
+                string prefix = string.Format("http://{0}:{1}/", MPUPPFControl.LocalHostIP.ToString(),
                     MPUPPFControl.HttpPort);
                 if (this._isStarted)
                 {
@@ -67,13 +67,13 @@ namespace VDS.Pages.MPU
                 CommonEvent.WriteLog(0, "SIPS MPU flash Server Start.......", LogKind.Message,
                     MPUPPFControl.ECUName);
                 CommonEvent.WriteLog(0, "listen address:", LogKind.Message, MPUPPFControl.ECUName);
-                CommonEvent.WriteLog(0, "accept client access in......" + item, LogKind.Message,
+                CommonEvent.WriteLog(0, "accept client access in......" + prefix, LogKind.Message,
                     MPUPPFControl.ECUName);
                 if (HttpServerClass.listener.IsListening)
                 {
                     try
                     {
-                        CommonEvent.WriteLog(0, "accept client access in......" + item, LogKind.Message,
+                        CommonEvent.WriteLog(0, "accept client access in......" + prefix, LogKind.Message,
                             MPUPPFControl.ECUName);
                         CommonEvent.WriteLog(0, "get client request", LogKind.Message, MPUPPFControl.ECUName);
                         // Only one context is pending at a time; the callback re-arms it after
@@ -139,7 +139,7 @@ namespace VDS.Pages.MPU
                     {
                         new List<string>();
                         string json = string.Empty;
-                        List<JObjectModule> item = new List<JObjectModule>();
+                        List<JObjectModule> modules = new List<JObjectModule>();
                         foreach (MPUFileInfo info in this.PackgInfolist)
                         {
                             // Every package gets the same task ID.
@@ -151,9 +151,9 @@ namespace VDS.Pages.MPU
                                 ModuleID = Path.GetExtension(info.Filename).Trim(new char[] { '.' }),
                                 URL = info.URL
                             };
-                            item.Add(module);
+                            modules.Add(module);
                         }
-                        json = JsonConvert.SerializeObject(item, Formatting.Indented);
+                        json = JsonConvert.SerializeObject(modules, Formatting.Indented);
                         writer.Write(json);
                         writer.Flush();
                         writer.Close();

@@ -272,21 +272,21 @@ namespace VDS.Pages.MPU
             {
                 foreach (string filepath in MpuFileList)
                 {
-                    FileInfo info1 = new FileInfo(filepath);
-                    MPUFileInfo s = new MPUFileInfo
+                    FileInfo fileInfo = new FileInfo(filepath);
+                    MPUFileInfo mpuFile = new MPUFileInfo
                     {
                         FilePath = filepath,
-                        Filename = info1.Name,
-                        Fileinfo = info1,
+                        Filename = fileInfo.Name,
+                        Fileinfo = fileInfo,
                         Port = HttpPort,
                         IPaddress = MpuIPAddress,
                         TaskId = 0,
                         ServerIP = LocalHostIP.GetAddressBytes(),
                         ServerMac = PhysicalMacAddress.GetAddressBytes(),
                         Process = -1,
-                        oneFilePackageSize = info1.Length
+                        oneFilePackageSize = fileInfo.Length
                     };
-                    MPUFileListInfo.Add(s);
+                    MPUFileListInfo.Add(mpuFile);
                 }
             }
         }

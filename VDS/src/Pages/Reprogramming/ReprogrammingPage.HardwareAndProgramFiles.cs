@@ -491,32 +491,32 @@ namespace VDS.Pages.Reprogramming
                                             {
                                                 assembly.VolcanoAssemblyNumber = childNode.Attributes["volcanoAssemblyNumber"].Value;
                                             }
-                                            var fatherNode2 = childNode.FirstChild;
+                                            var filesNode = childNode.FirstChild;
                                             // Elements are counted first so the array is sized
                                             // exactly. Non-element children get no slot.
                                             int i = 0;
-                                            foreach (XmlNode itemNode2 in fatherNode2.ChildNodes)
+                                            foreach (XmlNode fileNode in filesNode.ChildNodes)
                                             {
-                                                if (itemNode2.NodeType == XmlNodeType.Element)
+                                                if (fileNode.NodeType == XmlNodeType.Element)
                                                 {
                                                     i++;
                                                 }
                                             }
-                                            VDS.Units.file[] fileList2 = new VDS.Units.file[i];
+                                            VDS.Units.file[] assemblyFiles = new VDS.Units.file[i];
                                             int j = 0;
-                                            foreach (XmlNode itemNode2 in fatherNode2.ChildNodes)//遍历第二步子节点的子节点，文件名路径名
+                                            foreach (XmlNode fileNode in filesNode.ChildNodes)//遍历第二步子节点的子节点，文件名路径名
                                             {
-                                                if (itemNode2.NodeType == XmlNodeType.Element)
+                                                if (fileNode.NodeType == XmlNodeType.Element)
                                                 {
-                                                    fileList2[j] = new VDS.Units.file();
-                                                    fileList2[j].Description = itemNode2.Attributes["description"].Value;
-                                                    fileList2[j].filename = itemNode2.Attributes["filename"].Value;
-                                                    fileList2[j].AssignAttribute_FileType(itemNode2.Attributes["type"].Value);
-                                                    fileList2[j].partNumber = itemNode2.Attributes["partNumber"].Value;
+                                                    assemblyFiles[j] = new VDS.Units.file();
+                                                    assemblyFiles[j].Description = fileNode.Attributes["description"].Value;
+                                                    assemblyFiles[j].filename = fileNode.Attributes["filename"].Value;
+                                                    assemblyFiles[j].AssignAttribute_FileType(fileNode.Attributes["type"].Value);
+                                                    assemblyFiles[j].partNumber = fileNode.Attributes["partNumber"].Value;
                                                     j++;
                                                 }
                                             }
-                                            assembly.AssemblyFiles = fileList2;
+                                            assembly.AssemblyFiles = assemblyFiles;
                                             ecuAssembly = assembly;
 
                                             // Only report entries with Range "M" are accepted, and

@@ -26,7 +26,7 @@ namespace VDS.Pages.Reprogramming
             Dictionary<string,string> log_AssemblyNumber_DataList = new Dictionary<string, string>();
             log_AssemblyNumber_DataList.Add("AssemblyNumber", log_AssemblyNumber);
             // When the SKIPFlash setting is true, the download and its follow-up steps are
-            // skipped. The run then goes straight to the success path below, because b stays
+            // skipped. The run then goes straight to the success path below, because runFailed stays
             // false.
             bool para2=false;
             try
@@ -40,9 +40,9 @@ namespace VDS.Pages.Reprogramming
                 para2 = false;
             }
 
-            // b means the run failed. It is set on any error and sends the user to the failure
-            // path after the loop.
-            bool b = false;
+            // runFailed is set on any error and sends the user to the failure path after the
+            // loop.
+            bool runFailed = false;
             // The main form stays disabled until the end of this method. The early return when the
             // device drops out re-enables it before returning.
             ThreadSafetyUIHelper.ChangeControlEnable(VDSCenter.VDSForm, false);
@@ -87,7 +87,7 @@ namespace VDS.Pages.Reprogramming
             // is marked failed and no download is configured.
             if (!ClearDtcOfIP24HCU(ecu, out error))
             {
-                b = true;
+                runFailed = true;
                 VDSCore.ShowVDSMessageBox(error);
             }
             else
@@ -127,7 +127,7 @@ namespace VDS.Pages.Reprogramming
                 // Polls the manager about every 3.1 seconds: a 3 s wait plus a 100 ms pause in
                 // each branch. The loop ends only on an error, a failed status check, or
                 // completion (proportion above 100).
-                while (!b)
+                while (!runFailed)
                 {
                     Thread.Sleep(3000);
                     // 查询下载状态
@@ -139,7 +139,7 @@ namespace VDS.Pages.Reprogramming
                     if (!MiddleWareHelper.CheckGALBERADownloadStatus(sta, refreshInfo.ECUName))
                     {
                         VDSCore.MiddleWare.SAICECUEndTransaction(ecu.Family.Name, ((Family)ecu.Family).ActionEcu.Name);
-                        b = true;
+                        runFailed = true;
                         break;
                     }
                     else
@@ -192,7 +192,7 @@ namespace VDS.Pages.Reprogramming
                                         // models, the ECU family. Each case runs only when the
                                         // vehicle holds a family with the same name as the
                                         // reprogrammed ECU's. Families not listed under a model
-                                        // get no follow-up, and b stays false.
+                                        // get no follow-up, and runFailed stays false.
                                         switch (VDSCenter.Vehicle.InternalModel)
                                         {
                                             #region 车型
@@ -202,24 +202,24 @@ namespace VDS.Pages.Reprogramming
                                                 {
                                                     family = VDSCenter.Vehicle[ecu.Family.Name];
                                                     // The DoRefreshEnd variants return true on success,
-                                                    // so their result is negated into b. The DoWriter
+                                                    // so their result is negated into runFailed. The DoWriter
                                                     // variants report failure through their out
                                                     // parameter.
-                                                    b = !DoRefreshEndMG3SW(family);
+                                                    runFailed = !DoRefreshEndMG3SW(family);
                                                 }
                                                 break;
                                             case "MG708":
                                                 if (VDSCenter.Vehicle[ecu.Family.Name] != null && VDSCenter.Vehicle[ecu.Family.Name].Name == ecu.Family.Name)
                                                 {
                                                     family = VDSCenter.Vehicle[ecu.Family.Name];
-                                                    b = !DoRefreshEndMG708(family);
+                                                    runFailed = !DoRefreshEndMG708(family);
                                                 }
                                                 break;
                                             case "MG709":
                                                 if (VDSCenter.Vehicle[ecu.Family.Name] != null && VDSCenter.Vehicle[ecu.Family.Name].Name == ecu.Family.Name)
                                                 {
                                                     family = VDSCenter.Vehicle[ecu.Family.Name];
-                                                    b = !DoRefreshEndMG709(family);
+                                                    runFailed = !DoRefreshEndMG709(family);
 
                                                 }
                                                 break;
@@ -227,14 +227,14 @@ namespace VDS.Pages.Reprogramming
                                                 if (VDSCenter.Vehicle[ecu.Family.Name] != null && VDSCenter.Vehicle[ecu.Family.Name].Name == ecu.Family.Name)
                                                 {
                                                     family = VDSCenter.Vehicle[ecu.Family.Name];
-                                                    b = !DoRefreshEndMG7L(family);
+                                                    runFailed = !DoRefreshEndMG7L(family);
                                                 }
                                                 break;
                                             case "BP11":
                                                 if (VDSCenter.Vehicle[ecu.Family.Name] != null && VDSCenter.Vehicle[ecu.Family.Name].Name == ecu.Family.Name)
                                                 {
                                                     family = VDSCenter.Vehicle[ecu.Family.Name];
-                                                    b = !DoRefreshEndBP11(family);
+                                                    runFailed = !DoRefreshEndBP11(family);
                                                 }
                                                 break;
                                             case "BP13":
@@ -244,21 +244,21 @@ namespace VDS.Pages.Reprogramming
                                                         if (VDSCenter.Vehicle[ecu.Family.Name] != null && VDSCenter.Vehicle[ecu.Family.Name].Name == ecu.Family.Name)
                                                         {
                                                             family = VDSCenter.Vehicle[ecu.Family.Name];
-                                                            DoWriterECUData(family, out b);
+                                                            DoWriterECUData(family, out runFailed);
                                                         }
                                                         break;
                                                     case "HCU":
                                                         if (VDSCenter.Vehicle[ecu.Family.Name] != null && VDSCenter.Vehicle[ecu.Family.Name].Name == ecu.Family.Name)
                                                         {
                                                             family = VDSCenter.Vehicle[ecu.Family.Name];
-                                                            doWriterHcuData(sta, family, out b);
+                                                            doWriterHcuData(sta, family, out runFailed);
                                                         }
                                                         break;
                                                     case "EMS":
                                                         if (VDSCenter.Vehicle[ecu.Family.Name] != null && VDSCenter.Vehicle[ecu.Family.Name].Name == ecu.Family.Name)
                                                         {
                                                             family = VDSCenter.Vehicle[ecu.Family.Name];
-                                                            DoWriterECUData(family, out b);
+                                                            DoWriterECUData(family, out runFailed);
                                                         }
                                                         break;
                                                     // On BP13, BCU and MCU reflashes run their follow-up
@@ -269,7 +269,7 @@ namespace VDS.Pages.Reprogramming
                                                         if (VDSCenter.Vehicle["HCU"] != null && VDSCenter.Vehicle["HCU"].Name != null)
                                                         {
                                                             family = VDSCenter.Vehicle["HCU"];
-                                                            DoWriterECUData_New(sta, family, out b);
+                                                            DoWriterECUData_New(sta, family, out runFailed);
                                                         }
                                                         break;
                                                 }
@@ -283,7 +283,7 @@ namespace VDS.Pages.Reprogramming
                                                         if (VDSCenter.Vehicle[ecu.Family.Name] != null && VDSCenter.Vehicle[ecu.Family.Name].Name == ecu.Family.Name)
                                                         {
                                                             family = VDSCenter.Vehicle[ecu.Family.Name];
-                                                            DoWriterECUData(family, out b);
+                                                            DoWriterECUData(family, out runFailed);
                                                         }
                                                         break;
                                                 }
@@ -298,7 +298,7 @@ namespace VDS.Pages.Reprogramming
                                                         if (VDSCenter.Vehicle[ecu.Family.Name] != null && VDSCenter.Vehicle[ecu.Family.Name].Name == ecu.Family.Name)
                                                         {
                                                             family = VDSCenter.Vehicle[ecu.Family.Name];
-                                                            DoWriterECUData(family, out b);
+                                                            DoWriterECUData(family, out runFailed);
                                                         }
                                                         break;
                                                 }
@@ -312,7 +312,7 @@ namespace VDS.Pages.Reprogramming
                                                         if (VDSCenter.Vehicle[ecu.Family.Name] != null && VDSCenter.Vehicle[ecu.Family.Name].Name == ecu.Family.Name)
                                                         {
                                                             family = VDSCenter.Vehicle[ecu.Family.Name];
-                                                            DoWriterECUData(family, out b);
+                                                            DoWriterECUData(family, out runFailed);
                                                         }
                                                         break;
                                                 }
@@ -326,7 +326,7 @@ namespace VDS.Pages.Reprogramming
                                                         if (VDSCenter.Vehicle[ecu.Family.Name] != null && VDSCenter.Vehicle[ecu.Family.Name].Name == ecu.Family.Name)
                                                         {
                                                             family = VDSCenter.Vehicle[ecu.Family.Name];
-                                                            DoWriterECUData(family, out b);
+                                                            DoWriterECUData(family, out runFailed);
                                                         }
                                                         break;
                                                 }
@@ -336,7 +336,7 @@ namespace VDS.Pages.Reprogramming
                                                 if (VDSCenter.Vehicle[ecu.Family.Name] != null && VDSCenter.Vehicle[ecu.Family.Name].Name == ecu.Family.Name)
                                                 {
                                                     family = VDSCenter.Vehicle[ecu.Family.Name];
-                                                    b = !DoRefreshEnd(family);
+                                                    runFailed = !DoRefreshEnd(family);
                                                 }
 
                                                 break;
@@ -360,7 +360,7 @@ namespace VDS.Pages.Reprogramming
                                                         if (VDSCenter.Vehicle[ecu.Family.Name] != null && VDSCenter.Vehicle[ecu.Family.Name].Name == ecu.Family.Name)
                                                         {
                                                             family = VDSCenter.Vehicle[ecu.Family.Name];
-                                                            DoWriterECUDataForEP11(family, out b);
+                                                            DoWriterECUDataForEP11(family, out runFailed);
                                                         }
                                                         break;
                                                 }
@@ -372,16 +372,16 @@ namespace VDS.Pages.Reprogramming
                                                 if (VDSCenter.Vehicle[ecu.Family.Name] != null && VDSCenter.Vehicle[ecu.Family.Name].Name == ecu.Family.Name)
                                                 {
                                                     family = VDSCenter.Vehicle[ecu.Family.Name];
-                                                    DoWriterECUData(family, out b);
+                                                    DoWriterECUData(family, out runFailed);
                                                 }
                                                 break;
                                             case "IP21MCE":
                                                 if (VDSCenter.Vehicle[ecu.Family.Name] != null && VDSCenter.Vehicle[ecu.Family.Name].Name == ecu.Family.Name)
                                                 {
                                                     family = VDSCenter.Vehicle[ecu.Family.Name];
-                                                    // The return value is assigned to b after the call,
+                                                    // The return value is assigned to runFailed after the call,
                                                     // so it replaces whatever the out parameter set.
-                                                    b = DoWriterECUData4IP21MCE(sta, family, out msg, out b);
+                                                    runFailed = DoWriterECUData4IP21MCE(sta, family, out msg, out runFailed);
                                                 }
                                                 break;
                                             case "IP22EUD":
@@ -389,35 +389,35 @@ namespace VDS.Pages.Reprogramming
                                                 if (VDSCenter.Vehicle[ecu.Family.Name] != null && VDSCenter.Vehicle[ecu.Family.Name].Name == ecu.Family.Name)
                                                 {
                                                     family = VDSCenter.Vehicle[ecu.Family.Name];
-                                                    b = !DoRefreshEnd(family);
+                                                    runFailed = !DoRefreshEnd(family);
                                                 }
                                                 break;
                                             case "IP2X_TT":
                                                 if (VDSCenter.Vehicle[ecu.Family.Name] != null && VDSCenter.Vehicle[ecu.Family.Name].Name == ecu.Family.Name)
                                                 {
                                                     family = VDSCenter.Vehicle[ecu.Family.Name];
-                                                    b = !DoRefreshEnd(family);
+                                                    runFailed = !DoRefreshEnd(family);
                                                 }
                                                 break;
                                             case "IP2XMY13":
                                                 if (VDSCenter.Vehicle[ecu.Family.Name] != null && VDSCenter.Vehicle[ecu.Family.Name].Name == ecu.Family.Name)
                                                 {
                                                     family = VDSCenter.Vehicle[ecu.Family.Name];
-                                                    DoWriterECUData(family, out b);
+                                                    DoWriterECUData(family, out runFailed);
                                                 }
                                                 break;
                                             case "IS12_18T":
                                                 if (VDSCenter.Vehicle[ecu.Family.Name] != null && VDSCenter.Vehicle[ecu.Family.Name].Name == ecu.Family.Name)
                                                 {
                                                     family = VDSCenter.Vehicle[ecu.Family.Name];
-                                                    DoWriterECUData(family, out b);
+                                                    DoWriterECUData(family, out runFailed);
                                                 }
                                                 break;
                                             case "ZP11MY13":
                                                 if (VDSCenter.Vehicle[ecu.Family.Name] != null && VDSCenter.Vehicle[ecu.Family.Name].Name == ecu.Family.Name)
                                                 {
                                                     family = VDSCenter.Vehicle[ecu.Family.Name];
-                                                    b = !DoRefreshEnd(family);
+                                                    runFailed = !DoRefreshEnd(family);
                                                 }
                                                 break;
                                             case "AP13_NSE":
@@ -426,7 +426,7 @@ namespace VDS.Pages.Reprogramming
                                                 if (VDSCenter.Vehicle[ecu.Family.Name] != null && VDSCenter.Vehicle[ecu.Family.Name].Name == ecu.Family.Name)
                                                 {
                                                     family = VDSCenter.Vehicle[ecu.Family.Name];
-                                                    b = !DoRefreshEnd(family);
+                                                    runFailed = !DoRefreshEnd(family);
                                                 }
                                                 break;
                                             case "IP22EU":
@@ -438,7 +438,7 @@ namespace VDS.Pages.Reprogramming
                                                         if (VDSCenter.Vehicle[ecu.Family.Name] != null && VDSCenter.Vehicle[ecu.Family.Name].Name == ecu.Family.Name)
                                                         {
                                                             family = VDSCenter.Vehicle[ecu.Family.Name];
-                                                            DoWriterECUData(family, out b);
+                                                            DoWriterECUData(family, out runFailed);
                                                         }
                                                         break;
                                                 }
@@ -447,14 +447,14 @@ namespace VDS.Pages.Reprogramming
                                                 if (VDSCenter.Vehicle[ecu.Family.Name] != null && VDSCenter.Vehicle[ecu.Family.Name].Name == ecu.Family.Name)
                                                 {
                                                     family = VDSCenter.Vehicle[ecu.Family.Name];
-                                                    DoWriterECUData(family, out b);
+                                                    DoWriterECUData(family, out runFailed);
                                                 }
                                                 break;
                                             case "IP2XM2":
                                                 if (VDSCenter.Vehicle[ecu.Family.Name] != null && VDSCenter.Vehicle[ecu.Family.Name].Name == ecu.Family.Name)
                                                 {
                                                     family = VDSCenter.Vehicle[ecu.Family.Name];
-                                                    b = !DoRefreshEnd(family);
+                                                    runFailed = !DoRefreshEnd(family);
                                                 }
                                                 break;
                                                 #endregion
@@ -476,7 +476,7 @@ namespace VDS.Pages.Reprogramming
                                     // Exceptions in the follow-up are shown and mark the run
                                     // failed, and the loop still exits through the break.
                                     MessageBox.Show(exception.Message);
-                                    b = true;
+                                    runFailed = true;
                                 }
 
                                 break;
@@ -488,10 +488,10 @@ namespace VDS.Pages.Reprogramming
                         else
                         {
                             // A nonzero error code marks the run failed. The loop stops on its
-                            // next test of b, and the code and description are kept in msg.
+                            // next test of runFailed, and the code and description are kept in msg.
                             ThreadSafetyUIHelper.ChangeControlText(this.labelProgressInfo, VDS.Dico.VdsString.GetVdsString(324) + "。Error Code = " + sta.errorCode + ". " + sta.description);
                             Thread.Sleep(100);
-                            b = true;
+                            runFailed = true;
                             msg = "Error : " + sta.errorCode + ", " + sta.description;
 
                         }
@@ -505,7 +505,7 @@ namespace VDS.Pages.Reprogramming
             ThreadSafetyUIHelper.ChangeControlEnable(btnImport, true);
             Thread.Sleep(100);
             // On failure, goes to the failure page and then resets the program-and-code tabs.
-            if (b)
+            if (runFailed)
             {
                 Thread.Sleep(100);
                 Go27Fmain();
