@@ -131,10 +131,10 @@ namespace VDS.Pages_New
                 emsSAConf.iSeedLength = Convert.ToUInt32(emsInfo.SecurityProperty.SeedLength);
                 emsSAConf.iAlgrithmNumber = Convert.ToUInt32(emsInfo.SecurityProperty.AlgorithmNum);
 
-                SecurityProperty cc = ReprogrammingInfoHelpler.GetMatchInfoSecurityAccess(bcmFamily.Name, bcmECU.Name);
-                SecurityProperty cc1 = ReprogrammingInfoHelpler.GetMatchInfoSecurityAccess(emsFamily.Name, emsECU.Name);
+                SecurityProperty bcmSecurity = ReprogrammingInfoHelpler.GetMatchInfoSecurityAccess(bcmFamily.Name, bcmECU.Name);
+                SecurityProperty emsSecurity = ReprogrammingInfoHelpler.GetMatchInfoSecurityAccess(emsFamily.Name, emsECU.Name);
 
-                if (cc == null || cc1 == null)
+                if (bcmSecurity == null || emsSecurity == null)
                 {
                     GotoBackAuthoInfo();
                     return;
@@ -150,9 +150,9 @@ namespace VDS.Pages_New
 
                 //设置期望计数值
                 VDSCore.MiddleWare.SAICECUBeginTransaction(bcmFamily.Name, bcmECU.Name, true, true);
-                bcmECU.SetSecurityProperty(cc);
-                cc = bcmInfo.SecurityProperty;
-                if (!bcmECU.SetSeedKey(cc))
+                bcmECU.SetSecurityProperty(bcmSecurity);
+                bcmSecurity = bcmInfo.SecurityProperty;
+                if (!bcmECU.SetSeedKey(bcmSecurity))
                 {
                     VDSCore.MiddleWare.SAICECUEndTransaction(bcmFamily.Name, bcmECU.Name);
                     GotoBackAuthoInfo();
@@ -176,8 +176,8 @@ namespace VDS.Pages_New
                 VDSCore.MiddleWare.SAICECUEndTransaction(bcmFamily.Name, bcmECU.Name);
 
                 VDSCore.MiddleWare.SAICECUBeginTransaction(emsFamily.Name, emsECU.Name, true, true);
-                cc1 = emsInfo.SecurityProperty;
-                if (!emsECU.SetSeedKey(cc1))
+                emsSecurity = emsInfo.SecurityProperty;
+                if (!emsECU.SetSeedKey(emsSecurity))
                 {
                     VDSCore.MiddleWare.SAICECUEndTransaction(emsFamily.Name, emsECU.Name);
                     GotoBackAuthoInfo();
@@ -236,8 +236,8 @@ namespace VDS.Pages_New
                     pepsSAConf.iSeedLength = Convert.ToUInt32(pepsInfo.SecurityProperty.SeedLength);
                     pepsSAConf.iAlgrithmNumber = Convert.ToUInt32(pepsInfo.SecurityProperty.AlgorithmNum);
 
-                    SecurityProperty cc2 = ReprogrammingInfoHelpler.GetMatchInfoSecurityAccess(pepsFamily.Name, pepsECU.Name);
-                    if (cc2 == null)
+                    SecurityProperty pepsSecurity = ReprogrammingInfoHelpler.GetMatchInfoSecurityAccess(pepsFamily.Name, pepsECU.Name);
+                    if (pepsSecurity == null)
                     {
                         GotoBackAuthoInfo();
                         return;
@@ -245,8 +245,8 @@ namespace VDS.Pages_New
 
                     //设置期望计数值
                     VDSCore.MiddleWare.SAICECUBeginTransaction(pepsFamily.Name, pepsECU.Name, true, true);
-                    cc2 = pepsInfo.SecurityProperty;
-                    if (!pepsECU.SetSeedKey(cc2))
+                    pepsSecurity = pepsInfo.SecurityProperty;
+                    if (!pepsECU.SetSeedKey(pepsSecurity))
                     {
                         VDSCore.MiddleWare.SAICECUEndTransaction(pepsFamily.Name, pepsECU.Name);
                         GotoBackAuthoInfo();

@@ -653,15 +653,15 @@ namespace VDS.Pages_New
                 while (strState == "00");
 
                 ThreadSafetyUIHelper.ChangeControlText(lblTip2, VdsString.GetVdsString(1046));
-                GALBERAHexaResult hexaResult2 = VDSCore.MiddleWare.GALBERAHexa(family.Name, family.ActionEcu.Name,
+                GALBERAHexaResult routineResult = VDSCore.MiddleWare.GALBERAHexa(family.Name, family.ActionEcu.Name,
                     "3101E003");
-                if (!MiddleWareHelper.CheckHexaResult(hexaResult2, family.ActionEcu.Name))
+                if (!MiddleWareHelper.CheckHexaResult(routineResult, family.ActionEcu.Name))
                 {
                     VDSCore.MiddleWare.SAICECUEndTransaction(family.Name, family.ActionEcu.Name);
                     GO27Fmain();
                     return;
                 }
-                if (hexaResult2.galberaResult != 0)
+                if (routineResult.galberaResult != 0)
                 {
                     VDSCore.MiddleWare.SAICECUEndTransaction(family.Name, family.ActionEcu.Name);
                     GotoMessageInfo(VdsString.GetVdsString(1047) + VdsString.GetVdsString(783));
@@ -672,22 +672,22 @@ namespace VDS.Pages_New
                 // checked before the status byte is read.
                 do
                 {
-                    hexaResult2 = VDSCore.MiddleWare.GALBERAHexa(family.Name,
+                    routineResult = VDSCore.MiddleWare.GALBERAHexa(family.Name,
                         family.ActionEcu.Name, "3103E003");
-                    if (!MiddleWareHelper.CheckHexaResult(hexaResult2, family.ActionEcu.Name))
+                    if (!MiddleWareHelper.CheckHexaResult(routineResult, family.ActionEcu.Name))
                     {
                         VDSCore.MiddleWare.SAICECUEndTransaction(family.Name, family.ActionEcu.Name);
                         GO27Fmain();
                         return;
                     }
-                    if (hexaResult2.galberaResult != 0)
+                    if (routineResult.galberaResult != 0)
                     {
                         VDSCore.MiddleWare.SAICECUEndTransaction(family.Name, family.ActionEcu.Name);
                         GotoMessageInfo(VdsString.GetVdsString(1047) + VdsString.GetVdsString(784));
                         return;
                     }
 
-                    strState = hexaResult2.hexaString.Substring(8, 2);
+                    strState = routineResult.hexaString.Substring(8, 2);
                     if (strState == "FF")
                     {
                         // On completion the session is ended and the ignition is cycled before

@@ -405,9 +405,9 @@ namespace VDS.Pages_New
                     }
                     // Both the EMS and BCM writes must succeed. Either failure ends the step with
                     // the same EMS-named message.
-                    Boolean b = ConfigurationManage.GetWriteFeatureKeyAndVIN(VDSCenter.Vehicle.DisplayModel, emsFamily.Name, _featureKey, _vin, out doc);
-                    Boolean a = ConfigurationManage.GetWriteFeatureKeyAndVIN(VDSCenter.Vehicle.DisplayModel, bcmFamily.Name, _featureKey, _vin, out doc);
-                    if (!b || !a)
+                    Boolean emsWritten = ConfigurationManage.GetWriteFeatureKeyAndVIN(VDSCenter.Vehicle.DisplayModel, emsFamily.Name, _featureKey, _vin, out doc);
+                    Boolean bcmWritten = ConfigurationManage.GetWriteFeatureKeyAndVIN(VDSCenter.Vehicle.DisplayModel, bcmFamily.Name, _featureKey, _vin, out doc);
+                    if (!emsWritten || !bcmWritten)
                     {
                         GotoAuthoErrorInfo(ChangeECUName(VdsString.GetVdsString(1080) + VdsString.GetVdsString(1052), "EMS"));
                         return;
