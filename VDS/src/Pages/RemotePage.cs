@@ -644,9 +644,9 @@ namespace VDS.Pages
                 if (StartConnectAndSecurityAccess())
                 {
                     _remotes = ReadAllRemote();
-                    List<Remote> list = _remotes.Where(r => r.State == Remote.States.New).ToList();
+                    List<Remote> newRemotes = _remotes.Where(r => r.State == Remote.States.New).ToList();
                     // With no New slot the flow ends on text 3355 with no Continue.
-                    if (list.Count == 0)
+                    if (newRemotes.Count == 0)
                     {
                         string content = VdsString.GetVdsString(3355);
                         string header = VdsString.GetVdsString(2583);
@@ -655,7 +655,7 @@ namespace VDS.Pages
                     }
                     else // 去遥控器添加页面
                     {
-                        string content = VdsString.GetVdsString(2817).Replace("XX", list.FirstOrDefault().SlotNO) + Environment.NewLine + VdsString.GetVdsString(2609);
+                        string content = VdsString.GetVdsString(2817).Replace("XX", newRemotes.FirstOrDefault().SlotNO) + Environment.NewLine + VdsString.GetVdsString(2609);
                         string header = VdsString.GetVdsString(2583);
                         string next = VdsString.GetVdsString(268);
                         string quit = VdsString.GetVdsString(43);
@@ -690,8 +690,8 @@ namespace VDS.Pages
                 if (StartConnectAndSecurityAccess())
                 {
                     _remotes = ReadAllRemote();
-                    List<Remote> list = _remotes.Where(r => r.State == Remote.States.Diabled).ToList();
-                    if (list.Count == 0)
+                    List<Remote> disabledRemotes = _remotes.Where(r => r.State == Remote.States.Diabled).ToList();
+                    if (disabledRemotes.Count == 0)
                     {
                         string content = VdsString.GetVdsString(2597);
                         string header = VdsString.GetVdsString(2584);
@@ -705,9 +705,9 @@ namespace VDS.Pages
                         string next = VdsString.GetVdsString(268);
                         string quit = VdsString.GetVdsString(43);
                         mtlp_GenericRadioSelectMain.Controls.Clear();
-                        for (int i = 0; i < list.Count; i++)
+                        for (int i = 0; i < disabledRemotes.Count; i++)
                         {
-                            Remote remote = list[i];
+                            Remote remote = disabledRemotes[i];
                             // ActiveRemoteAndTab reads the slot back from characters 2 and 3 of
                             // this string.
                             string name = "09" + remote.SlotNO + remote.ClipherKey + remote.WindowsCode + remote.BaseCode + "01";
@@ -1842,8 +1842,8 @@ namespace VDS.Pages
                 byte[] retBytes = new byte[resp.Length / 2];
                 for (int i = 0; i < resp.Length; i += 2)
                 {
-                    byte b = Convert.ToByte(resp.Substring(i, 2), 16);
-                    retBytes[i / 2] = b;
+                    byte replyByte = Convert.ToByte(resp.Substring(i, 2), 16);
+                    retBytes[i / 2] = replyByte;
                 }
                 // Block 08 08 is also kept as text, because RemoteChksm writes its first nine
                 // bytes back.

@@ -91,12 +91,12 @@ namespace VDS.Pages
                         ui.TryAdd(f.Name, f.Name);
                         EcuList.Add(f.Name);
 
-                        string jsonStr2 = Newtonsoft.Json.JsonConvert.SerializeObject(a5a6Path);  
+                        string a5a6PathJson = Newtonsoft.Json.JsonConvert.SerializeObject(a5a6Path);  
                         // Sends go through a lock on the queue object, so concurrent callers send
                         // one at a time.
                         lock (im.getMessageQueue())
                         {
-                            im.MessageSend(jsonStr2);
+                            im.MessageSend(a5a6PathJson);
                         }
                     }
                 }
@@ -145,10 +145,10 @@ namespace VDS.Pages
                 // same ECU name leaves the earlier file map in place.
                 A5_A5Utils.A5_A5Utils.a5a6FileNames.TryAdd(a5Str, a5a6ConDic);
 
-                string jsonStr2 = Newtonsoft.Json.JsonConvert.SerializeObject(a5a6Path);
+                string a5a6PathJson = Newtonsoft.Json.JsonConvert.SerializeObject(a5a6Path);
                 lock (im.getMessageQueue())
                 {
-                    im.MessageSend(jsonStr2);
+                    im.MessageSend(a5a6PathJson);
                 }
             }
         }
@@ -166,11 +166,11 @@ namespace VDS.Pages
             IMQCreate im = new InitMessageQueue();
             string scanmqstr = @".\Private$\scanmq";
 
-            IMQCreate im1 = new InitMessageQueue();
+            IMQCreate uiQueue = new InitMessageQueue();
             string uimqstr = @".\Private$\uimq";
             // Both queues are created before use. uimq carries the status badges as (family name,
             // text) pairs.
-            im1.CreateMessageQueue(uimqstr);
+            uiQueue.CreateMessageQueue(uimqstr);
 
             im.CreateMessageQueue(scanmqstr);
 
@@ -248,7 +248,7 @@ namespace VDS.Pages
                                     family.DtcCount = -1;
                                     topime = "?";
                                     string jsoncolor = Newtonsoft.Json.JsonConvert.SerializeObject(new KeyValuePair<string, string>(family.Name, topime));
-                                    im1.MessageSend(jsoncolor);
+                                    uiQueue.MessageSend(jsoncolor);
                                     continue;
                                 }
 
@@ -552,13 +552,13 @@ namespace VDS.Pages
 
                                                 if (ecu.DtcInfoArray != null)
                                                 {
-                                                    foreach (DTCInfo dtcCode1 in ecu.DtcInfoArray)
+                                                    foreach (DTCInfo dtcInfo in ecu.DtcInfoArray)
                                                     {
-                                                        Dtcs dtc1 = new Dtcs();
-                                                        dtc1.DTCCode = dtcCode1.dtcCode.code;
-                                                        dtc1.DTCDescribe = dtcCode1.dtcCode.label;
-                                                        logForReadDTC2.dtcs.Add(dtc1);
-                                                        dtcsStr.AppendFormat("{0},", dtcCode1.dtcCode.code);
+                                                        Dtcs dtc = new Dtcs();
+                                                        dtc.DTCCode = dtcInfo.dtcCode.code;
+                                                        dtc.DTCDescribe = dtcInfo.dtcCode.label;
+                                                        logForReadDTC2.dtcs.Add(dtc);
+                                                        dtcsStr.AppendFormat("{0},", dtcInfo.dtcCode.code);
                                                     }
                                                 }
 
@@ -569,23 +569,23 @@ namespace VDS.Pages
                                                 // Col1..Col9 are: 0 row number from 1, 1 code, 2
                                                 // number, 3 label, 4 status, 5-7 empty, 8 confirmed
                                                 // mark. SetMessageForHDR reads columns 1, 2 and 4.
-                                                DataTable table1 = new DataTable();
-                                                table1.Columns.Add("Col1");
-                                                table1.Columns.Add("Col2");
-                                                table1.Columns.Add("Col3");
-                                                table1.Columns.Add("Col4");
-                                                table1.Columns.Add("Col5");
-                                                table1.Columns.Add("Col6");
-                                                table1.Columns.Add("Col7");
-                                                table1.Columns.Add("Col8");
-                                                table1.Columns.Add("Col9");
+                                                DataTable familyDtcTable = new DataTable();
+                                                familyDtcTable.Columns.Add("Col1");
+                                                familyDtcTable.Columns.Add("Col2");
+                                                familyDtcTable.Columns.Add("Col3");
+                                                familyDtcTable.Columns.Add("Col4");
+                                                familyDtcTable.Columns.Add("Col5");
+                                                familyDtcTable.Columns.Add("Col6");
+                                                familyDtcTable.Columns.Add("Col7");
+                                                familyDtcTable.Columns.Add("Col8");
+                                                familyDtcTable.Columns.Add("Col9");
 
                                                 if (galbeRaReadDTCResult.vecArrayDTCInfo != null)
                                                 {
                                                     Int32 icount = 1;
                                                     foreach (DTCInfo dtcCode in galbeRaReadDTCResult.vecArrayDTCInfo)
                                                     {
-                                                        DataRow newRow = table1.NewRow();
+                                                        DataRow newRow = familyDtcTable.NewRow();
                                                         newRow[0] = icount;
                                                         string sdtccode = "";
                                                         string number = "";
@@ -660,7 +660,7 @@ namespace VDS.Pages
                                                         dtcCode.PrintCode = newRow[1].ToString();
                                                         dtcCode.PrintLable = newRow[3].ToString();
 
-                                                        table1.Rows.Add(newRow);
+                                                        familyDtcTable.Rows.Add(newRow);
                                                         icount++;
 
                                                         // Each DTC's snapshot read has its own try, so one
@@ -710,8 +710,8 @@ namespace VDS.Pages
                                                                 }
                                                                 if (useSnapshotFile)
                                                                 {
-                                                                    int i1 = 0;
-                                                                    dtcCode.snapshotResult = VDSCore.MiddleWare.GALBERAReadSnapshotDynamic(family.Name, family.ActionEcu.Name, dtcCode.dtcRange, dtcCode.dtcCode.raw, snapshotList, correctiveMeasureList, out i1);
+                                                                    int parseLength = 0;
+                                                                    dtcCode.snapshotResult = VDSCore.MiddleWare.GALBERAReadSnapshotDynamic(family.Name, family.ActionEcu.Name, dtcCode.dtcRange, dtcCode.dtcCode.raw, snapshotList, correctiveMeasureList, out parseLength);
                                                                 }
                                                                 else
                                                                 {
@@ -759,7 +759,7 @@ namespace VDS.Pages
 
                                                 // TryAdd keeps the first table stored for a family
                                                 // name.
-                                                DTCTable.TryAdd(family.Name, table1);
+                                                DTCTable.TryAdd(family.Name, familyDtcTable);
                                                 getEcuInfo2(family);
 
                                                 galberaMsgDetail.AddRange(new string[] { dtcNum.ToString(), dtcsStr.ToString().TrimEnd(',') });
@@ -816,7 +816,7 @@ namespace VDS.Pages
                                     topime = "X";
 
                                     string jsoncolor = Newtonsoft.Json.JsonConvert.SerializeObject(new KeyValuePair<string, string>(family.Name, topime));
-                                    im1.MessageSend(jsoncolor);
+                                    uiQueue.MessageSend(jsoncolor);
 
                                 }
                                 else
@@ -845,7 +845,7 @@ namespace VDS.Pages
                                             topime += "  ";
                                         }
                                         string jsoncolor = Newtonsoft.Json.JsonConvert.SerializeObject(new KeyValuePair<string, string>(family.Name, topime));
-                                        im1.MessageSend(jsoncolor);
+                                        uiQueue.MessageSend(jsoncolor);
 
 
 
@@ -857,7 +857,7 @@ namespace VDS.Pages
                                         family.Status = RulesColor.Green;
                                         topime = family.DtcCount.ToString();
                                         string jsoncolor = Newtonsoft.Json.JsonConvert.SerializeObject(new KeyValuePair<string, string>(family.Name, topime));
-                                        im1.MessageSend(jsoncolor);
+                                        uiQueue.MessageSend(jsoncolor);
 
                                     }
                                 }

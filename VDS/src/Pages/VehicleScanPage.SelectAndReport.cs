@@ -118,17 +118,17 @@ namespace VDS.Pages
                             // Each entry has the form "ecuName,hardwareNumber", one per hardware
                             // number on each ECU in the family. For example, ECU "A" with numbers
                             // 1 and 2 gives "A,1" and "A,2".
-                            List<string> list = new List<string>();
+                            List<string> ecuAndHardwareNumbers = new List<string>();
                             for (int i = 0; i < ecuFamily.EcuList.Count; i++)
                             {
                                 foreach (var hd in ecuFamily.EcuList[i].HardwareNumberList)
                                 {
-                                    string s = ecuFamily.EcuList[i].Name;
-                                    string strEcuAndHd = $"{s}{","}{hd}";
-                                    list.Add(strEcuAndHd);
+                                    string ecuName = ecuFamily.EcuList[i].Name;
+                                    string strEcuAndHd = $"{ecuName}{","}{hd}";
+                                    ecuAndHardwareNumbers.Add(strEcuAndHd);
                                 }
                             }
-                            using (HDDetails f = new HDDetails(item.ReadHardwareNumber, list, item.Family.Name, item))
+                            using (HDDetails f = new HDDetails(item.ReadHardwareNumber, ecuAndHardwareNumbers, item.Family.Name, item))
                             {
                                 MyFlatForm.showTransparentForm(f);
                                 this.m_DiffIDECU = f.M_flag;

@@ -351,12 +351,12 @@ namespace VDS.Pages
                 m_nanoMqSend.RunAsync(token);
             });
 
-            NanoParameters param2 = new NanoParameters();
-            param2.ServerName = "127.0.0.1";
-            param2.Port = "11883";
-            param2.KeepAlivePeriod = "20";
-            param2.Topic = "VehicleScanPdfDataStatus";
-            m_nanoMqSendVehicleScanPdfDataStatus = new NanoMqttSend(JsonConvert.SerializeObject(param2));
+            NanoParameters pdfStatusSendParam = new NanoParameters();
+            pdfStatusSendParam.ServerName = "127.0.0.1";
+            pdfStatusSendParam.Port = "11883";
+            pdfStatusSendParam.KeepAlivePeriod = "20";
+            pdfStatusSendParam.Topic = "VehicleScanPdfDataStatus";
+            m_nanoMqSendVehicleScanPdfDataStatus = new NanoMqttSend(JsonConvert.SerializeObject(pdfStatusSendParam));
             Task.Run(() => {
 
                 m_nanoMqSendVehicleScanPdfDataStatus.RunAsync(token);
@@ -364,14 +364,14 @@ namespace VDS.Pages
 
 
 
-            NanoParameters param3 = new NanoParameters();
-            param3.ServerName = "127.0.0.1";
-            param3.Port = "11883";
-            param3.KeepAlivePeriod = "20";
-            param3.Topic = "VehicleScanPdfDataStatus";
+            NanoParameters pdfStatusReceiveParam = new NanoParameters();
+            pdfStatusReceiveParam.ServerName = "127.0.0.1";
+            pdfStatusReceiveParam.Port = "11883";
+            pdfStatusReceiveParam.KeepAlivePeriod = "20";
+            pdfStatusReceiveParam.Topic = "VehicleScanPdfDataStatus";
             // This receiver subscribes to the same topic that the second sender publishes on, so
             // this page's own status messages can also reach OnReceived through the broker.
-            m_nanoMqReceivePDFStatus = new NanoMqttReceive(Newtonsoft.Json.JsonConvert.SerializeObject(param3));
+            m_nanoMqReceivePDFStatus = new NanoMqttReceive(Newtonsoft.Json.JsonConvert.SerializeObject(pdfStatusReceiveParam));
             m_nanoMqReceivePDFStatus.MessageReceived += OnReceived;
             Task.Run(() => {
 
@@ -426,8 +426,8 @@ namespace VDS.Pages
             double bHs = Convert.ToDouble(nowBMPWidth) / Convert.ToDouble(BmpWidth);
             double bVs = Convert.ToDouble(nowBMPHeight) / Convert.ToDouble(BmpHeight);
             double BS = 0;  //缩放比例
-            int offSet = 0; //偏移值
-            int offSet2 = 0;
+            int offSetX = 0; //偏移值
+            int offSetY = 0;
             // When the panel is relatively wider, the height limits the scale and only X receives
             // an offset. Otherwise the width limits it and only Y receives an offset. The test
             // below must match this one, or a point would get the wrong axis's offset.
@@ -435,13 +435,13 @@ namespace VDS.Pages
             {
                 BS = bVs;
                 int bmpsw = (int)(BS * BmpWidth);
-                offSet = (nowBMPWidth - bmpsw) / 2;
+                offSetX = (nowBMPWidth - bmpsw) / 2;
             }
             else
             {
                 BS = bHs;
                 int bmpsw = (int)(BS * BmpHeight);
-                offSet2 = (nowBMPHeight - (bmpsw)) / 2;
+                offSetY = (nowBMPHeight - (bmpsw)) / 2;
             }
             // Casting to int truncates, so scaled points can lie up to one pixel left of or above
             // the exact position.
@@ -449,12 +449,12 @@ namespace VDS.Pages
             int newY = (int)(BS * p.Y);
             if (bHs > bVs)
             {
-                Point pAfter = new Point(newX + offSet, newY);
+                Point pAfter = new Point(newX + offSetX, newY);
                 return pAfter;
             }
             else
             {
-                Point pAfter = new Point(newX, newY + offSet2);
+                Point pAfter = new Point(newX, newY + offSetY);
                 return pAfter;
             }
         }
@@ -524,7 +524,7 @@ namespace VDS.Pages
             string name = family.Name;
             Point point = family.Point;
             Size size = family.Size;
-            Size size2 = this.ecuTreePanel.Size;
+            Size panelSize = this.ecuTreePanel.Size;
             Label label = new Label();
             // This fixed size is only a starting value. It is always replaced by the scaled
             // EcuSize further down.
@@ -606,7 +606,7 @@ namespace VDS.Pages
             string name = family.Name;
             Point point = family.Point;
             Size size = family.Size;
-            Size size2 = this.ecuTreePanel.Size;
+            Size panelSize = this.ecuTreePanel.Size;
             ECU ecu = new ECU();
             this.ecuTreePanel.Controls.Add(ecu);
             ecu.Click += new System.EventHandler(this.myNewECU_Click);
