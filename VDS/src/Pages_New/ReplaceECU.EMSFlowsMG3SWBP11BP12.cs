@@ -349,11 +349,11 @@ namespace VDS.Pages_New
                         return;
                     }
                     ThreadSafetyUIHelper.ChangeControlText(lblEorBTip2, VDS.Dico.VdsString.GetVdsString(1081));
-                    bool pass = VDS.ProgramAndCode.ConfigurationManage_new.GetWriteFeatureKeyAndVIN(VDSCenter.Vehicle.DisplayModel, emsFamily.Name, _featureKey, _vin, out doc);
+                    bool emsWritten = VDS.ProgramAndCode.ConfigurationManage_new.GetWriteFeatureKeyAndVIN(VDSCenter.Vehicle.DisplayModel, emsFamily.Name, _featureKey, _vin, out doc);
                     // Both calls run even if the first fails. doc is overwritten by the second, so
                     // after this line it holds the BCM result.
-                    bool pass2 = VDS.ProgramAndCode.ConfigurationManage_new.GetWriteFeatureKeyAndVIN(VDSCenter.Vehicle.DisplayModel, bcmFamily.Name, _featureKey, _vin, out doc);
-                    if (!pass || !pass2)
+                    bool bcmWritten = VDS.ProgramAndCode.ConfigurationManage_new.GetWriteFeatureKeyAndVIN(VDSCenter.Vehicle.DisplayModel, bcmFamily.Name, _featureKey, _vin, out doc);
+                    if (!emsWritten || !bcmWritten)
                     {
                         GotoAuthoErrorInfo(VDS.Dico.VdsString.GetVdsString(1080) + VDS.Dico.VdsString.GetVdsString(1052));
                         return;
@@ -459,12 +459,12 @@ namespace VDS.Pages_New
 
                     //Step 3: Learn and add the key to BCM
                     ThreadSafetyUIHelper.ChangeControlText(lblEorBTip4, VDS.Dico.VdsString.GetVdsString(1087));
-                    int times2 = 0;
-                    if (!AddKeyLoop(bcmFamily, bcmECU, CAController, out times2))
+                    int addKeyNeedToMainFrom = 0;
+                    if (!AddKeyLoop(bcmFamily, bcmECU, CAController, out addKeyNeedToMainFrom))
                     {
-                        // As with the status checks, a nonzero times2 means a retry is possible
-                        // and returns to the authorization page.
-                        if (times2 != 0)
+                        // As with the status checks, a nonzero addKeyNeedToMainFrom means a retry is
+                        // possible and returns to the authorization page.
+                        if (addKeyNeedToMainFrom != 0)
                         {
                             GotoBackAuthoInfo();
                             return;

@@ -54,9 +54,9 @@ namespace VDS.Pages_New
                     using (countDownForm = new MyMessageBox8(VdsString.GetVdsString(199U), new System.Windows.Forms.MethodInvoker(this.WaitCountDown)))
                         MyFlatForm.showTransparentForm(countDownForm);
                     ThreadSafetyUIHelper.ChangeControlText(this.lblEorBTip2, VdsString.GetVdsString(1081U));
-                    bool pass = ConfigurationManage.GetWriteFeatureKeyAndVIN(VDSCenter.Vehicle.DisplayModel, this.emsFamily.Name, this._featureKey, this._vin, out this.doc);
-                    bool pass2 = ConfigurationManage.GetWriteFeatureKeyAndVIN(VDSCenter.Vehicle.DisplayModel, this.bcmFamily.Name, this._featureKey, this._vin, out this.doc);
-                    if (!pass || !pass2)
+                    bool emsWritten = ConfigurationManage.GetWriteFeatureKeyAndVIN(VDSCenter.Vehicle.DisplayModel, this.emsFamily.Name, this._featureKey, this._vin, out this.doc);
+                    bool bcmWritten = ConfigurationManage.GetWriteFeatureKeyAndVIN(VDSCenter.Vehicle.DisplayModel, this.bcmFamily.Name, this._featureKey, this._vin, out this.doc);
+                    if (!emsWritten || !bcmWritten)
                     {
                         this.GotoAuthoErrorInfo(VdsString.GetVdsString(1080U) + VdsString.GetVdsString(1052U));
                         return;

@@ -1087,8 +1087,8 @@ namespace VDS.Pages_New
                         }
                         // After the technician confirms another key, a second prompt is shown
                         // before the next start request. Its answer is not read.
-                        ValueBox res1 = new ValueBox();
-                        using (MyMessageBox1 mm = new MyMessageBox1(VdsString.GetVdsString(298), res1))
+                        ValueBox secondPromptAnswer = new ValueBox();
+                        using (MyMessageBox1 mm = new MyMessageBox1(VdsString.GetVdsString(298), secondPromptAnswer))
                         {
                             MyFlatForm.showTransparentForm(mm);
                         };
