@@ -82,11 +82,11 @@ namespace VDS.Pages
                     {
                         // Every country, brand, model, engine and gearbox element needs a name
                         // attribute, or this throws NullReferenceException.
-                        string val = child.Attribute("name").Value;
-                        boxes[i].Items.Add(val);
+                        string name = child.Attribute("name").Value;
+                        boxes[i].Items.Add(name);
                         // A null define never equals a name value, so nothing is selected at that
                         // level. Only the first element with a matching name is followed.
-                        if (def == null && defines[i] == val)
+                        if (def == null && defines[i] == name)
                         {
                             // Setting SelectedIndex raises SelectedIndexChanged; the handlers
                             // return at once while isFillingChoices is set.

@@ -601,10 +601,10 @@ namespace VDS.Pages_Shortcut
                     // The request is a UDS WriteDataByIdentifier (service 0x2E) with the converted
                     // injector data appended after the fixed prefix.
                     string hex = "2EF1F7FF" + injectData;
-                    var ret = VDSCore.MiddleWare.GALBERAHexa(family.Name, family.ActionEcu.Name, hex, true, false).hexaString;
+                    var reply = VDSCore.MiddleWare.GALBERAHexa(family.Name, family.ActionEcu.Name, hex, true, false).hexaString;
                     // A reply starting with 0x6E is the UDS positive response to service 0x2E. Any
                     // other reply counts as a failed write.
-                    if (ret.StartsWith("6E"))
+                    if (reply.StartsWith("6E"))
                     {
                         resultMsg = VdsString.GetVdsString(2224);
                         return true;
