@@ -259,10 +259,10 @@ namespace VDS.Pages_Shortcut
             string stateLine = "#" + VdsString.GetVdsString(269U);
             if (this._oldKeysForBP12.Contains(index.ToString()))
             {
-              string part1 = index.ToString() + stateLine + "," + VdsString.GetVdsString(271U) + "/";
+              string pairedPrefix = index.ToString() + stateLine + "," + VdsString.GetVdsString(271U) + "/";
               // The active state is shown only on the row whose slot number equals the key ID that
               // was read. Every other paired slot shows "--/--" for the second half of its status.
-              stateLine = !(this.g_KeyIDForBP12 == index.ToString()) ? part1 + "--/--" : part1 + VdsString.GetVdsString(272U) + "/" + this.g_activeStateForBP12;
+              stateLine = !(this.g_KeyIDForBP12 == index.ToString()) ? pairedPrefix + "--/--" : pairedPrefix + VdsString.GetVdsString(272U) + "/" + this.g_activeStateForBP12;
             }
             else
               stateLine = index.ToString() + stateLine + ",--/--/--";
@@ -278,10 +278,10 @@ namespace VDS.Pages_Shortcut
           string stateLine = "#" + VdsString.GetVdsString(269U);
           if (this._oldKeysForBP11.Contains(index.ToString()))
           {
-            string part1 = index.ToString() + stateLine + "," + VdsString.GetVdsString(271U) + "/";
+            string pairedPrefix = index.ToString() + stateLine + "," + VdsString.GetVdsString(271U) + "/";
             // In this non-BCM branch, the current key is marked, but its active state is always
             // shown as "--", because no active-state value is read here.
-            stateLine = !(index.ToString() == this.CURRENTKEYID) ? part1 + "--/--" : part1 + VdsString.GetVdsString(272U) + "/--";
+            stateLine = !(index.ToString() == this.CURRENTKEYID) ? pairedPrefix + "--/--" : pairedPrefix + VdsString.GetVdsString(272U) + "/--";
           }
           else
             stateLine = index.ToString() + stateLine + ",--/--/--";
