@@ -77,11 +77,11 @@ namespace VDS.Pages
             true,
             false);
 
-          string keyMsgCode1 = "A0";
+          string acceptedReplyPrefix = "A0";
 
           // A reply counts as accepted only if it starts with "A0". A rejected slot marks the
           // transaction Wrt09End, but the loop still writes the remaining slots.
-          if (!result.hexaString.StartsWith(keyMsgCode1))
+          if (!result.hexaString.StartsWith(acceptedReplyPrefix))
           {
             pWrtRmtTran = WrtRmtTran.Wrt09End;
             dicRmtTyp[rmtWrtIdx] = false;

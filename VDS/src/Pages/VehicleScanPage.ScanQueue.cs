@@ -341,14 +341,14 @@ namespace VDS.Pages
                                                 // none, so screens that already exist are kept.
                                                 if (ecu.Screens.Count == 0)
                                                 {
-                                                    ScreenP screen = new ScreenP("ECU_All_Parameters");
-                                                    ecu.Screens.Add(screen.Name, screen);
+                                                    ScreenP allParametersScreen = new ScreenP("ECU_All_Parameters");
+                                                    ecu.Screens.Add(allParametersScreen.Name, allParametersScreen);
 
-                                                    ScreenP screen1 = new ScreenP("ECU_ID_Information");
-                                                    ecu.Screens.Add(screen1.Name, screen1);
+                                                    ScreenP idScreen = new ScreenP("ECU_ID_Information");
+                                                    ecu.Screens.Add(idScreen.Name, idScreen);
 
-                                                    ScreenP screenP001 = new ScreenP("FREEZEFRAME1");
-                                                    ecu.Screens.Add(screenP001.Name, screenP001);
+                                                    ScreenP freezeFrameScreen = new ScreenP("FREEZEFRAME1");
+                                                    ecu.Screens.Add(freezeFrameScreen.Name, freezeFrameScreen);
                                                 }
                                                 #region [定点读算法号1]
 

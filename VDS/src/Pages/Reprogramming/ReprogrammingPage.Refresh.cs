@@ -64,17 +64,17 @@ namespace VDS.Pages.Reprogramming
             // stays.
             if (((Family)ecu.Family).ProgrammingInfo.ECURefreshInfos != null && ((Family)ecu.Family).ProgrammingInfo.ECURefreshInfos.Count > 0)
             {
-                foreach (var o in ((Family)ecu.Family).ProgrammingInfo.ECURefreshInfos)
+                foreach (var candidate in ((Family)ecu.Family).ProgrammingInfo.ECURefreshInfos)
                 {
-                    if (o.ECUName == ecu.Name)
+                    if (candidate.ECUName == ecu.Name)
                     {
-                        ((Family)ecu.Family).ProgrammingInfo.ECURefreshInfo = o;
-                        refreshInfo = o;
+                        ((Family)ecu.Family).ProgrammingInfo.ECURefreshInfo = candidate;
+                        refreshInfo = candidate;
                     }
-                    if (o.HardwareNumbers != null && o.HardwareNumbers.Contains(ecu.HardwareNumber))
+                    if (candidate.HardwareNumbers != null && candidate.HardwareNumbers.Contains(ecu.HardwareNumber))
                     {
-                        ((Family)ecu.Family).ProgrammingInfo.ECURefreshInfo = o;
-                        refreshInfo = o;
+                        ((Family)ecu.Family).ProgrammingInfo.ECURefreshInfo = candidate;
+                        refreshInfo = candidate;
                         break;
                     }
                 }
