@@ -261,25 +261,25 @@ namespace VDS.Pages_Shortcut
             string mTestTARGET = "";
             if (this.rbSASOn.Checked)
             {
-                using (MyMessageBox1 box2 = new MyMessageBox1(VdsString.GetVdsString(0x353), valueBox))
+                using (MyMessageBox1 box = new MyMessageBox1(VdsString.GetVdsString(0x353), valueBox))
                 {
-                    MyFlatForm.showTransparentForm(box2);
+                    MyFlatForm.showTransparentForm(box);
                 }
                 mTestTARGET = "01";
             }
             else if (this.rbSASOff.Checked)
             {
-                using (MyMessageBox1 box3 = new MyMessageBox1(VdsString.GetVdsString(0x354), valueBox))
+                using (MyMessageBox1 box = new MyMessageBox1(VdsString.GetVdsString(0x354), valueBox))
                 {
-                    MyFlatForm.showTransparentForm(box3);
+                    MyFlatForm.showTransparentForm(box);
                 }
                 mTestTARGET = "02";
             }
             else if (this.rbITPMS.Checked)
             {
-                using (MyMessageBox1 box4 = new MyMessageBox1(VdsString.GetVdsString(0x355), valueBox))
+                using (MyMessageBox1 box = new MyMessageBox1(VdsString.GetVdsString(0x355), valueBox))
                 {
-                    MyFlatForm.showTransparentForm(box4);
+                    MyFlatForm.showTransparentForm(box);
                 }
                 mTestTARGET = "03";
             }
@@ -331,9 +331,9 @@ namespace VDS.Pages_Shortcut
             ValueBox valueBox = new ValueBox();
             if (this.rbDynamic.Checked)
             {
-                using (MyMessageBox1 box2 = new MyMessageBox1(VdsString.GetVdsString(0x528), valueBox))
+                using (MyMessageBox1 box = new MyMessageBox1(VdsString.GetVdsString(0x528), valueBox))
                 {
-                    MyFlatForm.showTransparentForm(box2);
+                    MyFlatForm.showTransparentForm(box);
                 }
             }
             // The confirmation is shown only when the dynamic option is checked. A declined prompt
@@ -373,9 +373,9 @@ namespace VDS.Pages_Shortcut
                 ValueBox valueBox = new ValueBox();
                 if (this.rbActuator.Checked)
                 {
-                    using (MyMessageBox1 box2 = new MyMessageBox1(VdsString.GetVdsString(0x31a) + "actuator test？", valueBox))
+                    using (MyMessageBox1 box = new MyMessageBox1(VdsString.GetVdsString(0x31a) + "actuator test？", valueBox))
                     {
-                        MyFlatForm.showTransparentForm(box2);
+                        MyFlatForm.showTransparentForm(box);
                     }
                 }
                 if (!valueBox.IsTrue)

@@ -233,7 +233,7 @@ namespace VDS.Pages_Shortcut
 
             // The items are joined with "\n" and the last has no separator, so the label ends
             // without a blank line. The numbering lives in the resource strings, not in this code.
-            var messageInfo1 =
+            var messageInfo =
                 VdsString.GetVdsString(1887) + "\n" +//1. Set box is GEAR SELECTED N.
                 VdsString.GetVdsString(1888) + "\n" +//2. Clutch cluster
                 VdsString.GetVdsString(1889) + "\n" +//3. Clutch atd kiss
@@ -247,7 +247,7 @@ namespace VDS.Pages_Shortcut
                 VdsString.GetVdsString(2731) + "\n" +//11. Pressure monitoring reset
                 VdsString.GetVdsString(3713);        //12. TCU learn reset
 
-            lblResetTCULearningMsgStart.Text = messageInfo1;
+            lblResetTCULearningMsgStart.Text = messageInfo;
 
             vdsBtnResetTCULearningNext.Text = VdsString.GetVdsString(268);//next
             vdsBtnResetTCULearningExit.Text = VdsString.GetVdsString(43);//exit
