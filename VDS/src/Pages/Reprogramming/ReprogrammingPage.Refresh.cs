@@ -28,16 +28,16 @@ namespace VDS.Pages.Reprogramming
             // When the SKIPFlash setting is true, the download and its follow-up steps are
             // skipped. The run then goes straight to the success path below, because runFailed stays
             // false.
-            bool para2=false;
+            bool skipFlash=false;
             try
             {
                  // Any failure to read or parse the setting counts as false, so the download runs
                  // by default.
-                 para2 = Convert.ToBoolean(ReadNULLconfig.Instance().GetConfig("skip", "SKIPFlash"));
+                 skipFlash = Convert.ToBoolean(ReadNULLconfig.Instance().GetConfig("skip", "SKIPFlash"));
             }
             catch
             {
-                para2 = false;
+                skipFlash = false;
             }
 
             // runFailed is set on any error and sends the user to the failure path after the
@@ -112,7 +112,7 @@ namespace VDS.Pages.Reprogramming
             // Records the raw-data file path against fixed all-F markers, so the slice log is tied
             // to this session.
             VDSCore.StrongLogManager.AppendRawData(tra, req, new string[] { userConfig.strRawdataFilePath });
-            if (!para2) {
+            if (!skipFlash) {
                 // The middleware download and the Reprogramming manager both receive the same
                 // config. Initialize must run before StartDownload.
                 VDSCore.MiddleWare.SAICDSECUDownload2(userConfig);
