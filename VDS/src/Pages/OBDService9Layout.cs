@@ -379,11 +379,11 @@ namespace VDS.Pages
             {
                 for (int loop = 0; loop < mode9_item.msgCnt; loop++)
                 {
-                    TableItem tmpTn = new TableItem(2);
-                    tmpTn.TextAlign = ContentAlignment.MiddleLeft;
-                    tmpTn.setText(0, mode9_item.OBD_Msg_item[loop].Parameter);
-                    tmpTn.setText(1, mode9_item.OBD_Msg_item[loop].Value);
-                    tempTable.Add(tmpTn);
+                    TableItem valueItem = new TableItem(2);
+                    valueItem.TextAlign = ContentAlignment.MiddleLeft;
+                    valueItem.setText(0, mode9_item.OBD_Msg_item[loop].Parameter);
+                    valueItem.setText(1, mode9_item.OBD_Msg_item[loop].Value);
+                    tempTable.Add(valueItem);
 
                     if (VDSCenter.Vehicle.InternalModel != "IP22EUD")
                     {
@@ -392,7 +392,7 @@ namespace VDS.Pages
                         if (loop % 2 != 0 && loop != 1)
                         {
                             TableItem ratioItem = new TableItem(2);
-                            tmpTn.TextAlign = ContentAlignment.MiddleLeft;
+                            valueItem.TextAlign = ContentAlignment.MiddleLeft;
                             ratioItem.setText(0, VdsString.GetVdsString(3237), ContentAlignment.MiddleRight);
                             ratioItem.setText(1, mode9_item.OBD_Msg_item[loop].Ratio, ContentAlignment.MiddleLeft);
                             tempTable.Add(ratioItem);
