@@ -251,17 +251,17 @@ namespace VDS.Login
 
             foreach (var country in doc.Element("vehicle").Elements("country"))
             {
-                string cName = country.Attribute("name").Value;
-                DataTable tmpBrandTable = new DataTable();
-                tmpBrandTable.Columns.Add("name");
-                tmpBrandTable.Columns.Add("dispText");
+                string countryName = country.Attribute("name").Value;
+                DataTable brandTable = new DataTable();
+                brandTable.Columns.Add("name");
+                brandTable.Columns.Add("dispText");
                 foreach (var brand in country.Elements("brand"))
                 {
-                    string bName = brand.Attribute("name").Value;
-                    DataRow tmpBrandRow = tmpBrandTable.NewRow();
-                    tmpBrandRow["name"] = bName;
-                    tmpBrandRow["dispText"] = bName;
-                    tmpBrandTable.Rows.Add(tmpBrandRow);
+                    string brandName = brand.Attribute("name").Value;
+                    DataRow brandRow = brandTable.NewRow();
+                    brandRow["name"] = brandName;
+                    brandRow["dispText"] = brandName;
+                    brandTable.Rows.Add(brandRow);
 
                     DataTable platTable = new DataTable();
                     platTable.Columns.Add("name");
@@ -271,9 +271,9 @@ namespace VDS.Login
 
                     foreach (var plat in brand.Elements("plat"))
                     {
-                        string pName = plat.Attribute("name").Value;
+                        string platName = plat.Attribute("name").Value;
                         DataRow platRow = platTable.NewRow();
-                        platRow["name"] = pName;
+                        platRow["name"] = platName;
 
                         if (plat.Attribute("dispText") != null)
                         {
@@ -281,7 +281,7 @@ namespace VDS.Login
                         }
                         else
                         {
-                            platRow["dispText"] = pName;
+                            platRow["dispText"] = platName;
                         }
 
                         if (plat.Attribute("GDSPath") != null)
@@ -307,15 +307,15 @@ namespace VDS.Login
 
                     // The key is country name and brand name joined with no separator; only the
                     // first table for a key is kept.
-                    if (!BrandToPlat.ContainsKey(cName + bName))
+                    if (!BrandToPlat.ContainsKey(countryName + brandName))
                     {
-                        BrandToPlat.Add(cName + bName, platTable);
+                        BrandToPlat.Add(countryName + brandName, platTable);
                     }
                 }
 
-                if (!CountryToBrand.ContainsKey(cName))
+                if (!CountryToBrand.ContainsKey(countryName))
                 {
-                    CountryToBrand.Add(cName, tmpBrandTable);
+                    CountryToBrand.Add(countryName, brandTable);
                 }
             }
         }
@@ -386,11 +386,11 @@ namespace VDS.Login
             }
             catch (Exception ex)
             {
-                MethodBase mb = MethodBase.GetCurrentMethod();
+                MethodBase currentMethod = MethodBase.GetCurrentMethod();
                 string strMsg = "";
                 strMsg = strMsg + VdsString.GetVdsString(4506) + Environment.NewLine;
-                strMsg = strMsg + VdsString.GetVdsString(4507) + mb.ReflectedType.Namespace + Environment.NewLine;
-                strMsg = strMsg + VdsString.GetVdsString(4508) + mb.Name + Environment.NewLine;
+                strMsg = strMsg + VdsString.GetVdsString(4507) + currentMethod.ReflectedType.Namespace + Environment.NewLine;
+                strMsg = strMsg + VdsString.GetVdsString(4508) + currentMethod.Name + Environment.NewLine;
                 strMsg = strMsg + VdsString.GetVdsString(4509) + ex.Message + Environment.NewLine;
                 strMsg = strMsg + VdsString.GetVdsString(4510) + ex.StackTrace.ToString() + Environment.NewLine;
                 VDSCore.Log.Append(strMsg);
@@ -428,11 +428,11 @@ namespace VDS.Login
             }
             catch (Exception ex)
             {
-                MethodBase mb = MethodBase.GetCurrentMethod();
+                MethodBase currentMethod = MethodBase.GetCurrentMethod();
                 string strMsg = "";
                 strMsg = strMsg + VdsString.GetVdsString(4506) + Environment.NewLine;
-                strMsg = strMsg + VdsString.GetVdsString(4507) + mb.ReflectedType.Namespace + Environment.NewLine;
-                strMsg = strMsg + VdsString.GetVdsString(4508) + mb.Name + Environment.NewLine;
+                strMsg = strMsg + VdsString.GetVdsString(4507) + currentMethod.ReflectedType.Namespace + Environment.NewLine;
+                strMsg = strMsg + VdsString.GetVdsString(4508) + currentMethod.Name + Environment.NewLine;
                 strMsg = strMsg + VdsString.GetVdsString(4509) + ex.Message + Environment.NewLine;
                 strMsg = strMsg + VdsString.GetVdsString(4510) + ex.StackTrace.ToString() + Environment.NewLine;
                 VDSCore.Log.Append(strMsg);
@@ -451,7 +451,7 @@ namespace VDS.Login
 
         private bool ValidInput()
         {
-            bool result = false;
+            bool isValid = false;
 
             #region 输入完整性校验
             try
@@ -460,7 +460,7 @@ namespace VDS.Login
                 {
                     MessageBox.Show(VdsString.GetVdsString(4551));
                     textBoxVIN.Focus();
-                    return result;
+                    return isValid;
                 }
                 for (int i = 0; i < textBoxVIN.Text.Length; i++)
                 {
@@ -470,35 +470,35 @@ namespace VDS.Login
                     if ((ch >= 'a' && ch <= 'z') || (ch >= 'A' && ch <= 'Z') || (ch >= '0' && ch <= '9') || ch == '\b') continue;
                     MessageBox.Show(VdsString.GetVdsString(4552));
                     this.Focus();
-                    return result;
+                    return isValid;
                 }
                 if (string.IsNullOrWhiteSpace(comboBoxCountries.Text))
                 {
                     MessageBox.Show(VdsString.GetVdsString(4553));
                     comboBoxCountries.Focus();
-                    return result;
+                    return isValid;
                 }
                 if (string.IsNullOrWhiteSpace(comboBoxBrands.Text))
                 {
                     MessageBox.Show(VdsString.GetVdsString(4554));
                     comboBoxBrands.Focus();
-                    return result;
+                    return isValid;
                 }
                 if (string.IsNullOrWhiteSpace(comboBoxModels.Text))
                 {
                     MessageBox.Show(VdsString.GetVdsString(4555));
                     comboBoxModels.Focus();
-                    return result;
+                    return isValid;
                 }
             }
             catch (Exception)
             {
-                return result;
+                return isValid;
             }
             #endregion
 
-            result = true;
-            return result;
+            isValid = true;
+            return isValid;
         }
 
         private delegate void PrintMessageHandler(object message);
@@ -528,10 +528,10 @@ namespace VDS.Login
         /// </summary>
         private static List<VichleFkInfoEntity> GetUniVichleFkInfo()
         {
-            SerializeHelper sh = new SerializeHelper();
+            SerializeHelper serializer = new SerializeHelper();
             // Ecu and function configuration comes from the JSON in
             // SUmulateVichlescanConfig.VichleFkInfo.
-            return sh.FromJson<List<VichleFkInfoEntity>>(global::VDS.Login.Untils.SUmulateVichlescanConfig.VichleFkInfo.ToString());
+            return serializer.FromJson<List<VichleFkInfoEntity>>(global::VDS.Login.Untils.SUmulateVichlescanConfig.VichleFkInfo.ToString());
         }
 
         /// <summary>
@@ -542,34 +542,34 @@ namespace VDS.Login
         public void OpenVehicle()
         {
             //去除重复控制器名称,相同控制器名称的家族名默认一样,限定一个家族
-            foreach (var i in GetUniVichleFkInfo().Select(p => new { p.ECUName, p.Familyname }).Distinct().ToList())
+            foreach (var ecu in GetUniVichleFkInfo().Select(p => new { p.ECUName, p.Familyname }).Distinct().ToList())
             {
-                foreach (String str in FunctionArry)
+                foreach (String functionName in FunctionArry)
                 {
                     // Dbentity is one shared object whose fields are overwritten for every
                     // request; LoadDBInfo must be called after all fields for that request are
                     // set.
-                    Dbentity.EcuName = i.ECUName; //加载加密数据库后会用到
+                    Dbentity.EcuName = ecu.ECUName; //加载加密数据库后会用到
                     Dbentity.VehicleName = "AutoIdent_Veh";
-                    Dbentity.Familyname = i.Familyname;
+                    Dbentity.Familyname = ecu.Familyname;
 
-                    if (str.Trim().Equals("OpenVehicle"))
+                    if (functionName.Trim().Equals("OpenVehicle"))
                     {
                         Dbentity.RequestPara = new { vehicleName = "AutoIdent_Veh" };
-                        Dbentity.RequestName = str.Trim();
+                        Dbentity.RequestName = functionName.Trim();
                         download.LoadDBInfo(Dbentity);
                     }
-                    if (str.Trim().Equals("GetECUJobFunctions"))
+                    if (functionName.Trim().Equals("GetECUJobFunctions"))
                     {
                         // One GetECUJobFunctions request per job name in DTCArry.
                         foreach (String dtc in DTCArry)
                         {
-                            Dbentity.RequestPara = new { vehicleName = "AutoIdent_Veh", ecuName = i.ECUName, jobName = dtc.Trim() };
-                            Dbentity.RequestName = str.Trim();
+                            Dbentity.RequestPara = new { vehicleName = "AutoIdent_Veh", ecuName = ecu.ECUName, jobName = dtc.Trim() };
+                            Dbentity.RequestName = functionName.Trim();
                             download.LoadDBInfo(Dbentity);
                         }
                     }
-                    if (str.Trim().Equals("GetIOCConfigfromIOCParameter"))
+                    if (functionName.Trim().Equals("GetIOCConfigfromIOCParameter"))
                     {
 
                         // The same IOC request is sent three times, once for each service role:
@@ -577,68 +577,68 @@ namespace VDS.Login
                         Dbentity.RequestPara = new
                         {
                             vehicleName = "AutoIdent_Veh",
-                            ecuName = i.ECUName,
+                            ecuName = ecu.ECUName,
                             iocName = "",
                             role = WELDEMEX.DataValue.ServiceRole.ClientContext
                         };
-                        Dbentity.RequestName = str.Trim();
+                        Dbentity.RequestName = functionName.Trim();
                         download.LoadDBInfo(Dbentity);
 
 
                         Dbentity.RequestPara = new
                         {
                             vehicleName = "AutoIdent_Veh",
-                            ecuName = i.ECUName,
+                            ecuName = ecu.ECUName,
                             iocName = "",
                             role = WELDEMEX.DataValue.ServiceRole.ClientCopy
                         };
-                        Dbentity.RequestName = str.Trim();
+                        Dbentity.RequestName = functionName.Trim();
                         download.LoadDBInfo(Dbentity);
 
                         Dbentity.RequestPara = new
                         {
                             vehicleName = "AutoIdent_Veh",
-                            ecuName = i.ECUName,
+                            ecuName = ecu.ECUName,
                             iocName = "",
                             role = WELDEMEX.DataValue.ServiceRole.Default
                         };
-                        Dbentity.RequestName = str.Trim();
+                        Dbentity.RequestName = functionName.Trim();
                         download.LoadDBInfo(Dbentity);
                         // Logs the whole Dbentity, not only the request parameters.
                         this.Invoke(new PrintMessageHandler(PrintMessage), VdsString.GetVdsString(4556) + JsonConvert.SerializeObject(Dbentity));
                     }
-                    if (str.Trim().Equals("EcuIsCanBus") || str.Trim().Equals("ECUJobMap"))
+                    if (functionName.Trim().Equals("EcuIsCanBus") || functionName.Trim().Equals("ECUJobMap"))
                     {
-                        Dbentity.RequestPara = new { vehicleName = "AutoIdent_Veh", ecuName = i.ECUName };
-                        Dbentity.RequestName = str.Trim();
+                        Dbentity.RequestPara = new { vehicleName = "AutoIdent_Veh", ecuName = ecu.ECUName };
+                        Dbentity.RequestName = functionName.Trim();
                         download.LoadDBInfo(Dbentity);
 
                     }
-                    if (str.Trim().Equals("GetVehicleRTD"))
+                    if (functionName.Trim().Equals("GetVehicleRTD"))
                     {
                         // GetVehicleRTD takes its parameter as "vehicle", not "vehicleName".
                         Dbentity.RequestPara = new { vehicle = "AutoIdent_Veh" };
-                        Dbentity.RequestName = str.Trim();
+                        Dbentity.RequestName = functionName.Trim();
                         download.LoadDBInfo(Dbentity);
 
                     }
-                    if (str.Trim().Equals("GetVCIParam"))
+                    if (functionName.Trim().Equals("GetVCIParam"))
                     {
-                        Dbentity.RequestPara = new { vehicleName = "AutoIdent_Veh", ecuName = i.ECUName, familyName = i.Familyname };
-                        Dbentity.RequestName = str.Trim();
+                        Dbentity.RequestPara = new { vehicleName = "AutoIdent_Veh", ecuName = ecu.ECUName, familyName = ecu.Familyname };
+                        Dbentity.RequestName = functionName.Trim();
                         download.LoadDBInfo(Dbentity);
 
                     }
-                    if (str.Trim().Equals("GetECUDTCDisplays") ||
-                        str.Trim().Equals("GetECUDiscreteRTDDisplays") ||
-                        str.Trim().Equals("GetECUDiscreteSSDDisplays") ||
-                        str.Trim().Equals("GetECUDTCStatusDisplays") ||
-                        str.Trim().Equals("GetECUParameterDisplays") ||
-                        str.Trim().Equals("GetECUSnapShotParameterDisplays")
+                    if (functionName.Trim().Equals("GetECUDTCDisplays") ||
+                        functionName.Trim().Equals("GetECUDiscreteRTDDisplays") ||
+                        functionName.Trim().Equals("GetECUDiscreteSSDDisplays") ||
+                        functionName.Trim().Equals("GetECUDTCStatusDisplays") ||
+                        functionName.Trim().Equals("GetECUParameterDisplays") ||
+                        functionName.Trim().Equals("GetECUSnapShotParameterDisplays")
                         )
                     {
-                        Dbentity.RequestPara = new { vehicleName = "AutoIdent_Veh", ecuName = i.ECUName };
-                        Dbentity.RequestName = str.Trim();
+                        Dbentity.RequestPara = new { vehicleName = "AutoIdent_Veh", ecuName = ecu.ECUName };
+                        Dbentity.RequestName = functionName.Trim();
                         download.LoadDBInfo(Dbentity);
                     }
                     // The log line is written for every function name, even ones that sent no
@@ -657,94 +657,94 @@ namespace VDS.Login
                 {
                     XDocument xDoc = XDocument.Load(vehicleScanFramework);
                     XElement root = xDoc.Element("Mileages");
-                    foreach (XElement ele in root.Elements("Mileage"))
+                    foreach (XElement mileage in root.Elements("Mileage"))
                     {
-                        foreach (String str in FunctionArry)
+                        foreach (String functionName in FunctionArry)
                         {
-                            Dbentity.EcuName = ele.Attribute("ecu").Value; //加载加密数据库后会用到
-                            Dbentity.VehicleName = ele.Attribute("vehicle").Value;
-                            Dbentity.Familyname = ele.Attribute("family").Value;
-                            if (str.Trim().Equals("OpenVehicle"))
+                            Dbentity.EcuName = mileage.Attribute("ecu").Value; //加载加密数据库后会用到
+                            Dbentity.VehicleName = mileage.Attribute("vehicle").Value;
+                            Dbentity.Familyname = mileage.Attribute("family").Value;
+                            if (functionName.Trim().Equals("OpenVehicle"))
                             {
-                                Dbentity.RequestPara = new { vehicleName = ele.Attribute("vehicle").Value };
-                                Dbentity.RequestName = str.Trim();
+                                Dbentity.RequestPara = new { vehicleName = mileage.Attribute("vehicle").Value };
+                                Dbentity.RequestName = functionName.Trim();
                                 download.LoadDBInfo(Dbentity);
                             }
-                            if (str.Trim().Equals("GetECUJobFunctions"))
+                            if (functionName.Trim().Equals("GetECUJobFunctions"))
                             {
                                 foreach (String dtc in DTCArry)
                                 {
-                                    Dbentity.RequestPara = new { vehicleName = ele.Attribute("vehicle").Value, ecuName = ele.Attribute("ecu").Value, jobName = dtc.Trim() };
-                                    Dbentity.RequestName = str.Trim();
+                                    Dbentity.RequestPara = new { vehicleName = mileage.Attribute("vehicle").Value, ecuName = mileage.Attribute("ecu").Value, jobName = dtc.Trim() };
+                                    Dbentity.RequestName = functionName.Trim();
                                     download.LoadDBInfo(Dbentity);
                                 }
                             }
-                            if (str.Trim().Equals("GetIOCConfigfromIOCParameter"))
+                            if (functionName.Trim().Equals("GetIOCConfigfromIOCParameter"))
                             {
                                 Dbentity.RequestPara = new
                                 {
-                                    vehicleName = ele.Attribute("vehicle").Value,
-                                    ecuName = ele.Attribute("ecu").Value,
+                                    vehicleName = mileage.Attribute("vehicle").Value,
+                                    ecuName = mileage.Attribute("ecu").Value,
                                     iocName = "",
                                     role = WELDEMEX.DataValue.ServiceRole.ClientContext
                                 };
-                                Dbentity.RequestName = str.Trim();
+                                Dbentity.RequestName = functionName.Trim();
                                 download.LoadDBInfo(Dbentity);
                                
 
                                 Dbentity.RequestPara = new
                                 {
-                                    vehicleName = ele.Attribute("vehicle").Value,
-                                    ecuName = ele.Attribute("ecu").Value,
+                                    vehicleName = mileage.Attribute("vehicle").Value,
+                                    ecuName = mileage.Attribute("ecu").Value,
                                     iocName = "",
                                     role = WELDEMEX.DataValue.ServiceRole.ClientCopy
                                 };
-                                Dbentity.RequestName = str.Trim();
+                                Dbentity.RequestName = functionName.Trim();
                                 download.LoadDBInfo(Dbentity);
                                
 
                                 Dbentity.RequestPara = new
                                 {
-                                    vehicleName = ele.Attribute("vehicle").Value,
-                                    ecuName = ele.Attribute("ecu").Value,
+                                    vehicleName = mileage.Attribute("vehicle").Value,
+                                    ecuName = mileage.Attribute("ecu").Value,
                                     iocName = "",
                                     role = WELDEMEX.DataValue.ServiceRole.Default
                                 };
-                                Dbentity.RequestName = str.Trim();
+                                Dbentity.RequestName = functionName.Trim();
                                 download.LoadDBInfo(Dbentity);
                                 this.Invoke(new PrintMessageHandler(PrintMessage), VdsString.GetVdsString(4556) + JsonConvert.SerializeObject(Dbentity));
                             }
-                            if (str.Trim().Equals("EcuIsCanBus") || str.Trim().Equals("ECUJobMap"))
+                            if (functionName.Trim().Equals("EcuIsCanBus") || functionName.Trim().Equals("ECUJobMap"))
                             {
-                                Dbentity.RequestPara = new { vehicleName = ele.Attribute("vehicle").Value, ecuName = ele.Attribute("ecu").Value };
-                                Dbentity.RequestName = str.Trim();
+                                Dbentity.RequestPara = new { vehicleName = mileage.Attribute("vehicle").Value, ecuName = mileage.Attribute("ecu").Value };
+                                Dbentity.RequestName = functionName.Trim();
                                 download.LoadDBInfo(Dbentity);
 
                             }
-                            if (str.Trim().Equals("GetVehicleRTD"))
+                            if (functionName.Trim().Equals("GetVehicleRTD"))
                             {
-                                Dbentity.RequestPara = new { vehicle = ele.Attribute("vehicle").Value };
-                                Dbentity.RequestName = str.Trim();
+                                Dbentity.RequestPara = new { vehicle = mileage.Attribute("vehicle").Value };
+                                Dbentity.RequestName = functionName.Trim();
                                 download.LoadDBInfo(Dbentity);
 
                             }
-                            if (str.Trim().Equals("GetVCIParam"))
+                            if (functionName.Trim().Equals("GetVCIParam"))
                             {
-                                Dbentity.RequestPara = new { vehicleName = ele.Attribute("vehicle").Value, ecuName = ele.Attribute("ecu").Value, familyName = ele.Attribute("family").Value };
-                                Dbentity.RequestName = str.Trim();
+                                Dbentity.RequestPara = new { vehicleName = mileage.Attribute("vehicle").Value, ecuName = mileage.Attribute("ecu").Value, familyName = mileage.Attribute("family").Value };
+                                Dbentity.RequestName = functionName.Trim();
                                 download.LoadDBInfo(Dbentity);
 
                             }
-                            if (str.Trim().Equals("GetECUDTCDisplays") ||
-                                str.Trim().Equals("GetECUDiscreteRTDDisplays") ||
-                                str.Trim().Equals("GetECUDiscreteSSDDisplays") ||
-                                str.Trim().Equals("GetECUDTCStatusDisplays") ||
-                                str.Trim().Equals("GetECUParameterDisplays") ||
-                                str.Trim().Equals("GetECUSnapShotParameterDisplays")
+                            if (functionName.Trim().Equals("GetECUDTCDisplays") ||
+                                functionName.Trim().Equals("GetECUDiscreteRTDDisplays") ||
+                                functionName.Trim().Equals("GetECUDiscreteSSDDisplays") ||
+                                functionName.Trim().Equals("GetECUDTCStatusDisplays") ||
+                                functionName.Trim().Equals("GetECUParameterDisplays") ||
+                                functionName.Trim().Equals("GetECUSnapShotParameterDisplays")
                                 )
                             {
-                                Dbentity.RequestPara = new { vehicleName = ele.Attribute("vehicle").Value, ecuName = ele.Attribute("ecu").Value };
-                                Dbentity.RequestName = str.Trim();
+                                Dbentity.RequestPara = new { vehicleName = mileage.Attribute("vehicle").Value, ecuName = mileage.Attribute("ecu").Value };
+                                Dbentity.RequestName = functionName.Trim();
                                 download.LoadDBInfo(Dbentity);
                             }
                             string json = "车辆自动识别指令：" + JsonConvert.SerializeObject(Dbentity.RequestPara);
@@ -754,97 +754,97 @@ namespace VDS.Login
                 }
                 else
                 {
-                    // Assumes a Mileage node exists when there is no Mileages root; otherwise node
+                    // Assumes a Mileage node exists when there is no Mileages root; otherwise mileageNode
                     // is null and the attribute read throws.
-                    XmlNode node = VDS3.Common.XMLHelper.GetXmlNodeByXpath(vehicleScanFramework, "Mileage");
-                    foreach (String str in FunctionArry)
+                    XmlNode mileageNode = VDS3.Common.XMLHelper.GetXmlNodeByXpath(vehicleScanFramework, "Mileage");
+                    foreach (String functionName in FunctionArry)
                     {
-                        Dbentity.EcuName = node.Attributes["ecu"].Value; //加载加密数据库后会用到
-                        Dbentity.VehicleName = node.Attributes["vehicle"].Value;
-                        Dbentity.Familyname = node.Attributes["family"].Value;
-                        if (str.Trim().Equals("OpenVehicle"))
+                        Dbentity.EcuName = mileageNode.Attributes["ecu"].Value; //加载加密数据库后会用到
+                        Dbentity.VehicleName = mileageNode.Attributes["vehicle"].Value;
+                        Dbentity.Familyname = mileageNode.Attributes["family"].Value;
+                        if (functionName.Trim().Equals("OpenVehicle"))
                         {
-                            Dbentity.RequestPara = new { vehicleName = node.Attributes["vehicle"].Value };
-                            Dbentity.RequestName = str.Trim();
+                            Dbentity.RequestPara = new { vehicleName = mileageNode.Attributes["vehicle"].Value };
+                            Dbentity.RequestName = functionName.Trim();
                             download.LoadDBInfo(Dbentity);
                         }
-                        if (str.Trim().Equals("GetECUJobFunctions"))
+                        if (functionName.Trim().Equals("GetECUJobFunctions"))
                         {
                             foreach (String dtc in DTCArry)
                             {
-                                Dbentity.RequestPara = new { vehicleName = node.Attributes["vehicle"].Value, ecuName = node.Attributes["ecu"].Value, jobName = dtc.Trim() };
-                                Dbentity.RequestName = str.Trim();
+                                Dbentity.RequestPara = new { vehicleName = mileageNode.Attributes["vehicle"].Value, ecuName = mileageNode.Attributes["ecu"].Value, jobName = dtc.Trim() };
+                                Dbentity.RequestName = functionName.Trim();
                                 download.LoadDBInfo(Dbentity);
                             }
                         }
-                        if (str.Trim().Equals("GetIOCConfigfromIOCParameter"))
+                        if (functionName.Trim().Equals("GetIOCConfigfromIOCParameter"))
                         {
                             Dbentity.RequestPara = new
                             {
-                                vehicleName = node.Attributes["vehicle"].Value,
-                                ecuName = node.Attributes["ecu"].Value,
+                                vehicleName = mileageNode.Attributes["vehicle"].Value,
+                                ecuName = mileageNode.Attributes["ecu"].Value,
                                 iocName = "",
                                 role = WELDEMEX.DataValue.ServiceRole.ClientContext
                             };
-                            Dbentity.RequestName = str.Trim();
+                            Dbentity.RequestName = functionName.Trim();
                             download.LoadDBInfo(Dbentity);
 
                             Dbentity.RequestPara = new
                             {
-                                vehicleName = node.Attributes["vehicle"].Value,
-                                ecuName = node.Attributes["ecu"].Value,
+                                vehicleName = mileageNode.Attributes["vehicle"].Value,
+                                ecuName = mileageNode.Attributes["ecu"].Value,
                                 iocName = "",
                                 role = WELDEMEX.DataValue.ServiceRole.ClientCopy
                             };
-                            Dbentity.RequestName = str.Trim();
+                            Dbentity.RequestName = functionName.Trim();
                             download.LoadDBInfo(Dbentity);
 
                             Dbentity.RequestPara = new
                             {
-                                vehicleName = node.Attributes["vehicle"].Value,
-                                ecuName = node.Attributes["ecu"].Value,
+                                vehicleName = mileageNode.Attributes["vehicle"].Value,
+                                ecuName = mileageNode.Attributes["ecu"].Value,
                                 iocName = "",
                                 role = WELDEMEX.DataValue.ServiceRole.Default
                             };
-                            Dbentity.RequestName = str.Trim();
+                            Dbentity.RequestName = functionName.Trim();
                             download.LoadDBInfo(Dbentity);
                             this.Invoke(new PrintMessageHandler(PrintMessage), VdsString.GetVdsString(4556) + JsonConvert.SerializeObject(Dbentity));
                         }
-                        if (str.Trim().Equals("EcuIsCanBus") || str.Trim().Equals("ECUJobMap"))
+                        if (functionName.Trim().Equals("EcuIsCanBus") || functionName.Trim().Equals("ECUJobMap"))
                         {
-                            Dbentity.RequestPara = new { vehicleName = node.Attributes["vehicle"].Value, ecuName = node.Attributes["ecu"].Value };
-                            Dbentity.RequestName = str.Trim();
+                            Dbentity.RequestPara = new { vehicleName = mileageNode.Attributes["vehicle"].Value, ecuName = mileageNode.Attributes["ecu"].Value };
+                            Dbentity.RequestName = functionName.Trim();
                             download.LoadDBInfo(Dbentity);
 
                         }
-                        if (str.Trim().Equals("GetVehicleRTD"))
+                        if (functionName.Trim().Equals("GetVehicleRTD"))
                         {
-                            Dbentity.RequestPara = new { vehicle = node.Attributes["vehicle"].Value };
-                            Dbentity.RequestName = str.Trim();
+                            Dbentity.RequestPara = new { vehicle = mileageNode.Attributes["vehicle"].Value };
+                            Dbentity.RequestName = functionName.Trim();
                             download.LoadDBInfo(Dbentity);
 
                         }
-                        if (str.Trim().Equals("GetVCIParam"))
+                        if (functionName.Trim().Equals("GetVCIParam"))
                         {
                             Dbentity.RequestPara = new
                             {
-                                vehicleName = node.Attributes["vehicle"].Value,
-                                ecuName = node.Attributes["ecu"].Value,
-                                familyName = node.Attributes["family"].Value
+                                vehicleName = mileageNode.Attributes["vehicle"].Value,
+                                ecuName = mileageNode.Attributes["ecu"].Value,
+                                familyName = mileageNode.Attributes["family"].Value
                             };
-                            Dbentity.RequestName = str.Trim();
+                            Dbentity.RequestName = functionName.Trim();
                             download.LoadDBInfo(Dbentity);
                         }
-                        if (str.Trim().Equals("GetECUDTCDisplays") ||
-                            str.Trim().Equals("GetECUDiscreteRTDDisplays") ||
-                            str.Trim().Equals("GetECUDiscreteSSDDisplays") ||
-                            str.Trim().Equals("GetECUDTCStatusDisplays") ||
-                            str.Trim().Equals("GetECUParameterDisplays") ||
-                            str.Trim().Equals("GetECUSnapShotParameterDisplays")
+                        if (functionName.Trim().Equals("GetECUDTCDisplays") ||
+                            functionName.Trim().Equals("GetECUDiscreteRTDDisplays") ||
+                            functionName.Trim().Equals("GetECUDiscreteSSDDisplays") ||
+                            functionName.Trim().Equals("GetECUDTCStatusDisplays") ||
+                            functionName.Trim().Equals("GetECUParameterDisplays") ||
+                            functionName.Trim().Equals("GetECUSnapShotParameterDisplays")
                             )
                         {
-                            Dbentity.RequestPara = new { vehicleName = node.Attributes["vehicle"].Value, ecuName = node.Attributes["ecu"].Value };
-                            Dbentity.RequestName = str.Trim();
+                            Dbentity.RequestPara = new { vehicleName = mileageNode.Attributes["vehicle"].Value, ecuName = mileageNode.Attributes["ecu"].Value };
+                            Dbentity.RequestName = functionName.Trim();
                             download.LoadDBInfo(Dbentity);
                         }
                         string json = VdsString.GetVdsString(4557) + JsonConvert.SerializeObject(Dbentity.RequestPara);
@@ -870,20 +870,20 @@ namespace VDS.Login
                 {
                     foreach (XmlNode ecuNode in famNode)
                     {
-                        foreach (String str in FunctionArry)
+                        foreach (String functionName in FunctionArry)
                         {
                             Dbentity.EcuName = ecuNode.Attributes["name"].Value; //加载加密数据库后会用到
                             Dbentity.VehicleName = vhNode.Attributes["name"].Value;
                             Dbentity.Familyname = famNode.Attributes["name"].Value;
 
                             //车辆型号
-                            if (str.Trim().Equals("OpenVehicle"))
+                            if (functionName.Trim().Equals("OpenVehicle"))
                             {
                                 Dbentity.RequestPara = new { vehicleName = Dbentity.VehicleName };
-                                Dbentity.RequestName = str.Trim();
+                                Dbentity.RequestName = functionName.Trim();
                                 download.LoadDBInfo(Dbentity);
                             }
-                            if (str.Trim().Equals("GetIOCConfigfromIOCParameter"))
+                            if (functionName.Trim().Equals("GetIOCConfigfromIOCParameter"))
                             {
                                 #region 通讯矩阵
 
@@ -902,7 +902,7 @@ namespace VDS.Login
                                                 iocName = cNode.Attributes["name"].Value,
                                                 role = WELDEMEX.DataValue.ServiceRole.ClientContext
                                             };
-                                            Dbentity.RequestName = str.Trim();
+                                            Dbentity.RequestName = functionName.Trim();
                                             download.LoadDBInfo(Dbentity);
 
 
@@ -913,7 +913,7 @@ namespace VDS.Login
                                                 iocName = cNode.Attributes["name"].Value,
                                                 role = WELDEMEX.DataValue.ServiceRole.ClientCopy
                                             };
-                                            Dbentity.RequestName = str.Trim();
+                                            Dbentity.RequestName = functionName.Trim();
                                             download.LoadDBInfo(Dbentity);
 
                                             Dbentity.RequestPara = new
@@ -923,7 +923,7 @@ namespace VDS.Login
                                                 iocName = cNode.Attributes["name"].Value,
                                                 role = WELDEMEX.DataValue.ServiceRole.Default
                                             };
-                                            Dbentity.RequestName = str.Trim();
+                                            Dbentity.RequestName = functionName.Trim();
                                             download.LoadDBInfo(Dbentity);
 
                                             this.Invoke(new PrintMessageHandler(PrintMessage),  VdsString.GetVdsString(4556) + JsonConvert.SerializeObject(Dbentity));
@@ -934,7 +934,7 @@ namespace VDS.Login
                             }
 
                             #region 诊断
-                            if (str.Trim().Equals("GetECUJobFunctions"))
+                            if (functionName.Trim().Equals("GetECUJobFunctions"))
                             {
                                 foreach (String dtc in DTCArry)
                                 {
@@ -944,34 +944,34 @@ namespace VDS.Login
                                         ecuName = Dbentity.EcuName,
                                         jobName = dtc.Trim()
                                     };
-                                    Dbentity.RequestName = str.Trim();
+                                    Dbentity.RequestName = functionName.Trim();
                                     download.LoadDBInfo(Dbentity);
                                 }
                             }
                             #endregion
-                            if (str.Trim().Equals("EcuIsCanBus") || str.Trim().Equals("ECUJobMap"))
+                            if (functionName.Trim().Equals("EcuIsCanBus") || functionName.Trim().Equals("ECUJobMap"))
                             {
                                 Dbentity.RequestPara = new { vehicleName = Dbentity.VehicleName, ecuName = Dbentity.EcuName };
-                                Dbentity.RequestName = str.Trim();
+                                Dbentity.RequestName = functionName.Trim();
                                 download.LoadDBInfo(Dbentity);
 
                             }
                             #region VIN与车型映射
-                            if (str.Trim().Equals("GetVehicleType"))
+                            if (functionName.Trim().Equals("GetVehicleType"))
                             {
                                 // Three GetVehicleType requests, for "EQ", "TAC" and "Other". Each
                                 // can set IsA5A6 through the ref parameter, so the last call that
                                 // sets it decides.
                                 Dbentity.RequestPara = new { vehicleName = Dbentity.VehicleName, type = "EQ" };
-                                Dbentity.RequestName = str.Trim();
+                                Dbentity.RequestName = functionName.Trim();
                                 download.LoadDBInfo(Dbentity, ref IsA5A6);
 
                                 Dbentity.RequestPara = new { vehicleName = Dbentity.VehicleName, type = "TAC" };
-                                Dbentity.RequestName = str.Trim();
+                                Dbentity.RequestName = functionName.Trim();
                                 download.LoadDBInfo(Dbentity, ref IsA5A6);
 
                                 Dbentity.RequestPara = new { vehicleName = Dbentity.VehicleName, type = "Other" };
-                                Dbentity.RequestName = str.Trim();
+                                Dbentity.RequestName = functionName.Trim();
                                 download.LoadDBInfo(Dbentity, ref IsA5A6);
                                 // IsA5A6 is static and is never reset here, so a "1" stays set for
                                 // later ECUs and later runs.
@@ -982,16 +982,16 @@ namespace VDS.Login
                             }
                             #endregion
                             #region 获取速度数地址
-                            if (str.Trim().Equals("GetVehicleRTD"))
+                            if (functionName.Trim().Equals("GetVehicleRTD"))
                             {
                                 Dbentity.RequestPara = new { vehicle = Dbentity.VehicleName };
-                                Dbentity.RequestName = str.Trim();
+                                Dbentity.RequestName = functionName.Trim();
                                 download.LoadDBInfo(Dbentity);
 
                             }
                             #endregion
                             #region 获取控制器兼容UUDT同时发送功能请求帧的ECU地址
-                            if (str.Trim().Equals("GetVCIParam"))
+                            if (functionName.Trim().Equals("GetVCIParam"))
                             {
                                 Dbentity.RequestPara = new
                                 {
@@ -999,21 +999,21 @@ namespace VDS.Login
                                     ecuName = Dbentity.EcuName,
                                     familyName = Dbentity.Familyname
                                 };
-                                Dbentity.RequestName = str.Trim();
+                                Dbentity.RequestName = functionName.Trim();
                                 download.LoadDBInfo(Dbentity);
                             }
                             #endregion
                             #region DTC
-                            if (str.Trim().Equals("GetECUDTCDisplays") ||
-                                str.Trim().Equals("GetECUDiscreteRTDDisplays") ||
-                                str.Trim().Equals("GetECUDiscreteSSDDisplays") ||
-                                str.Trim().Equals("GetECUDTCStatusDisplays") ||
-                                str.Trim().Equals("GetECUParameterDisplays") ||
-                                str.Trim().Equals("GetECUSnapShotParameterDisplays")
+                            if (functionName.Trim().Equals("GetECUDTCDisplays") ||
+                                functionName.Trim().Equals("GetECUDiscreteRTDDisplays") ||
+                                functionName.Trim().Equals("GetECUDiscreteSSDDisplays") ||
+                                functionName.Trim().Equals("GetECUDTCStatusDisplays") ||
+                                functionName.Trim().Equals("GetECUParameterDisplays") ||
+                                functionName.Trim().Equals("GetECUSnapShotParameterDisplays")
                                 )
                             {
                                 Dbentity.RequestPara = new { vehicleName = Dbentity.VehicleName, ecuName = Dbentity.EcuName };
-                                Dbentity.RequestName = str.Trim();
+                                Dbentity.RequestName = functionName.Trim();
                                 download.LoadDBInfo(Dbentity);
                             }
                             #endregion
@@ -1044,25 +1044,25 @@ namespace VDS.Login
                 XmlNode vhNode = VDS3.Common.XMLHelper.GetXmlNodeByXpath(strVhXmlPath, "Root/Vehicle");
                 foreach (XmlNode famNode in vhNode)
                 {
-                    foreach (XmlNode node in famNode)
+                    foreach (XmlNode ecuNode in famNode)
                     {
                         // Split always returns at least one element, so hardArray[0] exists even
                         // when the attribute is empty.
-                        var hardArray = node.Attributes["identifier"].Value.Split(',').ToArray();
+                        var hardArray = ecuNode.Attributes["identifier"].Value.Split(',').ToArray();
                         if (hardArray.Length > 0)
                         {
-                            foreach (var path in Jobs.getPath(hardArray[0], famNode.Attributes["name"].Value, node.Attributes["name"].Value, Dbentity.Vin))
+                            foreach (var path in Jobs.getPath(hardArray[0], famNode.Attributes["name"].Value, ecuNode.Attributes["name"].Value, Dbentity.Vin))
                             {
                                 A5A6En.VIN = Dbentity.Vin;
-                                A5A6En.EcuName = node.Attributes["name"].Value;
+                                A5A6En.EcuName = ecuNode.Attributes["name"].Value;
                                 A5A6En.HardWareNum = hardArray[0];
                                 // Reads the whole file into memory; a missing path throws and ends
                                 // the download.
                                 A5A6En.ResponseContent = File.ReadAllText(path);
                                 A5A6En.URL = path;
                                 download.LoadA5A6Info(A5A6En);
-                                var result = VdsString.GetVdsString(4560) + JsonConvert.SerializeObject(path);
-                                this.Invoke(new PrintMessageHandler(PrintMessage), result);
+                                var logLine = VdsString.GetVdsString(4560) + JsonConvert.SerializeObject(path);
+                                this.Invoke(new PrintMessageHandler(PrintMessage), logLine);
                             }
                         }
                     }
@@ -1094,8 +1094,8 @@ namespace VDS.Login
                 download.LoadFeatureInfo(FeatureEntity);
                 // FeatureEntity is reused, so each saved entry holds the values from the current
                 // language only.
-                var result = VdsString.GetVdsString(4561) + JsonConvert.SerializeObject(FeatureEntity);
-                this.Invoke(new PrintMessageHandler(PrintMessage), result);
+                var logLine = VdsString.GetVdsString(4561) + JsonConvert.SerializeObject(FeatureEntity);
+                this.Invoke(new PrintMessageHandler(PrintMessage), logLine);
             }
         }
 
