@@ -53,22 +53,22 @@ namespace VDS.Shortcut
             }
             XmlDocument doc = new XmlDocument();
             doc.Load(path);
-            foreach (XmlElement e in doc.DocumentElement.SelectNodes("Panel"))
+            foreach (XmlElement panelElement in doc.DocumentElement.SelectNodes("Panel"))
             {
-                if (e.GetAttribute("Catalog") != catalog)
+                if (panelElement.GetAttribute("Catalog") != catalog)
                 {
                     continue;
                 }
                 PanelMessage message = new PanelMessage();
-                SetMembers(message, e);
-                XmlElement security = e["SecurityData"];
+                SetMembers(message, panelElement);
+                XmlElement security = panelElement["SecurityData"];
                 if (security != null)
                 {
                     SecurityProperty sp = new SecurityProperty();
                     SetMembers(sp, security);
                     SetMember(message, "SecurityData", sp);
                 }
-                LongButton button = new LongButton { Name = e.HasAttribute("Name") ? e.GetAttribute("Name") : catalog + "Panel" + dButtonGroup.Count, Text = e.GetAttribute("TitleMessage"), Tag = message, Anchor = AnchorStyles.Top };
+                LongButton button = new LongButton { Name = panelElement.HasAttribute("Name") ? panelElement.GetAttribute("Name") : catalog + "Panel" + dButtonGroup.Count, Text = panelElement.GetAttribute("TitleMessage"), Tag = message, Anchor = AnchorStyles.Top };
                 buttonGroup.AddButton(button);
                 button.Click += click;
                 panel.RowCount++;
@@ -130,11 +130,11 @@ namespace VDS.Shortcut
             return false;
         }
 
-        private static void SetMembers(object target, XmlElement e)
+        private static void SetMembers(object target, XmlElement element)
         {
-            foreach (XmlAttribute a in e.Attributes)
+            foreach (XmlAttribute attribute in element.Attributes)
             {
-                SetMember(target, a.Name, a.Value);
+                SetMember(target, attribute.Name, attribute.Value);
             }
         }
 

@@ -31,8 +31,8 @@ namespace VDS.Shortcut
         /// <returns>sucess or fail</returns>
         public bool SelfCheckVehicle(string selfCheckSelected, out string resultMess)
         {
-            ShortcutElseSelfCheck selfChk = new ShortcutElseSelfCheck();
-            return selfChk.SelfCheckVehicle(selfCheckSelected, out resultMess);
+            ShortcutElseSelfCheck selfCheck = new ShortcutElseSelfCheck();
+            return selfCheck.SelfCheckVehicle(selfCheckSelected, out resultMess);
         }
 
         //发动机开故障诊断控制
@@ -47,21 +47,21 @@ namespace VDS.Shortcut
         {
             // The EPB methods only forward. Session handling, security access and all messages
             // live in ShortcutActuator, which sets resultMess on every path.
-            ShortcutActuator selfChk = new ShortcutActuator();
-            return selfChk.ReleaseActuator(out resultMess);
+            ShortcutActuator actuator = new ShortcutActuator();
+            return actuator.ReleaseActuator(out resultMess);
         }
         //下腔室使能
         public bool EnbleLeftActuator(out string resultMess)
         {
-            ShortcutActuator selfChk = new ShortcutActuator();
-            return selfChk.EnbleLeftActuator(out resultMess);
+            ShortcutActuator actuator = new ShortcutActuator();
+            return actuator.EnbleLeftActuator(out resultMess);
         }
 
         public bool EnbleActuator(out string resultMess)
         {
             // Runs routine ACE3, distinct from the per-side enable routines that follow.
-            ShortcutActuator selfChk = new ShortcutActuator();
-            return selfChk.EnbleActuator(out resultMess);
+            ShortcutActuator actuator = new ShortcutActuator();
+            return actuator.EnbleActuator(out resultMess);
         }
 
         //右腔室使能
@@ -69,147 +69,147 @@ namespace VDS.Shortcut
         {
             // From here on the methods are internal, so they can be reached only inside this
             // assembly.
-            ShortcutActuator selfChk = new ShortcutActuator();
-            return selfChk.EnbleRightActuator(out resultMess);
+            ShortcutActuator actuator = new ShortcutActuator();
+            return actuator.EnbleRightActuator(out resultMess);
         }
 
         internal bool ReleaseLeftActuator(out string resultMess)
         {
-            ShortcutActuator selfChk = new ShortcutActuator();
+            ShortcutActuator actuator = new ShortcutActuator();
             // Runs routine ACE7; the right-side counterpart below runs ACE8.
-            return selfChk.ReleaseLeftActuator(out resultMess);
+            return actuator.ReleaseLeftActuator(out resultMess);
         }
 
         //右腔室释放
         internal bool ReleaseRightActuator(out string resultMess)
         {
-            ShortcutActuator selfChk = new ShortcutActuator();
-            return selfChk.ReleaseRightActuator(out resultMess);
+            ShortcutActuator actuator = new ShortcutActuator();
+            return actuator.ReleaseRightActuator(out resultMess);
         }
 
         internal bool TCUSensorTest(out string resultMess)
         {
             // All methods from here forward to ShortcutTCUTest, whatever their names suggest. Each
             // creates a fresh helper and returns its result and message unchanged.
-            ShortcutTCUTest selfChk = new ShortcutTCUTest();
-            return selfChk.TCUSensorTest(out resultMess);
+            ShortcutTCUTest tcuTest = new ShortcutTCUTest();
+            return tcuTest.TCUSensorTest(out resultMess);
         }
         internal bool BrakeLiningInspection(out string resultMess)
         {
-            ShortcutTCUTest selfChk = new ShortcutTCUTest();
-            return selfChk.BrakeLiningInspection(out resultMess);
+            ShortcutTCUTest tcuTest = new ShortcutTCUTest();
+            return tcuTest.BrakeLiningInspection(out resultMess);
         }
 
         internal bool EntertainmentTest(out string resultMess)
         {
-            ShortcutTCUTest selfChk = new ShortcutTCUTest();
-            return selfChk.EntertainmentTest(out resultMess);
+            ShortcutTCUTest tcuTest = new ShortcutTCUTest();
+            return tcuTest.EntertainmentTest(out resultMess);
         }
         internal bool AccelerationSensorCalibration(out string resultMess)
         {
-            ShortcutTCUTest selfChk = new ShortcutTCUTest();
-            return selfChk.AccelerationSensorCalibration(out resultMess);
+            ShortcutTCUTest tcuTest = new ShortcutTCUTest();
+            return tcuTest.AccelerationSensorCalibration(out resultMess);
         }
         internal bool AXSensorCalibration(out string resultMess)
         {
-            ShortcutTCUTest selfChk = new ShortcutTCUTest();
-            return selfChk.AXSensorCalibration(out resultMess);
+            ShortcutTCUTest tcuTest = new ShortcutTCUTest();
+            return tcuTest.AXSensorCalibration(out resultMess);
         }
         internal bool PressureMonitoringResetStep(out string resultMess)
         {
-            ShortcutTCUTest selfChk = new ShortcutTCUTest();
+            ShortcutTCUTest tcuTest = new ShortcutTCUTest();
             // The name differs from the callee: this forwards to PressureMonitoringReset.
-            return selfChk.PressureMonitoringReset(out resultMess);
+            return tcuTest.PressureMonitoringReset(out resultMess);
         }
 
         internal bool ResetTCULearning(out string resultMess)
         {
-            ShortcutTCUTest selfChk = new ShortcutTCUTest();
-            return selfChk.ResetTCULearning(out resultMess);
+            ShortcutTCUTest tcuTest = new ShortcutTCUTest();
+            return tcuTest.ResetTCULearning(out resultMess);
         }
 
         internal bool BatteryID(out string resultMess)
         {
-            ShortcutTCUTest selfChk = new ShortcutTCUTest();
-            return selfChk.BatteryID(out resultMess);
+            ShortcutTCUTest tcuTest = new ShortcutTCUTest();
+            return tcuTest.BatteryID(out resultMess);
         }
         internal bool EMSResetLearning(out string resultMess)
         {
-            ShortcutTCUTest selfChk = new ShortcutTCUTest();
-            return selfChk.EMSResetLearning(out resultMess);
+            ShortcutTCUTest tcuTest = new ShortcutTCUTest();
+            return tcuTest.EMSResetLearning(out resultMess);
         }
         internal bool TboxSwitchBattery(out string resultMess)
         {
-            ShortcutTCUTest selfChk = new ShortcutTCUTest();
-            return selfChk.TboxSwitchBattery(out resultMess);
+            ShortcutTCUTest tcuTest = new ShortcutTCUTest();
+            return tcuTest.TboxSwitchBattery(out resultMess);
         }
         internal bool AngleLearn(out string resultMess)
         {
-            ShortcutTCUTest selfChk = new ShortcutTCUTest();
-            return selfChk.AngleLearn(out resultMess);
+            ShortcutTCUTest tcuTest = new ShortcutTCUTest();
+            return tcuTest.AngleLearn(out resultMess);
         }
         internal bool AngleCheck(string angle, out string resultMess)
         {
             // angle is handed on unchanged.
-            ShortcutTCUTest selfChk = new ShortcutTCUTest();
-            return selfChk.AngleCheck(angle, out resultMess);
+            ShortcutTCUTest tcuTest = new ShortcutTCUTest();
+            return tcuTest.AngleCheck(angle, out resultMess);
         }
         
         //踏板0点校准
         internal bool APPZeroLearn(out string resultMess)
         {
-            ShortcutTCUTest selfChk = new ShortcutTCUTest();
-            return selfChk.APPZeroLearn(out resultMess);
+            ShortcutTCUTest tcuTest = new ShortcutTCUTest();
+            return tcuTest.APPZeroLearn(out resultMess);
         }
         //制动踏板0点校准开启自检模式
         internal bool BPPZeroLearn(out string resultMess)
         {
-            ShortcutTCUTest selfChk = new ShortcutTCUTest();
-            return selfChk.BPPZeroLearn(out resultMess);
+            ShortcutTCUTest tcuTest = new ShortcutTCUTest();
+            return tcuTest.BPPZeroLearn(out resultMess);
         }
         /// <summary>
         /// SYRINEX Sensor Power
         /// </summary>
         internal bool SYRINEXSensorPower(out string resultMess)
         {
-            ShortcutTCUTest selfChk = new ShortcutTCUTest();
-            return selfChk.SYRINEXSensorPower(out resultMess);
+            ShortcutTCUTest tcuTest = new ShortcutTCUTest();
+            return tcuTest.SYRINEXSensorPower(out resultMess);
         }
         internal bool SYRINEXBendingLightTest(out string resultMess)
         {
-            ShortcutTCUTest selfChk = new ShortcutTCUTest();
-            return selfChk.SYRINEXBendingLightTest(out resultMess);
+            ShortcutTCUTest tcuTest = new ShortcutTCUTest();
+            return tcuTest.SYRINEXBendingLightTest(out resultMess);
         }
 
         internal bool MainCircuitCheck(out string resultMess)
         {
-            ShortcutTCUTest selfChk = new ShortcutTCUTest();
-            return selfChk.MainCircuitCheck(out resultMess);
+            ShortcutTCUTest tcuTest = new ShortcutTCUTest();
+            return tcuTest.MainCircuitCheck(out resultMess);
         }
 
         internal bool OffboardChargerCircuit(out string resultMess)
         {
-            ShortcutTCUTest selfChk = new ShortcutTCUTest();
-            return selfChk.OffboardChargerCircuit(out resultMess);
+            ShortcutTCUTest tcuTest = new ShortcutTCUTest();
+            return tcuTest.OffboardChargerCircuit(out resultMess);
         }
 
         internal bool CutEPBForce(out string resultMess)
         {
-            ShortcutTCUTest selfChk = new ShortcutTCUTest();
+            ShortcutTCUTest tcuTest = new ShortcutTCUTest();
             // Forwards to ShortcutTCUTest, not to the EPB routines in ShortcutActuator.
-            return selfChk.CutEPBForce(out resultMess);
+            return tcuTest.CutEPBForce(out resultMess);
         }
 
         internal bool CutEPSAngle(out string resultMess)
         {
-            ShortcutTCUTest selfChk = new ShortcutTCUTest();
-            return selfChk.CutEPSAngle(out resultMess);
+            ShortcutTCUTest tcuTest = new ShortcutTCUTest();
+            return tcuTest.CutEPSAngle(out resultMess);
         }
 
         internal bool OnboardChargerCircuit(out string resultMess)
         {
-            ShortcutTCUTest selfChk = new ShortcutTCUTest();
-            return selfChk.OnboardChargerCircuit(out resultMess);
+            ShortcutTCUTest tcuTest = new ShortcutTCUTest();
+            return tcuTest.OnboardChargerCircuit(out resultMess);
         }
     }
 }

@@ -25,10 +25,10 @@ namespace VDS.Shortcut
                 resultMess = VdsString.GetVdsString(1025);
                 return false;
             }
-            GALBERAResult sr = VDSCore.MiddleWare.SAICECUBeginTransaction(ipk.Name, ipk.ActionEcu.Name);
-            if (sr.galberaResult != 0)
+            GALBERAResult beginResult = VDSCore.MiddleWare.SAICECUBeginTransaction(ipk.Name, ipk.ActionEcu.Name);
+            if (beginResult.galberaResult != 0)
             {
-                resultMess = MiddleWareHelper.CommonCheckResult(sr, ipk.ActionEcu.Name) ?? VdsString.GetVdsString(711);
+                resultMess = MiddleWareHelper.CommonCheckResult(beginResult, ipk.ActionEcu.Name) ?? VdsString.GetVdsString(711);
                 return false;
             }
             try
@@ -49,19 +49,19 @@ namespace VDS.Shortcut
                     resultMess = VdsString.GetVdsString(1946);
                     return false;
                 }
-                GALBERAHexaResult shr = VDSCore.MiddleWare.GALBERAHexa(ipk.Name, ipk.ActionEcu.Name, "3101700B", false);
-                if (shr.galberaResult != 0 || !shr.hexaString.StartsWith("7101700B"))
+                GALBERAHexaResult routineResult = VDSCore.MiddleWare.GALBERAHexa(ipk.Name, ipk.ActionEcu.Name, "3101700B", false);
+                if (routineResult.galberaResult != 0 || !routineResult.hexaString.StartsWith("7101700B"))
                 {
-                    resultMess = MiddleWareHelper.CommonCheckHexaResult(shr, ipk.ActionEcu.Name) ?? VdsString.GetVdsString(1026);
+                    resultMess = MiddleWareHelper.CommonCheckHexaResult(routineResult, ipk.ActionEcu.Name) ?? VdsString.GetVdsString(1026);
                     return false;
                 }
-                shr = VDSCore.MiddleWare.GALBERAHexa(ipk.Name, ipk.ActionEcu.Name, "3103700B", false);
-                if (shr.galberaResult != 0 || !shr.hexaString.StartsWith("7103700B") || shr.hexaString.Length < 10)
+                routineResult = VDSCore.MiddleWare.GALBERAHexa(ipk.Name, ipk.ActionEcu.Name, "3103700B", false);
+                if (routineResult.galberaResult != 0 || !routineResult.hexaString.StartsWith("7103700B") || routineResult.hexaString.Length < 10)
                 {
-                    resultMess = MiddleWareHelper.CommonCheckHexaResult(shr, ipk.ActionEcu.Name) ?? VdsString.GetVdsString(1027);
+                    resultMess = MiddleWareHelper.CommonCheckHexaResult(routineResult, ipk.ActionEcu.Name) ?? VdsString.GetVdsString(1027);
                     return false;
                 }
-                switch (shr.hexaString.Substring(8, 2))
+                switch (routineResult.hexaString.Substring(8, 2))
                 {
                     case "00":
                         return true;
