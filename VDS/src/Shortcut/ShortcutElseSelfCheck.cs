@@ -60,7 +60,7 @@ namespace VDS.Shortcut
         private bool SelfCheck(string strUserSel, out string resultMess)
         {
             resultMess = "";
-            bool result = false;
+            bool passed = false;
             Family ipk = VDSCenter.Vehicle["IPK"];
             // If no ECU variant is chosen yet, the user is asked to pick one. The choice is stored
             // on the family, so later calls reuse it without asking again.
@@ -125,12 +125,12 @@ namespace VDS.Shortcut
 
                 if (checkRes.hexaString.StartsWith("7103"))
                 {
-                    result = true;
+                    passed = true;
                 }
                 else
                 {
                     resultMess = VdsString.GetVdsString(1426);
-                    result = false;
+                    passed = false;
                 }
 
             }
@@ -147,7 +147,7 @@ namespace VDS.Shortcut
             }
 
 
-            return result;
+            return passed;
         }
         /// <summary>
         /// IP21MCE uses routine AF03 and algorithm 0x41. Each reply first goes through
@@ -170,8 +170,8 @@ namespace VDS.Shortcut
             }
 
 
-            GALBERAResult result = VDSCore.MiddleWare.SAICECUBeginTransaction(ipk.Name, ipk.ActionEcu.Name);
-            string msg = MiddleWareHelper.CommonCheckResult(result, ipk.ActionEcu.Name);
+            GALBERAResult beginResult = VDSCore.MiddleWare.SAICECUBeginTransaction(ipk.Name, ipk.ActionEcu.Name);
+            string msg = MiddleWareHelper.CommonCheckResult(beginResult, ipk.ActionEcu.Name);
             if (msg != null)
             {
                 VDSCore.MiddleWare.SAICECUEndTransaction(ipk.Name, ipk.ActionEcu.Name);
@@ -180,7 +180,7 @@ namespace VDS.Shortcut
             }
             // When the begin result fails here without a CommonCheckResult message, the method
             // returns without ending the transaction, unlike the paths above it.
-            if (result.galberaResult != 0)
+            if (beginResult.galberaResult != 0)
             {
 
                 resultMess = VdsString.GetVdsString(711);
@@ -237,11 +237,11 @@ namespace VDS.Shortcut
                 return false;
             }
 
-            string str = checkRes.hexaString;
+            string checkReply = checkRes.hexaString;
             bool passed = false;
             // An exact match is needed: 00 passes, 02 maps to message 902, and any other reply,
             // including longer ones, maps to 1426.
-            switch (str)
+            switch (checkReply)
             {
 
                 case "7103AF0300":
@@ -268,12 +268,12 @@ namespace VDS.Shortcut
 
         /// <summary>
         /// ZP11/EP11 only start the routine and do not read its result. The outcome is collected in
-        /// result, and the single end call near the bottom covers every path except the early
+        /// passed, and the single end call near the bottom covers every path except the early
         /// returns.
         /// </summary>
         private bool SelfCheck_ZP11(string strUserSel, out string resultMess)
         {
-            bool result = false;
+            bool passed = false;
             resultMess = "";
 
             Family ipk = VDSCenter.Vehicle["IPK"];
@@ -284,22 +284,22 @@ namespace VDS.Shortcut
             if (ipk.ActionEcu == null)
             {
                 resultMess = VdsString.GetVdsString(1018);
-                result = false;
+                passed = false;
             }
             else
             {
-                GALBERAResult s_result = VDSCore.MiddleWare.SAICECUBeginTransaction(ipk.Name, ipk.ActionEcu.Name);
-                string msg = MiddleWareHelper.CommonCheckResult(s_result, ipk.ActionEcu.Name);
+                GALBERAResult beginResult = VDSCore.MiddleWare.SAICECUBeginTransaction(ipk.Name, ipk.ActionEcu.Name);
+                string msg = MiddleWareHelper.CommonCheckResult(beginResult, ipk.ActionEcu.Name);
                 if (msg != null)
                 {
                     VDSCore.MiddleWare.SAICECUEndTransaction(ipk.Name, ipk.ActionEcu.Name);
                     resultMess = msg;
                     return false;
                 }
-                if (s_result.galberaResult != 0)
+                if (beginResult.galberaResult != 0)
                 {
                     resultMess = VdsString.GetVdsString(711);
-                    result = false;
+                    passed = false;
                 }
                 else
                 {
@@ -323,22 +323,22 @@ namespace VDS.Shortcut
                         if (VDSCenter.Vehicle.InternalModel == "EP11")
                         {
 
-                            GALBERAHexaResult res = VDSCore.MiddleWare.GALBERAHexa(ipk.Name, ipk.ActionEcu.Name, "1003", false);
-                            msg = MiddleWareHelper.CommonCheckHexaResult(res, ipk.ActionEcu.Name);
+                            GALBERAHexaResult sessionReply = VDSCore.MiddleWare.GALBERAHexa(ipk.Name, ipk.ActionEcu.Name, "1003", false);
+                            msg = MiddleWareHelper.CommonCheckHexaResult(sessionReply, ipk.ActionEcu.Name);
                             if (msg != null)
                             {
                                 VDSCore.MiddleWare.SAICECUEndTransaction(ipk.Name, ipk.ActionEcu.Name);
                                 resultMess = msg;
                                 return false;
                             }
-                            if (res.hexaString.StartsWith("5003"))
+                            if (sessionReply.hexaString.StartsWith("5003"))
                             {
                                // If this retry succeeds, the start request below is sent just as
                                // after a first successful SetSeedKey.
                                if (ipk.ActionEcu.SetSeedKey(sp) == false)
                                {
                                     resultMess = VdsString.GetVdsString(1946);
-                                    result = false;
+                                    passed = false;
                                }
                                else
                                {
@@ -349,14 +349,14 @@ namespace VDS.Shortcut
                             else
                             {
                                 resultMess = VdsString.GetVdsString(1946);
-                                result = false;
+                                passed = false;
                             }
 
                         }
                         else
                         {
                             resultMess = VdsString.GetVdsString(1946);
-                            result = false;
+                            passed = false;
                           
                         }
 
@@ -385,25 +385,25 @@ namespace VDS.Shortcut
                         {
 
                             resultMess = VdsString.GetVdsString(739);
-                            result = false;
+                            passed = false;
                         }
 
                         else if (exitsRes.hexaString.StartsWith("7101" + rID) == false)
                         {
                             resultMess = VdsString.GetVdsString(739);
-                            result = false;
+                            passed = false;
                         }
 
                         else if (exitsRes.hexaString.StartsWith("7101" + rID))
                         {
                             System.Threading.Thread.Sleep(5000);
-                            result = true;
+                            passed = true;
                         }
                     }
                 }
                 VDSCore.MiddleWare.SAICECUEndTransaction(ipk.Name, ipk.ActionEcu.Name);
             }
-            return result;
+            return passed;
 
         }
 
@@ -427,15 +427,15 @@ namespace VDS.Shortcut
             }
 
 
-            GALBERAResult result = VDSCore.MiddleWare.SAICECUBeginTransaction(ipk.Name, ipk.ActionEcu.Name);
-            string msg = MiddleWareHelper.CommonCheckResult(result, ipk.ActionEcu.Name);
+            GALBERAResult beginResult = VDSCore.MiddleWare.SAICECUBeginTransaction(ipk.Name, ipk.ActionEcu.Name);
+            string msg = MiddleWareHelper.CommonCheckResult(beginResult, ipk.ActionEcu.Name);
             if (msg != null)
             {
                 resultMess = msg;
                 VDSCore.MiddleWare.SAICECUEndTransaction(ipk.Name, ipk.ActionEcu.Name);
                 return false;
             }
-            if (result.galberaResult != 0)
+            if (beginResult.galberaResult != 0)
             {
 
                 resultMess = VdsString.GetVdsString(711);
@@ -494,19 +494,19 @@ namespace VDS.Shortcut
                 return false;
             }
 
-            string str = checkRes.hexaString;
+            string checkReply = checkRes.hexaString;
             bool passed = false;
-            int timecount = 0;
+            int elapsedSeconds = 0;
             //7103701001 > symbol 'check in process resul'
-            if (str == "7103701001")
+            if (checkReply == "7103701001")
             {
-                DateTime dt1 = DateTime.Now;
-                DateTime dt2 = DateTime.Now;
-                TimeSpan ts = dt2.Subtract(dt1);
+                DateTime pollStart = DateTime.Now;
+                DateTime now = DateTime.Now;
+                TimeSpan elapsed = now.Subtract(pollStart);
                 // Polls the routine result again for as long as the ECU keeps answering "still
                 // running" (7103701001). The loop ends early on the first successful reply with
                 // any other content, and that reply goes to the switch below.
-                while (ts.Seconds < 10)
+                while (elapsed.Seconds < 10)
                 {
                     checkRes = VDSCore.MiddleWare.GALBERAHexa(ipk.Name,
                                                                     ipk.ActionEcu.Name,
@@ -526,24 +526,24 @@ namespace VDS.Shortcut
                     {
                         if (checkRes.hexaString != "7103701001")
                         {
-                            str = checkRes.hexaString;
+                            checkReply = checkRes.hexaString;
                             passed = true;
                             break;
                         }
                     }
 
-                    dt2 = DateTime.Now;
-                    ts = dt2.Subtract(dt1);
-                    // timecount records how long the poll has run so far. It reaching 10 is the
+                    now = DateTime.Now;
+                    elapsed = now.Subtract(pollStart);
+                    // elapsedSeconds records how long the poll has run so far. It reaching 10 is the
                     // only trigger for the stop-routine request further down.
-                    timecount = ts.Seconds;
+                    elapsedSeconds = elapsed.Seconds;
                     passed = true;
                 }
             }
 
-            // When the first result reply was not "running", str still holds that first reply. On
+            // When the first result reply was not "running", checkReply still holds that first reply. On
             // a timeout it holds the last "running" reply, which falls to the default message.
-            switch (str)
+            switch (checkReply)
             {
 
                 case "7103701000":
@@ -562,7 +562,7 @@ namespace VDS.Shortcut
             }
 
             //=> time out.. Send stop routine command
-            if (timecount >= 10)
+            if (elapsedSeconds >= 10)
             {
                 GALBERAHexaResult defaultRes = VDSCore.MiddleWare.GALBERAHexa(ipk.Name,
                                                              ipk.ActionEcu.Name,
@@ -612,7 +612,7 @@ namespace VDS.Shortcut
         /// </summary>
         private bool SelfCheck_AP12(string strUserSel, out string resultMess)
         {
-            bool result = false;
+            bool passed = false;
             resultMess = "";
 
             Family ipk = VDSCenter.Vehicle["IPK"];
@@ -631,12 +631,12 @@ namespace VDS.Shortcut
             try
             {
                 // After this check fails, execution still continues into security access. The
-                // final value of result is decided by the start reply further down.
+                // final value of passed is decided by the start reply further down.
                 if (VDSCore.MiddleWare.SAICECUBeginTransaction(ipk.Name, ipk.ActionEcu.Name, true, false).galberaResult != 0)
                 {
 
                     resultMess = VdsString.GetVdsString(711);
-                    result = false;
+                    passed = false;
                 }
 
 
@@ -656,15 +656,15 @@ namespace VDS.Shortcut
                 {
                     resultMess = VdsString.GetVdsString(739);
                     VDSCore.MiddleWare.SAICECUEndTransaction(ipk.Name, ipk.ActionEcu.Name);
-                    result = false;
+                    passed = false;
                 }
 
                 // This test runs even after the failure branch above. A reply starting 71017010
-                // sets result to true whatever the earlier checks concluded.
+                // sets passed to true whatever the earlier checks concluded.
                 if (exitsRes.hexaString.StartsWith("71017010"))
                 {
                     System.Threading.Thread.Sleep(5000);
-                    result = true;
+                    passed = true;
                 }
 
             }
@@ -680,11 +680,11 @@ namespace VDS.Shortcut
             }
 
 
-            return result;
+            return passed;
         }
         private bool SelfCheck_AP11(string strUserSel, out string resultMess)
         {
-            bool result = false;
+            bool passed = false;
             resultMess = "";
 
             Family ipk = VDSCenter.Vehicle["IPK"];
@@ -702,7 +702,7 @@ namespace VDS.Shortcut
                 if (VDSCore.MiddleWare.SAICECUBeginTransaction(ipk.Name, ipk.ActionEcu.Name, true, false).galberaResult != 0)
                 {
                     resultMess = VdsString.GetVdsString(711);
-                    result = false;
+                    passed = false;
                 }
 
                 SecurityProperty sp = new SecurityProperty { Name = "ElseSelfCheckSP", Logic = true, SeedLength = 4, SendKey = "2702", ReqSeed = "2701", AlgorithmNum = 35 };
@@ -722,13 +722,13 @@ namespace VDS.Shortcut
                 {
                     resultMess = VdsString.GetVdsString(739);
                     VDSCore.MiddleWare.SAICECUEndTransaction(ipk.Name, ipk.ActionEcu.Name);
-                    result = false;
+                    passed = false;
                 }
 
                 if (exitsRes.hexaString.StartsWith("71017010"))
                 {
                     System.Threading.Thread.Sleep(5000);
-                    result = true;
+                    passed = true;
                 }
 
             }
@@ -744,7 +744,7 @@ namespace VDS.Shortcut
             }
 
 
-            return result;
+            return passed;
         }
         /// <summary>
         /// ZP11EU/ZP11MY13 start routine AF03 with algorithm 0x41 and poll 3103 until the routine
@@ -767,15 +767,15 @@ namespace VDS.Shortcut
             try
             {
 
-                GALBERAResult result = VDSCore.MiddleWare.SAICECUBeginTransaction(ipk.Name, ipk.ActionEcu.Name, true, false);
-                string msg = MiddleWareHelper.CommonCheckResult(result, ipk.ActionEcu.Name);
+                GALBERAResult beginResult = VDSCore.MiddleWare.SAICECUBeginTransaction(ipk.Name, ipk.ActionEcu.Name, true, false);
+                string msg = MiddleWareHelper.CommonCheckResult(beginResult, ipk.ActionEcu.Name);
                 if (msg != null)
                 {
                     VDSCore.MiddleWare.SAICECUEndTransaction(ipk.Name, ipk.ActionEcu.Name);
                     resultMess = msg;
                     return false;
                 }
-                if (result.galberaResult != 0)
+                if (beginResult.galberaResult != 0)
                 {
                     resultMess = VdsString.GetVdsString(711);
                     return false;
@@ -823,7 +823,7 @@ namespace VDS.Shortcut
                     // attempt (i == 4999) turns that into a failure.
                     for (int i = 0; i < 5000; i++)
                     {
-                        GALBERAHexaResult cRst = VDSCore.MiddleWare.GALBERAHexa(ipk.Name, ipk.ActionEcu.Name,
+                        GALBERAHexaResult resultReply = VDSCore.MiddleWare.GALBERAHexa(ipk.Name, ipk.ActionEcu.Name,
                                                                                     string.Format("3103{0}{1}", rID, strUserSel), true, false
                                                                                   );
 
@@ -831,7 +831,7 @@ namespace VDS.Shortcut
                         // and the method returns true with message 2545 whether or not the stop is
                         // acknowledged. Only a stop reply without 7102 also triggers the fire
                         // cycle.
-                        if (cRst.hexaString == "7103AF0300")
+                        if (resultReply.hexaString == "7103AF0300")
                         {
                             GALBERAHexaResult defaultRes = VDSCore.MiddleWare.GALBERAHexa(ipk.Name, ipk.ActionEcu.Name,
                                                                                      string.Format("3102{0}{1}", rID, strUserSel), true, false
@@ -855,13 +855,13 @@ namespace VDS.Shortcut
 
                             }
                         }
-                        else if (cRst.hexaString == "7103AF0302")
+                        else if (resultReply.hexaString == "7103AF0302")
                         {
                             resultMess = VdsString.GetVdsString(711);
                             return false;
                         }
                         //timeout is processing. need resume/loop
-                        else if (cRst.hexaString == "7103AF03FF")
+                        else if (resultReply.hexaString == "7103AF03FF")
                         {
                             if (i == 4999)
                             {
