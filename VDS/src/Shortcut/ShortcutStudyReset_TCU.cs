@@ -63,11 +63,11 @@ namespace VDS.Shortcut
                 // request. Every exit after this point calls SAICECUEndTransaction, so the session
                 // is always closed.
                 var beginResult = SAICECUBeginTransaction(family.Name, family.ActionEcu.Name);
-                string r = MiddleWareHelper.CommonCheckResult(beginResult, family.ActionEcu.Name);
-                if (r != null)
+                string checkMessage = MiddleWareHelper.CommonCheckResult(beginResult, family.ActionEcu.Name);
+                if (checkMessage != null)
                 {
                     SAICECUEndTransaction(family.Name, family.ActionEcu.Name);
-                    resultMess = r;
+                    resultMess = checkMessage;
                     return false;
                 }
                 if (beginResult.galberaResult != 0)
@@ -97,15 +97,15 @@ namespace VDS.Shortcut
                         return false;
                     }
                     // A positive echo of routine CF02 counts as success.
-                    var result = VDSCore.MiddleWare.GALBERAHexa(family.Name, family.ActionEcu.Name, "3101CF02", false);
-                    r = MiddleWareHelper.CommonCheckHexaResult(result, family.ActionEcu.Name);
+                    var startReply = VDSCore.MiddleWare.GALBERAHexa(family.Name, family.ActionEcu.Name, "3101CF02", false);
+                    checkMessage = MiddleWareHelper.CommonCheckHexaResult(startReply, family.ActionEcu.Name);
                     SAICECUEndTransaction(family.Name, family.ActionEcu.Name);
-                    if (r != null)
+                    if (checkMessage != null)
                     {
-                        resultMess = r;
+                        resultMess = checkMessage;
                         return false;
                     }
-                    if (!result.hexaString.StartsWith("7101CF02"))
+                    if (!startReply.hexaString.StartsWith("7101CF02"))
                     {
                         resultMess = VdsString.GetVdsString(892);
                         return false;
@@ -169,11 +169,11 @@ namespace VDS.Shortcut
             else
             {
                 var beginResult = SAICECUBeginTransaction(family.Name, family.ActionEcu.Name);
-                string r = MiddleWareHelper.CommonCheckResult(beginResult, family.ActionEcu.Name);
-                if (r != null)
+                string checkMessage = MiddleWareHelper.CommonCheckResult(beginResult, family.ActionEcu.Name);
+                if (checkMessage != null)
                 {
                     SAICECUEndTransaction(family.Name, family.ActionEcu.Name);
-                    resultMess = r;
+                    resultMess = checkMessage;
                     return false;
                 }
                 if (beginResult.galberaResult != 0)
@@ -198,25 +198,25 @@ namespace VDS.Shortcut
                         SAICECUEndTransaction(family.Name, family.ActionEcu.Name);
                         return false;
                     }
-                    var result = VDSCore.MiddleWare.GALBERAHexa(family.Name, family.ActionEcu.Name, "3101700F", false);
-                    r = MiddleWareHelper.CommonCheckHexaResult(result, family.ActionEcu.Name);
-                    if (r != null)
+                    var startReply = VDSCore.MiddleWare.GALBERAHexa(family.Name, family.ActionEcu.Name, "3101700F", false);
+                    checkMessage = MiddleWareHelper.CommonCheckHexaResult(startReply, family.ActionEcu.Name);
+                    if (checkMessage != null)
                     {
                         SAICECUEndTransaction(family.Name, family.ActionEcu.Name);
-                        resultMess = r;
+                        resultMess = checkMessage;
                         return false;
                     }
                     // A full positive echo of routine 700F counts as success. This check must stay
                     // ahead of the shorter "710170" prefix below, which would match it too.
-                    if (result.hexaString.StartsWith("7101700F"))
+                    if (startReply.hexaString.StartsWith("7101700F"))
                     {
                         SAICECUEndTransaction(family.Name, family.ActionEcu.Name);
                         return true;
                     }
-                    else if (result.hexaString.StartsWith("710170"))
+                    else if (startReply.hexaString.StartsWith("710170"))
                     {
                         SAICECUEndTransaction(family.Name, family.ActionEcu.Name);
-                        if (result.hexaString.Length < 6)
+                        if (startReply.hexaString.Length < 6)
                         {
                             resultMess = VdsString.GetVdsString(891);
                             return false;
@@ -225,7 +225,7 @@ namespace VDS.Shortcut
                         // always "70", so no case in the switch can match and the default message
                         // 1354 is used. The Length < 6 guard can never fire after a six-character
                         // prefix match.
-                        string errorCode = result.hexaString.Substring(4, 2);
+                        string errorCode = startReply.hexaString.Substring(4, 2);
                         string errorMess1 = VdsString.GetVdsString(665); ;
                         string errorMess2 = VdsString.GetVdsString(666); ;
                         string errorMess3 = VdsString.GetVdsString(667); ;
@@ -306,8 +306,8 @@ namespace VDS.Shortcut
                 // or P1743 blocks the reset with message 724. An empty list returns true.
                 if (isRead == 1)
                 {
-                    var result = VDSCore.MiddleWare.GALBERAReadDTC(family.Name, family.ActionEcu.Name);
-                    if (!MiddleWareHelper.CheckResultCTC(result, family.ActionEcu.Name))
+                    var dtcResult = VDSCore.MiddleWare.GALBERAReadDTC(family.Name, family.ActionEcu.Name);
+                    if (!MiddleWareHelper.CheckResultCTC(dtcResult, family.ActionEcu.Name))
                     {
                         outMsg = VdsString.GetVdsString(711);
                         return false;
@@ -315,14 +315,14 @@ namespace VDS.Shortcut
                     else
                     {
                         
-                        if (result.vecArrayDTCInfo != null && result.vecArrayDTCInfo.Length > 0)
+                        if (dtcResult.vecArrayDTCInfo != null && dtcResult.vecArrayDTCInfo.Length > 0)
                         {
                             // If the list holds codes but none start with P1758 or P1743, the loop
                             // ends and the method returns true from the bottom, without starting
                             // any routine.
-                            foreach ( var op in result.vecArrayDTCInfo )
+                            foreach ( var dtc in dtcResult.vecArrayDTCInfo )
                             {
-                                if (op.dtcCode.code.StartsWith("P1758") || op.dtcCode.code.StartsWith("P1743"))
+                                if (dtc.dtcCode.code.StartsWith("P1758") || dtc.dtcCode.code.StartsWith("P1743"))
                                 {
                                     outMsg = VdsString.GetVdsString(724);
                                     return false;
@@ -346,28 +346,28 @@ namespace VDS.Shortcut
                     }
                     // Sequence: start routine 31 01 0201, wait 60 s, then request results with 31
                     // 03 0201. The wait blocks the calling thread for the full minute.
-                    var result = VDSCore.MiddleWare.GALBERAHexa(family.Name, family.ActionEcu.Name, "31010201", false);
-                    string str = MiddleWareHelper.CommonCheckHexaResult(result, family.ActionEcu.Name);
+                    var startReply = VDSCore.MiddleWare.GALBERAHexa(family.Name, family.ActionEcu.Name, "31010201", false);
+                    string checkMessage = MiddleWareHelper.CommonCheckHexaResult(startReply, family.ActionEcu.Name);
                     // The end call here is repeated by finally, so the transaction is ended twice
                     // on this path. Other paths rely on finally alone.
-                    if (str != null)
+                    if (checkMessage != null)
                     {
                         SAICECUEndTransaction(family.Name, family.ActionEcu.Name);
-                        outMsg = str;
+                        outMsg = checkMessage;
                         return false;
                     }
-                    if (!MiddleWareHelper.CheckHexaResult(result))
+                    if (!MiddleWareHelper.CheckHexaResult(startReply))
                     {
                         outMsg = VdsString.GetVdsString(1317);
                         return false;
                     }
                     Thread.Sleep(60000);
                     var routineResult = VDSCore.MiddleWare.GALBERAHexa(family.Name, family.ActionEcu.Name, "31030201", false);
-                    str = MiddleWareHelper.CommonCheckHexaResult(routineResult, family.ActionEcu.Name);
-                    if (str != null)
+                    checkMessage = MiddleWareHelper.CommonCheckHexaResult(routineResult, family.ActionEcu.Name);
+                    if (checkMessage != null)
                     {
                         SAICECUEndTransaction(family.Name, family.ActionEcu.Name);
-                        outMsg = str;
+                        outMsg = checkMessage;
                         return false;
                     }
                     if (!MiddleWareHelper.CheckHexaResult(routineResult))
@@ -390,16 +390,16 @@ namespace VDS.Shortcut
                             // example, "71030201" followed by "00" gives "00", which is success
                             // with message 162. "FF" gives message 163. Any other status returns
                             // false with outMsg left empty.
-                            string errCode = routineResult.hexaString.Substring(8, 2);
-                            string msg1 = VdsString.GetVdsString(162);
-                            string msg2 = VdsString.GetVdsString(163);
-                            switch (errCode)
+                            string statusByte = routineResult.hexaString.Substring(8, 2);
+                            string successMessage = VdsString.GetVdsString(162);
+                            string failureMessage = VdsString.GetVdsString(163);
+                            switch (statusByte)
                             {
                                 case "00":
-                                    outMsg = msg1;
+                                    outMsg = successMessage;
                                     return true;
                                 case "FF":
-                                    outMsg = msg2;
+                                    outMsg = failureMessage;
                                     return false;
                             }
                             return false;
@@ -430,19 +430,19 @@ namespace VDS.Shortcut
                 }
                 if (isRead == 1)
                 {
-                    var result = VDSCore.MiddleWare.GALBERAReadDTC(family.Name, family.ActionEcu.Name);
-                    if (!MiddleWareHelper.CheckResultCTC(result, family.ActionEcu.Name))
+                    var dtcResult = VDSCore.MiddleWare.GALBERAReadDTC(family.Name, family.ActionEcu.Name);
+                    if (!MiddleWareHelper.CheckResultCTC(dtcResult, family.ActionEcu.Name))
                     {
                         outMsg = VdsString.GetVdsString(711);
                         return false;
                     }
                     else
                     {
-                        if (result.vecArrayDTCInfo != null && result.vecArrayDTCInfo.Length > 0)
+                        if (dtcResult.vecArrayDTCInfo != null && dtcResult.vecArrayDTCInfo.Length > 0)
                         {
-                            foreach (var op in result.vecArrayDTCInfo)
+                            foreach (var dtc in dtcResult.vecArrayDTCInfo)
                             {
-                                if (op.dtcCode.code.StartsWith("P1758") || op.dtcCode.code.StartsWith("P1743"))
+                                if (dtc.dtcCode.code.StartsWith("P1758") || dtc.dtcCode.code.StartsWith("P1743"))
                                 {
                                     outMsg = VdsString.GetVdsString(724);
                                     return false;
@@ -464,24 +464,24 @@ namespace VDS.Shortcut
                         outMsg = VdsString.GetVdsString(1946);
                         return false;
                     }
-                    var result = VDSCore.MiddleWare.GALBERAHexa(family.Name, family.ActionEcu.Name, "31010202", false);
-                    string str = MiddleWareHelper.CommonCheckHexaResult(result, family.ActionEcu.Name);
-                    if (str != null)
+                    var startReply = VDSCore.MiddleWare.GALBERAHexa(family.Name, family.ActionEcu.Name, "31010202", false);
+                    string checkMessage = MiddleWareHelper.CommonCheckHexaResult(startReply, family.ActionEcu.Name);
+                    if (checkMessage != null)
                     {
-                        outMsg = str;
+                        outMsg = checkMessage;
                         return false;
                     }
-                    if (!MiddleWareHelper.CheckHexaResult(result))
+                    if (!MiddleWareHelper.CheckHexaResult(startReply))
                     {
                         outMsg = VdsString.GetVdsString(1317);
                         return false;
                     }
                     Thread.Sleep(60000);
                     var routineResult = VDSCore.MiddleWare.GALBERAHexa(family.Name, family.ActionEcu.Name, "31030202", false);
-                    str = MiddleWareHelper.CommonCheckHexaResult(routineResult, family.ActionEcu.Name);
-                    if (str != null)
+                    checkMessage = MiddleWareHelper.CommonCheckHexaResult(routineResult, family.ActionEcu.Name);
+                    if (checkMessage != null)
                     {
-                        outMsg = str;
+                        outMsg = checkMessage;
                         return false;
                     }
                     if (!MiddleWareHelper.CheckHexaResult(routineResult))
@@ -500,16 +500,16 @@ namespace VDS.Shortcut
                         }
                         else
                         {
-                            string errCode = routineResult.hexaString.Substring(8, 2);
-                            string msg1 = VdsString.GetVdsString(162);
-                            string msg2 = VdsString.GetVdsString(163);
-                            switch (errCode)
+                            string statusByte = routineResult.hexaString.Substring(8, 2);
+                            string successMessage = VdsString.GetVdsString(162);
+                            string failureMessage = VdsString.GetVdsString(163);
+                            switch (statusByte)
                             {
                                 case "00":
-                                    outMsg = msg1;
+                                    outMsg = successMessage;
                                     return true;
                                 case "FF":
-                                    outMsg = msg2;
+                                    outMsg = failureMessage;
                                     return false;
                             }
                             return false;
@@ -544,14 +544,14 @@ namespace VDS.Shortcut
                     outMsg = VdsString.GetVdsString(1946);
                     return false;
                 }
-                var result = VDSCore.MiddleWare.GALBERAHexa(family.Name, family.ActionEcu.Name, "31010203", false);
-                string str = MiddleWareHelper.CommonCheckHexaResult(result, family.ActionEcu.Name);
-                if (str != null)
+                var startReply = VDSCore.MiddleWare.GALBERAHexa(family.Name, family.ActionEcu.Name, "31010203", false);
+                string checkMessage = MiddleWareHelper.CommonCheckHexaResult(startReply, family.ActionEcu.Name);
+                if (checkMessage != null)
                 {
-                    outMsg = str;
+                    outMsg = checkMessage;
                     return false;
                 }
-                if (!MiddleWareHelper.CheckHexaResult(result))
+                if (!MiddleWareHelper.CheckHexaResult(startReply))
                 {
                     outMsg = VdsString.GetVdsString(1317);
                     return false;
@@ -561,10 +561,10 @@ namespace VDS.Shortcut
                 VDSCenter.ShowVDSInfoBox(VdsString.GetVdsString(1246));
                 Thread.Sleep(60000);
                 var routineResult = VDSCore.MiddleWare.GALBERAHexa(family.Name, family.ActionEcu.Name, "31030203", false);
-                str = MiddleWareHelper.CommonCheckHexaResult(routineResult, family.ActionEcu.Name);
-                if (str != null)
+                checkMessage = MiddleWareHelper.CommonCheckHexaResult(routineResult, family.ActionEcu.Name);
+                if (checkMessage != null)
                 {
-                    outMsg = str;
+                    outMsg = checkMessage;
                     return false;
                 }
                 if (!MiddleWareHelper.CheckHexaResult(routineResult))
@@ -582,16 +582,16 @@ namespace VDS.Shortcut
                     }
                     else
                     {
-                        string errCode = routineResult.hexaString.Substring(8, 2);
-                        string msg1 = VdsString.GetVdsString(162);
-                        string msg2 = VdsString.GetVdsString(163);
-                        switch (errCode)
+                        string statusByte = routineResult.hexaString.Substring(8, 2);
+                        string successMessage = VdsString.GetVdsString(162);
+                        string failureMessage = VdsString.GetVdsString(163);
+                        switch (statusByte)
                         {
                             case "00":
-                                outMsg = msg1;
+                                outMsg = successMessage;
                                 return true;
                             case "FF":
-                                outMsg = msg2;
+                                outMsg = failureMessage;
                                 return false;
                         }
                         return false;
@@ -626,28 +626,28 @@ namespace VDS.Shortcut
                 SAICECUEndTransaction(family.Name, family.ActionEcu.Name);
                 return false;
             }
-            var result = VDSCore.MiddleWare.GALBERAHexa(family.Name, family.ActionEcu.Name, "31010204", false);
-            string str = MiddleWareHelper.CommonCheckHexaResult(result, family.ActionEcu.Name);
-            if (str != null)
+            var startReply = VDSCore.MiddleWare.GALBERAHexa(family.Name, family.ActionEcu.Name, "31010204", false);
+            string checkMessage = MiddleWareHelper.CommonCheckHexaResult(startReply, family.ActionEcu.Name);
+            if (checkMessage != null)
             {
-                outMsg = str;
+                outMsg = checkMessage;
                 SAICECUEndTransaction(family.Name, family.ActionEcu.Name);
                 return false;
             }
             // The 90-second countdown runs after the start request was sent but before its reply
             // is checked. A rejected start is therefore reported only after the full countdown.
             FireCycle(90);
-            if (!MiddleWareHelper.CheckHexaResult(result))
+            if (!MiddleWareHelper.CheckHexaResult(startReply))
             {
                 outMsg = VdsString.GetVdsString(1317);
                 SAICECUEndTransaction(family.Name, family.ActionEcu.Name);
                 return false;
             }
             var routineResult = VDSCore.MiddleWare.GALBERAHexa(family.Name, family.ActionEcu.Name, "31030204", false);
-            str = MiddleWareHelper.CommonCheckHexaResult(routineResult, family.ActionEcu.Name);
-            if (str != null)
+            checkMessage = MiddleWareHelper.CommonCheckHexaResult(routineResult, family.ActionEcu.Name);
+            if (checkMessage != null)
             {
-                outMsg = str;
+                outMsg = checkMessage;
                 SAICECUEndTransaction(family.Name, family.ActionEcu.Name);
                 return false;
             }
@@ -709,23 +709,23 @@ namespace VDS.Shortcut
                     outMsg = VdsString.GetVdsString(1946);
                     return false;
                 }
-                var result = VDSCore.MiddleWare.GALBERAHexa(family.Name, family.ActionEcu.Name, "31010205", false);
-                string str = MiddleWareHelper.CommonCheckHexaResult(result, family.ActionEcu.Name);
-                if (str != null)
+                var startReply = VDSCore.MiddleWare.GALBERAHexa(family.Name, family.ActionEcu.Name, "31010205", false);
+                string checkMessage = MiddleWareHelper.CommonCheckHexaResult(startReply, family.ActionEcu.Name);
+                if (checkMessage != null)
                 {
-                    outMsg = str;
+                    outMsg = checkMessage;
                     return false;
                 }
-                if (!MiddleWareHelper.CheckHexaResult(result))
+                if (!MiddleWareHelper.CheckHexaResult(startReply))
                 {
                     outMsg = VdsString.GetVdsString(1317);
                     return false;
                 }
                 var routineResult = VDSCore.MiddleWare.GALBERAHexa(family.Name, family.ActionEcu.Name, "31030205", false);
-                str = MiddleWareHelper.CommonCheckHexaResult(routineResult, family.ActionEcu.Name);
-                if (str != null)
+                checkMessage = MiddleWareHelper.CommonCheckHexaResult(routineResult, family.ActionEcu.Name);
+                if (checkMessage != null)
                 {
-                    outMsg = str;
+                    outMsg = checkMessage;
                     return false;
                 }
                 if (!MiddleWareHelper.CheckHexaResult(routineResult))
@@ -742,16 +742,16 @@ namespace VDS.Shortcut
                     }
                     else
                     {
-                        string errCode = routineResult.hexaString.Substring(8, 2);
-                        string msg1 = VdsString.GetVdsString(732);
-                        string msg2 = VdsString.GetVdsString(733);
-                        switch (errCode)
+                        string statusByte = routineResult.hexaString.Substring(8, 2);
+                        string successMessage = VdsString.GetVdsString(732);
+                        string failureMessage = VdsString.GetVdsString(733);
+                        switch (statusByte)
                         {
                             case "00":
-                                outMsg = msg1;
+                                outMsg = successMessage;
                                 return true;
                             case "FF":
-                                outMsg = msg2;
+                                outMsg = failureMessage;
                                 return false;
                         }
                         return false;
@@ -788,23 +788,23 @@ namespace VDS.Shortcut
                 // saveValue is appended to both the start and the result request unchanged. It
                 // must already be hex text in the format the routine expects. An empty string
                 // sends the bare routine ID.
-                var result = VDSCore.MiddleWare.GALBERAHexa(family.Name, family.ActionEcu.Name, "31010210" + saveValue, false);
-                string str = MiddleWareHelper.CommonCheckHexaResult(result, family.ActionEcu.Name);
-                if (str != null)
+                var startReply = VDSCore.MiddleWare.GALBERAHexa(family.Name, family.ActionEcu.Name, "31010210" + saveValue, false);
+                string checkMessage = MiddleWareHelper.CommonCheckHexaResult(startReply, family.ActionEcu.Name);
+                if (checkMessage != null)
                 {
-                    outMsg = str;
+                    outMsg = checkMessage;
                     return false;
                 }
-                if (!MiddleWareHelper.CheckHexaResult(result))
+                if (!MiddleWareHelper.CheckHexaResult(startReply))
                 {
                     outMsg = VdsString.GetVdsString(1317);
                     return false;
                 }
                 var routineResult = VDSCore.MiddleWare.GALBERAHexa(family.Name, family.ActionEcu.Name, "31030210" + saveValue, false);
-                str = MiddleWareHelper.CommonCheckHexaResult(routineResult, family.ActionEcu.Name);
-                if (str != null)
+                checkMessage = MiddleWareHelper.CommonCheckHexaResult(routineResult, family.ActionEcu.Name);
+                if (checkMessage != null)
                 {
-                    outMsg = str;
+                    outMsg = checkMessage;
                     return false;
                 }
                 if (!MiddleWareHelper.CheckHexaResult(routineResult))
@@ -826,8 +826,8 @@ namespace VDS.Shortcut
                     }
                     else
                     {
-                        string errCode = routineResult.hexaString.Substring(8, 2);
-                        switch (errCode)
+                        string statusByte = routineResult.hexaString.Substring(8, 2);
+                        switch (statusByte)
                         {
                             case "00":
                                 outMsg = VdsString.GetVdsString(1315);
@@ -865,10 +865,10 @@ namespace VDS.Shortcut
                 // 6-character header, so nowValue is everything after it. The Length <= 7 guard
                 // makes sure at least two data characters exist.
                 var hexaResult = VDSCore.MiddleWare.GALBERAHexa(family.Name, family.ActionEcu.Name, "221EEE", false);
-                string str = MiddleWareHelper.CommonCheckHexaResult(hexaResult, family.ActionEcu.Name);
-                if (str != null)
+                string checkMessage = MiddleWareHelper.CommonCheckHexaResult(hexaResult, family.ActionEcu.Name);
+                if (checkMessage != null)
                 {
-                    outMsg = str;
+                    outMsg = checkMessage;
                     return false;
                 }
                 if (!MiddleWareHelper.CheckHexaResult(hexaResult))
@@ -895,11 +895,11 @@ namespace VDS.Shortcut
                             outMsg = VdsString.GetVdsString(1946);
                             return false;
                         }
-                        var result = VDSCore.MiddleWare.GALBERAHexa(family.Name, family.ActionEcu.Name, "2E1EEE" + nowValue, false);
-                        str = MiddleWareHelper.CommonCheckHexaResult(result, family.ActionEcu.Name);
-                        if (str != null)
+                        var writeReply = VDSCore.MiddleWare.GALBERAHexa(family.Name, family.ActionEcu.Name, "2E1EEE" + nowValue, false);
+                        checkMessage = MiddleWareHelper.CommonCheckHexaResult(writeReply, family.ActionEcu.Name);
+                        if (checkMessage != null)
                         {
-                            outMsg = str;
+                            outMsg = checkMessage;
                             return false;
                         }
                         else
@@ -914,7 +914,7 @@ namespace VDS.Shortcut
                             SAICECUBeginTransaction(family.Name, family.ActionEcu.Name);
                             // The write reply is checked only after the ignition cycle, so a
                             // rejected write still makes the operator cycle the ignition first.
-                            if (!MiddleWareHelper.CheckHexaResult(result))
+                            if (!MiddleWareHelper.CheckHexaResult(writeReply))
                             {
                                 outMsg = VdsString.GetVdsString(1317);
                                 return false;
@@ -957,11 +957,11 @@ namespace VDS.Shortcut
         /// <summary>
         /// fire cycle
         /// </summary>
-        private void FireCycle(int num)
+        private void FireCycle(int countDownSeconds)
         {
             // maxCountDownNumber is a shared field. FireCycle overwrites it, so a later countdown
             // started without FireCycle uses the last value set.
-            this.maxCountDownNumber = num;
+            this.maxCountDownNumber = countDownSeconds;
             // The form is stored in a field so FireCountDown can update its controls. UI changes
             // go through ThreadSafetyUIHelper because that work may run off the UI thread.
             using (countDownForm = new MyMessageBox8(VdsString.GetVdsString(199), FireCountDown))
@@ -1010,19 +1010,19 @@ namespace VDS.Shortcut
                         SAICECUEndTransaction(family.Name, family.ActionEcu.Name);
                         return false;
                     }
-                    var result = VDSCore.MiddleWare.GALBERAHexa(family.Name, family.ActionEcu.Name, "3101700F", false);
+                    var startReply = VDSCore.MiddleWare.GALBERAHexa(family.Name, family.ActionEcu.Name, "3101700F", false);
                     // A reply starting with "7F" is a negative response. For a three-byte
                     // "7F31xx", characters 4-5 hold the MIBENIX that the switch maps. An MIBENIX not
                     // listed leaves resultMess empty while still returning false.
-                    if (result.hexaString.StartsWith("7F"))
+                    if (startReply.hexaString.StartsWith("7F"))
                     {
                         SAICECUEndTransaction(family.Name, family.ActionEcu.Name);
-                        if (result.hexaString.Length < 6)
+                        if (startReply.hexaString.Length < 6)
                         {
                             resultMess = VdsString.GetVdsString(891);
                             return false;
                         }
-                        string errorCode = result.hexaString.Substring(4, 2);
+                        string errorCode = startReply.hexaString.Substring(4, 2);
                         string errorMess1 = VdsString.GetVdsString(665); ;
                         string errorMess2 = VdsString.GetVdsString(666); ;
                         string errorMess3 = VdsString.GetVdsString(667); ;
@@ -1048,7 +1048,7 @@ namespace VDS.Shortcut
                         }
                         return false;
                     }
-                    else if (result.galberaResult == 0)
+                    else if (startReply.galberaResult == 0)
                     {
                         SAICECUEndTransaction(family.Name, family.ActionEcu.Name);
                         return true;
@@ -1106,18 +1106,18 @@ namespace VDS.Shortcut
                         SAICECUEndTransaction(family.Name, family.ActionEcu.Name);
                         return false;
                     }
-                    var result = VDSCore.MiddleWare.GALBERAHexa(family.Name, family.ActionEcu.Name, "3101700F", false);
+                    var startReply = VDSCore.MiddleWare.GALBERAHexa(family.Name, family.ActionEcu.Name, "3101700F", false);
                     // Same negative-response decoding as AP12. The transaction is ended here and
                     // again in finally, so on this path the end call runs twice.
-                    if (result.hexaString.StartsWith("7F"))
+                    if (startReply.hexaString.StartsWith("7F"))
                     {
                         SAICECUEndTransaction(family.Name, family.ActionEcu.Name);
-                        if (result.hexaString.Length < 6)
+                        if (startReply.hexaString.Length < 6)
                         {
                             resultMess = VdsString.GetVdsString(891);
                             return false;
                         }
-                        string errorCode = result.hexaString.Substring(4, 2);
+                        string errorCode = startReply.hexaString.Substring(4, 2);
                         string errorMess1 = VdsString.GetVdsString(665); ;
                         string errorMess2 = VdsString.GetVdsString(666); ;
                         string errorMess3 = VdsString.GetVdsString(667); ;
@@ -1143,7 +1143,7 @@ namespace VDS.Shortcut
                         }
                         return false;
                     }
-                    else if (result.galberaResult == 0)
+                    else if (startReply.galberaResult == 0)
                     {
                         resultMess = VdsString.GetVdsString(485);
                         SAICECUEndTransaction(family.Name, family.ActionEcu.Name);
@@ -1201,11 +1201,11 @@ namespace VDS.Shortcut
                     VDSCore.MiddleWare.SAICECUEndTransaction(family.Name, family.ActionEcu.Name);
                     return false;
                 }
-                var result = VDSCore.MiddleWare.GALBERAHexa(family.Name, family.ActionEcu.Name, "3101F001", false);
+                var startReply = VDSCore.MiddleWare.GALBERAHexa(family.Name, family.ActionEcu.Name, "3101F001", false);
                 // Success needs an exact match with "7101F001". A positive reply with extra data
                 // counts as failure with message 484. Both return paths end the transaction in
                 // finally.
-                if (result.hexaString == "7101F001")
+                if (startReply.hexaString == "7101F001")
                 {
                     resultMess = VdsString.GetVdsString(485);
                     return true;
@@ -1245,10 +1245,10 @@ namespace VDS.Shortcut
         /// Maps a negative-response code, the two hex characters after "7F3122", to a message.
         /// Codes not listed give message 211.
         /// </summary>
-        private string ShowErrorResult(string result)
+        private string ShowErrorResult(string responseCode)
         {
             string resultMess = "";
-            switch (result)
+            switch (responseCode)
             {
                 case "09":
                     resultMess = VdsString.GetVdsString(658);
