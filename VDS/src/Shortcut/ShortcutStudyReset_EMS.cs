@@ -111,9 +111,9 @@ namespace VDS.Shortcut
                 GALBERAResult galberaResult = VDSCore.MiddleWare.SAICECUBeginTransaction(famEMS.Name, famEMS.ActionEcu.Name);
                 // CommonCheckResult returns a message when the session result is already an error.
                 // If it returns null, the raw result code is still checked on the next line.
-                string ss = MiddleWareHelper.CommonCheckResult(galberaResult, famEMS.ActionEcu.Name);
-                if (ss != null)
-                { resultMess = ss; return false; };
+                string checkMessage = MiddleWareHelper.CommonCheckResult(galberaResult, famEMS.ActionEcu.Name);
+                if (checkMessage != null)
+                { resultMess = checkMessage; return false; };
                 if (galberaResult.galberaResult != 0)
                 {
                     resultMess = VdsString.GetVdsString(711);
@@ -130,21 +130,21 @@ namespace VDS.Shortcut
                 securityProperty.ReqSeed = "2701";
                 securityProperty.AlgorithmNum = 2;
                 famEMS.ActionEcu.SetSecurityProperty(securityProperty);
-                bool bl = false;
+                bool unlocked = false;
                 // Security access is tried at most three times, with about half a second between
                 // failed tries. The loop stops at the first success. After three failures it
                 // reports a message and shows a dialog.
                 for (int i = 0; i < 3; i++)
                 {
                     galberaResult = VDSCore.MiddleWare.SAICSKValidate(famEMS.Name, famEMS.ActionEcu.Name, securityProperty.Name);
-                    bl = galberaResult.galberaResult == 0;
-                    if (bl)
+                    unlocked = galberaResult.galberaResult == 0;
+                    if (unlocked)
                     {
                         break;
                     }
                     Thread.Sleep(501);
                 }
-                if (!bl)
+                if (!unlocked)
                 {
                     resultMess = VdsString.GetVdsString(392);
                     MiddleWareHelper.ShowMes();
@@ -152,9 +152,9 @@ namespace VDS.Shortcut
                 }
                 // "2F" is the UDS InputOutputControlByIdentifier request.
                 GALBERAHexaResult galbeRaHexaResult = VDSCore.MiddleWare.GALBERAHexa(famEMS.Name, famEMS.ActionEcu.Name, "2F0350", false);
-                ss = MiddleWareHelper.CommonCheckHexaResult(galbeRaHexaResult, famEMS.ActionEcu.Name);
-                if (ss != null)
-                { resultMess = ss; return false; };
+                checkMessage = MiddleWareHelper.CommonCheckHexaResult(galbeRaHexaResult, famEMS.ActionEcu.Name);
+                if (checkMessage != null)
+                { resultMess = checkMessage; return false; };
                 if (!MiddleWareHelper.CheckHexaResult(galbeRaHexaResult))
                 {
                     resultMess = VdsString.GetVdsString(783);
@@ -219,17 +219,17 @@ namespace VDS.Shortcut
                 securityProperty.ReqSeed = "2701";
                 securityProperty.AlgorithmNum = 2;
                 famEMS.ActionEcu.SetSecurityProperty(securityProperty);
-                bool bl = false;
+                bool unlocked = false;
                 for (int i = 0; i < 3; i++)
                 {
-                    bl = VDSCore.MiddleWare.SAICSKValidate(famEMS.Name, famEMS.ActionEcu.Name, securityProperty.Name).galberaResult == 0;
-                    if (bl)
+                    unlocked = VDSCore.MiddleWare.SAICSKValidate(famEMS.Name, famEMS.ActionEcu.Name, securityProperty.Name).galberaResult == 0;
+                    if (unlocked)
                     {
                         break;
                     }
                     Thread.Sleep(501);
                 }
-                if (!bl)
+                if (!unlocked)
                 {
                     resultMess = VdsString.GetVdsString(392);
                     MiddleWareHelper.ShowMes();
@@ -285,9 +285,9 @@ namespace VDS.Shortcut
             {
                 #region 建立诊断会话
                 GALBERAResult galberaResult = VDSCore.MiddleWare.SAICECUBeginTransaction(famECM.Name, famECM.ActionEcu.Name);
-                string ss = MiddleWareHelper.CommonCheckResult(galberaResult, famECM.ActionEcu.Name);
-                if (ss != null)
-                { resultMess = ss; return false; };
+                string checkMessage = MiddleWareHelper.CommonCheckResult(galberaResult, famECM.ActionEcu.Name);
+                if (checkMessage != null)
+                { resultMess = checkMessage; return false; };
                 if (galberaResult.galberaResult != 0)
                 {
                     resultMess = VdsString.GetVdsString(711);
@@ -303,19 +303,19 @@ namespace VDS.Shortcut
                 securityProperty.ReqSeed = "2701";
                 securityProperty.AlgorithmNum = 2;
                 famECM.ActionEcu.SetSecurityProperty(securityProperty);
-                bool bl = false;
+                bool unlocked = false;
                 for (int i = 0; i < 3; i++)
                 {
                     galberaResult = VDSCore.MiddleWare.SAICSKValidate(famECM.Name, famECM.ActionEcu.Name, securityProperty.Name);
 
-                    bl = galberaResult.galberaResult == 0;
-                    if (bl)
+                    unlocked = galberaResult.galberaResult == 0;
+                    if (unlocked)
                     {
                         break;
                     }
                     Thread.Sleep(501);
                 }
-                if (!bl)
+                if (!unlocked)
                 {
                     // A security-access failure here reports message 711, the same one used for a
                     // session failure.
@@ -326,9 +326,9 @@ namespace VDS.Shortcut
                 #endregion
                 #region 重置
                 GALBERAHexaResult galbeRaHexaResult = VDSCore.MiddleWare.GALBERAHexa(famECM.Name, famECM.ActionEcu.Name, "3050", false);
-                ss = MiddleWareHelper.CommonCheckHexaResult(galbeRaHexaResult, famECM.ActionEcu.Name);
-                if (ss != null)
-                { resultMess = ss; return false; };
+                checkMessage = MiddleWareHelper.CommonCheckHexaResult(galbeRaHexaResult, famECM.ActionEcu.Name);
+                if (checkMessage != null)
+                { resultMess = checkMessage; return false; };
                 if (galbeRaHexaResult.hexaString == "7050")
                 {
                     return true;
@@ -343,8 +343,8 @@ namespace VDS.Shortcut
                         resultMess = VdsString.GetVdsString(783);
                         return false;
                     }
-                    string response = galbeRaHexaResult.hexaString.Substring(4, 2);
-                    resultMess = ShowErrorResult(response);
+                    string reasonCode = galbeRaHexaResult.hexaString.Substring(4, 2);
+                    resultMess = ShowErrorResult(reasonCode);
                     return false;
                 }
                 // Any other reply is treated as invalid. Control then reaches the return false
@@ -383,9 +383,9 @@ namespace VDS.Shortcut
             try
             {
                 GALBERAResult galberaResult = VDSCore.MiddleWare.SAICECUBeginTransaction(famEMS.Name, famEMS.ActionEcu.Name);
-                string ss = MiddleWareHelper.CommonCheckResult(galberaResult, famEMS.ActionEcu.Name);
-                if (ss != null)
-                { resultMess = ss; return false; };
+                string checkMessage = MiddleWareHelper.CommonCheckResult(galberaResult, famEMS.ActionEcu.Name);
+                if (checkMessage != null)
+                { resultMess = checkMessage; return false; };
                 if (galberaResult.galberaResult != 0)
                 {
                     resultMess = VdsString.GetVdsString(711);
@@ -411,11 +411,11 @@ namespace VDS.Shortcut
                     return false;
                 }
                 GALBERAHexaResult galbeRaHexaResult = VDSCore.MiddleWare.GALBERAHexa(famEMS.Name, famEMS.ActionEcu.Name, "305"+keyNo+"04", false);
-                ss = MiddleWareHelper.CommonCheckHexaResult(galbeRaHexaResult, famEMS.ActionEcu.Name);
-                if (ss != null)
-                { resultMess = ss; return false; };
-                string targetString = "705"+keyNo+"04";
-                if (galbeRaHexaResult.hexaString == targetString)
+                checkMessage = MiddleWareHelper.CommonCheckHexaResult(galbeRaHexaResult, famEMS.ActionEcu.Name);
+                if (checkMessage != null)
+                { resultMess = checkMessage; return false; };
+                string expectedReply = "705"+keyNo+"04";
+                if (galbeRaHexaResult.hexaString == expectedReply)
                 {
                     return true;
                 }
@@ -426,8 +426,8 @@ namespace VDS.Shortcut
                         resultMess = VdsString.GetVdsString(783);
                         return false;
                     }
-                    string response = galbeRaHexaResult.hexaString.Substring(4, 2);
-                    resultMess = ShowErrorResult(response);
+                    string reasonCode = galbeRaHexaResult.hexaString.Substring(4, 2);
+                    resultMess = ShowErrorResult(reasonCode);
                     return false;
                 }
                 else
@@ -466,9 +466,9 @@ namespace VDS.Shortcut
             {
                 #region 建立诊断会话
                 GALBERAResult galberaResult = VDSCore.MiddleWare.SAICECUBeginTransaction(famECM.Name, famECM.ActionEcu.Name);
-                string ss = MiddleWareHelper.CommonCheckResult(galberaResult, famECM.ActionEcu.Name);
+                string checkMessage = MiddleWareHelper.CommonCheckResult(galberaResult, famECM.ActionEcu.Name);
                 // If the common check fails, its text is replaced by message 711.
-                if (ss != null)
+                if (checkMessage != null)
                 { resultMess = VdsString.GetVdsString(711); VDSCore.MiddleWare.SAICECUEndTransaction(famECM.Name, famECM.ActionEcu.Name); return false; };
 
                 if (galberaResult.galberaResult != 0)
@@ -497,8 +497,8 @@ namespace VDS.Shortcut
                 #endregion
                 #region 重置
                 GALBERAHexaResult galbeRaHexaResult = VDSCore.MiddleWare.GALBERAHexa(famECM.Name, famECM.ActionEcu.Name, "2F0350", true, false);
-                ss = MiddleWareHelper.CommonCheckHexaResult(galbeRaHexaResult, famECM.ActionEcu.Name);
-                if (ss != null)
+                checkMessage = MiddleWareHelper.CommonCheckHexaResult(galbeRaHexaResult, famECM.ActionEcu.Name);
+                if (checkMessage != null)
                 { resultMess = VdsString.GetVdsString(711); VDSCore.MiddleWare.SAICECUEndTransaction(famECM.Name, famECM.ActionEcu.Name); return false; };
                 if (galbeRaHexaResult.galberaResult != 0)
                 {
@@ -514,8 +514,8 @@ namespace VDS.Shortcut
                         resultMess = VdsString.GetVdsString(783);
                         return false;
                     }
-                    string response = galbeRaHexaResult.hexaString.Substring(4, 2);
-                    resultMess = ShowErrorResult(response);
+                    string reasonCode = galbeRaHexaResult.hexaString.Substring(4, 2);
+                    resultMess = ShowErrorResult(reasonCode);
                     return false;
                 }
                 if (galbeRaHexaResult.hexaString == "6F0350")
@@ -535,8 +535,8 @@ namespace VDS.Shortcut
                 // A 5-character response would throw.
                 if (ex.Response.StartsWith("7F2F") && ex.Response.Length > 4)
                 {
-                    string response = ex.Response.Substring(4, 2);
-                    resultMess = ShowErrorResult(response);
+                    string reasonCode = ex.Response.Substring(4, 2);
+                    resultMess = ShowErrorResult(reasonCode);
                 }
                 else
                 {
@@ -557,31 +557,31 @@ namespace VDS.Shortcut
         /// Maps a one-byte UDS negative-response reason code (as two hex characters) to a message.
         /// Unknown codes get message 211. Matching is case-sensitive.
         /// </summary>
-        private string ShowErrorResult(string result)
+        private string ShowErrorResult(string reasonCode)
         {
-            string str = "";
-            switch (result)
+            string message = "";
+            switch (reasonCode)
             {
                 case "13":
-                    str = VdsString.GetVdsString(658);
+                    message = VdsString.GetVdsString(658);
                     break;
                 case "22":
-                    str = VdsString.GetVdsString(659);
+                    message = VdsString.GetVdsString(659);
                     break;
                 case "31":
-                    str = VdsString.GetVdsString(660);
+                    message = VdsString.GetVdsString(660);
                     break;
                 case "33":
-                    str = VdsString.GetVdsString(661);
+                    message = VdsString.GetVdsString(661);
                     break;
                 case "12":
-                    str = VdsString.GetVdsString(1641);
+                    message = VdsString.GetVdsString(1641);
                     break;
                 default:
-                    str = VdsString.GetVdsString(211);
+                    message = VdsString.GetVdsString(211);
                     break;
             }
-            return str;
+            return message;
         }
 
         /// <summary>
@@ -887,9 +887,9 @@ namespace VDS.Shortcut
                         return false;
                     }
 
-                    string response = galbeRaHexaResult.hexaString.Substring(4, 2);
+                    string reasonCode = galbeRaHexaResult.hexaString.Substring(4, 2);
 
-                    resultMess = ShowErrorResult(response);
+                    resultMess = ShowErrorResult(reasonCode);
                     return false;
                 }
                 resultMess = VdsString.GetVdsString(783);
@@ -986,17 +986,17 @@ namespace VDS.Shortcut
                 securityProperty.ReqSeed = "2701";
                 securityProperty.AlgorithmNum = 2;
                 famEMS.ActionEcu.SetSecurityProperty(securityProperty);
-                bool bl = false;
+                bool unlocked = false;
                 for (int i = 0; i < 3; i++)
                 {
-                    bl = VDSCore.MiddleWare.SAICSKValidate(famEMS.Name, famEMS.ActionEcu.Name, securityProperty.Name).galberaResult == 0;
-                    if (bl)
+                    unlocked = VDSCore.MiddleWare.SAICSKValidate(famEMS.Name, famEMS.ActionEcu.Name, securityProperty.Name).galberaResult == 0;
+                    if (unlocked)
                     {
                         break;
                     }
                     Thread.Sleep(501);
                 }
-                if (!bl)
+                if (!unlocked)
                 {
                     resultMess = VdsString.GetVdsString(392);
                     MiddleWareHelper.ShowMes();
@@ -1007,17 +1007,17 @@ namespace VDS.Shortcut
                 // "01" sends "3101AE0501".
                 GALBERAHexaResult galbeRaHexaResult = VDSCore.MiddleWare.GALBERAHexa(famEMS.Name, famEMS.ActionEcu.Name, "3101AE05" + keyNo, true, false);
 
-                string targetString = "7101AE05";
+                string expectedReply = "7101AE05";
                 if (VDSCenter.Vehicle.InternalModel == GalberaConstant.MODEL_IS12_18T)
                 {
                     // IS12_18T accepts any positive RoutineControl reply (prefix 71), whatever
                     // routine id follows. Other models need the 7101AE05 echo.
-                    targetString = "71";
+                    expectedReply = "71";
                 }
 
                 // StartsWith means a reply may carry extra bytes after the expected prefix and
                 // still count as success.
-                if (galbeRaHexaResult.hexaString.StartsWith(targetString))
+                if (galbeRaHexaResult.hexaString.StartsWith(expectedReply))
                 {
                     resultMess = VdsString.GetVdsString(1427);
                     return true;
