@@ -33,8 +33,8 @@ namespace VDS.Shortcut
                 return false;
             }
 
-            GALBERAResult result = SAICECUBeginTransaction(family.Name, family.ActionEcu.Name);
-            String error = Utils.MiddleWareHelper.CommonCheckResult(result, family.ActionEcu.Name);
+            GALBERAResult beginResult = SAICECUBeginTransaction(family.Name, family.ActionEcu.Name);
+            String error = Utils.MiddleWareHelper.CommonCheckResult(beginResult, family.ActionEcu.Name);
             if (error != null)
             {
                 resultMess = error;
@@ -43,7 +43,7 @@ namespace VDS.Shortcut
             }
             // A non-zero middleware code still fails the unlock even when CommonCheckResult found
             // no error text.
-            if (result.galberaResult != 0)
+            if (beginResult.galberaResult != 0)
             {
                 resultMess = Dico.VdsString.GetVdsString(711);
                 SAICECUEndTransaction(family.Name, family.ActionEcu.Name);
@@ -111,13 +111,13 @@ namespace VDS.Shortcut
                 return false;
             }
 
-            GALBERAHexaResult hexaResult1 = null;
+            GALBERAHexaResult statusReply = null;
             try
             {
                 do
                 {
-                    hexaResult1 = Utils.VDSCore.MiddleWare.GALBERAHexa(family.Name, family.ActionEcu.Name, "3103E000");
-                    error = Utils.MiddleWareHelper.CommonCheckHexaResult(hexaResult1, family.ActionEcu.Name);
+                    statusReply = Utils.VDSCore.MiddleWare.GALBERAHexa(family.Name, family.ActionEcu.Name, "3103E000");
+                    error = Utils.MiddleWareHelper.CommonCheckHexaResult(statusReply, family.ActionEcu.Name);
 
                     if (error != null)
                     {
@@ -126,7 +126,7 @@ namespace VDS.Shortcut
                         return false;
                     }
 
-                    if (!Utils.MiddleWareHelper.CheckHexaResult(hexaResult1) || hexaResult1.hexaString.Length < 10)
+                    if (!Utils.MiddleWareHelper.CheckHexaResult(statusReply) || statusReply.hexaString.Length < 10)
                     {
                         resultMess = Dico.VdsString.GetVdsString(901);
                         SAICECUEndTransaction(family.Name, family.ActionEcu.Name);
@@ -137,19 +137,19 @@ namespace VDS.Shortcut
                     // more. FF means the routine finished and returns true. The transaction is
                     // deliberately left open so the following steps can keep using the unlocked
                     // session.
-                    if (hexaResult1.hexaString.Substring(8, 2) == "FF")
+                    if (statusReply.hexaString.Substring(8, 2) == "FF")
                     {
                         return true;
                     }
                     else
                     {
-                        string strCoding1 = hexaResult1.hexaString.Substring(8, 2);
-                        if (GetRountieError(strCoding1) != "")
+                        string statusByte = statusReply.hexaString.Substring(8, 2);
+                        if (GetRountieError(statusByte) != "")
                         {
-                            resultMess = GetRountieError(strCoding1);
+                            resultMess = GetRountieError(statusByte);
                         }
                     }
-                } while (hexaResult1.hexaString.Substring(8, 2) == "00");
+                } while (statusReply.hexaString.Substring(8, 2) == "00");
 
                 SAICECUEndTransaction(family.Name, family.ActionEcu.Name);
             }
@@ -189,13 +189,13 @@ namespace VDS.Shortcut
 
 
 
-            GALBERAHexaResult hexaResult1 = null;
+            GALBERAHexaResult statusReply = null;
             try
             {
                 do
                 {
-                    hexaResult1 = Utils.VDSCore.MiddleWare.GALBERAHexa(family.Name, family.ActionEcu.Name, "3103E001");
-                    error = Utils.MiddleWareHelper.CommonCheckHexaResult(hexaResult1, family.ActionEcu.Name);
+                    statusReply = Utils.VDSCore.MiddleWare.GALBERAHexa(family.Name, family.ActionEcu.Name, "3103E001");
+                    error = Utils.MiddleWareHelper.CommonCheckHexaResult(statusReply, family.ActionEcu.Name);
 
                     if (error != null)
                     {
@@ -204,25 +204,25 @@ namespace VDS.Shortcut
                         return false;
                     }
 
-                    if (!Utils.MiddleWareHelper.CheckHexaResult(hexaResult1) || hexaResult1.hexaString.Length < 10)
+                    if (!Utils.MiddleWareHelper.CheckHexaResult(statusReply) || statusReply.hexaString.Length < 10)
                     {
                         resultMess = Dico.VdsString.GetVdsString(901);
                         SAICECUEndTransaction(family.Name, family.ActionEcu.Name);
                         return false;
                     }
-                    if (hexaResult1.hexaString.Substring(8, 2) == "FF")
+                    if (statusReply.hexaString.Substring(8, 2) == "FF")
                     {
                         return true;
                     }
                     else
                     {
-                        string strCoding1 = hexaResult1.hexaString.Substring(8, 2);
-                        if (GetRountieError(strCoding1) != "")
+                        string statusByte = statusReply.hexaString.Substring(8, 2);
+                        if (GetRountieError(statusByte) != "")
                         {
-                            resultMess = GetRountieError(strCoding1);
+                            resultMess = GetRountieError(statusByte);
                         }
                     }
-                } while (hexaResult1.hexaString.Substring(8, 2) == "00");
+                } while (statusReply.hexaString.Substring(8, 2) == "00");
 
                 SAICECUEndTransaction(family.Name, family.ActionEcu.Name);
             }
@@ -260,13 +260,13 @@ namespace VDS.Shortcut
             }
 
 
-            GALBERAHexaResult hexaResult1 = null;
+            GALBERAHexaResult statusReply = null;
             try
             {
                 do
                 {
-                    hexaResult1 = Utils.VDSCore.MiddleWare.GALBERAHexa(family.Name, family.ActionEcu.Name, "3103E001");
-                    error = Utils.MiddleWareHelper.CommonCheckHexaResult(hexaResult1, family.ActionEcu.Name);
+                    statusReply = Utils.VDSCore.MiddleWare.GALBERAHexa(family.Name, family.ActionEcu.Name, "3103E001");
+                    error = Utils.MiddleWareHelper.CommonCheckHexaResult(statusReply, family.ActionEcu.Name);
 
                     if (error != null)
                     {
@@ -275,25 +275,25 @@ namespace VDS.Shortcut
                         return false;
                     }
 
-                    if (!Utils.MiddleWareHelper.CheckHexaResult(hexaResult1) || hexaResult1.hexaString.Length < 10)
+                    if (!Utils.MiddleWareHelper.CheckHexaResult(statusReply) || statusReply.hexaString.Length < 10)
                     {
                         resultMess = Dico.VdsString.GetVdsString(901);
                         SAICECUEndTransaction(family.Name, family.ActionEcu.Name);
                         return false;
                     }
-                    if (hexaResult1.hexaString.Substring(8, 2) == "FF")
+                    if (statusReply.hexaString.Substring(8, 2) == "FF")
                     {
                         return true;
                     }
                     else
                     {
-                        string strCoding1 = hexaResult1.hexaString.Substring(8, 2);
-                        if (GetRountieError(strCoding1) != "")
+                        string statusByte = statusReply.hexaString.Substring(8, 2);
+                        if (GetRountieError(statusByte) != "")
                         {
-                            resultMess = GetRountieError(strCoding1);
+                            resultMess = GetRountieError(statusByte);
                         }
                     }
-                } while (hexaResult1.hexaString.Substring(8, 2) == "00");
+                } while (statusReply.hexaString.Substring(8, 2) == "00");
 
                 SAICECUEndTransaction(family.Name, family.ActionEcu.Name);
             }
@@ -331,13 +331,13 @@ namespace VDS.Shortcut
             }
 
 
-            GALBERAHexaResult hexaResult1 = null;
+            GALBERAHexaResult statusReply = null;
             try
             {
                 do
                 {
-                    hexaResult1 = Utils.VDSCore.MiddleWare.GALBERAHexa(family.Name, family.ActionEcu.Name, "3103E000");
-                    error = Utils.MiddleWareHelper.CommonCheckHexaResult(hexaResult1, family.ActionEcu.Name);
+                    statusReply = Utils.VDSCore.MiddleWare.GALBERAHexa(family.Name, family.ActionEcu.Name, "3103E000");
+                    error = Utils.MiddleWareHelper.CommonCheckHexaResult(statusReply, family.ActionEcu.Name);
 
                     if (error != null)
                     {
@@ -346,26 +346,26 @@ namespace VDS.Shortcut
                         return false;
                     }
 
-                    if (!Utils.MiddleWareHelper.CheckHexaResult(hexaResult1) || hexaResult1.hexaString.Length < 10)
+                    if (!Utils.MiddleWareHelper.CheckHexaResult(statusReply) || statusReply.hexaString.Length < 10)
                     {
                         resultMess = Dico.VdsString.GetVdsString(901);
                         SAICECUEndTransaction(family.Name, family.ActionEcu.Name);
                         return false;
                     }
-                    if (hexaResult1.hexaString.Substring(8, 2) == "FF")
+                    if (statusReply.hexaString.Substring(8, 2) == "FF")
                     {
                         SAICECUEndTransaction(family.Name, family.ActionEcu.Name);
                         return true;
                     }
                     else
                     {
-                        string strCoding1 = hexaResult1.hexaString.Substring(8, 2);
-                        if (GetRountieError(strCoding1) != "")
+                        string statusByte = statusReply.hexaString.Substring(8, 2);
+                        if (GetRountieError(statusByte) != "")
                         {
-                            resultMess = GetRountieError(strCoding1);
+                            resultMess = GetRountieError(statusByte);
                         }
                     }
-                } while (hexaResult1.hexaString.Substring(8, 2) == "00");
+                } while (statusReply.hexaString.Substring(8, 2) == "00");
 
                 SAICECUEndTransaction(family.Name, family.ActionEcu.Name);
             }
@@ -385,9 +385,9 @@ namespace VDS.Shortcut
         /// outside this list, including 00 and FF, return an empty string, which callers treat as
         /// "no message".
         /// </summary>
-        private string GetRountieError(string result)
+        private string GetRountieError(string statusByte)
         {
-            switch (result)
+            switch (statusByte)
             {
                 case "80":
                     return Dico.VdsString.GetVdsString(903);
@@ -514,11 +514,11 @@ namespace VDS.Shortcut
                 //22F1F7返回的96位数值转成4个喷油嘴的修正值（%）
                 String strInjectorValue = HexToInjectorNo(strBlockData);
                 // HexToInjectorNo always emits exactly three commas, so indexes 0-3 exist.
-                string[] strTmp = strInjectorValue.Split(',');
-                VatFirstValue = strTmp[0];
-                VatThirdValue = strTmp[1];
-                VatFourthValue = strTmp[2];
-                VatSecondValue = strTmp[3];
+                string[] injectorValues = strInjectorValue.Split(',');
+                VatFirstValue = injectorValues[0];
+                VatThirdValue = injectorValues[1];
+                VatFourthValue = injectorValues[2];
+                VatSecondValue = injectorValues[3];
 
                 return true;
             }
@@ -541,32 +541,32 @@ namespace VDS.Shortcut
         /// get10To32. Blocks are joined with commas, giving seven characters per block, for example
         /// "ABCDEFG,...".
         /// </summary>
-        private string HexToInjectorNo(string strValue)
+        private string HexToInjectorNo(string blockData)
         {
-            String Britting = "";
+            String injectorCodes = "";
             for (int i = 0; i < 4; i++)
             { 
                 //转二进制
-                string byteValue = VDS.Utils.VDSCore.HexStr2Sec(strValue.Substring(16 * i, 16));
+                string blockBits = VDS.Utils.VDSCore.HexStr2Sec(blockData.Substring(16 * i, 16));
                 //从低位到高位依次提取数据
-                int p = 0;
-                for (int s = 0; s < 7; s++)
+                int bitOffset = 0;
+                for (int field = 0; field < 7; field++)
                 {
-                    p = 5 * s;
+                    bitOffset = 5 * field;
                     // The last field skips two bits: 5 * 6 = 30, plus 2 gives offset 32, so bits
                     // 30-31 are not read.
-                    if (s == 6)
+                    if (field == 6)
                     {
-                        p = p + 2;
+                        bitOffset = bitOffset + 2;
                     }
-                    Britting += Utils.VDSCenter.get10To32(Convert.ToInt32(byteValue.Substring(p, 5), 2));
+                    injectorCodes += Utils.VDSCenter.get10To32(Convert.ToInt32(blockBits.Substring(bitOffset, 5), 2));
                 }
                 if (i < 3)
                 {
-                    Britting += ",";
+                    injectorCodes += ",";
                 }
             }
-            return Britting;
+            return injectorCodes;
         }
     }
 }

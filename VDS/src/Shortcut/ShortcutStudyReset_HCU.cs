@@ -57,12 +57,12 @@ namespace VDS.Shortcut
             bool result = true;
             resultMess = "";
 
-            VDS.Units.Family studytye = VDS.Utils.VDSCenter.Vehicle["HCU"];
+            VDS.Units.Family hcu = VDS.Utils.VDSCenter.Vehicle["HCU"];
             // The chosen ECU is stored on the family, so the user is only asked when none is
             // selected yet. If the user cancels, the second null check fails with message 1604.
-            if (studytye.ActionEcu == null)
-                studytye.ActionEcu = studytye.SelectECUByUser();
-            if (studytye.ActionEcu == null)
+            if (hcu.ActionEcu == null)
+                hcu.ActionEcu = hcu.SelectECUByUser();
+            if (hcu.ActionEcu == null)
             {
                 resultMess = VDS.Dico.VdsString.GetVdsString(1604);
                 return false;
@@ -70,22 +70,22 @@ namespace VDS.Shortcut
 
             // The transaction must be open before the security unlock and routine requests, since
             // they are sent within it.
-            GALBERAResult galberaRet = SAICECUBeginTransaction(studytye.Name, studytye.ActionEcu.Name);
+            GALBERAResult galberaRet = SAICECUBeginTransaction(hcu.Name, hcu.ActionEcu.Name);
             //检查返回值是否有'Tips'中定义的错误
-            string checkAdjustIPKStr1 = VDS.Utils.MiddleWareHelper.CommonCheckResult(galberaRet, studytye.ActionEcu.Name);
+            string checkMessage = VDS.Utils.MiddleWareHelper.CommonCheckResult(galberaRet, hcu.ActionEcu.Name);
 
             // Errors defined in Tips are checked before the numeric result, so their specific
             // message takes priority over the generic message 711.
-            if (checkAdjustIPKStr1 != null)
+            if (checkMessage != null)
             {
-                SAICECUEndTransaction(studytye.Name, studytye.ActionEcu.Name);
-                resultMess = checkAdjustIPKStr1;
+                SAICECUEndTransaction(hcu.Name, hcu.ActionEcu.Name);
+                resultMess = checkMessage;
                 return false;
             }
             if (galberaRet.galberaResult != 0)
             {
                 resultMess = VDS.Dico.VdsString.GetVdsString(711);
-                SAICECUEndTransaction(studytye.Name, studytye.ActionEcu.Name);
+                SAICECUEndTransaction(hcu.Name, hcu.ActionEcu.Name);
                 return false;
             }
 
@@ -98,15 +98,15 @@ namespace VDS.Shortcut
             security.SendKey = "2702";
             security.ReqSeed = "2701";
             security.AlgorithmNum = 29;
-            studytye.ActionEcu.SetSecurityProperty(security);
-            if (studytye.ActionEcu.SetSeedKey(security) == false)
+            hcu.ActionEcu.SetSecurityProperty(security);
+            if (hcu.ActionEcu.SetSeedKey(security) == false)
             {
                 resultMess = VDS.Dico.VdsString.GetVdsString(1946);
-                SAICECUEndTransaction(studytye.Name, studytye.ActionEcu.Name);
+                SAICECUEndTransaction(hcu.Name, hcu.ActionEcu.Name);
                 return false;
             }
 
-            GALBERAHexaResult hexaResult;
+            GALBERAHexaResult startReply;
 
             // Only the exact string "01" selects routine E002. Everything else falls through to
             // E003.
@@ -114,18 +114,18 @@ namespace VDS.Shortcut
             {
                 // 3101 starts the routine. Its reply is checked only for general success;
                 // completion is read by the 3103 polling below.
-                hexaResult = VDS.Utils.VDSCore.MiddleWare.GALBERAHexa(studytye.Name, studytye.ActionEcu.Name, "3101E002", false);
-                checkAdjustIPKStr1 = VDS.Utils.MiddleWareHelper.CommonCheckHexaResult(hexaResult, studytye.ActionEcu.Name);
-                if (checkAdjustIPKStr1 != null)
+                startReply = VDS.Utils.VDSCore.MiddleWare.GALBERAHexa(hcu.Name, hcu.ActionEcu.Name, "3101E002", false);
+                checkMessage = VDS.Utils.MiddleWareHelper.CommonCheckHexaResult(startReply, hcu.ActionEcu.Name);
+                if (checkMessage != null)
                 {
-                    SAICECUEndTransaction(studytye.Name, studytye.ActionEcu.Name);
-                    resultMess = checkAdjustIPKStr1;
+                    SAICECUEndTransaction(hcu.Name, hcu.ActionEcu.Name);
+                    resultMess = checkMessage;
                     return false;
                 }
-                if (VDS.Utils.MiddleWareHelper.CheckHexaResult(hexaResult) == false)
+                if (VDS.Utils.MiddleWareHelper.CheckHexaResult(startReply) == false)
                 {
                     resultMess = VDS.Dico.VdsString.GetVdsString(783);
-                    SAICECUEndTransaction(studytye.Name, studytye.ActionEcu.Name);
+                    SAICECUEndTransaction(hcu.Name, hcu.ActionEcu.Name);
                     return false;
                 }
 
@@ -133,7 +133,7 @@ namespace VDS.Shortcut
                 // The try/finally ends the transaction on every exit from the polling loop,
                 // including the early return inside it and any exception. Before this point, each
                 // failure ends it explicitly.
-                GALBERAHexaResult hexaResult1 = null;
+                GALBERAHexaResult statusReply = null;
                 try
                 {
                     // A continue in a do-while jumps to the condition, so the loop repeats only
@@ -143,21 +143,21 @@ namespace VDS.Shortcut
                     {
                         // 3103 requests the routine result. The loop sends it repeatedly with no
                         // delay or retry limit.
-                        hexaResult1 = VDS.Utils.VDSCore.MiddleWare.GALBERAHexa(studytye.Name, studytye.ActionEcu.Name, "3103E002", false);
-                        checkAdjustIPKStr1 = VDS.Utils.MiddleWareHelper.CommonCheckHexaResult(hexaResult1, studytye.ActionEcu.Name);
-                        if (checkAdjustIPKStr1 != null)
+                        statusReply = VDS.Utils.VDSCore.MiddleWare.GALBERAHexa(hcu.Name, hcu.ActionEcu.Name, "3103E002", false);
+                        checkMessage = VDS.Utils.MiddleWareHelper.CommonCheckHexaResult(statusReply, hcu.ActionEcu.Name);
+                        if (checkMessage != null)
                         {
-                            resultMess = checkAdjustIPKStr1;
+                            resultMess = checkMessage;
                             return false;
                         }
-                        if (VDS.Utils.MiddleWareHelper.CheckHexaResult(hexaResult1) == false || hexaResult1.hexaString.Length < 10)
+                        if (VDS.Utils.MiddleWareHelper.CheckHexaResult(statusReply) == false || statusReply.hexaString.Length < 10)
                         {
                             resultMess = VDS.Dico.VdsString.GetVdsString(784);
                             result = false;
                         }
                         // Characters 8-9 of the hex reply are its fifth byte, the routine status.
                         // For example, a reply ending "...FF" at that position means finished.
-                        if (hexaResult1.hexaString.Substring(8, 2) == "FF")
+                        if (statusReply.hexaString.Substring(8, 2) == "FF")
                         {
                             result = true;
                             break;
@@ -165,7 +165,7 @@ namespace VDS.Shortcut
                         #region
                         else
                         {
-                            string CheckStr = hexaResult1.hexaString.Substring(8, 2);
+                            string statusByte = statusReply.hexaString.Substring(8, 2);
 
                             string stringInf = VDS.Dico.VdsString.GetVdsString(695);
                             string stringSer = VDS.Dico.VdsString.GetVdsString(696);
@@ -176,7 +176,7 @@ namespace VDS.Shortcut
                             // "00" (still running) also reaches the default case, so message 1354
                             // and result false stay set during polling. They are overwritten when
                             // "FF" arrives.
-                            switch (CheckStr)
+                            switch (statusByte)
                             {
                                 case "93":
                                     resultMess = stringInf;
@@ -210,7 +210,7 @@ namespace VDS.Shortcut
                         }
                         #endregion
 
-                    } while (hexaResult1.hexaString.Substring(8, 2) == "00");
+                    } while (statusReply.hexaString.Substring(8, 2) == "00");
                 }
                 catch (Exception Ex)
                 {
@@ -223,7 +223,7 @@ namespace VDS.Shortcut
                 }
                 finally
                 {
-                    SAICECUEndTransaction(studytye.Name, studytye.ActionEcu.Name);
+                    SAICECUEndTransaction(hcu.Name, hcu.ActionEcu.Name);
                 }
                 return result;
             }
@@ -231,41 +231,41 @@ namespace VDS.Shortcut
             {
                 // Same sequence as the E002 branch, but for routine E003. Its status codes map to
                 // a different set of messages below.
-                hexaResult = VDS.Utils.VDSCore.MiddleWare.GALBERAHexa(studytye.Name, studytye.ActionEcu.Name, "3101E003", false);
-                checkAdjustIPKStr1 = VDS.Utils.MiddleWareHelper.CommonCheckHexaResult(hexaResult, studytye.ActionEcu.Name);
-                if (checkAdjustIPKStr1 != null)
+                startReply = VDS.Utils.VDSCore.MiddleWare.GALBERAHexa(hcu.Name, hcu.ActionEcu.Name, "3101E003", false);
+                checkMessage = VDS.Utils.MiddleWareHelper.CommonCheckHexaResult(startReply, hcu.ActionEcu.Name);
+                if (checkMessage != null)
                 {
-                    SAICECUEndTransaction(studytye.Name, studytye.ActionEcu.Name);
-                    resultMess = checkAdjustIPKStr1;
+                    SAICECUEndTransaction(hcu.Name, hcu.ActionEcu.Name);
+                    resultMess = checkMessage;
                     return false;
                 }
-                if (VDS.Utils.MiddleWareHelper.CheckHexaResult(hexaResult) == false)
+                if (VDS.Utils.MiddleWareHelper.CheckHexaResult(startReply) == false)
                 {
                     resultMess = VDS.Dico.VdsString.GetVdsString(783);
-                    SAICECUEndTransaction(studytye.Name, studytye.ActionEcu.Name);
+                    SAICECUEndTransaction(hcu.Name, hcu.ActionEcu.Name);
                     return false;
                 }
 
 
-                GALBERAHexaResult hexaResult1 = null;
+                GALBERAHexaResult statusReply = null;
                 try
                 {
                     do
                     {
                         // Polls the E003 routine result. Only "00" keeps the loop going.
-                        hexaResult1 = VDS.Utils.VDSCore.MiddleWare.GALBERAHexa(studytye.Name, studytye.ActionEcu.Name, "3103E003", false);
-                        checkAdjustIPKStr1 = VDS.Utils.MiddleWareHelper.CommonCheckHexaResult(hexaResult1, studytye.ActionEcu.Name);
-                        if (checkAdjustIPKStr1 != null)
+                        statusReply = VDS.Utils.VDSCore.MiddleWare.GALBERAHexa(hcu.Name, hcu.ActionEcu.Name, "3103E003", false);
+                        checkMessage = VDS.Utils.MiddleWareHelper.CommonCheckHexaResult(statusReply, hcu.ActionEcu.Name);
+                        if (checkMessage != null)
                         {
-                            resultMess = checkAdjustIPKStr1;
+                            resultMess = checkMessage;
                             return false;
                         }
-                        if (VDS.Utils.MiddleWareHelper.CheckHexaResult(hexaResult1) == false || hexaResult1.hexaString.Length < 10)
+                        if (VDS.Utils.MiddleWareHelper.CheckHexaResult(statusReply) == false || statusReply.hexaString.Length < 10)
                         {
                             resultMess = VDS.Dico.VdsString.GetVdsString(784);
                             result = false;
                         }
-                        if (hexaResult1.hexaString.Substring(8, 2) == "FF")
+                        if (statusReply.hexaString.Substring(8, 2) == "FF")
                         {
                             result = true;
                             break;
@@ -273,7 +273,7 @@ namespace VDS.Shortcut
                         #region
                         else
                         {
-                            string CheckStr = hexaResult1.hexaString.Substring(8, 2);
+                            string statusByte = statusReply.hexaString.Substring(8, 2);
 
                             string stringNotAllow = VDS.Dico.VdsString.GetVdsString(697);
                             string stringNotConNoRes = VDS.Dico.VdsString.GetVdsString(696);
@@ -285,7 +285,7 @@ namespace VDS.Shortcut
                             string stringVolts = VDS.Dico.VdsString.GetVdsString(699);
                             // The code-to-message mapping here differs from the E002 branch. For
                             // example, "8D" uses 696 and "99" uses 699.
-                            switch (CheckStr)
+                            switch (statusByte)
                             {
                                 case "22":
                                     resultMess = stringNotAllow;
@@ -327,7 +327,7 @@ namespace VDS.Shortcut
                         }
                         #endregion
 
-                    } while (hexaResult1.hexaString.Substring(8, 2) == "00");
+                    } while (statusReply.hexaString.Substring(8, 2) == "00");
                 }
                 catch (Exception Ex)
                 {
@@ -337,7 +337,7 @@ namespace VDS.Shortcut
                 }
                 finally
                 {
-                    SAICECUEndTransaction(studytye.Name, studytye.ActionEcu.Name);
+                    SAICECUEndTransaction(hcu.Name, hcu.ActionEcu.Name);
                 }
                 return result;
             }

@@ -63,11 +63,11 @@ namespace VDS.Shortcut
                 return false;
             }
             //检查返回值是否有'Tips'中定义的错误
-            string checkAdjustIPKStr1 = VDS.Utils.MiddleWareHelper.CommonCheckResult(galberaRet, ipk.ActionEcu.Name);
+            string checkMessage = VDS.Utils.MiddleWareHelper.CommonCheckResult(galberaRet, ipk.ActionEcu.Name);
 
-            if (checkAdjustIPKStr1 != null)
+            if (checkMessage != null)
             {
-                resultMess = checkAdjustIPKStr1;
+                resultMess = checkMessage;
                 VDS.Utils.VDSCore.MiddleWare.SAICECUEndTransaction(ipk.Name, ipk.ActionEcu.Name);
                 return false;
             }
@@ -89,17 +89,17 @@ namespace VDS.Shortcut
             // The offset is the one-byte value that 22E103 reads, sent as lowercase hex padded to
             // two digits. For example, 10 becomes "0a", giving "2EE1030a".
             GALBERAHexaResult hexaResult = VDS.Utils.VDSCore.MiddleWare.GALBERAHexa(ipk.Name, ipk.ActionEcu.Name, "2EE103" + Convert.ToString(inputValue, 16).PadLeft(2, '0'), false);
-            checkAdjustIPKStr1 = VDS.Utils.MiddleWareHelper.CommonCheckHexaResult(hexaResult, ipk.ActionEcu.Name);
+            checkMessage = VDS.Utils.MiddleWareHelper.CommonCheckHexaResult(hexaResult, ipk.ActionEcu.Name);
 
-            if (checkAdjustIPKStr1 != null)
+            if (checkMessage != null)
             {
-                resultMess = checkAdjustIPKStr1;
+                resultMess = checkMessage;
                 VDS.Utils.VDSCore.MiddleWare.SAICECUEndTransaction(ipk.Name, ipk.ActionEcu.Name);
                 return false;
             }
             if (hexaResult.galberaResult == 0 && hexaResult.hexaString.StartsWith("6EE103"))
             {
-                string strw = VDS.Dico.VdsString.GetVdsString(432);
+                string successMessage = VDS.Dico.VdsString.GetVdsString(432);
                 result = true;
                 // After a successful write, a power cycle is run. If the device is no longer
                 // connected afterwards, the method returns false even though the write succeeded.
@@ -197,15 +197,15 @@ namespace VDS.Shortcut
             }
             // The step value is read in the same transaction after the mileage. If this read
             // fails, currentMileage keeps its value and currentStepover stays 0.
-            GALBERAHexaResult hexaResult2 = VDS.Utils.VDSCore.MiddleWare.GALBERAHexa(ipk.Name, ipk.ActionEcu.Name, "22E103", false);
-            if (hexaResult2.galberaResult != 0 || hexaResult2.hexaString.StartsWith("62E103") == false)
+            GALBERAHexaResult stepoverReply = VDS.Utils.VDSCore.MiddleWare.GALBERAHexa(ipk.Name, ipk.ActionEcu.Name, "22E103", false);
+            if (stepoverReply.galberaResult != 0 || stepoverReply.hexaString.StartsWith("62E103") == false)
             {
                 VDS.Utils.VDSCore.ShowVDSMessageBox(VDS.Dico.VdsString.GetVdsString(493));
                 VDS.Utils.VDSCore.MiddleWare.SAICECUEndTransaction(ipk.Name, ipk.ActionEcu.Name);
                 return;
             }
             // The step value is a single byte. For example, "62E1030A" gives 10.
-            currentStepover = Convert.ToInt32(hexaResult2.hexaString.Substring(6, 2), 16);
+            currentStepover = Convert.ToInt32(stepoverReply.hexaString.Substring(6, 2), 16);
             #endregion
             VDS.Utils.VDSCore.MiddleWare.SAICECUEndTransaction(ipk.Name, ipk.ActionEcu.Name);
         }
