@@ -105,8 +105,8 @@ namespace VDS.Shortcut
             }
             try
             {
-                GALBERAResult res = VDSCore.MiddleWare.SAICECUBeginTransaction(emsFamily.Name, emsFamily.ActionEcu.Name);
-                var errorMessage = MiddleWareHelper.CommonCheckResult(res, emsFamily.ActionEcu.Name);
+                GALBERAResult beginResult = VDSCore.MiddleWare.SAICECUBeginTransaction(emsFamily.Name, emsFamily.ActionEcu.Name);
+                var errorMessage = MiddleWareHelper.CommonCheckResult(beginResult, emsFamily.ActionEcu.Name);
                 if (errorMessage != null)
                 {
                     msg = errorMessage;
@@ -115,7 +115,7 @@ namespace VDS.Shortcut
 
                 // A result that passed the common check can still carry a non-zero code. This
                 // second test turns it into the generic session-failed message.
-                if (res == null || res.galberaResult != (int)definitionGalberaResult.ERR_NONE)
+                if (beginResult == null || beginResult.galberaResult != (int)definitionGalberaResult.ERR_NONE)
                 {
                     msg = VdsString.GetVdsString(711);
                     return false;
@@ -150,18 +150,18 @@ namespace VDS.Shortcut
 
                 // 把输入的转速值转16进制
                 string hexIdleSpeed = Convert.ToString((Convert.ToInt32(nowValue)) / 10, 16);
-                GALBERAHexaResult res_hexa = new GALBERAHexaResult();
+                GALBERAHexaResult writeReply = new GALBERAHexaResult();
                 // This unit uses a different identifier in the request. Its read in
                 // ReadSteoverIdleSpeed_IP21MCE branches on the same name.
                 if (emsFamily.ActionEcu.Name == "EMS_11018100")
                 {
-                    res_hexa = VDSCore.MiddleWare.GALBERAHexa(emsFamily.Name, emsFamily.ActionEcu.Name, ("2FE80003" + hexIdleSpeed), false);
+                    writeReply = VDSCore.MiddleWare.GALBERAHexa(emsFamily.Name, emsFamily.ActionEcu.Name, ("2FE80003" + hexIdleSpeed), false);
                 }
                 else
                 {
-                    res_hexa = VDSCore.MiddleWare.GALBERAHexa(emsFamily.Name, emsFamily.ActionEcu.Name, ("2F033003" + hexIdleSpeed), false);
+                    writeReply = VDSCore.MiddleWare.GALBERAHexa(emsFamily.Name, emsFamily.ActionEcu.Name, ("2F033003" + hexIdleSpeed), false);
                 }
-                var hexaErrorMessage = MiddleWareHelper.CommonCheckHexaResult(res_hexa, emsFamily.ActionEcu.Name);
+                var hexaErrorMessage = MiddleWareHelper.CommonCheckHexaResult(writeReply, emsFamily.ActionEcu.Name);
                 if (hexaErrorMessage != null)
                 {
                     msg = hexaErrorMessage;
@@ -171,20 +171,20 @@ namespace VDS.Shortcut
                 // 7F followed by the requested service 2F is a UDS negative response, so it is
                 // reported as a failed write. The empty test comes after StartsWith, so a null
                 // hexaString throws before that test runs.
-                if (res_hexa.hexaString.StartsWith("7F2F") || String.IsNullOrEmpty(res_hexa.hexaString))
+                if (writeReply.hexaString.StartsWith("7F2F") || String.IsNullOrEmpty(writeReply.hexaString))
                 {
                     msg = VdsString.GetVdsString(489);
                     return false;
                 }
 
-                if (res_hexa.galberaResult == (int)definitionGalberaResult.ERR_NONE)
+                if (writeReply.galberaResult == (int)definitionGalberaResult.ERR_NONE)
                 {
                     msg = VdsString.GetVdsString(488);
                     return true;
                 }
 
                 // Characters 4–5 are the third byte of the response, the code that follows "7F2F".
-                string errcode = res_hexa.hexaString.Substring(4, 2);
+                string errcode = writeReply.hexaString.Substring(4, 2);
                 if (errcode.Length < 6)
                 {
                     msg = VdsString.GetVdsString(489);
@@ -244,8 +244,8 @@ namespace VDS.Shortcut
             {
                 // Unlike the other handlers, only the raw session result is checked here, with no
                 // common result check.
-                GALBERAResult res = VDSCore.MiddleWare.SAICECUBeginTransaction(emsFamily.Name, emsFamily.ActionEcu.Name);
-                if (res == null || res.galberaResult != (int)definitionGalberaResult.ERR_NONE)
+                GALBERAResult beginResult = VDSCore.MiddleWare.SAICECUBeginTransaction(emsFamily.Name, emsFamily.ActionEcu.Name);
+                if (beginResult == null || beginResult.galberaResult != (int)definitionGalberaResult.ERR_NONE)
                 {
                     msg = VdsString.GetVdsString(711);
                     return false;
@@ -276,20 +276,20 @@ namespace VDS.Shortcut
                 // 把输入的转速值转16进制
                 string hexIdleSpeed = Convert.ToString((Convert.ToInt32(nowValue)) / 10, 16);
                 // The result goes straight to hexaString with no common hexa check first.
-                GALBERAHexaResult res_hexa = VDSCore.MiddleWare.GALBERAHexa(emsFamily.Name, emsFamily.ActionEcu.Name, ("2F033003" + hexIdleSpeed), false);
-                if (res_hexa.hexaString.StartsWith("7F2F") || String.IsNullOrEmpty(res_hexa.hexaString))
+                GALBERAHexaResult writeReply = VDSCore.MiddleWare.GALBERAHexa(emsFamily.Name, emsFamily.ActionEcu.Name, ("2F033003" + hexIdleSpeed), false);
+                if (writeReply.hexaString.StartsWith("7F2F") || String.IsNullOrEmpty(writeReply.hexaString))
                 {
                     msg = VdsString.GetVdsString(489);
                     return false;
                 }
 
-                if (res_hexa.galberaResult == (int)definitionGalberaResult.ERR_NONE)
+                if (writeReply.galberaResult == (int)definitionGalberaResult.ERR_NONE)
                 {
                     msg = VdsString.GetVdsString(488);
                     return true;
                 }
 
-                string errcode = res_hexa.hexaString.Substring(4, 2);
+                string errcode = writeReply.hexaString.Substring(4, 2);
                 if (errcode.Length < 6)
                 {
                     msg = VdsString.GetVdsString(489);
@@ -399,14 +399,14 @@ namespace VDS.Shortcut
             }
             try
             {
-                GALBERAResult res = VDSCore.MiddleWare.SAICECUBeginTransaction(emsFamily.Name, emsFamily.ActionEcu.Name);
-                var errorMessage = MiddleWareHelper.CommonCheckResult(res, emsFamily.ActionEcu.Name);
+                GALBERAResult beginResult = VDSCore.MiddleWare.SAICECUBeginTransaction(emsFamily.Name, emsFamily.ActionEcu.Name);
+                var errorMessage = MiddleWareHelper.CommonCheckResult(beginResult, emsFamily.ActionEcu.Name);
                 if (errorMessage != null)
                 {
                     msg = errorMessage;
                     return false;
                 }
-                if (res == null || res.galberaResult != (int)definitionGalberaResult.ERR_NONE)
+                if (beginResult == null || beginResult.galberaResult != (int)definitionGalberaResult.ERR_NONE)
                 {
                     msg = VdsString.GetVdsString(711);
                     return false;
@@ -436,15 +436,15 @@ namespace VDS.Shortcut
 
                 // 把输入的转速值转16进制
                 string hexIdleSpeed = Convert.ToString((Convert.ToInt32(nowValue)) / 10, 16);
-                GALBERAHexaResult res_hexa =
+                GALBERAHexaResult writeReply =
                     VDSCore.MiddleWare.GALBERAHexa(emsFamily.Name, emsFamily.ActionEcu.Name, ("2F033003" + hexIdleSpeed), true, false);
-                var hexaErrorMessage = MiddleWareHelper.CommonCheckHexaResult(res_hexa, emsFamily.ActionEcu.Name);
+                var hexaErrorMessage = MiddleWareHelper.CommonCheckHexaResult(writeReply, emsFamily.ActionEcu.Name);
                 if (hexaErrorMessage != null)
                 {
                     msg = hexaErrorMessage;
                     return false;
                 }
-                if (string.IsNullOrEmpty(res_hexa.hexaString))
+                if (string.IsNullOrEmpty(writeReply.hexaString))
                 {
                     msg = VdsString.GetVdsString(489);
                     return false;
@@ -452,15 +452,15 @@ namespace VDS.Shortcut
 
                 // 6F is the positive response to 2F, followed by the echoed identifier. Success is
                 // judged by this prefix, not by galberaResult.
-                if (res_hexa.hexaString.StartsWith("6F033003"))
+                if (writeReply.hexaString.StartsWith("6F033003"))
                 {
                     msg = VdsString.GetVdsString(488);
                     return true;
                 }
                 // A reply that is neither positive nor 7F2F gets the generic message.
-                if (res_hexa.hexaString.StartsWith("7F2F"))
+                if (writeReply.hexaString.StartsWith("7F2F"))
                 {
-                    string errcode = res_hexa.hexaString.Substring(4, 2);
+                    string errcode = writeReply.hexaString.Substring(4, 2);
                     string error13 = VdsString.GetVdsString(658);
                     string error22 = VdsString.GetVdsString(659);
                     string error31 = VdsString.GetVdsString(660);
@@ -510,10 +510,10 @@ namespace VDS.Shortcut
         /// <summary>
         /// 处理错误码
         /// </summary>
-        private string ShowErrorResult(string result)
+        private string ShowErrorResult(string reasonCode)
         {
             string error = "";
-            switch (result)
+            switch (reasonCode)
             {
                 case "13":
                     error = VdsString.GetVdsString(658);
@@ -587,8 +587,8 @@ namespace VDS.Shortcut
                 return;
             }
 
-            GALBERAResult res = VDSCore.MiddleWare.SAICECUBeginTransaction(emsFamily.Name, emsFamily.ActionEcu.Name);
-            if (res == null || res.galberaResult != (int)definitionGalberaResult.ERR_NONE)
+            GALBERAResult beginResult = VDSCore.MiddleWare.SAICECUBeginTransaction(emsFamily.Name, emsFamily.ActionEcu.Name);
+            if (beginResult == null || beginResult.galberaResult != (int)definitionGalberaResult.ERR_NONE)
             {
                 VDSCore.ShowVDSMessageBox(VdsString.GetVdsString(399) + "。" + VdsString.GetVdsString(487) + "，" +
                                     VdsString.GetVdsString(431));
@@ -693,8 +693,8 @@ namespace VDS.Shortcut
                 return;
             }
 
-            GALBERAResult res = VDSCore.MiddleWare.SAICECUBeginTransaction(emsFamily.Name, emsFamily.ActionEcu.Name);
-            if (res == null || res.galberaResult != (int)definitionGalberaResult.ERR_NONE)
+            GALBERAResult beginResult = VDSCore.MiddleWare.SAICECUBeginTransaction(emsFamily.Name, emsFamily.ActionEcu.Name);
+            if (beginResult == null || beginResult.galberaResult != (int)definitionGalberaResult.ERR_NONE)
             {
                 VDSCore.ShowVDSMessageBox(VdsString.GetVdsString(399) + "。" + VdsString.GetVdsString(487) + "，" + VdsString.GetVdsString(431));
                 return;
@@ -794,8 +794,8 @@ namespace VDS.Shortcut
 
             try
             {
-                GALBERAResult res = VDSCore.MiddleWare.SAICECUBeginTransaction(emsFamily.Name, emsFamily.ActionEcu.Name);
-                if (res == null || res.galberaResult != (int)definitionGalberaResult.ERR_NONE)
+                GALBERAResult beginResult = VDSCore.MiddleWare.SAICECUBeginTransaction(emsFamily.Name, emsFamily.ActionEcu.Name);
+                if (beginResult == null || beginResult.galberaResult != (int)definitionGalberaResult.ERR_NONE)
                 {
                     msg = VdsString.GetVdsString(711);
                     return false;
@@ -825,24 +825,24 @@ namespace VDS.Shortcut
 
                 // 把输入的转速值转16进制
                 string hexIdleSpeed = Convert.ToString((Convert.ToInt32(nowValue)) / 10, 16);
-                GALBERAHexaResult res_hexa =
+                GALBERAHexaResult writeReply =
                     VDSCore.MiddleWare.GALBERAHexa(emsFamily.Name, emsFamily.ActionEcu.Name, ("2F033003" + hexIdleSpeed), false);
 
-                if (string.IsNullOrEmpty(res_hexa.hexaString))
+                if (string.IsNullOrEmpty(writeReply.hexaString))
                 {
                     msg = VdsString.GetVdsString(489);
                     return false;
                 }
 
-                if (res_hexa.hexaString.StartsWith("7F"))
+                if (writeReply.hexaString.StartsWith("7F"))
                 {
-                    if (res_hexa.hexaString.StartsWith("7F2F"))
+                    if (writeReply.hexaString.StartsWith("7F2F"))
                     {
                         // Substring(4, 2) runs before the length test, so a 4 or 5 character
                         // "7F2F..." reply throws here first.
-                        string errcode = res_hexa.hexaString.Substring(4, 2);
+                        string errcode = writeReply.hexaString.Substring(4, 2);
 
-                        if (res_hexa.hexaString.Length < 6)
+                        if (writeReply.hexaString.Length < 6)
                         {
                             msg = VdsString.GetVdsString(489);
                             VDSCore.MiddleWare.SAICECUEndTransaction(emsFamily.Name, emsFamily.ActionEcu.Name);
@@ -870,12 +870,12 @@ namespace VDS.Shortcut
                     }
                     else
                     {
-                        msg = MiddleWareHelper.getSevenFErrorInfo(res_hexa.hexaString);
+                        msg = MiddleWareHelper.getSevenFErrorInfo(writeReply.hexaString);
                     }
                     return false;
                 }
                 // A reply that is neither 7F nor flagged ERR_NONE returns false with msg empty.
-                if (res_hexa.galberaResult == (int)definitionGalberaResult.ERR_NONE)
+                if (writeReply.galberaResult == (int)definitionGalberaResult.ERR_NONE)
                 {
                     msg = VdsString.GetVdsString(488);
                     return true;
@@ -937,8 +937,8 @@ namespace VDS.Shortcut
 
             try
             {
-                GALBERAResult res = VDSCore.MiddleWare.SAICECUBeginTransaction(emsFamily.Name, emsFamily.ActionEcu.Name);
-                if (res == null || res.galberaResult != (int)definitionGalberaResult.ERR_NONE)
+                GALBERAResult beginResult = VDSCore.MiddleWare.SAICECUBeginTransaction(emsFamily.Name, emsFamily.ActionEcu.Name);
+                if (beginResult == null || beginResult.galberaResult != (int)definitionGalberaResult.ERR_NONE)
                 {
                     msg = VdsString.GetVdsString(711);
                     return false;
@@ -968,22 +968,22 @@ namespace VDS.Shortcut
 
                 // 把输入的转速值转16进制
                 string hexIdleSpeed = Convert.ToString((Convert.ToInt32(nowValue)) / 10, 16);
-                GALBERAHexaResult res_hexa =
+                GALBERAHexaResult writeReply =
                     VDSCore.MiddleWare.GALBERAHexa(emsFamily.Name, emsFamily.ActionEcu.Name, ("2F033003" + hexIdleSpeed), false);
 
-                if (res_hexa.hexaString.StartsWith("7F2F") || String.IsNullOrEmpty(res_hexa.hexaString))
+                if (writeReply.hexaString.StartsWith("7F2F") || String.IsNullOrEmpty(writeReply.hexaString))
                 {
                     msg = VdsString.GetVdsString(489);
                     return false;
                 }
 
-                if (res_hexa.galberaResult == (int)definitionGalberaResult.ERR_NONE)
+                if (writeReply.galberaResult == (int)definitionGalberaResult.ERR_NONE)
                 {
                     msg = VdsString.GetVdsString(488);
                     return true;
                 }
 
-                string errcode = res_hexa.hexaString.Substring(4, 2);
+                string errcode = writeReply.hexaString.Substring(4, 2);
                 if (errcode.Length < 6)
                 {
                     msg = VdsString.GetVdsString(489);
@@ -1093,11 +1093,11 @@ namespace VDS.Shortcut
                 // Convert gives lowercase hex. For example, 2000 gives "c8" and must match "C8" in
                 // the reply.
                 string hexIdleSpeed = Convert.ToString((Convert.ToInt32(nowValue)) / 10, 16).ToUpper();
-                GALBERAHexaResult res_hexa =
+                GALBERAHexaResult writeReply =
                     VDSCore.MiddleWare.GALBERAHexa(emsFamily.Name, emsFamily.ActionEcu.Name, ("2FE02803" + hexIdleSpeed), true, false);
                 // Success only when the reply is the exact 6F echo of the identifier and value.
                 // Any extra or padded bytes count as failure.
-                if (res_hexa.hexaString== ("6FE02803" + hexIdleSpeed))
+                if (writeReply.hexaString== ("6FE02803" + hexIdleSpeed))
                 {
                     // Blocks the calling thread for 15 s before reporting. On the UI thread the
                     // window stops responding for that time.
