@@ -560,100 +560,100 @@ namespace VDS.Shortcut
 
                 // Each request starts routine F003 with FF and a fixed parameter block. The
                 // requests are sent in this order and the first failure stops the sequence.
-                string prifix = "3101F003FF";
-                string sedKey;
+                string requestPrefix = "3101F003FF";
+                string request;
 
-                sedKey = prifix + "FFFF00220000000000000000000000000000";
+                request = requestPrefix + "FFFF00220000000000000000000000000000";
                 // ShowDynamicInfo_BP12 sets vb.Value and ends the transaction itself when it
                 // fails; the finally block then ends it again.
-                if( !ShowDynamicInfo_BP12(family,sedKey,vb))
+                if( !ShowDynamicInfo_BP12(family,request,vb))
                     return false;
-                sedKey = prifix + "00000000FFFF00340000FFFF003C00000000";
-                if (!ShowDynamicInfo_BP12(family, sedKey, vb))
+                request = requestPrefix + "00000000FFFF00340000FFFF003C00000000";
+                if (!ShowDynamicInfo_BP12(family, request, vb))
                     return false;
-                sedKey = prifix + "00280050FFFF005400000000000000000000";
-                if (!ShowDynamicInfo_BP12(family, sedKey, vb))
+                request = requestPrefix + "00280050FFFF005400000000000000000000";
+                if (!ShowDynamicInfo_BP12(family, request, vb))
                     return false;
-                sedKey = prifix + "0000003C00000000000EFFFF003C00000000";
-                if (!ShowDynamicInfo_BP12(family, sedKey, vb))
+                request = requestPrefix + "0000003C00000000000EFFFF003C00000000";
+                if (!ShowDynamicInfo_BP12(family, request, vb))
                     return false;
-                sedKey = prifix + "0000003C000000000004FFFF003C00000000";
-                if (!ShowDynamicInfo_BP12(family, sedKey, vb))
+                request = requestPrefix + "0000003C000000000004FFFF003C00000000";
+                if (!ShowDynamicInfo_BP12(family, request, vb))
                     return false;
-                sedKey = prifix + "000000000000005400000000000000000000";
-                if (!ShowDynamicInfo_BP12(family, sedKey, vb))
+                request = requestPrefix + "000000000000005400000000000000000000";
+                if (!ShowDynamicInfo_BP12(family, request, vb))
                     return false;
-                sedKey = prifix + "FFFF003E0000000000190000003E00000000";
-                if (!ShowDynamicInfo_BP12(family, sedKey, vb))
+                request = requestPrefix + "FFFF003E0000000000190000003E00000000";
+                if (!ShowDynamicInfo_BP12(family, request, vb))
                     return false;
-                sedKey = prifix + "000000500000003400000000003C00000000";
-                if (!ShowDynamicInfo_BP12(family, sedKey, vb))
+                request = requestPrefix + "000000500000003400000000003C00000000";
+                if (!ShowDynamicInfo_BP12(family, request, vb))
                     return false;
-                sedKey = prifix + "0028004EFFFF00520000FFFF0038FFFF0030";
-                if (!ShowDynamicInfo_BP12(family, sedKey, vb))
+                request = requestPrefix + "0028004EFFFF00520000FFFF0038FFFF0030";
+                if (!ShowDynamicInfo_BP12(family, request, vb))
                     return false;
-                sedKey = prifix + "0000003800000000000EFFFF003800000000";
-                if (!ShowDynamicInfo_BP12(family, sedKey, vb))
+                request = requestPrefix + "0000003800000000000EFFFF003800000000";
+                if (!ShowDynamicInfo_BP12(family, request, vb))
                     return false;
-                sedKey = prifix + "00000038000000000004FFFF003800000000";
-                if (!ShowDynamicInfo_BP12(family, sedKey, vb))
+                request = requestPrefix + "00000038000000000004FFFF003800000000";
+                if (!ShowDynamicInfo_BP12(family, request, vb))
                     return false;
-                sedKey = prifix + "000000520000000000000000000000000000";
-                if (!ShowDynamicInfo_BP12(family, sedKey, vb))
+                request = requestPrefix + "000000520000000000000000000000000000";
+                if (!ShowDynamicInfo_BP12(family, request, vb))
                     return false;
-                sedKey = prifix + "FFFF003A0000000000190000003A00000000";
-                if (!ShowDynamicInfo_BP12(family, sedKey, vb))
+                request = requestPrefix + "FFFF003A0000000000190000003A00000000";
+                if (!ShowDynamicInfo_BP12(family, request, vb))
                     return false;
-                sedKey = prifix + "0000004E0000000000000000000000000000";
-                if (!ShowDynamicInfo_BP12(family, sedKey, vb))
+                request = requestPrefix + "0000004E0000000000000000000000000000";
+                if (!ShowDynamicInfo_BP12(family, request, vb))
                     return false;
-                sedKey = prifix + "0028004EFFFF005200000000000000000000";
-                if (!ShowDynamicInfo_BP12(family, sedKey, vb))
+                request = requestPrefix + "0028004EFFFF005200000000000000000000";
+                if (!ShowDynamicInfo_BP12(family, request, vb))
                     return false;
-                sedKey = prifix + "0000003000000000000EFFFF003000000000";
-                if (!ShowDynamicInfo_BP12(family, sedKey, vb))
+                request = requestPrefix + "0000003000000000000EFFFF003000000000";
+                if (!ShowDynamicInfo_BP12(family, request, vb))
                     return false;
-                sedKey = prifix + "00000030000000000004FFFF003000000000";
-                if (!ShowDynamicInfo_BP12(family, sedKey, vb))
+                request = requestPrefix + "00000030000000000004FFFF003000000000";
+                if (!ShowDynamicInfo_BP12(family, request, vb))
                     return false;
-                sedKey = prifix + "000000520000000000000000000000000000";
-                if (!ShowDynamicInfo_BP12(family, sedKey, vb))
+                request = requestPrefix + "000000520000000000000000000000000000";
+                if (!ShowDynamicInfo_BP12(family, request, vb))
                     return false;
-                sedKey = prifix + "FFFF00320000000000190000003200000000";
-                if (!ShowDynamicInfo_BP12(family, sedKey, vb))
+                request = requestPrefix + "FFFF00320000000000190000003200000000";
+                if (!ShowDynamicInfo_BP12(family, request, vb))
                     return false;
-                sedKey = prifix + "0000004E0000003800000000003000000000";
-                if (!ShowDynamicInfo_BP12(family, sedKey, vb))
+                request = requestPrefix + "0000004E0000003800000000003000000000";
+                if (!ShowDynamicInfo_BP12(family, request, vb))
                     return false;
-                sedKey = prifix + "00280050FFFF00540000FFFF003CFFFF0034";
-                if (!ShowDynamicInfo_BP12(family, sedKey, vb))
+                request = requestPrefix + "00280050FFFF00540000FFFF003CFFFF0034";
+                if (!ShowDynamicInfo_BP12(family, request, vb))
                     return false;
-                sedKey = prifix + "0000003400000000000EFFFF003400000000";
-                if (!ShowDynamicInfo_BP12(family, sedKey, vb))
+                request = requestPrefix + "0000003400000000000EFFFF003400000000";
+                if (!ShowDynamicInfo_BP12(family, request, vb))
                     return false;
-                sedKey = prifix + "00000034000000000004FFFF003400000000";
-                if (!ShowDynamicInfo_BP12(family, sedKey, vb))
+                request = requestPrefix + "00000034000000000004FFFF003400000000";
+                if (!ShowDynamicInfo_BP12(family, request, vb))
                     return false;
-                sedKey = prifix + "000000520000000000000000000000000000";
-                if (!ShowDynamicInfo_BP12(family, sedKey, vb))
+                request = requestPrefix + "000000520000000000000000000000000000";
+                if (!ShowDynamicInfo_BP12(family, request, vb))
                     return false;
-                sedKey = prifix + "00000000FFFF003600190000003600000000";
-                if (!ShowDynamicInfo_BP12(family, sedKey, vb))
+                request = requestPrefix + "00000000FFFF003600190000003600000000";
+                if (!ShowDynamicInfo_BP12(family, request, vb))
                     return false;
-                sedKey = prifix + "000000500000000000000000000000000000";
-                if (!ShowDynamicInfo_BP12(family, sedKey, vb))
+                request = requestPrefix + "000000500000000000000000000000000000";
+                if (!ShowDynamicInfo_BP12(family, request, vb))
                     return false;
-                sedKey = prifix + "0000004E0000005000000000005200000054";
-                if (!ShowDynamicInfo_BP12(family, sedKey, vb))
+                request = requestPrefix + "0000004E0000005000000000005200000054";
+                if (!ShowDynamicInfo_BP12(family, request, vb))
                     return false;
-                sedKey = prifix + "00000030000000340000000000380000003C";
-                if (!ShowDynamicInfo_BP12(family, sedKey, vb))
+                request = requestPrefix + "00000030000000340000000000380000003C";
+                if (!ShowDynamicInfo_BP12(family, request, vb))
                     return false;
-                sedKey = prifix + "000000320000003600000000003A0000003E";
-                if (!ShowDynamicInfo_BP12(family, sedKey, vb))
+                request = requestPrefix + "000000320000003600000000003A0000003E";
+                if (!ShowDynamicInfo_BP12(family, request, vb))
                     return false;
-                sedKey = prifix + "000000000000000000C80000002200000000";
-                if (!ShowDynamicInfo_BP12(family, sedKey, vb))
+                request = requestPrefix + "000000000000000000C80000002200000000";
+                if (!ShowDynamicInfo_BP12(family, request, vb))
                     return false;
 
             }
@@ -700,67 +700,67 @@ namespace VDS.Shortcut
                 // passes.
                 if (step == 1)
                 {
-                    string sedKey;
+                    string request;
                     // Requests are sent in order, and each one waits until its routine status
                     // leaves "01" before the next is sent.
-                    sedKey = "3101F004FFFF002200000000000000000000000000000000";
-                    if (!ShowActuatorInfo_BP12(family, sedKey, vb))
+                    request = "3101F004FFFF002200000000000000000000000000000000";
+                    if (!ShowActuatorInfo_BP12(family, request, vb))
                         return false;
-                    sedKey = "3101F004FFFF0030FFFF00340000FFFF0038FFFF003Ct1t1";
-                    if (!ShowActuatorInfo_BP12(family, sedKey, vb))
-                        return false;
-
-                    sedKey = "3101F004FFFF0032FFFF00360000FFFF003AFFFF003Et2t2";
-                    if (!ShowActuatorInfo_BP12(family, sedKey, vb))
+                    request = "3101F004FFFF0030FFFF00340000FFFF0038FFFF003Ct1t1";
+                    if (!ShowActuatorInfo_BP12(family, request, vb))
                         return false;
 
-                    sedKey = "3101F0040000003200000036000000000030000003Et1t1";
-                    if (!ShowActuatorInfo_BP12(family, sedKey, vb))
+                    request = "3101F004FFFF0032FFFF00360000FFFF003AFFFF003Et2t2";
+                    if (!ShowActuatorInfo_BP12(family, request, vb))
                         return false;
 
-
-                    sedKey = "3101F0040000000000000030t3t3FFFF003000000000t1t1";
-                    if (!ShowActuatorInfo_BP12(family, sedKey, vb))
-                        return false;
-
-                    sedKey = "3101F0040000000000000034t3t3FFFF003400000000t1t1";
-                    if (!ShowActuatorInfo_BP12(family, sedKey, vb))
-                        return false;
-
-                    sedKey = "3101F00400000000FFFF0032t4t40000003200000000t1t1";
-                    if (!ShowActuatorInfo_BP12(family, sedKey, vb))
-                        return false;
-
-                    sedKey = "3101F004000000000000003Ct5t5FFFF003C00000000t1t1";
-                    if (!ShowActuatorInfo_BP12(family, sedKey, vb))
-                        return false;
-
-                    sedKey = "3101F00400000000FFFF0036t4t40000003600000000t1t1";
-                    if (!ShowActuatorInfo_BP12(family, sedKey, vb))
-                        return false;
-
-                    sedKey = "3101F0040000000000000038t5t5FFFF003800000000t1t1";
-                    if (!ShowActuatorInfo_BP12(family, sedKey, vb))
-                        return false;
-
-                    sedKey = " 3101F00400000000FFFF003Et6t60000003E00000000t1t1";
-                    if (!ShowActuatorInfo_BP12(family, sedKey, vb))
+                    request = "3101F0040000003200000036000000000030000003Et1t1";
+                    if (!ShowActuatorInfo_BP12(family, request, vb))
                         return false;
 
 
-                    sedKey = "3101F00400000000FFFF003At6t60000003A00000000t1t1";
-                    if (!ShowActuatorInfo_BP12(family, sedKey, vb))
+                    request = "3101F0040000000000000030t3t3FFFF003000000000t1t1";
+                    if (!ShowActuatorInfo_BP12(family, request, vb))
+                        return false;
+
+                    request = "3101F0040000000000000034t3t3FFFF003400000000t1t1";
+                    if (!ShowActuatorInfo_BP12(family, request, vb))
+                        return false;
+
+                    request = "3101F00400000000FFFF0032t4t40000003200000000t1t1";
+                    if (!ShowActuatorInfo_BP12(family, request, vb))
+                        return false;
+
+                    request = "3101F004000000000000003Ct5t5FFFF003C00000000t1t1";
+                    if (!ShowActuatorInfo_BP12(family, request, vb))
+                        return false;
+
+                    request = "3101F00400000000FFFF0036t4t40000003600000000t1t1";
+                    if (!ShowActuatorInfo_BP12(family, request, vb))
+                        return false;
+
+                    request = "3101F0040000000000000038t5t5FFFF003800000000t1t1";
+                    if (!ShowActuatorInfo_BP12(family, request, vb))
+                        return false;
+
+                    request = " 3101F00400000000FFFF003Et6t60000003E00000000t1t1";
+                    if (!ShowActuatorInfo_BP12(family, request, vb))
+                        return false;
+
+
+                    request = "3101F00400000000FFFF003At6t60000003A00000000t1t1";
+                    if (!ShowActuatorInfo_BP12(family, request, vb))
                         return false;
                 }
                 else if (step == 2)
                 {
-                    string sedKey;
-                    sedKey = "3101F00400000030000000340000000000380000003C0000";
-                    if (!ShowActuatorInfo_BP12(family, sedKey, vb))
+                    string request;
+                    request = "3101F00400000030000000340000000000380000003C0000";
+                    if (!ShowActuatorInfo_BP12(family, request, vb))
                         return false;
 
-                    sedKey = "3101F004000000000000000000C800000022000000000000";
-                    if (!ShowActuatorInfo_BP12(family, sedKey, vb))
+                    request = "3101F004000000000000000000C800000022000000000000";
+                    if (!ShowActuatorInfo_BP12(family, request, vb))
                         return false;
 
                 }
@@ -781,15 +781,15 @@ namespace VDS.Shortcut
         /// Sends one dynamic test request and checks only the result code and reply prefix; there
         /// is no polling here.
         /// </summary>
-        private bool ShowDynamicInfo_BP12(Family family, string sedkey, ValueBox vb)
+        private bool ShowDynamicInfo_BP12(Family family, string request, ValueBox vb)
         {
             GALBERAHexaResult galberaHexaResult;
-            galberaHexaResult = VDSCore.MiddleWare.GALBERAHexa(family.Name, family.ActionEcu.Name, sedkey, false);
+            galberaHexaResult = VDSCore.MiddleWare.GALBERAHexa(family.Name, family.ActionEcu.Name, request, false);
             // Only the first four response bytes (7101F003) are compared, so any routine status
             // byte that follows is not checked here.
             if (galberaHexaResult.galberaResult != 0 ||  !galberaHexaResult.hexaString.StartsWith("7101F003"))
             {
-                vb.Value = "发送指令" + sedkey + "失败";
+                vb.Value = "发送指令" + request + "失败";
                 VDSCore.MiddleWare.SAICECUEndTransaction(family.Name, family.ActionEcu.Name);
                 return false;
             }
@@ -800,13 +800,13 @@ namespace VDS.Shortcut
         /// Sends one actuator request and polls F004 results until the status byte leaves "01". On
         /// failure vb names the request that was sent.
         /// </summary>
-        private bool ShowActuatorInfo_BP12(Family family, string sedkey, ValueBox vb)
+        private bool ShowActuatorInfo_BP12(Family family, string request, ValueBox vb)
         {
             GALBERAHexaResult galberaHexaResult;
-            galberaHexaResult = VDSCore.MiddleWare.GALBERAHexa(family.Name, family.ActionEcu.Name, sedkey, false);
+            galberaHexaResult = VDSCore.MiddleWare.GALBERAHexa(family.Name, family.ActionEcu.Name, request, false);
             if ( !MiddleWareHelper.CheckHexaResult(galberaHexaResult))
             {
-                vb.Value = "发送指令" + sedkey + "失败";
+                vb.Value = "发送指令" + request + "失败";
                 VDSCore.MiddleWare.SAICECUEndTransaction(family.Name, family.ActionEcu.Name);
                 return false;
             }
@@ -815,7 +815,7 @@ namespace VDS.Shortcut
             // be read.
             if (galberaHexaResult.hexaString.Length < 10)
             {
-                vb.Value = "发送指令" + sedkey + "时，回复的不正确";
+                vb.Value = "发送指令" + request + "时，回复的不正确";
                 VDSCore.MiddleWare.SAICECUEndTransaction(family.Name, family.ActionEcu.Name);
                 return false;
             }
@@ -827,7 +827,7 @@ namespace VDS.Shortcut
             {
                 if (DateTime.Now.Subtract(startDt).TotalSeconds > 10)
                 {
-                    vb.Value = "发送指令" + sedkey + "失败";
+                    vb.Value = "发送指令" + request + "失败";
                     VDSCore.MiddleWare.SAICECUEndTransaction(family.Name, family.ActionEcu.Name);
                     return false;
                 }
@@ -835,7 +835,7 @@ namespace VDS.Shortcut
                 galberaHexaResult = VDSCore.MiddleWare.GALBERAHexa(family.Name, family.ActionEcu.Name, "3103F004", false);
                 if (galberaHexaResult.hexaString.Length < 10)
                 {
-                    vb.Value = "发送指令" + sedkey + "时，回复的不正确";
+                    vb.Value = "发送指令" + request + "时，回复的不正确";
                     VDSCore.MiddleWare.SAICECUEndTransaction(family.Name, family.ActionEcu.Name);
                     return false;
                 }
