@@ -85,9 +85,9 @@ namespace VDS.Shortcut
                 }
 
             }
-            catch (NegativeResponseException ee)
+            catch (NegativeResponseException ex)
             {
-                outMessage = ee.Message;
+                outMessage = ex.Message;
                 return false;
             }
             return true;
@@ -142,17 +142,17 @@ namespace VDS.Shortcut
             {
                 outFamily = this.family;
             }
-            var ret = this.SAICECUBeginTransaction(this.family.Name, this.family.ActionEcu.Name);
+            var beginResult = this.SAICECUBeginTransaction(this.family.Name, this.family.ActionEcu.Name);
             // A non-null text means the transport check failed. That text is shown instead of the
             // generic communication message.
-            string rethString = MiddleWareHelper.CommonCheckResult(ret, this.family.ActionEcu.Name);
-            if (rethString != null)
+            string checkMessage = MiddleWareHelper.CommonCheckResult(beginResult, this.family.ActionEcu.Name);
+            if (checkMessage != null)
             {
                 this.SAICECUEndTransaction(this.family.Name, this.family.ActionEcu.Name);
-                outMessage = rethString;
+                outMessage = checkMessage;
                 return false;
             }
-            if (ret.galberaResult != 0)
+            if (beginResult.galberaResult != 0)
             {
                 outMessage = VdsString.GetVdsString(711);
                 this.SAICECUEndTransaction(this.family.Name, this.family.ActionEcu.Name);
@@ -174,19 +174,19 @@ namespace VDS.Shortcut
                 Algorithm = 25;
             }
 
-            SecurityProperty secData1 = new SecurityProperty();
-            secData1.Name = "ElseLiquidAndGasSP";
-            secData1.Logic = true;
-            secData1.SeedLength = 4;
-            secData1.SendKey = "2702";
-            secData1.ReqSeed = "2701";
-            secData1.AlgorithmNum = Algorithm;
+            SecurityProperty securityProperty = new SecurityProperty();
+            securityProperty.Name = "ElseLiquidAndGasSP";
+            securityProperty.Logic = true;
+            securityProperty.SeedLength = 4;
+            securityProperty.SendKey = "2702";
+            securityProperty.ReqSeed = "2701";
+            securityProperty.AlgorithmNum = Algorithm;
 
-            this.family.ActionEcu.SetSecurityProperty(secData1);
+            this.family.ActionEcu.SetSecurityProperty(securityProperty);
 
             // When unlocking fails, the session is ended here, so the caller must not end it a
             // second time.
-            if (!this.family.ActionEcu.SetSeedKey(secData1))
+            if (!this.family.ActionEcu.SetSeedKey(securityProperty))
             {
                 outMessage = VdsString.GetVdsString(1946);
                 this.SAICECUEndTransaction(this.family.Name, this.family.ActionEcu.Name);
@@ -275,19 +275,19 @@ namespace VDS.Shortcut
             {
                 outFamily = this.family;
             }
-            Boolean retValue = false;
+            Boolean sessionOpened = false;
 
             // Opening the session is tried up to three times. A text from CommonCheckResult ends
             // the whole attempt at once, while a plain non-zero galberaResult only moves on to the
             // next try.
             for (int i = 0; i < 3; i++)
             {
-                var ret = this.SAICECUBeginTransaction(this.family.Name, this.family.ActionEcu.Name);
-                string rethString = MiddleWareHelper.CommonCheckResult(ret, this.family.ActionEcu.Name);
-                if (rethString != null)
+                var beginResult = this.SAICECUBeginTransaction(this.family.Name, this.family.ActionEcu.Name);
+                string checkMessage = MiddleWareHelper.CommonCheckResult(beginResult, this.family.ActionEcu.Name);
+                if (checkMessage != null)
                 {
                     this.SAICECUEndTransaction(this.family.Name, this.family.ActionEcu.Name);
-                    outMessage = rethString;
+                    outMessage = checkMessage;
                     return false;
                 }
 
@@ -299,36 +299,36 @@ namespace VDS.Shortcut
                 {
                     VDSCore.MiddleWare.GALBERAHexa(this.family.Name, this.family.ActionEcu.Name, "1003", false);
                 }
-                retValue = ret.galberaResult == 0;
-                if (retValue)
+                sessionOpened = beginResult.galberaResult == 0;
+                if (sessionOpened)
                 {
                     break;
                 }
             }
 
-            // Reaching this point with retValue still false means all three attempts returned a
+            // Reaching this point with sessionOpened still false means all three attempts returned a
             // non-zero galberaResult. No session was confirmed, so no end-transaction call is made.
-            if (!retValue)
+            if (!sessionOpened)
             {
                 outMessage = VdsString.GetVdsString(399) + "," + VdsString.GetVdsString(427) + "," + VdsString.GetVdsString(431);
                 return false;
             }
 
-            GALBERAHexaResult sh = new GALBERAHexaResult();
+            GALBERAHexaResult reply = new GALBERAHexaResult();
 
-            sh = VDSCore.MiddleWare.GALBERAHexa(this.family.Name, this.family.ActionEcu.Name, "22F191", false);
+            reply = VDSCore.MiddleWare.GALBERAHexa(this.family.Name, this.family.ActionEcu.Name, "22F191", false);
 
-            string rethString1 = MiddleWareHelper.CommonCheckHexaResult(sh, this.family.ActionEcu.Name);
-            if (rethString1 != null)
+            string versionCheckMessage = MiddleWareHelper.CommonCheckHexaResult(reply, this.family.ActionEcu.Name);
+            if (versionCheckMessage != null)
             {
                 this.SAICECUEndTransaction(this.family.Name, this.family.ActionEcu.Name);
-                outMessage = rethString1;
+                outMessage = versionCheckMessage;
                 return false;
             }
             // Any reply that does not start with "62F191" is treated as invalid hardware data.
-            if (sh.galberaResult == 0 && sh.hexaString.StartsWith("62F191"))
+            if (reply.galberaResult == 0 && reply.hexaString.StartsWith("62F191"))
             {
-                if (sh.hexaString.Length < 14)
+                if (reply.hexaString.Length < 14)
                 {
                     outMessage = VdsString.GetVdsString(718);
                     this.SAICECUEndTransaction(this.family.Name, this.family.ActionEcu.Name);
@@ -338,20 +338,20 @@ namespace VDS.Shortcut
                 // Hex characters 6 to 13 are the four bytes after the three-byte reply header, so
                 // "62F191" followed by "0A0B0C0D" gives "0A0B0C0D". The length check above
                 // guarantees these 14 characters exist.
-                string hwNo1 = sh.hexaString.Substring(6, 8);
+                string hwNo = reply.hexaString.Substring(6, 8);
 
                 string hwVer = string.Empty;
 
-                var rlst = VDSCore.MiddleWare.GALBERAReadParameter(this.family.Name, this.family.ActionEcu.Name, "HardwareVersionNumber");
-                if (rlst.galberaResult == 0)
+                var hwVersionResult = VDSCore.MiddleWare.GALBERAReadParameter(this.family.Name, this.family.ActionEcu.Name, "HardwareVersionNumber");
+                if (hwVersionResult.galberaResult == 0)
                 {
-                    hwVer = rlst.vecArrayParamId[0].vecArrayParamIdInner[0].typeConvert;
+                    hwVer = hwVersionResult.vecArrayParamId[0].vecArrayParamIdInner[0].typeConvert;
                 }
                 // The hardware number in the reply must match the stored HardwareVersionNumber
                 // parameter exactly. An empty parameter, which is what a failed parameter read
                 // leaves, also stops the procedure, so an unread version can never count as a
                 // match.
-                if (hwNo1 != hwVer || hwVer == string.Empty)
+                if (hwNo != hwVer || hwVer == string.Empty)
                 {
                     outMessage = VdsString.GetVdsString(424) + "。" + VdsString.GetVdsString(199);
                     this.SAICECUEndTransaction(this.family.Name, this.family.ActionEcu.Name);
@@ -368,40 +368,40 @@ namespace VDS.Shortcut
             }
 
 
-            sh = VDSCore.MiddleWare.GALBERAHexa(this.family.Name, this.family.ActionEcu.Name, "226304", false);
+            reply = VDSCore.MiddleWare.GALBERAHexa(this.family.Name, this.family.ActionEcu.Name, "226304", false);
 
-            string rethString2 = MiddleWareHelper.CommonCheckHexaResult(sh, this.family.ActionEcu.Name);
-            if (rethString2 != null)
+            string statusCheckMessage = MiddleWareHelper.CommonCheckHexaResult(reply, this.family.ActionEcu.Name);
+            if (statusCheckMessage != null)
             {
                 this.SAICECUEndTransaction(this.family.Name, this.family.ActionEcu.Name);
-                outMessage = rethString2;
+                outMessage = statusCheckMessage;
                 return false;
             }
             // The check passes only when the reply is valid and starts with "62630401". In every
             // other case the wear bits are decoded and the start stops.
-            if (!MiddleWareHelper.CheckHexaResult(sh) || !sh.hexaString.StartsWith("62630401"))
+            if (!MiddleWareHelper.CheckHexaResult(reply) || !reply.hexaString.StartsWith("62630401"))
             {
                 // Hex characters 6 and 7 are the status byte after the three-byte header, parsed
                 // as base 16. For example, "62630406" gives 6, which sets bits 0x02 and 0x04 and
                 // leaves bit 0x01 clear.
-                if (sh.hexaString == null || sh.hexaString.Length < 8)
+                if (reply.hexaString == null || reply.hexaString.Length < 8)
                 {
                     outMessage = VdsString.GetVdsString(707);
                     this.SAICECUEndTransaction(this.family.Name, this.family.ActionEcu.Name);
                     return false;
                 }
-                int value = Convert.ToInt32(sh.hexaString.Substring(6, 2), 16);
+                int statusByte = Convert.ToInt32(reply.hexaString.Substring(6, 2), 16);
                 // Each status bit adds its own message, with '#' as the separator. Every message
                 // ends with '#', so Split leaves an empty last element that the loop below skips.
-                if ((value & 0x01) == 0x00)
+                if ((statusByte & 0x01) == 0x00)
                 {
                     outMessage += VdsString.GetVdsString(2141/*"方向一临界寿命未达到"*/) + "#";
                 }
-                if ((value & 0x02) == 0x02)
+                if ((statusByte & 0x02) == 0x02)
                 {
                     outMessage += VdsString.GetVdsString(2139/*"警告方向一临界寿命"*/) + "#";
                 }
-                if ((value & 0x04) == 0x04)
+                if ((statusByte & 0x04) == 0x04)
                 {
                     outMessage += VdsString.GetVdsString(2140/*"需立刻更换方向一气泵"*/) + "#";
                 }
@@ -431,17 +431,17 @@ namespace VDS.Shortcut
             }
 
             // This always uses algorithm 25, whatever the model.
-            SecurityProperty secData1 = new SecurityProperty();
-            secData1.Name = "ElseLiquidAndGasSPNew";
-            secData1.Logic = true;
-            secData1.SeedLength = 4;
-            secData1.SendKey = "2702";
-            secData1.ReqSeed = "2701";
-            secData1.AlgorithmNum = 25;
+            SecurityProperty securityProperty = new SecurityProperty();
+            securityProperty.Name = "ElseLiquidAndGasSPNew";
+            securityProperty.Logic = true;
+            securityProperty.SeedLength = 4;
+            securityProperty.SendKey = "2702";
+            securityProperty.ReqSeed = "2701";
+            securityProperty.AlgorithmNum = 25;
 
-            this.family.ActionEcu.SetSecurityProperty(secData1);
+            this.family.ActionEcu.SetSecurityProperty(securityProperty);
 
-            if (!this.family.ActionEcu.SetSeedKey(secData1))
+            if (!this.family.ActionEcu.SetSeedKey(securityProperty))
             {
                 outMessage = VdsString.GetVdsString(711);
                 this.SAICECUEndTransaction(this.family.Name, this.family.ActionEcu.Name);
@@ -458,17 +458,17 @@ namespace VDS.Shortcut
         public Boolean LiquidAndGas_BP13_Step1(Family Family, out string outMessage)
         {
             outMessage = "";
-            GALBERAHexaResult sh = new GALBERAHexaResult();
+            GALBERAHexaResult reply = new GALBERAHexaResult();
 
-            sh = VDSCore.MiddleWare.GALBERAHexa(Family.Name, Family.ActionEcu.Name, "3101F0020100", false);
-            string rethString = MiddleWareHelper.CommonCheckHexaResult(sh, this.family.ActionEcu.Name);
-            if (rethString != null)
+            reply = VDSCore.MiddleWare.GALBERAHexa(Family.Name, Family.ActionEcu.Name, "3101F0020100", false);
+            string checkMessage = MiddleWareHelper.CommonCheckHexaResult(reply, this.family.ActionEcu.Name);
+            if (checkMessage != null)
             {
                 this.SAICECUEndTransaction(this.family.Name, this.family.ActionEcu.Name);
-                outMessage = rethString;
+                outMessage = checkMessage;
                 return false;
             }
-            if (!MiddleWareHelper.CheckHexaResult(sh) || !sh.hexaString.StartsWith("7101F00201"))
+            if (!MiddleWareHelper.CheckHexaResult(reply) || !reply.hexaString.StartsWith("7101F00201"))
             {
                 outMessage = VdsString.GetVdsString(707);
                 this.SAICECUEndTransaction(Family.Name, Family.ActionEcu.Name);
@@ -484,16 +484,16 @@ namespace VDS.Shortcut
         public Boolean LiquidAndGas_BP13_Step2(Family family, out string outMessage)
         {
             outMessage = "";
-            GALBERAHexaResult sh = new GALBERAHexaResult();
-            sh = VDSCore.MiddleWare.GALBERAHexa(family.Name, family.ActionEcu.Name, "3101F0020200", false);
-            string rethString = MiddleWareHelper.CommonCheckHexaResult(sh, family.ActionEcu.Name);
-            if (rethString != null)
+            GALBERAHexaResult reply = new GALBERAHexaResult();
+            reply = VDSCore.MiddleWare.GALBERAHexa(family.Name, family.ActionEcu.Name, "3101F0020200", false);
+            string checkMessage = MiddleWareHelper.CommonCheckHexaResult(reply, family.ActionEcu.Name);
+            if (checkMessage != null)
             {
                 this.SAICECUEndTransaction(family.Name, family.ActionEcu.Name);
-                outMessage = rethString;
+                outMessage = checkMessage;
                 return false;
             }
-            if (!MiddleWareHelper.CheckHexaResult(sh) || !sh.hexaString.StartsWith("7101F00201"))
+            if (!MiddleWareHelper.CheckHexaResult(reply) || !reply.hexaString.StartsWith("7101F00201"))
             {
                 outMessage = VdsString.GetVdsString(707);
                 this.SAICECUEndTransaction(family.Name, family.ActionEcu.Name);
@@ -510,17 +510,17 @@ namespace VDS.Shortcut
         public Boolean LiquidAndGas_BP13_Step3(Family Family, out string outMessage)
         {
             outMessage = "";
-            GALBERAHexaResult sh = new GALBERAHexaResult();
+            GALBERAHexaResult reply = new GALBERAHexaResult();
 
-            sh = VDSCore.MiddleWare.GALBERAHexa(Family.Name, Family.ActionEcu.Name, "3101F0020304", false);
-            string rethString = MiddleWareHelper.CommonCheckHexaResult(sh, this.family.ActionEcu.Name);
-            if (rethString != null)
+            reply = VDSCore.MiddleWare.GALBERAHexa(Family.Name, Family.ActionEcu.Name, "3101F0020304", false);
+            string checkMessage = MiddleWareHelper.CommonCheckHexaResult(reply, this.family.ActionEcu.Name);
+            if (checkMessage != null)
             {
                 this.SAICECUEndTransaction(this.family.Name, this.family.ActionEcu.Name);
-                outMessage = rethString;
+                outMessage = checkMessage;
                 return false;
             }
-            if (!MiddleWareHelper.CheckHexaResult(sh) || !sh.hexaString.StartsWith("7101F00201"))
+            if (!MiddleWareHelper.CheckHexaResult(reply) || !reply.hexaString.StartsWith("7101F00201"))
             {
                 outMessage = VdsString.GetVdsString(707);
                 this.SAICECUEndTransaction(Family.Name, Family.ActionEcu.Name);
@@ -537,17 +537,17 @@ namespace VDS.Shortcut
         public Boolean LiquidAndGas_BP13_Step4(Family Family, out string outMessage)
         {
             outMessage = "";
-            GALBERAHexaResult sh = new GALBERAHexaResult();
+            GALBERAHexaResult reply = new GALBERAHexaResult();
 
-            sh = VDSCore.MiddleWare.GALBERAHexa(Family.Name, Family.ActionEcu.Name, "3101F0020404", false);
-            string rethString = MiddleWareHelper.CommonCheckHexaResult(sh, this.family.ActionEcu.Name);
-            if (rethString != null)
+            reply = VDSCore.MiddleWare.GALBERAHexa(Family.Name, Family.ActionEcu.Name, "3101F0020404", false);
+            string checkMessage = MiddleWareHelper.CommonCheckHexaResult(reply, this.family.ActionEcu.Name);
+            if (checkMessage != null)
             {
                 this.SAICECUEndTransaction(this.family.Name, this.family.ActionEcu.Name);
-                outMessage = rethString;
+                outMessage = checkMessage;
                 return false;
             }
-            if (!MiddleWareHelper.CheckHexaResult(sh) || !sh.hexaString.StartsWith("7101F00201"))
+            if (!MiddleWareHelper.CheckHexaResult(reply) || !reply.hexaString.StartsWith("7101F00201"))
             {
                 outMessage = VdsString.GetVdsString(707);
                 this.SAICECUEndTransaction(Family.Name, Family.ActionEcu.Name);
@@ -564,13 +564,13 @@ namespace VDS.Shortcut
         public Boolean LiquidAndGas_BP13_StepLast(Family Family, out string outMessage)
         {
             outMessage = "";
-            int k = 0;
-            // The results query is sent up to four times, for k from 0 to 3, with a 60 ms pause
+            int pollCount = 0;
+            // The results query is sent up to four times, for pollCount from 0 to 3, with a 60 ms pause
             // between sends. The reply it waits for depends on the unit variant.
             do
             {
-                GALBERAHexaResult sh1 = VDSCore.MiddleWare.GALBERAHexa(Family.Name, Family.ActionEcu.Name, "3103F002", false);
-                if (!MiddleWareHelper.CheckHexaResult(sh1, this.family.ActionEcu.Name))
+                GALBERAHexaResult statusReply = VDSCore.MiddleWare.GALBERAHexa(Family.Name, Family.ActionEcu.Name, "3103F002", false);
+                if (!MiddleWareHelper.CheckHexaResult(statusReply, this.family.ActionEcu.Name))
                 {
                     this.SAICECUEndTransaction(this.family.Name, this.family.ActionEcu.Name);
                     outMessage = VdsString.GetVdsString(711);
@@ -579,57 +579,57 @@ namespace VDS.Shortcut
                 //发送周期3次，第一次确认默认值为7103F00202是否正确，第一次正确后，第2次确认新值为7103F00201是否正确，如果收到7103F00200说明修正有问题，retry3次都是这样就报输出界面是否成功“检查结果不正确”
                 if ((Family.ActionEcu.Name == "SCS_11021500"))
                 {
-                    if (sh1.hexaString.StartsWith("7103F00201"))
+                    if (statusReply.hexaString.StartsWith("7103F00201"))
                     {
                         break;
                     }
                 }
                 else
                 {
-                    if (sh1.hexaString.StartsWith("7103F00202"))
+                    if (statusReply.hexaString.StartsWith("7103F00202"))
                     {
                         break;
                     }
                 }
                 // When the fourth reply still does not match, the message is set, the session is
                 // ended and false is returned without sending the clearing requests below.
-                if (k == 3)
+                if (pollCount == 3)
                 {
                     outMessage = VdsString.GetVdsString(707);
                     this.SAICECUEndTransaction(Family.Name, Family.ActionEcu.Name);
                     return false;
                 }
                 Thread.Sleep(60);
-                k++;
-            } while (k <= 3);
+                pollCount++;
+            } while (pollCount <= 3);
 
             // The fault codes are read first, then cleared, and then the value write and the reset
             // follow. Each stage runs only after the one before it has succeeded.
-            GALBERAHexaResult sh = VDSCore.MiddleWare.GALBERAHexa(Family.Name, Family.ActionEcu.Name, "1902FF", false);
+            GALBERAHexaResult reply = VDSCore.MiddleWare.GALBERAHexa(Family.Name, Family.ActionEcu.Name, "1902FF", false);
 
-            string rethString1 = MiddleWareHelper.CommonCheckHexaResult(sh, this.family.ActionEcu.Name);
-            if (rethString1 != null)
+            string readDtcMessage = MiddleWareHelper.CommonCheckHexaResult(reply, this.family.ActionEcu.Name);
+            if (readDtcMessage != null)
             {
                 this.SAICECUEndTransaction(this.family.Name, this.family.ActionEcu.Name);
-                outMessage = rethString1;
+                outMessage = readDtcMessage;
                 return false;
             }
-            if (!MiddleWareHelper.CheckHexaResult(sh))
+            if (!MiddleWareHelper.CheckHexaResult(reply))
             {
                 outMessage = VdsString.GetVdsString(707);
                 this.SAICECUEndTransaction(Family.Name, Family.ActionEcu.Name);
                 return false;
             }
 
-            sh = VDSCore.MiddleWare.GALBERAHexa(Family.Name, Family.ActionEcu.Name, "14FFFFFF", false);
-            string rethString2 = MiddleWareHelper.CommonCheckHexaResult(sh, this.family.ActionEcu.Name);
-            if (rethString2 != null)
+            reply = VDSCore.MiddleWare.GALBERAHexa(Family.Name, Family.ActionEcu.Name, "14FFFFFF", false);
+            string clearDtcMessage = MiddleWareHelper.CommonCheckHexaResult(reply, this.family.ActionEcu.Name);
+            if (clearDtcMessage != null)
             {
                 this.SAICECUEndTransaction(this.family.Name, this.family.ActionEcu.Name);
-                outMessage = rethString2;
+                outMessage = clearDtcMessage;
                 return false;
             }
-            if (!MiddleWareHelper.CheckHexaResult(sh))
+            if (!MiddleWareHelper.CheckHexaResult(reply))
             {
                 outMessage = VdsString.GetVdsString(707);
                 this.SAICECUEndTransaction(Family.Name, Family.ActionEcu.Name);
@@ -637,22 +637,22 @@ namespace VDS.Shortcut
             }
 
 
-            StringBuilder sb = new StringBuilder();
+            StringBuilder requestBuilder = new StringBuilder();
 
             // A single fixed request string is built here and sent as the value write.
-            sb.Append("2E6300AA");
-            sh = VDSCore.MiddleWare.GALBERAHexa(Family.Name, Family.ActionEcu.Name, sb.ToString(), false);
-            string rethString3 = MiddleWareHelper.CommonCheckHexaResult(sh, this.family.ActionEcu.Name);
-            if (rethString3 != null)
+            requestBuilder.Append("2E6300AA");
+            reply = VDSCore.MiddleWare.GALBERAHexa(Family.Name, Family.ActionEcu.Name, requestBuilder.ToString(), false);
+            string writeMessage = MiddleWareHelper.CommonCheckHexaResult(reply, this.family.ActionEcu.Name);
+            if (writeMessage != null)
             {
                 this.SAICECUEndTransaction(this.family.Name, this.family.ActionEcu.Name);
-                outMessage = rethString3;
+                outMessage = writeMessage;
                 return false;
             }
 
             // The session is ended right after the reset request is sent, and true is returned
             // without looking at the reply.
-            sh = VDSCore.MiddleWare.GALBERAHexa(Family.Name, Family.ActionEcu.Name, "1101", false);
+            reply = VDSCore.MiddleWare.GALBERAHexa(Family.Name, Family.ActionEcu.Name, "1101", false);
             this.SAICECUEndTransaction(Family.Name, Family.ActionEcu.Name);
             return true;
 
@@ -763,17 +763,17 @@ namespace VDS.Shortcut
                 Thread.Sleep(100);
                 Thread.Sleep(100);
                 Thread.Sleep(100);
-                string retString = "";
+                string checkMessage = "";
                 // The two ZP11 variants skip the refill and go straight to the long wait.
                 if (VDSCenter.Vehicle.InternalModel != "ZP11EU" && VDSCenter.Vehicle.InternalModel != "ZP11MY13")
                 {
                     var status = VDSCore.MiddleWare.GALBERAHexa(family.Name, family.ActionEcu.Name, refill122, false);
-                    retString =
+                    checkMessage =
                         MiddleWareHelper.CommonCheckHexaResult(status, family.ActionEcu.Name);
-                    if (retString != null)
+                    if (checkMessage != null)
                     {
                         this.SAICECUEndTransaction(family.Name, family.ActionEcu.Name);
-                        outMsg = retString;
+                        outMsg = checkMessage;
                         return false;
                     }
                     if (!MiddleWareHelper.CheckHexaResult(status))
@@ -793,12 +793,12 @@ namespace VDS.Shortcut
                 Thread.Sleep(600);
 
                 var statusSpringE040On = VDSCore.MiddleWare.GALBERAHexa(family.Name, family.ActionEcu.Name, springE040pulse00050000, false);
-                retString =
+                checkMessage =
                 MiddleWareHelper.CommonCheckHexaResult(statusSpringE040On, family.ActionEcu.Name);
-                if (retString != null)
+                if (checkMessage != null)
                 {
                     this.SAICECUEndTransaction(family.Name, family.ActionEcu.Name);
-                    outMsg = retString;
+                    outMsg = checkMessage;
                     return false;
                 }
 
@@ -810,12 +810,12 @@ namespace VDS.Shortcut
                 }
 
                 var statusSpringE024On = VDSCore.MiddleWare.GALBERAHexa(family.Name, family.ActionEcu.Name, springE024pulse00050000, false);
-                retString =
+                checkMessage =
                 MiddleWareHelper.CommonCheckHexaResult(statusSpringE024On, family.ActionEcu.Name);
-                if (retString != null)
+                if (checkMessage != null)
                 {
                     this.SAICECUEndTransaction(family.Name, family.ActionEcu.Name);
-                    outMsg = retString;
+                    outMsg = checkMessage;
                     return false;
                 }
 
@@ -830,12 +830,12 @@ namespace VDS.Shortcut
                 Thread.Sleep(1000);
 
                 var statusDumpE040On = VDSCore.MiddleWare.GALBERAHexa(family.Name, family.ActionEcu.Name, dumpE040pulse0001on000000, false);
-                retString =
+                checkMessage =
                 MiddleWareHelper.CommonCheckHexaResult(statusDumpE040On, family.ActionEcu.Name);
-                if (retString != null)
+                if (checkMessage != null)
                 {
                     this.SAICECUEndTransaction(family.Name, family.ActionEcu.Name);
-                    outMsg = retString;
+                    outMsg = checkMessage;
                     return false;
                 }
 
@@ -847,12 +847,12 @@ namespace VDS.Shortcut
                 }
 
                 var statusDumpE024On = VDSCore.MiddleWare.GALBERAHexa(family.Name, family.ActionEcu.Name, dumpE024pulse0002on000000, false);
-                retString =
+                checkMessage =
                 MiddleWareHelper.CommonCheckHexaResult(statusDumpE024On, family.ActionEcu.Name);
-                if (retString != null)
+                if (checkMessage != null)
                 {
                     this.SAICECUEndTransaction(family.Name, family.ActionEcu.Name);
-                    outMsg = retString;
+                    outMsg = checkMessage;
                     return false;
                 }
 
@@ -868,12 +868,12 @@ namespace VDS.Shortcut
                 Thread.Sleep(2000);
 
                 var statusSpringE040Off = VDSCore.MiddleWare.GALBERAHexa(family.Name, family.ActionEcu.Name, springE040pulse0005vOff0000, false);
-                retString =
+                checkMessage =
                 MiddleWareHelper.CommonCheckHexaResult(statusSpringE040Off, family.ActionEcu.Name);
-                if (retString != null)
+                if (checkMessage != null)
                 {
                     this.SAICECUEndTransaction(family.Name, family.ActionEcu.Name);
-                    outMsg = retString;
+                    outMsg = checkMessage;
                     return false;
                 }
 
@@ -885,12 +885,12 @@ namespace VDS.Shortcut
                 }
 
                 var statusSpringE024Off = VDSCore.MiddleWare.GALBERAHexa(family.Name, family.ActionEcu.Name, springE024pulse0005vOff0000, false);
-                retString =
+                checkMessage =
                 MiddleWareHelper.CommonCheckHexaResult(statusSpringE024Off, family.ActionEcu.Name);
-                if (retString != null)
+                if (checkMessage != null)
                 {
                     this.SAICECUEndTransaction(family.Name, family.ActionEcu.Name);
-                    outMsg = retString;
+                    outMsg = checkMessage;
                     return false;
                 }
 
@@ -902,12 +902,12 @@ namespace VDS.Shortcut
                 }
 
                 var statusDumpE040Off = VDSCore.MiddleWare.GALBERAHexa(family.Name, family.ActionEcu.Name, dumpE040pulse00010000, false);
-                retString =
+                checkMessage =
                 MiddleWareHelper.CommonCheckHexaResult(statusDumpE040Off, family.ActionEcu.Name);
-                if (retString != null)
+                if (checkMessage != null)
                 {
                     this.SAICECUEndTransaction(family.Name, family.ActionEcu.Name);
-                    outMsg = retString;
+                    outMsg = checkMessage;
                     return false;
                 }
 
@@ -919,12 +919,12 @@ namespace VDS.Shortcut
                 }
 
                 var statusDumpE024Off = VDSCore.MiddleWare.GALBERAHexa(family.Name, family.ActionEcu.Name, dumpE024pulse00020000, false);
-                retString =
+                checkMessage =
                 MiddleWareHelper.CommonCheckHexaResult(statusDumpE024Off, family.ActionEcu.Name);
-                if (retString != null)
+                if (checkMessage != null)
                 {
                     this.SAICECUEndTransaction(family.Name, family.ActionEcu.Name);
-                    outMsg = retString;
+                    outMsg = checkMessage;
                     return false;
                 }
 
@@ -936,12 +936,12 @@ namespace VDS.Shortcut
                 }
 
                 var statusCtrl111 = VDSCore.MiddleWare.GALBERAHexa(family.Name, family.ActionEcu.Name, ctrl111, false);
-                retString =
+                checkMessage =
                 MiddleWareHelper.CommonCheckHexaResult(statusCtrl111, family.ActionEcu.Name);
-                if (retString != null)
+                if (checkMessage != null)
                 {
                     this.SAICECUEndTransaction(family.Name, family.ActionEcu.Name);
-                    outMsg = retString;
+                    outMsg = checkMessage;
                     return false;
                 }
 
@@ -956,12 +956,12 @@ namespace VDS.Shortcut
                 Thread.Sleep(3000);
 
                 var statusCtrl110 = VDSCore.MiddleWare.GALBERAHexa(family.Name, family.ActionEcu.Name, ctrl110, false);
-                retString =
+                checkMessage =
                 MiddleWareHelper.CommonCheckHexaResult(statusCtrl110, family.ActionEcu.Name);
-                if (retString != null)
+                if (checkMessage != null)
                 {
                     this.SAICECUEndTransaction(family.Name, family.ActionEcu.Name);
-                    outMsg = retString;
+                    outMsg = checkMessage;
                     return false;
                 }
 
@@ -980,12 +980,12 @@ namespace VDS.Shortcut
                 Thread.Sleep(1600);
 
                 statusSpringE040On = VDSCore.MiddleWare.GALBERAHexa(family.Name, family.ActionEcu.Name, springE040pulse00050000, false);
-                retString =
+                checkMessage =
                 MiddleWareHelper.CommonCheckHexaResult(statusSpringE040On, family.ActionEcu.Name);
-                if (retString != null)
+                if (checkMessage != null)
                 {
                     this.SAICECUEndTransaction(family.Name, family.ActionEcu.Name);
-                    outMsg = retString;
+                    outMsg = checkMessage;
                     return false;
                 }
 
@@ -1000,12 +1000,12 @@ namespace VDS.Shortcut
                 Thread.Sleep(1500);
 
                 statusSpringE040Off = VDSCore.MiddleWare.GALBERAHexa(family.Name, family.ActionEcu.Name, springE040pulse0005vOff0000, false);
-                retString =
+                checkMessage =
                 MiddleWareHelper.CommonCheckHexaResult(statusSpringE040Off, family.ActionEcu.Name);
-                if (retString != null)
+                if (checkMessage != null)
                 {
                     this.SAICECUEndTransaction(family.Name, family.ActionEcu.Name);
-                    outMsg = retString;
+                    outMsg = checkMessage;
                     return false;
                 }
 
@@ -1047,31 +1047,31 @@ namespace VDS.Shortcut
             string dumpE024pulse00020000 = "2FD301030000000000000200";
             try
             {
-                var st = VDSCore.MiddleWare.GALBERAHexa(family.Name, family.ActionEcu.Name, ctrl111, false);
-                string retString =
-                 MiddleWareHelper.CommonCheckHexaResult(st, family.ActionEcu.Name);
-                if (retString != null)
+                var ctrl111Reply = VDSCore.MiddleWare.GALBERAHexa(family.Name, family.ActionEcu.Name, ctrl111, false);
+                string checkMessage =
+                 MiddleWareHelper.CommonCheckHexaResult(ctrl111Reply, family.ActionEcu.Name);
+                if (checkMessage != null)
                 {
-                    outMsg = retString;
+                    outMsg = checkMessage;
                     return false;
                 }
 
-                if (!MiddleWareHelper.CheckHexaResult(st))
+                if (!MiddleWareHelper.CheckHexaResult(ctrl111Reply))
                 {
                     outMsg = VdsString.GetVdsString(1208);
                     return false;
                 }
 
-                st = VDSCore.MiddleWare.GALBERAHexa(family.Name, family.ActionEcu.Name, ctrl111, false);
-                retString =
-                 MiddleWareHelper.CommonCheckHexaResult(st, family.ActionEcu.Name);
-                if (retString != null)
+                ctrl111Reply = VDSCore.MiddleWare.GALBERAHexa(family.Name, family.ActionEcu.Name, ctrl111, false);
+                checkMessage =
+                 MiddleWareHelper.CommonCheckHexaResult(ctrl111Reply, family.ActionEcu.Name);
+                if (checkMessage != null)
                 {
-                    outMsg = retString;
+                    outMsg = checkMessage;
                     return false;
                 }
 
-                if (!MiddleWareHelper.CheckHexaResult(st))
+                if (!MiddleWareHelper.CheckHexaResult(ctrl111Reply))
                 {
                     outMsg = VdsString.GetVdsString(1208);
                     return false;
@@ -1083,11 +1083,11 @@ namespace VDS.Shortcut
                 for (int i = 0; i < 2; i++)
                 {
                     var dumpE040On = VDSCore.MiddleWare.GALBERAHexa(family.Name, family.ActionEcu.Name, dumpE040pulse0001on000000, false);
-                    retString =
+                    checkMessage =
                     MiddleWareHelper.CommonCheckHexaResult(dumpE040On, family.ActionEcu.Name);
-                    if (retString != null)
+                    if (checkMessage != null)
                     {
-                        outMsg = retString;
+                        outMsg = checkMessage;
                         return false;
                     }
 
@@ -1098,11 +1098,11 @@ namespace VDS.Shortcut
                     }
 
                     var dumpE024On = VDSCore.MiddleWare.GALBERAHexa(family.Name, family.ActionEcu.Name, dumpE024pulse0002on000000, false);
-                    retString =
+                    checkMessage =
                     MiddleWareHelper.CommonCheckHexaResult(dumpE024On, family.ActionEcu.Name);
-                    if (retString != null)
+                    if (checkMessage != null)
                     {
-                        outMsg = retString;
+                        outMsg = checkMessage;
                         return false;
                     }
 
@@ -1112,16 +1112,16 @@ namespace VDS.Shortcut
                         return false;
                     }
 
-                    st = VDSCore.MiddleWare.GALBERAHexa(family.Name, family.ActionEcu.Name, ctrl111, false);
-                    retString =
-                    MiddleWareHelper.CommonCheckHexaResult(st, family.ActionEcu.Name);
-                    if (retString != null)
+                    ctrl111Reply = VDSCore.MiddleWare.GALBERAHexa(family.Name, family.ActionEcu.Name, ctrl111, false);
+                    checkMessage =
+                    MiddleWareHelper.CommonCheckHexaResult(ctrl111Reply, family.ActionEcu.Name);
+                    if (checkMessage != null)
                     {
-                        outMsg = retString;
+                        outMsg = checkMessage;
                         return false;
                     }
 
-                    if (!MiddleWareHelper.CheckHexaResult(st))
+                    if (!MiddleWareHelper.CheckHexaResult(ctrl111Reply))
                     {
                         outMsg = VdsString.GetVdsString(1208);
                         return false;
@@ -1130,11 +1130,11 @@ namespace VDS.Shortcut
                     Thread.Sleep(1000);
 
                     var dumpE040Off = VDSCore.MiddleWare.GALBERAHexa(family.Name, family.ActionEcu.Name, dumpE040pulse00010000, false);
-                    retString =
+                    checkMessage =
                     MiddleWareHelper.CommonCheckHexaResult(dumpE040Off, family.ActionEcu.Name);
-                    if (retString != null)
+                    if (checkMessage != null)
                     {
-                        outMsg = retString;
+                        outMsg = checkMessage;
                         return false;
                     }
 
@@ -1145,11 +1145,11 @@ namespace VDS.Shortcut
                     }
 
                     var dumpE024Off = VDSCore.MiddleWare.GALBERAHexa(family.Name, family.ActionEcu.Name, dumpE024pulse00020000, false);
-                    retString =
+                    checkMessage =
                     MiddleWareHelper.CommonCheckHexaResult(dumpE024Off, family.ActionEcu.Name);
-                    if (retString != null)
+                    if (checkMessage != null)
                     {
-                        outMsg = retString;
+                        outMsg = checkMessage;
                         return false;
                     }
 
@@ -1159,16 +1159,16 @@ namespace VDS.Shortcut
                         return false;
                     }
 
-                    st = VDSCore.MiddleWare.GALBERAHexa(family.Name, family.ActionEcu.Name, ctrl111, false);
-                    retString =
-                    MiddleWareHelper.CommonCheckHexaResult(st, family.ActionEcu.Name);
-                    if (retString != null)
+                    ctrl111Reply = VDSCore.MiddleWare.GALBERAHexa(family.Name, family.ActionEcu.Name, ctrl111, false);
+                    checkMessage =
+                    MiddleWareHelper.CommonCheckHexaResult(ctrl111Reply, family.ActionEcu.Name);
+                    if (checkMessage != null)
                     {
-                        outMsg = retString;
+                        outMsg = checkMessage;
                         return false;
                     }
 
-                    if (!MiddleWareHelper.CheckHexaResult(st))
+                    if (!MiddleWareHelper.CheckHexaResult(ctrl111Reply))
                     {
                         outMsg = VdsString.GetVdsString(1208);
                         return false;
@@ -1177,11 +1177,11 @@ namespace VDS.Shortcut
                     Thread.Sleep(500);
 
                     var springE024On = VDSCore.MiddleWare.GALBERAHexa(family.Name, family.ActionEcu.Name, springE024pulse00050000, false);
-                    retString =
+                    checkMessage =
                     MiddleWareHelper.CommonCheckHexaResult(springE024On, family.ActionEcu.Name);
-                    if (retString != null)
+                    if (checkMessage != null)
                     {
-                        outMsg = retString;
+                        outMsg = checkMessage;
                         return false;
                     }
 
@@ -1191,16 +1191,16 @@ namespace VDS.Shortcut
                         return false;
                     }
 
-                    st = VDSCore.MiddleWare.GALBERAHexa(family.Name, family.ActionEcu.Name, ctrl111, false);
-                    retString =
-                    MiddleWareHelper.CommonCheckHexaResult(st, family.ActionEcu.Name);
-                    if (retString != null)
+                    ctrl111Reply = VDSCore.MiddleWare.GALBERAHexa(family.Name, family.ActionEcu.Name, ctrl111, false);
+                    checkMessage =
+                    MiddleWareHelper.CommonCheckHexaResult(ctrl111Reply, family.ActionEcu.Name);
+                    if (checkMessage != null)
                     {
-                        outMsg = retString;
+                        outMsg = checkMessage;
                         return false;
                     }
 
-                    if (!MiddleWareHelper.CheckHexaResult(st))
+                    if (!MiddleWareHelper.CheckHexaResult(ctrl111Reply))
                     {
                         outMsg = VdsString.GetVdsString(1208);
                         return false;
@@ -1209,11 +1209,11 @@ namespace VDS.Shortcut
                     Thread.Sleep(1500);
 
                     var springE024Off = VDSCore.MiddleWare.GALBERAHexa(family.Name, family.ActionEcu.Name, springE024pulse0005vOff0000, false);
-                    retString =
+                    checkMessage =
                     MiddleWareHelper.CommonCheckHexaResult(springE024Off, family.ActionEcu.Name);
-                    if (retString != null)
+                    if (checkMessage != null)
                     {
-                        outMsg = retString;
+                        outMsg = checkMessage;
                         return false;
                     }
 
@@ -1223,16 +1223,16 @@ namespace VDS.Shortcut
                         return false;
                     }
 
-                    st = VDSCore.MiddleWare.GALBERAHexa(family.Name, family.ActionEcu.Name, ctrl111, false);
-                    retString =
-                    MiddleWareHelper.CommonCheckHexaResult(st, family.ActionEcu.Name);
-                    if (retString != null)
+                    ctrl111Reply = VDSCore.MiddleWare.GALBERAHexa(family.Name, family.ActionEcu.Name, ctrl111, false);
+                    checkMessage =
+                    MiddleWareHelper.CommonCheckHexaResult(ctrl111Reply, family.ActionEcu.Name);
+                    if (checkMessage != null)
                     {
-                        outMsg = retString;
+                        outMsg = checkMessage;
                         return false;
                     }
 
-                    if (!MiddleWareHelper.CheckHexaResult(st))
+                    if (!MiddleWareHelper.CheckHexaResult(ctrl111Reply))
                     {
                         outMsg = VdsString.GetVdsString(1208);
                         return false;
@@ -1241,11 +1241,11 @@ namespace VDS.Shortcut
                     Thread.Sleep(3000);
 
                     var springE040On = VDSCore.MiddleWare.GALBERAHexa(family.Name, family.ActionEcu.Name, springE040pulse00050000, false);
-                    retString =
+                    checkMessage =
                     MiddleWareHelper.CommonCheckHexaResult(springE040On, family.ActionEcu.Name);
-                    if (retString != null)
+                    if (checkMessage != null)
                     {
-                        outMsg = retString;
+                        outMsg = checkMessage;
                         return false;
                     }
 
@@ -1255,16 +1255,16 @@ namespace VDS.Shortcut
                         return false;
                     }
 
-                    st = VDSCore.MiddleWare.GALBERAHexa(family.Name, family.ActionEcu.Name, ctrl111, false);
-                    retString =
-                    MiddleWareHelper.CommonCheckHexaResult(st, family.ActionEcu.Name);
-                    if (retString != null)
+                    ctrl111Reply = VDSCore.MiddleWare.GALBERAHexa(family.Name, family.ActionEcu.Name, ctrl111, false);
+                    checkMessage =
+                    MiddleWareHelper.CommonCheckHexaResult(ctrl111Reply, family.ActionEcu.Name);
+                    if (checkMessage != null)
                     {
-                        outMsg = retString;
+                        outMsg = checkMessage;
                         return false;
                     }
 
-                    if (!MiddleWareHelper.CheckHexaResult(st))
+                    if (!MiddleWareHelper.CheckHexaResult(ctrl111Reply))
                     {
                         outMsg = VdsString.GetVdsString(1208);
                         return false;
@@ -1273,11 +1273,11 @@ namespace VDS.Shortcut
                     Thread.Sleep(1500);
 
                     var springE040Off = VDSCore.MiddleWare.GALBERAHexa(family.Name, family.ActionEcu.Name, springE040pulse0005vOff0000, false);
-                    retString =
+                    checkMessage =
                     MiddleWareHelper.CommonCheckHexaResult(springE040Off, family.ActionEcu.Name);
-                    if (retString != null)
+                    if (checkMessage != null)
                     {
-                        outMsg = retString;
+                        outMsg = checkMessage;
                         return false;
                     }
 
@@ -1287,16 +1287,16 @@ namespace VDS.Shortcut
                         return false;
                     }
 
-                    st = VDSCore.MiddleWare.GALBERAHexa(family.Name, family.ActionEcu.Name, ctrl111, false);
-                    retString =
-                    MiddleWareHelper.CommonCheckHexaResult(st, family.ActionEcu.Name);
-                    if (retString != null)
+                    ctrl111Reply = VDSCore.MiddleWare.GALBERAHexa(family.Name, family.ActionEcu.Name, ctrl111, false);
+                    checkMessage =
+                    MiddleWareHelper.CommonCheckHexaResult(ctrl111Reply, family.ActionEcu.Name);
+                    if (checkMessage != null)
                     {
-                        outMsg = retString;
+                        outMsg = checkMessage;
                         return false;
                     }
 
-                    if (!MiddleWareHelper.CheckHexaResult(st))
+                    if (!MiddleWareHelper.CheckHexaResult(ctrl111Reply))
                     {
                         outMsg = VdsString.GetVdsString(1208);
                         return false;
@@ -1305,11 +1305,11 @@ namespace VDS.Shortcut
                     Thread.Sleep(3000);
 
                     springE024On = VDSCore.MiddleWare.GALBERAHexa(family.Name, family.ActionEcu.Name, springE024pulse00050000, false);
-                    retString =
+                    checkMessage =
                     MiddleWareHelper.CommonCheckHexaResult(springE024On, family.ActionEcu.Name);
-                    if (retString != null)
+                    if (checkMessage != null)
                     {
-                        outMsg = retString;
+                        outMsg = checkMessage;
                         return false;
                     }
 
@@ -1319,16 +1319,16 @@ namespace VDS.Shortcut
                         return false;
                     }
 
-                    st = VDSCore.MiddleWare.GALBERAHexa(family.Name, family.ActionEcu.Name, ctrl111, false);
-                    retString =
-                    MiddleWareHelper.CommonCheckHexaResult(st, family.ActionEcu.Name);
-                    if (retString != null)
+                    ctrl111Reply = VDSCore.MiddleWare.GALBERAHexa(family.Name, family.ActionEcu.Name, ctrl111, false);
+                    checkMessage =
+                    MiddleWareHelper.CommonCheckHexaResult(ctrl111Reply, family.ActionEcu.Name);
+                    if (checkMessage != null)
                     {
-                        outMsg = retString;
+                        outMsg = checkMessage;
                         return false;
                     }
 
-                    if (!MiddleWareHelper.CheckHexaResult(st))
+                    if (!MiddleWareHelper.CheckHexaResult(ctrl111Reply))
                     {
                         outMsg = VdsString.GetVdsString(1208);
                         return false;
@@ -1337,11 +1337,11 @@ namespace VDS.Shortcut
                     Thread.Sleep(1500);
 
                     springE040Off = VDSCore.MiddleWare.GALBERAHexa(family.Name, family.ActionEcu.Name, springE040pulse0005vOff0000, false);
-                    retString =
+                    checkMessage =
                     MiddleWareHelper.CommonCheckHexaResult(springE040Off, family.ActionEcu.Name);
-                    if (retString != null)
+                    if (checkMessage != null)
                     {
-                        outMsg = retString;
+                        outMsg = checkMessage;
                         return false;
                     }
 
@@ -1351,16 +1351,16 @@ namespace VDS.Shortcut
                         return false;
                     }
 
-                    st = VDSCore.MiddleWare.GALBERAHexa(family.Name, family.ActionEcu.Name, ctrl111, false);
-                    retString =
-                    MiddleWareHelper.CommonCheckHexaResult(st, family.ActionEcu.Name);
-                    if (retString != null)
+                    ctrl111Reply = VDSCore.MiddleWare.GALBERAHexa(family.Name, family.ActionEcu.Name, ctrl111, false);
+                    checkMessage =
+                    MiddleWareHelper.CommonCheckHexaResult(ctrl111Reply, family.ActionEcu.Name);
+                    if (checkMessage != null)
                     {
-                        outMsg = retString;
+                        outMsg = checkMessage;
                         return false;
                     }
 
-                    if (!MiddleWareHelper.CheckHexaResult(st))
+                    if (!MiddleWareHelper.CheckHexaResult(ctrl111Reply))
                     {
                         outMsg = VdsString.GetVdsString(1208);
                         return false;
@@ -1369,11 +1369,11 @@ namespace VDS.Shortcut
                     Thread.Sleep(1000);
 
                     dumpE040On = VDSCore.MiddleWare.GALBERAHexa(family.Name, family.ActionEcu.Name, dumpE040pulse0001on000000, false);
-                    retString =
+                    checkMessage =
                     MiddleWareHelper.CommonCheckHexaResult(dumpE040On, family.ActionEcu.Name);
-                    if (retString != null)
+                    if (checkMessage != null)
                     {
-                        outMsg = retString;
+                        outMsg = checkMessage;
                         return false;
                     }
 
@@ -1384,11 +1384,11 @@ namespace VDS.Shortcut
                     }
 
                     dumpE024On = VDSCore.MiddleWare.GALBERAHexa(family.Name, family.ActionEcu.Name, dumpE024pulse0002on000000, false);
-                    retString =
+                    checkMessage =
                     MiddleWareHelper.CommonCheckHexaResult(dumpE024On, family.ActionEcu.Name);
-                    if (retString != null)
+                    if (checkMessage != null)
                     {
-                        outMsg = retString;
+                        outMsg = checkMessage;
                         return false;
                     }
 
@@ -1398,16 +1398,16 @@ namespace VDS.Shortcut
                         return false;
                     }
 
-                    st = VDSCore.MiddleWare.GALBERAHexa(family.Name, family.ActionEcu.Name, ctrl111, false);
-                    retString =
-                    MiddleWareHelper.CommonCheckHexaResult(st, family.ActionEcu.Name);
-                    if (retString != null)
+                    ctrl111Reply = VDSCore.MiddleWare.GALBERAHexa(family.Name, family.ActionEcu.Name, ctrl111, false);
+                    checkMessage =
+                    MiddleWareHelper.CommonCheckHexaResult(ctrl111Reply, family.ActionEcu.Name);
+                    if (checkMessage != null)
                     {
-                        outMsg = retString;
+                        outMsg = checkMessage;
                         return false;
                     }
 
-                    if (!MiddleWareHelper.CheckHexaResult(st))
+                    if (!MiddleWareHelper.CheckHexaResult(ctrl111Reply))
                     {
                         outMsg = VdsString.GetVdsString(1208);
                         return false;
@@ -1416,11 +1416,11 @@ namespace VDS.Shortcut
                     Thread.Sleep(1000);
 
                     dumpE040Off = VDSCore.MiddleWare.GALBERAHexa(family.Name, family.ActionEcu.Name, dumpE040pulse00010000, false);
-                    retString =
+                    checkMessage =
                     MiddleWareHelper.CommonCheckHexaResult(dumpE040Off, family.ActionEcu.Name);
-                    if (retString != null)
+                    if (checkMessage != null)
                     {
-                        outMsg = retString;
+                        outMsg = checkMessage;
                         return false;
                     }
 
@@ -1431,11 +1431,11 @@ namespace VDS.Shortcut
                     }
 
                     dumpE024Off = VDSCore.MiddleWare.GALBERAHexa(family.Name, family.ActionEcu.Name, dumpE024pulse00020000, false);
-                    retString =
+                    checkMessage =
                     MiddleWareHelper.CommonCheckHexaResult(dumpE024Off, family.ActionEcu.Name);
-                    if (retString != null)
+                    if (checkMessage != null)
                     {
-                        outMsg = retString;
+                        outMsg = checkMessage;
                         return false;
                     }
 
@@ -1445,16 +1445,16 @@ namespace VDS.Shortcut
                         return false;
                     }
 
-                    st = VDSCore.MiddleWare.GALBERAHexa(family.Name, family.ActionEcu.Name, ctrl111, false);
-                    retString =
-                    MiddleWareHelper.CommonCheckHexaResult(st, family.ActionEcu.Name);
-                    if (retString != null)
+                    ctrl111Reply = VDSCore.MiddleWare.GALBERAHexa(family.Name, family.ActionEcu.Name, ctrl111, false);
+                    checkMessage =
+                    MiddleWareHelper.CommonCheckHexaResult(ctrl111Reply, family.ActionEcu.Name);
+                    if (checkMessage != null)
                     {
-                        outMsg = retString;
+                        outMsg = checkMessage;
                         return false;
                     }
 
-                    if (!MiddleWareHelper.CheckHexaResult(st))
+                    if (!MiddleWareHelper.CheckHexaResult(ctrl111Reply))
                     {
                         outMsg = VdsString.GetVdsString(1208);
                         return false;
@@ -1463,11 +1463,11 @@ namespace VDS.Shortcut
                     Thread.Sleep(1500);
 
                     springE040On = VDSCore.MiddleWare.GALBERAHexa(family.Name, family.ActionEcu.Name, springE040pulse00050000, false);
-                    retString =
+                    checkMessage =
                     MiddleWareHelper.CommonCheckHexaResult(springE040On, family.ActionEcu.Name);
-                    if (retString != null)
+                    if (checkMessage != null)
                     {
-                        outMsg = retString;
+                        outMsg = checkMessage;
                         return false;
                     }
 
@@ -1477,16 +1477,16 @@ namespace VDS.Shortcut
                         return false;
                     }
 
-                    st = VDSCore.MiddleWare.GALBERAHexa(family.Name, family.ActionEcu.Name, ctrl111, false);
-                    retString =
-                    MiddleWareHelper.CommonCheckHexaResult(st, family.ActionEcu.Name);
-                    if (retString != null)
+                    ctrl111Reply = VDSCore.MiddleWare.GALBERAHexa(family.Name, family.ActionEcu.Name, ctrl111, false);
+                    checkMessage =
+                    MiddleWareHelper.CommonCheckHexaResult(ctrl111Reply, family.ActionEcu.Name);
+                    if (checkMessage != null)
                     {
-                        outMsg = retString;
+                        outMsg = checkMessage;
                         return false;
                     }
 
-                    if (!MiddleWareHelper.CheckHexaResult(st))
+                    if (!MiddleWareHelper.CheckHexaResult(ctrl111Reply))
                     {
                         outMsg = VdsString.GetVdsString(1208);
                         return false;
@@ -1495,11 +1495,11 @@ namespace VDS.Shortcut
                     Thread.Sleep(1500);
 
                     springE040Off = VDSCore.MiddleWare.GALBERAHexa(family.Name, family.ActionEcu.Name, springE040pulse0005vOff0000, false);
-                    retString =
+                    checkMessage =
                     MiddleWareHelper.CommonCheckHexaResult(springE040Off, family.ActionEcu.Name);
-                    if (retString != null)
+                    if (checkMessage != null)
                     {
-                        outMsg = retString;
+                        outMsg = checkMessage;
                         return false;
                     }
 
@@ -1509,16 +1509,16 @@ namespace VDS.Shortcut
                         return false;
                     }
 
-                    st = VDSCore.MiddleWare.GALBERAHexa(family.Name, family.ActionEcu.Name, ctrl111, false);
-                    retString =
-                    MiddleWareHelper.CommonCheckHexaResult(st, family.ActionEcu.Name);
-                    if (retString != null)
+                    ctrl111Reply = VDSCore.MiddleWare.GALBERAHexa(family.Name, family.ActionEcu.Name, ctrl111, false);
+                    checkMessage =
+                    MiddleWareHelper.CommonCheckHexaResult(ctrl111Reply, family.ActionEcu.Name);
+                    if (checkMessage != null)
                     {
-                        outMsg = retString;
+                        outMsg = checkMessage;
                         return false;
                     }
 
-                    if (!MiddleWareHelper.CheckHexaResult(st))
+                    if (!MiddleWareHelper.CheckHexaResult(ctrl111Reply))
                     {
                         outMsg = VdsString.GetVdsString(1208);
                         return false;
@@ -1613,25 +1613,25 @@ namespace VDS.Shortcut
             }
             try
             {
-                var ret = this.SAICECUBeginTransaction(this.family.Name, this.family.ActionEcu.Name,true, false);
-                if (ret.galberaResult != 0)
+                var beginResult = this.SAICECUBeginTransaction(this.family.Name, this.family.ActionEcu.Name,true, false);
+                if (beginResult.galberaResult != 0)
                 {
                     outMessage = VdsString.GetVdsString(711);
                     this.SAICECUEndTransaction(this.family.Name, this.family.ActionEcu.Name);
                     return false;
 
                 }
-                SecurityProperty secData1 = new SecurityProperty();
-                secData1.Name = "ElseLiquidAndGasSP";
-                secData1.Logic = true;
-                secData1.SeedLength = 4;
-                secData1.SendKey = "2702";
-                secData1.ReqSeed = "2701";
-                secData1.AlgorithmNum = 7;
+                SecurityProperty securityProperty = new SecurityProperty();
+                securityProperty.Name = "ElseLiquidAndGasSP";
+                securityProperty.Logic = true;
+                securityProperty.SeedLength = 4;
+                securityProperty.SendKey = "2702";
+                securityProperty.ReqSeed = "2701";
+                securityProperty.AlgorithmNum = 7;
 
-                this.family.ActionEcu.SetSecurityProperty(secData1);
+                this.family.ActionEcu.SetSecurityProperty(securityProperty);
 
-                if (!this.family.ActionEcu.SetSeedKey(secData1))
+                if (!this.family.ActionEcu.SetSeedKey(securityProperty))
                 {
                     outMessage = VdsString.GetVdsString(427) + "," + VdsString.GetVdsString(431);
                     this.SAICECUEndTransaction(this.family.Name, this.family.ActionEcu.Name);
@@ -1639,9 +1639,9 @@ namespace VDS.Shortcut
                 }
 
             }
-            catch (NegativeResponseException ee)
+            catch (NegativeResponseException ex)
             {
-                outMessage = ee.Message;
+                outMessage = ex.Message;
                 return false;
             }
             return true;
@@ -1718,24 +1718,24 @@ namespace VDS.Shortcut
             }
             // This opens the transaction with the default arguments, whereas the AP12 start passes
             // (true, false).
-            var ret = this.SAICECUBeginTransaction(this.family.Name, this.family.ActionEcu.Name);
-            if (ret.galberaResult != 0)
+            var beginResult = this.SAICECUBeginTransaction(this.family.Name, this.family.ActionEcu.Name);
+            if (beginResult.galberaResult != 0)
             {
                 outMessage = VdsString.GetVdsString(711);
                 this.SAICECUEndTransaction(this.family.Name, this.family.ActionEcu.Name);
                 return false;
             }
-            SecurityProperty secData1 = new SecurityProperty();
-            secData1.Name = "ElseLiquidAndGasSP";
-            secData1.Logic = true;
-            secData1.SeedLength = 4;
-            secData1.SendKey = "2702";
-            secData1.ReqSeed = "2701";
-            secData1.AlgorithmNum = 7;
+            SecurityProperty securityProperty = new SecurityProperty();
+            securityProperty.Name = "ElseLiquidAndGasSP";
+            securityProperty.Logic = true;
+            securityProperty.SeedLength = 4;
+            securityProperty.SendKey = "2702";
+            securityProperty.ReqSeed = "2701";
+            securityProperty.AlgorithmNum = 7;
 
-            this.family.ActionEcu.SetSecurityProperty(secData1);
+            this.family.ActionEcu.SetSecurityProperty(securityProperty);
 
-            if (!this.family.ActionEcu.SetSeedKey(secData1))
+            if (!this.family.ActionEcu.SetSeedKey(securityProperty))
             {
                 outMessage = VdsString.GetVdsString(427) + "," + VdsString.GetVdsString(431);
                 this.SAICECUEndTransaction(this.family.Name, this.family.ActionEcu.Name);
@@ -1795,30 +1795,30 @@ namespace VDS.Shortcut
                 return false;
             }
 
-            Boolean retValue = false;
+            Boolean began = false;
             // The session open is retried up to three times. Only the galberaResult of the last
             // attempt decides the outcome.
             for (int i = 0; i < 3; i++)
             {
-                retValue = this.SAICECUBeginTransaction(family.Name, family.ActionEcu.Name).galberaResult == 0;
-                if (retValue)
+                began = this.SAICECUBeginTransaction(family.Name, family.ActionEcu.Name).galberaResult == 0;
+                if (began)
                 {
                     break;
                 }
             }
-            if (!retValue)
+            if (!began)
             {
                 outMessage.AppendLine(VdsString.GetVdsString(399)+ "," + VdsString.GetVdsString(427) + "," + VdsString.GetVdsString(431));
                 return false;
             }
 
-            GALBERAHexaResult sh = new GALBERAHexaResult();
+            GALBERAHexaResult reply = new GALBERAHexaResult();
 
 
-            sh = VDSCore.MiddleWare.GALBERAHexa(family.Name, family.ActionEcu.Name, "226304", true, true);
+            reply = VDSCore.MiddleWare.GALBERAHexa(family.Name, family.ActionEcu.Name, "226304", true, true);
             // An empty reply, or one too short to hold the status byte, is treated the same as a
             // failed request.
-            if (sh.galberaResult != 0 || sh.hexaString == "" || sh.hexaString.Length < 8)
+            if (reply.galberaResult != 0 || reply.hexaString == "" || reply.hexaString.Length < 8)
             {
                 outMessage.AppendLine(VdsString.GetVdsString(711));//与ECU通信未成功！
                 this.SAICECUEndTransaction(family.Name, family.ActionEcu.Name);
@@ -1828,22 +1828,22 @@ namespace VDS.Shortcut
             {
                 // The wear reply has to equal "62630401" exactly. Any other reply is decoded bit
                 // by bit from its fourth byte and makes the start fail.
-                if (sh.hexaString != "62630401")
+                if (reply.hexaString != "62630401")
                 {
                     // The check above guarantees the reply holds at least 8 hex characters.
-                    int value = Convert.ToInt32(sh.hexaString.Substring(6, 2), 16);
-                    if ((value & 0x01) == 0x00)
+                    int statusByte = Convert.ToInt32(reply.hexaString.Substring(6, 2), 16);
+                    if ((statusByte & 0x01) == 0x00)
                     {
                         outMessage.AppendLine(VdsString.GetVdsString(2105)/*"方向一临界寿命未达到"*/);
                     }
-                    if ((value & 0x02) == 0x02)
+                    if ((statusByte & 0x02) == 0x02)
                     {
                         outMessage.AppendLine(VdsString.GetVdsString(2103)/*"警告方向一临界寿命"*/);
                     }
                     // The else branch pairs only with the 0x04 test. A reply without bit 0x04
                     // therefore also gets the 1624 message, in addition to whatever the earlier
                     // bit tests added.
-                    if ((value & 0x04) == 0x04)
+                    if ((statusByte & 0x04) == 0x04)
                     {
                         outMessage.AppendLine(VdsString.GetVdsString(2104)/*"需立刻更换方向一气泵"*/);
                     }
@@ -1858,10 +1858,10 @@ namespace VDS.Shortcut
 
             // Unlike the other start routines, the caller supplies the security settings, so the
             // seed/key algorithm is chosen outside this method.
-            SecurityProperty secData1 = security;
+            SecurityProperty securityProperty = security;
 
-            family.ActionEcu.SetSecurityProperty(secData1);
-            if (!family.ActionEcu.SetSeedKey(secData1))
+            family.ActionEcu.SetSecurityProperty(securityProperty);
+            if (!family.ActionEcu.SetSeedKey(securityProperty))
             {
                 outMessage.AppendLine(VdsString.GetVdsString(427)+ "," + VdsString.GetVdsString(431));
                 this.SAICECUEndTransaction(family.Name, family.ActionEcu.Name);
@@ -1882,8 +1882,8 @@ namespace VDS.Shortcut
             outMessage = "";
             try
             {
-                var sh = VDSCore.MiddleWare.GALBERAHexa(Family.Name, Family.ActionEcu.Name, "3101F0020100", true, true);
-                if (sh.galberaResult != 0 || sh.hexaString == "" || !sh.hexaString.StartsWith("7101F002"))
+                var reply = VDSCore.MiddleWare.GALBERAHexa(Family.Name, Family.ActionEcu.Name, "3101F0020100", true, true);
+                if (reply.galberaResult != 0 || reply.hexaString == "" || !reply.hexaString.StartsWith("7101F002"))
                 {
                     outMessage = VdsString.GetVdsString(711);//与ECU通信未成功！
                     return false;
@@ -1892,7 +1892,7 @@ namespace VDS.Shortcut
                 {
                     // Hex characters 8 and 9 are the routine status byte that follows "7101F002".
                     // Only "01" lets the procedure continue; every other code ends the session.
-                    switch (sh.hexaString.Substring(8, 2))
+                    switch (reply.hexaString.Substring(8, 2))
                     {
                         case "01":
                             {
@@ -1952,8 +1952,8 @@ namespace VDS.Shortcut
             outMessage = "";
             try
             {
-                var sh = VDSCore.MiddleWare.GALBERAHexa(Family.Name, Family.ActionEcu.Name, "3101F0020200", true, true);
-                if (sh.galberaResult != 0 || sh.hexaString == "" || !sh.hexaString.StartsWith("7101F002"))
+                var reply = VDSCore.MiddleWare.GALBERAHexa(Family.Name, Family.ActionEcu.Name, "3101F0020200", true, true);
+                if (reply.galberaResult != 0 || reply.hexaString == "" || !reply.hexaString.StartsWith("7101F002"))
                 {
                     outMessage = VdsString.GetVdsString(711);//与ECU通信未成功！
                     return false;
@@ -1962,7 +1962,7 @@ namespace VDS.Shortcut
                 {
                     // The status byte is decoded the same way as in step 1: "01" continues, and
                     // every other code ends the session.
-                    switch (sh.hexaString.Substring(8, 2))
+                    switch (reply.hexaString.Substring(8, 2))
                     {
                         case "01":
                             {
@@ -2020,8 +2020,8 @@ namespace VDS.Shortcut
             outMessage = "";
             try
             {
-                var sh = VDSCore.MiddleWare.GALBERAHexa(Family.Name, Family.ActionEcu.Name, "3101F0020304", true, false);
-                if (sh.galberaResult != 0 || sh.hexaString == "" || !sh.hexaString.StartsWith("7101F002"))
+                var reply = VDSCore.MiddleWare.GALBERAHexa(Family.Name, Family.ActionEcu.Name, "3101F0020304", true, false);
+                if (reply.galberaResult != 0 || reply.hexaString == "" || !reply.hexaString.StartsWith("7101F002"))
                 {
                     outMessage = VdsString.GetVdsString(711);//与ECU通信未成功！
                     return false;
@@ -2029,7 +2029,7 @@ namespace VDS.Shortcut
                 else
                 {
                     // The status byte is decoded the same way as in steps 1 and 2.
-                    switch (sh.hexaString.Substring(8, 2))
+                    switch (reply.hexaString.Substring(8, 2))
                     {
                         case "01":
                             {
@@ -2088,8 +2088,8 @@ namespace VDS.Shortcut
             outMessage = "";
             try
             {
-                var sh = VDSCore.MiddleWare.GALBERAHexa(Family.Name, Family.ActionEcu.Name, "3101F0020404", true, false);
-                if (sh.galberaResult != 0 || sh.hexaString == "" || !sh.hexaString.StartsWith("7101F002"))
+                var reply = VDSCore.MiddleWare.GALBERAHexa(Family.Name, Family.ActionEcu.Name, "3101F0020404", true, false);
+                if (reply.galberaResult != 0 || reply.hexaString == "" || !reply.hexaString.StartsWith("7101F002"))
                 {
                     outMessage = VdsString.GetVdsString(711);//与ECU通信未成功！
                     return false;
@@ -2098,7 +2098,7 @@ namespace VDS.Shortcut
                 {
                     // In this step code "02" is mapped to message 2102, not 646 as in steps 1 to
                     // 3.
-                    switch (sh.hexaString.Substring(8, 2))
+                    switch (reply.hexaString.Substring(8, 2))
                     {
                         case "01":
                             {
@@ -2154,8 +2154,8 @@ namespace VDS.Shortcut
         public Boolean LiquidAndGas_IP21_StepLast(Family Family, out string outMessage)
         {
             outMessage = "";
-            int k = 0;
-            GALBERAHexaResult sh1 = new GALBERAHexaResult();
+            int pollCount = 0;
+            GALBERAHexaResult statusReply = new GALBERAHexaResult();
             try
             {
                 // The results query is sent at least once. It is repeated, up to four sends in
@@ -2164,40 +2164,40 @@ namespace VDS.Shortcut
                 do
                 {
                     //周期3次，第一次确认默认值为7103F00203是否正确
-                    sh1 = VDSCore.MiddleWare.GALBERAHexa(Family.Name, Family.ActionEcu.Name, "3103F002", true, false);
-                    k++;
+                    statusReply = VDSCore.MiddleWare.GALBERAHexa(Family.Name, Family.ActionEcu.Name, "3103F002", true, false);
+                    pollCount++;
                 }
-                while (k <= 3 && (sh1.hexaString == "7103F00203"));//IP21默认值是7103F00203
+                while (pollCount <= 3 && (statusReply.hexaString == "7103F00203"));//IP21默认值是7103F00203
 
 
                 // After the loop only "7103F00202" reaches the fault-code clearing below. Every
                 // other reply, including "7103F00201", returns false.
-                if (sh1.hexaString == "7103F00201")
+                if (statusReply.hexaString == "7103F00201")
                 {
                     outMessage = VdsString.GetVdsString(1921);
                     this.SAICECUEndTransaction(Family.Name, Family.ActionEcu.Name);
                     return false;
 
                 }
-                else if (sh1.hexaString == "7103F00202")//如果为7103F00202则修正前已经是正常状态
+                else if (statusReply.hexaString == "7103F00202")//如果为7103F00202则修正前已经是正常状态
                 {
                     outMessage = VdsString.GetVdsString(646);//主色模块未清空
                 }
-                else if (sh1.hexaString == "7103F00203")
+                else if (statusReply.hexaString == "7103F00203")
                 {
                     outMessage = VdsString.GetVdsString(647);//从色模块未清空
                     this.SAICECUEndTransaction(Family.Name, Family.ActionEcu.Name);
                     return false;
 
                 }
-                else if (sh1.hexaString == "7103F00204")
+                else if (statusReply.hexaString == "7103F00204")
                 {
                     outMessage = VdsString.GetVdsString(648);//主色和从色模块均未清空
                     this.SAICECUEndTransaction(Family.Name, Family.ActionEcu.Name);
                     return false;
 
                 }
-                else if (sh1.hexaString == "7103F00205")
+                else if (statusReply.hexaString == "7103F00205")
                 {
                     outMessage = VdsString.GetVdsString(2102);//气泵寿命未知:
                     this.SAICECUEndTransaction(Family.Name, Family.ActionEcu.Name);
@@ -2213,53 +2213,53 @@ namespace VDS.Shortcut
 
                 // IP21 clears the fault codes before reading them back, the opposite of the BP13
                 // order.
-                GALBERAHexaResult sh = VDSCore.MiddleWare.GALBERAHexa(Family.Name, Family.ActionEcu.Name, "14FFFFFF", true, false);
-                if (sh.galberaResult != 0 || sh.hexaString == "")
+                GALBERAHexaResult reply = VDSCore.MiddleWare.GALBERAHexa(Family.Name, Family.ActionEcu.Name, "14FFFFFF", true, false);
+                if (reply.galberaResult != 0 || reply.hexaString == "")
                 {
                     outMessage = VdsString.GetVdsString(711);//与ECU通信未成功！
                     return false;
                 }
                 // A reply not starting with "54" is passed to getSevenFErrorInfo, which turns it
                 // into a readable message.
-                if (!sh.hexaString.StartsWith("54"))
+                if (!reply.hexaString.StartsWith("54"))
                 {
-                    outMessage = MiddleWareHelper.getSevenFErrorInfo(sh.hexaString);
+                    outMessage = MiddleWareHelper.getSevenFErrorInfo(reply.hexaString);
                     return false;
                 }
 
-                sh = VDSCore.MiddleWare.GALBERAHexa(Family.Name, Family.ActionEcu.Name, "1902FF", true, false);
-                if (sh.galberaResult != 0 || sh.hexaString == "")
+                reply = VDSCore.MiddleWare.GALBERAHexa(Family.Name, Family.ActionEcu.Name, "1902FF", true, false);
+                if (reply.galberaResult != 0 || reply.hexaString == "")
                 {
                     outMessage = VdsString.GetVdsString(711);//与ECU通信未成功！
                     return false;
                 }
                 // A reply without the "5902FF" header only sets the message and does not stop the
                 // sequence. A later failure or a successful end decides what is returned.
-                if (!sh.hexaString.StartsWith("5902FF"))
+                if (!reply.hexaString.StartsWith("5902FF"))
                 {
                     outMessage = VdsString.GetVdsString(711);
                 }
 
 
 
-                StringBuilder sb = new StringBuilder();
+                StringBuilder requestBuilder = new StringBuilder();
 
-                sb.Append("2E6300AA");
+                requestBuilder.Append("2E6300AA");
                 // The reply to this write is overwritten by the "1101" request below without being
                 // checked.
-                sh = VDSCore.MiddleWare.GALBERAHexa(Family.Name, Family.ActionEcu.Name, sb.ToString(), true, false);
+                reply = VDSCore.MiddleWare.GALBERAHexa(Family.Name, Family.ActionEcu.Name, requestBuilder.ToString(), true, false);
 
-                sh = VDSCore.MiddleWare.GALBERAHexa(Family.Name, Family.ActionEcu.Name, "1101", true, false);
-                if (sh.galberaResult != 0 || sh.hexaString == "")
+                reply = VDSCore.MiddleWare.GALBERAHexa(Family.Name, Family.ActionEcu.Name, "1101", true, false);
+                if (reply.galberaResult != 0 || reply.hexaString == "")
                 {
                     outMessage = VdsString.GetVdsString(711);//与ECU通信未成功！
                     return false;
                 }
                 // The reset must return a reply starting with "5101"; any other reply is decoded
                 // as an error.
-                if (!sh.hexaString.StartsWith("5101"))
+                if (!reply.hexaString.StartsWith("5101"))
                 {
-                    outMessage = MiddleWareHelper.getSevenFErrorInfo(sh.hexaString);
+                    outMessage = MiddleWareHelper.getSevenFErrorInfo(reply.hexaString);
                     return false;
                 }
             }
