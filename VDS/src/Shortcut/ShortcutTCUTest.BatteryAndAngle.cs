@@ -64,24 +64,24 @@ namespace VDS.Shortcut
                 // Under the unified diagnostic services scheme a positive reply echoes the request
                 // with 0x40 added to the service byte, so 0x30 becomes 0x70. Only the exact echo
                 // "705004" counts as success.
-                GALBERAHexaResult res = VDSCore.MiddleWare.GALBERAHexa(family.Name, family.ActionEcu.Name, "305004");
+                GALBERAHexaResult reply = VDSCore.MiddleWare.GALBERAHexa(family.Name, family.ActionEcu.Name, "305004");
                 // A transport failure and an empty reply are both reported as actuator failure
                 // before the reply is examined further.
-                if (res.galberaResult != 0 || res.hexaString == "")
+                if (reply.galberaResult != 0 || reply.hexaString == "")
                 {
                     resultMess.Append(VdsString.GetVdsString((int)RES.actuatorFailed));
                     return false;
                 }
                 // A reply starting with "7F" is a negative response, and the helper turns its code
                 // into text.
-                if (res.hexaString.StartsWith("7F"))
+                if (reply.hexaString.StartsWith("7F"))
                 {
-                    resultMess.Append(MiddleWareHelper.getSevenFErrorInfo(res.hexaString));
+                    resultMess.Append(MiddleWareHelper.getSevenFErrorInfo(reply.hexaString));
                     return false;
                 }
                 else
                 {
-                    if (res.hexaString == "705004")
+                    if (reply.hexaString == "705004")
                     {
                         resultMess.Append(VdsString.GetVdsString((int)RES.actuatorSuccess));
                         return true;
@@ -92,9 +92,9 @@ namespace VDS.Shortcut
                     return false;
                 }
             }
-            catch (NegativeResponseException exc)
+            catch (NegativeResponseException ex)
             {
-                resultMess.Append(exc.Message);
+                resultMess.Append(ex.Message);
                 return false;
             }
             finally
@@ -145,20 +145,20 @@ namespace VDS.Shortcut
                 // This differs from the hood routine only in the request, which carries no
                 // trailing parameter byte. The expected echo is therefore "7050" rather than
                 // "705004".
-                GALBERAHexaResult res = VDSCore.MiddleWare.GALBERAHexa(family.Name, family.ActionEcu.Name, "3050");
-                if (res.galberaResult != 0 || res.hexaString == "")
+                GALBERAHexaResult reply = VDSCore.MiddleWare.GALBERAHexa(family.Name, family.ActionEcu.Name, "3050");
+                if (reply.galberaResult != 0 || reply.hexaString == "")
                 {
                     resultMess.Append(VdsString.GetVdsString((int)RES.actuatorFailed));
                     return false;
                 }
-                if (res.hexaString.StartsWith("7F"))
+                if (reply.hexaString.StartsWith("7F"))
                 {
-                    resultMess.Append(MiddleWareHelper.getSevenFErrorInfo(res.hexaString));
+                    resultMess.Append(MiddleWareHelper.getSevenFErrorInfo(reply.hexaString));
                     return false;
                 }
                 else
                 {
-                    if (res.hexaString == "7050")
+                    if (reply.hexaString == "7050")
                     {
                         resultMess.Append(VdsString.GetVdsString((int)RES.actuatorSuccess));
                         return true;
@@ -169,9 +169,9 @@ namespace VDS.Shortcut
                     return false;
                 }
             }
-            catch (NegativeResponseException exc)
+            catch (NegativeResponseException ex)
             {
-                resultMess.Append(exc.Message);
+                resultMess.Append(ex.Message);
                 return false;
             }
             finally
@@ -255,10 +255,10 @@ namespace VDS.Shortcut
                 resultMess = VdsString.GetVdsString((int)RES.success);
                 return true;
             }
-            catch (NegativeResponseException exc)
+            catch (NegativeResponseException ex)
             {
-                resultMess = exc.Message;
-                using (MyMessageBox2 form = new MyMessageBox2(exc.Message))
+                resultMess = ex.Message;
+                using (MyMessageBox2 form = new MyMessageBox2(ex.Message))
                 {
                     MyFlatForm.showTransparentForm(form);
                 }
@@ -290,14 +290,14 @@ namespace VDS.Shortcut
             {
                 // CommonCheckResult returns non-null text for failures it recognises. Its message
                 // takes precedence over the generic busy text.
-                GALBERAResult statue = VDSCore.MiddleWare.SAICECUBeginTransaction(family.Name, family.ActionEcu.Name);
-                string errInf = MiddleWareHelper.CommonCheckResult(statue, family.ActionEcu.Name);
-                if (errInf != null)
+                GALBERAResult beginResult = VDSCore.MiddleWare.SAICECUBeginTransaction(family.Name, family.ActionEcu.Name);
+                string checkMessage = MiddleWareHelper.CommonCheckResult(beginResult, family.ActionEcu.Name);
+                if (checkMessage != null)
                 {
-                    resultMess = errInf;
+                    resultMess = checkMessage;
                     return false;
                 }
-                else if (statue.galberaResult != 0)
+                else if (beginResult.galberaResult != 0)
                 {
                     resultMess = VdsString.GetVdsString((int)RES.ecuBusy);
                     return false;
@@ -327,26 +327,26 @@ namespace VDS.Shortcut
                 }
 
                 //发送命令监听
-                GALBERAHexaResult res = VDSCore.MiddleWare.GALBERAHexa(family.Name, family.ActionEcu.Name, "2F0350", false);
-                errInf = MiddleWareHelper.CommonCheckHexaResult(res, family.ActionEcu.Name);
-                if (errInf != null)
+                GALBERAHexaResult reply = VDSCore.MiddleWare.GALBERAHexa(family.Name, family.ActionEcu.Name, "2F0350", false);
+                checkMessage = MiddleWareHelper.CommonCheckHexaResult(reply, family.ActionEcu.Name);
+                if (checkMessage != null)
                 {
-                    resultMess = errInf;
+                    resultMess = checkMessage;
                     return false;
                 }
-                else if (res.galberaResult != 0 || res.hexaString == "")
+                else if (reply.galberaResult != 0 || reply.hexaString == "")
                 {
                     resultMess = VdsString.GetVdsString((int)RES.clearResultTimeOut);
                     return false;
                 }
-                else if (res.hexaString.StartsWith("7F"))
+                else if (reply.hexaString.StartsWith("7F"))
                 {
-                    resultMess = MiddleWareHelper.getSevenFErrorInfo(res.hexaString);
+                    resultMess = MiddleWareHelper.getSevenFErrorInfo(reply.hexaString);
                     return false;
                 }
                 else
                 {
-                    if (res.hexaString == "6F0350")
+                    if (reply.hexaString == "6F0350")
                     {
                         resultMess = VdsString.GetVdsString((int)RES.success);
                         return true;
@@ -358,9 +358,9 @@ namespace VDS.Shortcut
                     return false;
                 }
             }
-            catch (NegativeResponseException exc)
+            catch (NegativeResponseException ex)
             {
-                resultMess = exc.Message;
+                resultMess = ex.Message;
                 return false;
             }
             finally
@@ -387,14 +387,14 @@ namespace VDS.Shortcut
 
             try
             {
-                GALBERAResult statue = VDSCore.MiddleWare.SAICECUBeginTransaction(family.Name, family.ActionEcu.Name);
-                string errInf = MiddleWareHelper.CommonCheckResult(statue, family.ActionEcu.Name);
-                if (errInf != null)
+                GALBERAResult beginResult = VDSCore.MiddleWare.SAICECUBeginTransaction(family.Name, family.ActionEcu.Name);
+                string checkMessage = MiddleWareHelper.CommonCheckResult(beginResult, family.ActionEcu.Name);
+                if (checkMessage != null)
                 {
-                    resultMess = errInf;
+                    resultMess = checkMessage;
                     return false;
                 }
-                else if (statue.galberaResult != 0)
+                else if (beginResult.galberaResult != 0)
                 {
                     resultMess = VdsString.GetVdsString((int)RES.ecuBusy);
                     return false;
@@ -425,29 +425,29 @@ namespace VDS.Shortcut
                 }
 
                 //切换前
-                GALBERAHexaResult res = VDSCore.MiddleWare.GALBERAHexa(family.Name, family.ActionEcu.Name, "3101AF11", false);
-                errInf = MiddleWareHelper.CommonCheckHexaResult(res, family.ActionEcu.Name);
-                if (errInf != null)
+                GALBERAHexaResult reply = VDSCore.MiddleWare.GALBERAHexa(family.Name, family.ActionEcu.Name, "3101AF11", false);
+                checkMessage = MiddleWareHelper.CommonCheckHexaResult(reply, family.ActionEcu.Name);
+                if (checkMessage != null)
                 {
-                    resultMess = errInf;
+                    resultMess = checkMessage;
                     return false;
                 }
-                else if (res.galberaResult != 0 || res.hexaString == "")
+                else if (reply.galberaResult != 0 || reply.hexaString == "")
                 {
                     resultMess = VdsString.GetVdsString((int)RES.switchBatteryReadFail);
                     return false;
                 }
-                else if (res.hexaString.StartsWith("7F"))
+                else if (reply.hexaString.StartsWith("7F"))
                 {
-                    resultMess = MiddleWareHelper.getSevenFErrorInfo(res.hexaString);
+                    resultMess = MiddleWareHelper.getSevenFErrorInfo(reply.hexaString);
                     return false;
                 }
                 else
                 {
                     //成功则轮询
-                    if (res.hexaString.StartsWith("71"))
+                    if (reply.hexaString.StartsWith("71"))
                     {
-                        int manyTimes = 0;
+                        int pollCount = 0;
                         do
                         {
                             // Each poll sends a routine-results request (0x31, sub-function 03).
@@ -455,33 +455,33 @@ namespace VDS.Shortcut
                             // comment marks as switching in progress. It stops after 5000 polls
                             // with no delay between them, so its length depends only on how fast
                             // the unit answers.
-                            res = VDSCore.MiddleWare.GALBERAHexa(family.Name, family.ActionEcu.Name, "3103AF11", false);
-                            errInf = MiddleWareHelper.CommonCheckHexaResult(res, family.ActionEcu.Name);
-                            if (errInf != null)
+                            reply = VDSCore.MiddleWare.GALBERAHexa(family.Name, family.ActionEcu.Name, "3103AF11", false);
+                            checkMessage = MiddleWareHelper.CommonCheckHexaResult(reply, family.ActionEcu.Name);
+                            if (checkMessage != null)
                             {
-                                resultMess = errInf;
+                                resultMess = checkMessage;
                                 return false;
                             }
                             else
                             {
-                                manyTimes++;
-                                if (manyTimes > 5000)
+                                pollCount++;
+                                if (pollCount > 5000)
                                 {
                                     resultMess = VdsString.GetVdsString((int)RES.connectTboxNetWorkFail);
                                     return false;
                                 }
                             }
-                        } while (res.hexaString == "7103AF1140");//正在切换激活
+                        } while (reply.hexaString == "7103AF1140");//正在切换激活
 
                         // The last status byte after "7103AF11" selects the message shown. Only 00
                         // means the unit has switched to the backup battery; D0, C8, D8, E0 and E8
                         // each name a specific reason the switch was stopped.
-                        if (res.hexaString == "7103AF1100")
+                        if (reply.hexaString == "7103AF1100")
                         {
                             resultMess = VdsString.GetVdsString((int)RES.tboxHasSwitchToActivationBattery);
                             return true;
                         }
-                        else if (res.hexaString == "7103AF11D0")
+                        else if (reply.hexaString == "7103AF11D0")
                         {
                             StringBuilder output = new StringBuilder();
                             output.AppendLine(VdsString.GetVdsString((int)RES.switchBatteryFail));
@@ -489,7 +489,7 @@ namespace VDS.Shortcut
                             resultMess = output.ToString();
                             return false;
                         }
-                        else if (res.hexaString == "7103AF11C8")
+                        else if (reply.hexaString == "7103AF11C8")
                         {
                             StringBuilder output = new StringBuilder();
                             output.AppendLine(VdsString.GetVdsString((int)RES.switchBatteryFail));
@@ -497,7 +497,7 @@ namespace VDS.Shortcut
                             resultMess = output.ToString();
                             return false;
                         }
-                        else if (res.hexaString == "7103AF11D8")
+                        else if (reply.hexaString == "7103AF11D8")
                         {
                             StringBuilder output = new StringBuilder();
                             output.AppendLine(VdsString.GetVdsString((int)RES.switchBatteryFail));
@@ -505,7 +505,7 @@ namespace VDS.Shortcut
                             resultMess = output.ToString();
                             return false;
                         }
-                        else if (res.hexaString == "7103AF11E0")
+                        else if (reply.hexaString == "7103AF11E0")
                         {
                             StringBuilder output = new StringBuilder();
                             output.AppendLine(VdsString.GetVdsString((int)RES.switchBatteryFail));
@@ -513,7 +513,7 @@ namespace VDS.Shortcut
                             resultMess = output.ToString();
                             return false;
                         }
-                        else if (res.hexaString == "7103AF11E8")
+                        else if (reply.hexaString == "7103AF11E8")
                         {
                             StringBuilder output = new StringBuilder();
                             output.AppendLine(VdsString.GetVdsString((int)RES.switchBatteryFail));
@@ -568,14 +568,14 @@ namespace VDS.Shortcut
                 StringBuilder output = new StringBuilder();
                 output.AppendLine(VdsString.GetVdsString((int)RES.btn_ReadSubRomData));
 
-                GALBERAResult statue = VDSCore.MiddleWare.SAICECUBeginTransaction(family.Name, family.ActionEcu.Name);
-                string errInf = MiddleWareHelper.CommonCheckResult(statue, family.ActionEcu.Name);
-                if (errInf != null)
+                GALBERAResult beginResult = VDSCore.MiddleWare.SAICECUBeginTransaction(family.Name, family.ActionEcu.Name);
+                string checkMessage = MiddleWareHelper.CommonCheckResult(beginResult, family.ActionEcu.Name);
+                if (checkMessage != null)
                 {
-                    display = errInf;
+                    display = checkMessage;
                     return false;
                 }
-                else if (statue.galberaResult != 0)
+                else if (beginResult.galberaResult != 0)
                 {
                     output.AppendLine(VdsString.GetVdsString((int)RES.ecuBusy));
                     display = output.ToString();
@@ -604,8 +604,8 @@ namespace VDS.Shortcut
                     return false;
                 }
 
-                GALBERAHexaResult res1 = VDSCore.MiddleWare.GALBERAHexa(family.Name, family.ActionEcu.Name, "3101CF0501", false);
-                if (res1.hexaString == "" || res1.galberaResult != 0)
+                GALBERAHexaResult startReply = VDSCore.MiddleWare.GALBERAHexa(family.Name, family.ActionEcu.Name, "3101CF0501", false);
+                if (startReply.hexaString == "" || startReply.galberaResult != 0)
                 {
                     output.AppendLine(VdsString.GetVdsString((int)RES.ecuBusy));
                     display = output.ToString();
@@ -614,34 +614,34 @@ namespace VDS.Shortcut
                 // The read is started with routine control start (0x31 01), and the result is then
                 // requested with 0x31 03. Success requires the exact reply "7103CF054042"; status
                 // 41 means the read is still in progress.
-                if (res1.hexaString == "7101CF05")
+                if (startReply.hexaString == "7101CF05")
                 {
-                    GALBERAHexaResult res2 = VDSCore.MiddleWare.GALBERAHexa(family.Name, family.ActionEcu.Name, "3103CF05", false);
-                    if (res2.hexaString == "" || res2.galberaResult != 0)
+                    GALBERAHexaResult resultReply = VDSCore.MiddleWare.GALBERAHexa(family.Name, family.ActionEcu.Name, "3103CF05", false);
+                    if (resultReply.hexaString == "" || resultReply.galberaResult != 0)
                     {
                         output.AppendLine(VdsString.GetVdsString((int)RES.ecuBusy));
                         display = output.ToString();
                         return false;
                     }
-                    if (res2.hexaString == "7103CF054042")
+                    if (resultReply.hexaString == "7103CF054042")
                     {
                         display = VdsString.GetVdsString((int)RES.tcuSubROMDataReadSuccess);
                         return true;
                     }
-                    else if (res2.hexaString.StartsWith("7F"))
+                    else if (resultReply.hexaString.StartsWith("7F"))
                     {
-                        output.AppendLine(MiddleWareHelper.getSevenFErrorInfo(res2.hexaString));
+                        output.AppendLine(MiddleWareHelper.getSevenFErrorInfo(resultReply.hexaString));
                         display = output.ToString();
                         return false;
                     }
-                    else if (res2.hexaString == "7103CF054041")
+                    else if (resultReply.hexaString == "7103CF054041")
                     {
                         output.AppendLine(VdsString.GetVdsString((int)RES.btn_ReadSubRomData));
                         output.AppendLine(VdsString.GetVdsString((int)RES.tcuSubRomDatInRead));
                         display = output.ToString();
                         return false;
                     }
-                    else if (res2.hexaString.StartsWith("7103CF0541") && res2.hexaString.Length >= 12)
+                    else if (resultReply.hexaString.StartsWith("7103CF0541") && resultReply.hexaString.Length >= 12)
                     {
                         output.AppendLine(VdsString.GetVdsString((int)RES.btn_ReadSubRomData));
                         output.AppendLine(VdsString.GetVdsString((int)RES.tcuSubRomDatInRead));
@@ -656,15 +656,15 @@ namespace VDS.Shortcut
                         return false;
                     }
                 }
-                else if (res1.hexaString.StartsWith("7F") && !res1.hexaString.StartsWith("7F3122"))
+                else if (startReply.hexaString.StartsWith("7F") && !startReply.hexaString.StartsWith("7F3122"))
                 {
-                    output.AppendLine(MiddleWareHelper.getSevenFErrorInfo(res1.hexaString));
+                    output.AppendLine(MiddleWareHelper.getSevenFErrorInfo(startReply.hexaString));
                     display = output.ToString();
                     return false;
                 }
-                else if (res1.hexaString.StartsWith("7F3122") && res1.hexaString.Length >= 8)
+                else if (startReply.hexaString.StartsWith("7F3122") && startReply.hexaString.Length >= 8)
                 {
-                    output.AppendLine(GetSpecificErrorDescription(res1.hexaString));
+                    output.AppendLine(GetSpecificErrorDescription(startReply.hexaString));
                     display = output.ToString();
                     return false;
                 }
@@ -699,8 +699,8 @@ namespace VDS.Shortcut
 
             try
             {
-                GALBERAResult statue = VDSCore.MiddleWare.SAICECUBeginTransaction(family.Name, family.ActionEcu.Name);
-                if (statue.galberaResult != 0)
+                GALBERAResult beginResult = VDSCore.MiddleWare.SAICECUBeginTransaction(family.Name, family.ActionEcu.Name);
+                if (beginResult.galberaResult != 0)
                 {
                     resultMess = VdsString.GetVdsString((int)RES.ecuBusy);
                     return false;
@@ -727,53 +727,53 @@ namespace VDS.Shortcut
 
                 
                 //获取准备情况
-                GALBERAHexaResult res = VDSCore.MiddleWare.GALBERAHexa(family.Name, family.ActionEcu.Name, "14FFFFFF");
-                if (res.galberaResult != 0 || res.hexaString == "")
+                GALBERAHexaResult reply = VDSCore.MiddleWare.GALBERAHexa(family.Name, family.ActionEcu.Name, "14FFFFFF");
+                if (reply.galberaResult != 0 || reply.hexaString == "")
                 {
                     resultMess = VdsString.GetVdsString((int)RES.HereIsAnError1);
                     return false;
                 }
-                if (res.hexaString.StartsWith("7F"))
+                if (reply.hexaString.StartsWith("7F"))
                 {
-                    resultMess = MiddleWareHelper.getSevenFErrorInfo(res.hexaString);
+                    resultMess = MiddleWareHelper.getSevenFErrorInfo(reply.hexaString);
                     return false;
                 }
 
                 // 0x54 is the positive reply to clear diagnostic information (0x14). Learning
                 // starts only after all trouble codes have been cleared with group FFFFFF.
-                if (res.hexaString.StartsWith("54"))
+                if (reply.hexaString.StartsWith("54"))
                 {
                     //学习启动
-                    res = VDSCore.MiddleWare.GALBERAHexa(family.Name, family.ActionEcu.Name, "3101E20301");
-                    if (res.galberaResult != 0 || res.hexaString == "")
+                    reply = VDSCore.MiddleWare.GALBERAHexa(family.Name, family.ActionEcu.Name, "3101E20301");
+                    if (reply.galberaResult != 0 || reply.hexaString == "")
                     {
                         resultMess = VdsString.GetVdsString((int)RES.HereIsAnError2);
                         return false;
                     }
-                    if (res.hexaString.StartsWith("7F"))
+                    if (reply.hexaString.StartsWith("7F"))
                     {
-                        resultMess = MiddleWareHelper.getSevenFErrorInfo(res.hexaString);
+                        resultMess = MiddleWareHelper.getSevenFErrorInfo(reply.hexaString);
                         return false;
                     }
-                    if (res.hexaString == "7101E203")//学习ing...
+                    if (reply.hexaString == "7101E203")//学习ing...
                     {
                         //获取准备情况
                         System.Threading.Thread.Sleep(10000);
-                        res = VDSCore.MiddleWare.GALBERAHexa(family.Name, family.ActionEcu.Name, "3103E203");
-                        if (res.galberaResult != 0 || res.hexaString == "")
+                        reply = VDSCore.MiddleWare.GALBERAHexa(family.Name, family.ActionEcu.Name, "3103E203");
+                        if (reply.galberaResult != 0 || reply.hexaString == "")
                         {
                             resultMess = VdsString.GetVdsString((int)RES.HereIsAnError2);
                             return false;
                         }
-                        if (res.hexaString.StartsWith("7F"))
+                        if (reply.hexaString.StartsWith("7F"))
                         {
-                            resultMess = MiddleWareHelper.getSevenFErrorInfo(res.hexaString);
+                            resultMess = MiddleWareHelper.getSevenFErrorInfo(reply.hexaString);
                             return false;
                         }
-                        if (res.hexaString.StartsWith("7103E203"))
+                        if (reply.hexaString.StartsWith("7103E203"))
                         {
                             //判断返回是否正常
-                            string checkValue = res.hexaString.Substring(8, 2);
+                            string checkValue = reply.hexaString.Substring(8, 2);
                             switch (checkValue)
                             {
                                 case "00":
@@ -835,9 +835,9 @@ namespace VDS.Shortcut
                 resultMess = output.ToString();
                 return false;
             }
-            catch (NegativeResponseException exc)
+            catch (NegativeResponseException ex)
             {
-                resultMess = exc.Message;
+                resultMess = ex.Message;
                 return false;
             }
             finally
@@ -862,23 +862,23 @@ namespace VDS.Shortcut
             }
             try
             {
-                GALBERAResult statue = VDSCore.MiddleWare.SAICECUBeginTransaction(family.Name, family.ActionEcu.Name);
-                if (statue.galberaResult != 0)
+                GALBERAResult beginResult = VDSCore.MiddleWare.SAICECUBeginTransaction(family.Name, family.ActionEcu.Name);
+                if (beginResult.galberaResult != 0)
                 {
                     resultMess = VdsString.GetVdsString((int)RES.ecuBusy); return false;
                 }
                 // The unit is moved into the extended diagnostic session (0x10 03) before security
                 // access. Only a reply starting with "5003" lets the routine continue.
-                GALBERAHexaResult resBroad = VDSCore.MiddleWare.GALBERAHexa(family.Name, family.ActionEcu.Name, "1003");
-                if (resBroad.galberaResult != 0)
+                GALBERAHexaResult sessionReply = VDSCore.MiddleWare.GALBERAHexa(family.Name, family.ActionEcu.Name, "1003");
+                if (sessionReply.galberaResult != 0)
                 {
                     resultMess = VdsString.GetVdsString((int)RES.ecuBusy); return false;
                 }
-                if (!resBroad.hexaString.StartsWith("5003"))
+                if (!sessionReply.hexaString.StartsWith("5003"))
                 {
-                    if (resBroad.hexaString.StartsWith("7F"))
+                    if (sessionReply.hexaString.StartsWith("7F"))
                     {
-                        resultMess = MiddleWareHelper.getSevenFErrorInfo(resBroad.hexaString);
+                        resultMess = MiddleWareHelper.getSevenFErrorInfo(sessionReply.hexaString);
                         return false;
                     }
                     resultMess = VdsString.GetVdsString((int)RES.ecuBusy); return false;
@@ -908,22 +908,22 @@ namespace VDS.Shortcut
                 }
 
                 // 0x22 reads data identifier B04A, and the positive reply starts with "62B04A".
-                GALBERAHexaResult res = VDSCore.MiddleWare.GALBERAHexa(family.Name, family.ActionEcu.Name, "22B04A");
-                if (res.galberaResult != 0 || res.hexaString == "")
+                GALBERAHexaResult reply = VDSCore.MiddleWare.GALBERAHexa(family.Name, family.ActionEcu.Name, "22B04A");
+                if (reply.galberaResult != 0 || reply.hexaString == "")
                 {
                     resultMess = VdsString.GetVdsString((int)RES.HereIsAnError2); return false;
                 }
-                if (res.hexaString.StartsWith("7F"))
+                if (reply.hexaString.StartsWith("7F"))
                 {
-                    resultMess = MiddleWareHelper.getSevenFErrorInfo(res.hexaString);
+                    resultMess = MiddleWareHelper.getSevenFErrorInfo(reply.hexaString);
                     return false;
                 }
-                if (res.hexaString.StartsWith("62B04A"))
+                if (reply.hexaString.StartsWith("62B04A"))
                 {
                     // This compares the single byte that follows "62B04A" with oldAngle as two hex
                     // characters, and the comparison is case-sensitive. A mismatch returns the
                     // literal "reLearn" rather than a localized text, so callers can branch on it.
-                    if (res.hexaString.Substring(6, 2) == oldAngle)
+                    if (reply.hexaString.Substring(6, 2) == oldAngle)
                     {
                         resultMess = VdsString.GetVdsString((int)RES.nextStepToCheck);
                         return true;
@@ -935,9 +935,9 @@ namespace VDS.Shortcut
                 resultMess = VdsString.GetVdsString((int)RES.HereIsAnError2);
                 return false;
             }
-            catch (NegativeResponseException exc)
+            catch (NegativeResponseException ex)
             {
-                resultMess = exc.Message;
+                resultMess = ex.Message;
                 return false;
             }
             finally

@@ -51,18 +51,18 @@ namespace VDS.Shortcut
             {
 
 
-                GALBERAResult resultec = VDSCore.MiddleWare.SAICECUBeginTransaction(tcu.Name, tcu.ActionEcu.Name);//启动ECU诊断
-                string result = MiddleWareHelper.CommonCheckResult(resultec, tcu.ActionEcu.Name);
-                if (result != null)
+                GALBERAResult beginResult = VDSCore.MiddleWare.SAICECUBeginTransaction(tcu.Name, tcu.ActionEcu.Name);//启动ECU诊断
+                string checkMessage = MiddleWareHelper.CommonCheckResult(beginResult, tcu.ActionEcu.Name);
+                if (checkMessage != null)
                 {
-                    resultMsg = result;
+                    resultMsg = checkMessage;
                     return false;
                 }
 
 
                 // CommonCheckResult returning null does not guarantee success, so the raw result
                 // code is checked again.
-                if (resultec.galberaResult != 0)
+                if (beginResult.galberaResult != 0)
                 {
                     resultMsg = VdsString.GetVdsString(VdsStringCode._711);
                     return false;
@@ -75,9 +75,9 @@ namespace VDS.Shortcut
                     AlgorithmID = 44;
                 // Security access uses the UDS 27 01 and 27 02 seed and key pair with a 4-byte
                 // seed. The routine requests below are sent only after the ECU accepts the key.
-                SecurityProperty mainferSP = new SecurityProperty { Name = "MaintainSP", Logic = true, SeedLength = 4, SendKey = "2702", ReqSeed = "2701", AlgorithmNum = AlgorithmID };
-                tcu.ActionEcu.SetSecurityProperty(mainferSP);
-                if (!tcu.ActionEcu.SetSeedKey(mainferSP))
+                SecurityProperty securityProperty = new SecurityProperty { Name = "MaintainSP", Logic = true, SeedLength = 4, SendKey = "2702", ReqSeed = "2701", AlgorithmNum = AlgorithmID };
+                tcu.ActionEcu.SetSecurityProperty(securityProperty);
+                if (!tcu.ActionEcu.SetSeedKey(securityProperty))
                 {
                     //请求种子密钥失败
                     resultMsg = VdsString.GetVdsString(VdsStringCode._1946);
@@ -95,20 +95,20 @@ namespace VDS.Shortcut
                 // go straight to the routine start.
                 if (order == "02" && VDSCenter.Vehicle.InternalModel != "IP21MCE" && VDSCenter.Vehicle.InternalModel != "IP2XMY13") //文件模型变更：M385换挡执行器诊断-IP23危险驾驶检测IP19中回P档时IP23不符合预期
                 {
-                    string sendStr1 = "22E40D";
-                    GALBERAHexaResult sendRes1 = VDSCore.MiddleWare.GALBERAHexa(tcu.Name, tcu.ActionEcu.Name, sendStr1, false);
-                    if ((sendRes1.galberaResult == 0 || sendRes1.hexaString != ""))
+                    string readRequest = "22E40D";
+                    GALBERAHexaResult readReply = VDSCore.MiddleWare.GALBERAHexa(tcu.Name, tcu.ActionEcu.Name, readRequest, false);
+                    if ((readReply.galberaResult == 0 || readReply.hexaString != ""))
                     {
                         // A reply shorter than 8 hex characters, or one that does not echo the
                         // read of E40D, falls to the else branch. It is reported as both
                         // actuator-match failures together.
-                        if (sendRes1.hexaString.StartsWith("62E40D") && sendRes1.hexaString.Length >= 8)
+                        if (readReply.hexaString.StartsWith("62E40D") && readReply.hexaString.Length >= 8)
                         {
                             // The byte after the 62E40D echo is compared as a number. For example,
                             // "62E40D5B" gives 0x5B = 91, which is above 0x5A = 90 and passes.
                             // "62E40D5A" gives exactly 90 and is rejected, so the boundary value
                             // counts as a failure.
-                            if (VDSCenter.HexStr2Dec(sendRes1.hexaString.Substring(6, 2)) <= VDSCenter.HexStr2Dec("5A"))
+                            if (VDSCenter.HexStr2Dec(readReply.hexaString.Substring(6, 2)) <= VDSCenter.HexStr2Dec("5A"))
                             {
                                 //车辆电子执行器匹配异常
                                 resultMsg = VdsString.GetVdsString(VdsStringCode._2153);
@@ -125,7 +125,7 @@ namespace VDS.Shortcut
                     // This second test catches a transport failure with an empty reply, which the
                     // block above lets through when galberaResult is non-zero and the string is
                     // empty.
-                    if (sendRes1.galberaResult != 0 || sendRes1.hexaString == "")
+                    if (readReply.galberaResult != 0 || readReply.hexaString == "")
                     {
                         resultMsg = VdsString.GetVdsString(VdsStringCode._1545) + "," + VdsString.GetVdsString(VdsStringCode._2152);
                         return false;
@@ -134,8 +134,8 @@ namespace VDS.Shortcut
                 // The routine request is 31 01 CF02 followed by the order byte. For example, order
                 // "03" sends "3101CF0203". The order string is inserted verbatim, so it must be a
                 // two-character hex byte.
-                string sendStr = string.Format("3101CF02{0}", order);
-                GALBERAHexaResult hexResult = VDSCore.MiddleWare.GALBERAHexa(tcu.Name, tcu.ActionEcu.Name, sendStr, false);
+                string startRequest = string.Format("3101CF02{0}", order);
+                GALBERAHexaResult hexResult = VDSCore.MiddleWare.GALBERAHexa(tcu.Name, tcu.ActionEcu.Name, startRequest, false);
                 // A 7F3122 reply is checked before the common result check so that the
                 // routine-specific code in byte 4 is shown instead of a generic negative-response
                 // text. The clutch pressure point routine (order "03") uses its own table, which
@@ -156,10 +156,10 @@ namespace VDS.Shortcut
                         return false;
                     }
                 }
-                result = MiddleWareHelper.CommonCheckHexaResult(hexResult, tcu.ActionEcu.Name);
-                if (result != null)
+                checkMessage = MiddleWareHelper.CommonCheckHexaResult(hexResult, tcu.ActionEcu.Name);
+                if (checkMessage != null)
                 {
-                    resultMsg = result;
+                    resultMsg = checkMessage;
                     return false;
                 }
                 if (hexResult.galberaResult != 0 || hexResult.hexaString == "")
@@ -190,50 +190,50 @@ namespace VDS.Shortcut
                     // Results are requested with 31 03 on the same routine identifier inside the
                     // same transaction and security level. Ending the transaction first would lose
                     // the unlocked state.
-                    GALBERAHexaResult hexaRes = VDSCore.MiddleWare.GALBERAHexa(tcu.Name, tcu.ActionEcu.Name, "3103CF02", false);
+                    GALBERAHexaResult resultReply = VDSCore.MiddleWare.GALBERAHexa(tcu.Name, tcu.ActionEcu.Name, "3103CF02", false);
 
                     // Unlike the start request, this result check requires both a zero transport
                     // result and a non-empty reply before it looks for 7F3122.
-                    if ((hexaRes.galberaResult == 0 && hexaRes.hexaString != "") && hexaRes.hexaString.StartsWith("7F3122"))
+                    if ((resultReply.galberaResult == 0 && resultReply.hexaString != "") && resultReply.hexaString.StartsWith("7F3122"))
                     {
                         if ("03".CompareTo(order) == 0)
                         {
-                            resultMsg = GetClutchPressurePointSpecificErrorDescription(hexaRes, tcu.Name, tcu.ActionEcu.Name);
+                            resultMsg = GetClutchPressurePointSpecificErrorDescription(resultReply, tcu.Name, tcu.ActionEcu.Name);
 
                         }
                         else
                         {
-                            resultMsg = GetSpecificErrorDescription(hexaRes.hexaString);
+                            resultMsg = GetSpecificErrorDescription(resultReply.hexaString);
                         }
                         return false;
                     }
-                    result = MiddleWareHelper.CommonCheckHexaResult(hexaRes, tcu.ActionEcu.Name);
-                    if (result != null)
+                    checkMessage = MiddleWareHelper.CommonCheckHexaResult(resultReply, tcu.ActionEcu.Name);
+                    if (checkMessage != null)
                     {
-                        resultMsg = result;
+                        resultMsg = checkMessage;
                         return false;
                     }
-                    if (hexaRes.galberaResult != 0 || hexaRes.hexaString == "")
+                    if (resultReply.galberaResult != 0 || resultReply.hexaString == "")
                     {
                         resultMsg = VdsString.GetVdsString(VdsStringCode._711);
                         return false;
                     }
-                    if (hexaRes.hexaString.StartsWith("7F"))
+                    if (resultReply.hexaString.StartsWith("7F"))
                     {
                         if ("03".CompareTo(order) == 0)
                         {
-                            resultMsg = GetClutchPressurePointSpecificErrorDescription(hexaRes, tcu.Name, tcu.ActionEcu.Name);
+                            resultMsg = GetClutchPressurePointSpecificErrorDescription(resultReply, tcu.Name, tcu.ActionEcu.Name);
                         }
                         else
                         {
-                            resultMsg = MiddleWareHelper.getSevenFErrorInfo(hexaRes.hexaString);
+                            resultMsg = MiddleWareHelper.getSevenFErrorInfo(resultReply.hexaString);
                         }
                         return false;
                     }
                     // The result reply is matched as a whole string. "7103CF021012" is success and
                     // "7103CF021011" is failure, and any trailing bytes make it fall into the
                     // unknown-result branch.
-                    if (hexaRes.hexaString == "7103CF021012")
+                    if (resultReply.hexaString == "7103CF021012")
                     {
                         if (order == "01")
                             resultMsg = VdsString.GetVdsString(VdsStringCode._1686);
@@ -244,7 +244,7 @@ namespace VDS.Shortcut
                         return true;
 
                     }
-                    else if (hexaRes.hexaString == "7103CF021011")
+                    else if (resultReply.hexaString == "7103CF021011")
                     {
                         if (order == "01")
                             resultMsg = VdsString.GetVdsString(VdsStringCode._2155);
@@ -488,10 +488,10 @@ namespace VDS.Shortcut
             离合器压力点基准点设定请求码99： 变速箱输入轴转速传感器诊断 -> 变速箱输出轴自更新失败,请检查变速箱输出轴转速传感器
             离合器压力点基准点设定请求码9A： 输出轴传感器统计数据不满足单片机软件更新条件,请检查变速箱输出轴转速传感器
             */
-            string hexRes = sendRes.hexaString;
-            if (string.IsNullOrEmpty(hexRes) || hexRes.Length < 8)
+            string replyHex = sendRes.hexaString;
+            if (string.IsNullOrEmpty(replyHex) || replyHex.Length < 8)
                 return MiddleWareHelper.CommonCheckHexaResult(sendRes, strECUName);
-            string code = hexRes.Substring(6, 2);
+            string code = replyHex.Substring(6, 2);
             switch (code)
             {
                 case "A5":
@@ -592,15 +592,15 @@ namespace VDS.Shortcut
             #endregion
             try
             {
-                GALBERAResult resultec = VDSCore.MiddleWare.SAICECUBeginTransaction(tcu.Name, tcu.ActionEcu.Name);
-                string result = MiddleWareHelper.CommonCheckResult(resultec, tcu.ActionEcu.Name);
-                if (result != null)
+                GALBERAResult beginResult = VDSCore.MiddleWare.SAICECUBeginTransaction(tcu.Name, tcu.ActionEcu.Name);
+                string checkMessage = MiddleWareHelper.CommonCheckResult(beginResult, tcu.ActionEcu.Name);
+                if (checkMessage != null)
                 {
-                    resultMess = result;
+                    resultMess = checkMessage;
                     return false;
                 }
 
-                if (resultec.galberaResult != 0)
+                if (beginResult.galberaResult != 0)
                 {
                     resultMess = VdsString.GetVdsString(VdsStringCode._711);
                     return false;
@@ -609,9 +609,9 @@ namespace VDS.Shortcut
                 int AlgorithmID = 22;
                 if (VDSCenter.Vehicle.InternalModel == "IP21MCE" || VDSCenter.Vehicle.InternalModel == "IP2XMY13")
                     AlgorithmID = 44;
-                SecurityProperty mainferSP = new SecurityProperty { Name = "MaintainSP", Logic = true, SeedLength = 4, SendKey = "2702", ReqSeed = "2701", AlgorithmNum = AlgorithmID };
-                tcu.ActionEcu.SetSecurityProperty(mainferSP);
-                if (!tcu.ActionEcu.SetSeedKey(mainferSP))
+                SecurityProperty securityProperty = new SecurityProperty { Name = "MaintainSP", Logic = true, SeedLength = 4, SendKey = "2702", ReqSeed = "2701", AlgorithmNum = AlgorithmID };
+                tcu.ActionEcu.SetSecurityProperty(securityProperty);
+                if (!tcu.ActionEcu.SetSeedKey(securityProperty))
                 {
                     //请求种子密钥失败
                     resultMess = VdsString.GetVdsString(VdsStringCode._1946);
@@ -619,8 +619,8 @@ namespace VDS.Shortcut
                 }
                 #region 控制辅助继电器
 
-                string sendStr = "3101CF03";
-                GALBERAHexaResult hexResult = VDSCore.MiddleWare.GALBERAHexa(tcu.Name, tcu.ActionEcu.Name, sendStr, false);
+                string startRequest = "3101CF03";
+                GALBERAHexaResult hexResult = VDSCore.MiddleWare.GALBERAHexa(tcu.Name, tcu.ActionEcu.Name, startRequest, false);
                 if ((hexResult.galberaResult == 0 || hexResult.hexaString != ""))
                 {
                     if (hexResult.hexaString.StartsWith("7F3122"))
@@ -629,10 +629,10 @@ namespace VDS.Shortcut
                         return false;
                     }
                 }
-                result = MiddleWareHelper.CommonCheckHexaResult(hexResult, tcu.ActionEcu.Name);
-                if (result != null)
+                checkMessage = MiddleWareHelper.CommonCheckHexaResult(hexResult, tcu.ActionEcu.Name);
+                if (checkMessage != null)
                 {
-                    resultMess = result;
+                    resultMess = checkMessage;
                     return false;
                 }
                 if (hexResult.galberaResult != 0 || hexResult.hexaString == "")
@@ -648,42 +648,42 @@ namespace VDS.Shortcut
                 if (hexResult.hexaString == "7101CF03")
                 {
                     // 获取结果
-                    GALBERAHexaResult hexaRes = VDSCore.MiddleWare.GALBERAHexa(tcu.Name, tcu.ActionEcu.Name, "3103CF03", false);
+                    GALBERAHexaResult resultReply = VDSCore.MiddleWare.GALBERAHexa(tcu.Name, tcu.ActionEcu.Name, "3103CF03", false);
                     // The null and length guards here come before StartsWith and Substring. A
                     // 7F3122 reply shorter than 8 characters is not treated as routine-specific
                     // and goes on to the generic checks.
-                    if ((hexaRes.hexaString != null && hexaRes.galberaResult == 0 && hexaRes.hexaString.StartsWith("7F3122")) && hexaRes.hexaString.Length >= 8)
+                    if ((resultReply.hexaString != null && resultReply.galberaResult == 0 && resultReply.hexaString.StartsWith("7F3122")) && resultReply.hexaString.Length >= 8)
                     {
-                        resultMess = GetSpecificErrorDescription1(hexaRes.hexaString);
+                        resultMess = GetSpecificErrorDescription1(resultReply.hexaString);
                         return false;
                     }
                     // The result reply goes through CommonCheckHexaResultNew, while the start
                     // reply uses CommonCheckHexaResult, so the two steps may classify the same
                     // reply differently.
-                    result = MiddleWareHelper.CommonCheckHexaResultNew(hexaRes, tcu.ActionEcu.Name);
-                    if (result != null)
+                    checkMessage = MiddleWareHelper.CommonCheckHexaResultNew(resultReply, tcu.ActionEcu.Name);
+                    if (checkMessage != null)
                     {
-                        resultMess = result;
+                        resultMess = checkMessage;
                         return false;
                     }
-                    if (hexaRes.galberaResult != 0 || hexaRes.hexaString == "")
+                    if (resultReply.galberaResult != 0 || resultReply.hexaString == "")
                     {
                         resultMess = VdsString.GetVdsString(VdsStringCode._711);
                         return false;
                     }
-                    if (hexaRes.hexaString.StartsWith("7F"))
+                    if (resultReply.hexaString.StartsWith("7F"))
                     {
-                        resultMess = MiddleWareHelper.getSevenFErrorInfo(hexaRes.hexaString);
+                        resultMess = MiddleWareHelper.getSevenFErrorInfo(resultReply.hexaString);
                         return false;
                     }
                     // These are prefix matches, not exact matches as in TCUTest, so extra trailing
                     // bytes after the status still count as success or failure.
-                    if (hexaRes.hexaString.StartsWith("7103CF032022"))
+                    if (resultReply.hexaString.StartsWith("7103CF032022"))
                     {
                         resultMess = VdsString.GetVdsString(VdsStringCode._854);
                         return true;
                     }
-                    else if (hexaRes.hexaString.StartsWith("7103CF032021"))
+                    else if (resultReply.hexaString.StartsWith("7103CF032021"))
                     {
                         StringBuilder builder = new StringBuilder();
                         builder.AppendLine(VdsString.GetVdsString(VdsStringCode._2160));
@@ -899,8 +899,8 @@ namespace VDS.Shortcut
             {
                 // This call passes two extra flags and skips CommonCheckResult, so only the raw
                 // result code decides whether to go on.
-                GALBERAResult resultec = VDSCore.MiddleWare.SAICECUBeginTransaction(epb.Name, epb.ActionEcu.Name, true, false);
-                if (resultec.galberaResult != 0)
+                GALBERAResult beginResult = VDSCore.MiddleWare.SAICECUBeginTransaction(epb.Name, epb.ActionEcu.Name, true, false);
+                if (beginResult.galberaResult != 0)
                 {
                     resultMess = VdsString.GetVdsString(VdsStringCode._711);
                     return false;
@@ -910,9 +910,9 @@ namespace VDS.Shortcut
                 // For EPB, the two listed models use algorithm 50, and everything else uses 22.
                 if (VDSCenter.Vehicle.InternalModel == "IP21MCE" || VDSCenter.Vehicle.InternalModel == "IP2XMY13")
                     AlgorithmID = 50;
-                SecurityProperty mainferSP = new SecurityProperty { Name = "MaintainSP", Logic = true, SeedLength = 4, SendKey = "2702", ReqSeed = "2701", AlgorithmNum = AlgorithmID };
-                epb.ActionEcu.SetSecurityProperty(mainferSP);
-                if (!epb.ActionEcu.SetSeedKey(mainferSP))
+                SecurityProperty securityProperty = new SecurityProperty { Name = "MaintainSP", Logic = true, SeedLength = 4, SendKey = "2702", ReqSeed = "2701", AlgorithmNum = AlgorithmID };
+                epb.ActionEcu.SetSecurityProperty(securityProperty);
+                if (!epb.ActionEcu.SetSeedKey(securityProperty))
                 {
                     //请求种子密钥失败
                     resultMess = VdsString.GetVdsString(VdsStringCode._1946);
@@ -1002,15 +1002,15 @@ namespace VDS.Shortcut
             try
             {
 
-                GALBERAResult resultec = VDSCore.MiddleWare.SAICECUBeginTransaction(epb.Name, epb.ActionEcu.Name);
-                string result = MiddleWareHelper.CommonCheckResult(resultec, epb.ActionEcu.Name);
+                GALBERAResult beginResult = VDSCore.MiddleWare.SAICECUBeginTransaction(epb.Name, epb.ActionEcu.Name);
+                string result = MiddleWareHelper.CommonCheckResult(beginResult, epb.ActionEcu.Name);
                 if (result != null)
                 {
                     resultMess = result;
                     return false;
                 }
 
-                if (resultec.galberaResult != 0)
+                if (beginResult.galberaResult != 0)
                 {
                     resultMess = VdsString.GetVdsString(VdsStringCode._711);
                     return false;
@@ -1021,9 +1021,9 @@ namespace VDS.Shortcut
                 // models use 22.
                 if (VDSCenter.Vehicle.InternalModel == "IP21MCE" || VDSCenter.Vehicle.InternalModel == "IP2XMY13")
                     AlgorithmID = 77;
-                SecurityProperty mainferSP = new SecurityProperty { Name = "MaintainSP", Logic = true, SeedLength = 4, SendKey = "2702", ReqSeed = "2701", AlgorithmNum = AlgorithmID };
-                epb.ActionEcu.SetSecurityProperty(mainferSP);
-                if (!epb.ActionEcu.SetSeedKey(mainferSP))
+                SecurityProperty securityProperty = new SecurityProperty { Name = "MaintainSP", Logic = true, SeedLength = 4, SendKey = "2702", ReqSeed = "2701", AlgorithmNum = AlgorithmID };
+                epb.ActionEcu.SetSecurityProperty(securityProperty);
+                if (!epb.ActionEcu.SetSeedKey(securityProperty))
                 {
                     //请求种子密钥失败
                     resultMess = VdsString.GetVdsString(VdsStringCode._1946);
@@ -1043,17 +1043,17 @@ namespace VDS.Shortcut
                 if (hexResult.hexaString == "7101AF0101")
                 {
                     int polls = 0;
-                    GALBERAHexaResult hexaRes = null;
+                    GALBERAHexaResult resultReply = null;
                     // The result is polled with 31 03 for as long as the ECU answers "7103AF0101",
                     // which is still running. There is no delay between requests, so the limit is
                     // counted in requests, not time. The 5001st request that still gets a running
                     // reply ends with the timeout message.
                     do
                     {
-                        hexaRes = VDSCore.MiddleWare.GALBERAHexa(epb.Name, epb.ActionEcu.Name, "3103AF01", false);
+                        resultReply = VDSCore.MiddleWare.GALBERAHexa(epb.Name, epb.ActionEcu.Name, "3103AF01", false);
                         // Each poll reply goes through the common check. A communication error
                         // during polling stops the test at once.
-                        result = MiddleWareHelper.CommonCheckHexaResult(hexaRes, epb.ActionEcu.Name);
+                        result = MiddleWareHelper.CommonCheckHexaResult(resultReply, epb.ActionEcu.Name);
                         if (result != null)
                         {
                             resultMess = result;
@@ -1067,10 +1067,10 @@ namespace VDS.Shortcut
                             return false;
                         }
 
-                    } while ((hexaRes.hexaString == "7103AF0101"));
+                    } while ((resultReply.hexaString == "7103AF0101"));
                     // After polling, only "7103AF0100" counts as success. Any other final reply is
                     // reported as a test failure.
-                    if (hexaRes.hexaString == "7103AF0100")
+                    if (resultReply.hexaString == "7103AF0100")
                     {
                         resultMess = VdsString.GetVdsString(VdsStringCode._854);
                         return true;
