@@ -222,7 +222,7 @@ namespace VDS.Shortcut
                             // including a negative one, ends in the generic start-failed message.
                             if (responseHexData.hexaString == "7101F007FF01")
                             {
-                                int numErrorBaseLine = 0;
+                                int pollCount = 0;
                                 GALBERAHexaResult calResult = null;
                                 // The poll sends 0x31 0x03 (request routine results) with no
                                 // delay, up to 5000 times. Reaching the limit gives its own
@@ -238,8 +238,8 @@ namespace VDS.Shortcut
                                         resultMess = MiddleWareError;
                                         return false;
                                     }
-                                    numErrorBaseLine++;
-                                    if (numErrorBaseLine > 5000)
+                                    pollCount++;
+                                    if (pollCount > 5000)
                                     {
                                         resultMess = VdsString.GetVdsString(1975);
                                         return false;
@@ -256,18 +256,18 @@ namespace VDS.Shortcut
                                 }
                                 else if (calResult.hexaString == "7103F00702")
                                 {
-                                    StringBuilder stringBuilder1 = new StringBuilder();
-                                    stringBuilder1.AppendLine(VdsString.GetVdsString(1530));
-                                    stringBuilder1.AppendLine(VdsString.GetVdsString(1534));
-                                    resultMess = stringBuilder1.ToString();
+                                    StringBuilder stringBuilder = new StringBuilder();
+                                    stringBuilder.AppendLine(VdsString.GetVdsString(1530));
+                                    stringBuilder.AppendLine(VdsString.GetVdsString(1534));
+                                    resultMess = stringBuilder.ToString();
                                     result = false;
                                 }
                                 else
                                 {
-                                    StringBuilder stringBuilder2 = new StringBuilder();
-                                    stringBuilder2.AppendLine(VdsString.GetVdsString(1533));
-                                    stringBuilder2.AppendLine(VdsString.GetVdsString(1458));
-                                    resultMess = stringBuilder2.ToString();
+                                    StringBuilder stringBuilder = new StringBuilder();
+                                    stringBuilder.AppendLine(VdsString.GetVdsString(1533));
+                                    stringBuilder.AppendLine(VdsString.GetVdsString(1458));
+                                    resultMess = stringBuilder.ToString();
                                     result = false;
                                 }
                             }
@@ -380,7 +380,7 @@ namespace VDS.Shortcut
                             if (responseHexData.hexaString.StartsWith("71"))
                             {
                                 GALBERAHexaResult calResult = null;
-                                int numErrorBaseLine = 0;
+                                int pollCount = 0;
                                 // Each poll waits 500 ms first. At most 5000 polls gives roughly
                                 // 2500 s before the timeout message.
                                 do
@@ -393,8 +393,8 @@ namespace VDS.Shortcut
                                         resultMess = MiddleWareError;
                                         return false;
                                     }
-                                    numErrorBaseLine++;
-                                    if (numErrorBaseLine > 5000)
+                                    pollCount++;
+                                    if (pollCount > 5000)
                                     {
                                         resultMess = VdsString.GetVdsString(1975);
                                         return false;
@@ -430,18 +430,18 @@ namespace VDS.Shortcut
                                 }
                                 else if (calResult.hexaString == "7103F00804")
                                 {
-                                    StringBuilder stringBuilder1 = new StringBuilder();
-                                    stringBuilder1.AppendLine(VdsString.GetVdsString(1536));
-                                    stringBuilder1.AppendLine(VdsString.GetVdsString(1539));
-                                    resultMess = stringBuilder1.ToString();
+                                    StringBuilder stringBuilder = new StringBuilder();
+                                    stringBuilder.AppendLine(VdsString.GetVdsString(1536));
+                                    stringBuilder.AppendLine(VdsString.GetVdsString(1539));
+                                    resultMess = stringBuilder.ToString();
                                     result = false;
                                 }
                                 else
                                 {
-                                    StringBuilder stringBuilder2 = new StringBuilder();
-                                    stringBuilder2.AppendLine(VdsString.GetVdsString(1536));
-                                    stringBuilder2.AppendLine(VdsString.GetVdsString(1458));
-                                    resultMess = stringBuilder2.ToString();
+                                    StringBuilder stringBuilder = new StringBuilder();
+                                    stringBuilder.AppendLine(VdsString.GetVdsString(1536));
+                                    stringBuilder.AppendLine(VdsString.GetVdsString(1458));
+                                    resultMess = stringBuilder.ToString();
                                     result = false;
                                 }
                             }
@@ -724,9 +724,9 @@ namespace VDS.Shortcut
                     }
                 }
             }
-            catch (NegativeResponseException ex2)
+            catch (NegativeResponseException ex)
             {
-                resultMess = ex2.Message;
+                resultMess = ex.Message;
                 result = false;
 
 			}
@@ -838,9 +838,9 @@ namespace VDS.Shortcut
                     }
                 }
             }
-            catch (NegativeResponseException ex2)
+            catch (NegativeResponseException ex)
             {
-                resultMess = ex2.Message;
+                resultMess = ex.Message;
                 result = false;
             }
             finally
