@@ -188,8 +188,8 @@ namespace VDS.Shortcut
             }
             try
             {
-                MG3EUPDIReport printR = new MG3EUPDIReport();
-                GALBERAReportData reportD = new GALBERAReportData();
+                MG3EUPDIReport pdiReport = new MG3EUPDIReport();
+                GALBERAReportData reportData = new GALBERAReportData();
                 ReportDocument report = new ReportDocument();
                 #region 显示发动机
                 string vin;
@@ -203,13 +203,13 @@ namespace VDS.Shortcut
                 //赋值feature key 和vin
                 if (OemNum == "a1" || OemNum == "a2" || OemNum == "b")
                 {
-                    reportD.Vin = vin;
-                    reportD.FeatureKey = fexKey;
+                    reportData.Vin = vin;
+                    reportData.FeatureKey = fexKey;
                 }
                 else
                 {
-                    reportD.Vin = "";
-                    reportD.FeatureKey = "";
+                    reportData.Vin = "";
+                    reportData.FeatureKey = "";
                 }
 
 
@@ -224,7 +224,7 @@ namespace VDS.Shortcut
                         // The transaction is ended even though beginning it failed, so the
                         // middleware is not left holding a half-opened session.
                         VDSCore.MiddleWare.SAICECUEndTransaction("IPK", "IPK_11015200");
-                        reportD.Odometer = "";
+                        reportData.Odometer = "";
                     }
                     else
                     {
@@ -237,7 +237,7 @@ namespace VDS.Shortcut
                             GALBERAReadParameterResult paramResultOdo = VDSCore.MiddleWare.GALBERAReadParameter("IPK", "IPK_11015200", "Odo_D_Value");
                             if (paramResultOdo.galberaResult != 0)
                             {
-                                reportD.Odometer = "";
+                                reportData.Odometer = "";
                             }
 
                             GALBERAHexaResult ServceTime = VDSCore.MiddleWare.GALBERAHexa("IPK", "IPK_11015200", "22C1CD", false, false);
@@ -246,59 +246,59 @@ namespace VDS.Shortcut
                             // Character 34 of the hex reply is the high nibble of its eighteenth
                             // byte; masking it with 0x0C keeps bits 2 and 3, which pick the unit
                             // branch below.
-                            string time = ServceTime.hexaString.Substring(34, 1);
+                            string unitHex = ServceTime.hexaString.Substring(34, 1);
                             // Characters 8 to 11 are the fifth and sixth reply bytes, read as one
                             // big-endian 16-bit distance, for example "0FA0" gives 4000.
                             string Distance = ServceDue.hexaString.Substring(8, 4);
-                            int a = Convert.ToInt32(time, 16);
+                            int unitNibble = Convert.ToInt32(unitHex, 16);
                             int Due = Convert.ToInt32(Distance, 16);
                             // Only 0x00, 0x04 and 0x08 are handled; 0x0C matches no branch and
                             // leaves odometer and service fields with whatever was set before.
-                            int unittmp = a & 0x0C;
-                            reportD.ServiceTime = "12";
+                            int timeUnit = unitNibble & 0x0C;
+                            reportData.ServiceTime = "12";
                             double odometerMiles;
                             int Total;
                             // In this branch both distances are divided by 1.61 to print miles,
                             // for example an odometer of 16100 gives 10000 Miles and a due value
                             // of 3220 gives 2000 Miles, so the total is 12000 Miles.
-                            if (unittmp == 0x00)//0x00 表示时间单位为月
+                            if (timeUnit == 0x00)//0x00 表示时间单位为月
                             {
                                 odometerMiles = Convert.ToInt32(Convert.ToInt32(paramResultOdo.vecArrayParamId[0].vecArrayParamIdInner[0].typeConvert) / 1.61);
 
 
-                                reportD.Odometer = string.Format("{0} Miles", odometerMiles);
+                                reportData.Odometer = string.Format("{0} Miles", odometerMiles);
                                 // The total is the odometer plus the distance still due, each
                                 // rounded to a whole number separately before adding.
                                 Total = Convert.ToInt32(odometerMiles) + Convert.ToInt32(Due / 1.61);
-                                reportD.ServiceDue = string.Format("{0}Miles", Convert.ToInt32(Due / 1.61));
-                                reportD.ServiceDistance = string.Format("{0} Miles", Total);
+                                reportData.ServiceDue = string.Format("{0}Miles", Convert.ToInt32(Due / 1.61));
+                                reportData.ServiceDistance = string.Format("{0} Miles", Total);
                             }
-                            else if (unittmp == 0x04)//0x04 表示时间单位为天
+                            else if (timeUnit == 0x04)//0x04 表示时间单位为天
                             {
                                 // In the two remaining branches the values are printed as
                                 // kilometres without conversion, for example odometer 12000 and
                                 // due 3000 give a total of 15000 KM.
                                 int odometerKm = Convert.ToInt32(paramResultOdo.vecArrayParamId[0].vecArrayParamIdInner[0].typeConvert);
-                                reportD.Odometer = string.Format("{0} KM", odometerKm);
+                                reportData.Odometer = string.Format("{0} KM", odometerKm);
                                 Total = odometerKm + Due;
-                                reportD.ServiceDue = string.Format("{0}KM", Due);
-                                reportD.ServiceDistance = string.Format("{0} KM", Total);
+                                reportData.ServiceDue = string.Format("{0}KM", Due);
+                                reportData.ServiceDistance = string.Format("{0} KM", Total);
                             }
-                            else if (unittmp == 0x08)//0x08 表示时间单位为周
+                            else if (timeUnit == 0x08)//0x08 表示时间单位为周
                             {
                                 int odometerKm = Convert.ToInt32(paramResultOdo.vecArrayParamId[0].vecArrayParamIdInner[0].typeConvert);
-                                reportD.Odometer = string.Format("{0} KM", odometerKm);
+                                reportData.Odometer = string.Format("{0} KM", odometerKm);
                                 Total = odometerKm + Due;
-                                reportD.ServiceDue = string.Format("{0}KM", Due);
-                                reportD.ServiceDistance = string.Format("{0} KM", Total);
+                                reportData.ServiceDue = string.Format("{0}KM", Due);
+                                reportData.ServiceDistance = string.Format("{0} KM", Total);
 
                             }
 
                         }
                         catch
                         {
-                            reportD.Odometer = "";
-                            reportD.ServiceDistance = "";
+                            reportData.Odometer = "";
+                            reportData.ServiceDistance = "";
                         }
                         finally
                         {
@@ -313,7 +313,7 @@ namespace VDS.Shortcut
                     if (VDSCore.MiddleWare.SAICECUBeginTransaction("IPK", "IPK_11019800").galberaResult != 0)
                     {
                         VDSCore.MiddleWare.SAICECUEndTransaction("IPK", "IPK_11019800");
-                        reportD.Odometer = "";
+                        reportData.Odometer = "";
                     }
                     else
                     {
@@ -323,7 +323,7 @@ namespace VDS.Shortcut
                             GALBERAReadParameterResult paramResultOdo = VDSCore.MiddleWare.GALBERAReadParameter("IPK", "IPK_11019800", "Odometer");
                             if (paramResultOdo.galberaResult != 0)
                             {
-                                reportD.Odometer = "";
+                                reportData.Odometer = "";
                             }
 
                             // Same layout as the ZP11EU branch but with other identifiers; unlike
@@ -331,45 +331,45 @@ namespace VDS.Shortcut
                             GALBERAHexaResult ServceTime = VDSCore.MiddleWare.GALBERAHexa("IPK", "IPK_11019800", "22C101", false, false);
                             GALBERAHexaResult ServceDue = VDSCore.MiddleWare.GALBERAHexa("IPK", "IPK_11019800", "22C130", false, false);
 
-                            string time = ServceTime.hexaString.Substring(34, 1);
+                            string unitHex = ServceTime.hexaString.Substring(34, 1);
                             string Distance = ServceDue.hexaString.Substring(8, 4);
-                            int a = Convert.ToInt32(time, 16);
+                            int unitNibble = Convert.ToInt32(unitHex, 16);
                             int Due = Convert.ToInt32(Distance, 16);
-                            int unittmp = a & 0x0C;
+                            int timeUnit = unitNibble & 0x0C;
                             int Total;
-                            if (unittmp == 0x00)//0x00 表示时间单位为月
+                            if (timeUnit == 0x00)//0x00 表示时间单位为月
                             {
                                 int odometer = Convert.ToInt32(Convert.ToInt32(paramResultOdo.vecArrayParamId[0].vecArrayParamIdInner[0].typeConvert) / 1.61);
 
 
-                                reportD.Odometer = string.Format("{0} Miles", odometer);
+                                reportData.Odometer = string.Format("{0} Miles", odometer);
                                 Total = odometer + Convert.ToInt32(Due / 1.61);
-                                reportD.ServiceDue = string.Format("{0}Miles", Convert.ToInt32(Due / 1.61));
-                                reportD.ServiceDistance = string.Format("{0} Miles", Total);
+                                reportData.ServiceDue = string.Format("{0}Miles", Convert.ToInt32(Due / 1.61));
+                                reportData.ServiceDistance = string.Format("{0} Miles", Total);
                             }
-                            else if (unittmp == 0x04)//0x04 表示时间单位为天
+                            else if (timeUnit == 0x04)//0x04 表示时间单位为天
                             {
                                 int odometer = Convert.ToInt32(paramResultOdo.vecArrayParamId[0].vecArrayParamIdInner[0].typeConvert);
-                                reportD.Odometer = string.Format("{0} KM", odometer);
+                                reportData.Odometer = string.Format("{0} KM", odometer);
                                 Total = odometer + Due;
-                                reportD.ServiceDue = string.Format("{0}KM", Due);
-                                reportD.ServiceDistance = string.Format("{0} KM", Total);
+                                reportData.ServiceDue = string.Format("{0}KM", Due);
+                                reportData.ServiceDistance = string.Format("{0} KM", Total);
                             }
-                            else if (unittmp == 0x08)//0x08 表示时间单位为周
+                            else if (timeUnit == 0x08)//0x08 表示时间单位为周
                             {
                                 int odometer = Convert.ToInt32(paramResultOdo.vecArrayParamId[0].vecArrayParamIdInner[0].typeConvert);
-                                reportD.Odometer = string.Format("{0} KM", odometer);
+                                reportData.Odometer = string.Format("{0} KM", odometer);
                                 Total = odometer + Due;
-                                reportD.ServiceDue = string.Format("{0}KM", Due);
-                                reportD.ServiceDistance = string.Format("{0} KM", Total);
+                                reportData.ServiceDue = string.Format("{0}KM", Due);
+                                reportData.ServiceDistance = string.Format("{0} KM", Total);
 
                             }
 
                         }
                         catch
                         {
-                            reportD.Odometer = "";
-                            reportD.ServiceDistance = "";
+                            reportData.Odometer = "";
+                            reportData.ServiceDistance = "";
                         }
                         finally
                         {
@@ -378,7 +378,7 @@ namespace VDS.Shortcut
                     }
                 }
                 #endregion
-                reportD.VehicleSeries = VDSCenter.Vehicle.DisplayModel;
+                reportData.VehicleSeries = VDSCenter.Vehicle.DisplayModel;
 
                 // CommonCheckResult is checked first so its message wins over the generic one; a
                 // zero result code with a non-null message still fails.
@@ -411,46 +411,46 @@ namespace VDS.Shortcut
 
                 if (transponderRead.galberaResult != 0)
                 {
-                    reportD.Transponders = transponders.ToString();
+                    reportData.Transponders = transponders.ToString();
                 }
                 else if (transponderRead.hexaString.StartsWith("7F"))
                 {
-                    reportD.Transponders = transponders.ToString();
+                    reportData.Transponders = transponders.ToString();
                 }
                 else if (transponderRead.hexaString.Length < 8)
                 {
-                    reportD.Transponders = transponders.ToString();
+                    reportData.Transponders = transponders.ToString();
                 }
                 else
                 {
                     // Characters 6 and 7 are the fourth reply byte, the first data byte after the
                     // 0x62 reply and its two identifier bytes.
-                    Int32 result = Convert.ToInt32(transponderRead.hexaString.Substring(6, 2), 16);
+                    Int32 keyBits = Convert.ToInt32(transponderRead.hexaString.Substring(6, 2), 16);
 
                     // Each of the low five bits counts one key; higher bits are ignored. For
                     // example 0x13 has bits 0, 1 and 4 set, giving 3 keys.
-                    if ((result & 0x01) == 0x01)
+                    if ((keyBits & 0x01) == 0x01)
                     {
                         transponders++;
                     }
-                    if ((result & 0x02) == 0x02)
+                    if ((keyBits & 0x02) == 0x02)
                     {
                         transponders++;
                     }
-                    if ((result & 0x04) == 0x04)
+                    if ((keyBits & 0x04) == 0x04)
                     {
                         transponders++;
                     }
-                    if ((result & 0x08) == 0x08)
+                    if ((keyBits & 0x08) == 0x08)
                     {
                         transponders++;
                     }
-                    if ((result & 0x10) == 0x10)
+                    if ((keyBits & 0x10) == 0x10)
                     {
                         transponders++;
                     }
 
-                    reportD.Transponders = transponders.ToString();
+                    reportData.Transponders = transponders.ToString();
                 }
 
 
@@ -459,12 +459,12 @@ namespace VDS.Shortcut
                 // reply shorter than 14 characters leaves the field blank.
                 if (powerModeRead.galberaResult != 0 || powerModeRead.hexaString.Length < 14)
                 {
-                    reportD.PowerMode = "";
+                    reportData.PowerMode = "";
                 }
                 else
                 {
                     string mode = VDSCore.HexStr2Sec(powerModeRead.hexaString.Substring(12, 2)).Substring(0, 2);
-                    reportD.PowerMode = PDI.Mode_Hex2Str(mode);
+                    reportData.PowerMode = PDI.Mode_Hex2Str(mode);
                 }
 
 
@@ -475,9 +475,9 @@ namespace VDS.Shortcut
                     control = null;
                 }
 
-                DataTable dt = new DataTable();
-                dt.Columns.Add("ECUName");
-                dt.Columns.Add("SoftwareNo");
+                DataTable softwareTable = new DataTable();
+                softwareTable.Columns.Add("ECUName");
+                softwareTable.Columns.Add("SoftwareNo");
                 foreach (var families in VDSCenter.Vehicle.Pro2FamilysDic.Values)
                 {
                     foreach (var item in families)
@@ -523,17 +523,17 @@ namespace VDS.Shortcut
                                 {
                                     softwareNumberRead = VDSCore.MiddleWare.GALBERAReadParameter(item.Name, item.ActionEcu.Name, "SoftwareVersionNumber");
                                 }
-                                DataRow dr = dt.NewRow();
+                                DataRow softwareRow = softwareTable.NewRow();
                                 // Each ECU with a selected variant gets a row even when the read
                                 // fails, so the report lists it with an empty software number.
-                                dr["SoftwareNo"] = string.Empty;
+                                softwareRow["SoftwareNo"] = string.Empty;
                                 if (softwareNumberRead.galberaResult == 0 && softwareNumberRead.vecArrayParamId != null && softwareNumberRead.vecArrayParamId.Length != 0 && softwareNumberRead.vecArrayParamId[0].vecArrayParamIdInner != null)
                                 {
                                     // Only the first inner value of the first parameter is shown.
-                                    dr["SoftwareNo"] = softwareNumberRead.vecArrayParamId[0].vecArrayParamIdInner[0].typeConvert;
+                                    softwareRow["SoftwareNo"] = softwareNumberRead.vecArrayParamId[0].vecArrayParamIdInner[0].typeConvert;
                                 }
-                                dr["ECUName"] = item.Name;
-                                dt.Rows.Add(dr);
+                                softwareRow["ECUName"] = item.Name;
+                                softwareTable.Rows.Add(softwareRow);
 
                             }
                             finally
@@ -548,11 +548,11 @@ namespace VDS.Shortcut
 
                     }
                 }
-                reportD.data = new DataView(dt);
-                printR.ReportData = reportD;
+                reportData.data = new DataView(softwareTable);
+                pdiReport.ReportData = reportData;
 
-                printR.MakeDocument(report);
-                report.DocumentName = "PDI report _VIN " + reportD.Vin;
+                pdiReport.MakeDocument(report);
+                report.DocumentName = "PDI report _VIN " + reportData.Vin;
                 PrintLogic NDIprintLog = new PrintLogic();
                 NDIprintLog.Document = report;
                 // Printing is started with a throwaway control as sender; DoEvents then lets
@@ -807,7 +807,7 @@ namespace VDS.Shortcut
                 // txtTime is in minutes and the loop below runs once per second, so 5 minutes
                 // gives 300 requests. Text that is not a whole number makes Convert.ToInt32 throw,
                 // which is not caught here.
-                int ti = Convert.ToInt32(txtTime) * 60;
+                int secondsLeft = Convert.ToInt32(txtTime) * 60;
                 // The request is resent every second for the whole period; the first non-positive
                 // reply stops the maintenance and returns failure.
                 do
@@ -825,11 +825,11 @@ namespace VDS.Shortcut
                         resultMsg = VDS.Dico.VdsString.GetVdsString(711);
                         return false;
                     }
-                    ti--;
-                } while (ti > 0);
-                // Because the loop runs at least once, a time of 0 or less leaves ti below zero,
+                    secondsLeft--;
+                } while (secondsLeft > 0);
+                // Because the loop runs at least once, a time of 0 or less leaves secondsLeft below zero,
                 // so the completion message is set only for a positive time.
-                if (ti == 0)
+                if (secondsLeft == 0)
                 {
                     resultMsg = VDS.Dico.VdsString.GetVdsString(342);
                 }
@@ -885,15 +885,15 @@ namespace VDS.Shortcut
                     return false;
                 }
 
-                GALBERAHexaResult check = VDSCore.MiddleWare.GALBERAHexa(sas.Name, sas.ActionEcu.Name, "22B004");
+                GALBERAHexaResult statusReply = VDSCore.MiddleWare.GALBERAHexa(sas.Name, sas.ActionEcu.Name, "22B004");
                 // A status of 02 means a calibration value is already stored; the routine stops
                 // rather than overwriting it, and only 01 lets it continue.
-                if (check.hexaString == "62B00402")
+                if (statusReply.hexaString == "62B00402")
                 {
                     resultMess.Append(VdsString.GetVdsString(2143));//缓存角度标定值数据已标定，是否覆盖原数据
                     return false;
                 }
-                if (check.hexaString != "62B00401")
+                if (statusReply.hexaString != "62B00401")
                 {
                     resultMess.Append(VdsString.GetVdsString(2129));//自学习失败
                     return false;
