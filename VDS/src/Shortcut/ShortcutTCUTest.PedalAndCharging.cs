@@ -49,7 +49,7 @@ namespace VDS.Shortcut
                     resultMess = VdsString.GetVdsString("l_i18n_BeginTransactionMiddleFail");
                     return false;
                 }
-                int sa = 0x34;
+                int algorithmNum = 0x34;
                 SecurityProperty sp = new SecurityProperty()
                 {
                     Name = "MaintainSP",
@@ -57,7 +57,7 @@ namespace VDS.Shortcut
                     SeedLength = 4,
                     SendKey = "2702",
                     ReqSeed = "2701",
-                    AlgorithmNum = sa,
+                    AlgorithmNum = algorithmNum,
                 };
                 // The property is stored on the ECU before SetSeedKey, which receives the same
                 // instance. Keep the two calls in this order.
@@ -235,18 +235,18 @@ namespace VDS.Shortcut
                     }
                     else
                     {
-                        StringBuilder sb3 = new StringBuilder();
-                        sb3.AppendLine(VdsString.GetVdsString("l_i18n_GetStartAPPZeroLearnStateFailure"));
-                        resultMess = sb3.ToString();
+                        StringBuilder messageBuilder = new StringBuilder();
+                        messageBuilder.AppendLine(VdsString.GetVdsString("l_i18n_GetStartAPPZeroLearnStateFailure"));
+                        resultMess = messageBuilder.ToString();
                         return false;
                     }
 
                 }
                 else
                 {
-                    StringBuilder sb3 = new StringBuilder();
-                    sb3.AppendLine(VdsString.GetVdsString("l_i18n_GetStartAPPZeroLearnStateFailure"));
-                    resultMess = sb3.ToString();
+                    StringBuilder messageBuilder = new StringBuilder();
+                    messageBuilder.AppendLine(VdsString.GetVdsString("l_i18n_GetStartAPPZeroLearnStateFailure"));
+                    resultMess = messageBuilder.ToString();
                     return false;
                 }
             }
@@ -289,7 +289,7 @@ namespace VDS.Shortcut
                     resultMess = VdsString.GetVdsString("l_i18n_BeginTransactionMiddleFail");
                     return false;
                 }
-                int sa = 0x34;
+                int algorithmNum = 0x34;
                 SecurityProperty sp = new SecurityProperty()
                 {
                     Name = "MaintainSP",
@@ -297,7 +297,7 @@ namespace VDS.Shortcut
                     SeedLength = 4,
                     SendKey = "2702",
                     ReqSeed = "2701",
-                    AlgorithmNum = sa,
+                    AlgorithmNum = algorithmNum,
                 };
                 family.ActionEcu.SetSecurityProperty(sp);
                 if (!family.ActionEcu.SetSeedKey(sp))
@@ -392,18 +392,18 @@ namespace VDS.Shortcut
                     }
                     else
                     {
-                        StringBuilder sb3 = new StringBuilder();
-                        sb3.AppendLine(VdsString.GetVdsString("l_i18n_BPPZeroLearnFailedTip"));
-                        resultMess = sb3.ToString();
+                        StringBuilder messageBuilder = new StringBuilder();
+                        messageBuilder.AppendLine(VdsString.GetVdsString("l_i18n_BPPZeroLearnFailedTip"));
+                        resultMess = messageBuilder.ToString();
                         return false;
                     }
 
                 }
                 else
                 {
-                    StringBuilder sb3 = new StringBuilder();
-                    sb3.AppendLine(VdsString.GetVdsString("l_i18n_BPPZeroLearnFailedTip"));
-                    resultMess = sb3.ToString();
+                    StringBuilder messageBuilder = new StringBuilder();
+                    messageBuilder.AppendLine(VdsString.GetVdsString("l_i18n_BPPZeroLearnFailedTip"));
+                    resultMess = messageBuilder.ToString();
                     return false;
                 }
             }
@@ -448,24 +448,24 @@ namespace VDS.Shortcut
                 // The session request must succeed before the security unlock. Its positive reply
                 // is "5003", which is 10 03 plus 0x40 on the service byte. Unlike the VCU
                 // routines, no transport result code is checked here; only the reply text is.
-                GALBERAHexaResult res = VDSCore.MiddleWare.GALBERAHexa(family.Name, family.ActionEcu.Name, "1003", true, false);
-                if (!res.hexaString.StartsWith("5003"))
+                GALBERAHexaResult reply = VDSCore.MiddleWare.GALBERAHexa(family.Name, family.ActionEcu.Name, "1003", true, false);
+                if (!reply.hexaString.StartsWith("5003"))
                 {
-                    if (res.hexaString.StartsWith("7F"))
+                    if (reply.hexaString.StartsWith("7F"))
                     {
-                        resultMess = MiddleWareHelper.getSevenFErrorInfo(res.hexaString);
+                        resultMess = MiddleWareHelper.getSevenFErrorInfo(reply.hexaString);
                         return false;
                     }
                     resultMess = VdsString.GetVdsString("l_i18n_BeginTransactionMiddleFail");
                     return false;
                 }
-                int sa = 0x39;
+                int algorithmNum = 0x39;
                 // Two InternalModel values switch the unlock to algorithm 0x32; all other models
                 // use 0x39. The same rule appears in each BMS routine, so a change must be made in
                 // all three.
                 if (VDSCenter.Vehicle.InternalModel == "IP21MCE" || VDSCenter.Vehicle.InternalModel == "IP2XMY13")
                 {
-                    sa = 0x32;
+                    algorithmNum = 0x32;
                 }
                 SecurityProperty sp = new SecurityProperty()
                 {
@@ -474,7 +474,7 @@ namespace VDS.Shortcut
                     SeedLength = 4,
                     SendKey = "2702",
                     ReqSeed = "2701",
-                    AlgorithmNum = sa,
+                    AlgorithmNum = algorithmNum,
                 };
                 family.ActionEcu.SetSecurityProperty(sp);
                 if (!family.ActionEcu.SetSeedKey(sp))
@@ -482,14 +482,14 @@ namespace VDS.Shortcut
                     resultMess = VdsString.GetVdsString("l_i18n_GeneratedKeyFail");
                     return false;
                 }
-                res = VDSCore.MiddleWare.GALBERAHexa(family.Name, family.ActionEcu.Name, "3101AE12", true, false);
+                reply = VDSCore.MiddleWare.GALBERAHexa(family.Name, family.ActionEcu.Name, "3101AE12", true, false);
                 // Any reply that is not the positive echo is a failure. A 7F reply gets decoded;
                 // anything else gets the generic begin-transaction message.
-                if (!res.hexaString.StartsWith("7101AE12"))
+                if (!reply.hexaString.StartsWith("7101AE12"))
                 {
-                    if (res.hexaString.StartsWith("7F"))
+                    if (reply.hexaString.StartsWith("7F"))
                     {
-                        resultMess = MiddleWareHelper.getSevenFErrorInfo(res.hexaString);
+                        resultMess = MiddleWareHelper.getSevenFErrorInfo(reply.hexaString);
                         return false;
                     }
                     resultMess = VdsString.GetVdsString("l_i18n_BeginTransactionMiddleFail");
@@ -499,12 +499,12 @@ namespace VDS.Shortcut
                 // no polling loop, so a routine still running after this wait is reported as "01"
                 // or "02" and returns false.
                 System.Threading.Thread.Sleep(15000);
-                res = VDSCore.MiddleWare.GALBERAHexa(family.Name, family.ActionEcu.Name, "3103AE12", true, false);
-                if (!res.hexaString.StartsWith("7103AE12"))
+                reply = VDSCore.MiddleWare.GALBERAHexa(family.Name, family.ActionEcu.Name, "3103AE12", true, false);
+                if (!reply.hexaString.StartsWith("7103AE12"))
                 {
-                    if (res.hexaString.StartsWith("7F"))
+                    if (reply.hexaString.StartsWith("7F"))
                     {
-                        resultMess = MiddleWareHelper.getSevenFErrorInfo(res.hexaString);
+                        resultMess = MiddleWareHelper.getSevenFErrorInfo(reply.hexaString);
                         return false;
                     }
                     resultMess = VdsString.GetVdsString("l_i18n_BeginTransactionMiddleFail");
@@ -512,12 +512,12 @@ namespace VDS.Shortcut
                 }
                 // Always true at this point, because the check above already returned on any other
                 // prefix. The else branch cannot be reached.
-                if (res.hexaString.StartsWith("7103AE12"))
+                if (reply.hexaString.StartsWith("7103AE12"))
                 {
                     // State byte after the eight-character echo. For "7103AE1203", this gives
                     // "03", the one case that returns true.
-                    String str = res.hexaString.Substring(8, 2);
-                    switch (str)
+                    String statusByte = reply.hexaString.Substring(8, 2);
+                    switch (statusByte)
                     {
                         case "01":
                             resultMess = VdsString.GetVdsString("l_i18n_BPPZeroLearnTestingTip2");
@@ -629,21 +629,21 @@ namespace VDS.Shortcut
                 }
                 // Extended session request. Its reply must start with "5003" before the seed and
                 // key exchange is tried.
-                GALBERAHexaResult res = VDSCore.MiddleWare.GALBERAHexa(family.Name, family.ActionEcu.Name, "1003", true, false);
-                if (!res.hexaString.StartsWith("5003"))
+                GALBERAHexaResult reply = VDSCore.MiddleWare.GALBERAHexa(family.Name, family.ActionEcu.Name, "1003", true, false);
+                if (!reply.hexaString.StartsWith("5003"))
                 {
-                    if (res.hexaString.StartsWith("7F"))
+                    if (reply.hexaString.StartsWith("7F"))
                     {
-                        resultMess = MiddleWareHelper.getSevenFErrorInfo(res.hexaString);
+                        resultMess = MiddleWareHelper.getSevenFErrorInfo(reply.hexaString);
                         return false;
                     }
                     resultMess = VdsString.GetVdsString("l_i18n_BeginTransactionMiddleFail");
                     return false;
                 }
-                int sa = 0x39;
+                int algorithmNum = 0x39;
                 if (VDSCenter.Vehicle.InternalModel == "IP21MCE" || VDSCenter.Vehicle.InternalModel == "IP2XMY13")
                 {
-                    sa = 0x32;
+                    algorithmNum = 0x32;
                 }
                 SecurityProperty sp = new SecurityProperty()
                 {
@@ -652,7 +652,7 @@ namespace VDS.Shortcut
                     SeedLength = 4,
                     SendKey = "2702",
                     ReqSeed = "2701",
-                    AlgorithmNum = sa,
+                    AlgorithmNum = algorithmNum,
                 };
                 family.ActionEcu.SetSecurityProperty(sp);
                 if (!family.ActionEcu.SetSeedKey(sp))
@@ -660,12 +660,12 @@ namespace VDS.Shortcut
                     resultMess = VdsString.GetVdsString("l_i18n_GeneratedKeyFail");
                     return false;
                 }
-                res = VDSCore.MiddleWare.GALBERAHexa(family.Name, family.ActionEcu.Name, "3101AE11", true, false);
-                if (!res.hexaString.StartsWith("7101AE11"))
+                reply = VDSCore.MiddleWare.GALBERAHexa(family.Name, family.ActionEcu.Name, "3101AE11", true, false);
+                if (!reply.hexaString.StartsWith("7101AE11"))
                 {
-                    if (res.hexaString.StartsWith("7F"))
+                    if (reply.hexaString.StartsWith("7F"))
                     {
-                        resultMess = MiddleWareHelper.getSevenFErrorInfo(res.hexaString);
+                        resultMess = MiddleWareHelper.getSevenFErrorInfo(reply.hexaString);
                         return false;
                     }
                     resultMess = VdsString.GetVdsString("l_i18n_BeginTransactionMiddleFail");
@@ -674,23 +674,23 @@ namespace VDS.Shortcut
                 // A single 15-second wait, then one state read. There is no retry if the routine
                 // has not finished.
                 System.Threading.Thread.Sleep(15000);
-                res = VDSCore.MiddleWare.GALBERAHexa(family.Name, family.ActionEcu.Name, "3103AE11", true, false);
-                if (!res.hexaString.StartsWith("7103AE11"))
+                reply = VDSCore.MiddleWare.GALBERAHexa(family.Name, family.ActionEcu.Name, "3103AE11", true, false);
+                if (!reply.hexaString.StartsWith("7103AE11"))
                 {
-                    if (res.hexaString.StartsWith("7F"))
+                    if (reply.hexaString.StartsWith("7F"))
                     {
-                        resultMess = MiddleWareHelper.getSevenFErrorInfo(res.hexaString);
+                        resultMess = MiddleWareHelper.getSevenFErrorInfo(reply.hexaString);
                         return false;
                     }
                     resultMess = VdsString.GetVdsString("l_i18n_BeginTransactionMiddleFail");
                     return false;
                 }
-                if (res.hexaString.StartsWith("7103AE11"))
+                if (reply.hexaString.StartsWith("7103AE11"))
                 {
                     // For "7103AE1103", this gives "03", which returns true with the on-board
                     // success text. A reply shorter than ten characters throws out of this method.
-                    String str = res.hexaString.Substring(8, 2);
-                    switch (str)
+                    String statusByte = reply.hexaString.Substring(8, 2);
+                    switch (statusByte)
                     {
                         case "01":
                             resultMess = VdsString.GetVdsString("l_i18n_BPPZeroLearnTestingTip2");
@@ -803,12 +803,12 @@ namespace VDS.Shortcut
                 }
                 // The extended session has to be active before the 27 01 seed request in
                 // SetSeedKey.
-                GALBERAHexaResult res = VDSCore.MiddleWare.GALBERAHexa(family.Name, family.ActionEcu.Name, "1003", true, false);
-                if (!res.hexaString.StartsWith("5003"))
+                GALBERAHexaResult reply = VDSCore.MiddleWare.GALBERAHexa(family.Name, family.ActionEcu.Name, "1003", true, false);
+                if (!reply.hexaString.StartsWith("5003"))
                 {
-                    if (res.hexaString.StartsWith("7F"))
+                    if (reply.hexaString.StartsWith("7F"))
                     {
-                        resultMess = MiddleWareHelper.getSevenFErrorInfo(res.hexaString);
+                        resultMess = MiddleWareHelper.getSevenFErrorInfo(reply.hexaString);
                         return false;
                     }
                     resultMess = VdsString.GetVdsString("l_i18n_BeginTransactionMiddleFail");
@@ -816,10 +816,10 @@ namespace VDS.Shortcut
                 }
                 // Same rule as the charging routines: 0x32 for the two listed InternalModel
                 // values, 0x39 otherwise.
-                int sa = 0x39;
+                int algorithmNum = 0x39;
                 if (VDSCenter.Vehicle.InternalModel == "IP21MCE" || VDSCenter.Vehicle.InternalModel == "IP2XMY13")
                 {
-                    sa = 0x32;
+                    algorithmNum = 0x32;
                 }
                 SecurityProperty sp = new SecurityProperty()
                 {
@@ -828,7 +828,7 @@ namespace VDS.Shortcut
                     SeedLength = 4,
                     SendKey = "2702",
                     ReqSeed = "2701",
-                    AlgorithmNum = sa,
+                    AlgorithmNum = algorithmNum,
                 };
                 family.ActionEcu.SetSecurityProperty(sp);
                 if (!family.ActionEcu.SetSeedKey(sp))
@@ -836,12 +836,12 @@ namespace VDS.Shortcut
                     resultMess = VdsString.GetVdsString("l_i18n_GeneratedKeyFail");
                     return false;
                 }
-                res = VDSCore.MiddleWare.GALBERAHexa(family.Name, family.ActionEcu.Name, "3101AE10", true, false);
-                if (!res.hexaString.StartsWith("7101AE10"))
+                reply = VDSCore.MiddleWare.GALBERAHexa(family.Name, family.ActionEcu.Name, "3101AE10", true, false);
+                if (!reply.hexaString.StartsWith("7101AE10"))
                 {
-                    if (res.hexaString.StartsWith("7F"))
+                    if (reply.hexaString.StartsWith("7F"))
                     {
-                        resultMess = MiddleWareHelper.getSevenFErrorInfo(res.hexaString);
+                        resultMess = MiddleWareHelper.getSevenFErrorInfo(reply.hexaString);
                         return false;
                     }
                     resultMess = VdsString.GetVdsString("l_i18n_BeginTransactionMiddleFail");
@@ -850,23 +850,23 @@ namespace VDS.Shortcut
                 // Fixed 15-second blocking wait before the state read. Shortening it risks reading
                 // an intermediate state, which is reported as a failure.
                 System.Threading.Thread.Sleep(15000);
-                res = VDSCore.MiddleWare.GALBERAHexa(family.Name, family.ActionEcu.Name, "3103AE10", true, false);
-                if (!res.hexaString.StartsWith("7103AE10"))
+                reply = VDSCore.MiddleWare.GALBERAHexa(family.Name, family.ActionEcu.Name, "3103AE10", true, false);
+                if (!reply.hexaString.StartsWith("7103AE10"))
                 {
-                    if (res.hexaString.StartsWith("7F"))
+                    if (reply.hexaString.StartsWith("7F"))
                     {
-                        resultMess = MiddleWareHelper.getSevenFErrorInfo(res.hexaString);
+                        resultMess = MiddleWareHelper.getSevenFErrorInfo(reply.hexaString);
                         return false;
                     }
                     resultMess = VdsString.GetVdsString("l_i18n_BeginTransactionMiddleFail");
                     return false;
                 }
-                if (res.hexaString.StartsWith("7103AE10"))
+                if (reply.hexaString.StartsWith("7103AE10"))
                 {
                     // For "7103AE1003", this gives "03" and the method returns true with the
                     // main-circuit success text.
-                    String str = res.hexaString.Substring(8, 2);
-                    switch (str)
+                    String statusByte = reply.hexaString.Substring(8, 2);
+                    switch (statusByte)
                     {
                         case "01":
                             resultMess = VdsString.GetVdsString("l_i18n_BPPZeroLearnTestingTip2");

@@ -353,9 +353,9 @@ namespace VDS.Shortcut
                 }
                 else
                 {
-                    StringBuilder sb1 = new StringBuilder();
-                    sb1.AppendLine(VdsString.GetVdsString(2045));
-                    resultMess.Append(sb1.ToString());
+                    StringBuilder messageBuilder = new StringBuilder();
+                    messageBuilder.AppendLine(VdsString.GetVdsString(2045));
+                    resultMess.Append(messageBuilder.ToString());
                     return false;
                 }
             }
@@ -392,10 +392,10 @@ namespace VDS.Shortcut
                 }
                 else
                 {
-                    StringBuilder sb1 = new StringBuilder();
-                    sb1.AppendLine(VdsString.GetVdsString(2048));
-                    sb1.AppendLine(VdsString.GetVdsString(2049));
-                    resultMess.Append(sb1.ToString());
+                    StringBuilder messageBuilder = new StringBuilder();
+                    messageBuilder.AppendLine(VdsString.GetVdsString(2048));
+                    messageBuilder.AppendLine(VdsString.GetVdsString(2049));
+                    resultMess.Append(messageBuilder.ToString());
                     return false;
                 }
             }
@@ -445,17 +445,17 @@ namespace VDS.Shortcut
                     }
                     else
                     {
-                        StringBuilder sb1 = new StringBuilder();
-                        sb1.AppendLine(VdsString.GetVdsString(2047));
-                        resultMess.Append(sb1.ToString());
+                        StringBuilder messageBuilder = new StringBuilder();
+                        messageBuilder.AppendLine(VdsString.GetVdsString(2047));
+                        resultMess.Append(messageBuilder.ToString());
                         return false;
                     }
                 }
                 else
                 {
-                    StringBuilder sb1 = new StringBuilder();
-                    sb1.AppendLine(VdsString.GetVdsString(2047));
-                    resultMess.Append(sb1.ToString());
+                    StringBuilder messageBuilder = new StringBuilder();
+                    messageBuilder.AppendLine(VdsString.GetVdsString(2047));
+                    resultMess.Append(messageBuilder.ToString());
                     return false;
                 }
             }
@@ -496,10 +496,10 @@ namespace VDS.Shortcut
                 }
                 else
                 {
-                    StringBuilder sb1 = new StringBuilder();
-                    sb1.AppendLine(VdsString.GetVdsString(2053));
-                    sb1.AppendLine(VdsString.GetVdsString(2052));
-                    resultMess.Append(sb1.ToString());
+                    StringBuilder messageBuilder = new StringBuilder();
+                    messageBuilder.AppendLine(VdsString.GetVdsString(2053));
+                    messageBuilder.AppendLine(VdsString.GetVdsString(2052));
+                    resultMess.Append(messageBuilder.ToString());
                     return false;
                 }
             }
@@ -544,10 +544,10 @@ namespace VDS.Shortcut
                 }
                 else
                 {
-                    StringBuilder sb1 = new StringBuilder();
-                    sb1.AppendLine(VdsString.GetVdsString(2055));
-                    sb1.AppendLine(VdsString.GetVdsString(2056));
-                    resultMess.Append(sb1.ToString());
+                    StringBuilder messageBuilder = new StringBuilder();
+                    messageBuilder.AppendLine(VdsString.GetVdsString(2055));
+                    messageBuilder.AppendLine(VdsString.GetVdsString(2056));
+                    resultMess.Append(messageBuilder.ToString());
                     return false;
                 }
             }
@@ -590,18 +590,18 @@ namespace VDS.Shortcut
                 }
                 if (VDSCore.MiddleWare.GALBERAHexa(family.Name, family.ActionEcu.Name, "307100001060", true, false).hexaString.StartsWith("7071"))
                 {
-                    GALBERAHexaResult ret;
+                    GALBERAHexaResult reply;
                     int idxTimeOut = 0;
                     do
                     {
-                        ret = VDSCore.MiddleWare.GALBERAHexa(family.Name, family.ActionEcu.Name, "307110", true, false);
-                        if (ret.hexaString.StartsWith("7071FF") && ++idxTimeOut > 5000)
+                        reply = VDSCore.MiddleWare.GALBERAHexa(family.Name, family.ActionEcu.Name, "307110", true, false);
+                        if (reply.hexaString.StartsWith("7071FF") && ++idxTimeOut > 5000)
                         {
                             resultMess.Append(VdsString.GetVdsString(1975));
                             return false;
                         }
-                    } while (ret.hexaString.StartsWith("7071FF"));
-                        if (ret.hexaString.StartsWith("707100"))
+                    } while (reply.hexaString.StartsWith("7071FF"));
+                        if (reply.hexaString.StartsWith("707100"))
                         {
                             resultMess.Append(VdsString.GetVdsString(854));
                             return true;
@@ -610,16 +610,16 @@ namespace VDS.Shortcut
                         {
                             // The last raw reply is appended so the technician can see the status
                             // the unit returned.
-                            resultMess.Append(VdsString.GetVdsString(369) + VdsString.GetVdsString(1316) + "," + VdsString.GetVdsString(1916) + ret.hexaString);
+                            resultMess.Append(VdsString.GetVdsString(369) + VdsString.GetVdsString(1316) + "," + VdsString.GetVdsString(1916) + reply.hexaString);
                             return false;
                         }                  
                 }
                 else
                 {
-                    StringBuilder sb1 = new StringBuilder();
-                    sb1.AppendLine(VdsString.GetVdsString(369));
-                    sb1.AppendLine(VdsString.GetVdsString(1316));
-                    resultMess.Append(sb1.ToString());
+                    StringBuilder messageBuilder = new StringBuilder();
+                    messageBuilder.AppendLine(VdsString.GetVdsString(369));
+                    messageBuilder.AppendLine(VdsString.GetVdsString(1316));
+                    resultMess.Append(messageBuilder.ToString());
                     return false;
                 }
             }
@@ -659,28 +659,28 @@ namespace VDS.Shortcut
 
                 // Sent before and after the routine; its reply is not checked.
                 VDSCore.MiddleWare.GALBERAHexa(family.Name, family.ActionEcu.Name, "14FFFFFF", true, false);
-                GALBERAHexaResult ret = VDSCore.MiddleWare.GALBERAHexa(family.Name, family.ActionEcu.Name, "31013020", true, false);
-                if (ret.hexaString.StartsWith("71"))
+                GALBERAHexaResult reply = VDSCore.MiddleWare.GALBERAHexa(family.Name, family.ActionEcu.Name, "31013020", true, false);
+                if (reply.hexaString.StartsWith("71"))
                 {
                     // The loop ends only through a return, or after 1000 replies of 7103302001, in
                     // which case control falls out of the try and the method reports a timeout
                     // and returns false.
                     for (int i = 0; i < 1000; i++)
                     {
-                        ret = VDSCore.MiddleWare.GALBERAHexa(family.Name, family.ActionEcu.Name, "31033020", true, false);
+                        reply = VDSCore.MiddleWare.GALBERAHexa(family.Name, family.ActionEcu.Name, "31033020", true, false);
                         // Status byte after 71033020: 00 ends with success, 01 keeps polling, 02
                         // and any other reply end with different failure texts.
-                        if (ret.hexaString == "7103302000")
+                        if (reply.hexaString == "7103302000")
                         {
                             resultMess.Append(VdsString.GetVdsString(2081));
-                            ret = VDSCore.MiddleWare.GALBERAHexa(family.Name, family.ActionEcu.Name, "14FFFFFF", true, false);
+                            reply = VDSCore.MiddleWare.GALBERAHexa(family.Name, family.ActionEcu.Name, "14FFFFFF", true, false);
                             return true;
                         }
-                        else if (ret.hexaString == "7103302001")
+                        else if (reply.hexaString == "7103302001")
                         {
                             continue;
                         }
-                        else if (ret.hexaString == "7103302002")
+                        else if (reply.hexaString == "7103302002")
                         {
                             resultMess.Append(VdsString.GetVdsString(2078));
                             return false;
@@ -735,17 +735,17 @@ namespace VDS.Shortcut
                     resultMess.Append(sendRequest);
                     return false;
                 }
-                GALBERAHexaResult retValueSd;
-                retValueSd = VDSCore.MiddleWare.GALBERAHexa(family.Name, family.ActionEcu.Name, "3101F008", true, false);
+                GALBERAHexaResult reply;
+                reply = VDSCore.MiddleWare.GALBERAHexa(family.Name, family.ActionEcu.Name, "3101F008", true, false);
                 // Only a start reply with status 00 leads to polling; anything else reports that
                 // the routine could not start.
-                if (retValueSd.hexaString.StartsWith("7101F00800"))
+                if (reply.hexaString.StartsWith("7101F00800"))
                 {
                     int idxTimeOut = 0;
                     do
                     {
                         System.Threading.Thread.Sleep(1000);
-                        retValueSd = VDSCore.MiddleWare.GALBERAHexa(family.Name, family.ActionEcu.Name, "3103F008", true, false);
+                        reply = VDSCore.MiddleWare.GALBERAHexa(family.Name, family.ActionEcu.Name, "3103F008", true, false);
                         // The counter is checked after the request, so up to 5002 requests are
                         // sent; with the 1000 ms sleep the cap is well over an hour, not a short
                         // timeout.
@@ -755,22 +755,22 @@ namespace VDS.Shortcut
                             return false;
                         }
                     }
-                    while (retValueSd.hexaString == "7103F00802" || retValueSd.hexaString == "7103F00801");
+                    while (reply.hexaString == "7103F00802" || reply.hexaString == "7103F00801");
 
                     // Final status byte: 03 is success, 04 and 05 map to specific failure texts,
                     // and anything else to a generic failure.
-                    if (retValueSd.hexaString == "7103F00803")
+                    if (reply.hexaString == "7103F00803")
                     {
                         resultMess.Append(VdsString.GetVdsString(2059));
                         return true;
                     }
-                    else if (retValueSd.hexaString == "7103F00804")
+                    else if (reply.hexaString == "7103F00804")
                     {
                         resultMess.AppendLine(VdsString.GetVdsString(2211));
                         resultMess.Append(VdsString.GetVdsString(1931));
                         return false;
                     }
-                    else if (retValueSd.hexaString == "7103F00805")
+                    else if (reply.hexaString == "7103F00805")
                     {
                         resultMess.AppendLine(VdsString.GetVdsString(2211));
                         resultMess.Append(VdsString.GetVdsString(1932));
@@ -791,10 +791,10 @@ namespace VDS.Shortcut
                 }
 
             }
-            catch (NegativeResponseException err4)
+            catch (NegativeResponseException e)
             {
-                resultMess.Append(err4.Message);
-                using (MyMessageBox2 dlg = new MyMessageBox2(err4.Message))
+                resultMess.Append(e.Message);
+                using (MyMessageBox2 dlg = new MyMessageBox2(e.Message))
                 {
                     MyFlatForm.showTransparentForm(dlg);
                 }
@@ -858,9 +858,9 @@ namespace VDS.Shortcut
                 }
                 else
                 {
-                    StringBuilder sb1 = new StringBuilder();
-                    sb1.AppendLine(VdsString.GetVdsString(1428));
-                    resultMess.Append(sb1.ToString());
+                    StringBuilder messageBuilder = new StringBuilder();
+                    messageBuilder.AppendLine(VdsString.GetVdsString(1428));
+                    resultMess.Append(messageBuilder.ToString());
                     return false;
                 }
             }
@@ -904,10 +904,10 @@ namespace VDS.Shortcut
                 if (recvResult.hexaString == "7101F007FF01")
                 {
                     int idxTimeOut = 0;
-                    GALBERAHexaResult ret = null;
+                    GALBERAHexaResult reply = null;
                     do
                     {
-                        ret = VDSCore.MiddleWare.GALBERAHexa(family.Name, family.ActionEcu.Name, "3103F007", true, false);
+                        reply = VDSCore.MiddleWare.GALBERAHexa(family.Name, family.ActionEcu.Name, "3103F007", true, false);
                         idxTimeOut += 1;
                         // Each pass sends one 3103F007 request with no delay, so the cap counts
                         // requests, not time; the loop stops at the 5001st request if the status
@@ -917,16 +917,16 @@ namespace VDS.Shortcut
                             resultMess.Append(VdsString.GetVdsString(1975));
                             return false;
                         }
-                    } while (ret.hexaString == "7103F00703");
+                    } while (reply.hexaString == "7103F00703");
                     
                     // After polling, 01 is success, 02 is a specific failure, and any other reply
                     // is a generic failure.
-                    if (ret.hexaString == "7103F00701")
+                    if (reply.hexaString == "7103F00701")
                     {
                         resultMess.Append(VdsString.GetVdsString(2058));
                         return true;
                     }
-                    else if (ret.hexaString == "7103F00702")
+                    else if (reply.hexaString == "7103F00702")
                     {
                         resultMess.AppendLine(VdsString.GetVdsString(1530));
                         resultMess.AppendLine(VdsString.GetVdsString(1534));
@@ -947,10 +947,10 @@ namespace VDS.Shortcut
                 }
 
             }
-            catch (NegativeResponseException err4)
+            catch (NegativeResponseException e)
             {
-                resultMess.Append(err4.Message);
-                using (MyMessageBox2 dlg = new MyMessageBox2(err4.Message))
+                resultMess.Append(e.Message);
+                using (MyMessageBox2 dlg = new MyMessageBox2(e.Message))
                 {
                     MyFlatForm.showTransparentForm(dlg);
                 }

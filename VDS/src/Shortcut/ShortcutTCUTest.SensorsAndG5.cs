@@ -171,9 +171,9 @@ namespace VDS.Shortcut
                 // profile is set on the unit before SetSeedKey, so that call uses it and not
                 // whatever was set earlier.
                 int algorithmNum = 48;
-                SecurityProperty sp1 = new SecurityProperty() { Name = "MaintainSP", Logic = true, SeedLength =4 , SendKey = "2702", ReqSeed = "2701", AlgorithmNum = algorithmNum };
-                family.ActionEcu.SetSecurityProperty(sp1);
-                if (!family.ActionEcu.SetSeedKey(sp1))
+                SecurityProperty securityProperty = new SecurityProperty() { Name = "MaintainSP", Logic = true, SeedLength =4 , SendKey = "2702", ReqSeed = "2701", AlgorithmNum = algorithmNum };
+                family.ActionEcu.SetSecurityProperty(securityProperty);
+                if (!family.ActionEcu.SetSeedKey(securityProperty))
                 {
                     resultMess = VdsString.GetVdsString(1946);
                     return false;
@@ -200,60 +200,60 @@ namespace VDS.Shortcut
                     // Only on internal models starting with "IP", the unit gets half a second
                     // before the first result request.
                     if(VDSCenter.Vehicle.InternalModel.StartsWith("IP")) Thread.Sleep(500);
-                    GALBERAHexaResult result = VDSCore.MiddleWare.GALBERAHexa(family.Name, family.ActionEcu.Name, "3103AB01", false);
+                    GALBERAHexaResult statusReply = VDSCore.MiddleWare.GALBERAHexa(family.Name, family.ActionEcu.Name, "3103AB01", false);
 
                     // Status byte 02 means the routine is still running. The unit is re-polled up
                     // to 5000 more times with no pause, so the time bound comes only from the
                     // round-trip of each request. If 02 is still the answer after that, the 02
                     // branch below reports it.
-                    if(result.hexaString== "7103AB0102")
+                    if(statusReply.hexaString== "7103AB0102")
                     {//antidote to possible long Tester preset
-                        int icounter = 0;
+                        int pollCount = 0;
                         do
                         { 
-                            result = VDSCore.MiddleWare.GALBERAHexa(family.Name, family.ActionEcu.Name, "3103AB01", false);
-                            icounter++;
-                        } while (icounter < 5000 && result.hexaString == "7103AB0102");
+                            statusReply = VDSCore.MiddleWare.GALBERAHexa(family.Name, family.ActionEcu.Name, "3103AB01", false);
+                            pollCount++;
+                        } while (pollCount < 5000 && statusReply.hexaString == "7103AB0102");
                     } 
 
                     // The last byte of the 3103AB01 reply is the routine status. Only 00 is
                     // success, and 01 to 05 each map to a specific failure text after a common
                     // prefix.
-                    if (result.hexaString == "7103AB0100")
+                    if (statusReply.hexaString == "7103AB0100")
                     {
                         resultMess = VdsString.GetVdsString(2558);
                         return true;
                     }
-                    if (result.hexaString == "7103AB0101")
+                    if (statusReply.hexaString == "7103AB0101")
                     {
                         resultMess = VdsString.GetVdsString(2556) + VdsString.GetVdsString(2557);
                         return false;
                     }
-                    if (result.hexaString == "7103AB0102")
+                    if (statusReply.hexaString == "7103AB0102")
                     {
                         resultMess = VdsString.GetVdsString(2556) + VdsString.GetVdsString(1729);
                         return false;
                     }
-                    if (result.hexaString == "7103AB0103")
+                    if (statusReply.hexaString == "7103AB0103")
                     {
                         resultMess = VdsString.GetVdsString(2556) + VdsString.GetVdsString(1451);
                         return false;
                     }
-                    if (result.hexaString == "7103AB0104")
+                    if (statusReply.hexaString == "7103AB0104")
                     {
                         resultMess = VdsString.GetVdsString(2556) + VdsString.GetVdsString(2555);
                         return false;
                     }
-                    if (result.hexaString == "7103AB0105")
+                    if (statusReply.hexaString == "7103AB0105")
                     {
                         resultMess = VdsString.GetVdsString(2556) + VdsString.GetVdsString(2553);
                         return false;
                     }
                     // A negative reply during polling is decoded the same way as one on the start
                     // request.
-                    if (result.hexaString.StartsWith("7F"))
+                    if (statusReply.hexaString.StartsWith("7F"))
                     {
-                        resultMess = MiddleWareHelper.getSevenFErrorInfo(result.hexaString);
+                        resultMess = MiddleWareHelper.getSevenFErrorInfo(statusReply.hexaString);
                         return false;
                     }
                     resultMess = VdsString.GetVdsString(211);
@@ -301,9 +301,9 @@ namespace VDS.Shortcut
                 }
 
                 int algorithmNum = 48;
-                SecurityProperty sp1 = new SecurityProperty() { Name = "MaintainSP", Logic = true, SeedLength = 4, SendKey = "2702", ReqSeed = "2701", AlgorithmNum = algorithmNum };
-                family.ActionEcu.SetSecurityProperty(sp1);
-                if (!family.ActionEcu.SetSeedKey(sp1))
+                SecurityProperty securityProperty = new SecurityProperty() { Name = "MaintainSP", Logic = true, SeedLength = 4, SendKey = "2702", ReqSeed = "2701", AlgorithmNum = algorithmNum };
+                family.ActionEcu.SetSecurityProperty(securityProperty);
+                if (!family.ActionEcu.SetSeedKey(securityProperty))
                 {
                     resultMess = VdsString.GetVdsString(1946);
                     return false;
@@ -325,54 +325,54 @@ namespace VDS.Shortcut
                     // A fixed 10 s wait comes before the first result request. The UI thread
                     // blocks for this time if this is called from it.
                     Thread.Sleep(10000);
-                    GALBERAHexaResult result = VDSCore.MiddleWare.GALBERAHexa(family.Name, family.ActionEcu.Name, "3103AB02", false);
+                    GALBERAHexaResult statusReply = VDSCore.MiddleWare.GALBERAHexa(family.Name, family.ActionEcu.Name, "3103AB02", false);
                     // Status 02 here also means still running, and polling follows the same
                     // unpaused 5000-request limit as the sensor routine.
-                    if (result.hexaString == "7103AB0202")
+                    if (statusReply.hexaString == "7103AB0202")
                     {//antidote to possible long Tester preset
-                        int icounter = 0;
+                        int pollCount = 0;
                         do
                         {
-                            result = VDSCore.MiddleWare.GALBERAHexa(family.Name, family.ActionEcu.Name, "3103AB02", false);
-                            icounter++;
-                        } while (icounter < 5000 && result.hexaString == "7103AB0202");
+                            statusReply = VDSCore.MiddleWare.GALBERAHexa(family.Name, family.ActionEcu.Name, "3103AB02", false);
+                            pollCount++;
+                        } while (pollCount < 5000 && statusReply.hexaString == "7103AB0202");
                     }
 
                     // The status bytes 00 to 05 mirror the sensor routine, but the message numbers
                     // differ.
-                    if (result.hexaString == "7103AB0200")
+                    if (statusReply.hexaString == "7103AB0200")
                     {
                         resultMess = VdsString.GetVdsString(2569);
                         return true;
                     }
-                    if (result.hexaString == "7103AB0201")
+                    if (statusReply.hexaString == "7103AB0201")
                     {
                         resultMess = VdsString.GetVdsString(2572) + VdsString.GetVdsString(2565);
                         return false;
                     }
-                    if (result.hexaString == "7103AB0202")
+                    if (statusReply.hexaString == "7103AB0202")
                     {
                         resultMess = VdsString.GetVdsString(2572) + VdsString.GetVdsString(1729);
                         return false;
                     }
-                    if (result.hexaString == "7103AB0203")
+                    if (statusReply.hexaString == "7103AB0203")
                     {
                         resultMess = VdsString.GetVdsString(2572) + VdsString.GetVdsString(1451);
                         return false;
                     }
-                    if (result.hexaString == "7103AB0204")
+                    if (statusReply.hexaString == "7103AB0204")
                     {
                         resultMess = VdsString.GetVdsString(2572) + VdsString.GetVdsString(2566);
                         return false;
                     }
-                    if (result.hexaString == "7103AB0205")
+                    if (statusReply.hexaString == "7103AB0205")
                     {
                         resultMess = VdsString.GetVdsString(2572) + VdsString.GetVdsString(2567);
                         return false;
                     }
-                    if (result.hexaString.StartsWith("7F"))
+                    if (statusReply.hexaString.StartsWith("7F"))
                     {
-                        resultMess = MiddleWareHelper.getSevenFErrorInfo(result.hexaString);
+                        resultMess = MiddleWareHelper.getSevenFErrorInfo(statusReply.hexaString);
                         return false;
                     }
                     resultMess = VdsString.GetVdsString(211);
@@ -455,10 +455,10 @@ namespace VDS.Shortcut
         /// This maps the extra byte after a 7F3122 reply to a message. Unknown bytes give the
         /// generic text 211, never an empty string.
         /// </summary>
-        private string ShowErrorResult(string result)
+        private string ShowErrorResult(string reasonCode)
         {
             string resultMess = "";
-            switch (result)
+            switch (reasonCode)
             {
                 case "07":
                     resultMess = VdsString.GetVdsString(2235);
@@ -492,10 +492,10 @@ namespace VDS.Shortcut
         /// This maps the negative response code of a 7F31 reply to a message. Unknown codes give
         /// the generic text 211.
         /// </summary>
-        private string ShowErrorResult1(string result)
+        private string ShowErrorResult1(string reasonCode)
         {
             string resultMess = "";
-            switch (result)
+            switch (reasonCode)
             {
                 case "7F":
                     resultMess = VdsString.GetVdsString(2657);
@@ -765,15 +765,15 @@ namespace VDS.Shortcut
                 GALBERAHexaResult GALBERAHexaResult = VDSCore.MiddleWare.GALBERAHexa(family.Name, family.ActionEcu.Name, "3101F102", true);
                 if (GALBERAHexaResult.hexaString.StartsWith("71"))
                 {
-                    int icounter = 0;
+                    int pollCount = 0;
                     do
                     {
                         // The sleep comes before each request, so even the first result is read 3
                         // s after the start.
                         Thread.Sleep(3000);
                         GALBERAHexaResult = VDSCore.MiddleWare.GALBERAHexa(family.Name, family.ActionEcu.Name, "3103F102", false);
-                        icounter++;
-                    } while (icounter < 5000 && GALBERAHexaResult.hexaString == "7103F10202");
+                        pollCount++;
+                    } while (pollCount < 5000 && GALBERAHexaResult.hexaString == "7103F10202");
 
                     
                     // For this routine, status 01 is success and 04 is a specific failure. Note
