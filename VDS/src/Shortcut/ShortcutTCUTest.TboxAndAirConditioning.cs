@@ -18,15 +18,15 @@ namespace VDS.Shortcut
 
         public bool TBOXReset_EP11(string familyName, SecurityProperty sp, StringBuilder resultMess)
         {
-            Family fml = VDSCenter.Vehicle[familyName];
+            Family family = VDSCenter.Vehicle[familyName];
 
-            if (fml.ActionEcu == null)
+            if (family.ActionEcu == null)
             {
                 // The user is asked for an ECU only when none is selected yet. A cancelled choice
                 // leaves it null and ends the method before a transaction is opened.
-                fml.ActionEcu = fml.SelectECUByUser();
+                family.ActionEcu = family.SelectECUByUser();
             }
-            if (fml.ActionEcu == null)
+            if (family.ActionEcu == null)
             {
                 resultMess.Append(VdsString.GetVdsString(1602));
                 return false;
@@ -36,21 +36,21 @@ namespace VDS.Shortcut
             {
                 // The transaction must open with result 0 before any security access or request.
                 // The finally block below closes it on every path that gets past the ECU check.
-                int result = VDSCore.MiddleWare.SAICECUBeginTransaction(fml.Name, fml.ActionEcu.Name, true).galberaResult;
-                if (result != 0)
+                int beginCode = VDSCore.MiddleWare.SAICECUBeginTransaction(family.Name, family.ActionEcu.Name, true).galberaResult;
+                if (beginCode != 0)
                 {
                     resultMess.Append(VdsString.GetVdsString(711));
                     return false;
                 }
                 // The security property is set before SetSeedKey so that the seed/key exchange
                 // uses it. If the unlock fails, the method stops before sending the reset.
-                fml.ActionEcu.SetSecurityProperty(sp);
-                if (!fml.ActionEcu.SetSeedKey(sp))
+                family.ActionEcu.SetSecurityProperty(sp);
+                if (!family.ActionEcu.SetSeedKey(sp))
                 {
                     resultMess.Append(VdsString.GetVdsString(1946));
                     return false;
                 }
-                GALBERAHexaResult hexaResult = VDSCore.MiddleWare.GALBERAHexa(fml.Name, fml.ActionEcu.Name, "1101", true, true);
+                GALBERAHexaResult hexaResult = VDSCore.MiddleWare.GALBERAHexa(family.Name, family.ActionEcu.Name, "1101", true, true);
                 // Hard-reset request (service 11, sub-function 01). A positive reply echoes the
                 // service plus 0x40, so it starts with "51"; any other reply counts as a failed
                 // reset.
@@ -80,7 +80,7 @@ namespace VDS.Shortcut
             {
                 // ActionEcu is known to be non-null here, because the null return happens before
                 // the try block.
-                VDSCore.MiddleWare.SAICECUEndTransaction(fml.Name, fml.ActionEcu.Name);
+                VDSCore.MiddleWare.SAICECUEndTransaction(family.Name, family.ActionEcu.Name);
             }
         }
 
@@ -90,13 +90,13 @@ namespace VDS.Shortcut
         /// <returns></returns>
         public bool TBOXActivate(string familyName, SecurityProperty sp, StringBuilder resultMess)
         {
-            Family fml = VDSCenter.Vehicle[familyName];
+            Family family = VDSCenter.Vehicle[familyName];
 
-            if (fml.ActionEcu == null)
+            if (family.ActionEcu == null)
             {
-                fml.ActionEcu = fml.SelectECUByUser();
+                family.ActionEcu = family.SelectECUByUser();
             }
-            if (fml.ActionEcu == null)
+            if (family.ActionEcu == null)
             {
                 resultMess.Append(VdsString.GetVdsString(1619));
                 return false;
@@ -104,21 +104,21 @@ namespace VDS.Shortcut
 
             try
             {
-                int result = VDSCore.MiddleWare.SAICECUBeginTransaction(fml.Name, fml.ActionEcu.Name, true).galberaResult;
-                if (result != 0)
+                int beginCode = VDSCore.MiddleWare.SAICECUBeginTransaction(family.Name, family.ActionEcu.Name, true).galberaResult;
+                if (beginCode != 0)
                 {
                     resultMess.Append(VdsString.GetVdsString(711));
                     return false;
                 }
-                fml.ActionEcu.SetSecurityProperty(sp);
-                if (!fml.ActionEcu.SetSeedKey(sp))
+                family.ActionEcu.SetSecurityProperty(sp);
+                if (!family.ActionEcu.SetSeedKey(sp))
                 {
                     resultMess.Append(VdsString.GetVdsString(1946));
                     return false;
                 }
 
                 GALBERAHexaResult hexaResult;
-                hexaResult = VDSCore.MiddleWare.GALBERAHexa(fml.Name, fml.ActionEcu.Name, "3101AF09");
+                hexaResult = VDSCore.MiddleWare.GALBERAHexa(family.Name, family.ActionEcu.Name, "3101AF09");
                 // Routine start must be confirmed (71 = 31 + 0x40) before polling. Otherwise the
                 // status read would describe a routine that never began.
                 if (!hexaResult.hexaString.ToString().StartsWith("71"))
@@ -128,7 +128,7 @@ namespace VDS.Shortcut
                 }
 
                 int readLimit = 12;
-                hexaResult = VDSCore.MiddleWare.GALBERAHexa(fml.Name, fml.ActionEcu.Name, "22B210");
+                hexaResult = VDSCore.MiddleWare.GALBERAHexa(family.Name, family.ActionEcu.Name, "22B210");
                 // The limit is up to 11 status reads. When i reaches 11 (readLimit - 2 = 10) the method
                 // reports a timeout, before parsing. With the 10 s sleep between reads, the whole
                 // wait is about 100 s.
@@ -222,7 +222,7 @@ namespace VDS.Shortcut
                         // form repaint between polls.
                         System.Threading.Thread.Sleep(10000);
                         Application.DoEvents();
-                        hexaResult = VDSCore.MiddleWare.GALBERAHexa(fml.Name, fml.ActionEcu.Name, "22B210");
+                        hexaResult = VDSCore.MiddleWare.GALBERAHexa(family.Name, family.ActionEcu.Name, "22B210");
                     }
                     else
                     {
@@ -243,7 +243,7 @@ namespace VDS.Shortcut
             }
             finally
             {
-                VDSCore.MiddleWare.SAICECUEndTransaction(fml.Name, fml.ActionEcu.Name);
+                VDSCore.MiddleWare.SAICECUEndTransaction(family.Name, family.ActionEcu.Name);
             }
         }
 
@@ -252,26 +252,26 @@ namespace VDS.Shortcut
         /// </summary>
         public bool EP11Airconditioning(string familyName, SecurityProperty sp, StringBuilder resultMess)
         {
-            Family fml = VDSCenter.Vehicle[familyName];
-            if (fml.ActionEcu == null)
+            Family family = VDSCenter.Vehicle[familyName];
+            if (family.ActionEcu == null)
             {
-                fml.ActionEcu = fml.SelectECUByUser();
+                family.ActionEcu = family.SelectECUByUser();
             }
-            if (fml.ActionEcu == null)
+            if (family.ActionEcu == null)
             {
                 resultMess.Append(VdsString.GetVdsString(1602));
                 return false;
             }
             try
             {
-                int result = VDSCore.MiddleWare.SAICECUBeginTransaction(fml.Name, fml.ActionEcu.Name, true).galberaResult;
-                if (result != 0)
+                int beginCode = VDSCore.MiddleWare.SAICECUBeginTransaction(family.Name, family.ActionEcu.Name, true).galberaResult;
+                if (beginCode != 0)
                 {
                     resultMess.Append(VdsString.GetVdsString(711));
                     return false;
                 }
-                fml.ActionEcu.SetSecurityProperty(sp);
-                if (!fml.ActionEcu.SetSeedKey(sp))
+                family.ActionEcu.SetSecurityProperty(sp);
+                if (!family.ActionEcu.SetSeedKey(sp))
                 {
                     resultMess.Append(VdsString.GetVdsString(1946));
                     return false;
@@ -280,9 +280,9 @@ namespace VDS.Shortcut
                 GALBERAHexaResult hexaResult;
                 // Start the self-test routine, then request its results after a short pause. The
                 // start reply is overwritten and not checked; only the result reply decides.
-                hexaResult = VDSCore.MiddleWare.GALBERAHexa(fml.Name, fml.ActionEcu.Name, "3101F000");
+                hexaResult = VDSCore.MiddleWare.GALBERAHexa(family.Name, family.ActionEcu.Name, "3101F000");
                 System.Threading.Thread.Sleep(500);
-                hexaResult = VDSCore.MiddleWare.GALBERAHexa(fml.Name, fml.ActionEcu.Name, "3103F000");
+                hexaResult = VDSCore.MiddleWare.GALBERAHexa(family.Name, family.ActionEcu.Name, "3103F000");
                 for (int i = 0; i < 80; i++)
                 {
                     // A valid result is "7103F000" plus three status bytes, 14 hex characters.
@@ -299,16 +299,16 @@ namespace VDS.Shortcut
                     }
                     // Three status bytes, two hex characters each, starting after the 8-character
                     // header. For "7103F000020201" this gives "020201".
-                    string substring = hexaResult.hexaString.Substring(8);
+                    string statusBytes = hexaResult.hexaString.Substring(8);
 
                     bool stillRunning = false;
                     // Any byte equal to 1 means that check is still running. The loop then polls
                     // again, up to 80 times, 50 ms apart, which is about 4 s plus request time.
                     for (int j = 0; j < 3; j++)
                     {
-                        int temp = Convert.ToInt32(substring.Substring(j * 2, 2), 16);
+                        int statusValue = Convert.ToInt32(statusBytes.Substring(j * 2, 2), 16);
                         // 需求：若有一个结果值为"1：运行",则需要等待一定时间后，再次进行请求
-                        if (temp == 1)
+                        if (statusValue == 1)
                         {
                             stillRunning = true;
                             break;
@@ -321,7 +321,7 @@ namespace VDS.Shortcut
                     System.Threading.Thread.Sleep(50);
                     Application.DoEvents();
 
-                    hexaResult = VDSCore.MiddleWare.GALBERAHexa(fml.Name, fml.ActionEcu.Name, "3103F000");
+                    hexaResult = VDSCore.MiddleWare.GALBERAHexa(family.Name, family.ActionEcu.Name, "3103F000");
                 }
 
                 // Pass only when all three results are 02. Any other combination lists each of the
@@ -357,7 +357,7 @@ namespace VDS.Shortcut
             }
             finally
             {
-                VDSCore.MiddleWare.SAICECUEndTransaction(fml.Name, fml.ActionEcu.Name);
+                VDSCore.MiddleWare.SAICECUEndTransaction(family.Name, family.ActionEcu.Name);
             }
         }
 
@@ -372,16 +372,16 @@ namespace VDS.Shortcut
             // Reads one byte at startIndex. Values 0, 1 and 2 get their own text; every other
             // value shares one fallback text. The caller must supply at least startIndex + 2
             // characters.
-            int temp = Convert.ToInt32(bitResultCode.Substring(startIndex, 2), 16);
-            if (temp.Equals(0x00))
+            int statusCode = Convert.ToInt32(bitResultCode.Substring(startIndex, 2), 16);
+            if (statusCode.Equals(0x00))
             {
                 return VdsString.GetVdsString(700);
             }
-            else if (temp.Equals(0x01))
+            else if (statusCode.Equals(0x01))
             {
                 return VdsString.GetVdsString(2881);
             }
-            else if (temp.Equals(0x02))
+            else if (statusCode.Equals(0x02))
             {
                 return VdsString.GetVdsString(2890);
             }
@@ -396,12 +396,12 @@ namespace VDS.Shortcut
         /// </summary>
         public bool SCS_IMU(string familyName, SecurityProperty sp, StringBuilder resultMess)
         {
-            Family fml = VDSCenter.Vehicle[familyName];
-            if (fml.ActionEcu == null)
+            Family family = VDSCenter.Vehicle[familyName];
+            if (family.ActionEcu == null)
             {
-                fml.ActionEcu = fml.SelectECUByUser();
+                family.ActionEcu = family.SelectECUByUser();
             }
-            if (fml.ActionEcu == null)
+            if (family.ActionEcu == null)
             {
                 resultMess.Append(VdsString.GetVdsString(1602));
                 return false;
@@ -410,20 +410,20 @@ namespace VDS.Shortcut
             {
                 // StartTransactionCanLine stands in for the inline begin/security steps used by
                 // the other routines, and appends its own message on failure.
-                if (!StartTransactionCanLine(fml, sp, resultMess))
+                if (!StartTransactionCanLine(family, sp, resultMess))
                 {
                     return false;
                 }
                 string step = "";
-                string statu = "";
-                int a = 0;
+                string state = "";
+                int pollCount = 0;
                 // The calibration starts only if the start reply matches exactly, including the
                 // trailing 01 status byte. Any other reply ends with the generic message.
-                if (VDSCore.MiddleWare.GALBERAHexa(fml.Name, fml.ActionEcu.Name, "31013021").hexaString == "7101302101")
+                if (VDSCore.MiddleWare.GALBERAHexa(family.Name, family.ActionEcu.Name, "31013021").hexaString == "7101302101")
                 {
                     do
                     {
-                        GALBERAHexaResult galberaHexaResult = VDSCore.MiddleWare.GALBERAHexa(fml.Name, fml.ActionEcu.Name, "31033021");
+                        GALBERAHexaResult galberaHexaResult = VDSCore.MiddleWare.GALBERAHexa(family.Name, family.ActionEcu.Name, "31033021");
                         if (galberaHexaResult.hexaString.Length < 14)
                         {
                             resultMess.Append(VdsString.GetVdsString(1354));
@@ -432,11 +432,11 @@ namespace VDS.Shortcut
                         // The result reply carries the step at characters 10–11 and the state at
                         // characters 12–13, after the 8-character header and one further byte.
                         step = galberaHexaResult.hexaString.Substring(10, 2);
-                        statu = galberaHexaResult.hexaString.Substring(12, 2);
+                        state = galberaHexaResult.hexaString.Substring(12, 2);
                         // Polling has no delay, so the 5000-request limit is the only bound on how
                         // long the loop runs.
-                        a++;
-                        if (a > 5000)
+                        pollCount++;
+                        if (pollCount > 5000)
                         {
                             resultMess.Append(VdsString.GetVdsString(1975));
                             return false;
@@ -448,7 +448,7 @@ namespace VDS.Shortcut
                     // reports the same text as state 01.
                     if (step != "00" && step != "01")
                     {
-                        switch (statu)
+                        switch (state)
                         {
                             case "00":
                                 resultMess.Append(VdsString.GetVdsString(2388));
@@ -509,7 +509,7 @@ namespace VDS.Shortcut
             }
             finally
             {
-                VDSCore.MiddleWare.SAICECUEndTransaction(fml.Name, fml.ActionEcu.Name);
+                VDSCore.MiddleWare.SAICECUEndTransaction(family.Name, family.ActionEcu.Name);
             }
             return false;
         }
