@@ -52,10 +52,10 @@ namespace VDS.Shortcut
             try
             {
                 //设置安全等级
-                GALBERAResultStruct ssesaic = VDSCore.MiddleWare.SAICECUBeginTransaction(fam.Name, fam.ActionEcu.Name, true, false);
+                GALBERAResultStruct beginResult = VDSCore.MiddleWare.SAICECUBeginTransaction(fam.Name, fam.ActionEcu.Name, true, false);
                 // A non-zero result means the session or diagnostic mode could not be opened, so
                 // no routine is sent.
-                if (ssesaic.galberaResult != 0)
+                if (beginResult.galberaResult != 0)
                 {
                     resultMess.Append(VdsString.GetVdsString(1040) + VdsString.GetVdsString(711));//开启会话 + 启动诊断模式失败
                     return false;
@@ -70,8 +70,8 @@ namespace VDS.Shortcut
                 }
                 // UDS RoutineControl: 31 01 starts routine AC0C, and a positive reply echoes it as
                 // 71 01 AC0C.
-                GALBERAHexaResult hexaResut = VDSCore.MiddleWare.GALBERAHexa(fam.Name, fam.ActionEcu.Name, "3101AC0C00", true, false);
-                if (hexaResut.hexaString.StartsWith("7101AC0C"))
+                GALBERAHexaResult reply = VDSCore.MiddleWare.GALBERAHexa(fam.Name, fam.ActionEcu.Name, "3101AC0C00", true, false);
+                if (reply.hexaString.StartsWith("7101AC0C"))
                 {
                     // The routine was started by the 3101 request; the 3-second wait happens
                     // before the first 3103 result request.
@@ -79,7 +79,7 @@ namespace VDS.Shortcut
                     int i = 0;
                     do
                     {
-                        hexaResut = VDSCore.MiddleWare.GALBERAHexa(fam.Name, fam.ActionEcu.Name, "3103AC0C", true, false);
+                        reply = VDSCore.MiddleWare.GALBERAHexa(fam.Name, fam.ActionEcu.Name, "3103AC0C", true, false);
                         i++;
                         // The loop has no delay, so this bound counts requests rather than time;
                         // after 5000 polls the unlock is reported as finished but the method
@@ -90,19 +90,19 @@ namespace VDS.Shortcut
                             return false;
                         }
                     }
-                    while (hexaResut.hexaString.StartsWith("7103AC0CC6"));
-                    if (hexaResut.hexaString.StartsWith("7103AC0CC4"))
+                    while (reply.hexaString.StartsWith("7103AC0CC6"));
+                    if (reply.hexaString.StartsWith("7103AC0CC4"))
                     {
                         // At least 12 hex characters are needed so that the error byte after the
                         // 10-character prefix can be read.
-                        if (hexaResut.hexaString.Length < 12)
+                        if (reply.hexaString.Length < 12)
                         {
                             resultMess.Append(VdsString.GetVdsString(1458));//延续响应码信息丢失
                             return false;
                         }
                         // Characters 10-11 are the sixth response byte, the status code that
                         // follows "7103AC0CC4"; the length check above guarantees it is present.
-                        string strErrorCode = hexaResut.hexaString.Substring(10, 2);
+                        string strErrorCode = reply.hexaString.Substring(10, 2);
                         switch (strErrorCode)
                         {
                             case "01":
@@ -132,7 +132,7 @@ namespace VDS.Shortcut
                         }
                         return false;
                     }
-                    else if (hexaResut.hexaString.StartsWith("7103AC0CC3"))
+                    else if (reply.hexaString.StartsWith("7103AC0CC3"))
                     {
                         resultMess.Append(VdsString.GetVdsString(2150));//解锁成功
                         return true;
@@ -192,8 +192,8 @@ namespace VDS.Shortcut
             try
             {
                 //设置安全等级
-                GALBERAResultStruct ssesaic = VDSCore.MiddleWare.SAICECUBeginTransaction(fam.Name, fam.ActionEcu.Name, true, false);
-                if (ssesaic.galberaResult != 0)
+                GALBERAResultStruct beginResult = VDSCore.MiddleWare.SAICECUBeginTransaction(fam.Name, fam.ActionEcu.Name, true, false);
+                if (beginResult.galberaResult != 0)
                 {
                     resultMess.Append(VdsString.GetVdsString(711));//启动诊断模式失败
                     return false;
@@ -205,8 +205,8 @@ namespace VDS.Shortcut
                     resultMess.Append(VdsString.GetVdsString(711) + "(2),"+ VdsString.GetVdsString(1945));//执行2级安全算法失败
                     return false;
                 }
-                GALBERAHexaResult hexaResut = VDSCore.MiddleWare.GALBERAHexa(fam.Name, fam.ActionEcu.Name, "31013021", true, false);
-                if (hexaResut.hexaString.StartsWith("71013021"))
+                GALBERAHexaResult reply = VDSCore.MiddleWare.GALBERAHexa(fam.Name, fam.ActionEcu.Name, "31013021", true, false);
+                if (reply.hexaString.StartsWith("71013021"))
                 {
                     // The ECU is given 10 seconds after the start request before its status is
                     // first polled.
@@ -215,7 +215,7 @@ namespace VDS.Shortcut
                     do
                     {
                         Thread.Sleep(100);
-                        hexaResut = VDSCore.MiddleWare.GALBERAHexa(fam.Name, fam.ActionEcu.Name, "31033021", true, false);
+                        reply = VDSCore.MiddleWare.GALBERAHexa(fam.Name, fam.ActionEcu.Name, "31033021", true, false);
                         i++;
                         if (i > 5000)
                         {
@@ -223,10 +223,10 @@ namespace VDS.Shortcut
                             return false;
                         }
                     }
-                    while (hexaResut.hexaString.StartsWith("7103302102"));
+                    while (reply.hexaString.StartsWith("7103302102"));
                     // Result byte 01 is the only success value; any other value ends the poll as a
                     // failure.
-                    if (hexaResut.hexaString.StartsWith("7103302101"))
+                    if (reply.hexaString.StartsWith("7103302101"))
                     {
                         resultMess.Append(VdsString.GetVdsString(2255));//校准成功
                         return true;
@@ -374,8 +374,8 @@ namespace VDS.Shortcut
             }
             try
             {
-                GALBERAResultStruct ssesaic = VDSCore.MiddleWare.SAICECUBeginTransaction(fam.Name, fam.ActionEcu.Name, true, false);
-                if (ssesaic.galberaResult != 0)
+                GALBERAResultStruct beginResult = VDSCore.MiddleWare.SAICECUBeginTransaction(fam.Name, fam.ActionEcu.Name, true, false);
+                if (beginResult.galberaResult != 0)
                 {
                     resultMess.Append(VdsString.GetVdsString(711));//启动诊断模式失败
                     return false;
@@ -387,16 +387,16 @@ namespace VDS.Shortcut
                     return false;
                 }
                 resultMess.Append(VdsString.GetVdsString(3746) + "，" + VdsString.GetVdsString(3221));//读取 -电池ID信息 & 读取中
-                GALBERAHexaResult hexaResut1 = VDSCore.MiddleWare.GALBERAHexa(fam.Name, fam.ActionEcu.Name, "3101AEF4", true, false);
-                GALBERAHexaResult hexaResut2 = VDSCore.MiddleWare.GALBERAHexa(fam.Name, fam.ActionEcu.Name, "3101AEF5", true, false);
-                GALBERAHexaResult hexaResut3 = VDSCore.MiddleWare.GALBERAHexa(fam.Name, fam.ActionEcu.Name, "3101AEF6", true, false);
+                GALBERAHexaResult batteryIdReply = VDSCore.MiddleWare.GALBERAHexa(fam.Name, fam.ActionEcu.Name, "3101AEF4", true, false);
+                GALBERAHexaResult batteryCodeReply = VDSCore.MiddleWare.GALBERAHexa(fam.Name, fam.ActionEcu.Name, "3101AEF5", true, false);
+                GALBERAHexaResult ptcIdReply = VDSCore.MiddleWare.GALBERAHexa(fam.Name, fam.ActionEcu.Name, "3101AEF6", true, false);
                 // The "reading" progress text is cleared before the outcome is written, so only
                 // the final message stays in the buffer.
                 resultMess.Remove(0, resultMess.Length);
                 // Minimum lengths: a 4-byte echo plus data, that is 1 ID byte (10 chars), 20 code
                 // bytes (48 chars) and 4 PTC bytes (16 chars). Shorter replies cannot be cut below
                 // without an exception.
-                if (hexaResut1.hexaString.Length < 10 || hexaResut2.hexaString.Length < 48 || hexaResut3.hexaString.Length < 16)
+                if (batteryIdReply.hexaString.Length < 10 || batteryCodeReply.hexaString.Length < 48 || ptcIdReply.hexaString.Length < 16)
                 {
                     using (MyMessageBox2 myMessage = new MyMessageBox2(VdsString.GetVdsString(3746)))//读取 - 电池ID信息
                     {
@@ -407,14 +407,14 @@ namespace VDS.Shortcut
                 }
                 // Characters 8-9 are the first byte after the 71 01 AEF4 echo. For example,
                 // "7101AEF40B" gives 0x0B = 11.
-                int ID = Convert.ToInt16(hexaResut1.hexaString.Substring(8, 2), 16);//电池ID
+                int ID = Convert.ToInt16(batteryIdReply.hexaString.Substring(8, 2), 16);//电池ID
                 string BATID = ID.ToString();
                 // The 40 hex characters after the echo are 20 bytes, which are converted to ASCII
                 // for the battery code.
-                string BATCODE = VDSCenter.HexSext2ASCII((hexaResut2.hexaString).Substring(8, 40));//电池编码
+                string BATCODE = VDSCenter.HexSext2ASCII((batteryCodeReply.hexaString).Substring(8, 40));//电池编码
                 // The 8 hex characters after the echo are 4 bytes, which are converted to ASCII
                 // for the PTC ID.
-                string PTCID = VDSCenter.HexSext2ASCII((hexaResut3.hexaString).Substring(8, 8));//PTCID
+                string PTCID = VDSCenter.HexSext2ASCII((ptcIdReply.hexaString).Substring(8, 8));//PTCID
                 // The values are shown to the user in a modal dialog before the write below is
                 // sent.
                 using (MyMessageBoxID MessageBoxIDForm = new MyMessageBoxID(BATID,BATCODE,PTCID))
@@ -469,8 +469,8 @@ namespace VDS.Shortcut
             }
             try
             {
-                GALBERAResultStruct ssesaic = VDSCore.MiddleWare.SAICECUBeginTransaction(fam.Name, fam.ActionEcu.Name, true, false);
-                if (ssesaic.galberaResult != 0)
+                GALBERAResultStruct beginResult = VDSCore.MiddleWare.SAICECUBeginTransaction(fam.Name, fam.ActionEcu.Name, true, false);
+                if (beginResult.galberaResult != 0)
                 {
                     resultMess.Append(VdsString.GetVdsString(711));//启动诊断模式失败
                     return false;
@@ -483,27 +483,27 @@ namespace VDS.Shortcut
                 }
                 // Each step must echo its routine ID (71 01 + ID); otherwise the sequence stops
                 // before the next request is sent.
-                GALBERAHexaResult hexaResut = VDSCore.MiddleWare.GALBERAHexa(fam.Name, fam.ActionEcu.Name, "3101AEF4", true, false);
-                if (!hexaResut.hexaString.StartsWith("7101AEF4"))
+                GALBERAHexaResult reply = VDSCore.MiddleWare.GALBERAHexa(fam.Name, fam.ActionEcu.Name, "3101AEF4", true, false);
+                if (!reply.hexaString.StartsWith("7101AEF4"))
                 {
                     resultMess.Append(VdsString.GetVdsString(1458));//延续响应码信息丢失
                     return false;
                 }
-                hexaResut = VDSCore.MiddleWare.GALBERAHexa(fam.Name, fam.ActionEcu.Name, "3101AEF70B", true, false);//升级电池ID 0B
-                if (!hexaResut.hexaString.StartsWith("7101AEF7"))
+                reply = VDSCore.MiddleWare.GALBERAHexa(fam.Name, fam.ActionEcu.Name, "3101AEF70B", true, false);//升级电池ID 0B
+                if (!reply.hexaString.StartsWith("7101AEF7"))
                 {
                     resultMess.Append(VdsString.GetVdsString(1458));//延续响应码信息丢失
                     return false;
                 }
-                hexaResut = VDSCore.MiddleWare.GALBERAHexa(fam.Name, fam.ActionEcu.Name, "3101AEF4", true, false);
-                if (!hexaResut.hexaString.StartsWith("7101AEF4"))
+                reply = VDSCore.MiddleWare.GALBERAHexa(fam.Name, fam.ActionEcu.Name, "3101AEF4", true, false);
+                if (!reply.hexaString.StartsWith("7101AEF4"))
                 {
                     resultMess.Append(VdsString.GetVdsString(1458));//延续响应码信息丢失
                     return false;
                 }
                 // After the write of 0B, the read-back must end with 0B for the relearn to count
                 // as successful.
-                if (hexaResut.hexaString.EndsWith("0B"))
+                if (reply.hexaString.EndsWith("0B"))
                 {
                     resultMess.Append(VdsString.GetVdsString(854));//操作成功
                     return true;
@@ -566,7 +566,7 @@ namespace VDS.Shortcut
         public bool ResetEngineImpactInfo_AP11(string familyName, SecurityProperty sp, StringBuilder resultMess)
         {
             Family fam = VDSCenter.Vehicle["EMS"];
-            string name = "";
+            string checkMessage = "";
             if (fam.ActionEcu == null)
             {
                 fam.ActionEcu = fam.SelectECUByUser();
@@ -578,8 +578,8 @@ namespace VDS.Shortcut
             }
             try
             {
-                GALBERAResultStruct ssesaic = VDSCore.MiddleWare.SAICECUBeginTransaction(fam.Name, fam.ActionEcu.Name, true, false);
-                if (ssesaic.galberaResult != 0)
+                GALBERAResultStruct beginResult = VDSCore.MiddleWare.SAICECUBeginTransaction(fam.Name, fam.ActionEcu.Name, true, false);
+                if (beginResult.galberaResult != 0)
                 {
                     resultMess.Append(VdsString.GetVdsString(711));//启动诊断模式失败
                     return false;
@@ -592,58 +592,58 @@ namespace VDS.Shortcut
                 }
                 // Here the flags are passed as (false, true), unlike the other routine calls, and
                 // negative replies are examined below in the returned string.
-                GALBERAHexaResult hexaResut = VDSCore.MiddleWare.GALBERAHexa(fam.Name, fam.ActionEcu.Name, "3101AEFC", false, true);
+                GALBERAHexaResult reply = VDSCore.MiddleWare.GALBERAHexa(fam.Name, fam.ActionEcu.Name, "3101AEFC", false, true);
                 // The reply is upper-cased because it is compared exactly with the echo.
-                if (hexaResut.hexaString.ToUpper() == "7101AEFC")
+                if (reply.hexaString.ToUpper() == "7101AEFC")
                 {
                     resultMess.Append(VdsString.GetVdsString(854));//操作成功
                     return true;
                 }
-                else if (hexaResut.hexaString.StartsWith("7F31"))
+                else if (reply.hexaString.StartsWith("7F31"))
                 {
                     resultMess.Append(VdsString.GetVdsString(2368));//ECU返回负响应错误码
                     resultMess.Append("\n");
                     // The last byte is matched against the same code table as checkError; all
                     // unmatched codes are handed to the middleware helper and rethrown.
-                    if (hexaResut.hexaString.EndsWith("81"))
+                    if (reply.hexaString.EndsWith("81"))
                     {
                         resultMess.Append(VdsString.GetVdsString(2377));
                     }
-                    else if (hexaResut.hexaString.EndsWith("82"))
+                    else if (reply.hexaString.EndsWith("82"))
                     {
                         resultMess.Append(VdsString.GetVdsString(2378));
                     }
-                    else if (hexaResut.hexaString.EndsWith("88"))
+                    else if (reply.hexaString.EndsWith("88"))
                     {
                         resultMess.Append(VdsString.GetVdsString(2379));
                     }
-                    else if (hexaResut.hexaString.EndsWith("89"))
+                    else if (reply.hexaString.EndsWith("89"))
                     {
                         resultMess.Append(VdsString.GetVdsString(2380));
                     }
-                    else if (hexaResut.hexaString.EndsWith("8A"))
+                    else if (reply.hexaString.EndsWith("8A"))
                     {
                         resultMess.Append(VdsString.GetVdsString(2381));
                     }
-                    else if (hexaResut.hexaString.EndsWith("8B"))
+                    else if (reply.hexaString.EndsWith("8B"))
                     {
                         resultMess.Append(VdsString.GetVdsString(2382));
                     }
-                    else if (hexaResut.hexaString.EndsWith("92"))
+                    else if (reply.hexaString.EndsWith("92"))
                     {
                         resultMess.Append(VdsString.GetVdsString(2383));
                     }
-                    else if (hexaResut.hexaString.EndsWith("93"))
+                    else if (reply.hexaString.EndsWith("93"))
                     {
                         resultMess.Append(VdsString.GetVdsString(2384));
                     }
                     else
                     {
-                        MiddleWareHelper.CheckHexaResult(hexaResut,fam.Name,fam.ActionEcu.Name,out name);
-                        resultMess.Append(name);
+                        MiddleWareHelper.CheckHexaResult(reply,fam.Name,fam.ActionEcu.Name,out checkMessage);
+                        resultMess.Append(checkMessage);
                         // The throw is caught below, which clears the buffer and shows only the
                         // helper's text.
-                        throw new NegativeResponseException(name);
+                        throw new NegativeResponseException(checkMessage);
                     }
                     return false;
                 }
@@ -692,8 +692,8 @@ namespace VDS.Shortcut
             }
             try
             {
-                GALBERAResultStruct ssesaic = VDSCore.MiddleWare.SAICECUBeginTransaction(fam.Name, fam.ActionEcu.Name, true, false);
-                if (ssesaic.galberaResult != 0)
+                GALBERAResultStruct beginResult = VDSCore.MiddleWare.SAICECUBeginTransaction(fam.Name, fam.ActionEcu.Name, true, false);
+                if (beginResult.galberaResult != 0)
                 {
                     resultMess.Append(VdsString.GetVdsString(711));//启动诊断模式失败
                     return false;
@@ -704,8 +704,8 @@ namespace VDS.Shortcut
                     resultMess.Append(VdsString.GetVdsString(1946));//安全算法
                     return false;
                 }
-                GALBERAHexaResult hexaResut = VDSCore.MiddleWare.GALBERAHexa(fam.Name, fam.ActionEcu.Name, "3101AE0800", true, false);
-                if (hexaResut.hexaString.ToUpper() == "7101AE08")
+                GALBERAHexaResult reply = VDSCore.MiddleWare.GALBERAHexa(fam.Name, fam.ActionEcu.Name, "3101AE0800", true, false);
+                if (reply.hexaString.ToUpper() == "7101AE08")
                 {
                     resultMess.Append(VdsString.GetVdsString(854));//操作成功
                     return true;
@@ -768,10 +768,10 @@ namespace VDS.Shortcut
                 // the method returns false and leaves the result text to that call.
                 if (StartTransactionCanLine(fam, sp, resultMess))
                 {
-                    GALBERAHexaResult hexaResut = VDSCore.MiddleWare.GALBERAHexa(fam.Name, fam.ActionEcu.Name, "3101AEFA", true, true);
+                    GALBERAHexaResult reply = VDSCore.MiddleWare.GALBERAHexa(fam.Name, fam.ActionEcu.Name, "3101AEFA", true, true);
                     // The whole reply must equal the echo; any extra data byte counts as a
                     // failure.
-                    if (hexaResut.hexaString == "7101AEFA")
+                    if (reply.hexaString == "7101AEFA")
                     {
                         resultMess.Append(VdsString.GetVdsString(2375));//已成功设置ECU相关的参数
                         return true;
@@ -865,8 +865,8 @@ namespace VDS.Shortcut
             {
                 if (StartTransactionCanLine(fam, sp, resultMess))
                 {
-                    GALBERAHexaResult hexaResut = VDSCore.MiddleWare.GALBERAHexa(fam.Name, fam.ActionEcu.Name, "3101AC01", true, false);
-                    if (hexaResut.hexaString == "7101AC01")
+                    GALBERAHexaResult reply = VDSCore.MiddleWare.GALBERAHexa(fam.Name, fam.ActionEcu.Name, "3101AC01", true, false);
+                    if (reply.hexaString == "7101AC01")
                     {
                         resultMess.Append(VdsString.GetVdsString(2386));//传感器归零设置成功
                         return true;
@@ -919,28 +919,28 @@ namespace VDS.Shortcut
             {
                 if (StartTransactionCanLine(fam, sp, resultMess))
                 {
-                    GALBERAHexaResult hexaResut = VDSCore.MiddleWare.GALBERAHexa(fam.Name, fam.ActionEcu.Name, "3101AC00", true, false);
+                    GALBERAHexaResult reply = VDSCore.MiddleWare.GALBERAHexa(fam.Name, fam.ActionEcu.Name, "3101AC00", true, false);
                     // The start must echo AC00 with the extra byte 01; any other reply is reported
                     // as an unknown error.
-                    if (hexaResut.hexaString == "7101AC0001")
+                    if (reply.hexaString == "7101AC0001")
                     {
                         int i = 0;
-                        string state1;
-                        string state2;
+                        string routineState;
+                        string detailCode;
                         do
                         {
 
-                            GALBERAHexaResult hexaResut2 = VDSCore.MiddleWare.GALBERAHexa(fam.Name, fam.ActionEcu.Name, "3103AC00", true, false);
+                            GALBERAHexaResult statusReply = VDSCore.MiddleWare.GALBERAHexa(fam.Name, fam.ActionEcu.Name, "3103AC00", true, false);
                             // Characters 10-11 are the routine state and 12-13 the detail code
                             // after the 71 03 AC00 echo plus one byte. A reply shorter than 14
                             // characters is reported as missing response data.
-                            if (hexaResut2.hexaString.Length < 14)
+                            if (statusReply.hexaString.Length < 14)
                             {
                                 resultMess.Append(VdsString.GetVdsString(1458));//延续响应码信息丢失
                                 return false;
                             }
-                            state1 = hexaResut2.hexaString.Substring(10, 2);
-                            state2 = hexaResut2.hexaString.Substring(12, 2);
+                            routineState = statusReply.hexaString.Substring(10, 2);
+                            detailCode = statusReply.hexaString.Substring(12, 2);
                             i++;
                             if (i > 5000)
                             {
@@ -948,11 +948,11 @@ namespace VDS.Shortcut
                                 return false;
                             }
                         }
-                        while (state1 == "01");
-                        // A final state other than 00 or 01 carries its reason in state2.
-                        if (state1 != "00" && state1 != "01")
+                        while (routineState == "01");
+                        // A final state other than 00 or 01 carries its reason in detailCode.
+                        if (routineState != "00" && routineState != "01")
                         {
-                            switch (state2)
+                            switch (detailCode)
                             {
                                 case "00":
                                     resultMess.Append(VdsString.GetVdsString(2388));//已标定
@@ -986,8 +986,8 @@ namespace VDS.Shortcut
                         }
                         else
                         {
-                            // After the loop state1 cannot be 01, so this branch handles state 00.
-                            if (state1 == "00")
+                            // After the loop routineState cannot be 01, so this branch handles state 00.
+                            if (routineState == "00")
                             {
                                 resultMess.Append(VdsString.GetVdsString(2389));//读取失败
                                 return false;
