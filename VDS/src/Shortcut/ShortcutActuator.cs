@@ -37,10 +37,10 @@ namespace VDS.Shortcut
                 GALBERAResult resultMW = VDSCore.MiddleWare.SAICECUBeginTransaction(epbFamily.Name, epbFamily.ActionEcu.Name);
                 // A non-null text is the message to show. Both checks must pass, a null text and a
                 // zero code, otherwise 711 is used.
-                string strResult = MiddleWareHelper.CommonCheckResult(resultMW, epbFamily.ActionEcu.Name);
-                if (strResult != null)
+                string checkMessage = MiddleWareHelper.CommonCheckResult(resultMW, epbFamily.ActionEcu.Name);
+                if (checkMessage != null)
                 {
-                    resultMess = strResult;
+                    resultMess = checkMessage;
                     return false;
                 }
                 if (resultMW.galberaResult != 0)
@@ -69,10 +69,10 @@ namespace VDS.Shortcut
                 // A positive reply echoes the request with 71 in place of 31, plus one status
                 // byte. For example, 3101ACE4 is answered by 7101ACE410.
                 GALBERAHexaResult resultHexa = VDSCore.MiddleWare.GALBERAHexa(epbFamily.Name, epbFamily.ActionEcu.Name, "3101ACE4", false);
-                strResult = MiddleWareHelper.CommonCheckHexaResult(resultHexa, epbFamily.ActionEcu.Name);
-                if (strResult != null)
+                checkMessage = MiddleWareHelper.CommonCheckHexaResult(resultHexa, epbFamily.ActionEcu.Name);
+                if (checkMessage != null)
                 {
-                    resultMess = strResult;
+                    resultMess = checkMessage;
                     return false;
                 }
                 if (resultHexa.galberaResult != 0)
@@ -141,10 +141,10 @@ namespace VDS.Shortcut
             try
             {
                 GALBERAResult resultMW = VDSCore.MiddleWare.SAICECUBeginTransaction(epbFamily.Name, epbFamily.ActionEcu.Name);
-                string strResult = MiddleWareHelper.CommonCheckResult(resultMW, epbFamily.ActionEcu.Name);
-                if (strResult != null)
+                string checkMessage = MiddleWareHelper.CommonCheckResult(resultMW, epbFamily.ActionEcu.Name);
+                if (checkMessage != null)
                 {
-                    resultMess = strResult;
+                    resultMess = checkMessage;
                     return false;
                 }
                 if (resultMW.galberaResult != 0)
@@ -168,10 +168,10 @@ namespace VDS.Shortcut
 
                 // Expected positive replies are 7101ACE5 followed by the status byte.
                 GALBERAHexaResult resultHexa = VDSCore.MiddleWare.GALBERAHexa(epbFamily.Name, epbFamily.ActionEcu.Name, "3101ACE5", false);
-                strResult = MiddleWareHelper.CommonCheckHexaResult(resultHexa, epbFamily.ActionEcu.Name);
-                if (strResult != null)
+                checkMessage = MiddleWareHelper.CommonCheckHexaResult(resultHexa, epbFamily.ActionEcu.Name);
+                if (checkMessage != null)
                 {
-                    resultMess = strResult;
+                    resultMess = checkMessage;
                     return false;
                 }
                 if (resultHexa.galberaResult != 0)
@@ -234,10 +234,10 @@ namespace VDS.Shortcut
             try
             {
                 GALBERAResult resultMW = VDSCore.MiddleWare.SAICECUBeginTransaction(epbFamily.Name, epbFamily.ActionEcu.Name);
-                string strResult = MiddleWareHelper.CommonCheckResult(resultMW, epbFamily.ActionEcu.Name);
-                if (strResult != null)
+                string checkMessage = MiddleWareHelper.CommonCheckResult(resultMW, epbFamily.ActionEcu.Name);
+                if (checkMessage != null)
                 {
-                    resultMess = strResult;
+                    resultMess = checkMessage;
                     return false;
                 }
                 if (resultMW.galberaResult != 0)
@@ -259,10 +259,10 @@ namespace VDS.Shortcut
                 }
 
                 GALBERAHexaResult resultHexa = VDSCore.MiddleWare.GALBERAHexa(epbFamily.Name, epbFamily.ActionEcu.Name, "3101ACE6", false);
-                strResult = MiddleWareHelper.CommonCheckHexaResult(resultHexa, epbFamily.ActionEcu.Name);
-                if (strResult != null)
+                checkMessage = MiddleWareHelper.CommonCheckHexaResult(resultHexa, epbFamily.ActionEcu.Name);
+                if (checkMessage != null)
                 {
-                    resultMess = strResult;
+                    resultMess = checkMessage;
                     return false;
                 }
                 if (resultHexa.galberaResult != 0)
@@ -299,10 +299,10 @@ namespace VDS.Shortcut
                 {
                     // Any other reply gives a two-line message, 1593 then 1458, each ending in a
                     // newline from AppendLine.
-                    StringBuilder strResultBuilder = new StringBuilder();
-                    strResultBuilder.AppendLine(VdsString.GetVdsString(1593));
-                    strResultBuilder.AppendLine(VdsString.GetVdsString(1458));
-                    resultMess = strResultBuilder.ToString();
+                    StringBuilder messageBuilder = new StringBuilder();
+                    messageBuilder.AppendLine(VdsString.GetVdsString(1593));
+                    messageBuilder.AppendLine(VdsString.GetVdsString(1458));
+                    resultMess = messageBuilder.ToString();
                     return false;
                 }
             }
@@ -330,10 +330,10 @@ namespace VDS.Shortcut
             try
             {
                 GALBERAResult resultMW = VDSCore.MiddleWare.SAICECUBeginTransaction(epbFamily.Name, epbFamily.ActionEcu.Name);
-                string strResult = MiddleWareHelper.CommonCheckResult(resultMW, epbFamily.ActionEcu.Name);
-                if (strResult != null)
+                string checkMessage = MiddleWareHelper.CommonCheckResult(resultMW, epbFamily.ActionEcu.Name);
+                if (checkMessage != null)
                 {
-                    resultMess = strResult;
+                    resultMess = checkMessage;
                     return false;
                 }
                 if (resultMW.galberaResult != 0)
@@ -356,10 +356,10 @@ namespace VDS.Shortcut
 
                 // Expected positive replies are 7101ACE7 followed by the status byte.
                 GALBERAHexaResult resultHexa = VDSCore.MiddleWare.GALBERAHexa(epbFamily.Name, epbFamily.ActionEcu.Name, "3101ACE7", false);
-                strResult = MiddleWareHelper.CommonCheckHexaResult(resultHexa, epbFamily.ActionEcu.Name);
-                if (strResult != null)
+                checkMessage = MiddleWareHelper.CommonCheckHexaResult(resultHexa, epbFamily.ActionEcu.Name);
+                if (checkMessage != null)
                 {
-                    resultMess = strResult;
+                    resultMess = checkMessage;
                     return false;
                 }
                 if (resultHexa.galberaResult != 0)
@@ -422,10 +422,10 @@ namespace VDS.Shortcut
             try
             {
                 GALBERAResult resultMW = VDSCore.MiddleWare.SAICECUBeginTransaction(epbFamily.Name, epbFamily.ActionEcu.Name);
-                string strResult = MiddleWareHelper.CommonCheckResult(resultMW, epbFamily.ActionEcu.Name);
-                if (strResult != null)
+                string checkMessage = MiddleWareHelper.CommonCheckResult(resultMW, epbFamily.ActionEcu.Name);
+                if (checkMessage != null)
                 {
-                    resultMess = strResult;
+                    resultMess = checkMessage;
                     return false;
                 }
                 if (resultMW.galberaResult != 0)
@@ -448,10 +448,10 @@ namespace VDS.Shortcut
 
                 // Expected positive replies are 7101ACE8 followed by the status byte.
                 GALBERAHexaResult resultHexa = VDSCore.MiddleWare.GALBERAHexa(epbFamily.Name, epbFamily.ActionEcu.Name, "3101ACE8", false);
-                strResult = MiddleWareHelper.CommonCheckHexaResult(resultHexa, epbFamily.ActionEcu.Name);
-                if (strResult != null)
+                checkMessage = MiddleWareHelper.CommonCheckHexaResult(resultHexa, epbFamily.ActionEcu.Name);
+                if (checkMessage != null)
                 {
-                    resultMess = strResult;
+                    resultMess = checkMessage;
                     return false;
                 }
                 if (resultHexa.galberaResult != 0)
@@ -515,10 +515,10 @@ namespace VDS.Shortcut
             try
             {
                 GALBERAResult resultMW = VDSCore.MiddleWare.SAICECUBeginTransaction(epbFamily.Name, epbFamily.ActionEcu.Name);
-                string strResult = MiddleWareHelper.CommonCheckResult(resultMW, epbFamily.ActionEcu.Name);
-                if (strResult != null)
+                string checkMessage = MiddleWareHelper.CommonCheckResult(resultMW, epbFamily.ActionEcu.Name);
+                if (checkMessage != null)
                 {
-                    resultMess = strResult;
+                    resultMess = checkMessage;
                     return false;
                 }
                 if (resultMW.galberaResult != 0)
@@ -541,10 +541,10 @@ namespace VDS.Shortcut
 
                 // Expected positive replies are 7101ACE3 followed by the status byte.
                 GALBERAHexaResult resultHexa = VDSCore.MiddleWare.GALBERAHexa(epbFamily.Name, epbFamily.ActionEcu.Name, "3101ACE3", false);
-                strResult = MiddleWareHelper.CommonCheckHexaResult(resultHexa, epbFamily.ActionEcu.Name);
-                if (strResult != null)
+                checkMessage = MiddleWareHelper.CommonCheckHexaResult(resultHexa, epbFamily.ActionEcu.Name);
+                if (checkMessage != null)
                 {
-                    resultMess = strResult;
+                    resultMess = checkMessage;
                     return false;
                 }
                 if (resultHexa.galberaResult != 0)
