@@ -226,27 +226,27 @@ namespace VDS.Shortcut
                         // 1354 is used. The Length < 6 guard can never fire after a six-character
                         // prefix match.
                         string errorCode = startReply.hexaString.Substring(4, 2);
-                        string errorMess1 = VdsString.GetVdsString(665); ;
-                        string errorMess2 = VdsString.GetVdsString(666); ;
-                        string errorMess3 = VdsString.GetVdsString(667); ;
-                        string errorMess4 = VdsString.GetVdsString(668); ;
-                        string errorMess5 = VdsString.GetVdsString(669); ;
+                        string error13 = VdsString.GetVdsString(665); ;
+                        string error33 = VdsString.GetVdsString(666); ;
+                        string error12 = VdsString.GetVdsString(667); ;
+                        string error31 = VdsString.GetVdsString(668); ;
+                        string error22 = VdsString.GetVdsString(669); ;
                         switch (errorCode)
                         {
                             case "13":
-                                resultMess = errorMess1;
+                                resultMess = error13;
                                 break;
                             case "33":
-                                resultMess = errorMess2;
+                                resultMess = error33;
                                 break;
                             case "12":
-                                resultMess = errorMess3;
+                                resultMess = error12;
                                 break;
                             case "31":
-                                resultMess = errorMess4;
+                                resultMess = error31;
                                 break;
                             case "22":
-                                resultMess = errorMess5;
+                                resultMess = error22;
                                 break;
                             default:
                                 resultMess = VdsString.GetVdsString(1354);
@@ -1023,27 +1023,27 @@ namespace VDS.Shortcut
                             return false;
                         }
                         string errorCode = startReply.hexaString.Substring(4, 2);
-                        string errorMess1 = VdsString.GetVdsString(665); ;
-                        string errorMess2 = VdsString.GetVdsString(666); ;
-                        string errorMess3 = VdsString.GetVdsString(667); ;
-                        string errorMess4 = VdsString.GetVdsString(668); ;
-                        string errorMess5 = VdsString.GetVdsString(669); ;
+                        string error13 = VdsString.GetVdsString(665); ;
+                        string error33 = VdsString.GetVdsString(666); ;
+                        string error12 = VdsString.GetVdsString(667); ;
+                        string error31 = VdsString.GetVdsString(668); ;
+                        string error22 = VdsString.GetVdsString(669); ;
                         switch (errorCode)
                         {
                             case "13":
-                                resultMess = errorMess1;
+                                resultMess = error13;
                                 break;
                             case "33":
-                                resultMess = errorMess2;
+                                resultMess = error33;
                                 break;
                             case "12":
-                                resultMess = errorMess3;
+                                resultMess = error12;
                                 break;
                             case "31":
-                                resultMess = errorMess4;
+                                resultMess = error31;
                                 break;
                             case "22":
-                                resultMess = errorMess5;
+                                resultMess = error22;
                                 break;
                         }
                         return false;
@@ -1118,27 +1118,27 @@ namespace VDS.Shortcut
                             return false;
                         }
                         string errorCode = startReply.hexaString.Substring(4, 2);
-                        string errorMess1 = VdsString.GetVdsString(665); ;
-                        string errorMess2 = VdsString.GetVdsString(666); ;
-                        string errorMess3 = VdsString.GetVdsString(667); ;
-                        string errorMess4 = VdsString.GetVdsString(668); ;
-                        string errorMess5 = VdsString.GetVdsString(669); ;
+                        string error13 = VdsString.GetVdsString(665); ;
+                        string error33 = VdsString.GetVdsString(666); ;
+                        string error12 = VdsString.GetVdsString(667); ;
+                        string error31 = VdsString.GetVdsString(668); ;
+                        string error22 = VdsString.GetVdsString(669); ;
                         switch (errorCode)
                         {
                             case "13":
-                                resultMess = errorMess1;
+                                resultMess = error13;
                                 break;
                             case "33":
-                                resultMess = errorMess2;
+                                resultMess = error33;
                                 break;
                             case "12":
-                                resultMess = errorMess3;
+                                resultMess = error12;
                                 break;
                             case "31":
-                                resultMess = errorMess4;
+                                resultMess = error31;
                                 break;
                             case "22":
-                                resultMess = errorMess5;
+                                resultMess = error22;
                                 break;
                         }
                         return false;
