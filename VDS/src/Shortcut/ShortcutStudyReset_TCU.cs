@@ -1245,10 +1245,10 @@ namespace VDS.Shortcut
         /// Maps a negative-response code, the two hex characters after "7F3122", to a message.
         /// Codes not listed give message 211.
         /// </summary>
-        private string ShowErrorResult(string responseCode)
+        private string ShowErrorResult(string reasonCode)
         {
             string resultMess = "";
-            switch (responseCode)
+            switch (reasonCode)
             {
                 case "09":
                     resultMess = VdsString.GetVdsString(658);
