@@ -302,7 +302,7 @@ namespace obsania.Sftp
                 System.Net.HttpWebRequest request = sender as
                     System.Net.HttpWebRequest;
 
-                if (request.Host.StartsWith("snw-syrinex.valbelixt.com") || request.Host.StartsWith("snw-syrinex.valbelix.com"))
+                if (request.Address.Host == "snw-syrinex.valbelixt.com" || request.Address.Host == "snw-syrinex.valbelix.com")
                 {
                     return true;
                 }
