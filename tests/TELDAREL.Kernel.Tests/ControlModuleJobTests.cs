@@ -123,6 +123,22 @@ namespace TELDAREL.Kernel.Tests
         }
 
         [Fact]
+        public void BuildsAModuleNamedByItsKeyFromAConfigurationDictionary()
+        {
+            CommsDevice device;
+            Assert.False(DeviceFactory.Instance.GetDevice("SIM01", out device).ErrorOccurred);
+            TeldarelConfigReader reader = new TeldarelConfigReader();
+            Assert.True(reader.LoadAndParseConfigFile(Path.Combine(System.AppDomain.CurrentDomain.BaseDirectory, "UdsSimConfig.xml")));
+            Dictionary<string, TeldarelConfig> configurations = new Dictionary<string, TeldarelConfig> { { "BCM", new TeldarelConfig(reader.AllConfigParameters) } };
+            Dictionary<string, List<AssemblyClassData>> classes = new Dictionary<string, List<AssemblyClassData>> { { "BCM", DeviceFactory.Instance.GetServiceClassList("UDSonCAN") } };
+            IControlModule ecu;
+            TeldarelResult result = ControlModuleFactory.Instance.CreateEcu(configurations, classes, device, true, out ecu);
+            Assert.False(result.ErrorOccurred, result.ToString());
+            Assert.Equal("BCM", ecu.Services.EcuMnemonic);
+            ecu.Close();
+        }
+
+        [Fact]
         public void RefusesALinkTheProtocolCannotRunOn()
         {
             IControlModule ecu;

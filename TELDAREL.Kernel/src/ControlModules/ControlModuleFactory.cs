@@ -343,17 +343,18 @@ namespace TELDAREL.Kernel.ControlModules
         /// </summary>
         /// <param name="configurations"></param>
         /// <param name="serviceClassLists"></param>
+        /// <param name="device">the device whose channels every control module uses</param>
         /// <param name="connect"></param>
         /// <param name="ecuSystem">the first control module created is used as the interface</param>
         /// <returns></returns>
-        public TeldarelResult CreateEcu(Dictionary<string, TeldarelConfig> configurations, Dictionary<string, List<AssemblyClassData>> serviceClassLists, bool connect, out IControlModule ecuSystem)
+        public TeldarelResult CreateEcu(Dictionary<string, TeldarelConfig> configurations, Dictionary<string, List<AssemblyClassData>> serviceClassLists, CommsDevice device, bool connect, out IControlModule ecuSystem)
         {
             string[] keys = new string[configurations.Count];
             configurations.Keys.CopyTo(keys, 0);
 
             // With no configurations, keys[0] throws; the first key in dictionary order becomes
             // the default instance.
-            return CreateEcu(configurations, serviceClassLists, connect, keys[0], out ecuSystem);
+            return CreateEcu(configurations, serviceClassLists, device, connect, keys[0], out ecuSystem);
         }
 
         /// <summary>
@@ -361,11 +362,12 @@ namespace TELDAREL.Kernel.ControlModules
         /// </summary>
         /// <param name="configurations">different user configurations</param>
         /// <param name="serviceClassLists">dll that can be used to instantiate stuff</param>
+        /// <param name="device">the device whose channels every control module uses</param>
         /// <param name="connect">flag saying to connect or not</param>
         /// <param name="defaultEcuInstance">key into the dictionary config for the default control module to be used to call into</param>
         /// <param name="ecuSystem">the ECU system composite that is created</param>
         /// <returns></returns>
-        public TeldarelResult CreateEcu(Dictionary<string, TeldarelConfig> configurations, Dictionary<string, List<AssemblyClassData>> serviceClassLists, bool connect, string defaultEcuInstance, out IControlModule ecuSystem)
+        public TeldarelResult CreateEcu(Dictionary<string, TeldarelConfig> configurations, Dictionary<string, List<AssemblyClassData>> serviceClassLists, CommsDevice device, bool connect, string defaultEcuInstance, out IControlModule ecuSystem)
         {
             Dictionary<ServiceAllocationType, ControlModule> ecuSystems = new Dictionary<ServiceAllocationType, ControlModule>();
             Dictionary<ServiceAllocationType, ComponentService> services = new Dictionary<ServiceAllocationType, ComponentService>(); ;
@@ -379,7 +381,7 @@ namespace TELDAREL.Kernel.ControlModules
             // composite.
             if (configurations.Count == 1)
             {
-                result = CreateEcu(configurations[keys[0]], serviceClassLists[keys[0]], connect, out ecuSystem);
+                result = CreateEcu(configurations[keys[0]], serviceClassLists[keys[0]], device, connect, out ecuSystem);
                 if (ecuSystem != null)
                 {
                     ecuSystem.Services.EcuMnemonic = keys[0];
@@ -391,7 +393,7 @@ namespace TELDAREL.Kernel.ControlModules
                 for (int i = 1; i < keys.Length; i++)
                 {
                     IControlModule newEcu;
-                    result = CreateEcu(configurations[keys[i]], serviceClassLists[keys[i]], connect, out newEcu);
+                    result = CreateEcu(configurations[keys[i]], serviceClassLists[keys[i]], device, connect, out newEcu);
                     if (result.ErrorOccurred)
                     {
                         break;
