@@ -331,6 +331,23 @@ namespace VDS.Tests
             Click(Field<Control>(others, "vdsButtonABSNext"));
             Assert.Equal("tabPageABS3", Tab(others, "myTabControl4"));
         }
+
+        [Fact]
+        public void AFailedBeginForAnotherUnitLeavesTheOpenSessionToTheClear()
+        {
+            MiddleWare mw = VDSCore.MiddleWare;
+            Assert.Equal(0, mw.GALBERAOpenVehicle("BP12", 1).galberaResult);
+            Type type = typeof(VDSForm).Assembly.GetType("VDS.Shortcut.CCommunicationState");
+            object state = Activator.CreateInstance(type, true);
+            type.GetMethod("SAICECUBeginTransaction", new[] { typeof(string), typeof(string) }).Invoke(state, new object[] { "BCM", "BCM_11000200" });
+            // The vehicle is gone when the EMS's begin is made, which fails and is ended as asked.
+            typeof(MiddleWare).GetField("openVehicle", BindingFlags.NonPublic | BindingFlags.Instance).SetValue(mw, null);
+            GALBERAResult begin = (GALBERAResult)type.GetMethod("SAICECUBeginTransaction", new[] { typeof(string), typeof(string), typeof(bool), typeof(bool) }).Invoke(state, new object[] { "EMS", "EMS_11025800", false, true });
+            Assert.NotEqual(0, begin.galberaResult);
+            GALBERAResult cleared = (GALBERAResult)type.GetMethod("ClearCommunication").Invoke(state, null);
+            Assert.Equal(0, cleared?.galberaResult);
+            Assert.Equal((int)MiddleWareErrorCode.GALBERA_ERRORCODE__GALBERA_RESULT_noTransaction, mw.SAICECUEndTransaction("BCM", "BCM_11000200").galberaResult);
+        }
     }
 
     /// <summary>

@@ -32,13 +32,13 @@ namespace VDS.Shortcut
         //begin transaction
         public GALBERAResult SAICECUBeginTransaction(string family, string ecu)
         {
-            // Names are stored before the call, so they are replaced even when the begin fails.
-            // Only a zero result sets the flag.
-            m_strFamilyName = family;
-            m_strECUName = ecu;
+            // Only a zero result stores the names and sets the flag, so a failed begin leaves an
+            // open session's names for ClearCommunication.
             GALBERAResult resultMW = Utils.VDSCore.MiddleWare.SAICECUBeginTransaction(family, ecu);
             if ((resultMW != null) && (resultMW.galberaResult == 0))
             {
+                m_strFamilyName = family;
+                m_strECUName = ecu;
                 m_bCommunication = true;
             }
             return resultMW;
@@ -70,8 +70,12 @@ namespace VDS.Shortcut
         public GALBERAResult SAICECUEndTransaction(string family, string ecu)
         {
             GALBERAResult resultMW = Utils.VDSCore.MiddleWare.SAICECUEndTransaction(family, ecu);
-            // The flag is cleared whatever the end call returns.
-            m_bCommunication = false;
+            // The flag is cleared whatever the end call returns, but only by the end of the
+            // session it stands for: ending a unit whose begin failed leaves an open one set.
+            if (family == m_strFamilyName && ecu == m_strECUName)
+            {
+                m_bCommunication = false;
+            }
             return resultMW;
         }
 
