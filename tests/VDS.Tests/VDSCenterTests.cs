@@ -56,6 +56,14 @@ namespace VDS.Tests
         }
 
         [Fact]
+        public void WidensTextButKeepsItsControlCharacters()
+        {
+            string wide = FontHelper.ToFullBC("VIN 1\r\n2\t");
+            Assert.Equal("\uFF36\uFF29\uFF2E\u3000\uFF11\r\n\uFF12\t", wide);
+            Assert.Equal("VIN 1\r\n2\t", wide.ToDepartBC());
+        }
+
+        [Fact]
         public void ReadsBase32InjectorDigits()
         {
             Assert.Equal(31, VDSCenter.get32To10("v"));
