@@ -142,6 +142,44 @@ namespace VDS.Tests
             Assert.Equal(new[] { "2", "0" }, new[] { "BCM", "EMS" }.Select(n => VehicleScanPage.familyList[n].Status).ToArray());
         }
 
+        [Fact]
+        public void ScanEndsWhenTheDeviceIsPulledAndRunsAgainOnceItIsBack()
+        {
+            ScansTheIdentifiedVehicleFromTheMainWindow();
+            VDSForm f = VDSCenter.VDSForm;
+            // The VCI is pulled as a scan starts: the units send no result, and the device removal
+            // waits for the scan's thread to end.
+            Action scanWithoutTheDevice = () =>
+            {
+                VDSCore.DeviceStatus = false;
+                try
+                {
+                    ScanToItsEnd(f);
+                }
+                finally
+                {
+                    VDSCore.DeviceStatus = true;
+                }
+            };
+            scanWithoutTheDevice();
+            // Back: a scan runs on the vehicle still open (the removal resets it for a valid
+            // account only), and after the removal's reset, on the vehicle identified again.
+            ScanToItsEnd(f);
+            scanWithoutTheDevice();
+            ScansTheIdentifiedVehicleFromTheMainWindow();
+        }
+
+        /// <summary>Start Scan clicked once it is enabled; the scan's thread has ended.</summary>
+        private static void ScanToItsEnd(VDSForm f)
+        {
+            Pump(() => f.vdsButtonStartScan.Enabled);
+            int started = VDSCore.ListThread.Count;
+            Click(f, "vdsButtonStartScan");
+            Thread scan = VDSCore.ListThread[started];
+            Pump(() => !scan.IsAlive);
+            Assert.False(scan.IsAlive);
+        }
+
         /// <summary>The BCM opened from its tile on the scan map, after a scan, as a user picks it.</summary>
         private VDSForm OpenTheBcmOnTheScanMap()
         {

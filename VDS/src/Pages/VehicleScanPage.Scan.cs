@@ -449,14 +449,14 @@ namespace VDS.Pages
                     {
                         shortCutEnabled = false;
                     }
-                    // Blocks this worker until uiUpdate has removed every ECU name from ui; if a
-                    // result message never arrives for some ECU, this loop never ends and the scan
-                    // lock is never released.
+                    // Blocks this worker until uiUpdate has removed every ECU name from ui, or until
+                    // the device is gone: ScanQueue then sends no more results, and the device
+                    // removal waits for this thread to end.
                     do
                     {
                         System.Threading.Thread.Sleep(100);
                     }
-                    while (ui.Count != 0);
+                    while (ui.Count != 0 && VDSCore.DeviceStatus);
                     VDSCore.StrongLogManager.StopLog(true);
                     ThreadSafetyUIHelper.ChangeControlEnable(VDSCenter.VDSForm.flowLayoutPanel1, true);
                     ThreadSafetyUIHelper.ChangeControlEnable(VDSCenter.VDSForm.labelOperationPath, true);
@@ -470,10 +470,12 @@ namespace VDS.Pages
                     ThreadSafetyUIHelper.ChangeControlEnable(VDSCenter.VDSForm.myButtonVehicleScan, true);
                     GenerateLogfile();
                     // Without an active device the method returns here, so duringScan stays true,
-                    // Scaned is not set and the DTC count is not copied; the finally block and the
-                    // report steps below still run.
+                    // Scaned is not set and the DTC count is not copied; the finally block still
+                    // runs, the report steps below do not. The results still awaited are dropped,
+                    // so the next scan queues its requests again.
                     if (!VDSCore.DeviceStatus)
                     {
+                        ui.Clear();
                         return;
                     }
                     VDSCenter.VechileScanPage11.vdsTable1.Table.SelectedIndex = -1;
@@ -587,6 +589,13 @@ namespace VDS.Pages
                         Newtonsoft.Json.Linq.JObject jObject = Newtonsoft.Json.Linq.JObject.Parse(uiMq.MessageReceve());
                         string fam = jObject["Key"].ToString();
                         string dtcNum = jObject["Value"].ToString();
+                        // A family with no tile on the map (the map is rebuilt after a reset) has
+                        // nothing to show, but its result has arrived.
+                        if (!familyList.ContainsKey(fam))
+                        {
+                            ui.TryRemove(fam, out var _);
+                            continue;
+                        }
                         // The table selection advances by one row per result, so it follows the
                         // order in which results arrive, not the ECU order.
                         VDSCenter.VechileScanPage11.vdsTable1.Table.SelectedIndex = selectIndex++;
@@ -618,8 +627,7 @@ namespace VDS.Pages
                         System.Threading.Thread.Sleep(200);
                         ThreadSafetyUIHelper.ChangeControlBorderStyle(familyList[fam], BorderStyle.None);
                         // Removing the family name from ui is what lets the wait loop in doScan
-                        // finish; a message whose Key is not in familyList throws before this
-                        // point, so that entry is never removed.
+                        // finish.
                         ui.TryRemove(fam, out var _);
                     }
                 }
