@@ -112,6 +112,12 @@ namespace VDS.Pages
                     }
 
                     tableItem.setText(1, fa.FullName);
+                    // The count is taken from the DTCs last read before the row shows it.
+                    if (null != fa.ActionEcu && null != fa.ActionEcu.DtcInfoArray)
+                    {
+                        fa.DtcCount = fa.ActionEcu.DtcInfoArray.Length;
+                        totalDTC += fa.DtcCount;
+                    }
                     // OfflineDidButDtcAccessDenied is shown as a successful scan with its count.
                     // Both offline results and NoSupport show "x", and any other result shows "?".
                     switch (fa.ScanResult)
@@ -144,12 +150,6 @@ namespace VDS.Pages
                     tableItem.RefObject = fa;
                     Rows.Add(tableItem);
                     ++index;
-			
-                    if (null != fa.ActionEcu && null != fa.ActionEcu.DtcInfoArray)
-                    {
-                        fa.DtcCount = fa.ActionEcu.DtcInfoArray.Length;
-                        totalDTC += fa.DtcCount;
-                    }
                 }
             }
             this.vdsTable1.Table.setItems(Rows);
