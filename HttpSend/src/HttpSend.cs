@@ -286,7 +286,6 @@ namespace HttpSend
         {
             CookieContainer cookie = new CookieContainer();
 
-            Url = "https://vds.example/vds/GetECUJobFunctions";
             HttpWebRequest myRequest = (HttpWebRequest)WebRequest.Create(Url);
 
             myRequest.Method = "POST";

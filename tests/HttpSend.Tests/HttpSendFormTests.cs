@@ -70,6 +70,32 @@ public class HttpSendFormTests
         }
     }
 
+    [Fact]
+    public void PostIIGoesToTheAddressItIsGiven()
+    {
+        var listener = new HttpListener();
+        listener.Prefixes.Add("http://127.0.0.1:18216/jobs/");
+        listener.Start();
+        try
+        {
+            var received = Task.Run(() =>
+            {
+                var ctx = listener.GetContext();
+                string body = new StreamReader(ctx.Request.InputStream).ReadToEnd();
+                ctx.Response.Close(new byte[] { (byte)'o', (byte)'k' }, false);
+                return body;
+            });
+            object result = typeof(HttpSend.HttpSend).GetMethod("HttpPostII", BindingFlags.NonPublic | BindingFlags.Static)
+                .Invoke(null, new object[] { "http://127.0.0.1:18216/jobs/", "ecu=EMS" });
+            Assert.Equal("ok", result);
+            Assert.Equal("ecu=EMS", received.Result);
+        }
+        finally
+        {
+            listener.Close();
+        }
+    }
+
     static System.Windows.Forms.TextBox Field(HttpSend.HttpSend form, string name)
     {
         return (System.Windows.Forms.TextBox)typeof(HttpSend.HttpSend).GetField(name, BindingFlags.NonPublic | BindingFlags.Instance).GetValue(form);
