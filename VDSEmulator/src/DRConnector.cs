@@ -177,10 +177,11 @@ namespace VDSEmulator
             }
             catch (WebException wex) // 400 for bad request , 401 for unauthorized
             {
+                // A failure with no response, such as a DNS or connection error, goes to the caller
+                // as its WebException.
+                if (wex.Response == null) throw;
                 // Get the error response
                 var error = new StreamReader(wex.Response.GetResponseStream()).ReadToEnd();
-                // If the failure has no response, such as a DNS or connection error, wex.Response
-                // is null and this throws NullReferenceException instead.
                 var status = (int)((HttpWebResponse)wex.Response).StatusCode;
                 throw new Exception(string.Format("Error getting access token:{0} - {1}", status, error));
             }
@@ -226,6 +227,7 @@ namespace VDSEmulator
             }
             catch (WebException wex) // 400 for bad request , 401 for unauthorized
             {
+                if (wex.Response == null) throw;
                 // Get the error response
                 var error = new StreamReader(wex.Response.GetResponseStream()).ReadToEnd();
                 var status = (int)((HttpWebResponse)wex.Response).StatusCode;
@@ -278,6 +280,7 @@ namespace VDSEmulator
             }
             catch (WebException wex) // 400 for bad request , 401 for unauthorized
             {
+                if (wex.Response == null) throw;
                 // Get the error response
                 var error = new StreamReader(wex.Response.GetResponseStream()).ReadToEnd();
                 var status = (int)((HttpWebResponse)wex.Response).StatusCode;

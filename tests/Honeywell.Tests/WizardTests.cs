@@ -126,6 +126,18 @@ public class WizardTests : IClassFixture<DrServer>
         Assert.Equal(11, context.LDIId);
         var ex = Assert.Throws<Exception>(() => new DRService(new ContextManager(new HoneywellModel { VehicleType = "XX9" })));
         Assert.Equal("Cannot find ldi id for: XX9", ex.Message);
+        // A service that no longer answers at all fails with its own connection error.
+        DRService service = new DRService(context);
+        string config = File.ReadAllText("Honeywell.config");
+        File.WriteAllText("Honeywell.config", config.Replace("18191", "18192"));
+        try
+        {
+            Assert.Throws<System.Net.WebException>(() => service.GetSymptoms());
+        }
+        finally
+        {
+            File.WriteAllText("Honeywell.config", config);
+        }
     }
 
     [Fact]

@@ -95,5 +95,25 @@ public class DRConnectorTests
                 "VIN1", "", "", "", "", "", "", "SC1", new List<string>()));
             Assert.Single(backend.Requests);
         }
+        // A token service that takes the request and closes without a reply fails with its own error.
+        TcpListener silent = new TcpListener(IPAddress.Loopback, 0);
+        silent.Start();
+        new Thread(() =>
+        {
+            using (TcpClient client = silent.AcceptTcpClient())
+            {
+                client.ReceiveTimeout = 500;
+                try { while (client.GetStream().Read(new byte[4096], 0, 4096) > 0) { } } catch (IOException) { }
+            }
+        }) { IsBackground = true }.Start();
+        try
+        {
+            Assert.Throws<WebException>(() => new DRConnector().GetDRUrl("http://127.0.0.1:" + ((IPEndPoint)silent.LocalEndpoint).Port + "/token", "c", "k", "u",
+                "http://dr/view", "http://dr/api", "VIN1", "", "", "", "", "", "", "SC1", new List<string> { "P0133" }));
+        }
+        finally
+        {
+            silent.Stop();
+        }
     }
 }

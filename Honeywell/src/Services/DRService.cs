@@ -86,8 +86,9 @@ namespace Honeywell.Services
             {
                 Logger.Error($"Class: {GetType().Name}; Method: {MethodBase.GetCurrentMethod().Name}; Error: {ex}, Detail: {ex.Message}");
                 // ex.Response is null when no HTTP reply arrived, for example on DNS failure or
-                // timeout. In that case this line throws a NullReferenceException and the original
-                // WebException is lost. The same pattern appears in every catch block below.
+                // timeout. The WebException then goes to the caller as it is, in every catch block
+                // below too.
+                if (ex.Response == null) throw;
                 string body = new StreamReader(ex.Response.GetResponseStream()).ReadToEnd();
                 int status = (int)((HttpWebResponse)ex.Response).StatusCode;
                 // The message names GetFaultConditionList. That text is also used by
@@ -196,6 +197,7 @@ namespace Honeywell.Services
             catch (WebException ex)
             {
                 Logger.Error($"Class: {GetType().Name}; Method: {MethodBase.GetCurrentMethod().Name}; Error: {ex}, Detail: {ex.Message}");
+                if (ex.Response == null) throw;
                 string body = new StreamReader(ex.Response.GetResponseStream()).ReadToEnd();
                 int status = (int)((HttpWebResponse)ex.Response).StatusCode;
                 throw new Exception($"Error in posting symptom request: Status Code:{status} - Detail: {body}");
@@ -220,6 +222,7 @@ namespace Honeywell.Services
             catch (WebException ex)
             {
                 Logger.Error($"Class: {GetType().Name}; Method: {MethodBase.GetCurrentMethod().Name}; Error: {ex}, Detail: {ex.Message}");
+                if (ex.Response == null) throw;
                 string body = new StreamReader(ex.Response.GetResponseStream()).ReadToEnd();
                 int status = (int)((HttpWebResponse)ex.Response).StatusCode;
                 throw new Exception($"Error GetFaultConditionList:{status} - {body}");
@@ -242,6 +245,7 @@ namespace Honeywell.Services
             catch (WebException ex)
             {
                 Logger.Error($"Class: {GetType().Name}; Method: {MethodBase.GetCurrentMethod().Name}; Error: {ex}, Detail: {ex.Message}");
+                if (ex.Response == null) throw;
                 string body = new StreamReader(ex.Response.GetResponseStream()).ReadToEnd();
                 int status = (int)((HttpWebResponse)ex.Response).StatusCode;
                 throw new Exception($"Error GetSymptoms:{status} - {body}");
@@ -266,6 +270,7 @@ namespace Honeywell.Services
             catch (WebException ex)
             {
                 Logger.Error($"Class: {GetType().Name}; Method: {MethodBase.GetCurrentMethod().Name}; Error: {ex}, Detail: {ex.Message}");
+                if (ex.Response == null) throw;
                 string body = new StreamReader(ex.Response.GetResponseStream()).ReadToEnd();
                 int status = (int)((HttpWebResponse)ex.Response).StatusCode;
                 throw new Exception($"Error GetCorrectiveActions:{status} - {body}");
@@ -314,6 +319,7 @@ namespace Honeywell.Services
             catch (WebException ex)
             {
                 Logger.Error($"Class: {GetType().Name}; Method: {MethodBase.GetCurrentMethod().Name}; Error: {ex}, Detail: {ex.Message}");
+                if (ex.Response == null) throw;
                 string body = new StreamReader(ex.Response.GetResponseStream()).ReadToEnd();
                 int status = (int)((HttpWebResponse)ex.Response).StatusCode;
                 if (status == 404) return null;
@@ -351,6 +357,7 @@ namespace Honeywell.Services
             catch (WebException ex)
             {
                 Logger.Error($"Class: {GetType().Name}; Method: {MethodBase.GetCurrentMethod().Name}; Error: {ex}, Detail: {ex.Message}");
+                if (ex.Response == null) throw;
                 string body = new StreamReader(ex.Response.GetResponseStream()).ReadToEnd();
                 int status = (int)((HttpWebResponse)ex.Response).StatusCode;
                 if (status == 404) return;
@@ -371,6 +378,7 @@ namespace Honeywell.Services
             catch (WebException ex)
             {
                 Logger.Error($"Class: {GetType().Name}; Method: {MethodBase.GetCurrentMethod().Name}; Error: {ex}, Detail: {ex.Message}");
+                if (ex.Response == null) throw;
                 string body = new StreamReader(ex.Response.GetResponseStream()).ReadToEnd();
                 int status = (int)((HttpWebResponse)ex.Response).StatusCode;
                 throw new Exception($"Error GetClosedOptions:{status} - {body}");
@@ -411,6 +419,7 @@ namespace Honeywell.Services
             catch (WebException ex)
             {
                 Logger.Error($"Class: {GetType().Name}; Method: {MethodBase.GetCurrentMethod().Name}; Error: {ex}, Detail: {ex.Message}");
+                if (ex.Response == null) throw;
                 string body = new StreamReader(ex.Response.GetResponseStream()).ReadToEnd();
                 int status = (int)((HttpWebResponse)ex.Response).StatusCode;
                 throw new Exception($"Error DoCloseTransition:{status} - {body}");
@@ -450,6 +459,7 @@ namespace Honeywell.Services
             catch (WebException ex)
             {
                 Logger.Error($"Class: {GetType().Name}; Method: {MethodBase.GetCurrentMethod().Name}; Error: {ex}, Detail: {ex.Message}");
+                if (ex.Response == null) throw;
                 string body = new StreamReader(ex.Response.GetResponseStream()).ReadToEnd();
                 int status = (int)((HttpWebResponse)ex.Response).StatusCode;
                 // The message says DoCloseTransition although this is the fixed-corrective-action
@@ -492,6 +502,7 @@ namespace Honeywell.Services
             catch (WebException ex)
             {
                 Logger.Error($"Class: {GetType().Name}; Method: {MethodBase.GetCurrentMethod().Name}; Error: {ex}, Detail: {ex.Message}");
+                if (ex.Response == null) throw;
                 string body = new StreamReader(ex.Response.GetResponseStream()).ReadToEnd();
                 int status = (int)((HttpWebResponse)ex.Response).StatusCode;
                 throw new Exception($"Error DoCloseTransition:{status} - {body}");
@@ -532,6 +543,7 @@ namespace Honeywell.Services
             catch (WebException ex)
             {
                 Logger.Error($"Class: {GetType().Name}; Method: {MethodBase.GetCurrentMethod().Name}; Error: {ex}, Detail: {ex.Message}");
+                if (ex.Response == null) throw;
                 string body = new StreamReader(ex.Response.GetResponseStream()).ReadToEnd();
                 int status = (int)((HttpWebResponse)ex.Response).StatusCode;
                 throw new Exception($"Error DoCloseTransition:{status} - {body}");
@@ -571,6 +583,7 @@ namespace Honeywell.Services
             catch (WebException ex)
             {
                 Logger.Error($"Class: {GetType().Name}; Method: {MethodBase.GetCurrentMethod().Name}; Error: {ex}, Detail: {ex.Message}");
+                if (ex.Response == null) throw;
                 string body = new StreamReader(ex.Response.GetResponseStream()).ReadToEnd();
                 int status = (int)((HttpWebResponse)ex.Response).StatusCode;
                 throw new Exception($"Error DoTransition:{status} - {body}");
@@ -621,6 +634,7 @@ namespace Honeywell.Services
             catch (WebException ex)
             {
                 Logger.Error($"Class: {GetType().Name}; Method: {MethodBase.GetCurrentMethod().Name}; Error: {ex}, Detail: {ex.Message}");
+                if (ex.Response == null) throw;
                 string body = new StreamReader(ex.Response.GetResponseStream()).ReadToEnd();
                 int status = (int)((HttpWebResponse)ex.Response).StatusCode;
                 // The error text mentions a symptom request although this call looks up the
