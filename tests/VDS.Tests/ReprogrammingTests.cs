@@ -265,6 +265,13 @@ namespace VDS.Tests
                 Assert.Equal(26, info.TaskId);
                 Assert.Equal(new byte[] { 1, 2, 3, 4, 5 }, client.DownloadData(url + "mpu_update.51"));
                 Assert.Equal(100, info.Process);
+                // Each file's answer is finished with its status, so a second fetch is answered too.
+                System.Net.HttpWebRequest again = (System.Net.HttpWebRequest)System.Net.WebRequest.Create(url + "mpu_update.51");
+                again.Timeout = 5000;
+                using (System.Net.HttpWebResponse response = (System.Net.HttpWebResponse)again.GetResponse())
+                {
+                    Assert.Equal("do well", response.StatusDescription);
+                }
             }
 
             VDS.Pages.MPU.MPU.failed = true;

@@ -184,9 +184,12 @@ namespace VDS.Pages.MPU
                             int bytesRead = 0;
                             int offset = 0;
                             FileStream fileStream = new FileStream(package.FilePath, FileMode.Open);
-                            // The length must be set before the first write, because the headers
-                            // go out with it.
+                            // The length and status must be set before the first write, because the
+                            // headers go out with them.
                             context.Response.ContentLength64 = fileStream.Length;
+                            context.Response.KeepAlive = true;
+                            context.Response.StatusCode = 200;
+                            context.Response.StatusDescription = "do well";
                             while ((bytesRead = fileStream.Read(buffer, offset, bufferSize)) > 0)
                             {
                                 outputStream.Write(buffer, 0, bytesRead);
@@ -194,9 +197,6 @@ namespace VDS.Pages.MPU
                             }
                             fileStream.Close();
                             package.Process = 100;
-                            context.Response.KeepAlive = true;
-                            context.Response.StatusCode = 200;
-                            context.Response.StatusDescription = "do well";
                             CommonEvent.WriteLog(0, package.FilePath + "mpu file send success", LogKind.Message,
                                 MPUPPFControl.ECUName);
                         }
