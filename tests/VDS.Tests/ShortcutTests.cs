@@ -260,6 +260,23 @@ namespace VDS.Tests
         }
 
         [Fact]
+        public void OthersReportsAClusterSelfCheckThatNeverEndsAsFailed()
+        {
+            // BP13's page offers the self-check (BP12's procedure); BP12.ecu's IPK_11010301 answers "running"
+            // for the whole 10 s poll, then acknowledges the stop.
+            VDSForm f = Open("BCM_11000200", model: "BP13");
+            VDSCenter.Vehicle["IPK"].ActionEcu.Name = "IPK_11010301";
+            f.myButtonElse.Enabled = true; // as after the job another test leaves open
+            Click(f.myButtonElse);
+            object others = Field<object>(f, "others1");
+            Click(Field<Control>(others, "btnSelfCheck"));
+            Click(Field<Control>(others, "vdsButtonNextMain"));
+            Field<RadioButton>(others, "radioButton2").Checked = true;
+            Click(Field<Control>(others, "vdsButtonSelfCheckNext"));
+            Assert.Equal("tabPageSelfCheck3", Tab(others, "myTabControl2"));
+        }
+
+        [Fact]
         public void PdiPrintsItsReportToTheDefaultPrinter()
         {
             // ZP11EU's PDI page adds its configured report button (Shortcut/ZP11EU/Panels.xml);

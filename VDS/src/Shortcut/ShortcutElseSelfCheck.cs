@@ -582,7 +582,7 @@ namespace VDS.Shortcut
                 }
                 if (defaultRes.hexaString == "71027010")
                 {
-                    passed = true;
+                    passed = false;
                 }
                 else
                 {
