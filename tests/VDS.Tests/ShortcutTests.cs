@@ -247,6 +247,20 @@ namespace VDS.Tests
         }
 
         [Fact]
+        public void ImuCalibrationsThatEndCalibratedSucceed()
+        {
+            // Run as the learning page runs a configured routine; BP12.ecu's EMS_11025801 ends both calibrated.
+            Open("BCM_11000200");
+            VDSCenter.Vehicle["EMS"].ActionEcu.Name = "EMS_11025801";
+            SecurityProperty sp = new SecurityProperty { Name = "IMU", Logic = true, SeedLength = 4, ReqSeed = "2701", SendKey = "2702", AlgorithmNum = 1 };
+            foreach (string routine in new[] { "EMS_IMU", "SCS_IMU" })
+            {
+                PanelMessage panel = new PanelMessage { BackProcessName = routine, FamilyName = "EMS", SecurityData = sp };
+                Assert.True(new VDS.Shortcut.ShortCutInvoker().RunBackProcess(panel, new System.Text.StringBuilder()), routine);
+            }
+        }
+
+        [Fact]
         public void OthersRunsTheClusterSelfCheck()
         {
             VDSForm f = Open("BCM_11000200");

@@ -452,7 +452,7 @@ namespace VDS.Shortcut
                         {
                             case "00":
                                 resultMess.Append(VdsString.GetVdsString(2388));
-                                break;
+                                return true;
                             case "01":
                                 resultMess.Append(VdsString.GetVdsString(2389));
                                 break;

@@ -956,7 +956,7 @@ namespace VDS.Shortcut
                             {
                                 case "00":
                                     resultMess.Append(VdsString.GetVdsString(2388));//已标定
-                                    break;
+                                    return true;
                                 case "01":
                                     resultMess.Append(VdsString.GetVdsString(2389));//读取失败
                                     break;
