@@ -261,6 +261,23 @@ namespace VDS.Tests
         }
 
         [Fact]
+        public void TboxActivationReportsTheStatusItEndsWith()
+        {
+            // BP12.ecu's T-Box ends with status 02; texts 4245 (status 00) and 4247 (bit 1) named as in a dictionary.
+            Open("BCM_11000200");
+            Family tbox = new Family("TBOX", Point.Empty, Size.Empty, Size.Empty);
+            tbox.ActionEcu = new ECU { Name = "TBOX_11000100", Family = tbox };
+            VDSCenter.Vehicle.Pro2FamilysDic["UDS"].Add(tbox);
+            object cache = typeof(VDS.Dico.VdsString).GetField("m_VdsDicCache", BindingFlags.NonPublic | BindingFlags.Static).GetValue(null);
+            cache.GetType().GetMethod("Add").Invoke(cache, new object[] { 4245u, "#4245" });
+            cache.GetType().GetMethod("Add").Invoke(cache, new object[] { 4247u, "#4247" });
+            System.Text.StringBuilder told = new System.Text.StringBuilder();
+            PanelMessage panel = new PanelMessage { BackProcessName = "TBOXActivate", FamilyName = "TBOX", SecurityData = new SecurityProperty { Name = "TBOX", Logic = true, SeedLength = 4, ReqSeed = "2701", SendKey = "2702", AlgorithmNum = 1 } };
+            Assert.False(new VDS.Shortcut.ShortCutInvoker().RunBackProcess(panel, told));
+            Assert.EndsWith("#4247", told.ToString());
+        }
+
+        [Fact]
         public void OthersRunsTheClusterSelfCheck()
         {
             VDSForm f = Open("BCM_11000200");

@@ -170,7 +170,7 @@ namespace VDS.Shortcut
                     {
                         retry = true;
                     }
-                    else if ((statusByte & 0) == 0)
+                    else if (statusByte == 0)
                     {
                         resultMess.Append(VdsString.GetVdsString(3292) + VdsString.GetVdsString(4245));
                         return false;
