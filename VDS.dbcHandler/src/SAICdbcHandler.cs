@@ -260,10 +260,10 @@ namespace VDS.dbcHandler
                         int byteoff = 3;
                         foreach (var SG in target.Signals)
                         {
-                            // Branch signals are kept when multiplex_value equals Multiplexor - 1,
-                            // so "m0" matches a multiplexor value of 1; other branches get a null
+                            // Branch signals are kept when multiplex_value equals Multiplexor, so
+                            // "m0" matches a multiplexor value of 0; other branches get a null
                             // value.
-                            if (target.multiplexed_indicator && SG.multiplex_value != (NOTMULTIPLEX) && SG.multiplex_value != MULTIPLEXOR_FLAG && SG.multiplex_value != target.Multiplexor - 1)
+                            if (target.multiplexed_indicator && SG.multiplex_value != (NOTMULTIPLEX) && SG.multiplex_value != MULTIPLEXOR_FLAG && SG.multiplex_value != target.Multiplexor)
                             {
                                 SG.value = null;
                                 continue;
@@ -325,9 +325,8 @@ namespace VDS.dbcHandler
                     bool intelflag = false;
                     foreach (var SG in BO_struct.Signals)
                     {
-                        // Uses the same branch selection as parsing, including the Multiplexor - 1
-                        // offset.
-                        if (!BO_struct.multiplexed_indicator || (SG.multiplex_value == NOTMULTIPLEX || SG.multiplex_value == MULTIPLEXOR_FLAG || SG.multiplex_value == BO_struct.Multiplexor - 1))
+                        // Uses the same branch selection as parsing.
+                        if (!BO_struct.multiplexed_indicator || (SG.multiplex_value == NOTMULTIPLEX || SG.multiplex_value == MULTIPLEXOR_FLAG || SG.multiplex_value == BO_struct.Multiplexor))
                         {
                             // value is truncated toward zero; a null value yields 0, and negative
                             // values give a 64-bit two's-complement string.

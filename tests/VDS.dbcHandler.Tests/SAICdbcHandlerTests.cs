@@ -51,6 +51,21 @@ public class SAICdbcHandlerTests
     }
 
     [Fact]
+    public void AMultiplexorValueSelectsTheBranchOfTheSameNumber()
+    {
+        File.WriteAllText("mux.dbc", "BO_ 512 Mux: 8 BCM\n SG_ Page M : 7|8@0+ (1,0) [0|255] \"\" CSM\n SG_ Temp m0 : 15|8@0+ (1,0) [0|255] \"\" CSM\n"
+            + " SG_ Volt m1 : 15|8@0+ (1,0) [0|255] \"\" CSM\n\nCM_ BO_ 512 \"Mux\";\n");
+        SAICdbcHandler handler = new SAICdbcHandler();
+        handler.loadDBC("mux.dbc");
+
+        BO_struct page0 = handler.parseCANmessages(new List<string> { "00000200002A000000000000" })[0];
+        Assert.Equal(new[] { "0", "42", null }, page0.Signals.Select(s => s.value).ToArray());
+        BO_struct page1 = handler.parseCANmessages(new List<string> { "000002000115000000000000" })[0];
+        Assert.Equal(new[] { "1", null, "21" }, page1.Signals.Select(s => s.value).ToArray());
+        Assert.Equal(new List<string> { "000002000115000000000000" }, handler.packCANmessages(new List<BO_struct> { page1 }));
+    }
+
+    [Fact]
     public void AMessageCommentEndsTheMessageAndTheNextIsRead()
     {
         File.WriteAllText("comments.dbc", "BO_ 291 BCM_Status: 8 BCM\n SG_ DoorState : 7|8@0+ (1,0) [0|255] \"\" CSM\nCM_ BO_ 291 \"Body status\";\n"
