@@ -24,17 +24,20 @@ namespace Immo
 
         public virtual int SyncRoutineBNEN(GALBERAImmoSyncConf immoConf, ref GALBERAResult result)
         {
-            return (int)GALBERAErrorCode.GALBERA_CAN_CAN_NO_IMMO_FUNC;
+            result.galberaResult = (int)GALBERAErrorCode.GALBERA_CAN_CAN_NO_IMMO_FUNC;
+            return result.galberaResult;
         }
 
         public virtual int SyncRoutineBNEO(GALBERAImmoSyncConf immoConf, ref GALBERAResult result)
         {
-            return (int)GALBERAErrorCode.GALBERA_CAN_CAN_NO_IMMO_FUNC;
+            result.galberaResult = (int)GALBERAErrorCode.GALBERA_CAN_CAN_NO_IMMO_FUNC;
+            return result.galberaResult;
         }
 
         public virtual int SyncRoutineBOEN(GALBERAImmoSyncConf immoConf, ref GALBERAResult result)
         {
-            return (int)GALBERAErrorCode.GALBERA_CAN_CAN_NO_IMMO_FUNC;
+            result.galberaResult = (int)GALBERAErrorCode.GALBERA_CAN_CAN_NO_IMMO_FUNC;
+            return result.galberaResult;
         }
 
         public bool Initialize(string vehicle)
