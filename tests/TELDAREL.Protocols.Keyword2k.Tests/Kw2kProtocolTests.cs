@@ -1,6 +1,7 @@
 using System.Collections.Generic;
 using System.IO;
 using TELDAREL.Kernel.Configuration;
+using TELDAREL.Kernel.Configuration.Validation;
 using TELDAREL.Kernel.ControlModules;
 using TELDAREL.Kernel.Devices;
 using TELDAREL.Kernel.Protocols;
@@ -10,6 +11,7 @@ using TELDAREL.Messaging.Comms;
 using TELDAREL.Messaging.Results;
 using TELDAREL.Protocols.Keyword2k.AppHandlers;
 using TELDAREL.Protocols.Keyword2k.Protocols;
+using TELDAREL.Devices.PduSim.TELDARELInterface;
 using Xunit;
 
 namespace TELDAREL.Protocols.Keyword2k.Tests
@@ -18,11 +20,20 @@ namespace TELDAREL.Protocols.Keyword2k.Tests
     {
         private static IControlModule CreateEcu()
         {
-            TeldarelConfigReader reader = new TeldarelConfigReader();
-            Assert.True(reader.LoadAndParseConfigFile(Path.Combine(System.AppDomain.CurrentDomain.BaseDirectory, "Kw2kPduSimConfig.xml")));
-            TeldarelConfig config = new TeldarelConfig(reader.AllConfigParameters);
             CommsDevice device;
             Assert.False(DeviceFactory.Instance.GetDevice("SIM01", out device).ErrorOccurred);
+            return CreateEcu(device, new TeldarelConfig(ReadConfig()));
+        }
+
+        private static Dictionary<string, string> ReadConfig()
+        {
+            TeldarelConfigReader reader = new TeldarelConfigReader();
+            Assert.True(reader.LoadAndParseConfigFile(Path.Combine(System.AppDomain.CurrentDomain.BaseDirectory, "Kw2kPduSimConfig.xml")));
+            return reader.AllConfigParameters;
+        }
+
+        private static IControlModule CreateEcu(CommsDevice device, TeldarelConfig config)
+        {
             Assert.False(device.OpenDevice().ErrorOccurred);
             IControlModule ecu;
             TeldarelResult result = ControlModuleFactory.Instance.CreateEcu(config, DeviceFactory.Instance.GetServiceClassList(config["CommsProtocolName"]), device, false, out ecu);
@@ -97,6 +108,24 @@ namespace TELDAREL.Protocols.Keyword2k.Tests
                 new CommsMessage(new byte[] { 0x83, 0xF1, 0x10, 0x7F, 0x27, 0x35, 0xDF }, 7)));
             Assert.False(protocol.ResponseMatchesRequest(new CommsMessage(new byte[] { 0x27, 0x02 }, 2),
                 new CommsMessage(new byte[] { 0x82, 0xF1, 0x11, 0x67, 0x02, 0xEB }, 6)));
+            ecu.Close();
+        }
+
+        [Theory]
+        [InlineData(null)]      // enabled, but no fast speed message
+        [InlineData("1")]       // a message too short to hold the service id
+        public void PassThruFastSpeedFailsWhenItsMessageCannotBeRead(string message)
+        {
+            TeldarelConfig config = new TeldarelConfig(ReadConfig());
+            config["LinkUARTFastSpeedEnabled"] = "true";
+            if (message != null)
+                config["LinkUARTFastSpeedMessage"] = message;
+            IControlModule ecu = CreateEcu(new PduSimDevice(new CommsDeviceInfoType(ConfigDeviceClass.PassThru, "GALBERA", "TeldarelSim", "SIM01")), config);
+            Assert.False(ecu.Open(true).ErrorOccurred);
+
+            TeldarelResult result = ecu.Services.TeldarelLinkSpeedFast();
+            Assert.True(result.ErrorOccurred);
+            Assert.Equal(ExceptionNumber.FeatureNotAvailable, result.ExceptionContainer.Number);
             ecu.Close();
         }
     }
