@@ -12,6 +12,7 @@ using TELDAREL.Messaging.Comms;
 using TELDAREL.Messaging;
 using TELDAREL.Messaging.DataFormats;
 using TELDAREL.Messaging.Results;
+using TELDAREL.Protocols.UDSonCAN.Protocols;
 using Xunit;
 
 namespace TELDAREL.Kernel.Tests
@@ -44,13 +45,15 @@ namespace TELDAREL.Kernel.Tests
             return CreateSimEcu(linkEndPointType, device, out ecu);
         }
 
-        private static TeldarelResult CreateSimEcu(string linkEndPointType, CommsDevice device, out IControlModule ecu)
+        private static TeldarelResult CreateSimEcu(string linkEndPointType, CommsDevice device, out IControlModule ecu, params string[] settings)
         {
             TeldarelConfigReader reader = new TeldarelConfigReader();
             Assert.True(reader.LoadAndParseConfigFile(Path.Combine(System.AppDomain.CurrentDomain.BaseDirectory, "UdsSimConfig.xml")));
             TeldarelConfig config = new TeldarelConfig(reader.AllConfigParameters);
             if (linkEndPointType != null)
                 config["LinkEndPointType"] = linkEndPointType;
+            for (int i = 0; i < settings.Length; i += 2)
+                config[settings[i]] = settings[i + 1];
             List<AssemblyClassData> classes = DeviceFactory.Instance.GetServiceClassList(config["CommsProtocolName"]);
             return ControlModuleFactory.Instance.CreateEcu(config, classes, device, false, out ecu);
         }
@@ -158,6 +161,23 @@ namespace TELDAREL.Kernel.Tests
             TeldarelResult result = ecu.ReadVin(out vin);
             Assert.False(result.ErrorOccurred, result.ToString());
             Assert.Empty(device.EarlyReplies);
+            ecu.Close();
+        }
+
+        [Fact]
+        public void ExtendedAddressingSkipsTheAddressByteOfTheReply()
+        {
+            CommsDevice device;
+            Assert.False(DeviceFactory.Instance.GetDevice("SIM01", out device).ErrorOccurred);
+            IControlModule ecu;
+            Assert.False(CreateSimEcu(null, device, out ecu, "NodeExtendedAddressing", "true",
+                "NodeExtendedEcuAddress", "0x10", "NodeExtendedTesterAddress", "0xF1").ErrorOccurred);
+            Assert.False(ecu.Open(true).ErrorOccurred);
+            UdsProtocol protocol = (UdsProtocol)ecu.Services.Channel.Protocol;
+            protocol.IsCommsRawMod = true;
+            CommsMessage reply = new CommsMessage("00 00 07 48 F1 62 F1 90");
+            Assert.Equal("62 F1 90", protocol.UnwrapMessage(reply).ToString());
+            Assert.True(protocol.ResponseMatchesRequest(new CommsMessage("22 F1 90"), reply));
             ecu.Close();
         }
     }

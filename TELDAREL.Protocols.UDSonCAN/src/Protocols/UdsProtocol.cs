@@ -67,10 +67,6 @@ namespace TELDAREL.Protocols.UDSonCAN.Protocols
                 return result;
             }
 
-            // This reads _extendedAddressing before the config keys below are read, so it uses the
-            // value the base Configure left behind.
-            _extendedOffset = (_extendedAddressing) ? 1 : 0;
-
             bool keepAwakeSendFunctional = false;
             bool keepAwakeResponseRequired = false;
 
@@ -136,6 +132,7 @@ namespace TELDAREL.Protocols.UDSonCAN.Protocols
                 {
                     _extendedAddressing = System.Convert.ToBoolean(_config["NodeExtendedAddressing"]);
                 }
+                _extendedOffset = (_extendedAddressing) ? 1 : 0;
 
                 // When extended addressing is on, both extended address keys are read without a
                 // KeyExists check. A missing key throws, and the catch below turns that into an
