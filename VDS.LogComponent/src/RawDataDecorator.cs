@@ -66,7 +66,7 @@ public class RawDataDecorator
     }
 
     /// <summary>
-    /// Each queued entry rewrites the file at path, so only the last entry's frames remain in it.
+    /// Each queued entry is appended to the file at path, in the order of the GetRawData calls.
     /// </summary>
     public void WriteRawData(string path)
     {

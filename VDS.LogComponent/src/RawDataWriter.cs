@@ -10,7 +10,7 @@ internal class RawDataWriter
 {
 
     /// <summary>
-    /// Overwrites path with one ItemS or ItemT line per frame; an unknown family and name pair
+    /// Appends to path one ItemS or ItemT line per frame; an unknown family and name pair
     /// gives 0 for both IDs.
     /// </summary>
     public void Write(string path, string family, string name, List<string> rawData)
@@ -21,7 +21,7 @@ internal class RawDataWriter
             ecuAddr.source = ecuAddr.target = 0;
         }
 
-        StreamWriter sw = new StreamWriter(path);
+        StreamWriter sw = new StreamWriter(path, true);
         for (int i = 0; i < rawData.Count; i++)
         {
             string xmlLine;

@@ -94,4 +94,22 @@ public class LogManagerTests
         Assert.DoesNotContain("ItemF", xml);
         Assert.False(File.Exists(slice));
     }
+
+    [Fact]
+    public void RawDataOfEveryQueuedUnitIsWritten()
+    {
+        string path = Path.Combine(NewFolder(), "raw.log");
+        RawDataDecorator raw = new RawDataDecorator();
+        GalberaMW.StoreFrame(0, "Q0000190209");
+        GalberaMW.StoreFrame(0, "R5902FF");
+        raw.GetRawData("BCM", "BCM_A");
+        GalberaMW.StoreFrame(0, "Q000022F190");
+        GalberaMW.StoreFrame(0, "R62F190");
+        raw.GetRawData("BCM", "BCM_A");
+        raw.WriteRawData(path);
+
+        string text = File.ReadAllText(path);
+        Assert.Contains("Command=\"5902FF\"", text);
+        Assert.Contains("Command=\"62F190\"", text);
+    }
 }
