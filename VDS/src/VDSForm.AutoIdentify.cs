@@ -577,9 +577,7 @@ namespace VDS
             header.VDIHardwareName = VDSCore.MiddleWare.GetVDIHardwareName();
             string filePath = VDSCore.VdsExeDirectory + "\\..\\Data\\Log\\ECUMapping.xml";
             VDSCore.StrongLogManager.CreateLogManager(filePath);
-            // DateTime.ToString() uses the current culture, which can contain characters such as
-            // '/' or ':' that are not valid in a file name.
-            string filename = VDSCore.OverallDirectory + string.Format(@"\{0}.xml", name + "_" + DateTime.Now.ToString());
+            string filename = VDSCore.OverallDirectory + string.Format(@"\{0}.xml", name + "_" + DateTime.Now.ToString("yyyyMMddHHmmss"));
             VDSCore.StrongLogManager.filetype = 1;
             VDSCore.StrongLogManager.CreateXMLLog(filename, header);
         }
