@@ -86,6 +86,13 @@ namespace TELDAREL.Flash.Tests
                 Assert.True(result.ErrorOccurred);
                 Assert.Equal(0, file.BlockCount);
             }
+            // a data record cut short after its first data byte
+            File.WriteAllText(empty, ":0400000012\n");
+            using (IntelHexFile file = new IntelHexFile(empty, null))
+            {
+                HexRecord record;
+                Assert.True(file.NextRecord(out record).ErrorOccurred);
+            }
             File.Delete(empty);
         }
 

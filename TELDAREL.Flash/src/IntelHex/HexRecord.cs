@@ -111,7 +111,12 @@ namespace TELDAREL.Flash.IntelHex
                     
             byte[] charBytes = ConvertASCIITextToBytes(hexRecord);
 
-            Parse(charBytes);
+            // A record that does not parse throws, which the file's NextRecord reports as an error.
+            TeldarelResult result = Parse(charBytes);
+            if (result.ErrorOccurred)
+            {
+                throw result.ExceptionContainer;
+            }
 
        		// Kept apart from Checksum so IsChecksumValid can compare the two.
        		CalculatedChecksum = CalculateChecksum(charBytes);
@@ -158,7 +163,6 @@ namespace TELDAREL.Flash.IntelHex
             
                 }// GetBC
 		
-		    // Constructors drop this result, so a bad record shows only through unset properties.
 		    return result;
 
         } // Parse
