@@ -254,8 +254,14 @@ namespace TELDAREL.Messaging.Comms
 
         public override int GetHashCode()
         {
-            // Reference-based list hash, so it is not consistent with the byte-wise Equals.
-            return _data.GetHashCode();
+            // Hash the bytes, matching what Equals compares.
+            unchecked
+            {
+                int hash = 17;
+                for (int i = 0; i < Length; i++)
+                    hash = hash * 31 + this[i].GetHashCode();
+                return hash;
+            }
         }
 
         /// <summary>
