@@ -3,6 +3,7 @@ using System.Collections.Generic;
 using System.IO;
 using Microsoft.Win32;
 using TELDAREL.Kernel.Configuration;
+using TELDAREL.Kernel.Configuration.Validation;
 using TELDAREL.Kernel.ControlModules;
 using TELDAREL.Kernel.Devices;
 using TELDAREL.Kernel.Services;
@@ -10,6 +11,7 @@ using TELDAREL.Messaging;
 using TELDAREL.Messaging.Comms;
 using TELDAREL.Messaging.DataFormats;
 using TELDAREL.Messaging.Results;
+using TELDAREL.Devices.PDU.TELDARELInterface;
 using Xunit;
 
 namespace TELDAREL.Devices.PDU.Tests
@@ -84,6 +86,14 @@ namespace TELDAREL.Devices.PDU.Tests
             Assert.True(result.ErrorOccurred);
             Assert.Equal(new TeldarelResult(GenericTeldarelExceptions.NotLicensed).ExceptionMessage, result.ExceptionMessage);
             device.CloseDevice();
+        }
+
+        [Fact]
+        public void ADeviceWhoseModuleIsNoLongerListedDoesNotOpenAnotherOne()
+        {
+            CommsDevice device;
+            new PduDeviceInterface().GetCommsHandler(new CommsDeviceInfoType(ConfigDeviceClass.CommsDevice, "StandIn", "StandIn", "UnpluggedVCI"), out device);
+            Assert.True(device.OpenDevice().ErrorOccurred);
         }
 
         [Fact]

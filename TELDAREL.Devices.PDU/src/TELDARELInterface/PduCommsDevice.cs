@@ -193,7 +193,9 @@ namespace TELDAREL.Devices.PDU.TELDARELInterface
                     {
                         foreach (CommsDeviceInfoType DevicInfo in devicelist)
                         {
-                            if (module.VendorModuleName == DevicInfo.DeviceModuleName)
+                            // Only this device's own module, named as the constructor matches it.
+                            if (module.VendorModuleName == DevicInfo.DeviceModuleName &&
+                                (module.VendorModuleName == this.DeviceIdentification.DeviceModuleName || Entry.MvciName == this.DeviceIdentification.DeviceModuleName))
                             {
                                 this._mvciModule = Entry;
                                 this._moduleData = module;
@@ -202,6 +204,7 @@ namespace TELDAREL.Devices.PDU.TELDARELInterface
                                 break;
                             }
                         }
+                        if (this._moduleData == module) break;
                     }
                 }
 
