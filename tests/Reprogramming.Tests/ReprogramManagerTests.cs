@@ -11,7 +11,7 @@ namespace Reprogramming.Tests
     /// <summary>
     /// Downloads through ReprogramManager as the reprogramming page does, over VDSCore.MiddleWare
     /// answered by the simulation script EP11.ecu; flash.s19 (S-records) and flash.hex (Intel HEX)
-    /// hold the same two blocks (0x10000, 40 bytes; 0x20000, 8 bytes).
+    /// hold the same two blocks (0x10000, 40 bytes; 0x20000, 8 bytes); flash2.hex one more (0x30000, 4 bytes).
     /// </summary>
     public class ReprogramManagerTests
     {
@@ -52,6 +52,15 @@ namespace Reprogramming.Tests
             Assert.Equal(0, status.error_code);
             Assert.Equal(101, status.propotion);
             Assert.Equal("Congratulations! All transferring succeed", status.description);
+        }
+
+        [Fact]
+        public void SteeringLockErasesEachFileAndChecksTheSpanOfAll()
+        {
+            // two files: the second path is taken relative to the test folder
+            DownloadStatusOutput status = Download("ESC_1002", "ESCL_11002100", "flash.hex@#$flash2.hex", "IP22EU");
+            Assert.Equal(0, status.error_code);
+            Assert.Equal(101, status.propotion);
         }
 
         [Fact]

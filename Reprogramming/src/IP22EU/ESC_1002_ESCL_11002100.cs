@@ -29,6 +29,7 @@ namespace Reprogramming.IP22EU
 
             long start = 0;
             long len = 0;
+            long checkStart = -1;
             int KeyIndex = 0;
             string checkRequest = "";
             GALBERAHexaResult ret;
@@ -48,6 +49,8 @@ namespace Reprogramming.IP22EU
                     len = (blockStart + blockLen) - start;
                 }
 
+                if (checkStart < 0)
+                    checkStart = start;
                 request = $"3101FF0044{start:X8}{len:X8}";
                 ret = VDSCore.MiddleWare.GALBERAHexa(Conf.strFamily, Conf.strVariant, request);
                 if (ret.galberaResult != 0 || !ret.hexaString.StartsWith("71"))
@@ -90,7 +93,7 @@ namespace Reprogramming.IP22EU
                 if (isOk == false) { break; }
             }
 
-            checkRequest = $"3101FF0144{start:X8}{len:X8}";
+            checkRequest = $"3101FF0144{checkStart:X8}{start + len - checkStart:X8}";
             ret = VDSCore.MiddleWare.GALBERAHexa(Conf.strFamily, Conf.strVariant, checkRequest);
             if (ret.galberaResult != 0 || !ret.hexaString.StartsWith("71"))
             {
