@@ -163,38 +163,42 @@ namespace Simulator
             // attribute.
             String family_ecu = family + ecu;
             m_scriptLock.AcquireReaderLock(-1);
-            if (!simulateNodes.ContainsKey(family_ecu))
+            try
             {
-                family_ecu = String.Empty;
-            }
-            if (simulateNodes.ContainsKey(family_ecu))
-            {
-                // Entries are tried in the order they appear in the file, and the first match
-                // wins; Enable is not checked here.
-                foreach (SimulateNode node in simulateNodes[family_ecu])
+                if (!simulateNodes.ContainsKey(family_ecu))
                 {
-                    if (IsMatch(cmd, node.Question))
+                    family_ecu = String.Empty;
+                }
+                if (simulateNodes.ContainsKey(family_ecu))
+                {
+                    // Entries are tried in the order they appear in the file, and the first match
+                    // wins; Enable is not checked here.
+                    foreach (SimulateNode node in simulateNodes[family_ecu])
                     {
-                        if (node.SrcOffset >= 0 && node.DstOffset >= 0 && node.Mask.Length > 0)
+                        if (IsMatch(cmd, node.Question))
                         {
-                            // The Mask length sets how many characters are copied, not which ones.
-                            // Example: SrcOffset 1, DstOffset 2 and a four-character Mask copy
-                            // cmd[2..6) into the answer at position 4, replacing four characters.
-                            String mask = cmd.Substring(node.SrcOffset * 2, node.Mask.Length);
-                            response = node.Answer.Substring(0, node.DstOffset * 2) + mask
-                                        + node.Answer.Substring(node.DstOffset * 2 + node.Mask.Length);
+                            if (node.SrcOffset >= 0 && node.DstOffset >= 0 && node.Mask.Length > 0)
+                            {
+                                // The Mask length sets how many characters are copied, not which ones.
+                                // Example: SrcOffset 1, DstOffset 2 and a four-character Mask copy
+                                // cmd[2..6) into the answer at position 4, replacing four characters.
+                                String mask = cmd.Substring(node.SrcOffset * 2, node.Mask.Length);
+                                response = node.Answer.Substring(0, node.DstOffset * 2) + mask
+                                            + node.Answer.Substring(node.DstOffset * 2 + node.Mask.Length);
+                            }
+                            else
+                            {
+                                response = node.Answer;
+                            }
+                            break;
                         }
-                        else
-                        {
-                            response = node.Answer;
-                        }
-                        break;
                     }
                 }
             }
-            // The lock is not released inside a finally block, so an exception from Substring
-            // leaves the reader lock held.
-            m_scriptLock.ReleaseReaderLock();
+            finally
+            {
+                m_scriptLock.ReleaseReaderLock();
+            }
             return response;
         }
 

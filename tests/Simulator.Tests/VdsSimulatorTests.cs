@@ -1,0 +1,43 @@
+using System;
+using System.IO;
+using System.Reflection;
+using System.Threading;
+using Simulator;
+using Xunit;
+
+namespace Simulator.Tests
+{
+    /// <summary>
+    /// The VDS (.ecu) script simulator: replies looked up under the script lock, which a reload
+    /// of the script (the watcher's, on a thread of its own) takes to write.
+    /// </summary>
+    public class VdsSimulatorTests
+    {
+        private static readonly BackgroundSimulatorVds sim = BackgroundSimulatorVds.Instance;
+
+        // The script is loaded on a thread of its own, as on a change of the file; false when the
+        // load has not finished within five seconds.
+        private static bool Reload(string trames)
+        {
+            string path = Path.Combine(Path.GetTempPath(), "vds" + Guid.NewGuid().ToString("N") + ".ecu");
+            File.WriteAllText(path, "<SpyAndSimCal><Calc><TrameDef>" + trames + "</TrameDef></Calc></SpyAndSimCal>");
+            typeof(BackgroundSimulatorVds).GetField("m_scriptPath", BindingFlags.NonPublic | BindingFlags.Instance).SetValue(sim, path);
+            MethodInfo load = typeof(BackgroundSimulatorVds).GetMethod("LoadScriptFile", BindingFlags.NonPublic | BindingFlags.Instance);
+            Thread thread = new Thread(() => load.Invoke(sim, null)) { IsBackground = true };
+            thread.Start();
+            return thread.Join(5000);
+        }
+
+        private const string RoutineStart = "<Trame nom=\"RoutineStart\"><Question>3101.*</Question><ReponseDyn><Reponse>71010000</Reponse><Copie SrcOffset=\"2\" DstOffset=\"2\" Mask=\"0000\"/></ReponseDyn></Trame>";
+
+        [Fact]
+        public void ARequestTooShortForTheCopyLeavesTheScriptReloadable()
+        {
+            Assert.True(Reload(RoutineStart));
+            Assert.Equal("7101FF00", sim.GetResponse("3101FF00"));
+            Assert.Throws<ArgumentOutOfRangeException>(() => sim.GetResponse("3101"));
+            Assert.True(Reload(RoutineStart));
+            Assert.Equal("7101AB00", sim.GetResponse("3101AB00"));
+        }
+    }
+}
