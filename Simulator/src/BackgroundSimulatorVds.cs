@@ -355,7 +355,7 @@ namespace Simulator
                         SimulateNode node;
                         // A ReponseDyn entry without a Copie child throws a
                         // NullReferenceException, which aborts the rest of the load and returns
-                        // false while the writer lock is still held.
+                        // false.
                         if (trame.SelectNodes("ReponseDyn").Count > 0)
                         {
                             // Enabled is false only when the attribute text is exactly "false"; a
@@ -378,6 +378,10 @@ namespace Simulator
             }
             catch (Exception)
             {
+                if (m_scriptLock.IsWriterLockHeld)
+                {
+                    m_scriptLock.ReleaseWriterLock();
+                }
                 loaded = false;
             }
 

@@ -2,6 +2,7 @@ using System;
 using System.IO;
 using System.Reflection;
 using System.Threading;
+using System.Threading.Tasks;
 using Simulator;
 using Xunit;
 
@@ -38,6 +39,16 @@ namespace Simulator.Tests
             Assert.Throws<ArgumentOutOfRangeException>(() => sim.GetResponse("3101"));
             Assert.True(Reload(RoutineStart));
             Assert.Equal("7101AB00", sim.GetResponse("3101AB00"));
+        }
+
+        [Fact]
+        public void AScriptThatFailsToLoadLeavesRequestsAndReloadsRunning()
+        {
+            // A dynamic reply without its Copie: the load stops there and reports failure.
+            Assert.True(Reload("<Trame nom=\"RoutineStart\"><Question>3101.*</Question><ReponseDyn><Reponse>71010000</Reponse></ReponseDyn></Trame>"));
+            Assert.True(Task.Run(() => sim.GetResponse("3101FF00")).Wait(5000));
+            Assert.True(Reload(RoutineStart));
+            Assert.Equal("7101FF00", sim.GetResponse("3101FF00"));
         }
     }
 }
