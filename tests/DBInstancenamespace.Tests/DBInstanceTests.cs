@@ -1,7 +1,9 @@
 using System.Collections.Concurrent;
 using System.Collections.Generic;
 using System.Data;
+using System.IO;
 using DBInstancenamespace;
+using DBInstancenamespace.VDS3;
 using WebConnection;
 using Xunit;
 
@@ -37,6 +39,24 @@ public class DBInstanceTests
         Assert.Equal("500000", vci["CP_Baudrate"]);
         Assert.Equal(1u, DBInstance.GetVCIParam(new ConcurrentDictionary<string, string>(), "EP21", "NOECU", "BCM", out vci));
         Assert.Null(vci);
+    }
+
+    [Fact]
+    public void LocalFileUpdateReportsAChangeThatFails()
+    {
+        string db = Path.Combine(Path.GetTempPath(), System.Guid.NewGuid().ToString("N") + ".FDB");
+        File.Copy(Path.Combine(VdsEnvironment.Repo, "DBInstancenamespace", "Data", "Comm", "DB", "P1", "EP21_DSD.FDB"), db);
+        Conn conn = new Conn();
+        conn.Create(db);
+        conn.cmdstring = "create table LOCAL_FILE_UPDATE (full_file_name varchar(260) primary key, CRC32 varchar(8), update_date timestamp)";
+        Assert.Equal(0, conn.CmdExecute());
+        LocalDataPersistenceHelper helper = new LocalDataPersistenceHelper();
+        Assert.Equal(0, helper.insertOrUpdateDBData(conn, "T.A2.xml", "1234ABCD", "A"));
+        Assert.Equal(1, helper.insertOrUpdateDBData(conn, "T.A2.xml", "1234ABCD", "A"));
+        conn.Disposed();
+        conn.Create(db + ".missing");
+        Assert.Equal(1, helper.insertOrUpdateDBData(conn, "T.A2.xml", "5678ABCD", "U"));
+        File.Delete(db);
     }
 
     [Fact]

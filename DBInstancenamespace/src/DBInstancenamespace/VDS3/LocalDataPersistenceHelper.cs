@@ -69,9 +69,13 @@ namespace DBInstancenamespace.VDS3
         /*
          * 增删改
          */
-        public void insertOrUpdateDBData(Conn Connection, String fileName, string CRC32, String updateStatus)
+        /// <summary>
+        /// Returns the code of CmdExecute: 0 when the change was made, 1 when it failed.
+        /// </summary>
+        public int insertOrUpdateDBData(Conn Connection, String fileName, string CRC32, String updateStatus)
         {
-            // Any status other than A, U or D only logs and touches no rows; a null status throws.
+            // Any status other than A, U or D only logs, touches no rows and returns 0; a null
+            // status throws.
             _logger.Info("本地数据库增删改操作，文件名：" + fileName + "，CRC32：" + CRC32 + "，操作：" + updateStatus);
             //添加
             if (updateStatus.Equals("A"))
@@ -79,22 +83,23 @@ namespace DBInstancenamespace.VDS3
                 // The insert gives no column list, so the table must have exactly these three
                 // columns in this order.
                 Connection.cmdstring = "insert into LOCAL_FILE_UPDATE values ('" + EscapeSql(fileName) + "','" + EscapeSql(CRC32) + "',current_timestamp)";
-                Connection.CmdExecute();
+                return Connection.CmdExecute();
             }
             //修改
             else if (updateStatus.Equals("U"))
             {
                 Connection.cmdstring = "update LOCAL_FILE_UPDATE set update_date = current_timestamp,CRC32 = '"+ EscapeSql(CRC32) + "' where full_file_name = '" + EscapeSql(fileName) + "'";
 
-                Connection.CmdExecute();
+                return Connection.CmdExecute();
             }
             //删除
             else if (updateStatus.Equals("D"))
             {
                 Connection.cmdstring = "delete from LOCAL_FILE_UPDATE where full_file_name = '" + EscapeSql(fileName) + "'";
 
-                Connection.CmdExecute();
+                return Connection.CmdExecute();
             }
+            return 0;
         }
 
         /// <summary>
