@@ -72,6 +72,8 @@ public class A5Jobs
         Assert.False(err.ErrorOccurred);
         Assert.Equal(new[] { "BCM", "EMS" }, a2.ecus._ECUFamilyobj.Select(f => f.Name).ToArray());
         Assert.Equal("2701", a2.vehInfo.FireWallobj.reqSeed);
+        Assert.Equal("3101", a2.vehInfo.FireWallobj.FirstMsg.reqData);
+        Assert.Equal("7102", a2.vehInfo.FireWallobj.SecondMsg.answerData);
     }
 
     [Fact]

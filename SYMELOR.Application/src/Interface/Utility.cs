@@ -1247,6 +1247,8 @@ namespace SYMELOR.Application.Interface
             SencondMessage sencondtemp = new SencondMessage();
             sencondtemp.reqData = VehicleInformationFireWall.SelectSingleNode("SencondMessage").Attributes["reqData"].InnerText;
             sencondtemp.answerData = VehicleInformationFireWall.SelectSingleNode("SencondMessage").Attributes["answerData"].InnerText;
+            a2item.vehInfo.FireWallobj.FirstMsg = firsttemp;
+            a2item.vehInfo.FireWallobj.SecondMsg = sencondtemp;
             SA satemp = new SA();
             a2item.vehInfo.FireWallobj.sa = new SA();
             SAInfo sainfotemp = new SAInfo();
