@@ -125,6 +125,26 @@ namespace VDS.Tests
         }
 
         [Fact]
+        public void AControlWhoseTransactionCannotBeginIsReportedAndItsRunEnds()
+        {
+            VDSForm f = OpenUnit("BCM");
+            Click(f, "myButtonIOC");
+            TreeView tree = (TreeView)f.ioControlPage1.Controls.Find("treeView", true).Single();
+            tree.SelectedNode = tree.Nodes[0];
+            Click(f, "vdsButtonIOConfirm");
+            VDSCore.MiddleWare.GALBERACloseVehicle(); // the vehicle is gone: the begin fails
+            int reported = 0;
+            Answering<VDS.Forms.MyMessageBox2>(box => { reported++; box.Close(); }, () =>
+            {
+                Click(f, "vdsButtonIOStart");
+                Pump(() => reported > 0 && f.vdsButtonIOStart.Text == VdsString.GetVdsString(205));
+            });
+            Assert.Equal(1, reported);
+            Assert.Equal(VdsString.GetVdsString(205), f.vdsButtonIOStart.Text);
+            Assert.True(f.vdsButtonIOConfirm.Enabled);
+        }
+
+        [Fact]
         public void AUnitWithoutObdShowsNoFreezeFrame()
         {
             VDSForm f = OpenUnit("BCM");

@@ -1120,7 +1120,7 @@ namespace VDS.Pages
                     while (true)
                     {
                         GALBERAResult galberaResult = VDSCore.MiddleWare.SAICECUEndTransaction(ioControl.Ecu.Family.Name, ioControl.Ecu.Name);
-                        if (galberaResult.galberaResult == 0)
+                        if (galberaResult.galberaResult == 0 || galberaResult.galberaResult == 120)
                         {
                             break;
                         }
@@ -1500,11 +1500,11 @@ namespace VDS.Pages
                 {
                     while (true)
                     {
-                        // This retries every 100 ms until the end call returns 0, with no retry
-                        // limit.
+                        // This retries every 100 ms until the end call returns 0 or 120 (no
+                        // transaction open, as after a failed begin), with no retry limit.
                         GALBERAResult galberaResult = VDSCore.MiddleWare._SAICECUEndTransaction(ioControl.Ecu.Family.Name, ioControl.Ecu.Name);
 
-                        if (galberaResult.galberaResult == 0 )
+                        if (galberaResult.galberaResult == 0 || galberaResult.galberaResult == 120)
                         {
                             break;
                         }
