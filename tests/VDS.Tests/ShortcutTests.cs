@@ -278,6 +278,22 @@ namespace VDS.Tests
         }
 
         [Fact]
+        public void AnHcuResetThatStaysRunningFailsAndEndsItsTransaction()
+        {
+            // BP12.ecu's HCU_11000100 answers the BP13 reset's routine E002 with "running" (00) for ever.
+            Open("BCM_11000200", model: "BP13");
+            Family hcu = new Family("HCU", Point.Empty, Size.Empty, Size.Empty);
+            hcu.ActionEcu = new ECU { Name = "HCU_11000100", Family = hcu };
+            VDSCenter.Vehicle.Pro2FamilysDic["UDS"].Add(hcu);
+            object reset = Activator.CreateInstance(typeof(VDSForm).Assembly.GetType("VDS.Shortcut.ShortcutStudyReset_HCU"), true);
+            object[] args = { "01", null };
+            System.Threading.Tasks.Task<object> run = System.Threading.Tasks.Task.Run(() => reset.GetType().GetMethod("Reset_HCUVehicle").Invoke(reset, args));
+            Assert.True(run.Wait(30000));
+            Assert.False((bool)run.Result);
+            Assert.Equal((int)MiddleWareErrorCode.GALBERA_ERRORCODE__GALBERA_RESULT_noTransaction, VDSCore.MiddleWare.SAICECUEndTransaction("HCU", "HCU_11000100").galberaResult);
+        }
+
+        [Fact]
         public void OthersRunsTheClusterSelfCheck()
         {
             VDSForm f = Open("BCM_11000200");

@@ -49,7 +49,7 @@ namespace VDS.Shortcut
 
         /// <summary>
         /// Unlocks the HCU and starts a learned-value reset routine, then polls its result until
-        /// the ECU reports completion. A value of "01" selects routine E002. Any other value,
+        /// the ECU reports completion, for at most 10 seconds. A value of "01" selects routine E002. Any other value,
         /// including null, selects E003. Once the transaction has begun, every exit path ends it.
         /// </summary>
         private bool Reset_HCU_BP13(string value, out string resultMess)
@@ -137,12 +137,16 @@ namespace VDS.Shortcut
                 try
                 {
                     // A continue in a do-while jumps to the condition, so the loop repeats only
-                    // while the status byte is "00". "FF" breaks with success. Any other code
-                    // leaves the loop with result false and the message set in the switch.
+                    // while the status byte is "00", for at most 10 seconds. "FF" breaks with
+                    // success. Any other code, or "00" at the time limit, leaves the loop with
+                    // result false and the message set in the switch.
+                    DateTime startDt = DateTime.Now;
                     do
                     {
+                        if (DateTime.Now.Subtract(startDt).TotalSeconds > 10)
+                            break;
                         // 3103 requests the routine result. The loop sends it repeatedly with no
-                        // delay or retry limit.
+                        // delay.
                         statusReply = VDS.Utils.VDSCore.MiddleWare.GALBERAHexa(hcu.Name, hcu.ActionEcu.Name, "3103E002", false);
                         checkMessage = VDS.Utils.MiddleWareHelper.CommonCheckHexaResult(statusReply, hcu.ActionEcu.Name);
                         if (checkMessage != null)
@@ -250,9 +254,13 @@ namespace VDS.Shortcut
                 GALBERAHexaResult statusReply = null;
                 try
                 {
+                    DateTime startDt = DateTime.Now;
                     do
                     {
-                        // Polls the E003 routine result. Only "00" keeps the loop going.
+                        if (DateTime.Now.Subtract(startDt).TotalSeconds > 10)
+                            break;
+                        // Polls the E003 routine result. Only "00" keeps the loop going, for at
+                        // most 10 seconds.
                         statusReply = VDS.Utils.VDSCore.MiddleWare.GALBERAHexa(hcu.Name, hcu.ActionEcu.Name, "3103E003", false);
                         checkMessage = VDS.Utils.MiddleWareHelper.CommonCheckHexaResult(statusReply, hcu.ActionEcu.Name);
                         if (checkMessage != null)
