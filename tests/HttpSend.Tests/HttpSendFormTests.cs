@@ -8,6 +8,18 @@ using Xunit;
 
 public class HttpSendFormTests
 {
+    /// <summary>Answers "ok" to the listener's next request and gives its method and UTF-8 body.</summary>
+    private static Task<string> AnswerOne(HttpListener listener)
+    {
+        return Task.Run(() =>
+        {
+            var ctx = listener.GetContext();
+            string body = new StreamReader(ctx.Request.InputStream, System.Text.Encoding.UTF8).ReadToEnd();
+            ctx.Response.Close(new byte[] { (byte)'o', (byte)'k' }, false);
+            return ctx.Request.HttpMethod + " " + body;
+        });
+    }
+
     [Fact]
     public void PutSendsSystemInfoLogToTheLogServer()
     {
@@ -16,13 +28,7 @@ public class HttpSendFormTests
         listener.Start();
         try
         {
-            var received = Task.Run(() =>
-            {
-                var ctx = listener.GetContext();
-                string body = new StreamReader(ctx.Request.InputStream).ReadToEnd();
-                ctx.Response.Close(new byte[] { (byte)'o', (byte)'k' }, false);
-                return ctx.Request.HttpMethod + " " + body;
-            });
+            var received = AnswerOne(listener);
             using (var form = new HttpSend.HttpSend())
             {
                 typeof(HttpSend.HttpSend).GetMethod("btnPut_Click", BindingFlags.NonPublic | BindingFlags.Instance)
@@ -47,13 +53,7 @@ public class HttpSendFormTests
         listener.Start();
         try
         {
-            var received = Task.Run(() =>
-            {
-                var ctx = listener.GetContext();
-                string body = new StreamReader(ctx.Request.InputStream, System.Text.Encoding.UTF8).ReadToEnd();
-                ctx.Response.Close(new byte[] { (byte)'o', (byte)'k' }, false);
-                return body;
-            });
+            var received = AnswerOne(listener);
             using (var form = new HttpSend.HttpSend())
             {
                 Field(form, "txtPostUrl").Text = "http://127.0.0.1:18215/post/";
@@ -62,7 +62,7 @@ public class HttpSendFormTests
                     .Invoke(form, new object[] { null, EventArgs.Empty });
             }
             Assert.True(received.Wait(10000));
-            Assert.Equal("name=测试", received.Result);
+            Assert.Equal("POST name=测试", received.Result);
         }
         finally
         {
@@ -78,17 +78,11 @@ public class HttpSendFormTests
         listener.Start();
         try
         {
-            var received = Task.Run(() =>
-            {
-                var ctx = listener.GetContext();
-                string body = new StreamReader(ctx.Request.InputStream).ReadToEnd();
-                ctx.Response.Close(new byte[] { (byte)'o', (byte)'k' }, false);
-                return body;
-            });
+            var received = AnswerOne(listener);
             object result = typeof(HttpSend.HttpSend).GetMethod("HttpPostII", BindingFlags.NonPublic | BindingFlags.Static)
                 .Invoke(null, new object[] { "http://127.0.0.1:18216/jobs/", "ecu=EMS" });
             Assert.Equal("ok", result);
-            Assert.Equal("ecu=EMS", received.Result);
+            Assert.Equal("POST ecu=EMS", received.Result);
         }
         finally
         {

@@ -293,17 +293,23 @@ namespace VDS.Tests
             Assert.Equal((int)MiddleWareErrorCode.GALBERA_ERRORCODE__GALBERA_RESULT_noTransaction, VDSCore.MiddleWare.SAICECUEndTransaction("HCU", "HCU_11000100").galberaResult);
         }
 
-        [Fact]
-        public void OthersRunsTheClusterSelfCheck()
+        /// <summary>Others → Self-check → Next → its second item → Next; gives the page it ends on.</summary>
+        private static string RunTheClusterSelfCheck(VDSForm f)
         {
-            VDSForm f = Open("BCM_11000200");
             Click(f.myButtonElse);
             object others = Field<object>(f, "others1");
             Click(Field<Control>(others, "btnSelfCheck"));
             Click(Field<Control>(others, "vdsButtonNextMain"));
             Field<RadioButton>(others, "radioButton2").Checked = true;
             Click(Field<Control>(others, "vdsButtonSelfCheckNext"));
-            Assert.Equal("tabPageSelfCheck2", Tab(others, "myTabControl2"));
+            return Tab(others, "myTabControl2");
+        }
+
+        [Fact]
+        public void OthersRunsTheClusterSelfCheck()
+        {
+            VDSForm f = Open("BCM_11000200");
+            Assert.Equal("tabPageSelfCheck2", RunTheClusterSelfCheck(f));
         }
 
         [Fact]
@@ -314,13 +320,7 @@ namespace VDS.Tests
             VDSForm f = Open("BCM_11000200", model: "BP13");
             VDSCenter.Vehicle["IPK"].ActionEcu.Name = "IPK_11010301";
             f.myButtonElse.Enabled = true; // as after the job another test leaves open
-            Click(f.myButtonElse);
-            object others = Field<object>(f, "others1");
-            Click(Field<Control>(others, "btnSelfCheck"));
-            Click(Field<Control>(others, "vdsButtonNextMain"));
-            Field<RadioButton>(others, "radioButton2").Checked = true;
-            Click(Field<Control>(others, "vdsButtonSelfCheckNext"));
-            Assert.Equal("tabPageSelfCheck3", Tab(others, "myTabControl2"));
+            Assert.Equal("tabPageSelfCheck3", RunTheClusterSelfCheck(f));
         }
 
         [Fact]
