@@ -180,5 +180,15 @@ namespace TELDAREL.Kernel.Tests
             Assert.True(protocol.ResponseMatchesRequest(new CommsMessage("22 F1 90"), reply));
             ecu.Close();
         }
+
+        [Fact]
+        public void AVciFileAt125000BaudOnPins3And11IsLowSpeedCan()
+        {
+            string file = Path.Combine(Path.GetTempPath(), "LowSpeedVci.xml");
+            File.WriteAllText(file, "<PduDescriptor><Bus ShortName=\"ISO_11898_2_DWCAN\" /><Comparam ShortName=\"CP_Baudrate\" Value=\"125000\" /></PduDescriptor>");
+            TeldarelConfigReader reader = new TeldarelConfigReader();
+            Assert.True(reader.LoadAndParseConfigFile("BCM", file, 3, 11));
+            Assert.Equal("LowSpeedCan", reader.TeldarelConfigParams["LinkEndPointType"]);
+        }
     }
 }

@@ -1449,8 +1449,7 @@ namespace TELDAREL.Kernel.Configuration
                                 uint baud = 500000;
                                 baud = Convert.ToUInt32(_comParams["CP_Baudrate"]);
 
-                                // This converter has no 125000 case, so 125000 reaches the default
-                                // branch and fails as unsupported. 250000 needs pins 3/11.
+                                // 250000 and 125000 need pins 3/11.
                                 switch (baud)
                                 {
                                     // note that the switch() logic requires uint
@@ -1458,6 +1457,18 @@ namespace TELDAREL.Kernel.Configuration
                                         if ((highPin == 3) && (lowPin == 11))
                                         {
                                             _teldarelConfigParams.Add("LinkEndPointType", "MediumBodyCan");
+                                        }
+                                        else
+                                        {
+                                            _logger.Error("Invalid pins: High = {0}, Low = {1}", highPin, lowPin);
+                                            return false;
+                                        }
+                                        break;
+
+                                    case 125000:
+                                        if ((highPin == 3) && (lowPin == 11))
+                                        {
+                                            _teldarelConfigParams.Add("LinkEndPointType", "LowSpeedCan");
                                         }
                                         else
                                         {
