@@ -182,6 +182,20 @@ namespace TELDAREL.Kernel.Tests
         }
 
         [Fact]
+        public void A29BitReplyIsMatchedByTheTesterAddressItIsSentTo()
+        {
+            CommsDevice device;
+            Assert.False(DeviceFactory.Instance.GetDevice("SIM01", out device).ErrorOccurred);
+            IControlModule ecu;
+            Assert.False(CreateSimEcu(null, device, out ecu, "NodeCanIs29Bit", "true",
+                "NodeEcuAddress", "0x10", "NodeTesterAddress", "0xF1").ErrorOccurred);
+            Assert.False(ecu.Open(true).ErrorOccurred);
+            UdsProtocol protocol = (UdsProtocol)ecu.Services.Channel.Protocol;
+            Assert.True(protocol.ResponseMatchesRequest(new CommsMessage("22 F1 90"), new CommsMessage("18 DA F1 10 62 F1 90")));
+            ecu.Close();
+        }
+
+        [Fact]
         public void AVciFileAt125000BaudOnPins3And11IsLowSpeedCan()
         {
             string file = Path.Combine(Path.GetTempPath(), "LowSpeedVci.xml");

@@ -549,8 +549,8 @@ namespace TELDAREL.Protocols.UDSonCAN.Protocols
 
         /// <summary>
         /// The response here still carries its 4-byte CAN identifier. Bytes 2 and 3 must equal the
-        /// tester address, and the service ID comes after the identifier and any extended address
-        /// byte.
+        /// tester address, or byte 2 alone for an unrouted 29-bit identifier, and the service ID
+        /// comes after the identifier and any extended address byte.
         /// </summary>
         public override bool ResponseMatchesRequest(CommsMessage requestPayload, CommsMessage response)
         {
@@ -563,9 +563,12 @@ namespace TELDAREL.Protocols.UDSonCAN.Protocols
                 return false;
             }
 
-            // Example: 11-bit reply bytes 00 00 07 E8 give a source ID of 0x7E8.
+            // Example: 11-bit reply bytes 00 00 07 E8 give a source ID of 0x7E8. An unrouted 29-bit
+            // reply such as 18 DA F1 10 carries the tester as its target in byte 2.
             int sourceId = (response[2] << 8);
             sourceId += response[3];
+            if (_can29Bit && !_routed)
+                sourceId = response[2];
 
             if (sourceId != _canTesterAddress)
             {
