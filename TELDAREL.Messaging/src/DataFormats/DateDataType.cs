@@ -186,7 +186,7 @@ namespace TELDAREL.Messaging.DataFormats
             {
                 // Fields are decoded before base.RawData is stored. Input shorter than 3 bytes
                 // throws IndexOutOfRangeException and leaves the previous raw data in place. A
-                // 3-byte value does not reset _fourDigitYear to false.
+                // 3-byte value resets _fourDigitYear to false.
                 var offset = 0;
 
                 // If the year is only using two digits
@@ -195,6 +195,10 @@ namespace TELDAREL.Messaging.DataFormats
                 {
                     offset = 1;
                     this._fourDigitYear = true;
+                }
+                else
+                {
+                    this._fourDigitYear = false;
                 }
 
                 switch (this._formatUsed)
