@@ -326,13 +326,29 @@ namespace TELDAREL.Kernel.Configuration
         #region ParameterConverter Class
         public class ParameterConverter : TypeConverter
         {
+            private readonly Type _type = typeof(TeldarelConfigParameter);
+
+            public ParameterConverter()
+            {
+            }
+
+            // TypeDescriptor passes the type it was asked about, so a derived class's fields are searched.
+            public ParameterConverter(Type type)
+            {
+                _type = type;
+            }
+
             public override object ConvertFrom(ITypeDescriptorContext context, System.Globalization.CultureInfo culture, object value)
             {
                 if (value is string)
                 {
-                    // Delegates to the implicit string conversion. An unknown or empty string
-                    // therefore yields null rather than an exception.
-                    return (TeldarelConfigParameter)(string)value;
+                    // Matches the field name case-insensitively, like the implicit string
+                    // conversion, and returns that field's instance. An unknown or empty string
+                    // yields null rather than an exception.
+                    foreach (var field in _type.GetFields(BindingFlags.Public | BindingFlags.Static | BindingFlags.FlattenHierarchy))
+                        if (StringComparer.InvariantCultureIgnoreCase.Compare(field.Name, (string)value) == 0)
+                            return field.GetValue(null) as TeldarelConfigParameter;
+                    return null;
                 }
                 return base.ConvertFrom(context, culture, value);
             }
