@@ -73,7 +73,7 @@ namespace VDS.dbcHandler
 
                                 // The decimal id becomes padded hex so keys match
                                 // BO_struct.message_id, e.g. "100" gives "00000064".
-                                string message_id = Convert.ToString(Convert.ToInt32(gc[3].ToString()), 16).PadLeft(8, '0');
+                                string message_id = Convert.ToString(Convert.ToUInt32(gc[3].ToString()), 16).PadLeft(8, '0');
                                 string signalName = gc[4].ToString();
                                 string comment = gc[5].ToString();
                                 // A duplicate id and signal pair throws and is swallowed, so the
@@ -114,7 +114,7 @@ namespace VDS.dbcHandler
                             // description text without spaces; other lines throw and are skipped.
                             string[] tokens = linestring.Split(new Char[] { ' ' });
 
-                            string key = Convert.ToString(Convert.ToInt32(tokens[1]), 16).PadLeft(8, '0') + tokens[2];
+                            string key = Convert.ToString(Convert.ToUInt32(tokens[1]), 16).PadLeft(8, '0') + tokens[2];
 
                             // Pairs start at index 3; for "VAL_ 100 Sig 0 \"Off\" 1 \"On\" ;" (8
                             // tokens) i runs 1..2, giving 0→Off and 1→On, and the trailing ";" is
@@ -400,7 +400,7 @@ namespace VDS.dbcHandler
                 {
                     if (gc.Count > 1)//匹配到 BO_ 行
                     {
-                        string message_id = Convert.ToString(Convert.ToInt32(gc[2].ToString()), 16).PadLeft(8, '0');
+                        string message_id = Convert.ToString(Convert.ToUInt32(gc[2].ToString()), 16).PadLeft(8, '0');
                         string message_name = gc[3].ToString();
                         // Convert.ToInt16 limits the size field to the short range; larger values
                         // throw and go to the catch.

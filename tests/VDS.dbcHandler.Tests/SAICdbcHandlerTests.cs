@@ -76,6 +76,18 @@ public class SAICdbcHandlerTests
     }
 
     [Fact]
+    public void AnExtendedIdMessageKeepsItsCommentAndValueTable()
+    {
+        // Bit 31 of the DBC id marks an extended frame.
+        File.WriteAllText("extended.dbc", "BO_ 2566914046 Ext: 8 BCM\n SG_ Lamp : 7|8@0+ (1,0) [0|1] \"\" CSM\n\n"
+            + "CM_ SG_ 2566914046 Lamp \"Lamp state\";\nVAL_ 2566914046 Lamp 0 \"Off\" 1 \"On\" ;\n");
+        BO_struct ext = Assert.Single(new SAICdbcHandler().loadDBC("extended.dbc"));
+        Assert.Equal("98fffffe", ext.message_id);
+        Assert.Equal("Lamp state", ext.Signals[0].signal_name_char_string);
+        Assert.Equal("On", ext.Signals[0].valueTable[1]);
+    }
+
+    [Fact]
     public void MissingOrNonDbcFileGivesNull()
     {
         SAICdbcHandler handler = new SAICdbcHandler();
