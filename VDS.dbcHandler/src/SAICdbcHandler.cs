@@ -498,6 +498,9 @@ namespace VDS.dbcHandler
 
                             }
                         }//while_inner
+                        // The end of the file also ends the last message.
+                        if (currentLine == null)
+                            BO_struct = new BO_struct(message_id, nodeName, node_char_string, message_name, message_sizeBYTE, multi_ind, SG_structs);
 
                     }//from_Match_outer
 
@@ -508,8 +511,6 @@ namespace VDS.dbcHandler
                     }
 
 
-                    // At end of file inside a block, BO_struct stays null, so the last message is
-                    // added only if a terminating line follows it.
                     if (endOfMessages || currentLine == null)
                     {
                         break;

@@ -88,6 +88,14 @@ public class SAICdbcHandlerTests
     }
 
     [Fact]
+    public void AFileEndingInsideTheLastMessageStillGivesIt()
+    {
+        File.WriteAllText("lastblock.dbc", "BO_ 291 BCM_Status: 8 BCM\n SG_ DoorState : 7|8@0+ (1,0) [0|255] \"\" CSM\n");
+        BO_struct status = Assert.Single(new SAICdbcHandler().loadDBC("lastblock.dbc"));
+        Assert.Equal("DoorState", status.Signals[0].signal_name);
+    }
+
+    [Fact]
     public void MissingOrNonDbcFileGivesNull()
     {
         SAICdbcHandler handler = new SAICdbcHandler();
