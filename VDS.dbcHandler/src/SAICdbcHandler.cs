@@ -226,6 +226,11 @@ namespace VDS.dbcHandler
                     string CANdata_binary = null;
                     if (mBO_Dictionary.TryGetValue(message_id, out BO_struct target))
                     {
+                        // A second frame of the same id is decoded into a copy, so the earlier
+                        // frame's entry keeps its own values.
+                        if (BO_structs_SGs.Contains(target))
+                            target = new BO_struct(target.message_id, target.transmitter, target.transmitter_char_string, target.message_name, target.message_size, target.multiplexed_indicator,
+                                target.Signals.Select(s => new SG_struct(s.signal_name, s.signal_name_char_string, s.multiplex_value, s.start_bit, s.signal_size, s.byte_order, s.value_type, s.factor, s.offset, s.minimum, s.maximum, s.unit, s.receiver, s.valueTable)).ToList());
                         // First pass decodes only the multiplexor so the second pass knows which
                         // branch is active.
                         if (target.multiplexed_indicator)

@@ -27,6 +27,16 @@ public class SAICdbcHandlerTests
     }
 
     [Fact]
+    public void TwoFramesOfOneIdKeepTheirOwnValues()
+    {
+        SAICdbcHandler handler = new SAICdbcHandler();
+        handler.loadDBC("body.dbc");
+        List<BO_struct> parsed = handler.parseCANmessages(new List<string> { "00000123010004D200000000", "000001230000000700000000" });
+        Assert.Equal(new[] { "1", "1234" }, parsed[0].Signals.Select(s => s.value).ToArray());
+        Assert.Equal(new[] { "0", "7" }, parsed[1].Signals.Select(s => s.value).ToArray());
+    }
+
+    [Fact]
     public void PacksSignalValuesIntoAFrame()
     {
         SAICdbcHandler handler = new SAICdbcHandler();
