@@ -148,8 +148,9 @@ namespace Simulator
 
         public string GetResponse(String family, String ecu,String cmd)
         {
-            // The script is loaded on the first call. If loading fails, the status is set to
-            // SCRIPT_ERR but the lookup still goes ahead and returns an empty string.
+            // The script is loaded on the first call, and again on each later call until a load
+            // succeeds. If loading fails, the status is set to SCRIPT_ERR but the lookup still
+            // goes ahead and returns an empty string.
             if (String.IsNullOrEmpty(m_scriptPath))
             {
                 if (!SetScriptPath())
@@ -258,6 +259,7 @@ namespace Simulator
             m_scriptPath = scriptPath;
             if (!LoadScriptFile())
             {
+                m_scriptPath = "";
                 return false;
             }
 

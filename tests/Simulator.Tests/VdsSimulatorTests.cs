@@ -50,5 +50,18 @@ namespace Simulator.Tests
             Assert.True(Reload(RoutineStart));
             Assert.Equal("7101FF00", sim.GetResponse("3101FF00"));
         }
+
+        [Fact]
+        public void AScriptWhoseFirstLoadFailedIsLoadedOnceMended()
+        {
+            string dir = Path.Combine(Path.GetTempPath(), "vds" + Guid.NewGuid().ToString("N")) + Path.DirectorySeparatorChar;
+            Directory.CreateDirectory(dir);
+            File.WriteAllText(dir + "EP21.ecu", "<SpyAndSimCal><Calc>");
+            typeof(BackgroundSimulatorVds).GetField("ScriptPath", BindingFlags.NonPublic | BindingFlags.Static).SetValue(null, dir);
+            typeof(BackgroundSimulatorVds).GetField("m_scriptPath", BindingFlags.NonPublic | BindingFlags.Instance).SetValue(sim, "");
+            Assert.Equal("", sim.GetResponse("1003"));
+            File.WriteAllText(dir + "EP21.ecu", "<SpyAndSimCal><Calc><TrameDef><Trame><Question>1003</Question><Reponse>5003</Reponse></Trame></TrameDef></Calc></SpyAndSimCal>");
+            Assert.Equal("5003", sim.GetResponse("1003"));
+        }
     }
 }
