@@ -4,7 +4,8 @@ namespace VDS.RTDComponent
 {
     /// <summary>
     /// Holds two dictionaries meant to be exact inverses: code label to number, and number to code
-    /// label. Both lookups below add any new pair to both dictionaries together.
+    /// label. Both lookups below add any new pair to both dictionaries together; a label learned
+    /// for a number that already has one replaces it in the number to label dictionary.
     /// </summary>
     internal class DiscreteMapping : IDiscreteMapping
     {
@@ -78,13 +79,13 @@ namespace VDS.RTDComponent
 
             // A label containing '↲' that is not yet known is learned from the raw value. The raw
             // value must be a decimal integer string, or the conversion throws. A number that is
-            // already mapped under another label makes Add throw.
+            // already mapped under another label takes the new label; the old label keeps its number.
             if (valueDiscrete != null && valueDiscrete.LastIndexOf('↲') > 0 &&
                 !m_mapDiscrete2Numerical.ContainsKey(valueDiscrete))
             {
                 double rawNumber = System.Convert.ToInt64(valueRaw.ToString(), 10);
                 m_mapDiscrete2Numerical.Add(valueDiscrete, rawNumber);
-                m_mapNumerical2Discrete.Add(rawNumber, valueDiscrete);
+                m_mapNumerical2Discrete[rawNumber] = valueDiscrete;
             }
 
             if (m_mapDiscrete2Numerical.ContainsKey(valueDiscrete))

@@ -133,6 +133,18 @@ public class RTDControlTests : IDisposable
     }
 
     [Fact]
+    public void LabelLearnedForAnAlreadyLabelledNumberIsShown()
+    {
+        AddParameters(false);
+        var items = new[] { "Fault A↲", "Fault B↲" }.Select(label => Tuple.Create("Gear",
+            Factory.CreateDataItem(DateTime.Now.Ticks, label, "5", gear))).ToList();
+        rtd.Start(OperationType.Realtime, new Provider(items));
+        Until(() => Row("Gear")[1] == "Fault B↲");
+
+        Assert.Equal("Fault B↲", Row("Gear")[1]);
+    }
+
+    [Fact]
     public void UnreadableNumberIsShownBlank()
     {
         AddParameters(false);
