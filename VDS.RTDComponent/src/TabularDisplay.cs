@@ -2045,17 +2045,17 @@ namespace VDS.RTDComponent
                 return;
             }
             List<string> para = new List<string>();
-            foreach (string key in mytablesingle.AllTableItem.Keys)
+            foreach (TableItem item in mytablesingle.getItems())
             {
-                para.Add(key);
+                para.Add(mytablesingle.AllTableItem.First(pair => pair.Value == item).Key);
             }
             if (para.Count > 0)
             {
                 for (int j = 0; j < indexArray.Length; j++)
                 {
-                    // The selection indexes are mapped to keys by position in AllTableItem's
-                    // enumeration. This assumes the table's row order matches the dictionary
-                    // order, with the header at position 0, which is then dropped from the result.
+                    // The selection indexes are mapped to keys by the table's row order, which a
+                    // drag may have changed, with the header at position 0, which is then dropped
+                    // from the result.
                     selectIndex.Add(para[indexArray[j]]);
                 }
                 if (selectIndex.Contains("ROOT_Header"))

@@ -145,6 +145,25 @@ public class RTDControlTests : IDisposable
     }
 
     [Fact]
+    public void RowDraggedByMouseIsTheOneReportedSelected()
+    {
+        AddParameters(false);
+        MyTable table = All(rtd).OfType<MyTable>().First();
+        Action<string, int> mouse = (name, y) => typeof(Control).GetMethod(name, BindingFlags.Instance | BindingFlags.NonPublic)
+            .Invoke(table, new object[] { new MouseEventArgs(MouseButtons.Left, 1, 10, y, 0) });
+        // Drag the engine speed row (row 1) onto the gear row (row 2), then select row 1.
+        foreach (int[] press in new[] { new[] { 37, 62 }, new[] { 37, 37 } })
+        {
+            mouse("OnMouseDown", press[0]);
+            mouse("OnMouseClick", press[1]);
+            mouse("OnMouseUp", press[1]);
+        }
+
+        Assert.Equal("Gear", table.getItems()[1].getText()[0]);
+        Assert.Equal(new List<string> { "Gear" }, rtd.TableManagement.SelectIndex);
+    }
+
+    [Fact]
     public void UnreadableNumberIsShownBlank()
     {
         AddParameters(false);
