@@ -748,15 +748,15 @@ namespace VDS.RTDComponent
 
         /// <summary>
         /// Appends each name's new items to its slice. Empty batches are skipped except on the last
-        /// flush, which must still write the closing marker. A changed name count skips the whole
-        /// flush.
+        /// flush, which must still write the closing marker. Names first seen after the first flush
+        /// come last and have no slice, so their items are not written.
         /// </summary>
         private void FlushDataFile(List<string> lstDataFilePath, List<string> lstName, List<List<IDataItem> > lstDataItemList, bool bLast)
         {
             if (null == lstDataFilePath || null == lstName || null == lstDataItemList)
                 return;
 
-            if (lstDataFilePath.Count != lstName.Count || lstName.Count != lstDataItemList.Count)
+            if (lstDataFilePath.Count > lstName.Count || lstName.Count != lstDataItemList.Count)
                 return;
 
             for (int i = 0; i < lstDataFilePath.Count; i++)

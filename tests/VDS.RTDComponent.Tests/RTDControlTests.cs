@@ -305,4 +305,28 @@ public class RTDControlTests : IDisposable
         Assert.Equal(20, doc.SelectNodes("/RTDRecorder/Parameter[@Name='EngineSpeed']/DataItem").Count);
         Directory.Delete(dir, true);
     }
+
+    [Fact]
+    public void ParameterFirstReadAfterTheFirstFlushKeepsTheOthersRecording()
+    {
+        AddParameters(false);
+        string dir = Path.Combine(Path.GetTempPath(), "rtd" + Guid.NewGuid().ToString("N"));
+        Directory.CreateDirectory(dir);
+        string path = Path.Combine(dir, "run.xml");
+        // Engine speed is read alone past the first flush; the gear comes after it.
+        var items = Data(60).Where(i => i.Item1 == "EngineSpeed").Concat(Data(20).Where(i => i.Item1 == "Gear")).ToList();
+        IRTDRecorder recorder = Factory.CreateRecorder(rtd, new Provider(items));
+        recorder.FlushInterval = 1;
+
+        Assert.Equal(0, recorder.StartFilter(path));
+        rtd.Start(OperationType.Realtime, recorder);
+        Pump(3000);
+        recorder.StopFilter();
+        rtd.Stop();
+
+        var doc = new XmlDocument();
+        doc.Load(path);
+        Assert.Equal(60, doc.SelectNodes("/RTDRecorder/Parameter[@Name='EngineSpeed']/DataItem").Count);
+        Directory.Delete(dir, true);
+    }
 }
