@@ -13,10 +13,9 @@ namespace BaseSentences
         private string _LogResourse = "";
         private string _Description = "";
         /// <summary>
-        /// Entries are keyed by the IsDop flag, so there can be at most one data entry and one
-        /// resource entry, and order follows the dictionary, not the document.
+        /// Entries pair the IsDop flag with the name, in document order.
         /// </summary>
-        private Dictionary<bool, string> _Resources = new Dictionary<bool, string>();
+        private List<KeyValuePair<bool, string>> _Resources = new List<KeyValuePair<bool, string>>();
         /// <summary>
         /// 存储的日志类型
         /// </summary>
@@ -25,7 +24,7 @@ namespace BaseSentences
             get { return _LogResourse; }
             set { _LogResourse = value; }
         }        
-        public Dictionary<bool, string> Resources
+        public List<KeyValuePair<bool, string>> Resources
         {
             get { return _Resources; }
             set { _Resources = value; }
@@ -61,9 +60,7 @@ namespace BaseSentences
                         value = every.Attributes["Value"].Value;
                     }
 
-                    // A second entry with the same IsDop value makes Add throw, and the exception
-                    // leaves ImportChildNodes.
-                    Resources.Add(isDop, value);
+                    Resources.Add(new KeyValuePair<bool, string>(isDop, value));
                 }
             }
             return true;
@@ -84,13 +81,13 @@ namespace BaseSentences
             string show = string.Empty;
             string allLog = LogResourse + "\r\n";
 
-            foreach (bool isDop in Resources.Keys)
+            foreach (KeyValuePair<bool, string> resource in Resources)
             {
-                if (isDop)
+                if (resource.Key)
                 {
                     // This appends the string form of what FindDop returns, not the value it
                     // holds.
-                    show += RootStep.FindDop(Resources[isDop]);
+                    show += RootStep.FindDop(resource.Value);
                     // The text so far is appended again on each pass, so with two entries the
                     // first is written twice into the file log.
                     allLog += show;
@@ -98,9 +95,9 @@ namespace BaseSentences
                 else
                 {
                     // A resource that cannot be found adds nothing to the text shown.
-                    if (RootStep.FindResource(Resources[isDop]))
+                    if (RootStep.FindResource(resource.Value))
                     {
-                        show += CommonEvent.GetString(Resources[isDop]);
+                        show += CommonEvent.GetString(resource.Value);
                     }
                     allLog += show;
                 }
@@ -133,13 +130,13 @@ namespace BaseSentences
         /// <returns></returns>
         public override bool Check(ExcuteControl excuteControl, ref Step nextstep, ref string ErrorMessage)
         {
-            foreach (bool isDop in Resources.Keys)
+            foreach (KeyValuePair<bool, string> resource in Resources)
             {
-                if (!isDop)
+                if (!resource.Key)
                 {
-                    if (!RootStep.FindResource(Resources[isDop]))
+                    if (!RootStep.FindResource(resource.Value))
                     {
-                        ErrorMessage = "<LogStep> Cant Find Resources:" + Resources[isDop];
+                        ErrorMessage = "<LogStep> Cant Find Resources:" + resource.Value;
                         return false;
                     }
                 }

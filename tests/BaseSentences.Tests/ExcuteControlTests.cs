@@ -144,4 +144,24 @@ public class ExcuteControlTests
 
         Assert.Equal(new[] { "3,,True,True,False", "3,,False,False,False", "5,,True,True,False", "5,,False,False,False" }, phases);
     }
+
+    [Fact]
+    public void LogStepShowsEachOfItsTexts()
+    {
+        var shown = new List<object>();
+        SYRINEX.Commons.Mediator.Subscribe(SYRINEX.Commons.EventStrings.SYRINEX_DataDefine_LogTrace, t => shown.Add(t));
+        System.Func<object, object> text = key => "[" + key + "]";
+        SYRINEX.Commons.Mediator.Subscribe(SYRINEX.Commons.EventStrings.SYRINEX_Resourse_GetString, text);
+        try
+        {
+            ExcuteControl control = Bus.Load("Log.A4");
+
+            Assert.True(control.StartExcute("BCM"));
+            Assert.Contains("[Start][Done]", shown);
+        }
+        finally
+        {
+            SYRINEX.Commons.Mediator.Unsubscribe(SYRINEX.Commons.EventStrings.SYRINEX_Resourse_GetString, text);
+        }
+    }
 }
