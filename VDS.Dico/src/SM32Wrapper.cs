@@ -105,7 +105,7 @@ namespace VDS.Dico
         {
             lock (m_openDicoLock)
             {
-                LoadDll(@"Dico\SM32.dll");
+                LoadDll(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, @"Dico\SM32.dll"));
                 // The dictionary is registered again on every lookup, with the path and language
                 // current at that moment.
                 return SM_API_addDicoMap(dicoName, dicoPath, "APV", lang);

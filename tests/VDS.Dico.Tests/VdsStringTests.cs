@@ -31,4 +31,20 @@ public class VdsStringTests
             Directory.Delete(Path.GetDirectoryName(Path.GetDirectoryName(tuu)), true);
         }
     }
+
+    [Fact]
+    public void LabelsAreTranslatedWhenStartedFromAnotherFolder()
+    {
+        string folder = Environment.CurrentDirectory;
+        Environment.CurrentDirectory = Path.GetTempPath();
+        try
+        {
+            // The stand-in dictionary gives an empty text for every key; a plain label stays.
+            Assert.Equal(new[] { "", "Speed" }, SM32Wrapper.GetLabelValues(new[] { "@P1-THESAU", "Speed" }));
+        }
+        finally
+        {
+            Environment.CurrentDirectory = folder;
+        }
+    }
 }
