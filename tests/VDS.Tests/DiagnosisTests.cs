@@ -356,6 +356,32 @@ namespace VDS.Tests
         }
 
         [Fact]
+        public void SendsNoClearToAUnitWhoseTransactionCannotBegin()
+        {
+            Family bcm = OpenVehicle("BCM");
+            MiddleWare mw = VDSCore.MiddleWare;
+            FieldInfo open = typeof(MiddleWare).GetField("openVehicle", BindingFlags.NonPublic | BindingFlags.Instance);
+            object vehicle = open.GetValue(mw);
+            mw.GALBERAEnableStorageFrame();
+            mw.GalberaMW.GALBERAClearFrame(0);
+            // The vehicle is gone when the BCM's transaction is begun; the failure is told and confirmed.
+            open.SetValue(mw, null);
+            System.Windows.Forms.Timer confirm = new System.Windows.Forms.Timer { Interval = 300 };
+            confirm.Tick += (s, e) => Application.OpenForms.OfType<VDS.Forms.MyMessageBox2>().ToList().ForEach(b => b.buttonConfirm.PerformClick());
+            confirm.Start();
+            try
+            {
+                Assert.Equal(-1, VDSCenter.Vehicle.ClearSingleDTC(bcm));
+            }
+            finally
+            {
+                confirm.Stop();
+                open.SetValue(mw, vehicle);
+            }
+            Assert.DoesNotContain(mw.GalberaMW.GALBERAGetFrame(0).frames, x => x.frame.EndsWith("14FFFFFF"));
+        }
+
+        [Fact]
         public void ReadsTheEcuInformationForTheScanReport()
         {
             Family bcm = OpenVehicle("BCM");

@@ -896,12 +896,12 @@ namespace VDS.Units
                 }
 
                 GALBERAResult beginResult = VDSCore.MiddleWare.SAICECUBeginTransaction(family.Name, family.ActionEcu.Name);
-                GALBERAResult clearResult = VDSCore.MiddleWare.GALBERAClearDTC(family.Name, family.ActionEcu.Name, "test");
                 if (beginResult == null || beginResult.galberaResult != (int)Result.GALBERA_SUCCESS)
                 {
                     VDSCore.ShowVDSMessageBox(VdsString.GetVdsString(1937));
                     return -1;
                 }
+                GALBERAResult clearResult = VDSCore.MiddleWare.GALBERAClearDTC(family.Name, family.ActionEcu.Name, "test");
                 if ((clearResult != null) && (clearResult.galberaResult == (int)Result.GALBERA_SUCCESS))
                 {
                     family.Status = (int)Status.NoDTC;
