@@ -293,6 +293,22 @@ namespace VDS.Tests
             Assert.Equal((int)MiddleWareErrorCode.GALBERA_ERRORCODE__GALBERA_RESULT_noTransaction, VDSCore.MiddleWare.SAICECUEndTransaction("HCU", "HCU_11000100").galberaResult);
         }
 
+        [Fact]
+        public void AnOffboardChargerCircuitCheckThatEndsCompletedReportsSuccess()
+        {
+            // BP12.ecu's BMS_11000100 ends the check (routine AE12) with state 03; text 1743 (its success page's) named as in a dictionary.
+            Open("BCM_11000200");
+            Family bms = new Family("BMS", Point.Empty, Size.Empty, Size.Empty);
+            bms.ActionEcu = new ECU { Name = "BMS_11000100", Family = bms };
+            VDSCenter.Vehicle.Pro2FamilysDic["UDS"].Add(bms);
+            object cache = typeof(VDS.Dico.VdsString).GetField("m_VdsDicCache", BindingFlags.NonPublic | BindingFlags.Static).GetValue(null);
+            cache.GetType().GetMethod("Add").Invoke(cache, new object[] { 1743u, "#1743" });
+            object shortcut = Activator.CreateInstance(typeof(VDSForm).Assembly.GetType("VDS.Shortcut.ShortcutElse"), true);
+            object[] args = { null };
+            Assert.True((bool)shortcut.GetType().GetMethod("OffboardChargerCircuit", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(shortcut, args));
+            Assert.Equal("#1743", args[0]);
+        }
+
         /// <summary>Others → Self-check → Next → its second item → Next; gives the page it ends on.</summary>
         private static string RunTheClusterSelfCheck(VDSForm f)
         {

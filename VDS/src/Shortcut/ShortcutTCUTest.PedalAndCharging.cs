@@ -526,7 +526,7 @@ namespace VDS.Shortcut
                             resultMess = VdsString.GetVdsString("l_i18n_BPPZeroLearnTestingTip3");
                             return false;
                         case "03":
-                            resultMess = VdsString.GetVdsString("l_i18n_LearnSystemFaultTip");
+                            resultMess = VdsString.GetVdsString(1743);
                             return true;
                         case "04":
                             resultMess = VdsString.GetVdsString("l_i18n_AppZeroLearnTestingTip4");
