@@ -183,6 +183,20 @@ namespace VDS.Tests
             VDSCenter.Vehicle = null;
         }
 
+        /// <summary>An EP11 (its engine row named VCU) keeps the engine FK keyed EMS beside an ECM one.</summary>
+        [Fact]
+        public void ShowsTheFeatureKeysOfAVehicleWhoseEngineIsNotNamedEcm()
+        {
+            MainWindowStartTests.Form(typeof(IdentificationTests), show: true);
+            VDSCenter.Vehicle = new Vehicle { InternalModel = "EP11", Platform = "EP" };
+            Dictionary<string, string> fks = new Dictionary<string, string> { ["EMS"] = "1".PadRight(40, '0'), ["ECM"] = "2".PadRight(40, '0') };
+            using (new VDS.Forms.MyMessageBox7("", "", new Dictionary<string, string>(), fks, "", 1))
+            {
+                Assert.Equal(new[] { "EMS", "ECM" }, fks.Keys);
+            }
+            VDSCenter.Vehicle = null;
+        }
+
         [Fact]
         public void ManualChoicesBelowAChangedOneAreClearedAndConfirmTurnsOff()
         {

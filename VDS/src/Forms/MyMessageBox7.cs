@@ -510,11 +510,14 @@ namespace VDS.Forms
                 fkEMS = fkList[UIChangeEMS2ECM("EMS")].ToString();
             else if(fkList.Keys.Contains("EMS"))
             {
-                // The FK entry is always re-keyed to "ECM", whatever name UIChangeEMS2ECM returns.
-                // The caller's dictionary is changed too.
+                // As for the VINs, the FK entry is re-keyed to "ECM" only where UIChangeEMS2ECM
+                // names the unit ECM. The caller's dictionary is changed too.
                 fkEMS = fkList["EMS"].ToString();
-                fkList.Add("ECM", fkEMS);
-                fkList.Remove("EMS");
+                if (UIChangeEMS2ECM("EMS") == "ECM")
+                {
+                    fkList.Add("ECM", fkEMS);
+                    fkList.Remove("EMS");
+                }
             }
 
             if (fkList.Keys.Contains(GIMKey))
