@@ -274,6 +274,10 @@ namespace VDS.Tests
                 }
             }
 
+            // The worker's texts reach the start button on the window's thread.
+            System.Threading.Thread ui = System.Threading.Thread.CurrentThread;
+            bool offThread = false;
+            start.TextChanged += (s, e) => offThread |= System.Threading.Thread.CurrentThread != ui;
             VDS.Pages.MPU.MPU.failed = true;
             Answering(() =>
             {
@@ -284,6 +288,7 @@ namespace VDS.Tests
                 }
             });
             Assert.Equal("失败", start.Text);
+            Assert.False(offThread);
             Click(Field<Control>(page, "btnExit"));
             Assert.False(VDS.Pages.MPU.MPU.failed);
         }

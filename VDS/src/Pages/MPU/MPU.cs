@@ -310,13 +310,13 @@ namespace VDS.Pages.MPU
 
             VDS.Utils.ThreadSafetyUIHelper.ChangeControlEnable(this.btnExit, true);
             VDS.Utils.ThreadSafetyUIHelper.ChangeControlEnable(this.btnStart, true);
-            this.btnStart.Text = "完成";
+            VDS.Utils.ThreadSafetyUIHelper.ChangeControlText(this.btnStart, "完成");
 
             System.Threading.Thread.Sleep(100);
             VDS.Utils.ThreadSafetyUIHelper.ChangeControlEnable(VDS.Utils.VDSCenter.VDSForm, true);
             if (failed)
             {
-                this.btnStart.Text = "失败";
+                VDS.Utils.ThreadSafetyUIHelper.ChangeControlText(this.btnStart, "失败");
                 using (VDS.Forms.MyMessageBox2 m = new VDS.Forms.MyMessageBox2("刷新失败，请联系TAC"))
                 {
                     MyFlatForm.showTransparentForm(m);
