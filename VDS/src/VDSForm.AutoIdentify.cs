@@ -513,12 +513,11 @@ namespace VDS
                 FileInfo[] fileInfos = LoadLogFlie();
                 double Maxtime;
                 string str_MaxTime = ReadNULLconfig.Instance().GetConfig("MAXTIME", "Logfile");
-                // A missing MAXTIME value gives 0 days, so every log older than 0 days, which is
-                // all of them, is deleted. A value that is not a number throws, and the RTD
-                // defaults below are applied instead.
+                // A missing MAXTIME value gives the 30 days that NULLconfig.ini sets. A value that
+                // is not a number throws, and the RTD defaults below are applied instead.
                 if (string.IsNullOrEmpty(str_MaxTime))
                 {
-                    Maxtime = 0;
+                    Maxtime = 30;
                 }
                 else
                 {

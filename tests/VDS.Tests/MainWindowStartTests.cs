@@ -122,6 +122,27 @@ namespace VDS.Tests
             Assert.Equal(new[] { Keys.F1, Keys.F6 }, new[] { f.myButtonVehIdentify.ShortcutKey, f.myButtonHonywell.ShortcutKey });
         }
 
+        /// <summary>Without the logs' maximum age in NULLconfig.ini, the start keeps a log written today.</summary>
+        [Fact]
+        public void StartKeepsTodaysLogWithoutTheLogAgeSetting()
+        {
+            string ini = Path.Combine(VDSCore.VdsExeDirectory, "NULLconfig.ini"), settings = File.ReadAllText(ini);
+            string log = Path.Combine(VDSCore.OverallDirectory, "today.xml");
+            Directory.CreateDirectory(VDSCore.OverallDirectory);
+            File.WriteAllText(log, "<Log/>");
+            File.WriteAllText(ini, settings.Replace("MAXTIME=30", ""));
+            try
+            {
+                Form(fresh: true);
+            }
+            finally
+            {
+                File.WriteAllText(ini, settings);
+            }
+            Assert.True(File.Exists(log));
+            File.Delete(log);
+        }
+
         [Fact]
         public void ARunningShortcutLocksTheOtherMainButtons()
         {
