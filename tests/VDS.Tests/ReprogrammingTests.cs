@@ -274,10 +274,14 @@ namespace VDS.Tests
                 }
             }
 
-            // The worker's texts reach the start button on the window's thread.
+            // The worker's texts reach the start button, and its message boxes show, on the window's thread.
+            VDSCore.MainForm = window; // as Program.Main sets it
             System.Threading.Thread ui = System.Threading.Thread.CurrentThread;
             bool offThread = false;
             start.TextChanged += (s, e) => offThread |= System.Threading.Thread.CurrentThread != ui;
+            Timer boxes = new Timer { Interval = 50 };
+            boxes.Tick += (s, e) => offThread |= Application.OpenForms.OfType<VDS.Forms.MyMessageBox2>().Any(b => b.InvokeRequired);
+            boxes.Start();
             VDS.Pages.MPU.MPU.failed = true;
             Answering(() =>
             {
@@ -287,6 +291,7 @@ namespace VDS.Tests
                     System.Threading.Thread.Sleep(20);
                 }
             });
+            boxes.Stop();
             Assert.Equal("失败", start.Text);
             Assert.False(offThread);
             Click(Field<Control>(page, "btnExit"));

@@ -294,10 +294,7 @@ namespace VDS.Pages.MPU
                             VDS.Utils.ThreadSafetyUIHelper.ChangeControlText(this.labelProgressInfo, VDS.Dico.VdsString.GetVdsString(326) + "......");
 
                             System.Threading.Thread.Sleep(100);
-                            using (VDS.Forms.MyMessageBox2 m = new VDS.Forms.MyMessageBox2(VDS.Dico.VdsString.GetVdsString(332)))
-                            {
-                                MyFlatForm.showTransparentForm(m);
-                            }
+                            VDS.Utils.VDSCore.ShowVDSMessageBox(VDS.Dico.VdsString.GetVdsString(332));
                         }
                         catch (Exception ex)
                         {
@@ -317,10 +314,7 @@ namespace VDS.Pages.MPU
             if (failed)
             {
                 VDS.Utils.ThreadSafetyUIHelper.ChangeControlText(this.btnStart, "失败");
-                using (VDS.Forms.MyMessageBox2 m = new VDS.Forms.MyMessageBox2("刷新失败，请联系TAC"))
-                {
-                    MyFlatForm.showTransparentForm(m);
-                }
+                VDS.Utils.VDSCore.ShowVDSMessageBox("刷新失败，请联系TAC");
             }
         }
         private void btnSearch_Click(object sender, EventArgs e)
