@@ -265,12 +265,8 @@ namespace VDS.Tests
         {
             // BP12.ecu's T-Box ends with status 02; texts 4245 (status 00) and 4247 (bit 1) named as in a dictionary.
             Open("BCM_11000200");
-            Family tbox = new Family("TBOX", Point.Empty, Size.Empty, Size.Empty);
-            tbox.ActionEcu = new ECU { Name = "TBOX_11000100", Family = tbox };
-            VDSCenter.Vehicle.Pro2FamilysDic["UDS"].Add(tbox);
-            object cache = typeof(VDS.Dico.VdsString).GetField("m_VdsDicCache", BindingFlags.NonPublic | BindingFlags.Static).GetValue(null);
-            cache.GetType().GetMethod("Add").Invoke(cache, new object[] { 4245u, "#4245" });
-            cache.GetType().GetMethod("Add").Invoke(cache, new object[] { 4247u, "#4247" });
+            AddUnit("TBOX", "TBOX_11000100");
+            Named(4245u, 4247u);
             System.Text.StringBuilder told = new System.Text.StringBuilder();
             PanelMessage panel = new PanelMessage { BackProcessName = "TBOXActivate", FamilyName = "TBOX", SecurityData = new SecurityProperty { Name = "TBOX", Logic = true, SeedLength = 4, ReqSeed = "2701", SendKey = "2702", AlgorithmNum = 1 } };
             Assert.False(new VDS.Shortcut.ShortCutInvoker().RunBackProcess(panel, told));
@@ -282,9 +278,7 @@ namespace VDS.Tests
         {
             // BP12.ecu's HCU_11000100 answers the BP13 reset's routine E002 with "running" (00) for ever.
             Open("BCM_11000200", model: "BP13");
-            Family hcu = new Family("HCU", Point.Empty, Size.Empty, Size.Empty);
-            hcu.ActionEcu = new ECU { Name = "HCU_11000100", Family = hcu };
-            VDSCenter.Vehicle.Pro2FamilysDic["UDS"].Add(hcu);
+            AddUnit("HCU", "HCU_11000100");
             object reset = Activator.CreateInstance(typeof(VDSForm).Assembly.GetType("VDS.Shortcut.ShortcutStudyReset_HCU"), true);
             object[] args = { "01", null };
             System.Threading.Tasks.Task<object> run = System.Threading.Tasks.Task.Run(() => reset.GetType().GetMethod("Reset_HCUVehicle").Invoke(reset, args));
@@ -298,15 +292,30 @@ namespace VDS.Tests
         {
             // BP12.ecu's BMS_11000100 ends the check (routine AE12) with state 03; text 1743 (its success page's) named as in a dictionary.
             Open("BCM_11000200");
-            Family bms = new Family("BMS", Point.Empty, Size.Empty, Size.Empty);
-            bms.ActionEcu = new ECU { Name = "BMS_11000100", Family = bms };
-            VDSCenter.Vehicle.Pro2FamilysDic["UDS"].Add(bms);
-            object cache = typeof(VDS.Dico.VdsString).GetField("m_VdsDicCache", BindingFlags.NonPublic | BindingFlags.Static).GetValue(null);
-            cache.GetType().GetMethod("Add").Invoke(cache, new object[] { 1743u, "#1743" });
+            AddUnit("BMS", "BMS_11000100");
+            Named(1743u);
             object shortcut = Activator.CreateInstance(typeof(VDSForm).Assembly.GetType("VDS.Shortcut.ShortcutElse"), true);
             object[] args = { null };
             Assert.True((bool)shortcut.GetType().GetMethod("OffboardChargerCircuit", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(shortcut, args));
             Assert.Equal("#1743", args[0]);
+        }
+
+        /// <summary>A unit of the opened vehicle beside the scanned ones, on UDS.</summary>
+        private static void AddUnit(string family, string ecu)
+        {
+            Family unit = new Family(family, Point.Empty, Size.Empty, Size.Empty);
+            unit.ActionEcu = new ECU { Name = ecu, Family = unit };
+            VDSCenter.Vehicle.Pro2FamilysDic["UDS"].Add(unit);
+        }
+
+        /// <summary>Texts named "#id" as in a dictionary.</summary>
+        private static void Named(params uint[] ids)
+        {
+            object cache = typeof(VDS.Dico.VdsString).GetField("m_VdsDicCache", BindingFlags.NonPublic | BindingFlags.Static).GetValue(null);
+            foreach (uint id in ids)
+            {
+                cache.GetType().GetMethod("Add").Invoke(cache, new object[] { id, "#" + id });
+            }
         }
 
         /// <summary>Others → Self-check → Next → its second item → Next; gives the page it ends on.</summary>
