@@ -38,11 +38,11 @@ namespace TELDAREL.Kernel.Tests
             }
         }
 
-        private static TeldarelResult CreateSimEcu(string linkEndPointType, out IControlModule ecu)
+        private static TeldarelResult CreateSimEcu(string linkEndPointType, out IControlModule ecu, params string[] settings)
         {
             CommsDevice device;
             Assert.False(DeviceFactory.Instance.GetDevice("SIM01", out device).ErrorOccurred);
-            return CreateSimEcu(linkEndPointType, device, out ecu);
+            return CreateSimEcu(linkEndPointType, device, out ecu, settings);
         }
 
         private static TeldarelResult CreateSimEcu(string linkEndPointType, CommsDevice device, out IControlModule ecu, params string[] settings)
@@ -167,10 +167,8 @@ namespace TELDAREL.Kernel.Tests
         [Fact]
         public void ExtendedAddressingSkipsTheAddressByteOfTheReply()
         {
-            CommsDevice device;
-            Assert.False(DeviceFactory.Instance.GetDevice("SIM01", out device).ErrorOccurred);
             IControlModule ecu;
-            Assert.False(CreateSimEcu(null, device, out ecu, "NodeExtendedAddressing", "true",
+            Assert.False(CreateSimEcu(null, out ecu, "NodeExtendedAddressing", "true",
                 "NodeExtendedEcuAddress", "0x10", "NodeExtendedTesterAddress", "0xF1").ErrorOccurred);
             Assert.False(ecu.Open(true).ErrorOccurred);
             UdsProtocol protocol = (UdsProtocol)ecu.Services.Channel.Protocol;
@@ -184,10 +182,8 @@ namespace TELDAREL.Kernel.Tests
         [Fact]
         public void A29BitReplyIsMatchedByTheTesterAddressItIsSentTo()
         {
-            CommsDevice device;
-            Assert.False(DeviceFactory.Instance.GetDevice("SIM01", out device).ErrorOccurred);
             IControlModule ecu;
-            Assert.False(CreateSimEcu(null, device, out ecu, "NodeCanIs29Bit", "true",
+            Assert.False(CreateSimEcu(null, out ecu, "NodeCanIs29Bit", "true",
                 "NodeEcuAddress", "0x10", "NodeTesterAddress", "0xF1").ErrorOccurred);
             Assert.False(ecu.Open(true).ErrorOccurred);
             UdsProtocol protocol = (UdsProtocol)ecu.Services.Channel.Protocol;
